@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+
+sealed partial class ConversionState
+{
+    public const string OnInitToken = "oninit_token";
+    public const string InstanceDataInitialized = "instanceDataInitialized";
+    bool EmittedInstanceData;
+    int NextColumnNumber;
+    StatementInfo FirstStmt;
+    int PreproDepth;
+    bool PreviousElifPassed;
+    bool InsideInterface;
+    bool InsideProperty;
+    bool InsideEvent;
+    bool InsideSwitch;
+    bool InsideUsing;
+    bool IsLeftSideAssignment;
+    bool IsNormalMethod;
+    bool ObjectCreationPending;
+    bool IsRemoveHandlerPending;
+    bool InsideLambda;
+    bool InsideQuery;
+    bool InsideAttribute;
+
+    static ConversionState CurrentData;
+
+    public bool IsReconversion { get; private set; }
+    public bool RequiresInstanceData { get; private set; }
+
+    Dictionary<string, string> PropertyFields = new Dictionary<string, string>();
+    int CountOfPreviousStmts = -1;
+    string CurrentAccessor = "";
+    string CurrentTypeName = "";
+    Stack<bool> ElifPassedStack = new Stack<bool>();
+    string VisibilityModifierInInterfaceImplementations = "";
+    List<string> PossibleCompleteExpressions = new List<string>();
+    List<PendingElement> DelayedElements = new List<PendingElement>();
+    List<NewExpressionInfo> NewExpressions = new List<NewExpressionInfo>();
+    TryBlockInfoStack TryBlockStack = new TryBlockInfoStack();
+    InterpolatedStringInfo InterpolatedString = new InterpolatedStringInfo();
+
+    public string frag { get; private set; } = "";
+    public string text { get; private set; } = "";
+    public Stack<ForLoopInfo> ForLoopStack { get; private set; } = new Stack<ForLoopInfo>();
+    public InterfacePropertyData InterfacePropertyInfo { get; private set; } = new InterfacePropertyData();
+    public RightSideCallData RightSideCallInfo { get; private set; } = new RightSideCallData();
+    public LambdaData LambdaInfo { get; private set; } = new LambdaData();
+    public Stack<string> EnclosingMethodNames { get; private set; } = new Stack<string>();
+    public Stack<MethodParamStackItem> ArgInfoStack { get; private set; } = new Stack<MethodParamStackItem>();
+    public string VisibilityModifierForStmtLevelItems { get; private set; } = "";
+
+    ConversionState() { }
+
+    public ConversionState ShallowCopy {
+        get {
+            ConversionState copy = (ConversionState)this.MemberwiseClone();
+            copy.RightSideCallInfo = RightSideCallInfo.ShallowCopy;
+            copy.PropertyFields = CollectionUtility.ShallowCopy(PropertyFields);
+            copy.ForLoopStack = CollectionUtility.ShallowCopy(ForLoopStack, null);
+            copy.ElifPassedStack = CollectionUtility.ShallowCopy(ElifPassedStack, null);
+            copy.PossibleCompleteExpressions = CollectionUtility.ShallowCopy(PossibleCompleteExpressions, null);
+            copy.InterfacePropertyInfo = InterfacePropertyInfo.ShallowCopy;
+            copy.DelayedElements = CollectionUtility.ShallowCopy(DelayedElements, c => c.ShallowCopy);
+            copy.ArgInfoStack = CollectionUtility.ShallowCopy(ArgInfoStack, c => c.ShallowCopy);
+            copy.NewExpressions = CollectionUtility.ShallowCopy(NewExpressions, c => c.ShallowCopy);
+            copy.TryBlockStack = TryBlockStack.ShallowCopy;
+            copy.LambdaInfo = LambdaInfo.ShallowCopy;
+            copy.InterpolatedString = InterpolatedString.ShallowCopy;
+            copy.EnclosingMethodNames = CollectionUtility.ShallowCopy(EnclosingMethodNames, null);
+            return copy;
+        }
+    }
+
+    public static string ConvertFragment(string code, bool keepComments = true,
+            ConversionState data = null, bool isFragment = false) {
+        try {
+            CurrentData = data?.ShallowCopy;
+            return ConvertInternal(code, true, isFragment, keepComments, "");
+        } finally { CurrentData = null; }
+    }
+
+    public static string Reconvert(string code, ConversionState data) {
+        if (data == null)
+            return code;
+        try {
+            CurrentData = data.ShallowCopy;
+            CurrentData.IsReconversion = true;
+            return ConvertInternal(code, true, true, true, "");
+        } finally { CurrentData = null; }
+    }
+}

@@ -1,0 +1,532 @@
+using System.Collections.Generic;
+using System.Text;
+using Mono.Cecil;
+
+internal sealed class ConstructorMethod : MethodContextBase
+{
+    private ClassTranslator _translator;
+    private readonly string _accessModifier;
+    private readonly string _convertedMethodBody;
+    private readonly string _currentNamespace;
+    private readonly bool _addedToText;
+    private bool ShouldCreateConstructor;
+
+    public bool CreatingNoArgConstructor
+    {
+        get;
+    }
+
+    public TypeDefinition CurrentType
+    {
+        get;
+    }
+
+    public ConstructorMethod(ProjectContext context, string methodData, string accessModifier, bool returnValueUsed,
+        bool useAssignmentExpression, TypeDefinition currentType, string currentMethodName,
+        string additionalMemberInitializations, int pos, bool useNameofOperator, bool lastParameterHasDefault,
+        string convertedMethodBody, string currentNamespace, IReadOnlyList<EnumerationTypeInfo> enumTypeInfoList, int constructorIndex,
+        ClassConverter converter, bool containsEnumFlags, bool addedToText, bool changedMethodName, bool createNoArgConstructor, bool initializeOnSeparateLine)
+        : base(context, methodData, returnValueUsed, useAssignmentExpression, currentMethodName,
+            additionalMemberInitializations, pos, useNameofOperator, lastParameterHasDefault, enumTypeInfoList,
+            constructorIndex, converter, containsEnumFlags, changedMethodName, initializeOnSeparateLine)
+    {
+        _accessModifier = accessModifier;
+        _addedToText = addedToText;
+        _convertedMethodBody = convertedMethodBody;
+        _currentNamespace = currentNamespace;
+        CreatingNoArgConstructor = createNoArgConstructor;
+        CurrentType = currentType;
+    }
+
+    public override ClassTranslator Translator
+    {
+        get
+        {
+            if (_hasReturnType && !ShouldCreateConstructor && _accessModifier.Length > 0)
+            {
+                _translator = new ClassTranslator(_accessModifier, _convertedMethodBody, _currentNamespace, false, _converter, _addedToText);
+                ShouldCreateConstructor = true;
+            }
+
+            return _translator;
+        }
+    }
+
+    private ClassTranslator ResolveReturnType(string qualifier, string typeArguments)
+    {
+        ClassTranslator translator = Translator;
+        string typeName = translator.TypeName;
+        string typeSuffix = translator.TypeSuffix;
+        string typeQualifier = translator.TypeQualifier;
+
+        if (GenericTypeResolver.SubstituteTypeParameters(typeArguments, translator.TypeArguments, qualifier,
+                ref typeName, ref typeSuffix, ref typeQualifier, false))
+        {
+            translator = new ClassTranslator(typeName, typeSuffix, typeQualifier, false, new ClassConverter(), false);
+        }
+
+        return translator;
+    }
+
+    public bool ConvertCall(ref string text, bool isStatement, bool isShared, string callerTypeName, string nameAsWritten, ref int pos)
+    {
+        string qualifier;
+        int start;
+        int end;
+        string typeArguments;
+
+        if (CallParser.FindMethodCall(text, _methodName, pos, _signature, out qualifier, out start, out end, out typeArguments))
+        {
+            if (CallParser.IsMatchingCall(text, _methodName, pos, Scope.Global, _namespaceName, _typeName, _typeKind, null,
+                    qualifier, callerTypeName, _signature, isStatement, isShared ? AccessKind.Shared : AccessKind.Instance,
+                    _parameters, _isOverloaded, false, false, Translator.UsesTypeParameters))
+            {
+                if (!Options.Instance.KeepOriginalCasing && nameAsWritten != _methodName)
+                {
+                    text = TextHelper.ReplaceAt(text, pos, _methodName.Length, _methodName);
+                }
+
+                if (_signature.IsGeneric && typeArguments.Length == 0 && _signature.MaxParameterCount > 0)
+                {
+                    typeArguments = GenericTypeResolver.InferTypeArguments(text, pos, end, _parameters);
+                }
+
+                ClassTranslator translator = ResolveReturnType(qualifier, typeArguments);
+                int originalStart = start;
+                bool changed;
+                ClassTranslator.ApplyReturnConversion(translator, ref text, ref start, ref end, out changed);
+                pos = pos + (start - originalStart);
+                return true;
+            }
+        }
+
+        return false;
+    }
+
+    public bool ConvertIndexedCall(ref string text, bool isStatement, bool isShared, string callerTypeName, string nameAsWritten, ref int pos)
+    {
+        if (!_supportsIndexedCall)
+        {
+            return false;
+        }
+
+        string qualifier;
+        int start;
+        int end;
+        string typeArguments;
+
+        if (CallParser.FindMethodCall(text, _methodName, pos, _signature, out qualifier, out start, out end, out typeArguments))
+        {
+            if (CallParser.IsMatchingCall(text, _methodName, pos, Scope.Global, _namespaceName, _typeName, _typeKind, null,
+                    qualifier, callerTypeName, _signature, isStatement, isShared ? AccessKind.Shared : AccessKind.Instance,
+                    null, false, false, false, Translator.UsesTypeParameters))
+            {
+                if (!Options.Instance.KeepOriginalCasing && nameAsWritten != _methodName)
+                {
+                    text = TextHelper.ReplaceAt(text, pos, _methodName.Length, _methodName);
+                }
+
+                CallRewriter.RewriteInvocation(ref text, _methodName, pos, ref end);
+                ClassTranslator translator = ResolveReturnType(qualifier, typeArguments);
+                int originalStart = start;
+                bool changed;
+                ClassTranslator.ApplyReturnConversion(translator, ref text, ref start, ref end, out changed);
+                pos = pos + (start - originalStart);
+                return true;
+            }
+        }
+
+        return false;
+    }
+
+    public bool ConvertMemberAccess(ref string text, bool isStatement, bool isShared, string callerTypeName, string nameAsWritten, ref int pos)
+    {
+        string qualifier;
+        int start;
+        int end;
+
+        if (CallParser.FindMemberAccess(text, _methodName, pos, out qualifier, out start, out end))
+        {
+            if (CallParser.IsMatchingMemberAccess(text, _methodName, pos, Scope.Global, _namespaceName, _typeName, _typeKind,
+                    null, qualifier, callerTypeName, isStatement, isShared ? AccessKind.Shared : AccessKind.Instance,
+                    Translator.UsesTypeParameters))
+            {
+                if (!Options.Instance.KeepOriginalCasing && nameAsWritten != _methodName)
+                {
+                    text = TextHelper.ReplaceAt(text, pos, _methodName.Length, _methodName);
+                }
+
+                ClassTranslator translator = ResolveReturnType(qualifier, "");
+                int originalStart = start;
+                bool changed;
+                ClassTranslator.ApplyReturnConversion(translator, ref text, ref start, ref end, out changed);
+                pos = pos + (start - originalStart);
+                return true;
+            }
+        }
+
+        return false;
+    }
+
+    public bool ConvertConstructorCall(ref string text, int pos, string typeName, int argumentsPos, StringBuilder declarations,
+        List<string> lines, int lineIndex, ref bool insertedLine, bool insideExpression, StatementContext context)
+    {
+        if (NameHelper.IsSameType(typeName, _typeName))
+        {
+            string arguments = ParenthesisHelper.GetArgumentList(text, argumentsPos);
+
+            if (arguments.Length > 0)
+            {
+                int argumentCount = SplitHelper.SplitOutsideBrackets(arguments, ',', false).Length;
+
+                if (argumentCount <= _signature.MaxParameterCount && !(argumentCount < _signature.RequiredParameterCount) &&
+                    ConvertArgumentList(ref text, "", true, pos, declarations, lines, lineIndex, ref insertedLine, insideExpression, context))
+                {
+                    return true;
+                }
+            }
+        }
+
+        return false;
+    }
+
+    public bool ConvertArguments(ref string text, int pos, string callerTypeName, bool isStatement, StringBuilder declarations,
+        List<string> lines, int lineIndex, bool isShared, ref bool insertedLine, bool insideExpression, StatementContext context)
+    {
+        string qualifier;
+        int start;
+        int end;
+        string typeArguments;
+
+        if (CallParser.FindMethodCall(text, _methodName, pos, _signature, out qualifier, out start, out end, out typeArguments))
+        {
+            if (CallParser.IsMatchingCall(text, _methodName, pos, Scope.Global, _namespaceName, _typeName, _typeKind, null,
+                    qualifier, callerTypeName, _signature, isStatement, isShared ? AccessKind.Shared : AccessKind.Instance,
+                    _parameters, _isOverloaded, false, false, _signature.IsGeneric && Translator.UsesTypeParameters))
+            {
+                if (qualifier.Length == 0)
+                {
+                    return false;
+                }
+
+                if (ConvertArgumentList(ref text, qualifier, false, pos, declarations, lines, lineIndex, ref insertedLine, insideExpression, context))
+                {
+                    return true;
+                }
+            }
+        }
+
+        return false;
+    }
+
+    private bool ConvertArgumentList(ref string text, string qualifier, bool isConstructorCall, int pos, StringBuilder declarations,
+        List<string> lines, int lineIndex, ref bool insertedLine, bool insideExpression, StatementContext context)
+    {
+        string name;
+
+        if (isConstructorCall)
+        {
+            name = _constructorName;
+        }
+        else
+        {
+            name = _methodName;
+        }
+
+        if (_parameters == null)
+        {
+            return false;
+        }
+
+        string typeArguments;
+        int openParenPos = InvocationHelper.FindArgumentListStart(text, pos, name, out typeArguments);
+
+        if (openParenPos == -1)
+        {
+            return false;
+        }
+
+        string originalText = text;
+        string arguments = ParenthesisHelper.GetArgumentList(text, openParenPos);
+        int argumentsLength = arguments.Length;
+        List<int> argumentOrder;
+        bool reorderFailed;
+        bool reordered = ArgumentHelper.ReorderNamedArguments(ref arguments, _signature.MaxParameterCount, _parameters,
+            out argumentOrder, out reorderFailed);
+
+        if (reorderFailed)
+        {
+            return false;
+        }
+
+        string[] argumentList;
+
+        if (arguments.Trim().Length > 0)
+        {
+            argumentList = SplitHelper.SplitOutsideBrackets(arguments, ',', false);
+
+            for (int index = 0; index < argumentList.Length; index++)
+            {
+                argumentList[index] = argumentList[index].Trim();
+            }
+        }
+        else
+        {
+            argumentList = null;
+        }
+
+        if (isConstructorCall && _isOverloaded && _signature.MaxParameterCount > 0 && argumentList != null &&
+            OverloadHelper.IsAmbiguous(argumentList, _signature, _parameters))
+        {
+            text = originalText;
+            return false;
+        }
+
+        bool changed = false;
+        bool addedOptionalArguments = false;
+
+        if (_signature.MaxParameterCount > _signature.RequiredParameterCount)
+        {
+            bool optionalFailed;
+            ArgumentHelper.AddOptionalArguments(_parameters, argumentList, ref changed, out optionalFailed);
+
+            if (optionalFailed)
+            {
+                text = originalText;
+                return false;
+            }
+
+            if (changed)
+            {
+                addedOptionalArguments = true;
+            }
+        }
+
+        if (argumentList == null)
+        {
+            return false;
+        }
+
+        bool declaredTemporary = false;
+
+        if (arguments.Length > 0 || addedOptionalArguments)
+        {
+            for (int index = 0; index < argumentList.Length; index++)
+            {
+                ArgumentConverter converter;
+                string typeName;
+                string typeSuffix;
+                string typeQualifier;
+
+                if (_signature.HasParamArray)
+                {
+                    bool isDeclaration = false;
+                    string declaredName;
+                    string declaredType;
+                    string declaredInitializer;
+
+                    if (index == _signature.RequiredParameterCount && index == argumentList.Length - 1 &&
+                        NameHelper.TryParseDeclaration(argumentList[index], out declaredName, out declaredType, out declaredInitializer, false, false) &&
+                        declaredInitializer.Length > 0)
+                    {
+                        isDeclaration = true;
+                    }
+
+                    if (index >= _signature.RequiredParameterCount)
+                    {
+                        ParameterInfo paramArrayParameter = _parameters[_signature.RequiredParameterCount];
+
+                        if (isDeclaration || argumentList[index] == null ||
+                            !new ArgumentConverter(paramArrayParameter.TypeName, paramArrayParameter.TypeSuffix, "").TryConvert(ref argumentList[index], false))
+                        {
+                            continue;
+                        }
+
+                        changed = true;
+                        continue;
+                    }
+                }
+
+                ParameterInfo parameter = _parameters[index];
+                typeName = parameter.TypeName;
+                typeSuffix = parameter.TypeSuffix;
+                typeQualifier = parameter.TypeQualifier;
+
+                if (GenericTypeResolver.SubstituteTypeParameters(typeArguments, parameter.TypeArguments, qualifier,
+                        ref typeName, ref typeSuffix, ref typeQualifier, false))
+                {
+                    converter = new ArgumentConverter(typeName, typeSuffix, typeQualifier);
+                }
+                else
+                {
+                    converter = parameter.Converter;
+                }
+
+                if (converter != null && argumentList[index] != null && !parameter.IsByRef && !parameter.IsOut &&
+                    converter.TryConvert(ref argumentList[index], false))
+                {
+                    changed = true;
+                }
+
+                if (parameter.IsByRef || parameter.IsOut)
+                {
+                    bool movedText;
+                    ConvertByRefArgument(text, parameter.Name, typeName, typeSuffix, typeQualifier, ref argumentList[index],
+                        parameter.IsByRef, parameter.IsOut, declarations, lines, lineIndex, ref changed, out declaredTemporary,
+                        out movedText, ref insertedLine, insideExpression, parameter.TypeArguments);
+
+                    if (declaredTemporary)
+                    {
+                        context.Declarations.Invalidate();
+
+                        if (context.HasLoop)
+                        {
+                            context.LoopContext.Reset(true);
+                            context.LoopContext.Invalidate(true);
+                        }
+                    }
+
+                    if (declaredTemporary || movedText)
+                    {
+                        pos = SplitHelper.IndexOfWord(text, name, 0, false);
+
+                        if (pos == -1)
+                        {
+                            return false;
+                        }
+
+                        openParenPos = InvocationHelper.FindArgumentListStart(text, pos, name);
+                    }
+                }
+            }
+        }
+
+        if (changed)
+        {
+            string joinedArguments = "";
+
+            for (int index = 0; index < argumentList.Length; index++)
+            {
+                joinedArguments += argumentList[index];
+
+                if (index < argumentList.Length - 1)
+                {
+                    joinedArguments += ", ";
+                }
+            }
+
+            if (reordered && argumentOrder != null)
+            {
+                string[] convertedArguments = SplitHelper.SplitOutsideBrackets(joinedArguments, ',', false);
+                joinedArguments = "";
+
+                for (int index = 0; index < argumentOrder.Count; index++)
+                {
+                    int parameterIndex = argumentOrder[index];
+                    bool isNamed = !(parameterIndex == -1);
+
+                    if (index > 0)
+                    {
+                        joinedArguments += ", ";
+                    }
+
+                    if (isNamed)
+                    {
+                        joinedArguments = joinedArguments + _parameters[parameterIndex].Name + ": " + convertedArguments[parameterIndex].Trim();
+                    }
+                    else
+                    {
+                        joinedArguments += convertedArguments[index].Trim();
+                    }
+                }
+            }
+
+            text = TextHelper.ReplaceAt(text, openParenPos + 1, argumentsLength, joinedArguments);
+
+            if (TextHelper.FindExact(text, name, pos) != pos)
+            {
+                if (isConstructorCall)
+                {
+                    if (name != "String" && name != "Decimal")
+                    {
+                        text = TextHelper.ReplaceAt(text, pos, name.Length, name);
+                    }
+                }
+                else
+                {
+                    text = TextHelper.ReplaceAt(text, pos, name.Length, name);
+                }
+            }
+        }
+
+        return true;
+    }
+
+    private void ConvertByRefArgument(string text, string parameterName, string typeName, string typeSuffix, string typeQualifier,
+        ref string argument, bool isByRef, bool isOut, StringBuilder declarations, List<string> lines, int lineIndex,
+        ref bool changed, out bool declaredTemporary, out bool movedText, ref bool insertedLine, bool insideExpression,
+        ClassConverter typeArguments)
+    {
+        declaredTemporary = false;
+        movedText = false;
+        string originalArgument = argument;
+
+        if (ExpressionHelper.IsVariable(argument))
+        {
+            return;
+        }
+
+        bool isCall;
+        bool needsTemporary;
+        bool needsWriteBack;
+        bool isProperty;
+        InsertionPoint insertionPoint;
+        ExpressionHelper.Analyze(text, originalArgument, out isCall, out needsTemporary, out needsWriteBack, out isProperty,
+            out insertionPoint, insideExpression);
+
+        if (needsTemporary)
+        {
+            if (isCall && TextHelper.EndsWith(argument, "()"))
+            {
+                argument = argument.Substring(0, argument.Length - "()".Length);
+            }
+
+            string suffix = GenericTypeResolver.NormalizeSuffix(typeSuffix);
+            string qualifierType = InvocationHelper.GetTypeQualifier(typeQualifier);
+            string temporaryName;
+            string declaration;
+
+            if (isByRef)
+            {
+                CallRewriter.CreateRefTemporary(typeName, suffix, qualifierType, argument.Trim(), isProperty, typeArguments,
+                    out declaration, out temporaryName);
+            }
+            else
+            {
+                CallRewriter.CreateOutTemporary(typeName, suffix, qualifierType, out declaration, out temporaryName);
+            }
+
+            string formattedDeclaration = StatementContext.FormatDeclaration(declaration, true, null, false);
+            argument = temporaryName;
+            InvocationHelper.InsertDeclaration(ref text, insertionPoint, declarations, formattedDeclaration, lines, lineIndex,
+                ref insertedLine, out declaredTemporary, "");
+
+            if (needsWriteBack)
+            {
+                InvocationHelper.InsertAfter(ref text, insertionPoint, lines, lineIndex, originalArgument + " = " + temporaryName,
+                    ref movedText, true);
+            }
+        }
+
+        if (isByRef)
+        {
+            argument = "ref " + argument.Trim();
+        }
+        else
+        {
+            argument = "out " + argument.Trim();
+        }
+
+        changed = true;
+    }
+}

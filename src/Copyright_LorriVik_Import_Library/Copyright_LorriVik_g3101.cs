@@ -1,0 +1,575 @@
+using System.Collections.Generic;
+
+internal static class Copyright_LorriVik_g3101
+{
+	public static void _g3102(List<Copyright_LorriVik_g3086> cs_CollectionExtender, List<Copyright_LorriVik_g3086> javaConstantAndVariableDeclarations, List<Copyright_LorriVik_g3086> cs_DictionaryExtender, List<Copyright_LorriVik_g3086> javaConstantAndVariableDeclarationsAcrossAllFiles, ref string csFile, bool addNamespacesOrClassNamesOnly)
+	{
+		if (javaConstantAndVariableDeclarationsAcrossAllFiles.Count > 0)
+		{
+			if (addNamespacesOrClassNamesOnly || !_g3569.Copyright_LorriVik_g3601(csFile))
+			{
+				for (int cs_variablesInScopeIndex = 0; cs_variablesInScopeIndex < javaConstantAndVariableDeclarationsAcrossAllFiles.Count; cs_variablesInScopeIndex++)
+				{
+					string tempVar = javaConstantAndVariableDeclarationsAcrossAllFiles[cs_variablesInScopeIndex].Copyright_LorriVik_g371;
+
+					int searchStartIndex = -1;
+					while ((searchStartIndex = _g3115._g3164(csFile, tempVar, searchStartIndex + 1, false)) > -1)
+					{
+						if (App.Copyright_LorriVik_g46)
+						{
+							return;
+						}
+
+						if (IsMemberOfCurrentClass(cs_CollectionExtender, javaConstantAndVariableDeclarations, cs_DictionaryExtender, javaConstantAndVariableDeclarationsAcrossAllFiles, tempVar, _g4183._g3835._g805))
+						{
+							break;
+						}
+						if (!_g2770._g2887(csFile, searchStartIndex, tempVar, false))
+						{
+							bool modifierExists;
+							string modifierString;
+							bool modifierLocation;
+							GetQualifierInfo(csFile, searchStartIndex, javaConstantAndVariableDeclarationsAcrossAllFiles[cs_variablesInScopeIndex]._g3087, out modifierExists, out modifierString, out modifierLocation);
+
+							if (!modifierLocation)
+							{
+								if (modifierExists && modifierString.Length > 0)
+								{
+									if (modifierString == javaConstantAndVariableDeclarationsAcrossAllFiles[cs_variablesInScopeIndex].Copyright_LorriVik_g776)
+									{
+										csFile = csFile.Insert(searchStartIndex, javaConstantAndVariableDeclarationsAcrossAllFiles[cs_variablesInScopeIndex]._g3087 + ".");
+									}
+								}
+								else
+								{
+									string newSearchString = javaConstantAndVariableDeclarationsAcrossAllFiles[cs_variablesInScopeIndex]._g3087 + "." + tempVar;
+									csFile = _g825._g827(csFile, searchStartIndex, tempVar.Length, newSearchString);
+									searchStartIndex += newSearchString.Length - 1;
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+
+		if (javaConstantAndVariableDeclarations.Count > 0)
+		{
+			if (addNamespacesOrClassNamesOnly || !_g3569._g3592(csFile))
+			{
+				for (int varIndex = 0; varIndex < javaConstantAndVariableDeclarations.Count; varIndex++)
+				{
+					string tempVar2 = javaConstantAndVariableDeclarations[varIndex].Copyright_LorriVik_g371;
+
+					int searchStartIndex = -1;
+					while ((searchStartIndex = _g3115._g3164(csFile, tempVar2, searchStartIndex + 1, false)) > -1)
+					{
+						if (App.Copyright_LorriVik_g46)
+						{
+							return;
+						}
+
+						if (IsMemberOfCurrentClass(cs_CollectionExtender, javaConstantAndVariableDeclarations, cs_DictionaryExtender, javaConstantAndVariableDeclarationsAcrossAllFiles, tempVar2, _g4183._g3835._g805))
+						{
+							break;
+						}
+						if (!_g2770._g2887(csFile, searchStartIndex, tempVar2, false))
+						{
+							bool modifierExists;
+							string modifierString;
+							bool modifierLocation;
+							GetQualifierInfo(csFile, searchStartIndex, javaConstantAndVariableDeclarations[varIndex]._g3087, out modifierExists, out modifierString, out modifierLocation);
+
+							if (!modifierLocation)
+							{
+								if (modifierExists && modifierString.Length > 0)
+								{
+									if (modifierString == javaConstantAndVariableDeclarations[varIndex].Copyright_LorriVik_g776)
+									{
+										csFile = csFile.Insert(searchStartIndex, javaConstantAndVariableDeclarations[varIndex]._g3087 + ".");
+										searchStartIndex += (javaConstantAndVariableDeclarations[varIndex]._g3087 + ".").Length;
+									}
+								}
+								else
+								{
+									string newSearchString = javaConstantAndVariableDeclarations[varIndex]._g3087 + "." + tempVar2;
+									csFile = _g825._g827(csFile, searchStartIndex, tempVar2.Length, newSearchString);
+									searchStartIndex += newSearchString.Length - 1;
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+
+		if (cs_CollectionExtender.Count > 0)
+		{
+			if (addNamespacesOrClassNamesOnly || !_g3569._g3590(csFile))
+			{
+				for (int consExtIndex = 0; consExtIndex < cs_CollectionExtender.Count; consExtIndex++)
+				{
+					string tempVar3 = cs_CollectionExtender[consExtIndex].Copyright_LorriVik_g371;
+
+					int searchStartIndex = -1;
+					while ((searchStartIndex = _g3115._g3164(csFile, tempVar3, searchStartIndex + 1, false)) > -1)
+					{
+						if (App.Copyright_LorriVik_g46)
+						{
+							return;
+						}
+
+						if (IsMemberOfCurrentClass(cs_CollectionExtender, javaConstantAndVariableDeclarations, cs_DictionaryExtender, javaConstantAndVariableDeclarationsAcrossAllFiles, tempVar3, _g4183._g3835._g805))
+						{
+							break;
+						}
+						if (!_g2770._g2887(csFile, searchStartIndex, tempVar3, false))
+						{
+							bool modifierExists;
+							string modifierString;
+							bool modifierLocation;
+							GetQualifierInfo(csFile, searchStartIndex, cs_CollectionExtender[consExtIndex]._g3087, out modifierExists, out modifierString, out modifierLocation);
+
+							if (!modifierLocation)
+							{
+								if (modifierExists && modifierString.Length > 0)
+								{
+									if (modifierString == cs_CollectionExtender[consExtIndex].Copyright_LorriVik_g776)
+									{
+										csFile = csFile.Insert(searchStartIndex, cs_CollectionExtender[consExtIndex]._g3087 + ".");
+										searchStartIndex += (cs_CollectionExtender[consExtIndex]._g3087 + ".").Length;
+									}
+								}
+								else
+								{
+									string newSearchString = cs_CollectionExtender[consExtIndex]._g3087 + "." + tempVar3;
+									csFile = _g825._g827(csFile, searchStartIndex, tempVar3.Length, newSearchString);
+									searchStartIndex += newSearchString.Length - 1;
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+
+		if (cs_DictionaryExtender.Count > 0)
+		{
+			if (addNamespacesOrClassNamesOnly || !_g3569._g3593(csFile))
+			{
+				for (int enumeratorIndex = 0; enumeratorIndex < cs_DictionaryExtender.Count; enumeratorIndex++)
+				{
+					string tempVar4 = cs_DictionaryExtender[enumeratorIndex].Copyright_LorriVik_g371;
+
+					int searchStartIndex = -1;
+					while ((searchStartIndex = _g3115._g3164(csFile, tempVar4, searchStartIndex + 1, false)) > -1)
+					{
+						if (App.Copyright_LorriVik_g46)
+						{
+							return;
+						}
+
+						if (IsMemberOfCurrentClass(cs_CollectionExtender, javaConstantAndVariableDeclarations, cs_DictionaryExtender, javaConstantAndVariableDeclarationsAcrossAllFiles, tempVar4, _g4183._g3835._g805))
+						{
+							break;
+						}
+						if (!_g2770._g2887(csFile, searchStartIndex, tempVar4, false))
+						{
+							bool modifierExists;
+							string modifierString;
+							bool modifierLocation;
+							GetQualifierInfo(csFile, searchStartIndex, cs_DictionaryExtender[enumeratorIndex]._g3087, out modifierExists, out modifierString, out modifierLocation);
+
+							if (!modifierLocation)
+							{
+								if (modifierExists && modifierString.Length > 0)
+								{
+									if (modifierString == cs_DictionaryExtender[enumeratorIndex].Copyright_LorriVik_g776)
+									{
+										csFile = csFile.Insert(searchStartIndex, cs_DictionaryExtender[enumeratorIndex]._g3087 + ".");
+										searchStartIndex += (cs_DictionaryExtender[enumeratorIndex]._g3087 + ".").Length;
+									}
+								}
+								else
+								{
+									string newSearchString = cs_DictionaryExtender[enumeratorIndex]._g3087 + "." + tempVar4;
+									csFile = _g825._g827(csFile, searchStartIndex, tempVar4.Length, newSearchString);
+									searchStartIndex += newSearchString.Length - 1;
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+	}
+
+	private static void GetQualifierInfo(string csFile, int indexFound, string cs_className, out bool modifierExists, out string modifierString, out bool modifierLocation)
+	{
+		modifierLocation = false;
+		int modifierStartIndex;
+		modifierExists = _g2077._g2085(csFile, indexFound, out modifierStartIndex);
+		if (modifierExists)
+		{
+			modifierString = _g2142._g2153(csFile, indexFound);
+			if (modifierString == cs_className || _g3115._g3144(modifierString, modifierString.Length - 1, "." + cs_className, false, false))
+			{
+				modifierLocation = true;
+				return;
+			}
+		}
+		else
+		{
+			modifierString = "";
+		}
+	}
+
+	private static bool IsMemberOfCurrentClass(List<Copyright_LorriVik_g3086> cs_CollectionExtender, List<Copyright_LorriVik_g3086> javaConstantAndVariableDeclarations, List<Copyright_LorriVik_g3086> cs_DictionaryExtender, List<Copyright_LorriVik_g3086> javaConstantAndVariableDeclarationsAcrossAllFiles, string searchString, string namespaceAndClassString)
+	{
+		if (namespaceAndClassString.Length > 0)
+		{
+			for (int i = 0; i < javaConstantAndVariableDeclarationsAcrossAllFiles.Count; i++)
+			{
+				if (searchString == javaConstantAndVariableDeclarationsAcrossAllFiles[i].Copyright_LorriVik_g371 && namespaceAndClassString == javaConstantAndVariableDeclarationsAcrossAllFiles[i]._g3087)
+				{
+					return true;
+				}
+			}
+			for (int i = 0; i < javaConstantAndVariableDeclarations.Count; i++)
+			{
+				if (searchString == javaConstantAndVariableDeclarations[i].Copyright_LorriVik_g371 && namespaceAndClassString == javaConstantAndVariableDeclarations[i]._g3087)
+				{
+					return true;
+				}
+			}
+			for (int i = 0; i < cs_CollectionExtender.Count; i++)
+			{
+				if (searchString == cs_CollectionExtender[i].Copyright_LorriVik_g371 && namespaceAndClassString == cs_CollectionExtender[i]._g3087)
+				{
+					return true;
+				}
+			}
+			for (int i = 0; i < cs_DictionaryExtender.Count; i++)
+			{
+				if (searchString == cs_DictionaryExtender[i].Copyright_LorriVik_g371 && namespaceAndClassString == cs_DictionaryExtender[i]._g3087)
+				{
+					return true;
+				}
+			}
+		}
+
+		return false;
+	}
+
+	public static void _g3105(List<Copyright_LorriVik_g3086> cs_CollectionExtender, List<Copyright_LorriVik_g3086> cs_DictionaryExtender, ref string csFile, bool addNamespacesOrClassNamesOnly)
+	{
+		if (cs_CollectionExtender.Count == 0 && cs_DictionaryExtender.Count == 0)
+		{
+			return;
+		}
+
+		int beginningIndex;
+		if (addNamespacesOrClassNamesOnly)
+		{
+			int equalsIndex = csFile.IndexOf('=');
+			if (equalsIndex == -1)
+			{
+				return;
+			}
+			beginningIndex = equalsIndex;
+		}
+		else
+		{
+			beginningIndex = -1;
+		}
+
+		bool qualifierAdded;
+
+		if (_g3115.Copyright_LorriVik_g3166(csFile, "from", 0, false) > -1 || _g3115.Copyright_LorriVik_g3166(csFile, "aggregate", 0, false) > -1)
+		{
+			return; // This is probably a LINQ extension method.
+		}
+
+		qualifierAdded = false;
+		bool cs_currentClassOrNamespaceExists = _g4183._g3835._g805.Length > 0;
+
+		if (cs_CollectionExtender.Count > 0)
+		{
+			for (int consExtIndex = 0; consExtIndex < cs_CollectionExtender.Count; consExtIndex++)
+			{
+				if (cs_CollectionExtender[consExtIndex]._g157._g378 > 0 && csFile.IndexOf('(') == -1)
+				{
+					continue;
+				}
+
+				string tempVar = cs_CollectionExtender[consExtIndex].Copyright_LorriVik_g371;
+				if (cs_currentClassOrNamespaceExists && _g4183._g3835._g805 == cs_CollectionExtender[consExtIndex]._g3087)
+				{
+					continue;
+				}
+
+				bool uniqueSuspect = false; // A performance enhancement.
+
+				int searchStartIndex = beginningIndex;
+				while ((searchStartIndex = _g3115._g3164(csFile, tempVar, searchStartIndex + 1, false)) > -1)
+				{
+					if (App.Copyright_LorriVik_g46)
+					{
+						return;
+					}
+
+					bool modifierExists;
+					string modifierString;
+					bool modifierLocation;
+					GetQualifierInfo(csFile, searchStartIndex, cs_CollectionExtender[consExtIndex]._g3087, out modifierExists, out modifierString, out modifierLocation);
+
+					if (!modifierLocation)
+					{
+						if (modifierExists && modifierString.Length > 0 && modifierString == cs_CollectionExtender[consExtIndex].Copyright_LorriVik_g776)
+						{
+							csFile = csFile.Insert(searchStartIndex, cs_CollectionExtender[consExtIndex]._g3087 + ".");
+							searchStartIndex += (cs_CollectionExtender[consExtIndex]._g3087 + ".").Length;
+							qualifierAdded = true;
+						}
+						else
+						{
+							if (!modifierExists)
+							{
+								if (_g3115._g3144(csFile, searchStartIndex - 1, _g3229._g3234, true, true))
+								{
+									continue;
+								}
+								else if (!uniqueSuspect)
+								{
+									uniqueSuspect = true;
+									if (_g4564._g3835._g2447(tempVar) || _g4564._g3835.Copyright_LorriVik_g2441(tempVar) || _g4564._g3835._g2459(tempVar))
+									{
+										break;
+									}
+								}
+							}
+
+							int afterTypeIndex = searchStartIndex + tempVar.Length;
+
+							if (afterTypeIndex < csFile.Length)
+							{
+								if (_g3115._g3143(csFile, afterTypeIndex, _g3229._g3234, true, true) || _g3115._g3143(csFile, afterTypeIndex, _g3229._g3298, true, true))
+								{
+									continue;
+								}
+
+								if (_g3115._g3180(csFile, afterTypeIndex) == ')')
+								{
+									int openParenthIndex = csFile.IndexOf(')', afterTypeIndex);
+									int closingParenthIndex = _g315._g328(csFile, openParenthIndex);
+									if (closingParenthIndex > 0)
+									{
+										if (Copyright_LorriVik_g3671._g3674(csFile.Substring(0, closingParenthIndex).TrimEnd()))
+										{
+											continue;
+										}
+									}
+								}
+							}
+
+							string cs_CollectionClassString;
+							if (cs_CollectionExtender[consExtIndex].Copyright_LorriVik_g776.Length > 0)
+							{
+								cs_CollectionClassString = cs_CollectionExtender[consExtIndex].Copyright_LorriVik_g776 + "." + cs_CollectionExtender[consExtIndex]._g3087;
+							}
+							else
+							{
+								cs_CollectionClassString = cs_CollectionExtender[consExtIndex]._g3087;
+							}
+
+							if (_g4183._g3835._g2372 != cs_CollectionClassString)
+							{
+								string tempString2;
+								if (modifierExists)
+								{
+									tempString2 = modifierString + "." + cs_CollectionExtender[consExtIndex]._g3087;
+								}
+								else
+								{
+									tempString2 = cs_CollectionExtender[consExtIndex]._g3087;
+								}
+
+								if (_g2770._g2873(tempString2, cs_CollectionClassString))
+								{
+									string newSearchString = _g825._g827(csFile, searchStartIndex, tempVar.Length, cs_CollectionExtender[consExtIndex]._g3087 + "." + tempVar);
+
+									int newSearchStartIndex = searchStartIndex + (cs_CollectionExtender[consExtIndex]._g3087 + ".").Length;
+									// Just in case the tempVar exists in the file already with the class name qualifier:
+									if (!_g2142._g2164(newSearchString, newSearchStartIndex, tempVar, cs_CollectionExtender[consExtIndex]._g3087, false, addNamespacesOrClassNamesOnly, _g350.UserCode, Scope.ClassLevel, cs_CollectionExtender[consExtIndex]._g157, null, false, false, false, cs_CollectionExtender[consExtIndex]._g2397))
+									{
+										string finalString;
+										if (cs_CollectionExtender[consExtIndex]._g157._g378 == 0 && !cs_CollectionExtender[consExtIndex]._g157._g374)
+										{
+											bool onlyVariableAssignment;
+											Copyright_LorriVik_g3441._g3452(ref csFile, out onlyVariableAssignment, tempVar, searchStartIndex, false, false, cs_CollectionExtender[consExtIndex]._g157._g377 > 0 && cs_CollectionExtender[consExtIndex]._g157._g378 == 0);
+										}
+
+										if (cs_CollectionExtender[consExtIndex]._g3087.IndexOf('.') == -1)
+										{
+											if (_g4183._g3835.Copyright_LorriVik_g2366.Length > 0 || _g4183._g3835._g2363() == cs_CollectionExtender[consExtIndex]._g3087 || _g4564._g3835._g2447(cs_CollectionExtender[consExtIndex]._g3087) || _g4564._g3835.Copyright_LorriVik_g2441(cs_CollectionExtender[consExtIndex]._g3087) || _g4564._g3835._g2459(cs_CollectionExtender[consExtIndex]._g3087) || _g3647.Copyright_LorriVik_g3661(cs_CollectionExtender[consExtIndex]._g3087))
+											{
+												finalString = cs_CollectionClassString + "." + tempVar;
+											}
+											else
+											{
+												finalString = cs_CollectionExtender[consExtIndex]._g3087 + "." + tempVar;
+											}
+										}
+										else
+										{
+											finalString = cs_CollectionExtender[consExtIndex]._g3087 + "." + tempVar;
+										}
+
+										csFile = _g825._g827(csFile, searchStartIndex, tempVar.Length, finalString);
+										searchStartIndex += finalString.Length - 1;
+										qualifierAdded = true;
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+
+		for (int enumeratorIndex = 0; enumeratorIndex < cs_DictionaryExtender.Count; enumeratorIndex++)
+		{
+			string tempVar = cs_DictionaryExtender[enumeratorIndex].Copyright_LorriVik_g371;
+			if (cs_currentClassOrNamespaceExists && _g4183._g3835._g805 == cs_DictionaryExtender[enumeratorIndex]._g3087)
+			{
+				continue;
+			}
+
+			bool uniqueSuspect = false; // A performance enhancement.
+
+			int searchStartIndex = beginningIndex;
+			while ((searchStartIndex = _g3115._g3164(csFile, tempVar, searchStartIndex + 1, false)) > -1)
+			{
+				if (App.Copyright_LorriVik_g46)
+				{
+					return;
+				}
+
+				bool modifierExists;
+				string modifierString;
+				bool modifierLocation;
+				GetQualifierInfo(csFile, searchStartIndex, cs_DictionaryExtender[enumeratorIndex]._g3087, out modifierExists, out modifierString, out modifierLocation);
+
+				if (!modifierLocation)
+				{
+					if (modifierExists && modifierString.Length > 0 && modifierString == cs_DictionaryExtender[enumeratorIndex].Copyright_LorriVik_g776)
+					{
+						csFile = csFile.Insert(searchStartIndex, cs_DictionaryExtender[enumeratorIndex]._g3087 + ".");
+						searchStartIndex += (cs_DictionaryExtender[enumeratorIndex]._g3087 + ".").Length;
+						qualifierAdded = true;
+					}
+					else
+					{
+						if (!modifierExists)
+						{
+							if (_g3115._g3144(csFile, searchStartIndex - 1, _g3229._g3234, true, true))
+							{
+								continue;
+							}
+							else if (!uniqueSuspect)
+							{
+								uniqueSuspect = true;
+								if (_g4564._g3835._g2447(tempVar) || _g4564._g3835.Copyright_LorriVik_g2441(tempVar) || _g4564._g3835._g2459(tempVar))
+								{
+									break;
+								}
+							}
+						}
+
+						int afterTypeIndex = searchStartIndex + tempVar.Length;
+
+						if (afterTypeIndex < csFile.Length)
+						{
+							if (_g3115._g3143(csFile, afterTypeIndex, _g3229._g3234, true, true) || _g3115._g3143(csFile, afterTypeIndex, _g3229._g3298, true, true))
+							{
+								continue;
+							}
+
+							if (_g3115._g3180(csFile, afterTypeIndex) == ')')
+							{
+								int openParenthIndex = csFile.IndexOf(')', afterTypeIndex);
+								int closingParenthIndex = _g315._g328(csFile, openParenthIndex);
+								if (closingParenthIndex > 0)
+								{
+									if (Copyright_LorriVik_g3671._g3674(csFile.Substring(0, closingParenthIndex).TrimEnd()))
+									{
+										continue;
+									}
+								}
+							}
+						}
+
+						string cs_DictionaryClassString;
+						if (cs_DictionaryExtender[enumeratorIndex].Copyright_LorriVik_g776.Length > 0)
+						{
+							cs_DictionaryClassString = cs_DictionaryExtender[enumeratorIndex].Copyright_LorriVik_g776 + "." + cs_DictionaryExtender[enumeratorIndex]._g3087;
+						}
+						else
+						{
+							cs_DictionaryClassString = cs_DictionaryExtender[enumeratorIndex]._g3087;
+						}
+
+						if (_g4183._g3835._g2372 != cs_DictionaryClassString)
+						{
+							string tempString2;
+							if (modifierExists)
+							{
+								tempString2 = modifierString + "." + cs_DictionaryExtender[enumeratorIndex]._g3087;
+							}
+							else
+							{
+								tempString2 = cs_DictionaryExtender[enumeratorIndex]._g3087;
+							}
+
+							if (_g2770._g2873(tempString2, cs_DictionaryClassString))
+							{
+								string newSearchString = _g825._g827(csFile, searchStartIndex, tempVar.Length, cs_DictionaryExtender[enumeratorIndex]._g3087 + "." + tempVar);
+
+								int newSearchStartIndex = searchStartIndex + (cs_DictionaryExtender[enumeratorIndex]._g3087 + ".").Length;
+								// Just in case the tempVar exists in the file already with the class name qualifier:
+								if (!_g2142._g2164(newSearchString, newSearchStartIndex, tempVar, cs_DictionaryExtender[enumeratorIndex]._g3087, true, addNamespacesOrClassNamesOnly, _g350.UserCode, Scope.ClassLevel, null, null, false, false, false, cs_DictionaryExtender[enumeratorIndex]._g2397))
+								{
+									string finalString;
+									if (cs_DictionaryExtender[enumeratorIndex]._g3087.IndexOf('.') == -1)
+									{
+										if (_g4183._g3835.Copyright_LorriVik_g2366.Length > 0 || _g4183._g3835._g2363() == cs_DictionaryExtender[enumeratorIndex]._g3087 || _g4564._g3835._g2447(cs_DictionaryExtender[enumeratorIndex]._g3087) || _g4564._g3835.Copyright_LorriVik_g2441(cs_DictionaryExtender[enumeratorIndex]._g3087) || _g4564._g3835._g2459(cs_DictionaryExtender[enumeratorIndex]._g3087) || _g3647.Copyright_LorriVik_g3661(cs_DictionaryExtender[enumeratorIndex]._g3087))
+										{
+											finalString = cs_DictionaryClassString + "." + tempVar;
+										}
+										else
+										{
+											finalString = cs_DictionaryExtender[enumeratorIndex]._g3087 + "." + tempVar;
+										}
+									}
+									else
+									{
+										finalString = cs_DictionaryExtender[enumeratorIndex]._g3087 + "." + tempVar;
+									}
+
+									csFile = _g825._g827(csFile, searchStartIndex, tempVar.Length, finalString);
+									searchStartIndex += finalString.Length - 1;
+									qualifierAdded = true;
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+
+		if (qualifierAdded) // A performance enhancement.
+		{
+			_g3647._g3670(ref csFile);
+		}
+	}
+}

@@ -1,0 +1,92 @@
+using System;
+
+internal enum BracketKind
+{
+	Round,
+	Square,
+	Curly,
+	Angle,
+	None
+}
+
+internal enum ScopeRelation
+{
+	SameScope,
+	SecondIsOutsideOfFirst,
+	SecondIsNestedWithinFirst
+}
+
+internal enum IndexableTypeKind
+{
+	ArrayObjectType,
+	GenericTypeWithIndexer,
+	NonGenericTypeWithIndexer,
+	None
+}
+
+internal enum CollectionKind
+{
+	ListType,
+	DictionaryType,
+	ArrayType
+}
+
+internal enum CodeOrigin
+{
+	UserCode,
+	CustomAssemblyCode,
+	SystemAssemblyCode
+}
+
+public enum BasicDataType
+{
+	None = 0,
+
+	Int,
+	Long,
+	Short,
+	Byte,
+
+	SByte,
+	Double,
+	Float,
+	Decimal,
+	Char,
+	String,
+	Boolean,
+	UnsignedInt,
+	UnsignedLong,
+	UnsignedShort,
+	IntPtr,
+	UIntPtr,
+	Date,
+	Object
+}
+
+public enum TypeKind
+{
+	ClassType,
+	DotNetStructType,
+	InterfaceType,
+	EnumType,
+	DelegateType,
+	None
+}
+
+internal enum SymbolKind
+{
+	Field,
+	Method,
+	Local,
+	None
+}
+
+public enum SourceLanguage
+{
+	VBCode,
+	CPlusCode,
+	JavaCode,
+	CSharpCode,
+	PythonCode,
+	FooCode
+}

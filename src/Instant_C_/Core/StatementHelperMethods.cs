@@ -1,0 +1,12 @@
+internal enum VBBlockKind
+{
+	None,
+	DoBlock,
+	ForBlock,
+	IfBlock,
+	SelectBlock,
+	TryBlock,
+	WhileBlock,
+	UsingBlock,
+	SyncLockBlock
+}

@@ -1,0 +1,21 @@
+internal enum StatementKind
+{
+	Other,
+
+	AbstractMethodHeader,
+	DelegateDeclaration,
+	OlderStyleAPIDeclaration,
+	MethodHeader,
+	AutomaticProperty,
+
+	ClassHeader,
+	StructureHeader,
+	ModuleHeader,
+	InterfaceHeader,
+	EnumHeader,
+	CustomEvent,
+	EventDeclaration,
+	FieldDeclaration,
+	ImportsStatement,
+	NamespaceStatement
+}

@@ -1,0 +1,191 @@
+internal sealed class MethodParameter
+{
+	public string Name
+	{
+		get;
+	}
+	public bool HasDefaultValue
+	{
+		get;
+	}
+	public bool IsByRef
+	{
+		get;
+	}
+	public bool IsOut
+	{
+		get;
+	}
+	public bool IsParamArray
+	{
+		get;
+	}
+	public string DefaultValue
+	{
+		get;
+		private set;
+	}
+	public string ConvertedQualifier
+	{
+		get;
+		private set;
+	}
+	public string ConvertedSuffix
+	{
+		get;
+		private set;
+	}
+	public LineReference SourceLine
+	{
+		get;
+		private set;
+	}
+	public string TypeName
+	{
+		get;
+		private set;
+	}
+	public string TypeSuffix
+	{
+		get;
+		private set;
+	}
+	public string TypeQualifier
+	{
+		get;
+		private set;
+	}
+	public TypeDescriptor Descriptor
+	{
+		get;
+		private set;
+	}
+	public System.Collections.Generic.HashSet<TypeCategory> TypeCategories
+	{
+		get;
+		private set;
+	} = new System.Collections.Generic.HashSet<TypeCategory>();
+
+	public MethodParameter(string name, bool isByRef, bool isOut, string defaultValue, string typeName, string typeQualifier, string typeSuffix, LineReference sourceLine, bool isParamArray)
+	{
+		int cachedI = typeSuffix.Length > 0 ? ArrayRankHelper.GetRank(typeSuffix) : 0;
+
+		TypeAlias lambdaState;
+		if (SymbolTable.Current.TryGetTypeAlias(typeName, cachedI, out lambdaState))
+		{
+			TypeName = lambdaState.TargetName;
+		}
+		else
+		{
+			TypeName = typeName;
+		}
+
+		TypeQualifier = typeQualifier;
+		TypeSuffix = typeSuffix;
+		SourceLine = sourceLine;
+		Name = name;
+		IsByRef = isByRef;
+		IsOut = isOut;
+		HasDefaultValue = defaultValue.Length > 0;
+		DefaultValue = defaultValue;
+		IsParamArray = isParamArray;
+		ConvertedSuffix = ArrayRankHelper.ConvertSuffix(TypeSuffix);
+		ConvertedQualifier = TypeParser.ConvertQualifier(TypeQualifier);
+		CreateDescriptor();
+
+		if (defaultValue.Length > 0)
+		{
+			ConvertDefaultValue(Descriptor, typeName, typeQualifier, ref defaultValue);
+			DefaultValue = defaultValue;
+		}
+	}
+
+	public MethodParameter Clone
+	{
+		get
+		{
+			MethodParameter copy = (MethodParameter) this.MemberwiseClone();
+
+			if (TypeCategories != null)
+			{
+				copy.TypeCategories = CollectionHelper.Copy<TypeCategory>(TypeCategories);
+			}
+
+			if (SourceLine != null)
+			{
+				copy.SourceLine = SourceLine.Clone;
+			}
+
+			return copy;
+		}
+	}
+
+	private void CreateDescriptor()
+	{
+		Descriptor = new TypeDescriptor(TypeName, TypeSuffix, TypeQualifier);
+	}
+
+	public void ReloadFromSourceLine()
+	{
+		if (SourceLine.LineIndex > -1)
+		{
+			string lineText = StatementSyntaxProcessor.Current.GetLineText(SourceLine.LineIndex);
+
+			if (lineText.Length > 0)
+			{
+				SourceLine.Reset();
+
+				string param, paramType, body;
+				TypeParser.SplitParameterLine(lineText, out param, out paramType, out body);
+
+				TypeName = param;
+				TypeSuffix = paramType;
+				TypeQualifier = body;
+				ConvertedSuffix = ArrayRankHelper.ConvertSuffix(TypeSuffix);
+				ConvertedQualifier = TypeParser.ConvertQualifier(TypeQualifier);
+				CreateDescriptor();
+			}
+		}
+	}
+
+	public void ResolveNullDefault()
+	{
+		if (DefaultValue == "null" && TypeQualifier.Length == 0)
+		{
+			if (!(Descriptor != null && Descriptor.IsNullable))
+			{
+				string defaultValue;
+				if (Descriptor.PrimitiveKind != PrimitiveKind.Unspecified)
+				{
+					defaultValue = DefaultValueHelper.GetDefault(Descriptor.PrimitiveKind);
+				}
+				else
+				{
+					defaultValue = DefaultValueHelper.GetDefault(TypeName, TypeSuffix, true);
+				}
+
+				DefaultValue = defaultValue;
+			}
+		}
+	}
+
+	public static void ConvertDefaultValue(TypeDescriptor descriptor, string typeName, string typeQualifier, ref string defaultValue)
+	{
+		if (typeQualifier.Length == 0)
+		{
+			if (defaultValue == "\"\"" && TypeClassifier.Classify(typeName) == TypeCategory.Object)
+			{
+				defaultValue = "null";
+				return;
+			}
+
+			if (descriptor != null)
+			{
+				descriptor.ApplyLiteralFormat(ref defaultValue, false);
+			}
+
+			ConstantSubstitution.ReplaceControlChars(ref defaultValue, false, "ControlChars");
+			ConstantSubstitution.ReplaceConstants(ref defaultValue, false, "Constants");
+		}
+	}
+}

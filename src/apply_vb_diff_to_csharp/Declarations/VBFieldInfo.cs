@@ -1,0 +1,319 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+internal sealed class VBFieldInfo
+{
+	private MethodInfoVB _DelegateMethod;
+	public string Name
+	{
+		get;
+	}
+	public bool IsShared
+	{
+		get;
+	}
+	public bool IsConst
+	{
+		get;
+	}
+	public int ArrayRank
+	{
+		get;
+	}
+	public bool IsReadOnly
+	{
+		get;
+	}
+	public bool IsProperty
+	{
+		get;
+	}
+	public bool IsInterfaceProperty
+	{
+		get;
+	}
+	public bool IsWithEvents
+	{
+		get;
+	}
+	public bool IsProtected
+	{
+		get;
+	}
+	public bool IsEvent
+	{
+		get;
+	}
+	public bool IsPublic
+	{
+		get;
+	}
+	public bool IsFriend
+	{
+		get;
+	}
+	public VBTypeDeclaration TypeInfo
+	{
+		get;
+		private set;
+	}
+	public string QualifyingName
+	{
+		get;
+		private set;
+	}
+	public string ContainingType
+	{
+		get;
+		private set;
+	}
+	public int ContainingTypeIndex
+	{
+		get;
+		private set;
+	}
+	public MemberConversionKind SpecialKind
+	{
+		get;
+		private set;
+	}
+	public string ReplacementName
+	{
+		get;
+		private set;
+	}
+	public List<string> AccessibleTypes
+	{
+		get;
+		private set;
+	} = new List<string>();
+	public VBFieldInfo(string name, bool isField, string qualifyingName, string containingType, bool isPublic, string typeName, string genericArguments, string arraySuffix, bool isProperty, bool isShared, bool isWithEvents, bool isProtected, bool isFriend, bool isConst, bool typeIsNullable, bool isEvent, bool resolveType, string replacementName, MemberConversionKind specialKind, bool isReadOnly, int arrayRank)
+	{
+		Name = name;
+		IsShared = isShared;
+		IsConst = isConst;
+		ArrayRank = arrayRank;
+		IsPublic = isPublic;
+		IsFriend = isFriend;
+		ContainingTypeIndex = CodeContext.CurrentInstance.CurrentTypeIndex;
+		QualifyingName = qualifyingName;
+		ContainingType = containingType;
+		IsProperty = isProperty;
+		IsInterfaceProperty = IsProperty && TypeKinds.IsInterface(CodeContext.CurrentInstance.CurrentTypeKeyword);
+		IsWithEvents = isWithEvents;
+		IsProtected = isProtected;
+		IsEvent = isEvent;
+		IsReadOnly = isReadOnly;
+		SpecialKind = specialKind;
+		ReplacementName = replacementName;
+		TypeInfo = new VBTypeDeclaration(typeName, genericArguments, arraySuffix, typeIsNullable, new TypeNameParts(typeName, genericArguments), resolveType);
+		if (TypeInfo.IsDelegate)
+		{
+			int genericCount = genericArguments.Length > 0 ? GenericTypes.CountArguments(genericArguments) : 0;
+			DelegateDeclaration userDelegate = ConversionLookup.CurrentInstance.FindDelegate(typeName, genericCount);
+			if (userDelegate != null)
+			{
+				_DelegateMethod = new MethodInfoVB(Name, qualifyingName, containingType, typeName, genericArguments, arraySuffix, isPublic, isFriend, false, userDelegate.ReturnType, false, false, replacementName, MemberConversionKind.None, false, false, false, false, false, false, false, false, userDelegate.ParamString, userDelegate.ParamList, userDelegate.CallerAttributes, false, resolveType, false, false, false, (userDelegate.GenericParameterCount > 0));
+				return;
+			}
+			DelegateDeclaration libraryDelegate = LibraryLookup.CurrentInstance.FindLibraryDelegate(typeName, genericCount);
+			if (libraryDelegate != null)
+			{
+				_DelegateMethod = new MethodInfoVB(Name, qualifyingName, containingType, typeName, genericArguments, arraySuffix, isPublic, isFriend, false, libraryDelegate.ReturnType, false, false, replacementName, MemberConversionKind.None, false, false, false, false, false, false, false, false, libraryDelegate.ParamString, libraryDelegate.ParamList, libraryDelegate.CallerAttributes, false, resolveType, false, false, false, (libraryDelegate.GenericParameterCount > 0));
+			}
+		}
+	}
+	public VBFieldInfo Clone
+	{
+		get
+		{
+			VBFieldInfo clone = (VBFieldInfo)MemberwiseClone();
+			if (_DelegateMethod != null)
+			{
+				clone._DelegateMethod = _DelegateMethod.Clone;
+			}
+			clone.AccessibleTypes = ListEx.Clone<string>(AccessibleTypes, null);
+			return clone;
+		}
+	}
+	public static VBFieldInfo CreateForType(VBFieldInfo original, string qualifyingName, int containingTypeIndex, string containingType, string accessibleType)
+	{
+		VBFieldInfo copy = original.Clone;
+		copy.AccessibleTypes.Add(accessibleType);
+		copy.QualifyingName = qualifyingName;
+		copy.ContainingType = containingType;
+		copy.ContainingTypeIndex = containingTypeIndex;
+		return copy;
+	}
+	public static VBFieldInfo FromMember(VBMemberDeclaration member, string qualifyingName, bool resolveType)
+	{
+		string typeName, genericArguments, arraySuffix;
+		bool skipResolve;
+		member.GetTypeParts(out typeName, out genericArguments, out arraySuffix, out skipResolve);
+		if (skipResolve)
+		{
+			resolveType = false;
+		}
+		return new VBFieldInfo(member.Name, true, qualifyingName, CodeContext.CurrentInstance.CurrentTypeName, false, typeName, genericArguments, arraySuffix, false, member.IsShared, false, false, member.IsFriend, false, false, false, resolveType, "", MemberConversionKind.None, false, 0) { AccessibleTypes = { member.ContainingType } };
+	}
+	public bool ReplaceQualifiedReference(ref string line, LineContext context, string currentTypeName, ref int index, StringBuilder output, List<string> importedNamespaces, int lineNumber, bool isDeclaration)
+	{
+		if (QualifyingName.Length > 0)
+		{
+			string qualifier;
+			int start, end;
+			if (MemberReference.TryGetQualifier(line, Name, index, out qualifier, out start, out end) && MemberReference.IsMemberReference(line, Name, index, Scope.Global, IsShared, ContainingType, ContainingTypeIndex, AccessibleTypes, qualifier, currentTypeName, isDeclaration, CodeOrigin.UserCode, TypeInfo.IsArray))
+			{
+				ReplaceReference(ref line, context, qualifier, ref start, ref index, ref end);
+				return true;
+			}
+			if (_DelegateMethod != null)
+			{
+				int invokeStart, invokeEnd;
+				string invokeQualifier, arguments;
+				if (MemberReference.TryGetInvocation(line, Name + ".Invoke", index, _DelegateMethod.Params, out invokeQualifier, out invokeStart, out invokeEnd, out arguments) && MemberReference.IsInvocation(line, Name + ".Invoke", index, Scope.Global, IsShared, ContainingType, ContainingTypeIndex, AccessibleTypes, invokeQualifier, currentTypeName, _DelegateMethod.Params, isDeclaration, CodeOrigin.UserCode, null, false, false, false, false))
+				{
+					bool replaced = false;
+					if (_DelegateMethod.ReplaceReference(ref line, context, ref invokeStart, ref index, ref invokeEnd, Name + ".Invoke", invokeQualifier, arguments, output, importedNamespaces, lineNumber, ref replaced, true, false, false, currentTypeName))
+					{
+						return true;
+					}
+				}
+				else if (MemberReference.TryGetInvocation(line, Name, index, _DelegateMethod.Params, out invokeQualifier, out invokeStart, out invokeEnd, out arguments) && MemberReference.IsInvocation(line, Name, index, Scope.Global, IsShared, ContainingType, ContainingTypeIndex, AccessibleTypes, invokeQualifier, currentTypeName, _DelegateMethod.Params, isDeclaration, CodeOrigin.UserCode, null, false, false, false, false))
+				{
+					bool replaced = false;
+					if (_DelegateMethod.ReplaceReference(ref line, context, ref invokeStart, ref index, ref invokeEnd, Name, invokeQualifier, arguments, output, importedNamespaces, lineNumber, ref replaced, true, false, false, currentTypeName))
+					{
+						return true;
+					}
+				}
+			}
+		}
+		return false;
+	}
+	public void ReplaceClassLevelReferences(ref string line, LineContext context, string currentTypeName, StringBuilder output, List<string> importedNamespaces, int lineNumber, bool isDeclaration)
+	{
+		ReplaceReferences(ref line, context, Scope.ClassLevel, output, importedNamespaces, lineNumber, currentTypeName, isDeclaration);
+	}
+	public void ReplaceExternalReferences(ref string line, LineContext context, string globalTypeName, string classTypeName, StringBuilder output, List<string> importedNamespaces, int lineNumber, bool isDeclaration)
+	{
+		if (IsShared)
+		{
+			ReplaceReferences(ref line, context, Scope.ClassLevel, output, importedNamespaces, lineNumber, classTypeName, isDeclaration);
+			return;
+		}
+		if (IsPublic || IsFriend)
+		{
+			ReplaceReferences(ref line, context, Scope.Global, output, importedNamespaces, lineNumber, globalTypeName, isDeclaration);
+		}
+	}
+	public void ReplaceLocalReferences(ref string line, LineContext context, string currentTypeName, StringBuilder output, List<string> importedNamespaces, int lineNumber, bool isDeclaration)
+	{
+		ReplaceReferences(ref line, context, Scope.Local, output, importedNamespaces, lineNumber, currentTypeName, isDeclaration);
+	}
+	private void ReplaceReferences(ref string line, LineContext context, Scope scope, StringBuilder output, List<string> importedNamespaces, int lineNumber, string currentTypeName, bool isDeclaration)
+	{
+		int index;
+		bool exactCase;
+		int parenIndex;
+		if (IsProperty && line.IndexOf('(') > -1 && !ConversionLookup.CurrentInstance.IsMethodName(Name))
+		{
+			parenIndex = -1;
+			while ((parenIndex = ConversionUtil.IndexOfCaseInsensitive(line, Name + "()", parenIndex + 1, false)) > -1)
+			{
+				if (App.CancelRequested)
+				{
+					return;
+				}
+				if (WordParser.GetWordBefore(line, parenIndex - 1) != "new")
+				{
+					line = line.Remove(parenIndex + Name.Length, 2);
+				}
+			}
+		}
+		index = -1;
+		exactCase = IdentifierRules.RequiresExactCase(Name);
+		if (scope == Scope.Local)
+		{
+			int start, end;
+			while ((index = ConversionUtil.IndexOfCaseInsensitive(line, Name, index + 1, exactCase)) > -1)
+			{
+				if (App.CancelRequested)
+				{
+					return;
+				}
+				start = index;
+				end = index + Name.Length;
+				if (MemberReference.IsUnqualifiedReference(line, Name, index, isDeclaration, TypeInfo.IsArray))
+				{
+					ReplaceReference(ref line, context, "", ref start, ref index, ref end);
+				}
+			}
+		}
+		else
+		{
+			while ((index = ConversionUtil.IndexOfWholeWord(line, Name, index + 1, exactCase)) > -1)
+			{
+				if (App.CancelRequested)
+				{
+					return;
+				}
+				string qualifier;
+				int start, end;
+				if (MemberReference.TryGetQualifier(line, Name, index, out qualifier, out start, out end) && MemberReference.IsMemberReference(line, Name, index, scope, IsShared, ContainingType, ContainingTypeIndex, AccessibleTypes, qualifier, currentTypeName, isDeclaration, CodeOrigin.UserCode, TypeInfo.IsArray))
+				{
+					ReplaceReference(ref line, context, qualifier, ref start, ref index, ref end);
+				}
+			}
+		}
+		if (_DelegateMethod != null)
+		{
+			bool replaced = false;
+			_DelegateMethod.ReplaceReferences(ref line, context, false, Name + ".Invoke", scope, currentTypeName, isDeclaration, output, importedNamespaces, lineNumber, false, ref replaced, true);
+			_DelegateMethod.ReplaceReferences(ref line, context, false, Name, scope, currentTypeName, isDeclaration, output, importedNamespaces, lineNumber, false, ref replaced, true);
+		}
+	}
+	private void ReplaceReference(ref string line, LineContext context, string qualifier, ref int start, ref int index, ref int end)
+	{
+		VBTypeDeclaration typeInfo = TypeInfo;
+		string typeName = typeInfo.TypeName;
+		string genericArguments = typeInfo.GenericArguments;
+		string arraySuffix = typeInfo.ArraySuffix;
+		if (GenericTypes.TryResolve("", typeInfo.GenericInfo, qualifier, ref typeName, ref genericArguments, ref arraySuffix, false))
+		{
+			typeInfo = new VBTypeDeclaration(typeName, genericArguments, arraySuffix, false, new TypeNameParts(), false);
+		}
+		int originalStart = start;
+		bool skip;
+		VBTypeDeclaration.ApplyConversion(typeInfo, ref line, ref start, ref end, out skip);
+		if (skip)
+		{
+			return;
+		}
+		index = index + (start - originalStart);
+		if (!Options.Current.KeepOriginalCasing && index < line.Length && !ConversionUtil.MatchesAt(line, index, Name, false, true) && ConversionUtil.MatchesAt(line, index, Name, false, false) && !BracketUtil.IsInsideBrackets(line, index, BracketKind.Curly))
+		{
+			line = StringEx.ReplaceAt(line, index, Name.Length, Name);
+		}
+		if (ReplacementName.Length > 0 && index < line.Length && ConversionUtil.MatchesAt(line, index, Name, false, false))
+		{
+			line = StringEx.ReplaceAt(line, index, Name.Length, ReplacementName);
+		}
+	}
+	public void ResolveGenericType()
+	{
+		if (TypeInfo.GenericInfo.ParameterIndex > -1)
+		{
+			string genericArgument = CodeContext.CurrentInstance.GetGenericArgument(TypeInfo.GenericInfo.ParameterIndex);
+			if (genericArgument.Length > 0)
+			{
+				string typeName, genericArguments, arraySuffix;
+				TypeParser.SplitType(genericArgument, out typeName, out genericArguments, out arraySuffix);
+				string convertedTypeName = DeclarationHelper.ConvertTypeName(typeName);
+				ArrayParser.Normalize(ref genericArguments, ref arraySuffix);
+				TypeInfo = new VBTypeDeclaration(convertedTypeName, genericArguments, arraySuffix, false, new TypeNameParts(), false);
+			}
+		}
+	}
+}

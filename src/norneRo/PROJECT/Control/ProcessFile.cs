@@ -1,0 +1,1095 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+sealed partial class _g4383
+{
+    // The main loop for converting Visual Basic code into C#
+    public static string _g583(string code, bool isNested, bool trackSections, bool insideMethod, string fileName = "")
+    {
+        int startTicks = Environment.TickCount;
+        StringBuilder output = new StringBuilder();
+        _g4383 state;
+        if(isNested && _g4424 != null)
+        {
+            state = _g4424;
+        }
+        else
+        {
+            state = new _g4383();
+            state._g4413 = insideMethod;
+        }
+        Stack<_g4383> stateStack = new Stack<_g4383>();
+        Stack<_g4183> typeStack = new Stack<_g4183>();
+        List<String> lines = new List<string>(_g3115._g3140(code));
+        _g2384 scope = new _g2384();
+        if(!isNested)
+        {
+            state._g4402 = !_g83._g87 && (_g825.Copyright_LorriVik_g836(code, "End Namespace")) > -1;
+            _g4183._g3835._g803(false, fileName);
+            Copyright_LorriVik_g891._g892();
+            Copyright_LorriVik_g891._g105();
+            Copyright_LorriVik_g891._g895();
+            if(_g83._g87)
+            {
+                _g3569._g3579();
+            }
+            if(_g4192._g3835._g510 && Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g3986 == _g3955.ProjectFileUsingIncludes)
+            {
+                foreach(string importName in _g4192._g3835._g4215)
+                {
+                    string importLine = "Imports " + importName;
+                    bool ignoreImport;
+                    string importNamespace;
+                    string interfaceImport;
+                    bool isStatic;
+                    Copyright_LorriVik_g3441._g3442(ref importLine, out ignoreImport, out importNamespace, state.Copyright_LorriVik_g4386, out interfaceImport, out isStatic, ref state._g4398);
+                }
+            }
+        }
+        bool logging = _g1057._g1073;
+        bool extraChecks = Options.Copyright_LorriVik_g3956._g4012;
+        bool indexOption = Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g4006;
+        bool fieldOption = Options.Copyright_LorriVik_g401._g403;
+        string line = "";
+        int lineIndex = -1;
+        while(lineIndex < lines.Count - 1)
+        {
+            if(App.Copyright_LorriVik_g46) { return ""; }
+            if(!isNested || trackSections)
+            {
+                _g2175._g2189();
+            }
+            string comment = "";
+            string assignmentComment = "";
+            string declarationText = "";
+            bool endsMember = false;
+            bool endsType = false;
+            bool endsOtherType = false;
+            bool endsNestedType = false;
+            bool openBrace = false;
+            bool closeBracket = false;
+            bool addSemicolon = false;
+            bool checkXmlComment = false;
+            bool checkXmlCommentInMember = false;
+            _g3037 endedBlock = _g3037.None;
+            bool isStatement = false;
+            string afterBrace = "";
+            bool hasCondition = false;
+            bool assignmentFound = false;
+            string fieldType = "";
+            bool lineDone = false;
+            try {
+            if(line.Length > 0)
+            {
+                if(line.IndexOf('#') <= -1 || !_g3115._g3143(line, 0, '#', true))
+                {
+                    if(line.IndexOf('/') <= -1 || !_g3115._g3143(line, 0, _g299._g302, true, true))
+                    {
+                        if(line != "ignore") { state._g4423 = line; }
+                    }
+                }
+            }
+            lineIndex++;
+            int currentIndex = lineIndex;
+            line = lines[lineIndex].TrimEnd(new char[]{ '\r' });
+            if(line == "ignore") { continue; }
+            if(!isNested) { _g83._g85 = line; }
+            if(logging) { _g1057._g1075(line, "MainPass.Execute", fileName, isNested); }
+            if(!isNested) { _g3115._g3139 = _g3115.Copyright_LorriVik_g3136(line); }
+            if(state._g4404 && !isNested && line.TrimStart(new char[] { }).Length > 0)
+            {
+                if(line.IndexOf('#') <= -1 || !_g3115._g3143(line, 0, '#', true))
+                {
+                    if(_g825._g830(line, _g299.Copyright_LorriVik_g301))
+                    {
+                        if(!_g825._g830(line.TrimStart(new char[] { }), "//#") && !_g2175._g2184(line)) { line = _g3194._g3205 + line; }
+                    }
+                    else if(line.Length >= "Namespace Global".Length && _g825.Copyright_LorriVik_g836(line, "Namespace Global") > -1)
+                    {
+                        if(!String.Equals(line.TrimStart(new char[] { }), "Namespace Global", StringComparison.OrdinalIgnoreCase) && !_g3115._g3143(line, 0, "Namespace Global.", true, false)) { line = _g3194._g3205 + line; }
+                    }
+                    else { line = _g3194._g3205 + line; }
+                }
+            }
+            if(!isNested)
+            {
+                state._g4407._g3468(ref line);
+            }
+            if(state._g4408 || state._g4412 || state.Copyright_LorriVik_g4411 || state._g4418.Copyright_LorriVik_g3771)
+            {
+                if(line.IndexOf('/') > -1 && _g3115._g3143(line, 0, _g299.Copyright_LorriVik_g301, true, true))
+                {
+                    state._g4415 += "\r\n" + line;
+                    continue;
+                }
+                else if(line.Trim().Length == 0)
+                {
+                    state._g4415 += "\r\n";
+                    continue;
+                }
+            }
+            if(state._g4418._g3765)
+            {
+                bool skipBody;
+                state._g4418._g3798(ref line, out skipBody);
+                if(skipBody) { continue; }
+            }
+            if(line.IndexOf('/') > -1 && _g3115._g3143(line, 0, _g299.Copyright_LorriVik_g301, true, true))
+            {
+                addSemicolon = false;
+                if(state.Copyright_LorriVik_g4421.Count > 0)
+                {
+                    line = _g3115._g3192(line, Options.Copyright_LorriVik_g916.Copyright_LorriVik_g941 * state.Copyright_LorriVik_g4421.Count); // move comment to inside block
+                }
+                if(!state._g4395)
+                {
+                    if(_g2175._g2187(line, lines, lineIndex))
+                    {
+                        if(_g825._g835(lines[lineIndex], "Formerly VB project-level imports:") == -1) { _g4434(ref line, state, output, false); }
+                    }
+                    else if(_g825._g830(line, "///"))
+                    {
+                        _g4434(ref line, state, output, true);
+                    }
+                }
+            }
+            else
+            {
+                if(!isNested) { _g83._g84 = line; }
+                if(line.Trim().Length == 0) { addSemicolon = false; }
+                else
+                {
+                    Copyright_LorriVik_g891.Copyright_LorriVik_g106();
+                    _g299._g308(ref line, out comment); // must do this first
+                    if(!state._g4388 && Copyright_LorriVik_g636._g650(line, ref state._g4388)) { continue; }
+                    _g4474(ref line);
+                    if(state._g4410) { addSemicolon = false; } // don't end with semicolon, for enum
+                    else { addSemicolon = true; }
+                    _g4564._g3835._g3102(ref line, state._g4413);
+                    _g3834._g3835._g3102(ref line, state._g4413);
+                    _g564.Copyright_LorriVik_g571(ref line);
+                    _g4464(ref line);
+                    _g3647._g3670(ref line);
+                    Copyright_LorriVik_g3441._g3457(ref line, state.Copyright_LorriVik_g4386);
+                    if(_g555.Copyright_LorriVik_g556(line))
+                    {
+                        bool lineComplete;
+                        bool dropComment;
+                        _g4438(ref line, state, ref assignmentFound, ref assignmentComment, ref addSemicolon, out lineComplete, out dropComment);
+                        if(lineComplete) { lineDone = true; }
+                        else
+                        {
+                            if(dropComment) { assignmentComment = ""; } // don't use comment on new assignment, standard comment on Dim is enough
+                            if(!isNested) { _g83._g84 = line; }
+                        }
+                    }
+                    if(!lineDone)
+                    {
+                        if (!state._g4410) // so doesn't convert curly brackets in enum to semicolons
+                        {
+                            _g4564._g3835._g4600(ref line);
+                        }
+                        bool skipLine;
+                        if(_g4459(ref line, ref state, output, lines, ref lineIndex, scope, stateStack, typeStack, ref addSemicolon, ref comment, out skipLine))
+                        {
+                            if(skipLine) { continue; }
+                            lineDone = true;
+                        }
+                    }
+                    if(!lineDone)
+                    {
+                        if(state.Copyright_LorriVik_g4411)
+                        {
+                            bool interfaceDone;
+                            _g4430(ref line, state, output, lines, lineIndex, ref comment, out interfaceDone);
+                            if(interfaceDone) { continue; }
+                        }
+                        else if(state._g4408 || state._g4412)
+                        {
+                            bool typeDone;
+                            Copyright_LorriVik_g4431(ref line, state, output, lines, ref lineIndex, comment, out typeDone);
+                            if(typeDone) { continue; }
+                        }
+                        bool handled;
+                        bool finished;
+                        _g4460(ref line, state, out handled, out finished, output, lines, lineIndex, ref currentIndex, out endsMember, out endsType, out endsOtherType, out endsNestedType, ref addSemicolon, ref openBrace, ref closeBracket, ref endedBlock, ref checkXmlCommentInMember);
+                        if(finished) { continue; }
+                        if(state.Copyright_LorriVik_g4421.Count > 0)
+                        {
+                            line = _g3115._g3192(line, Options.Copyright_LorriVik_g916.Copyright_LorriVik_g941 * state.Copyright_LorriVik_g4421.Count);
+                            if(!handled)
+                            {
+                                Copyright_LorriVik_g3441.Copyright_LorriVik_g3451(ref line, state.Copyright_LorriVik_g4421.Peek());
+                            }
+                        }
+                        if(!handled || state._g4418.Copyright_LorriVik_g3771)
+                        {
+                            string modifiers;
+                            if(state._g4413 || state._g4410)
+                            {
+                                modifiers = "";
+                            }
+                            else
+                            {
+                                modifiers = _g534.Copyright_LorriVik_g536(line);
+                                if(modifiers.Length == 0 && _g4183._g3835.Copyright_LorriVik_g2356 != _g353.InterfaceType) { _g534._g540(ref line, out modifiers); }
+                            }
+                            if(state._g4418.Copyright_LorriVik_g3771)
+                            {
+                                bool propertyDone;
+                                state._g4418._g3812(ref line, state, lines, lineIndex, output, ref comment, out propertyDone);
+                                state._g4414 = "";
+                                state._g4415 = "";
+                                if(propertyDone) { continue; }
+                            }
+                            if(state._g4410 && line.Trim().Length > 0)
+                            {
+                                _g4442(ref line, lines, lineIndex, state._g3925);
+                            }
+                            else
+                            {
+                                _g3567 kind;
+                                if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType && _g3569._g3585(line, modifiers, lines, lineIndex, true) == _g3567.MethodHeader)
+                                {
+                                    kind = _g3567.MethodHeader;
+                                    bool methodDone;
+                                    _g4432(ref line, output, lines, ref currentIndex, assignmentComment, isNested, ref addSemicolon, out methodDone);
+                                    if(methodDone) { continue; }
+                                }
+                                else
+                                {
+                                    Copyright_LorriVik_g4161._g4165(ref line);
+                                    Copyright_LorriVik_g4161._g4168(ref line, lines, lineIndex, state);
+                                    Copyright_LorriVik_g4161.Copyright_LorriVik_g4166(ref line, lines, lineIndex);
+                                    if(state._g4413) { kind = _g3567.Other; }
+                                    else { kind = _g3569._g3585(line, modifiers, lines, lineIndex, false); }
+                                    bool runDefault = false;
+                                    switch(kind)
+                                    {
+                                        case _g3567.AbstractMethodHeader:
+                                            bool abstractDone;
+                                            _g4433(ref line, output, lines, ref currentIndex, assignmentFound, modifiers, assignmentComment, isNested, ref addSemicolon, out abstractDone);
+                                            if(abstractDone) { continue; }
+                                            runDefault = true;
+                                            break;
+                                        case _g3567.DelegateDeclaration:
+                                            _g4450(ref line, modifiers, state, output, assignmentFound, isNested);
+                                            runDefault = true;
+                                            break;
+                                        case _g3567.OlderStyleAPIDeclaration:
+                                            Copyright_LorriVik_g4476(modifiers, ref line, out declarationText);
+                                            runDefault = true;
+                                            break;
+                                        case _g3567.MethodHeader:
+                                        case _g3567.AutomaticProperty:
+                                            bool headerDone;
+                                            _g4427(ref line, state, kind, output, lines, lineIndex, ref currentIndex, isNested, modifiers, ref assignmentComment, assignmentFound, ref addSemicolon, ref openBrace, scope, out headerDone);
+                                            if(headerDone) { continue; }
+                                            runDefault = true;
+                                            break;
+                                        case _g3567.ClassHeader: case _g3567.ModuleHeader:
+                                            Copyright_LorriVik_g891._g105();
+                                            if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
+                                            {
+                                                _g2175._g2198(_g394.ClassesWithinInterface);
+                                            }
+                                            else if (!state._g4395)
+                                            {
+                                                _g4434(ref line, state, output, true);
+                                            }
+                                            state._g4408 = true;
+                                            string typeName;
+                                            if (kind == _g3567.ClassHeader)
+                                            {
+                                                typeName = _g3569._g3624(line);
+                                            }
+                                            else
+                                            {
+                                                typeName = _g3569._g3625(line);
+                                            }
+                                            bool currentTypeFlag = _g4183._g3835._g2375;
+                                            List<string> typeParameters;
+                                            Dictionary<string, List<string>> typeConstraints;
+                                            _g3569.Copyright_LorriVik_g3646(line, out typeParameters, out typeConstraints);
+                                            _g4183._g3835._g4188(typeName, typeParameters, typeConstraints, _g353.ClassType, (typeParameters != null ? typeParameters.Count : 0), (kind == _g3567.ModuleHeader), _g3115.Copyright_LorriVik_g3136(line));
+                                            _g625.Copyright_LorriVik_g626(kind, modifiers, ref line, currentTypeFlag, out state.Copyright_LorriVik_g4396);
+                                            if (!_g83._g87)
+                                            {
+                                                _g4270 typeInfo = _g4564._g3835.Copyright_LorriVik_g2421;
+                                                if (typeInfo != null && typeInfo.Copyright_LorriVik_g4276 && _g4564._g3835._g4624)
+                                                {
+                                                    _g4192._g3835._g4222(typeName);
+                                                }
+                                            }
+                                            addSemicolon = false;
+                                            lineDone = true;
+                                            break;
+                                        case _g3567.StructureHeader:
+                                            Copyright_LorriVik_g891._g105();
+                                            if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
+                                            {
+                                                _g2175._g2198(_g394.StructuresWithinInterface);
+                                            }
+                                            else if (!state._g4395)
+                                            {
+                                                _g4434(ref line, state, output, true);
+                                            }
+                                            state._g4412 = true;
+                                            string structureName = _g3569._g3602(line);
+                                            List<string> structureParameters;
+                                            Dictionary<string, List<string>> structureConstraints;
+                                            _g3569.Copyright_LorriVik_g3646(line, out structureParameters, out structureConstraints);
+                                            _g625._g627(modifiers, ref line, out state.Copyright_LorriVik_g4396);
+                                            addSemicolon = false; // so no semicolon on end
+                                            _g4183._g3835._g4188(structureName, structureParameters, structureConstraints, _g353.DotNetStructType, (structureParameters != null ? structureParameters.Count : 0), false, _g3115.Copyright_LorriVik_g3136(line));
+                                            lineDone = true;
+                                            break;
+                                        case _g3567.InterfaceHeader:
+                                            if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
+                                            {
+                                                _g2175._g2198(_g394.InterfaceWithinInterface);
+                                            }
+                                            else if (!state._g4395)
+                                            {
+                                                _g4434(ref line, state, output, true);
+                                            }
+                                            state.Copyright_LorriVik_g4411 = true;
+                                            string interfaceName = _g3569._g3603(line);
+                                            List<string> interfaceParameters;
+                                            Dictionary<string, List<string>> interfaceConstraints;
+                                            _g3569.Copyright_LorriVik_g3646(line, out interfaceParameters, out interfaceConstraints);
+                                            _g625._g629(modifiers, ref line, out state.Copyright_LorriVik_g4396);
+                                            _g4183._g3835._g4188(interfaceName, interfaceParameters, interfaceConstraints, _g353.InterfaceType, (interfaceParameters != null ? interfaceParameters.Count : 0), false, _g3115.Copyright_LorriVik_g3136(line));
+                                            addSemicolon = false; // so no semicolon on end
+                                            lineDone = true;
+                                            break;
+                                        case _g3567.EnumHeader:
+                                            if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
+                                            {
+                                                _g2175._g2198(_g394.EnumsWithinInterface);
+                                            }
+                                            else if (!state._g4395)
+                                            {
+                                                _g4434(ref line, state, output, true);
+                                            }
+                                            state._g4410 = true;
+                                            _g625._g628(modifiers, ref line, out state._g3925);
+                                            openBrace = true;
+                                            addSemicolon = false; // so no semicolon on end
+                                            lineDone = true;
+                                            break;
+                                        case _g3567.CustomEvent:
+                                            _g4449(ref line, output, modifiers, state, ref openBrace, ref addSemicolon);
+                                            runDefault = true;
+                                            break;
+                                        case _g3567.EventDeclaration:
+                                            {
+                                                string eventText;
+                                                string eventExtra;
+                                                _g4469(modifiers, ref line, output, out eventText, out eventExtra, false);
+                                                if (eventText.Length > 0)
+                                                {
+                                                    if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
+                                                    {
+                                                        state._g4397.Add(eventText.TrimStart(new char[] { }));
+                                                    }
+                                                    else
+                                                    {
+                                                        output.Append("\r\n" + eventText);
+                                                    }
+                                                }
+                                            }
+                                            runDefault = true;
+                                            break;
+                                        case _g3567.FieldDeclaration:
+                                            isStatement = true;
+                                            bool fieldDone;
+                                            _g4435(ref line, state, lines, ref currentIndex, output, modifiers, scope, out fieldDone, out fieldType);
+                                            if(fieldDone) { continue; }
+                                            runDefault = true;
+                                            break;
+                                        case _g3567.ImportsStatement:
+                                            bool skipImport;
+                                            string importedNamespace;
+                                            string importText;
+                                            bool staticImport;
+                                            Copyright_LorriVik_g3441._g3442(ref line, out skipImport, out importedNamespace, state.Copyright_LorriVik_g4386, out importText, out staticImport, ref state._g4398);
+                                            if(skipImport) { line = "ignore"; continue; }
+                                            else if(_g825._g834(line, "My.Resources")) { staticImport = true; importedNamespace = _g3115._g3158(importedNamespace, "My.Resources", "Properties.Resources", false, false); line = _g3115._g3158(line, "My.Resources", "Properties.Resources", false, false); line = _g3115._g3158(line, "using ", "using static ", false, true); }
+                                            if(importedNamespace.Length > 0 && !_g83._g87) { _g4192._g3835.Copyright_LorriVik_g4211(importedNamespace, fileName, staticImport); }
+                                            if(importText.Length > 0) { output.Append("\r\n" + importText); }
+                                            if(_g3115._g3143(line, 0, _g299.Copyright_LorriVik_g301, true, true)) { addSemicolon = false; }
+                                            lineDone = true;
+                                            break;
+                                        case _g3567.NamespaceStatement:
+                                            bool namespaceDone;
+                                            Copyright_LorriVik_g4456(ref line, output, state, out namespaceDone);
+                                            if(namespaceDone) { continue; }
+                                            openBrace = true;
+                                            addSemicolon = false;
+                                            lineDone = true;
+                                            break;
+                                        case _g3567.Other: default:
+                                            runDefault = true;
+                                            break;
+                                    }
+                                    if(runDefault)
+                                    {
+                                        bool isMethodCall;
+                                        if(kind == _g3567.Other)
+                                        {
+                                            if(_g2077._g2087(line, 0) == "Call") { line = _g3115.Copyright_LorriVik_g3136(line) + line.TrimStart(new char[]{ }).Substring("Call".Length).TrimStart(new char[]{ }); }
+                                            isMethodCall = _g3569._g3584(line);
+                                            _g4564._g3835._g3105(ref line, isMethodCall);
+                                            _g3834._g3835._g3105(ref line, isMethodCall);
+                                        }
+                                        else isMethodCall = false;
+                                        if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
+                                        {
+                                            if(line.IndexOf('.') > -1) { _g4672._g4673(ref line, state._g4398); }
+                                            if(line.IndexOf('(') > -1) { _g4483(ref line); }
+                                        }
+                                        if(kind == _g3567.Other)
+                                        {
+                                            state._g4413 = true;
+                                            state._g4418._g3797(ref line);
+                                            if(isMethodCall)
+                                            {
+                                                isStatement = true;
+                                                bool endsLine, callDone;
+                                                Copyright_LorriVik_g4436(ref line, state, lines, lineIndex, ref currentIndex, scope, ref addSemicolon, out endsLine, out callDone, insideMethod);
+                                                if(callDone) { continue; }
+                                                else if(endsLine) { addSemicolon = false; lineDone = true; }
+                                                else if(line.IndexOf('>') > -1) { int lambdaIndex = _g825._g835(line, "=>"); if(lambdaIndex > -1 && !_g315._g334(line, lambdaIndex, _g313.Round) && _g3115._g3143(line, 0, "var ", true, true)) { _g2175._g2198(_g394.CannotAssignLambdaToVar); } }
+                                            }
+                                            if(!lineDone)
+                                            {
+                                                state._g4418._g3788(ref line, lines, lineIndex, state.Copyright_LorriVik_g4416.Count);
+                                                string keyword = _g2077._g2087(line, 0);
+                                                if(!isMethodCall)
+                                                {
+                                                    if(keyword == _g3229._g3295)
+                                                    {
+                                                        state._g4400.Add(new _g3038(_g3037.IfBlock));
+                                                        Copyright_LorriVik_g4486(ref line);
+                                                        state._g4417._g3068();
+                                                        if(state._g4419) { state._g4420._g3068(true); }
+                                                        hasCondition = true;
+                                                        openBrace = true;
+                                                        addSemicolon = false;
+                                                    }
+                                                    else if(keyword == _g3229._g3254)
+                                                    {
+                                                        _g4487(ref line);
+                                                        state._g4417._g3069();
+                                                        state._g4417._g3068();
+                                                        closeBracket = true;
+                                                        if(state._g4419) { state._g4420._g3439(false); }
+                                                        hasCondition = true;
+                                                        openBrace = true;
+                                                        addSemicolon = false;
+                                                    }
+                                                    else if(keyword == _g3229._g3290)
+                                                    {
+                                                        if(_g3115._g3143(line, 0, _g3229.Copyright_LorriVik_g3291, true, true))
+                                                        {
+                                                            state._g4400.Add(new _g3038(_g3037.ForBlock));
+                                                            state._g4417._g3068();
+                                                            string loopVariable; bool declaresVariable;
+                                                            _g599._g602(ref line, state, lines, lineIndex, output, out loopVariable, out declaresVariable);
+                                                            openBrace = true;
+                                                            addSemicolon = false;
+                                                            state._g4418.Copyright_LorriVik_g3791(declaresVariable, loopVariable, lines, lineIndex, ref afterBrace);
+                                                        }
+                                                        else
+                                                        {
+                                                            state._g4400.Add(new _g3038(_g3037.ForBlock));
+                                                            state._g4417._g3068();
+                                                            string loopCounter; string loopStep;
+                                                            _g599._g610(ref line, state._g4417.Copyright_LorriVik_g3066, lines, lineIndex, output, out loopCounter, out loopStep);
+                                                            if(loopStep.Length > 0) { _g599._g604(ref line, loopStep, ref loopCounter, lines, lineIndex, output); }
+                                                            state._g4418._g3757.Push("ignore");
+                                                            openBrace = true;
+                                                            addSemicolon = false;
+                                                        }
+                                                    }
+                                                    else if(keyword == _g3229._g3314)
+                                                    {
+                                                        state._g4417._g3069();
+                                                        line = _g3115.Copyright_LorriVik_g3136(line) + "}";
+                                                        endedBlock = _g3037.ForBlock;
+                                                        state._g4418._g3757.Pop();
+                                                        addSemicolon = false;
+                                                        lineDone = true;
+                                                    }
+                                                    else if(keyword == _g3229._g3350)
+                                                    {
+                                                        state._g4400.Add(new _g3038(_g3037.WhileBlock));
+                                                        state._g4417._g3068();
+                                                        _g599._g608(ref line, lines, lineIndex, output);
+                                                        hasCondition = true;
+                                                        openBrace = true;
+                                                        addSemicolon = false;
+                                                    }
+                                                    else if(keyword == _g3229._g3250)
+                                                    {
+                                                        if(_g3115._g3143(line, 0, _g3229._g3252, true, true) || _g3115._g3143(line, 0, _g3229.Copyright_LorriVik_g3251, true, true))
+                                                        {
+                                                            state._g4400.Add(new _g3038(_g3037.DoBlock));
+                                                            state._g4417._g3068();
+                                                            state._g4392.Push(false);
+                                                            _g599._g608(ref line, lines, lineIndex, output);
+                                                            hasCondition = true;
+                                                            openBrace = true;
+                                                            addSemicolon = false;
+                                                        }
+                                                        else if(line.TrimStart(new char[]{ }) == _g3229._g3250)
+                                                        {
+                                                            state._g4400.Add(new _g3038(_g3037.DoBlock));
+                                                            state._g4417._g3068();
+                                                            state._g4392.Push(true);
+                                                            line = _g3115._g3158(line, _g3229._g3250, "do", false, true);
+                                                            openBrace = true;
+                                                            addSemicolon = false;
+                                                            lineDone = true;
+                                                        }
+                                                    }
+                                                    else if(keyword == _g3229._g3304)
+                                                    {
+                                                        if(_g3115._g3143(line, 0, _g3229._g3305, true, true))
+                                                        {
+                                                            _g599.Copyright_LorriVik_g606(ref line);
+                                                            if(state._g4392.Count > 0) { state._g4392.Pop(); }
+                                                            hasCondition = true;
+                                                            state._g4417._g3069();
+                                                            endedBlock = _g3037.DoBlock;
+                                                        }
+                                                        else if(_g3115._g3143(line, 0, _g3229.Copyright_LorriVik_g3306, true, true))
+                                                        {
+                                                            _g599._g607(ref line);
+                                                            if(state._g4392.Count > 0) { state._g4392.Pop(); }
+                                                            hasCondition = true;
+                                                            state._g4417._g3069();
+                                                            endedBlock = _g3037.DoBlock;
+                                                        }
+                                                        else if(line.TrimStart(new char[]{ }) == _g3229._g3304)
+                                                        {
+                                                            if(state._g4392.Count > 0 && state._g4392.Pop())
+                                                            {
+                                                                line = _g3115._g3158(line, _g3229._g3304, "} while (true);", false, true);
+                                                            }
+                                                            else
+                                                            {
+                                                                line = _g3115._g3158(line, _g3229._g3304, "}", false, true);
+                                                            }
+                                                            state._g4417._g3069();
+                                                            endedBlock = _g3037.DoBlock;
+                                                            addSemicolon = false;
+                                                            lineDone = true;
+                                                        }
+                                                    }
+                                                    else if(keyword == _g3229._g3237)
+                                                    {
+                                                        bool elseHandled;
+                                                        _g4437(ref line, state, ref addSemicolon, ref openBrace, ref closeBracket, ref checkXmlComment, out elseHandled);
+                                                        if(elseHandled) { lineDone = true; }
+                                                    }
+                                                    else if(keyword == "Select")
+                                                    {
+                                                        state._g4417._g3068();
+                                                        addSemicolon = false;
+                                                        state._g4394 = true;
+                                                        bool selectConverted;
+                                                        _g618.Copyright_LorriVik_g621(ref line, lines, lineIndex, state, ref openBrace, out selectConverted);
+                                                        state._g4400.Add(new _g3038(_g3037.SelectBlock, selectConverted));
+                                                        if(selectConverted)
+                                                        {
+                                                            if(_g2175._g2194(_g394.SelectCase)) { _g2175._g2198(_g394.SelectCase); line = _g299._g310(_g83._g84); lineDone = true; }
+                                                            else { continue; }
+                                                        }
+                                                    }
+                                                    else if(keyword == _g3229._g3239)
+                                                    {
+                                                        state._g4417._g3069();
+                                                        state._g4417._g3068();
+                                                        _g4470(ref line, state);
+                                                        closeBracket = true;
+                                                        openBrace = true;
+                                                        addSemicolon = false;
+                                                        if(state._g4419) { state._g4420._g3439(false); }
+                                                        if(line.TrimStart(new char[]{ }) == "catch")
+                                                        {
+                                                            lineDone = true;
+                                                        }
+                                                    }
+                                                    else if(keyword == _g3229._g3345)
+                                                    {
+                                                        line = _g3115._g3158(line, _g3229._g3345, "throw", false, true);
+                                                        if(state._g4419) { state._g4420._g3438 = false; }
+                                                        if(line.TrimStart(new char[]{ }) == "throw")
+                                                        {
+                                                            lineDone = true;
+                                                        }
+                                                    }
+                                                    else if(keyword == _g3229._g3353)
+                                                    {
+                                                        string withExpression;
+                                                        string withVariable;
+                                                        string withType;
+                                                        Copyright_LorriVik_g4496(ref line, state._g4417.Copyright_LorriVik_g3066, lines, lineIndex, out withExpression, out withVariable, out withType);
+                                                        if(withVariable.Length > 0)
+                                                        {
+                                                            string withAssignment = withVariable + " = " + withExpression;
+                                                            withAssignment = _g4425(withAssignment, true, null, false).Trim();
+                                                            if(String.IsNullOrEmpty(withType)) { withType = "var"; }
+                                                            output.Append("\r\n" + _g3115.Copyright_LorriVik_g3136(line) + withType + " " + withAssignment);
+                                                            withExpression = withVariable;
+                                                        }
+                                                        state.Copyright_LorriVik_g4421.Push(withExpression);
+                                                        line = "ignore";
+                                                        continue;
+                                                    }
+                                                    else if(keyword == _g3229._g3330)
+                                                    {
+                                                        if(state._g4409)
+                                                        {
+                                                            if(_g4455(line, lines, lineIndex, state._g4390)) { line = "ignore"; continue; }
+                                                        }
+                                                        else
+                                                        {
+                                                            line = _g3115._g3158(line, _g3229._g3330 + " ", "", false, true);
+                                                            if(!_g825._g833(line, ")")) { line += "()"; }
+                                                            _g4447(ref line, state, output);
+                                                        }
+                                                    }
+                                                    else if(state._g4409 && _g3115.Copyright_LorriVik_g3166(line, _g3229._g3230, 0, true) > -1)
+                                                    {
+                                                        if(_g3115._g3143(line.Replace(" (", "("), 0, _g3229._g3230 + "(", true, true))
+                                                        {
+                                                            state.Copyright_LorriVik_g4391 = _g4462(line);
+                                                            line = _g3115.Copyright_LorriVik_g3136(line) + "add";
+                                                            addSemicolon = false;
+                                                            openBrace = true;
+                                                            lineDone = true;
+                                                        }
+                                                    }
+                                                    else if(state._g4409 && _g3115.Copyright_LorriVik_g3166(line, _g3229._g3334, 0, true) > -1)
+                                                    {
+                                                        if(_g3115._g3143(line.Replace(" (", "("), 0, _g3229._g3334 + "(", true, true))
+                                                        {
+                                                            state.Copyright_LorriVik_g4391 = _g4462(line);
+                                                            line = _g3115.Copyright_LorriVik_g3136(line) + "remove";
+                                                            addSemicolon = false;
+                                                            openBrace = true;
+                                                            lineDone = true;
+                                                        }
+                                                    }
+                                                    else if(String.Equals(keyword, "Yield", StringComparison.OrdinalIgnoreCase) && !_g3115._g3143(line, 0, "Yield =", true, true))
+                                                    {
+                                                        line = _g3115._g3160(line, "Yield", "yield return", false, false);
+                                                    }
+                                                    else if(keyword == "Resume")
+                                                    {
+                                                        line = _g3115._g3158(line, "Resume ", "goto ", false, true);
+                                                        lineDone = true;
+                                                    }
+                                                    else if(_g3115._g3143(line, 0, "On Error GoTo", true, true))
+                                                    {
+                                                        if(state._g4407._g3462)
+                                                        {
+                                                            state._g4407.Copyright_LorriVik_g3466(ref line);
+                                                            if(line.Length == 0) { continue; }
+                                                        }
+                                                        else { _g2175._g2198(_g394.FollowingOnErrorGotoCannotBeConverted); }
+                                                        addSemicolon = false;
+                                                        lineDone = true;
+                                                    }
+                                                    else if(_g825._g832(line, ':'))
+                                                    {
+                                                        string labelName = line.TrimStart(new char[] { }).TrimEnd(new char[] { ':' });
+                                                        bool labelHandled;
+                                                        state._g4407._g3467(output, labelName, out labelHandled);
+                                                        if(labelHandled && _g825._g830(line, _g3194._g3205)) { line = line.Substring(_g3194._g3205.Length); }
+                                                        if(Copyright_LorriVik_g2251._g2253(labelName))
+                                                        {
+                                                            _g2175._g2198(_g394.NumericLabels);
+                                                            line = _g299._g310(line);
+                                                        }
+                                                        addSemicolon = false;
+                                                        lineDone = true;
+                                                    }
+                                                    else if(keyword == _g3229._g3343)
+                                                    {
+                                                        state._g4400.Add(new _g3038(_g3037.SyncLockBlock));
+                                                        int lockIndex = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3343, 0, true);
+                                                        string lockTarget = line.Substring(lockIndex + _g3229._g3343.Length).Trim();
+                                                        if(!_g825._g829(lockTarget, '(')) { lockTarget = "(" + lockTarget + ")"; }
+                                                        line = _g3115.Copyright_LorriVik_g3136(line) + "lock " + lockTarget;
+                                                        openBrace = true;
+                                                        addSemicolon = false;
+                                                    }
+                                                    else if(keyword == _g3229._g3349)
+                                                    {
+                                                        state._g4400.Add(new _g3038(_g3037.UsingBlock));
+                                                        state._g4417._g3068();
+                                                        Copyright_LorriVik_g4466(ref line, state, lines, ref currentIndex, insideMethod);
+                                                        openBrace = true;
+                                                        addSemicolon = false;
+                                                    }
+                                                    else if(line.IndexOf('(') == -1 && String.Equals(line.TrimStart(new char[] { }), "InitializeComponent", StringComparison.OrdinalIgnoreCase))
+                                                    {
+                                                        line += "()";
+                                                        lineDone = true;
+                                                    }
+                                                    else
+                                                    {
+                                                        _g4505(ref line, lines, ref currentIndex);
+                                                    }
+                                                }
+                                                if(!lineDone)
+                                                {
+                                                    int handlerIndex;
+                                                    while((handlerIndex = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3230, 0, true)) > -1 && _g4482(ref line, _g3229._g3230, handlerIndex)) { }
+                                                    while((handlerIndex = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3334, 0, true)) > -1 && _g4482(ref line, _g3229._g3334, handlerIndex)) { }
+                                                    state._g4418._g3792(ref line);
+                                                    if(state._g4409)
+                                                    {
+                                                        if(state.Copyright_LorriVik_g4391.Length > 0)
+                                                        {
+                                                            line = _g3115._g3160(line, state.Copyright_LorriVik_g4391, "value", true, false);
+                                                        }
+                                                        else
+                                                        {
+                                                            line = _g3115._g3160(line, "Value", "value", true, true);
+                                                        }
+                                                    }
+                                                    if(state._g4418._g3773)
+                                                    {
+                                                        if(state._g4418._g3759.Length > 0)
+                                                        {
+                                                            line = _g3115._g3160(line, state._g4418._g3759, "value", true, false);
+                                                        }
+                                                        else
+                                                        {
+                                                            line = _g3115._g3160(line, "Value", "value", true, true);
+                                                        }
+                                                    }
+                                                    Copyright_LorriVik_g4491(ref line);
+                                                }
+                                            }
+                                        }
+                                        if(!lineDone)
+                                        {
+                                            if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
+                                            {
+                                                _g4477(ref line);
+                                                if(line.IndexOf('{') > -1) { Copyright_LorriVik_g4481(ref line, isStatement); }
+                                                if(line.IndexOf('0') > -1) // performance
+                                                {
+                                                    Copyright_LorriVik_g541._g553(ref line);
+                                                    _g4500(ref line);
+                                                }
+                                                _g4493(ref line);
+                                                _g4443(ref line);
+                                            }
+                                            _g3647._g780(ref line, isStatement);
+                                            _g3470._g3498(ref line);
+                                            if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
+                                            {
+                                                int settingIndex = -1;
+                                                while((settingIndex = _g3115.Copyright_LorriVik_g3166(line, "ConfigurationManager.AppSettings", settingIndex + 1, false)) > -1)
+                                                {
+                                                    int settingEnd = settingIndex + "ConfigurationManager.AppSettings".Length;
+                                                    Copyright_LorriVik_g3441._g3449(ref line, "ConfigurationManager.AppSettings", ref settingIndex, ref settingEnd, 1, 1, "AppSettings", false, false, false, false, false);
+                                                }
+                                                int connectionIndex = -1;
+                                                while((connectionIndex = _g3115.Copyright_LorriVik_g3166(line, "ConfigurationManager.ConnectionStrings", connectionIndex + 1, false)) > -1)
+                                                {
+                                                    int connectionEnd = connectionIndex + "ConfigurationManager.ConnectionStrings".Length;
+                                                    Copyright_LorriVik_g3441._g3449(ref line, "ConfigurationManager.ConnectionStrings", ref connectionIndex, ref connectionEnd, 1, 1, "ConnectionStrings", false, false, false, false, false);
+                                                }
+                                                _g3470._g3507(ref line, kind, isStatement);
+                                                _g3088._g3097(ref line, false);
+                                                if(line.IndexOf('{') > -1) { _g4479(ref line); }
+                                                if(kind == _g3567.Other) { _g4309._g4350(ref line, lines, lineIndex); }
+                                                _g4452(line);
+                                                if(extraChecks) { Copyright_LorriVik_g4451(line); }
+                                                if(line.IndexOf('(') > -1) { _g4467(ref line); }
+                                                if(line.IndexOf('(') > -1) { _g4445(ref line); }
+                                                if(line.IndexOf('.') > -1 && line.Length > "Assembly.GetManifestResourceNames".Length && _g3115._g3164(line, "Assembly.GetManifestResourceNames", 0, true) > -1)
+                                                {
+                                                    _g2175._g2198(_g394.DifferentFormatsForEmbeddedResourceNames);
+                                                }
+                                                if(_g4183._g3835._g2355 > 0) { _g695(ref line, indexOption); }
+                                                string currentMethod = _g4183._g3835._g2363();
+                                                bool inAccessor = state._g4418 != null && state._g4418.Copyright_LorriVik_g3766;
+                                                _g4564._g3835._g4260(ref line, state, inAccessor, output, currentMethod, lines, lineIndex, isStatement, ref closeBracket, addSemicolon);
+                                                _g4564._g3835.Copyright_LorriVik_g4261(ref line, state, inAccessor, output, currentMethod, lines, lineIndex, isStatement, ref closeBracket, addSemicolon);
+                                                _g4564._g3835._g4608(ref line, state, inAccessor, output, currentMethod, lines, lineIndex, isStatement, ref closeBracket, addSemicolon);
+                                                if(line.IndexOf('.') > -1)
+                                                {
+                                                    _g4564._g3835._g4609(ref line, state, inAccessor, output, currentMethod, lines, lineIndex, isStatement, ref closeBracket, addSemicolon);
+                                                }
+                                                _g4309._g4345(ref line, state);
+                                                if(line.IndexOf('(') > -1) { _g564._g579(ref line); }
+                                                if(line.IndexOf('.') > -1)
+                                                {
+                                                    _g4478(ref line);
+                                                    if(line.IndexOf('(') > -1) { _g3834._g3835._g3857(ref line, isStatement, currentMethod); }
+                                                    _g3834._g3835.Copyright_LorriVik_g3836(ref line, isStatement, currentMethod);
+                                                }
+                                                Copyright_LorriVik_g4471(ref line);
+                                                if(line.IndexOf('.') > -1)
+                                                {
+                                                    _g3834._g3835._g3858(ref line, isStatement, currentMethod);
+                                                }
+                                                if(line.IndexOf('(') > -1)
+                                                {
+                                                    _g3834._g3835.Copyright_LorriVik_g3856(ref line, output, lines, lineIndex, ref closeBracket, addSemicolon, state);
+                                                }
+                                                if(line.IndexOf('.') > -1)
+                                                {
+                                                    _g3834._g3835._g3855(ref line, output, lines, lineIndex, isStatement, currentMethod, ref closeBracket, addSemicolon, state);
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                                if(!lineDone)
+                                {
+                                    Copyright_LorriVik_g3441._g3445(ref line);
+                                    if(kind == _g3567.Other && _g3115._g3143(line, 0, "return ", true, true))
+                                    {
+                                        if(state._g4419) { state._g4420._g3438 = false; }
+                                        if(state._g4418 != null) { state._g4418._g3795(ref line); }
+                                    }
+                                    if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
+                                    {
+                                        Copyright_LorriVik_g541._g544(ref line);
+                                        string methodName = _g4183._g3835._g2363();
+                                        if(line.IndexOf('=') > -1) { _g4444(ref line); } // performance
+                                        _g4564._g3835._g4303(ref line, state, methodName, output, lines, lineIndex, isStatement);
+                                        _g4564._g3835._g4304(ref line, state, methodName, output, lines, lineIndex, isStatement);
+                                        if(line.IndexOf('.') > -1)
+                                        {
+                                            _g4564._g3835._g4635(ref line, state, methodName, output, lines, lineIndex, isStatement);
+                                        }
+                                        if(kind == _g3567.Other)
+                                        {
+                                            _g4564._g3835._g4305(ref line, state, methodName, output, lines, lineIndex, isStatement);
+                                        }
+                                        if(_g3115._g3143(line, 0, _g3229._g3332, true, true))
+                                        {
+                                            _g2175._g2198(_g394.ReDimCouldNotBeResolved);
+                                        }
+                                        _g4564._g3835.Copyright_LorriVik_g4646(ref line);
+                                        if(line.IndexOf('(') > -1)
+                                        {
+                                            _g564.Copyright_LorriVik_g581(ref line);
+                                            _g564._g574(ref line);
+                                            _g564._g575(ref line);
+                                        }
+                                        if(hasCondition)
+                                        {
+                                            _g4468(ref line);
+                                        }
+                                        if(line.IndexOf(':') > -1) { _g4448(ref line); }
+                                        if(line.IndexOf('_') > -1) { _g4497(ref line); }
+                                        if(_g3115.Copyright_LorriVik_g3166(line, "Like", 0, true) > -1) { _g2175._g2198(_g394.LikeOperator); }
+                                        line = _g3115._g3160(line, "GoTo", "goto", false, true);
+                                        if(line.IndexOf('.') > -1) { _g4675.Copyright_LorriVik_g4681(ref line, state._g4418._g3760); }
+                                        _g4489(ref line);
+                                        if(line.IndexOf('/') > -1) { _g4490(ref line, isStatement); }
+                                        _g4492(ref line);
+                                        if(line.IndexOf('.') > -1) { line = _g3115._g3160(line, "Date.", "System.Convert.DateTime.", false, false); }
+                                        if(Copyright_LorriVik_g636._g645) { _g4485(ref line); }
+                                        if(line.IndexOf('{') > -1) { _g4480(ref line, lines, ref currentIndex, state._g4404, fieldType); }
+                                        if(line.IndexOf('(') > -1) { _g4499(ref line); }
+                                        if(line.IndexOf('.') > -1) { _g4439(ref line); }
+                                    }
+                                    if(kind == _g3567.Other && !isNested)
+                                    {
+                                        if(line.Length <= "DorbevoLambdaToken".Length || !line.Contains("DorbevoLambdaToken"))
+                                        {
+                                            _g4564._g3835._g4585();
+                                        }
+                                    }
+                                    _g4503(ref line, state.Copyright_LorriVik_g4386);
+                                    if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
+                                    {
+                                        _g4498(ref line);
+                                        if(line.IndexOf('(') > -1 && _g825._g835(line, "typeof") > -1)
+                                        {
+                                            line = _g3115._g3160(line, "typeof(System.Void)", "typeof(void)", true, true);
+                                            line = _g3115._g3160(line, "typeof(Void)", "typeof(void)", true, true);
+                                        }
+                                    }
+                                    if(isStatement)
+                                    {
+                                        if(fieldOption) { _g1012._g1014(ref line); }
+                                    }
+                                    if(line.IndexOf('.') > -1)
+                                    {
+                                        _g3647.Copyright_LorriVik_g781(ref line);
+                                        state.Copyright_LorriVik_g4406.Copyright_LorriVik_g721(ref line);
+                                        if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
+                                        {
+                                            _g4672._g4674(ref line);
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            if(addSemicolon && !_g825._g832(line, ';')) { line = line.TrimEnd(new char[]{}) + ";"; }
+            if(checkXmlComment || checkXmlCommentInMember) { _g4502(output, state._g4423); }
+            if(closeBracket)
+            {
+                Copyright_LorriVik_g3441.Copyright_LorriVik_g3456(line, output);
+            }
+            if(state._g4413 && state._g4387 == -1) { state._g4387 = output.Length; }
+            if(!isNested || trackSections)
+            {
+                _g2175._g2190(output);
+            }
+            if(assignmentComment.Length > 0)
+            {
+                foreach(String commentLine in _g4465(assignmentComment))
+                {
+                    output.Append("\r\n" + _g3115.Copyright_LorriVik_g3136(line) + commentLine);
+                }
+            }
+            if(state._g4400.Count > 0 && endedBlock != _g3037.None) { state._g4400[state._g4400.Count - 1].Copyright_LorriVik_g3051(line, output, endedBlock); }
+            if(!(endsType || endsOtherType || endsNestedType))
+            {
+                if(declarationText.Length > 0) { output.Append("\r\n" + declarationText); }
+                if(!Copyright_LorriVik_g4161._g4169(ref line, output, state))
+                {
+                    if(output.Length == 0) { output.Append(line); }
+                    else { output.Append("\r\n" + line); }
+                }
+                if(comment.Length > 0)
+                {
+                    if(!endsMember || !state._g4418._g3769)
+                    {
+                        if(state._g4408 || state._g4412 || state.Copyright_LorriVik_g4411 || state._g4418.Copyright_LorriVik_g3771)
+                        {
+                            state._g4414 = comment;
+                        }
+                        else { output.Append(" " + _g299.Copyright_LorriVik_g301 + comment); }
+                    }
+                }
+                comment = "";
+            }
+            if(state._g4400.Count > 0 && endedBlock != _g3037.None)
+            {
+                _g3038 lastBlock = state._g4400[state._g4400.Count - 1];
+                lastBlock._g3052(line, output, endedBlock);
+                state._g4400.RemoveAt(state._g4400.Count - 1);
+                if(lastBlock.Copyright_LorriVik_g3046)
+                {
+                    if(!state._g4419)
+                    {
+                        if(lastBlock._g3047)
+                        {
+                            bool insideTry = false;
+                            foreach(_g3038 block in state._g4400)
+                            {
+                                if(block._g3042 == _g3037.TryBlock && block.Copyright_LorriVik_g3046) { insideTry = true; break; }
+                            }
+                            if(!insideTry)
+                            {
+                                state._g4419 = lastBlock._g3047;
+                            }
+                        }
+                    }
+                }
+            }
+            if(openBrace)
+            {
+                output.Append("\r\n" + _g3115.Copyright_LorriVik_g3136(line) + "{");
+                if(afterBrace.Length > 0) { output.Append("\r\n" + afterBrace); }
+            }
+            }
+            catch(Exception ex) { _g2175._g2207(output, isNested, ex); }
+            if(endsType || endsOtherType)
+            {
+                state._g4413 = false;
+                Copyright_LorriVik_g891._g105();
+                if(state._g4408 || state._g4412)
+                {
+                    bool typeLineDone;
+                    Copyright_LorriVik_g4461(output, lines, ref lineIndex, state, out typeLineDone);
+                    if(typeLineDone) { continue; }
+                }
+                _g4475(output, state);
+                if(endsType)
+                {
+                    _g4457(line, output, ref comment);
+                }
+                output.Append("\r\n" + _g3115.Copyright_LorriVik_g3136(line) + "}");
+                if(comment.Length > 0) { output.Append(" " + _g299.Copyright_LorriVik_g301 + comment); }
+                state._g4387 = -1;
+                _g4183._g3835._g2358();
+            }
+            else if(endsNestedType)
+            {
+                bool nestedDone;
+                _g4458(state, ref line, output, lines, lineIndex, ref comment, out nestedDone);
+            }
+            else if(endsMember)
+            {
+                state._g4413 = false;
+                state._g4418._g3808(output);
+                if(!state._g4418._g375 && _g4183._g3835._g2363().Length > 0 && state._g4418._g3769) { state._g4387 = -1; }
+                state._g4418 = new _g3728();
+            }
+        }
+        if(!isNested)
+        {
+            try
+            {
+                if(state._g4404) { output.Append("\r\n}"); } // end namespace
+                if(_g83._g87 && state._g4387 > -1)
+                {
+                    _g4475(output, state);
+                    if(_g4564._g3835._g4613("").Count > 0)
+                    {
+                        if(_g4564._g3835._g4588 == 0)
+                        {
+                            _g2175._g2199(output, _g394.ConstructorButNoType);
+                            output.Append("\r\n" + _g3194._g3205 + "public " + _g3194.Copyright_LorriVik_g3226 + "()");
+                            output.Append("\r\n" + _g3194._g3205 + "{");
+                            output.Append("\r\n" + _g3194._g3205 + _g3194._g3205 + _g4127._g4135 + "();");
+                            output.Append("\r\n" + _g3194._g3205 + "}");
+                        }
+                        _g4127._g4138("", output, "");
+                    }
+                    if(_g4564._g3835.Copyright_LorriVik_g4616("").Count > 0 && !_g4564._g3835._g4645)
+                    {
+                        _g2175._g2199(output, _g394.ConstructorButNoType);
+                        output.Append("\r\n" + _g3194._g3205 + "static " + _g3194.Copyright_LorriVik_g3226 + "()");
+                        output.Append("\r\n" + _g3194._g3205 + "{");
+                        _g4127._g4139("", output, _g3194._g3205 + _g3194._g3205);
+                        output.Append("\r\n" + _g3194._g3205 + "}");
+                    }
+                }
+            } catch {}
+        }
+        if(logging) { _g1057._g1074(fileName, Environment.TickCount - startTicks, "MP"); }
+        string result = output.ToString();
+        if(!isNested && !trackSections)
+        {
+            string usingHeader = state.Copyright_LorriVik_g4406._g724(output);
+            if(usingHeader.Length > 0)
+            {
+                if(_g3115._g3143(result, 0, "using ", true, true)) { result = usingHeader + "\r\n" + result; }
+                else { result = usingHeader + "\r\n\r\n" + result; }
+            }
+        }
+        return result;
+    }
+}
