@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 
+// the build file's InternalsVisibleTo item is not emitted while GenerateAssemblyInfo is false
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("InstantCSharpConsole.Tests")]
+
 /*
 This class sets up the console version of the application and shows its progress.
 */
@@ -10,6 +13,7 @@ public static class ConsoleCommon
 	{
 		isConsoleApp = false;
 		linuxLineEnding = Environment.NewLine == "\n";
+		Console.CancelKeyPress += OnCancelKeyPress;
 
 		if (args.Length < 2 || args.Length > 3)
 		{
@@ -29,6 +33,13 @@ public static class ConsoleCommon
 
 			OptionsStore.Load(args[2]);
 		}
+	}
+
+	// Ctrl+C stops the conversion at the next line instead of killing the process
+	private static void OnCancelKeyPress(object sender, ConsoleCancelEventArgs e)
+	{
+		e.Cancel = true;
+		App.Copyright_LorriVik_g46 = true;
 	}
 
 	public static void ShowProgress(string stage) => Console.WriteLine(stage);
