@@ -1,9 +1,6 @@
 using System;
 using System.IO;
 
-// the build file's InternalsVisibleTo item is not emitted while GenerateAssemblyInfo is false
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("InstantCSharpConsole.Tests")]
-
 /*
 This class sets up the console version of the application and shows its progress.
 */
