@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-// join: the csproj InternalsVisibleTo item is dropped because GenerateAssemblyInfo is false; the tests need this (AllowMultiple, so a copy elsewhere is harmless)
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("InstantCSharpConsole.Tests")]
-
 /* Plain ordinal string primitives (no awareness of string literals): range replace, starts/ends with, index of, lower-case, and the ignore-case forms. */
 internal static class _g825
 {
