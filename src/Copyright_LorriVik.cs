@@ -450,7 +450,7 @@ internal sealed class MemberConversionInfo {
                         var variable = VariableTable.Instance.Find(val);
                         if (variable != null) {
                             var statementKind = StatementHelper.GetStatementKind(expression, inLambda);
-                            if (statementKind != StatementKind.DoWhileBlock && statementKind != StatementKind.SwitchBlock)
+                            if (statementKind != BlockKind.DoWhileBlock && statementKind != BlockKind.SwitchBlock)
                             {
                                 var relExpr = val;
                                 if (Parameters[a].Converter.Kind == ValueKind.Object && Parameters[a].ArrayBounds.Length == 0 && !variable.DataType.IsObjectType) {
@@ -485,9 +485,9 @@ internal sealed class MemberConversionInfo {
 
                                         var setExprAfterMthd = relExpr + " = " + newArgName;
                                         StatementHelper.InsertAfter(ref expression, statementKind, removedStrings, lineIndex, setExprAfterMthd, ref addedTrailingLines, true);
-                                        var isIfBlock = statementKind == StatementKind.IfBlock;
-                                        var isElseIfBlock = statementKind == StatementKind.ElseIfBlock;
-                                        var isWhileBlock = statementKind == StatementKind.WhileBlock;
+                                        var isIfBlock = statementKind == BlockKind.IfBlock;
+                                        var isElseIfBlock = statementKind == BlockKind.ElseIfBlock;
+                                        var isWhileBlock = statementKind == BlockKind.WhileBlock;
                                         if (isIfBlock || isElseIfBlock || isWhileBlock) {
                                             context.Scopes.Push();
                                         }

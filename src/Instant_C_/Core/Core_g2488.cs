@@ -9,6 +9,7 @@ internal enum MemberCategory
 internal enum MemberLookupScope
 {
 	TypesIndexersStaticsAndAssemblyBaseClassMembers,
+	Types = TypesIndexersStaticsAndAssemblyBaseClassMembers,
 	BaseClasses,
 	Members,
 	UserBaseClassMembers,

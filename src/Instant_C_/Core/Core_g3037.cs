@@ -12,6 +12,7 @@ internal enum BracketKind
 internal enum ScopeRelation
 {
 	SameScope,
+	Overlap = SameScope,
 	SecondIsOutsideOfFirst,
 	SecondIsNestedWithinFirst
 }
@@ -35,12 +36,14 @@ internal enum CodeOrigin
 {
 	UserCode,
 	CustomAssemblyCode,
-	SystemAssemblyCode
+	SystemAssemblyCode,
+	Framework = SystemAssemblyCode
 }
 
 public enum BasicDataType
 {
 	None = 0,
+	Unspecified = None,
 
 	Int,
 	Long,
@@ -70,6 +73,7 @@ public enum TypeKind
 	InterfaceType,
 	EnumType,
 	DelegateType,
+	_g467 = DelegateType,
 	None
 }
 

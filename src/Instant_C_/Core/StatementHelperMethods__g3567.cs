@@ -17,5 +17,8 @@ internal enum StatementKind
 	EventDeclaration,
 	FieldDeclaration,
 	ImportsStatement,
-	NamespaceStatement
+	NamespaceStatement,
+	OperatorHeader,
+	DllImportStatement,
+	DllImportFunctionDeclaration
 }
