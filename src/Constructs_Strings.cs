@@ -215,55 +215,55 @@ internal static partial class HelperFunctions
         if (code.Length < "Microsoft.VisualBasic.Strings".Length || HelperFunctionsStrings.GetIndexOfOutsideLiteral(code, "Microsoft.VisualBasic.Strings", 0, false) == -1)
             return;
 
-        if (Options.OptionsForm.ReplaceLTrim)
-            ReplaceLowLvlStringFunction(ref code, "LTrim", "Strings", "TrimStart(' ')", DataType.String, "System.Convert.ToString", Options.OptionsForm.UseConvertForLTrim);
+        if (Options.ConversionOptions.ConvertLTrim)
+            ReplaceLowLvlStringFunction(ref code, "LTrim", "Strings", "TrimStart(' ')", DataType.String, "System.Convert.ToString", Options.ConversionOptions.ConvertLTrimUsingNullCoalescing);
 
-        if (Options.OptionsForm.ReplaceRTrim)
-            ReplaceLowLvlStringFunction(ref code, "RTrim", "Strings", "TrimEnd(' ')", DataType.String, "System.Convert.ToString", Options.OptionsForm.UseConvertForRTrim);
+        if (Options.ConversionOptions.ConvertRTrim)
+            ReplaceLowLvlStringFunction(ref code, "RTrim", "Strings", "TrimEnd(' ')", DataType.String, "System.Convert.ToString", Options.ConversionOptions.ConvertRTrimUsingNullCoalescing);
 
-        if (Options.OptionsForm.ReplaceTrim)
-            ReplaceLowLvlStringFunction(ref code, "Trim", "Strings", "Trim(' ')", DataType.String, "System.Convert.ToString", Options.OptionsForm.UseConvertForTrim);
+        if (Options.ConversionOptions.ConvertTrim)
+            ReplaceLowLvlStringFunction(ref code, "Trim", "Strings", "Trim(' ')", DataType.String, "System.Convert.ToString", Options.ConversionOptions.ConvertTrimUsingNullCoalescing);
 
-        if (Options.OptionsForm.ReplaceSpace)
+        if (Options.ConversionOptions.ConvertSpace)
             ReplaceSpace(ref code);
 
-        if (Options.OptionsForm.ReplaceLCase)
+        if (Options.ConversionOptions.ConvertLCase)
             ReplaceLCase(ref code);
 
-        if (Options.OptionsForm.ReplaceUCase)
+        if (Options.ConversionOptions.ConvertUCase)
             ReplaceUCase(ref code);
 
-        if (Options.OptionsForm.ReplaceLen)
+        if (Options.ConversionOptions.ConvertLen)
             ReplaceLen(ref code);
 
-        if (Options.OptionsForm.ReplaceChr)
+        if (Options.ConversionOptions.ConvertChrW)
         {
             ReplaceVisualBasicStringsChr(ref code, "ChrW");
             ReplaceVisualBasicStringsChr(ref code, "Chr");
         }
 
-        if (Options.OptionsForm.ReplaceMid)
+        if (Options.ConversionOptions.ConvertMid)
             ReplaceMid(ref code);
 
-        if (Options.OptionsForm.ReplaceLeft)
+        if (Options.ConversionOptions.ConvertLeft)
             ReplaceLeft(ref code);
 
-        if (Options.OptionsForm.ReplaceRight)
+        if (Options.ConversionOptions.ConvertRight)
             ReplaceRight(ref code);
 
-        if (Options.OptionsForm.ReplaceStrComp)
+        if (Options.ConversionOptions.ConvertStrComp)
             ReplaceStrComp(ref code);
 
-        if (Options.OptionsForm.ReplaceStrDup)
+        if (Options.ConversionOptions.ConvertStrDup)
             ReplaceStrDup(ref code);
 
-        if (Options.OptionsForm.ReplaceGetChar)
+        if (Options.ConversionOptions.ConvertGetChar)
             ReplaceGetChar(ref code);
 
-        if (Options.OptionsForm.ReplaceInStr)
+        if (Options.ConversionOptions.ConvertInStr)
             ReplaceInStr(ref code);
 
-        if (Options.OptionsForm.ReplaceInStrRev)
+        if (Options.ConversionOptions.ConvertInStrRev)
             ReplaceInStrRev(ref code);
 
         if (Options.OptionsForm.ReplaceFilter)
@@ -272,22 +272,22 @@ internal static partial class HelperFunctions
         if (Options.OptionsForm.ReplaceStrReverse)
             ReplaceStrReverse(ref code);
 
-        if (Options.OptionsForm.ReplaceJoin)
+        if (Options.ConversionOptions.ConvertJoin)
             ReplaceJoin(ref code);
 
-        if (Options.OptionsForm.ReplaceFormat)
+        if (Options.ConversionOptions.ConvertFormat)
             ReplaceFormat(ref code);
 
-        if (Options.OptionsForm.ReplaceFormatDateTime)
+        if (Options.ConversionOptions.ConvertFormatDateTime)
             ReplaceFormatDateTime(ref code);
 
-        if (Options.OptionsForm.ReplaceFormatNumber)
+        if (Options.ConversionOptions.ConvertFormatNumber)
             ReplaceFormatNumber(ref code);
 
-        if (Options.OptionsForm.ReplaceReplace)
+        if (Options.ConversionOptions.ConvertReplace)
             ReplaceStringsReplace(ref code);
 
-        if (Options.OptionsForm.ReplaceAsc)
+        if (Options.ConversionOptions.ConvertAscW)
             ReplaceVisualBasicStringsAsc(ref code, "AscW");
 
         ReplaceSplit(ref code);
@@ -328,8 +328,8 @@ internal static partial class HelperFunctions
 
                         if (notLiteral && (argDataType == DataType.String || argDataType == DataType.Unknown))
                         {
-                            if (Options.OptionsForm.FormatUCaseTarget)
-                                code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, Options.OptionsForm.PrepareMemberTarget(arg, true) + "." + toFunction);
+                            if (Options.ConversionOptions.ConvertUCaseUsingNullCoalescing)
+                                code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, Options.ConversionOptions.WrapWithNullCoalescing(arg, true) + "." + toFunction);
                             else
                                 code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, arg + "." + toFunction);
                         }
@@ -380,7 +380,7 @@ internal static partial class HelperFunctions
 
                         if (notLiteral && (argDataType == DataType.String || argDataType == DataType.Unknown))
                         {
-                            if (Options.OptionsForm.UseNullPropagation)
+                            if (Options.ConversionOptions.ConvertLCaseUsingNullCoalescing)
                                 code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, "(" + arg + " == null ? null : " + arg + "." + toFunction + ")");
                             else
                                 code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, arg + "." + toFunction);
@@ -578,8 +578,8 @@ internal static partial class HelperFunctions
                                 if (variableDataType != DataType.String && variableDataType != DataType.Object)
                                     continue;
 
-                                if (Options.OptionsForm.UseStringLength)
-                                    code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, Options.OptionsForm.PrepareMemberTarget(arg, true) + ".Length");
+                                if (Options.ConversionOptions.ConvertLenUsingNullCoalescing)
+                                    code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, Options.ConversionOptions.WrapWithNullCoalescing(arg, true) + ".Length");
                                 else
                                     code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, arg + ".Length");
 

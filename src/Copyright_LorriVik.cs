@@ -352,7 +352,7 @@ internal sealed class MemberConversionInfo {
             }
         }
 
-        if (!Options.Current.KeepOriginalCasing && pos < expression.Length && !TextSearch.IsWordAt(expression, pos, memberName, false, true) && TextSearch.IsWordAt(expression, pos, memberName, false, false)) {
+        if (!Options.ConversionOptions.SuppressCaseAdjustments && pos < expression.Length && !TextSearch.IsWordAt(expression, pos, memberName, false, true) && TextSearch.IsWordAt(expression, pos, memberName, false, false)) {
             expression = StringHelper.Replace(expression, pos, memberName.Length, memberName);
         }
 

@@ -187,7 +187,7 @@ internal static class FinalPass
                                             continue;
                                     }
 
-                                    if (Options.GetOptions.UseGenericVBCollectionClass)
+                                    if (Options.ConversionOptions.ConvertVBCollection)
                                     {
                                         if (myLine.IndexOf('<') > -1 && Strings.FirstIndexOf(myLine, HelperClasses.VBCollectionClassName + '<', 0, true) > -1)
                                         {
@@ -246,7 +246,7 @@ internal static class FinalPass
                                         Options.StringLiterals.ConvertInterpolatedStrings(ref myLine);
                                         Options.Mlj.UpdateMljLine(ref myLine, lines, n);
 
-                                        if (Options.GetOptions.UseVerbatimStrings)
+                                        if (Options.ConversionOptions.UseVerbatimStringsInsteadOfEscapedChars)
                                         {
                                             int prevPosition = -1;
                                             while ((prevPosition = Strings.IndexOf(myLine, '"', prevPosition + 1)) > -1)
@@ -296,7 +296,7 @@ internal static class FinalPass
                                         MakeGoodSingleQuotes(ref myLine);
                                         AdjustQuotesInStrings(ref myLine);
                                         AddressHtmlColor.HandleHtmlColor(ref myLine);
-                                        if (Options.GetOptions.ConvertNullableToShorthand)
+                                        if (Options.ConversionOptions.NullableShortSyntax)
                                         {
                                             CSharpNullableTypeGenericSyntax(ref myLine);
                                         }
@@ -669,7 +669,7 @@ internal static class FinalPass
                 }
             }
         }
-        if (Options.GetOptions.PrefferCSharpIncrementAndDecrementStyle && myLine.IndexOf('1') > -1)
+        if (Options.ConversionOptions.SelfAssignmentPostfix && myLine.IndexOf('1') > -1)
         {
             if (myLine.IndexOf('+') > -1 || myLine.IndexOf('-') > -1)
             {
@@ -748,7 +748,7 @@ internal static class FinalPass
                 return;
             }
             if ((z + 2 < myLine.Length && myLine[z - 1] == '\'' && myLine[z + 2] == '\'') ||
-                (! Options.GetOptions.UseVerbatimStrings && Strings.CharAtPositionIsInAStringExpressionResult(myLine, z)))
+                (! Options.ConversionOptions.UseVerbatimStringsInsteadOfEscapedChars && Strings.CharAtPositionIsInAStringExpressionResult(myLine, z)))
             {
                 myLine = StringExtensions.ReplaceAllStringFromPositionCaseSensitive(myLine, z, 2, "\\\"");
             }

@@ -29,7 +29,7 @@ internal static class VariableDeclarationConverter
 
 		if (handleUnusedVariable && !(ConverterState.BlockScopeActive & isInsideBlock))
 		{
-			if (Options.Current.CommentUnusedLocals || Options.Current.RemoveUnusedLocals)
+			if (Options.ConversionOptions.CommentUnusedLocalVariables || Options.ConversionOptions.RemoveUnusedLocalVariables)
 			{
 				if (!result.MethodInfo.ReferencedNames.Contains(name) && !TextUtility.ContainsText(name, NamingConventions.GeneratedPrefix))
 				{
@@ -47,14 +47,14 @@ internal static class VariableDeclarationConverter
 
 					if (!declaresObject && !CodeSearch.IsReferenced(linesOfCodeRef, name, Scope.Local, lineIndex + 1, false, false, out _, ""))
 					{
-						if (Options.Current.CommentUnusedLocals)
+						if (Options.ConversionOptions.CommentUnusedLocalVariables)
 						{
 							Warnings.Add(WarningKind.CommentedUnusedLocalVariable);
 							statement = Comments.CommentOut(statement);
 							return;
 						}
 
-						if (Options.Current.RemoveUnusedLocals)
+						if (Options.ConversionOptions.RemoveUnusedLocalVariables)
 						{
 							statement = "";
 							return;
@@ -778,16 +778,16 @@ internal static class VariableDeclarationConverter
 				assignmentIndex = statement.IndexOf('=');
 				typeToken = statement.Substring(valuePos, assignmentIndex - valuePos).Trim();
 
-				if (!isMemberDeclaration && (Options.Current.InferObjectTypes || Options.Current.UseVarForObject) && TypeInference.GetKnownType(typeToken) == KnownType.Object)
+				if (!isMemberDeclaration && (Options.ConversionOptions.ConvertInitializedLocalObjectVariablesToActualType || Options.ConversionOptions.ConvertInitializedLocalObjectVariablesToVar) && TypeInference.GetKnownType(typeToken) == KnownType.Object)
 				{
-					if (Options.Current.UseVarForObject)
+					if (Options.ConversionOptions.ConvertInitializedLocalObjectVariablesToVar)
 					{
 						statement = TextUtility.ReplaceRange(statement, valuePos, typeToken.Length, "var");
 						assignmentIndex = statement.IndexOf('=');
 						typeToken = "var";
 						TypeMapper.InferAssignmentTypes(statement, assignmentIndex, out dimSplit, out firstWord, out secondWord);
 					}
-					else if (Options.Current.InferObjectTypes && TypeInference.TryInferType(statement.Substring(assignmentIndex + 1).Trim(), out var convertedValue, out var typeName2, out var typeInParenth, false, false))
+					else if (Options.ConversionOptions.ConvertInitializedLocalObjectVariablesToActualType && TypeInference.TryInferType(statement.Substring(assignmentIndex + 1).Trim(), out var convertedValue, out var typeName2, out var typeInParenth, false, false))
 					{
 						if (typeName2.Length > 0)
 						{
@@ -833,14 +833,14 @@ internal static class VariableDeclarationConverter
 							typeToken = "var";
 							TypeMapper.InferAssignmentTypes(statement, assignmentIndex, out dimSplit, out firstWord, out secondWord);
 						}
-						else if (Options.Current.UseVarForObject)
+						else if (Options.ConversionOptions.ConvertInitializedLocalObjectVariablesToVar)
 						{
 							typeToken = "var";
 							TypeMapper.InferAssignmentTypes(statement, assignmentIndex, out dimSplit, out firstWord, out secondWord);
 						}
 						else
 						{
-							if (Options.Current.InferObjectTypes && TypeInference.TryInferType(statement.Substring(assignmentIndex + 1).Trim(), out var convertedValue, out var typeName2, out var typeInParenth, false, false))
+							if (Options.ConversionOptions.ConvertInitializedLocalObjectVariablesToActualType && TypeInference.TryInferType(statement.Substring(assignmentIndex + 1).Trim(), out var convertedValue, out var typeName2, out var typeInParenth, false, false))
 							{
 								if (typeName2.Length > 0)
 								{

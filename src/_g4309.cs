@@ -598,8 +598,8 @@ internal static class _g4309
 
     public static void _g4352(ref string line, System.Collections.Generic.List<string> lines, int lineIndex)
     {
-        bool startOnNewLine = Options.Copyright_LorriVik_g3956._g4002;
-        bool splitClauses = Options.Copyright_LorriVik_g3956._g4004;
+        bool startOnNewLine = Options.ConversionOptions.StartLinqQueriesOnNewLine;
+        bool splitClauses = Options.ConversionOptions.BreakLinqQueriesOnKeywords;
         int fromIndex = _g3115.Copyright_LorriVik_g3166(line, KeywordFrom, 0, true);
         if (fromIndex <= -1 || _g3115._g3143(line, 0, KeywordFrom, true, true))
         {

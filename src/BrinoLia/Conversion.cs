@@ -232,7 +232,7 @@ internal static class CleanupPass
 					_g1057._g1075(line, "CleanupPass", sourceName, false);
 				}
 	
-				if (joinLine == false && isModuleLevel == false && isOptionStatement == false && Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g3986 == 0 && line.Length > 0
+				if (joinLine == false && isModuleLevel == false && isOptionStatement == false && Options.ConversionOptions.ProjectLevelImportsConversion == 0 && line.Length > 0
 					&& !_g3115._g3143(line, 0, '#', true))
 				{
 					if (_g825._g830(line, "'''") || !_g3115._g3143(line, 0, _g299._g300, true, true))

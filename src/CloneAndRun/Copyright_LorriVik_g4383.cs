@@ -147,7 +147,7 @@ internal sealed partial class _g4383
         }
         else
         {
-            if (!Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g4006)
+            if (!Options.ConversionOptions.SuppressCaseAdjustments)
             {
                 _g4504(ref line, false);
             }
@@ -608,7 +608,7 @@ internal sealed partial class _g4383
 
         if (_g4192._g3835._g4202.Length > 0)
         {
-            if (Options.Copyright_LorriVik_g3956._g3968)
+            if (Options.ConversionOptions.AddRootNamespaceToFiles)
             {
 
                 if (!_g825._g833(output.ToString(), "\r\n"))
@@ -616,7 +616,7 @@ internal sealed partial class _g4383
                     output.Append("\r\n");
                 }
 
-                if (Options.Copyright_LorriVik_g3956._g3970 && !state._g4402)
+                if (Options.ConversionOptions.AddRootNamespaceAsFileScopedIfPossible && !state._g4402)
                 {
                     output.Append("\r\nnamespace " + _g4192._g3835._g4202 + ";\r\n");
                 }
@@ -655,7 +655,7 @@ internal sealed partial class _g4383
 
         if (foundGenericConstraint)
         {
-            if (Options.Copyright_LorriVik_g3956._g3983(declaredName))
+            if (Options.ConversionOptions.ShouldConvertHandlesStrictly(declaredName))
             {
                 Copyright_LorriVik_g4446(ref line, declaredName, output, originalLine, out handled);
             }

@@ -291,7 +291,7 @@ static class StatementConversion
                     Messages.AddWarning(WarningKind.InstanceDataCannotBeInitializedViaOtherInstanceFields);
                 }
             }
-            else if (isShared && Options.Settings.MoveSharedInitializer(DeclarationUtils.GetDeclaredName(line))) // static data
+            else if (isShared && Options.ConversionOptions.ShouldConvertHandlesStrictly(DeclarationUtils.GetDeclaredName(line))) // static data
             {
                 initializer = value;
                 line = line.Substring(0, equalsIndex).TrimEnd(new char[] { });
@@ -791,10 +791,10 @@ static class StatementConversion
                             else if (CompilerOptions.OptionCompareText) // Option Compare Text
                             {
                                 int otherEnd = otherIndex + other.Length;
-                                if (Options.Settings.TreatNothingAsEmptyString)
+                                if (Options.ConversionOptions.StrictConversionOfStringComparisons)
                                 {
-                                    string left = Options.Settings.WrapNothingAsEmpty(name, false);
-                                    string right = Options.Settings.WrapNothingAsEmpty(other, false);
+                                    string left = Options.ConversionOptions.WrapWithNullCoalescing(name, false);
+                                    string right = Options.ConversionOptions.WrapWithNullCoalescing(other, false);
 
                                     if (op == "==")
                                     {
@@ -817,10 +817,10 @@ static class StatementConversion
                                     }
                                 }
                             }
-                            else if (Options.Settings.TreatNothingAsEmptyString && !TypeUtils.IsStringLiteral(name) && !TypeUtils.IsStringLiteral(convertedOther) && convertedOther != "null" && convertedOther != "\"\"")
+                            else if (Options.ConversionOptions.StrictConversionOfStringComparisons && !TypeUtils.IsStringLiteral(name) && !TypeUtils.IsStringLiteral(convertedOther) && convertedOther != "null" && convertedOther != "\"\"")
                             {
-                                line = TextEdit.ReplaceAt(line, otherIndex, convertedOther.Length, Options.Settings.WrapNothingAsEmpty(convertedOther, true));
-                                line = TextEdit.ReplaceAt(line, startIndex, name.Length, Options.Settings.WrapNothingAsEmpty(name, true));
+                                line = TextEdit.ReplaceAt(line, otherIndex, convertedOther.Length, Options.ConversionOptions.WrapWithNullCoalescing(convertedOther, true));
+                                line = TextEdit.ReplaceAt(line, startIndex, name.Length, Options.ConversionOptions.WrapWithNullCoalescing(name, true));
                             }
                         }
                     }
@@ -938,10 +938,10 @@ static class StatementConversion
 
                         if (CompilerOptions.OptionCompareText) // Option Compare Text
                         {
-                            if (Options.Settings.TreatNothingAsEmptyString)
+                            if (Options.ConversionOptions.StrictConversionOfStringComparisons)
                             {
-                                string left = Options.Settings.WrapNothingAsEmpty(name, false);
-                                string right = Options.Settings.WrapNothingAsEmpty(other, false);
+                                string left = Options.ConversionOptions.WrapWithNullCoalescing(name, false);
+                                string right = Options.ConversionOptions.WrapWithNullCoalescing(other, false);
                                 line = TextEdit.ReplaceAt(line, startIndex, otherEnd - startIndex, "string.Compare(" + left + ", " + right + ", System.StringComparison.OrdinalIgnoreCase) " + comparison + " 0");
                             }
                             else
@@ -955,10 +955,10 @@ static class StatementConversion
                         }
                         else
                         {
-                            if (Options.Settings.TreatNothingAsEmptyString)
+                            if (Options.ConversionOptions.StrictConversionOfStringComparisons)
                             {
-                                string left = Options.Settings.WrapNothingAsEmpty(name, false);
-                                string right = Options.Settings.WrapNothingAsEmpty(other, false);
+                                string left = Options.ConversionOptions.WrapWithNullCoalescing(name, false);
+                                string right = Options.ConversionOptions.WrapWithNullCoalescing(other, false);
                                 line = TextEdit.ReplaceAt(line, startIndex, otherEnd - startIndex, "string.CompareOrdinal(" + left + ", " + right + ") " + comparison + " 0");
                             }
                             else

@@ -81,7 +81,7 @@ internal sealed class ConstructorMethod : MethodContextBase
                     qualifier, callerTypeName, _signature, isStatement, isShared ? AccessKind.Shared : AccessKind.Instance,
                     _parameters, _isOverloaded, false, false, Translator.UsesTypeParameters))
             {
-                if (!Options.Instance.KeepOriginalCasing && nameAsWritten != _methodName)
+                if (!Options.ConversionOptions.SuppressCaseAdjustments && nameAsWritten != _methodName)
                 {
                     text = TextHelper.ReplaceAt(text, pos, _methodName.Length, _methodName);
                 }
@@ -121,7 +121,7 @@ internal sealed class ConstructorMethod : MethodContextBase
                     qualifier, callerTypeName, _signature, isStatement, isShared ? AccessKind.Shared : AccessKind.Instance,
                     null, false, false, false, Translator.UsesTypeParameters))
             {
-                if (!Options.Instance.KeepOriginalCasing && nameAsWritten != _methodName)
+                if (!Options.ConversionOptions.SuppressCaseAdjustments && nameAsWritten != _methodName)
                 {
                     text = TextHelper.ReplaceAt(text, pos, _methodName.Length, _methodName);
                 }
@@ -151,7 +151,7 @@ internal sealed class ConstructorMethod : MethodContextBase
                     null, qualifier, callerTypeName, isStatement, isShared ? AccessKind.Shared : AccessKind.Instance,
                     Translator.UsesTypeParameters))
             {
-                if (!Options.Instance.KeepOriginalCasing && nameAsWritten != _methodName)
+                if (!Options.ConversionOptions.SuppressCaseAdjustments && nameAsWritten != _methodName)
                 {
                     text = TextHelper.ReplaceAt(text, pos, _methodName.Length, _methodName);
                 }

@@ -233,7 +233,7 @@ internal static class _g3569
         try
         {
             if (_g4192._g3835._g510 &&
-                Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g3986 == _g3955.ProjectFileUsingIncludes)
+                Options.ConversionOptions.ProjectLevelImportsConversion == _g3955.ProjectFileUsingIncludes)
             {
                 // make sure to add the includes
                 foreach (var includeFile in _g4192._g3835._g4215)
@@ -2895,7 +2895,7 @@ internal static class _g3569
                         {
                             passingConstant = true;
                         }
-                        else if (scopeInformation.Copyright_LorriVik_g4296 && Options.Copyright_LorriVik_g3956._g3983(argument))
+                        else if (scopeInformation.Copyright_LorriVik_g4296 && Options.ConversionOptions.ShouldConvertHandlesStrictly(argument))
                         {
                             isPropertyArgument = true;
                         }

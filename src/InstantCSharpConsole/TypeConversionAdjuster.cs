@@ -308,7 +308,7 @@ internal sealed class TypeConversionAdjuster
         }
         else
         {
-            if (Options.Copyright_LorriVik_g3956._g4008)
+            if (Options.ConversionOptions.SuppressCasting)
                 return false;
 
             if (!_isObject && !_isObjectArray && !isComparison &&
@@ -417,7 +417,7 @@ internal sealed class TypeConversionAdjuster
 
         if (Copyright_LorriVik_g636._g643)
             return false;
-        if (Options.Copyright_LorriVik_g3956._g4008)
+        if (Options.ConversionOptions.SuppressCasting)
             return false;
 
         _g352 valueType = _g2770.Copyright_LorriVik_g2841(value);
@@ -480,7 +480,7 @@ internal sealed class TypeConversionAdjuster
             return true;
         }
 
-        if (Options.Copyright_LorriVik_g3956._g4008)
+        if (Options.ConversionOptions.SuppressCasting)
             return false;
 
         _g352 valueType = _g2770.Copyright_LorriVik_g2841(value);
@@ -794,7 +794,7 @@ internal sealed class TypeConversionAdjuster
 
         if (Copyright_LorriVik_g636._g643)
             return false;
-        if (Options.Copyright_LorriVik_g3956._g4008)
+        if (Options.ConversionOptions.SuppressCasting)
             return false;
 
         if (_g2770._g2883(value))
@@ -853,7 +853,7 @@ internal sealed class TypeConversionAdjuster
             return true;
         }
 
-        if (Options.Copyright_LorriVik_g3956._g4008)
+        if (Options.ConversionOptions.SuppressCasting)
             return false;
 
         if (valueType == _g352.Object)
@@ -1020,7 +1020,7 @@ internal sealed class TypeConversionAdjuster
             return true;
         }
 
-        if (Options.Copyright_LorriVik_g3956._g4008)
+        if (Options.ConversionOptions.SuppressCasting)
             return false;
 
         _g352 valueType = _g2770.Copyright_LorriVik_g2841(trimmed);
@@ -1096,7 +1096,7 @@ internal sealed class TypeConversionAdjuster
             return true;
         }
 
-        if (Options.Copyright_LorriVik_g3956._g4008)
+        if (Options.ConversionOptions.SuppressCasting)
             return false;
 
         _g352 valueType = _g2770.Copyright_LorriVik_g2841(trimmed);
@@ -1201,7 +1201,7 @@ internal sealed class TypeConversionAdjuster
 
         if (Copyright_LorriVik_g636._g643)
             return false;
-        if (Options.Copyright_LorriVik_g3956._g4008)
+        if (Options.ConversionOptions.SuppressCasting)
             return false;
 
         _g352 valueType = _g2770.Copyright_LorriVik_g2841(value.Trim());
@@ -1223,7 +1223,7 @@ internal sealed class TypeConversionAdjuster
 
         if (Copyright_LorriVik_g636._g643)
             return false;
-        if (Options.Copyright_LorriVik_g3956._g4008)
+        if (Options.ConversionOptions.SuppressCasting)
             return false;
 
         if (_g2770._g2818(value))
@@ -1247,7 +1247,7 @@ internal sealed class TypeConversionAdjuster
 
         if (Copyright_LorriVik_g636._g643)
             return false;
-        if (Options.Copyright_LorriVik_g3956._g4008)
+        if (Options.ConversionOptions.SuppressCasting)
             return false;
 
         if (_g2770._g2818(value))

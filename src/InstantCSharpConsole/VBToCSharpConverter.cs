@@ -77,7 +77,7 @@ internal sealed partial class VBToCSharpConverter
 			}
 			if (implementsEvent)
 			{
-				if (allowExplicitImplementation && Options.ProjectOptions.ExplicitInterfaceEvents)
+				if (allowExplicitImplementation && Options.ConversionOptions.ExplicitInterfaceImplementation)
 				{
 					line = StringHelper.ReplaceFirst(line, csharpAccess + " ", "", false, true);
 					line = StringHelper.ReplaceFirst(line, eventName, interfaceName + "." + eventName, false, true);

@@ -434,7 +434,7 @@ public sealed class GlobalData : _g502
                         if (isComplete)
                         {
                             // Convert this <Import Include=...> statement into a <Using Include=...> statement.
-                            if (Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g3986 == _g3955.ProjectFileUsingIncludes)
+                            if (Options.ConversionOptions.ProjectLevelImportsConversion == _g3955.ProjectFileUsingIncludes)
                             {
                                 string using_alias, using_namespace;
                                 int xpEquals = import.IndexOf('=');
@@ -467,7 +467,7 @@ public sealed class GlobalData : _g502
                 else if (firstReference && _g825.Copyright_LorriVik_g836(line, "<Reference Include", 0) > -1)
                 {
                     firstReference = false;
-                    addVisualBasicReference = Options.Copyright_LorriVik_g3956._g3998 && !_g505;
+                    addVisualBasicReference = Options.ConversionOptions.IncludeVBProjectReference && !_g505;
                 }
 
                 line = line.Replace(".VisualBasic.", ".CSharp.");
@@ -841,7 +841,7 @@ public sealed class GlobalData : _g502
                 }
 
                 string removeIntegerCheckEquivalent;
-                if (removeIntegerChecks || (!Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g3976))
+                if (removeIntegerChecks || (!Options.ConversionOptions.ReproduceProjectIntegerOverflowSetting))
                 {
                     removeIntegerCheckEquivalent = "<CheckForOverflowUnderflow>false</CheckForOverflowUnderflow>";
                 }
@@ -880,7 +880,7 @@ public sealed class GlobalData : _g502
                 if (xp4 == -1 || xp4 > xp3)
                 {
                     // Insert <CheckForOverflowUnderflow> just before the </PropertyGroup>.
-                    if (Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g3976)
+                    if (Options.ConversionOptions.ReproduceProjectIntegerOverflowSetting)
                     {
                         contents = contents.Insert(xp3, "  <CheckForOverflowUnderflow>true</CheckForOverflowUnderflow>\r\n  ");
                     }
@@ -904,7 +904,7 @@ public sealed class GlobalData : _g502
                 // Project file alteration error. Stop.
                 return;
             }
-            contents = contents.Insert(xp2, "  <WarningLevel>" + Options.Copyright_LorriVik_g3956._g4114.ToString() + "</WarningLevel>\r\n  ");
+            contents = contents.Insert(xp2, "  <WarningLevel>" + Options.ConversionOptions.WarningLevel.ToString() + "</WarningLevel>\r\n  ");
         }
     }
 

@@ -117,7 +117,7 @@ internal static class EventWireups
 					bool wireInDesigner;
 					if (_g4564._g3835._g4624)
 					{
-						if (Options.Copyright_LorriVik_g3956._g3980)
+						if (Options.ConversionOptions.ApplyConvertHandlesStrictlyToDesignerFiles)
 							wireInDesigner = false;
 						else if (isOwnEvent)
 							wireInDesigner = true;
@@ -147,11 +147,11 @@ internal static class EventWireups
 					else
 					{
 						bool applyStrictConversion;
-						if (Options.Copyright_LorriVik_g3956._g3978)
+						if (Options.ConversionOptions.ConvertHandlesStrictly)
 						{
 							if (isOwnEvent)
 								applyStrictConversion = false;
-							else if (!Options.Copyright_LorriVik_g3956._g3982 && _g4564._g3835._g4622(fieldName))
+							else if (!Options.ConversionOptions.ApplyConvertHandlesStrictlyToInitializeComponentFields && _g4564._g3835._g4622(fieldName))
 								applyStrictConversion = false;
 							else
 								applyStrictConversion = true;
@@ -490,7 +490,7 @@ public static class HelperClassManager
 	{
 		if (_helperClasses.ContainsKey(kind))
 		{
-			if (kind == _g4145.MyComputer && !Options.Copyright_LorriVik_g3956._g4000)
+			if (kind == _g4145.MyComputer && !Options.ConversionOptions.IncludeMyComputerHelperFile)
 				return;
 			_helperClasses[kind].MarkUsed();
 		}

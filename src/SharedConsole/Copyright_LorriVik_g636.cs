@@ -22,7 +22,7 @@ public static class VbOptionSettings
 			if (fileOptionStrict != null)
 				return (bool)fileOptionStrict;
 			if (ConsoleSettings.UseDefaultOptions)
-				return Options.Current.OptionStrict;
+				return Options.ConversionOptions.AssumeOptionStrictOnForSnippets;
 			_ = ProjectConverter.Instance.IsSdkStyleProject;
 			return false;
 		}
@@ -37,7 +37,7 @@ public static class VbOptionSettings
 			if (fileOptionInfer != null)
 				return (bool)fileOptionInfer;
 			if (ConsoleSettings.UseDefaultOptions)
-				return Options.Current.OptionInfer;
+				return Options.ConversionOptions.AssumeOptionInferOnForSnippets;
 			if (ProjectConverter.Instance.IsSdkStyleProject)
 				return true;
 			else

@@ -1566,7 +1566,7 @@ internal sealed class _g3728
 		bool explicitImplementation;
 		if (accessModifier.Length == 0 || accessModifier == _g3229._g3329)
 		{
-			explicitImplementation = Options.Copyright_LorriVik_g3956._g4010;
+			explicitImplementation = Options.ConversionOptions.ExplicitInterfaceImplementation;
 		}
 		else
 		{

@@ -23,7 +23,7 @@ internal static partial class VisualBasicNamespaceConverter
 					string[] arguments = _g3115.Copyright_LorriVik_g3161(argumentList, ',', false);
 					if (arguments.Length == 2)
 					{
-						if (Options.Copyright_LorriVik_g3956._g4063)
+						if (Options.ConversionOptions.ConvertRightUsingHelperMethod)
 						{
 							line = _g825._g827(line, position, "Microsoft.VisualBasic.Strings.Right".Length, HelperClasses.VBStringsClassName + ".Right");
 							changed = true;
@@ -144,7 +144,7 @@ internal static partial class VisualBasicNamespaceConverter
 					string[] arguments = _g3115.Copyright_LorriVik_g3161(argumentList, ',', false);
 					if (arguments.Length == 2)
 					{
-						if (Options.Copyright_LorriVik_g3956._g4043)
+						if (Options.ConversionOptions.ConvertLeftUsingHelperMethod)
 						{
 							line = _g825._g827(line, position, "Microsoft.VisualBasic.Strings.Left".Length, HelperClasses.VBStringsClassName + ".Left");
 							changed = true;
@@ -320,7 +320,7 @@ internal static partial class VisualBasicNamespaceConverter
 						string[] arguments = _g3115.Copyright_LorriVik_g3161(argumentList, ',', false);
 						if (arguments.Length > 1)
 						{
-							if (Options.Copyright_LorriVik_g3956._g4055)
+							if (Options.ConversionOptions.ConvertMidUsingHelperMethod)
 							{
 								line = _g825._g827(line, position, "Microsoft.VisualBasic.Strings.Mid".Length, HelperClasses.VBStringsClassName + ".Mid");
 								changed = true;
@@ -418,7 +418,7 @@ internal static partial class VisualBasicNamespaceConverter
 
 					if (arguments.Length == 3 || (arguments.Length == 4 && IsBinaryCompare(arguments[3])) || (arguments.Length == 4 && IsStartOne(arguments[3])) || (arguments.Length == 4 && IsCountAll(arguments[3])) || (arguments.Length == 5 && (arguments[3].Trim().Length == 0 || IsStartOne(arguments[3])) && IsCountAll(arguments[4])) || (arguments.Length == 5 && (arguments[3].Trim().Length == 0 || IsStartOne(arguments[3])) && IsBinaryCompare(arguments[4])) || (arguments.Length == 5 && (arguments[3].Trim().Length == 0 || IsCountAll(arguments[3])) && IsBinaryCompare(arguments[4])) || (arguments.Length == 6 && (arguments[3].Trim().Length == 0 || IsStartOne(arguments[3])) && (arguments[4].Trim().Length == 0 || IsCountAll(arguments[4])) && IsBinaryCompare(arguments[5])))
 					{
-						if (Options.Copyright_LorriVik_g3956._g4059)
+						if (Options.ConversionOptions.ConvertReplaceUsingHelperMethod)
 						{
 							if (arguments.Length > 3)
 								line = _g825._g827(line, openParen + 1, closeParen - openParen - 1, arguments[0].Trim() + ", " + arguments[1].Trim() + ", " + arguments[2].Trim());
@@ -562,13 +562,13 @@ internal static partial class VisualBasicNamespaceConverter
 
 						if (ignoreCase)
 						{
-							if (Options.Copyright_LorriVik_g3956._g4030)
-								replacement = (addParentheses ? "(" : "") + Options.Copyright_LorriVik_g3956._g4109(targetText, true) + ".IndexOf(" + searchValue + (startIndex == "0" ? "" : ", " + startIndex) + ", System.StringComparison.OrdinalIgnoreCase) + 1" + (addParentheses ? ")" : "");
+							if (Options.ConversionOptions.ConvertInStrUsingNullCoalescing)
+								replacement = (addParentheses ? "(" : "") + Options.ConversionOptions.WrapWithNullCoalescing(targetText, true) + ".IndexOf(" + searchValue + (startIndex == "0" ? "" : ", " + startIndex) + ", System.StringComparison.OrdinalIgnoreCase) + 1" + (addParentheses ? ")" : "");
 							else
 								replacement = (addParentheses ? "(" : "") + targetText + ".IndexOf(" + searchValue + (startIndex == "0" ? "" : ", " + startIndex) + ", System.StringComparison.OrdinalIgnoreCase) + 1" + (addParentheses ? ")" : "");
 						}
-						else if (Options.Copyright_LorriVik_g3956._g4030)
-							replacement = (addParentheses ? "(" : "") + Options.Copyright_LorriVik_g3956._g4109(targetText, true) + ".IndexOf(" + searchValue + (startIndex == "0" ? "" : ", " + startIndex) + ") + 1" + (addParentheses ? ")" : "");
+						else if (Options.ConversionOptions.ConvertInStrUsingNullCoalescing)
+							replacement = (addParentheses ? "(" : "") + Options.ConversionOptions.WrapWithNullCoalescing(targetText, true) + ".IndexOf(" + searchValue + (startIndex == "0" ? "" : ", " + startIndex) + ") + 1" + (addParentheses ? ")" : "");
 						else
 							replacement = (addParentheses ? "(" : "") + targetText + ".IndexOf(" + searchValue + (startIndex == "0" ? "" : ", " + startIndex) + ") + 1" + (addParentheses ? ")" : "");
 
@@ -652,25 +652,25 @@ internal static partial class VisualBasicNamespaceConverter
 						{
 							if (ignoreCase)
 							{
-								if (Options.Copyright_LorriVik_g3956._g4034)
-									replacement = (addParentheses ? "(" : "") + Options.Copyright_LorriVik_g3956._g4109(targetText, true) + ".LastIndexOf(" + searchValue + ", System.StringComparison.OrdinalIgnoreCase) + 1" + (addParentheses ? ")" : "");
+								if (Options.ConversionOptions.ConvertInStrRevUsingNullCoalescing)
+									replacement = (addParentheses ? "(" : "") + Options.ConversionOptions.WrapWithNullCoalescing(targetText, true) + ".LastIndexOf(" + searchValue + ", System.StringComparison.OrdinalIgnoreCase) + 1" + (addParentheses ? ")" : "");
 								else
 									replacement = (addParentheses ? "(" : "") + targetText + ".LastIndexOf(" + searchValue + ", System.StringComparison.OrdinalIgnoreCase) + 1" + (addParentheses ? ")" : "");
 							}
-							else if (Options.Copyright_LorriVik_g3956._g4034)
-								replacement = (addParentheses ? "(" : "") + Options.Copyright_LorriVik_g3956._g4109(targetText, true) + ".LastIndexOf(" + searchValue + ") + 1" + (addParentheses ? ")" : "");
+							else if (Options.ConversionOptions.ConvertInStrRevUsingNullCoalescing)
+								replacement = (addParentheses ? "(" : "") + Options.ConversionOptions.WrapWithNullCoalescing(targetText, true) + ".LastIndexOf(" + searchValue + ") + 1" + (addParentheses ? ")" : "");
 							else
 								replacement = (addParentheses ? "(" : "") + targetText + ".LastIndexOf(" + searchValue + ") + 1" + (addParentheses ? ")" : "");
 						}
 						else if (ignoreCase)
 						{
-							if (Options.Copyright_LorriVik_g3956._g4034)
-								replacement = (addParentheses ? "(" : "") + Options.Copyright_LorriVik_g3956._g4109(targetText, true) + ".LastIndexOf(" + searchValue + ", " + startIndex + ", System.StringComparison.OrdinalIgnoreCase) + 1" + (addParentheses ? ")" : "");
+							if (Options.ConversionOptions.ConvertInStrRevUsingNullCoalescing)
+								replacement = (addParentheses ? "(" : "") + Options.ConversionOptions.WrapWithNullCoalescing(targetText, true) + ".LastIndexOf(" + searchValue + ", " + startIndex + ", System.StringComparison.OrdinalIgnoreCase) + 1" + (addParentheses ? ")" : "");
 							else
 								replacement = (addParentheses ? "(" : "") + targetText + ".LastIndexOf(" + searchValue + ", " + startIndex + ", System.StringComparison.OrdinalIgnoreCase) + 1" + (addParentheses ? ")" : "");
 						}
-						else if (Options.Copyright_LorriVik_g3956._g4034)
-							replacement = (addParentheses ? "(" : "") + Options.Copyright_LorriVik_g3956._g4109(targetText, true) + ".LastIndexOf(" + searchValue + ", " + startIndex + ") + 1" + (addParentheses ? ")" : "");
+						else if (Options.ConversionOptions.ConvertInStrRevUsingNullCoalescing)
+							replacement = (addParentheses ? "(" : "") + Options.ConversionOptions.WrapWithNullCoalescing(targetText, true) + ".LastIndexOf(" + searchValue + ", " + startIndex + ") + 1" + (addParentheses ? ")" : "");
 						else
 							replacement = (addParentheses ? "(" : "") + targetText + ".LastIndexOf(" + searchValue + ", " + startIndex + ") + 1" + (addParentheses ? ")" : "");
 
@@ -815,12 +815,12 @@ internal static partial class VisualBasicNamespaceConverter
 
 						string replacement;
 
-						if (Options.Copyright_LorriVik_g3956._g4073)
+						if (Options.ConversionOptions.ConvertSplitUsingNullCoalescing)
 						{
 							if (limit.Length > 0)
-								replacement = Options.Copyright_LorriVik_g3956._g4109(targetText, true) + ".Split(new char[] {" + separator + "}, " + limit + ")";
+								replacement = Options.ConversionOptions.WrapWithNullCoalescing(targetText, true) + ".Split(new char[] {" + separator + "}, " + limit + ")";
 							else
-								replacement = Options.Copyright_LorriVik_g3956._g4109(targetText, true) + ".Split(" + separator + ")";
+								replacement = Options.ConversionOptions.WrapWithNullCoalescing(targetText, true) + ".Split(" + separator + ")";
 						}
 						else if (limit.Length > 0)
 							replacement = targetText + ".Split(new char[] {" + separator + "}, " + limit + ")";
@@ -852,7 +852,7 @@ internal static partial class VisualBasicNamespaceConverter
 		if (line.Length < "Microsoft.VisualBasic.Conversion".Length || _g825.Copyright_LorriVik_g836(line, "Microsoft.VisualBasic.Conversion") == -1)
 			return;
 
-		if (Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g3561)
+		if (Options.ConversionOptions.ConvertVal)
 			Copyright_LorriVik_g3561(ref line);
 
 		_g3540(ref line);

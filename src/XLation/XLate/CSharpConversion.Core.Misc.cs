@@ -705,9 +705,9 @@ namespace SharpenedConverter
                             int leftExpressionIndex = _statement.LastIndexOfEx(leftExpression, startIndex - 1);
                             string expressionInQuotes = _statement.Substring(doubleQuoteIndex, 1 + closeDoubleQuoteIndex - doubleQuoteIndex);
 
-                            if (Options.ComparisonSettings.ConvertOperand)
+                            if (Options.ConversionOptions.StrictConversionOfStringComparisons)
                             {
-                                string convertedLeftExpression = Options.ComparisonSettings.ConvertOperandExpression(leftExpression.Trim(), false);
+                                string convertedLeftExpression = Options.ConversionOptions.WrapWithNullCoalescing(leftExpression.Trim(), false);
 
                                 if (token == "==")
                                 {

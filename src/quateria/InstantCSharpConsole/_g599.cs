@@ -202,7 +202,7 @@ internal static class LoopConverter
 
     public static void CreateLoopEndVariable(ref string line, string endValue, ref string typeName, System.Collections.Generic.List<string> lines, int lineIndex, System.Text.StringBuilder preLoopCode)
     {
-        if (!Options.Current.CreateLoopEndVariables)
+        if (!Options.ConversionOptions.InsertForLoopEndingConditionVariable)
         {
             return;
         }

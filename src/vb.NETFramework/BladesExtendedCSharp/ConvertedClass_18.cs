@@ -283,10 +283,10 @@ private static void ConvertInformationFunctions(ref string code) {
 
 	ConvertIsNothing(ref code);
 	ConvertIsDBNull(ref code);
-	if (Options.Current.ConvertIsNumeric) {
+	if (Options.ConversionOptions.ConvertIsNumeric) {
 		ConvertIsNumeric(ref code);
 	}
-	if (Options.Current.ConvertIsDate) {
+	if (Options.ConversionOptions.ConvertIsDate) {
 		ConvertIsDate(ref code);
 	}
 	ConvertUBound(ref code);

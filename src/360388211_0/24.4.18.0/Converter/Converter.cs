@@ -637,7 +637,7 @@ internal sealed partial class ProjectConverter
             }
             else
             {
-                bool checkOperandTypes = Options.Instance.UseShortCircuitForBooleans;
+                bool checkOperandTypes = Options.ConversionOptions.ChangeBitwiseOperatorsToLogicalOperators;
                 bool isLogical = false;
                 if (checkOperandTypes)
                 {
@@ -679,7 +679,7 @@ internal sealed partial class ProjectConverter
             }
             else
             {
-                bool checkOperandTypes = Options.Instance.UseShortCircuitForBooleans;
+                bool checkOperandTypes = Options.ConversionOptions.ChangeBitwiseOperatorsToLogicalOperators;
                 string leftOperand = OperandFinder.LeftOperand(line, orIndex, OperatorPrecedence.BitwiseAndLogicalOrHigher).Trim();
                 string rightOperand = OperandFinder.RightOperand(line, orIndex + "Or".Length, OperatorPrecedence.BitwiseAndLogicalOrHigher);
                 bool isLogical = false;

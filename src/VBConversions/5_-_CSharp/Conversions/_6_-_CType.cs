@@ -26,52 +26,52 @@ internal static class CTypeClass
             case VariableTypes.Decimal:
                 return "System.Convert.ToDecimal";
             case VariableTypes.Double:
-                if (Options.MethodsOption.UseVBCastMethods)
+                if (Options.ConversionOptions.ConvertVBNumericCastsStrictly)
                     return HelperClasses.VBCastingClassName + ".CDbl";
                 else
                     return "System.Convert.ToDouble";
             case VariableTypes.Float:
-                if (Options.MethodsOption.UseVBCastMethods)
+                if (Options.ConversionOptions.ConvertVBNumericCastsStrictly)
                     return HelperClasses.VBCastingClassName + ".CSng";
                 else
                     return "System.Convert.ToSingle";
             case VariableTypes.Long:
-                if (Options.MethodsOption.UseVBCastMethods)
+                if (Options.ConversionOptions.ConvertVBNumericCastsStrictly)
                     return HelperClasses.VBCastingClassName + ".CLng";
                 else
                     return "System.Convert.ToInt64";
             case VariableTypes.Int:
-                if (Options.MethodsOption.UseVBCastMethods)
+                if (Options.ConversionOptions.ConvertVBNumericCastsStrictly)
                     return HelperClasses.VBCastingClassName + ".CInt";
                 else
                     return "System.Convert.ToInt32";
             case VariableTypes.Short:
-                if (Options.MethodsOption.UseVBCastMethods)
+                if (Options.ConversionOptions.ConvertVBNumericCastsStrictly)
                     return HelperClasses.VBCastingClassName + ".CShort";
                 else
                     return "System.Convert.ToInt16";
             case VariableTypes.Byte:
-                if (Options.MethodsOption.UseVBCastMethods)
+                if (Options.ConversionOptions.ConvertVBNumericCastsStrictly)
                     return HelperClasses.VBCastingClassName + ".CByte";
                 else
                     return "System.Convert.ToByte";
             case VariableTypes.SByte:
-                if (Options.MethodsOption.UseVBCastMethods)
+                if (Options.ConversionOptions.ConvertVBNumericCastsStrictly)
                     return HelperClasses.VBCastingClassName + ".CSByte";
                 else
                     return "System.Convert.ToSByte";
             case VariableTypes.UnsignedLong:
-                if (Options.MethodsOption.UseVBCastMethods)
+                if (Options.ConversionOptions.ConvertVBNumericCastsStrictly)
                     return HelperClasses.VBCastingClassName + ".CULng";
                 else
                     return "System.Convert.ToUInt64";
             case VariableTypes.UnsignedInt:
-                if (Options.MethodsOption.UseVBCastMethods)
+                if (Options.ConversionOptions.ConvertVBNumericCastsStrictly)
                     return HelperClasses.VBCastingClassName + ".CUInt";
                 else
                     return "System.Convert.ToUInt32";
             case VariableTypes.UnsignedShort:
-                if (Options.MethodsOption.UseVBCastMethods)
+                if (Options.ConversionOptions.ConvertVBNumericCastsStrictly)
                     return HelperClasses.VBCastingClassName + ".CUShort";
                 else
                     return "System.Convert.ToUInt16";
@@ -128,7 +128,7 @@ internal static class CTypeClass
         if (sourceVBDataType == VariableTypes.Object)
             return originalOperand;
 
-        if (Options.MethodsOption.OmitConversions)
+        if (Options.ConversionOptions.SuppressCasting)
             return originalOperand;
 
         didConvert = true;
@@ -526,7 +526,7 @@ internal static class CTypeClass
                         case "CSByte":
                         case "CShort":
                         case "CUShort":
-                            if (Options.MethodsOption.UseVBCastMethods)
+                            if (Options.ConversionOptions.ConvertVBNumericCastsStrictly)
                             {
                                 conversionMethod = HelperClasses.VBCastingClassName + "." + op;
                             }
@@ -830,7 +830,7 @@ internal static class CTypeClass
         if (ConversionState.SuppressOperandConversions)
             return false;
 
-        if (Options.MethodsOption.OmitConversions)
+        if (Options.ConversionOptions.SuppressCasting)
             return false;
 
         if (endIndex < line.Length)

@@ -34,7 +34,7 @@ sealed partial class _g4383
             {
                 _g3569._g3579();
             }
-            if(_g4192._g3835._g510 && Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g3986 == _g3955.ProjectFileUsingIncludes)
+            if(_g4192._g3835._g510 && Options.ConversionOptions.ProjectLevelImportsConversion == _g3955.ProjectFileUsingIncludes)
             {
                 foreach(string importName in _g4192._g3835._g4215)
                 {
@@ -48,8 +48,8 @@ sealed partial class _g4383
             }
         }
         bool logging = _g1057._g1073;
-        bool extraChecks = Options.Copyright_LorriVik_g3956._g4012;
-        bool indexOption = Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g4006;
+        bool extraChecks = Options.ConversionOptions.ConvertVBNumericCastsStrictly;
+        bool indexOption = Options.ConversionOptions.SuppressCaseAdjustments;
         bool fieldOption = Options.Copyright_LorriVik_g401._g403;
         string line = "";
         int lineIndex = -1;

@@ -135,7 +135,7 @@ internal static class TypeNameConverter {
             converted = intrinsic;
         } else {
             if (_g3569._g3617(vbTypeName)) {
-                if (Options.Copyright_LorriVik_g3956._g3974) {
+                if (Options.ConversionOptions.ConvertVBCollection) {
                     converted = HelperClasses.VBCollectionClassName;
                 } else {
                     converted = "Microsoft.VisualBasic.Collection";

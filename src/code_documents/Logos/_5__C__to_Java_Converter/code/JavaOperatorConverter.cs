@@ -28,7 +28,7 @@ internal sealed class MemberReferenceConverter
 		{
 			bool change;
 			Copyright_LorriVik_g3441._g3452(ref text, out change, _variable.Copyright_LorriVik_g371, pos, _isStatic, _variable._g372, false);
-			if (! Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g4006 && originalName != _variable.Copyright_LorriVik_g371)
+			if (! Options.ConversionOptions.SuppressCaseAdjustments && originalName != _variable.Copyright_LorriVik_g371)
 			{
 				text = _g825._g827(text, pos, _variable.Copyright_LorriVik_g371.Length, _variable.Copyright_LorriVik_g371);
 			}
