@@ -1,0 +1,23 @@
+/*
+VB keywords by name for the LINQ, lambda and field converters, with the query clause words that are not in _g3229.
+*/
+internal static class VbKeywords
+{
+	internal const string As = _g3229._g3234;
+	internal const string AsKeyword = _g3229._g3234;
+	internal const string ByKeyword = "By";
+	internal const string EndFunction = _g3229._g3258;
+	internal const string EndSub = _g3229._g3269;
+	internal const string Function = _g3229._g372;
+	internal const string GetKeyword = _g3229._g3293;
+	internal const string GroupKeyword = "Group";
+	internal const string ImportsKeyword = _g3229._g3297;
+	internal const string IntoKeyword = "Into";
+	internal const string IteratorFunction = "Iterator " + _g3229._g372;
+	internal const string LetKeyword = "Let";
+	internal const string NewKeyword = "New";
+	internal const string PrivateKeyword = _g3229._g3328;
+	internal const string SelectKeyword = "Select";
+	internal const string SetKeyword = _g3229._g3337;
+	internal const string Sub = _g3229._g3342;
+}
