@@ -34,7 +34,7 @@ internal static class FinalPass
             if (infoEnabled)
                 InfoTimerStats.Start(myLine, "FinalPass.Execute", finalPassInfoSummary, false);
             
-            Diagnostics.InfoTimerStatsClear();
+            _g2175._g2189();
             string lineComment = "";
 
             try
@@ -45,7 +45,7 @@ internal static class FinalPass
                 {
                     if (myLine.IndexOf('/') > -1 && Strings.StartsWith(myLine, 0, Comments.VBCommentStart, true, true))
                     {
-                        if (! diffOffsetChanged && Diagnostics.UpdatedWithTODOComment(myLine, lines, n))
+                        if (! diffOffsetChanged && _g2175._g2187(myLine, lines, n))
                         {
                             if (updatedText.Length == 0)
                                 diffOffsetOut = 0;
@@ -91,7 +91,7 @@ internal static class FinalPass
 
                                             if (definesBeforeTest1)
                                             {
-                                                Diagnostics.WarningOut(WarningMessage.TestForThisDefineOccursBeforeTheDefine);
+                                                _g2175._g2198(WarningMessage.TestForThisDefineOccursBeforeTheDefine);
                                             }
                                             else
                                             {
@@ -313,7 +313,7 @@ internal static class FinalPass
                                 if (lineIsCommentOrIfDef)
                                     myLine = Options.StringLiterals.UpdateOptionLineComment(myLine);
 
-                                Diagnostics.HandleEventTracking(updatedText);
+                                _g2175._g2190(updatedText);
                                 if (! lineIsCommentOrIfDef)
                                 {
                                     Options.StringLiterals.StringLiteralQuotesUpdate(ref myLine, lines, n, false);
@@ -349,9 +349,9 @@ internal static class FinalPass
                     updatedText.Append(" " + Options.StringLiterals.UpdateOptionLineComment(Comments.VBCommentStart + lineComment));
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                Diagnostics.RestoreLastLineAddedAfterException(updatedText);
+                _g2175._g2207(updatedText, false, ex);
             }
         }
 
@@ -531,7 +531,7 @@ internal static class FinalPass
                 string.Equals(rTrim, "base.Finalize();", StringComparison.OrdinalIgnoreCase) ||
                 string.Equals(rTrim, "Finalize();", StringComparison.OrdinalIgnoreCase))
             {
-                Diagnostics.WarningOut(WarningMessage.BaseClassFinalize);
+                _g2175._g2198(WarningMessage.BaseClassFinalize);
                 myLine = Strings.PositionInLineTrimEnd(myLine) + Comments.VBCommentStart + rTrim;
                 return true;
             }

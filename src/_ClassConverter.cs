@@ -49,7 +49,7 @@ internal static class VariableDeclarationConverter
 					{
 						if (Options.Current.CommentUnusedLocals)
 						{
-							Warnings.Add(WarningKind.CommentedUnusedLocalVariable);
+							_g2175._g2198(WarningKind.CommentedUnusedLocalVariable);
 							statement = Comments.CommentOut(statement);
 							return;
 						}

@@ -288,7 +288,7 @@ static class StatementConversion
                 }
                 else
                 {
-                    Messages.AddWarning(WarningKind.InstanceDataCannotBeInitializedViaOtherInstanceFields);
+                    _g2175._g2198(WarningKind.InstanceDataCannotBeInitializedViaOtherInstanceFields);
                 }
             }
             else if (isShared && Options.Settings.MoveSharedInitializer(DeclarationUtils.GetDeclaredName(line))) // static data

@@ -433,7 +433,7 @@ namespace CSCodeGenerator
 								}
 							}
 
-							ConversionWarnings.Add(WarningType.ExitSelectMustBeManuallyConverted);
+							_g2175._g2198(WarningType.ExitSelectMustBeManuallyConverted);
 						}
 						else
 						{
@@ -468,25 +468,25 @@ namespace CSCodeGenerator
 					}
 				case Statement.Resume:
 					{
-						ConversionWarnings.Add(WarningType.ResumeStatementNotConverted);
+						_g2175._g2198(WarningType.ResumeStatementNotConverted);
 						addSemicolon = false;
 						break;
 					}
 				case Statement.ResumeNext:
 					{
-						ConversionWarnings.Add(WarningType.ResumeNextStatementNotConverted);
+						_g2175._g2198(WarningType.ResumeNextStatementNotConverted);
 						addSemicolon = false;
 						break;
 					}
 				case Statement.OnErrorResumeNext:
 					{
-						ConversionWarnings.Add(WarningType.OnErrorResumeNextStatementNotConverted);
+						_g2175._g2198(WarningType.OnErrorResumeNextStatementNotConverted);
 						addSemicolon = false;
 						break;
 					}
 				case Statement.OnErrorGotoMinusOne:
 					{
-						ConversionWarnings.Add(WarningType.OnErrorGotoNegativeOneNotConverted);
+						_g2175._g2198(WarningType.OnErrorGotoNegativeOneNotConverted);
 						addSemicolon = false;
 						break;
 					}

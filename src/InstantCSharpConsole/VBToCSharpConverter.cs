@@ -647,7 +647,7 @@ internal sealed partial class VBToCSharpConverter
 		if (converter._g4387 > -1 && converter._g4405.Count > 0)
 		{
 			string declarations = "";
-			Comments.Add(ref declarations, CommentKind.FormerlyVBStaticLocalVariables);
+			_g2175._g2199(ref declarations, CommentKind.FormerlyVBStaticLocalVariables);
 			if (declarations.Length > 0)
 			{
 				declarations = "\r\n" + declarations;

@@ -377,7 +377,7 @@ namespace SharpenedConverter
                                 newInitializerBody += expressionList[i];
                             }
                             if (makeImmutable && isAnonymousObjectConstructorCall)
-                                ConversionWarnings.Add(WarningType.EveryFieldInCSharpAnonymousTypeInitializerIsImmutable);
+                                _g2175._g2198(WarningType.EveryFieldInCSharpAnonymousTypeInitializerIsImmutable);
 
                             statement = statement.ReplaceEx(curlyIndex + 1, closeCurlyIndex - curlyIndex - 1, newInitializerBody);
                         }

@@ -208,7 +208,7 @@ internal static class LoopConverter
         }
         if (IsLoopEndModified(lines, endValue, lineIndex))
         {
-            ConversionNotes.AppendNote(preLoopCode, NoteKind.ForLoopEndingConditionTempVarCreated, endValue);
+            _g2175._g2199(preLoopCode, NoteKind.ForLoopEndingConditionTempVarCreated, endValue);
             string tempName = CodeConstants.LoopEndVariableName;
             if (typeName.Length == 0)
             {
@@ -472,7 +472,7 @@ internal static class LoopConverter
             else if (depth == 1 && IsUninitializedDeclaration(current, lines, index))
             {
                 string declaration = BlockConverter.ConvertStatement(current, true, null, false).Trim();
-                ConversionNotes.AppendNote(preLoopCode, NoteKind.NoEquivalentToVBImplicitOnceOnlyVariableInitializationWithinLoops);
+                _g2175._g2199(preLoopCode, NoteKind.NoEquivalentToVBImplicitOnceOnlyVariableInitializationWithinLoops);
                 preLoopCode.Append("\r\n" + StringUtilities.GetIndentation(loopLine) + declaration);
                 lines[index] = CommentUtilities.CommentOut(lines[index]);
             }
@@ -580,12 +580,12 @@ internal static class LoopConverter
                             }
                             else
                             {
-                                ConversionNotes.AddNote(NoteKind.StepIncrementNotConfirmedPositiveOrNegative);
+                                _g2175._g2198(NoteKind.StepIncrementNotConfirmedPositiveOrNegative);
                             }
                         }
                         else
                         {
-                            ConversionNotes.AddNote(NoteKind.StepIncrementNotConfirmedPositiveOrNegative);
+                            _g2175._g2198(NoteKind.StepIncrementNotConfirmedPositiveOrNegative);
                         }
                     }
                 }

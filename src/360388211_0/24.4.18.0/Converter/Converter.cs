@@ -114,7 +114,7 @@ internal sealed partial class ProjectConverter
                         return;
                     }
                     converter._g4405.Add(new VariableDeclaration(staticLine, label));
-                    Warnings.Alert(ErrorNumberList.LocalStaticVariableMovedToClassLevel);
+                    _g2175._g2198(ErrorNumberList.LocalStaticVariableMovedToClassLevel);
                     line = CommentBuilder.Build(CommentText.StaticLocalMoved);
                     blockMandatesEmbeddableStatement = false;
                     addLineToOutput = true;
@@ -144,9 +144,9 @@ internal sealed partial class ProjectConverter
         {
             if (converter._selectBlocks.Peek().NoCaseSeenYet)
             {
-                if (Warnings.HasAlert(ErrorNumberList.SelectCase))
+                if (_g2175.HasAlert(ErrorNumberList.SelectCase))
                 {
-                    Warnings.RemoveLast();
+                    _g2175.RemoveLast();
                 }
                 CaseCorrector.ConvertFirstCase(ref line, converter._selectBlocks.Peek(), converter._g4394, out caseHandled);
                 caseLineFound = true;
@@ -389,7 +389,7 @@ internal sealed partial class ProjectConverter
             int exitLabelID;
             if (blockType == VBBlockType.TryBlock)
             {
-                Warnings.Alert(ErrorNumberList.ExitTry);
+                _g2175._g2198(ErrorNumberList.ExitTry);
             }
             else
             {
@@ -405,7 +405,7 @@ internal sealed partial class ProjectConverter
                         break;
                     }
                 }
-                Warnings.Alert(ErrorNumberList.ExitStatementNotMatchingImmediatelyEnclosingBlock);
+                _g2175._g2198(ErrorNumberList.ExitStatementNotMatchingImmediatelyEnclosingBlock);
             }
 
             exitLabelID = 0;
@@ -444,7 +444,7 @@ internal sealed partial class ProjectConverter
                     break;
                 }
             }
-            Warnings.Alert(ErrorNumberList.ContinueStatementNotMatchingImmediatelyEnclosingBlock);
+            _g2175._g2198(ErrorNumberList.ContinueStatementNotMatchingImmediatelyEnclosingBlock);
 
             continueLabelID = 0;
             for (int i = converter._g4400.Count - 1; i >= 0; i--)

@@ -44,7 +44,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 										tempData = StringHelper.ReplaceRange(tempData, openIndex + 1, closeIndex - openIndex - 1, newArgs);
 									}
 
-									ConversionNotes.Add(ErrorMessages.ResourceManagerConstructor);
+									_g2175._g2198(ErrorMessages.ResourceManagerConstructor);
 								}
 							}
 						}
@@ -195,7 +195,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 	{
 		if (ConversionContext.CurrentTypeContext.CurrentTypeKind == CsDeclarationKind.InterfaceType)
 		{
-			ConversionNotes.Add(ErrorMessages.DelegatesWithinInterface);
+			_g2175._g2198(ErrorMessages.DelegatesWithinInterface);
 		}
 		else if (!temporaryFlag._g4395)
 		{

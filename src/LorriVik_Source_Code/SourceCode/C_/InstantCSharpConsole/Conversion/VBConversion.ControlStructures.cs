@@ -57,7 +57,7 @@ internal static class VBConversion_ControlStructures
 				Compiler_Constant_Opposite_Simple_Case_Handler(ref line);
 
 				if (!line.Contains("_MyType") && (line.Contains("<>") || line.IndexOf('=') > -1))
-					Commenter.Append_Conversion_Problem_Comment(ConversionProblem.CSharpCompilerConstantsCannotBeSetToExplicitValues);
+					_g2175._g2198(ConversionProblem.CSharpCompilerConstantsCannotBeSetToExplicitValues);
 			} else if (Strings.Substring_Exists_At(line, 0, "#ELSEIF", true, false))
 			{
 				line = Strings.Replace_Outside_Strings(line, "#ElseIf", "#elif", false, false);
@@ -70,7 +70,7 @@ internal static class VBConversion_ControlStructures
 				Compiler_Constant_Opposite_Simple_Case_Handler(ref line);
 
 				if (!line.Contains("_MyType") && (line.Contains("<>") || line.Contains("=")))
-					Commenter.Append_Conversion_Problem_Comment(ConversionProblem.CSharpCompilerConstantsCannotBeSetToExplicitValues);
+					_g2175._g2198(ConversionProblem.CSharpCompilerConstantsCannotBeSetToExplicitValues);
 			}
 			else if (Strings.IndexOf_Outside_Strings(line, "#Const", 0, false) > -1)
 			{
@@ -95,7 +95,7 @@ internal static class VBConversion_ControlStructures
 				{
 					Remove_Everything_After_Explicit_Value(ref line);
 					line = Strings.Replace_Outside_Strings(line, "#Const", "#define", false, false);
-					Commenter.Append_Conversion_Problem_Comment(ConversionProblem.CSharpCompilerConstantsCannotBeSetToExplicitValues);
+					_g2175._g2198(ConversionProblem.CSharpCompilerConstantsCannotBeSetToExplicitValues);
 				}
 			}
 			else
