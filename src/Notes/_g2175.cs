@@ -3,17 +3,12 @@ using System.Runtime.ExceptionServices;
 using System.Text;
 
 /*
-The conversion notes manager: notes such as "// TODO TASK: ..." are comment lines written, flush left, before the
+The conversion notes manager: notes such as "// TODO TASK: ..." (CommentInfo) are comment lines written before the
 converted line they concern. A note is queued for the current line and flushed when that line is written, or written
-at once. The option warning_level decides which are written: tasks from level 1, warnings from 2, notes from 3, and a
-minor note one level higher than its category.
+at once.
 */
 internal static class _g2175
 {
-	private const string TaskPrefix = "// TODO TASK: ";
-	private const string WarningPrefix = "// WARNING: ";
-	private const string NotePrefix = "// NOTE: ";
-
 	private static readonly Dictionary<CommentKind, CommentInfo> messages = new Dictionary<CommentKind, CommentInfo>();
 	private static readonly List<string> queuedNotes = new List<string>();
 
@@ -25,7 +20,7 @@ internal static class _g2175
 	// whether the line is a note written by the converter
 	public static bool _g2184(string line)
 	{
-		return line.StartsWith(TaskPrefix, System.StringComparison.Ordinal) || line.StartsWith(WarningPrefix, System.StringComparison.Ordinal) || line.StartsWith(NotePrefix, System.StringComparison.Ordinal);
+		return line.StartsWith(CommentInfo.TaskPrefix, System.StringComparison.Ordinal) || line.StartsWith(CommentInfo.WarningPrefix, System.StringComparison.Ordinal) || line.StartsWith(CommentInfo.NotePrefix, System.StringComparison.Ordinal);
 	}
 
 	// whether the comment line at index is a note heading converted code (the comment header above it has ended)
@@ -59,46 +54,41 @@ internal static class _g2175
 	// whether notes of this kind are written at the current warning level
 	public static bool _g2194(CommentKind kind)
 	{
-		return IsWritten(messages[kind].Category, messages[kind].IsMinor);
+		return messages[kind].IsWritten;
 	}
 
 	// queues a note for the current line (once)
 	public static void _g2198(CommentKind kind)
 	{
-		if (_g2194(kind))
-			Queue(NoteLine(messages[kind].Category, messages[kind].Text));
+		Queue(messages[kind]);
 	}
 
 	public static void _g2198(CommentCategory category, string text)
 	{
-		if (IsWritten(category, false))
-			Queue(NoteLine(category, text));
+		Queue(new CommentInfo(text, category, false));
 	}
 
 	// writes a note now
 	public static void _g2199(StringBuilder output, CommentKind kind)
 	{
-		if (_g2194(kind))
-			AppendLine(output, NoteLine(messages[kind].Category, messages[kind].Text));
+		Write(output, messages[kind]);
 	}
 
 	// writes a note now, its "..." replaced by the given text
 	public static void _g2199(StringBuilder output, CommentKind kind, string text)
 	{
-		if (_g2194(kind))
-			AppendLine(output, NoteLine(messages[kind].Category, messages[kind].Text.Replace("...", text)));
+		Write(output, new CommentInfo(messages[kind].Text.Replace("...", text), messages[kind].Category, messages[kind].IsMinor));
 	}
 
 	public static void _g2199(StringBuilder output, CommentCategory category, string text)
 	{
-		if (IsWritten(category, false))
-			AppendLine(output, NoteLine(category, text));
+		Write(output, new CommentInfo(text, category, false));
 	}
 
 	public static void _g2199(ref string code, CommentKind kind)
 	{
 		if (_g2194(kind))
-			code = (code.Length == 0 ? "" : code + "\r\n") + NoteLine(messages[kind].Category, messages[kind].Text);
+			code = (code.Length == 0 ? "" : code + "\r\n") + messages[kind].NoteLine;
 	}
 
 	// a line's conversion failed: a nested conversion passes the exception to its line; otherwise the queued notes,
@@ -117,7 +107,7 @@ internal static class _g2175
 	// whether a note of this kind is queued for the current line
 	public static bool HasAlert(CommentKind kind)
 	{
-		return queuedNotes.Contains(NoteLine(messages[kind].Category, messages[kind].Text));
+		return queuedNotes.Contains(messages[kind].NoteLine);
 	}
 
 	// drops the note queued last
@@ -126,24 +116,16 @@ internal static class _g2175
 		queuedNotes.RemoveAt(queuedNotes.Count - 1);
 	}
 
-	private static bool IsWritten(CommentCategory category, bool isMinor)
+	private static void Queue(CommentInfo note)
 	{
-		int level = category == CommentCategory.Task ? 1 : category == CommentCategory.Warning ? 2 : 3;
-		if (isMinor)
-			level++;
-
-		return OptionsStore.GetInt("warning_level", 4) >= level;
+		if (note.IsWritten && !queuedNotes.Contains(note.NoteLine))
+			queuedNotes.Add(note.NoteLine);
 	}
 
-	private static string NoteLine(CommentCategory category, string text)
+	private static void Write(StringBuilder output, CommentInfo note)
 	{
-		return (category == CommentCategory.Task ? TaskPrefix : category == CommentCategory.Warning ? WarningPrefix : NotePrefix) + text;
-	}
-
-	private static void Queue(string note)
-	{
-		if (!queuedNotes.Contains(note))
-			queuedNotes.Add(note);
+		if (note.IsWritten)
+			AppendLine(output, note.NoteLine);
 	}
 
 	private static void AppendLine(StringBuilder output, string line)
