@@ -92,7 +92,7 @@ namespace Options
 		}
 
 		public static bool ShouldConvertHandlesStrictly(string fieldName) => ConvertHandlesStrictly && (ConversionSession.IsSnippetConversion || ApplyConvertHandlesStrictlyToDesignerFiles ||
-			!DesignerFiles.IsDesignerFile(CurrentProjectFile.Instance.FilePath)) && (ApplyConvertHandlesStrictlyToInitializeComponentFields || !InitializeComponentFields.Instance.Contains(fieldName));
+			!DesignerFiles.IsDesignerFile(_g4183._g3835._g795)) && (ApplyConvertHandlesStrictlyToInitializeComponentFields || !InitializeComponentFields.Instance.Contains(fieldName));
 
 		private const string ApplyConvertHandlesStrictlyToDesignerFilesKey = "apply_convert_handles_strictly_to_designer_files";
 		public static bool ApplyConvertHandlesStrictlyToDesignerFiles

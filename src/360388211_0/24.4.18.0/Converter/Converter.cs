@@ -91,7 +91,7 @@ internal sealed partial class ProjectConverter
                     }
                     convertedLine = staticLine;
                     StatementConverter.ConvertStatement(ref convertedLine, converter, out staticFirstWord, out staticSecondWord, allInputLines, currentLineIndex, true, statementTerminationAlreadyDetermined);
-                    if (converter._methodContext.IsShared || CurrentType.Instance.IsModule)
+                    if (converter._methodContext.IsShared || _g4183._g3835._g804)
                     {
                         staticLine = StringHelper.ReplaceWholeWord(staticLine, HardCodedText.Static, HardCodedText.Private + " Shared", false, true);
                     }
