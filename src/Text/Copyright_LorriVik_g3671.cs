@@ -173,7 +173,7 @@ internal static class Copyright_LorriVik_g3671
 		}
 		if (code.EndsWith(")", StringComparison.Ordinal))
 		{
-			int open = OpenParen(code, code.Length - 1);
+			int open = _g315._g328(code, code.Length - 1);
 			string keyword = open > 0 ? LastWord(code.Substring(0, open).TrimEnd()) : "";
 			if ((keyword.Equals("Sub", StringComparison.OrdinalIgnoreCase) || keyword.Equals("Function", StringComparison.OrdinalIgnoreCase)) && code.Substring(0, open).TrimEnd().Length > keyword.Length)
 			{
@@ -249,21 +249,7 @@ internal static class Copyright_LorriVik_g3671
 		{
 			return code.StartsWith(text, StringComparison.OrdinalIgnoreCase) && !(IsWordChar(text[text.Length - 1]) && code.Length > text.Length && IsWordChar(code[text.Length]));
 		}
-		// join: _g3115 … (whole-word search outside string literals)
-		bool inString = false;
-		for (int i = 0; i <= code.Length - text.Length; i++)
-		{
-			if (code[i] == '"')
-			{
-				inString = !inString;
-			}
-			else if (!inString && string.Compare(code, i, text, 0, text.Length, StringComparison.OrdinalIgnoreCase) == 0
-				&& !(IsWordChar(text[0]) && i > 0 && IsWordChar(code[i - 1])) && !(IsWordChar(text[text.Length - 1]) && i + text.Length < code.Length && IsWordChar(code[i + text.Length])))
-			{
-				return true;
-			}
-		}
-		return false;
+		return _g3115.Copyright_LorriVik_g3166(code, text, 0, false) > -1;
 	}
 
 	private static bool IsWordChar(char c) => char.IsLetterOrDigit(c) || c == '_';
@@ -286,23 +272,5 @@ internal static class Copyright_LorriVik_g3671
 			start--;
 		}
 		return s.Substring(start);
-	}
-
-	// join: _g315._g328
-	private static int OpenParen(string s, int close)
-	{
-		int depth = 0;
-		for (int i = close; i >= 0; i--)
-		{
-			if (s[i] == ')')
-			{
-				depth++;
-			}
-			else if (s[i] == '(' && --depth == 0)
-			{
-				return i;
-			}
-		}
-		return -1;
 	}
 }

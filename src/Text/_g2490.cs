@@ -18,7 +18,7 @@ internal static class _g2490
 			int index = -1;
 			while ((index = line.IndexOf(op, index + 1, StringComparison.Ordinal)) > 0)
 			{
-				if (IsInString(line, index) || line[index - 1] == '<' || line[index - 1] == '>' || (index + 2 < line.Length && line[index + 2] == '='))
+				if (_g3115.Copyright_LorriVik_g3171(line, index) || line[index - 1] == '<' || line[index - 1] == '>' || (index + 2 < line.Length && line[index + 2] == '='))
 				{
 					continue;
 				}
@@ -47,7 +47,7 @@ internal static class _g2490
 		}
 		if (text[0] == '"')
 		{
-			int end = StringEnd(text, 0);
+			int end = _g3115.Copyright_LorriVik_g3176(text, 0);
 			return end == text.Length - 1 || (end == text.Length - 2 && (text[end + 1] == 'c' || text[end + 1] == 'C'));
 		}
 		if (text.StartsWith("&H", StringComparison.OrdinalIgnoreCase) || text.StartsWith("&O", StringComparison.OrdinalIgnoreCase) || text.StartsWith("&B", StringComparison.OrdinalIgnoreCase))
@@ -85,7 +85,7 @@ internal static class _g2490
 			char c = value[i];
 			if (c == '"')
 			{
-				i = StringEnd(value, i);
+				i = _g3115.Copyright_LorriVik_g3176(value, i);
 				if (i < 0)
 				{
 					return false;
@@ -93,7 +93,7 @@ internal static class _g2490
 			}
 			else if (c == '(' || c == '[' || c == '{')
 			{
-				i = MatchingClose(value, i);
+				i = _g315._g323(value, i);
 				if (i < 0)
 				{
 					return false;
@@ -139,7 +139,7 @@ internal static class _g2490
 		{
 			return -1;
 		}
-		if (MatchingClose(code, open) == -1)
+		if (_g315._g323(code, open) == -1)
 		{
 			errorOutputOnLine = "No closing parenthesis after '" + identifier + "'";
 			return -1;
@@ -153,7 +153,7 @@ internal static class _g2490
 		arrayInfo = "";
 		while (type.Length > 0 && (type[type.Length - 1] == ')' || type[type.Length - 1] == ']'))
 		{
-			int open = MatchingOpen(type, type.Length - 1);
+			int open = _g315._g328(type, type.Length - 1);
 			if (open <= 0 || type.Substring(open + 1).TrimStart().StartsWith("Of ", StringComparison.OrdinalIgnoreCase))
 			{
 				break;
@@ -174,7 +174,7 @@ internal static class _g2490
 		typeArguments = "";
 		if (baseType.EndsWith(")", StringComparison.Ordinal) || baseType.EndsWith(">", StringComparison.Ordinal))
 		{
-			int open = MatchingOpen(baseType, baseType.Length - 1);
+			int open = _g315._g328(baseType, baseType.Length - 1);
 			if (open > 0)
 			{
 				typeArguments = baseType.Substring(open);
@@ -189,7 +189,7 @@ internal static class _g2490
 		foreach (string op in new[] { "+=", "-=", "*=", "/=", "\\=", "^=", "&=" })
 		{
 			int index = line.IndexOf(op, StringComparison.Ordinal);
-			if (index > 0 && !IsInString(line, index) && line.Substring(0, index).Trim().Length > 0)
+			if (index > 0 && !_g3115.Copyright_LorriVik_g3171(line, index) && line.Substring(0, index).Trim().Length > 0)
 			{
 				string before = line.Substring(0, index).TrimEnd();
 				char previous = before[before.Length - 1];
@@ -492,7 +492,7 @@ internal static class _g2490
 	public static bool _g2559(string expression)
 	{
 		string text = expression.Trim();
-		return text.Length > 1 && text[0] == '(' && MatchingClose(text, 0) == text.Length - 1;
+		return text.Length > 1 && text[0] == '(' && _g315._g323(text, 0) == text.Length - 1;
 	}
 
 	public static string _g2560(string expression) => _g2559(expression) ? expression.Trim().Substring(1, expression.Trim().Length - 2).Trim() : expression;
@@ -678,7 +678,7 @@ internal static class _g2490
 			char c = s[i];
 			if (c == '"')
 			{
-				int end = StringEnd(s, i);
+				int end = _g3115.Copyright_LorriVik_g3176(s, i);
 				if (end < 0)
 				{
 					return s.Length;
@@ -691,7 +691,7 @@ internal static class _g2490
 			}
 			else if (c == '(' || c == '[' || c == '{')
 			{
-				int close = MatchingClose(s, i);
+				int close = _g315._g323(s, i);
 				if (close < 0)
 				{
 					return s.Length;
@@ -752,7 +752,7 @@ internal static class _g2490
 			}
 			else if (c == ')' || c == ']' || c == '}')
 			{
-				int open = MatchingOpen(s, i);
+				int open = _g315._g328(s, i);
 				if (open < 0)
 				{
 					break;
@@ -849,25 +849,7 @@ internal static class _g2490
 		return false;
 	}
 
-	// join: _g3115 … (string-literal skipping)
-	private static int StringEnd(string s, int quote)
-	{
-		for (int i = quote + 1; i < s.Length; i++)
-		{
-			if (s[i] == '"')
-			{
-				if (i + 1 < s.Length && s[i + 1] == '"')
-				{
-					i++;
-					continue;
-				}
-				return i;
-			}
-		}
-		return -1;
-	}
-
-	// join: _g3115 … (string-literal skipping)
+	// marks the chars inside string literals
 	private static bool[] StringMask(string s)
 	{
 		bool[] mask = new bool[s.Length];
@@ -875,7 +857,7 @@ internal static class _g2490
 		{
 			if (s[i] == '"')
 			{
-				int end = StringEnd(s, i);
+				int end = _g3115.Copyright_LorriVik_g3176(s, i);
 				end = end < 0 ? s.Length - 1 : end;
 				for (int j = i; j <= end; j++)
 				{
@@ -885,58 +867,5 @@ internal static class _g2490
 			}
 		}
 		return mask;
-	}
-
-	private static bool IsInString(string s, int index) => StringMask(s)[index];
-
-	// join: _g315._g323
-	private static int MatchingClose(string s, int open)
-	{
-		int depth = 0;
-		for (int i = open; i < s.Length; i++)
-		{
-			char c = s[i];
-			if (c == '"')
-			{
-				i = StringEnd(s, i);
-				if (i < 0)
-				{
-					return -1;
-				}
-			}
-			else if (c == '(' || c == '[' || c == '{')
-			{
-				depth++;
-			}
-			else if ((c == ')' || c == ']' || c == '}') && --depth == 0)
-			{
-				return i;
-			}
-		}
-		return -1;
-	}
-
-	// join: _g315._g328
-	private static int MatchingOpen(string s, int close)
-	{
-		bool[] inString = StringMask(s);
-		int depth = 0;
-		for (int i = close; i >= 0; i--)
-		{
-			char c = s[i];
-			if (inString[i])
-			{
-				continue;
-			}
-			if (c == ')' || c == ']' || c == '}' || (c == '>' && s[close] == '>'))
-			{
-				depth++;
-			}
-			else if ((c == '(' || c == '[' || c == '{' || (c == '<' && s[close] == '>')) && --depth == 0)
-			{
-				return i;
-			}
-		}
-		return -1;
 	}
 }

@@ -16,7 +16,7 @@ internal static class _g299
 			char c = line[i];
 			if (c == '"')
 			{
-				i = StringEnd(line, i);
+				i = _g3115.Copyright_LorriVik_g3176(line, i);
 				if (i < 0)
 				{
 					return;
@@ -37,23 +37,5 @@ internal static class _g299
 	{
 		string code = line.TrimStart();
 		return line.Substring(0, line.Length - code.Length) + Copyright_LorriVik_g301 + code;
-	}
-
-	// join: _g3115 … (string-literal skipping)
-	private static int StringEnd(string s, int quote)
-	{
-		for (int i = quote + 1; i < s.Length; i++)
-		{
-			if (s[i] == '"')
-			{
-				if (i + 1 < s.Length && s[i + 1] == '"')
-				{
-					i++;
-					continue;
-				}
-				return i;
-			}
-		}
-		return -1;
 	}
 }

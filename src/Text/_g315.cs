@@ -331,7 +331,6 @@ internal static class _g315
 		return "([{".IndexOf(c) > -1 ? 1 : ")]}".IndexOf(c) > -1 ? -1 : 0;
 	}
 
-	// join: _g3115
 	// marks the chars of string literals ("..." with "" inside) and char literals ('x', '\x')
 	private static bool[] LiteralMask(string text)
 	{
