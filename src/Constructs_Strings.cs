@@ -434,7 +434,7 @@ internal static partial class HelperFunctions
                             }
                         }
 
-                        if (HelperFunctionsIdentifiers.IsVariable(arg) || DataTypeConversionFunctions.IsIntegerLiteral(arg))
+                        if (_g2077._g2082(arg) || DataTypeConversionFunctions.IsIntegerLiteral(arg))
                             code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, "(char)" + arg);
                         else
                             code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, "(char)(" + arg + ")");
@@ -488,7 +488,7 @@ internal static partial class HelperFunctions
                             if (arg.EndsWith(", 1)", StringComparison.Ordinal) || arg.EndsWith(",1)", StringComparison.Ordinal))
                             {
                                 int openParen = HelperFunctionsParentheses.GetMatchingOpenParen(arg, arg.Length - 1);
-                                if (openParen > -1 && string.Equals(HelperFunctionsIdentifiers.GetIdentifierEndingAt(arg, openParen - 1), "SUBSTRING", StringComparison.OrdinalIgnoreCase))
+                                if (openParen > -1 && string.Equals(_g2077._g2083(arg, openParen - 1), "SUBSTRING", StringComparison.OrdinalIgnoreCase))
                                 {
                                     int substringPosition = HelperFunctionsStrings.GetLastIndexOfIgnoreCase(arg, ".SUBSTRING", openParen, false);
                                     int substringOpenParen = arg.IndexOf('(', substringPosition);

@@ -322,14 +322,14 @@ static internal class AttributeNameSpaces
 				return;
 			}
 
-			string nameSpace = WordHelpers.GetWordEndingAt(text, index - 1);
+			string nameSpace = _g2077._g2083(text, index - 1);
 
 			if (nameSpace.Length == 0 || !namespaces.TryGetValue(nameSpace, out List<string> list) || AttributeFixes.Instance.IsStaticMethodName(nameSpace) || AttributeFixes.Instance.IsBlockedNamespace(nameSpace))
 			{
 				continue;
 			}
 
-			string name = WordHelpers.GetWordStartingAt(text, index + 1);
+			string name = _g2077._g2087(text, index + 1);
 			int dotPos = name.IndexOf('.');
 
 			if (dotPos > -1)

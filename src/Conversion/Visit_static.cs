@@ -30,7 +30,7 @@ static class StatementConversion
         if (hasAlias)
         {
             importedName = (line.Substring(equalsIndex + 1)).Trim(); // Namespace.Thing
-            aliasName = IdentifierUtils.WordBefore(line, equalsIndex - 1); // Thing
+            aliasName = _g2077._g2083(line, equalsIndex - 1); // Thing
 
             if (aliasName.Length > 0 && !aliases.ContainsKey(aliasName))
             {
@@ -120,7 +120,7 @@ static class StatementConversion
             while (searching)
             {
                 int afterWord = wordIndex + word.Length;
-                word = IdentifierUtils.WordAfter(line, afterWord);
+                word = _g2077._g2087(line, afterWord);
 
                 if (word.Length == 0)
                 {
@@ -1053,7 +1053,7 @@ static class StatementConversion
 
                 char previous = StringUtils.PreviousNonSpaceChar(line, bracketIndex - 1);
                 const char UNDERSCORE_CHAR = '_';
-                if (!IdentifierUtils.IsLetter(previous) && !char.IsDigit(previous) && previous != UNDERSCORE_CHAR)
+                if (!_g2077._g2080(previous) && !char.IsDigit(previous) && previous != UNDERSCORE_CHAR)
                 {
                     line = line.Insert(bracketIndex, prefix);
                     bracketIndex += prefix.Length;

@@ -173,7 +173,7 @@ internal sealed class ConstructorMethod : MethodContextBase
     {
         if (NameHelper.IsSameType(typeName, _typeName))
         {
-            string arguments = ParenthesisHelper.GetArgumentList(text, argumentsPos);
+            string arguments = _g315.Copyright_LorriVik_g321(text, argumentsPos);
 
             if (arguments.Length > 0)
             {
@@ -247,7 +247,7 @@ internal sealed class ConstructorMethod : MethodContextBase
         }
 
         string originalText = text;
-        string arguments = ParenthesisHelper.GetArgumentList(text, openParenPos);
+        string arguments = _g315.Copyright_LorriVik_g321(text, openParenPos);
         int argumentsLength = arguments.Length;
         List<int> argumentOrder;
         bool reorderFailed;

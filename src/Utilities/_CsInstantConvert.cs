@@ -374,7 +374,7 @@ public sealed class CsInstantConvert : ConversionHelperBase
 				{
 					if (CodeSearch.TextStartsAt(code, parenIndex, "(Of ", false, true))
 					{
-						var closeParen = BracketMatcher.FindClosing(code, parenIndex);
+						var closeParen = _g315._g323(code, parenIndex);
 						if (closeParen == -1)
 							break;
 						if (closeParen < code.Length - 1 && CodeSearch.NextCodeChar(code, closeParen + 1) == '(')

@@ -84,7 +84,7 @@ internal sealed partial class ProjectConverter
                     string convertedLine, staticFirstWord, staticSecondWord;
                     if (converter._methodContext.MethodName.Length > 0)
                     {
-                        string variableName = WordHelper.WordAfter(staticLine.Trim(), "static".Length);
+                        string variableName = _g2077._g2087(staticLine.Trim(), "static".Length);
                         converter._methodContext.AddStaticLocalName(variableName);
                         string newName = converter._methodContext.MethodName + "_" + variableName;
                         staticLine = StringHelper.ReplaceWholeWordIgnoreCase(staticLine, variableName, newName, false, false);

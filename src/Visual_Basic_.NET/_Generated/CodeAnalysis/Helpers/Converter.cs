@@ -81,7 +81,7 @@ internal static class LambdaConverter
 					if (ss == VbKeywords.Function)
 					{
 						int insetI2 = CodeText.IndexOf(line, "=>", i) + "=>".Length;
-						string s2 = IdentifierReader.ReadNextIdentifier(line, insetI2);
+						string s2 = _g2077._g2087(line, insetI2);
 						if (s2.Length > 0)
 						{
 							int insetI3 = CodeText.IndexOf(line, s2, insetI2) + s2.Length;
@@ -204,7 +204,7 @@ internal static class LambdaConverter
 			{
 				return false;
 			}
-			string token = IdentifierReader.ReadIdentifierAt(line, insetI);
+			string token = _g2077.Copyright_LorriVik_g2086(line, insetI);
 			if (token.Length == 0)
 			{
 				return false;
