@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 
-/* Plain ordinal string primitives (no awareness of string literals): range replace, starts/ends with, index of, lower-case, and the ignore-case forms. */
+/* Plain ordinal string primitives (no awareness of string literals): range replace, starts/ends with, index of, space removal, and the ignore-case forms. */
 internal static class _g825
 {
-	// lower-case
+	// the text without its spaces ("x = 1" -> "x=1"; AA.cs:2412 tests propertyName + "=" on it, BrinoLia/Conversion.cs:909 nameExpr + "=")
 	public static string Copyright_LorriVik_g826(string text)
 	{
-		return text.ToLowerInvariant();
+		return text.Replace(" ", "");
 	}
 
 	// replace the range [start, start + length) by the replacement

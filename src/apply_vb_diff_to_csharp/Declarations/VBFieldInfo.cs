@@ -294,11 +294,11 @@ internal sealed class VBFieldInfo
 		index = index + (start - originalStart);
 		if (!Options.ConversionOptions.SuppressCaseAdjustments && index < line.Length && !ConversionUtil.MatchesAt(line, index, Name, false, true) && ConversionUtil.MatchesAt(line, index, Name, false, false) && !BracketUtil.IsInsideBrackets(line, index, BracketKind.Curly))
 		{
-			line = StringEx.ReplaceAt(line, index, Name.Length, Name);
+			line = _g825._g827(line, index, Name.Length, Name);
 		}
 		if (ReplacementName.Length > 0 && index < line.Length && ConversionUtil.MatchesAt(line, index, Name, false, false))
 		{
-			line = StringEx.ReplaceAt(line, index, Name.Length, ReplacementName);
+			line = _g825._g827(line, index, Name.Length, ReplacementName);
 		}
 	}
 	public void ResolveGenericType()

@@ -171,7 +171,7 @@ internal sealed class VBMethodInfo : VBMethodSignature
 					VBMethodInfo tempMethod = ConversionLookup.CurrentInstance.Current;
 					if (tempMethod is not null)
 					{
-						bool needNewForValueType = StringEx.EndsWith(equalsValue, ')');
+						bool needNewForValueType = _g825._g832(equalsValue, ')');
 						bool dimIsArray;
 						int dimRank, dimVarCount;
 						List<MethodParamVB> methodParams;

@@ -153,7 +153,7 @@ namespace CSharpProject
                 {
                     ++i;
                     SymbolCollector.Collect(files[key].Code, SymbolCollectionKind.UserBaseClassMembers, false, files[key].TargetFileName);
-                    if (StringUtility.Contains(files[key].SourceFilePath, "\\" + "Resources.Designer.vb"))
+                    if (_g825._g835(files[key].SourceFilePath, "\\" + "Resources.Designer.vb") > -1)
                     {
                         strResourcesDesignerName = key;
                     }
