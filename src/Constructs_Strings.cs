@@ -1,6 +1,6 @@
 using System;
 
-internal static partial class HelperFunctions
+internal static partial class _g3470
 {
     private static void ReplaceDatePart(ref string code)
     {
@@ -243,13 +243,13 @@ internal static partial class HelperFunctions
         }
 
         if (Options.ConversionOptions.ConvertMid)
-            ReplaceMid(ref code);
+            ConvertStringsMid(ref code);
 
         if (Options.ConversionOptions.ConvertLeft)
-            ReplaceLeft(ref code);
+            ConvertStringsLeft(ref code);
 
         if (Options.ConversionOptions.ConvertRight)
-            ReplaceRight(ref code);
+            ConvertStringsRight(ref code);
 
         if (Options.ConversionOptions.ConvertStrComp)
             ReplaceStrComp(ref code);
@@ -261,36 +261,36 @@ internal static partial class HelperFunctions
             ReplaceGetChar(ref code);
 
         if (Options.ConversionOptions.ConvertInStr)
-            ReplaceInStr(ref code);
+            ConvertStringsInStr(ref code);
 
         if (Options.ConversionOptions.ConvertInStrRev)
-            ReplaceInStrRev(ref code);
+            ConvertStringsInStrRev(ref code);
 
         if (Options.OptionsForm.ReplaceFilter)
             ReplaceFilter(ref code);
 
         if (Options.OptionsForm.ReplaceStrReverse)
-            ReplaceStrReverse(ref code);
+            ConvertStrReverse(ref code);
 
         if (Options.ConversionOptions.ConvertJoin)
-            ReplaceJoin(ref code);
+            ConvertJoin(ref code);
 
         if (Options.ConversionOptions.ConvertFormat)
-            ReplaceFormat(ref code);
+            ConvertStringsFormat(ref code);
 
         if (Options.ConversionOptions.ConvertFormatDateTime)
-            ReplaceFormatDateTime(ref code);
+            ConvertFormatDateTime(ref code);
 
         if (Options.ConversionOptions.ConvertFormatNumber)
-            ReplaceFormatNumber(ref code);
+            ConvertFormatNumber(ref code);
 
         if (Options.ConversionOptions.ConvertReplace)
-            ReplaceStringsReplace(ref code);
+            ConvertStringsReplace(ref code);
 
         if (Options.ConversionOptions.ConvertAscW)
             ReplaceVisualBasicStringsAsc(ref code, "AscW");
 
-        ReplaceSplit(ref code);
+        ConvertStringsSplit(ref code);
         ReplaceSplitWithLimit(ref code);
     }
 

@@ -234,7 +234,7 @@ internal sealed partial class StatementConverter
 
 			if (string.Equals(operatorName, "op_Implicit", StringComparison.OrdinalIgnoreCase))
 			{
-				string type = _g4660.Copyright_LorriVik_g4671(typeName);
+				string type = TypeNameConverter.ConvertTypeName(typeName);
 				line = _g3115._g3158(line, typeName + "." + operatorName, "(" + type + ")", true, false);
 				continue;
 			}

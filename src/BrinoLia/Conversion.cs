@@ -454,7 +454,7 @@ internal static class CleanupPass
 										int endIndex = endRange + 2;
 										content += "\r\n" + nextLine.Substring(0, endRange) + "\"";
 										string str;
-										_g4675._g4679(content, out str);
+										XmlLiteralConverter.StoreVerbatim(content, out str);
 										line = line.Substring(0, index2) + "new System.Xml.XmlDocument().CreateCDataSection(" + str + ")";
 										if (endIndex < nextLine.Length - 1)
 										{
@@ -716,7 +716,7 @@ internal static class CleanupPass
 				ConvertXmlAxisProperties(ref line);
 				if (!_g3115._g3143(line, 0, '<', true))
 				{
-					_g4675._g4680(ref line, false);
+					XmlLiteralConverter.ConvertXmlLiterals(ref line, false);
 				}
 	
 				if (ContinuesOnNextLine(line, lines, index, ref isQueryContinuation, ref isAttributeContinuation))

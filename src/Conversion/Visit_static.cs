@@ -52,7 +52,7 @@ static class StatementConversion
             }
             else if (!StringUtils.EndsWithAt(line, line.Length - 1, "MICROSOFT.VISUALBASIC.APPLICATIONSERVICES", false, false) && !StringUtils.EndsWithAt(line, line.Length - 1, "MICROSOFT.VISUALBASIC.DEVICES", false, false) && !StringUtils.EndsWithAt(line, line.Length - 1, "MICROSOFT.VISUALBASIC.FILEIO", false, false) && !StringUtils.EndsWithAt(line, line.Length - 1, "MICROSOFT.VISUALBASIC.LOGGING", false, false))
             {
-                ImportTracker.AddStaticImport(line);
+                _g3470.CheckModuleUsage(line);
                 removeLine = true;
                 return;
             }

@@ -2104,7 +2104,7 @@ internal static class _g3569
                 return true;
             }
 
-            _g4513 variableItem = new _g4513(_g4660.Copyright_LorriVik_g4671(name), _g2059._g2073(arrayInfo),
+            _g4513 variableItem = new _g4513(TypeNameConverter.ConvertTypeName(name), _g2059._g2073(arrayInfo),
                 _g2490._g2563(qualifier), false, new _g765(), false);
 
             return variableItem._g4539;
@@ -3083,7 +3083,7 @@ internal static class _g3569
             return true;
         }
 
-        if (_g3470._g127(identifier) || _g3470._g132(identifier))
+        if (_g3470.IsExactMatch(identifier) || _g3470.IsConstant(identifier))
         {
             return true;
         }

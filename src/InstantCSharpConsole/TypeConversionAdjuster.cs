@@ -178,7 +178,7 @@ internal sealed class TypeConversionAdjuster
                 if (_g2770._g2833(sourceType) == _g352.Object && sourceArraySuffix.Length == 0)
                 {
                     bool converted;
-                    string conversion = _g564._g567(value, _typeName + _typeArguments + _arraySuffix, _g352.None, out converted);
+                    string conversion = CTypeClass.addAnOperatorIfNeeded(value, _typeName + _typeArguments + _arraySuffix, _g352.None, out converted);
                     if (converted)
                     {
                         value = conversion;
@@ -316,7 +316,7 @@ internal sealed class TypeConversionAdjuster
                 _g2770._g2833(valueType) == _g352.Object && valueArraySuffix.Length == 0)
             {
                 bool converted;
-                string conversion = _g564._g567(value, _typeName + _typeArguments + _arraySuffix, IntrinsicType, out converted);
+                string conversion = CTypeClass.addAnOperatorIfNeeded(value, _typeName + _typeArguments + _arraySuffix, IntrinsicType, out converted);
                 if (converted)
                 {
                     value = conversion;
@@ -442,7 +442,7 @@ internal sealed class TypeConversionAdjuster
                     return true;
                 }
             }
-            else if (_g825._g830(value, _g564._g565(_g352.String) + "("))
+            else if (_g825._g830(value, CTypeClass.methodToConvertToType(_g352.String) + "("))
             {
                 int openPos = value.IndexOf('(');
                 int closePos = _g315._g323(value, openPos);
@@ -519,7 +519,7 @@ internal sealed class TypeConversionAdjuster
 
         if (valueType == _g352.Object)
         {
-            string conversionMethod = _g564._g565(targetType);
+            string conversionMethod = CTypeClass.methodToConvertToType(targetType);
             if (conversionMethod.Length > 0)
             {
                 if (_g825._g829(value, '-') && _g2490._g2550(value, 0, _g2488.None) == value.Substring(1))
@@ -551,7 +551,7 @@ internal sealed class TypeConversionAdjuster
                     return true;
                 }
             }
-            else if (_g825._g830(value, _g564._g565(_g352.String) + "("))
+            else if (_g825._g830(value, CTypeClass.methodToConvertToType(_g352.String) + "("))
             {
                 int openPos = value.IndexOf('(');
                 int closePos = _g315._g323(value, openPos);
@@ -566,7 +566,7 @@ internal sealed class TypeConversionAdjuster
                 }
             }
 
-            string stringConversion = _g564._g565(targetType);
+            string stringConversion = CTypeClass.methodToConvertToType(targetType);
             if (stringConversion.Length > 0)
                 value = stringConversion + "(" + value.Trim() + ")";
             return true;
@@ -576,7 +576,7 @@ internal sealed class TypeConversionAdjuster
         {
             if (!isComparison)
             {
-                string conversionMethod = _g564._g565(targetType);
+                string conversionMethod = CTypeClass.methodToConvertToType(targetType);
                 if (conversionMethod.Length > 0)
                 {
                     value = conversionMethod + "(" + value + ")";
@@ -1066,7 +1066,7 @@ internal sealed class TypeConversionAdjuster
                     return true;
                 }
             }
-            else if (_g825._g830(value, _g564._g565(_g352.String) + "("))
+            else if (_g825._g830(value, CTypeClass.methodToConvertToType(_g352.String) + "("))
             {
                 int openPos = value.IndexOf('(');
                 int closePos = _g315._g323(value, openPos);
@@ -1139,7 +1139,7 @@ internal sealed class TypeConversionAdjuster
                     return true;
                 }
             }
-            else if (_g825._g830(value, _g564._g565(_g352.String) + "("))
+            else if (_g825._g830(value, CTypeClass.methodToConvertToType(_g352.String) + "("))
             {
                 int openPos = value.IndexOf('(');
                 int closePos = _g315._g323(value, openPos);

@@ -130,7 +130,7 @@ internal static class EventWireups
 					{
 						string delegateType;
 						bool useMethodGroup;
-						delegateType = _g4660._g4670(true, className, method._g4418._g3753, eventReference, out useMethodGroup);
+						delegateType = TypeNameConverter.InferEventHandlerType(true, className, method._g4418._g3753, eventReference, out useMethodGroup);
 						if (delegateType.Length > 0)
 						{
 							if (useMethodGroup)

@@ -1410,7 +1410,7 @@ internal sealed class _g3728
 
 			if (isObjectDefault)
 			{
-				_g3760 = _g4660.Copyright_LorriVik_g4671(returnType);
+				_g3760 = TypeNameConverter.ConvertTypeName(returnType);
 				if (_g3319)
 				{
 					convertOperator(ref declaration, output);
@@ -1471,7 +1471,7 @@ internal sealed class _g3728
 				}
 				else
 				{
-					_g3760 = _g4660.Copyright_LorriVik_g4671(returnType);
+					_g3760 = TypeNameConverter.ConvertTypeName(returnType);
 				}
 
 				declaration = _g3115._g3158(declaration, _g3229._g3234 + " " + originalReturnType, "", false, true);

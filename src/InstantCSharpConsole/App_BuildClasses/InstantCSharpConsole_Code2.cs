@@ -458,19 +458,19 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         {
             name = parts[1].Trim();
             originalType = parts[3].Trim();
-            type = _g4660.Copyright_LorriVik_g4671(originalType);
+            type = TypeNameConverter.ConvertTypeName(originalType);
         }
         else if (parts.Length == 3 & allowsOmittedModifier)
         {
             name = parts[0].Trim();
             originalType = parts[2].Trim();
-            type = _g4660.Copyright_LorriVik_g4671(originalType);
+            type = TypeNameConverter.ConvertTypeName(originalType);
         }
         else if (parts.Length == 1 & allowsOmittedModifier)
         {
             name = "";
             originalType = parts[0].Trim();
-            type = _g4660.Copyright_LorriVik_g4671(originalType);
+            type = TypeNameConverter.ConvertTypeName(originalType);
         }
         else
         {
@@ -1304,7 +1304,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                     Copyright_LorriVik_g541._g549(ref declaredTypeOrig, out declaredTypeArraySuffix, "");
                 }
 
-                declaredType = _g4660.Copyright_LorriVik_g4671(declaredTypeOrig);
+                declaredType = TypeNameConverter.ConvertTypeName(declaredTypeOrig);
             }
         }
         else
@@ -2025,7 +2025,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                 string handledEvent = item.Trim();
                 if (handledEvent.Length > 0)
                 {
-                    string signature = _g4660._g4670(false, declaration, handlerName, handledEvent, out bool _);
+                    string signature = TypeNameConverter.InferEventHandlerType(false, declaration, handlerName, handledEvent, out bool _);
                     if (signature.Length > 0)
                     {
                         string currentFileName = _g4183._g3835._g2372;
@@ -2069,7 +2069,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         }
         else if (_g3115._g3165(declaration, "EventArgs", 0, false) > 0)
         {
-            string signature = _g4660._g4670(false, declaration, handlerName, "", out bool _);
+            string signature = TypeNameConverter.InferEventHandlerType(false, declaration, handlerName, "", out bool _);
             if (signature.Length > 0)
             {
                 string currentFileName = _g4183._g3835._g2372;

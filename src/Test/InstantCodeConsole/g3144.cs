@@ -1,4 +1,4 @@
-internal static partial class VisualBasicReferences
+internal static partial class _g3470
 {
     //Specifies whether the VB ControlChars class was used.
     private static bool _controlCharsUsed;
@@ -43,7 +43,7 @@ internal static partial class VisualBasicReferences
     #endregion
 
     //Initializes the collections that define all of Microsoft.VisualBasic.
-    static VisualBasicReferences()
+    static _g3470()
     {
         _handledElements = new System.Collections.Generic.List<VisualBasicReferences.VisualBasicElement>();
         _elementsWithDll = new System.Collections.Generic.List<VisualBasicReferences.VisualBasicElement>();

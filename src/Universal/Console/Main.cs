@@ -1,4 +1,4 @@
-internal static partial class VisualBasicNamespaceConverter
+internal static partial class _g3470
 {
 	private static bool ConvertStringsRight(ref string line)
 	{
@@ -853,14 +853,14 @@ internal static partial class VisualBasicNamespaceConverter
 			return;
 
 		if (Options.ConversionOptions.ConvertVal)
-			Copyright_LorriVik_g3561(ref line);
+			ConvertVal(ref line);
 
-		_g3540(ref line);
-		Copyright_LorriVik_g3541(ref line);
-		_g3543(ref line);
-		_g3542(ref line);
-		_g3497(ref line, "Str", "Conversion", "ToString()", _g352.None, "", false);
-		_g3497(ref line, "Str", "Conversion", "ToString()", _g352.None, "", false);
+		ConvertHex(ref line);
+		ConvertOct(ref line);
+		ConvertFix(ref line);
+		ConvertInt(ref line);
+		ReplaceLowLvlStringFunction(ref line, "Str", "Conversion", "ToString()", _g352.None, "", false);
+		ReplaceLowLvlStringFunction(ref line, "Str", "Conversion", "ToString()", _g352.None, "", false);
 		ConvertCTypeDynamic(ref line);
 	}
 

@@ -1,4 +1,4 @@
-internal static partial class VbFunctionConverter {
+internal static partial class _g3470 {
 private static void ConvertHex(ref string code) {
 	if (code.Length < "Microsoft.VisualBasic.Conversion.Hex".Length) {
 		return;
@@ -149,12 +149,12 @@ private static void ConvertInt(ref string code) {
 							innerConversion = "(" + ExpressionTypes.GetTypeKeyword(innerType) + ")";
 						}
 						else {
-							innerConversion = ConvertMethods.GetConvertMethodName(innerType);
+							innerConversion = CTypeClass.methodToConvertToType(innerType);
 						}
 					}
 
 					if (outerType != BasicType.None) {
-						outerConversion = ConvertMethods.GetConvertMethodName(outerType);
+						outerConversion = CTypeClass.methodToConvertToType(outerType);
 					}
 				}
 
@@ -222,7 +222,7 @@ private static void ConvertFix(ref string code) {
 }
 
 private static void ConvertInteractionFunctions(ref string code, ProjectKind projectKind) {
-	ConvertRemainingInteractionCalls(ref code);
+	ConvertCreateObject(ref code);
 
 	ConvertEnviron(ref code);
 

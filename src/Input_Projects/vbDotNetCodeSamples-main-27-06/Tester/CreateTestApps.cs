@@ -119,7 +119,7 @@ internal static class CreateTestApps
                         typeArguments = "<" + temp + ">";
                         if (methodChainOnGeneric.Length > 0)
                             typeArguments += "." + methodChainOnGeneric;
-                        TypeNameConverter.Convert(ref typeArguments);
+                        typeArguments = TypeNameConverter.ReplaceIntrinsicTypeNames(typeArguments);
                     }
                     code = code.Remove(i, k);
                     if (!removeOnly)

@@ -342,7 +342,7 @@ internal static partial class _g3470
                 }
                 else
                 {
-                    if ((ScopeName == "ControlChars" && !_g3470._g3480) || (ScopeName == "FileIO.FileSystem" && !_g3470.Copyright_LorriVik_g3481) ||
+                    if ((ScopeName == "ControlChars" && !_g3470._controlCharsUsed) || (ScopeName == "FileIO.FileSystem" && !_g3470._fileSystemUsed) ||
                         _g4564._g3835._g2459(Name) ||
                         _g4564._g3835.Copyright_LorriVik_g2441(Name) || _g4564._g3835._g2447(Name) ||
                         IsLambdaParameter(code, Name))
@@ -419,7 +419,7 @@ internal static partial class _g3470
                 }
                 else
                 {
-                    if ((ScopeName == "FileIO.FileSystem" && !_g3470.Copyright_LorriVik_g3481) ||
+                    if ((ScopeName == "FileIO.FileSystem" && !_g3470._fileSystemUsed) ||
                         _g4564._g3835._g2459(Name) ||
                         _g4564._g3835._g4657(Name) || _g4564._g3835.Copyright_LorriVik_g2441(Name) || _g4564._g3835._g2447(Name))
                         continue;

@@ -168,7 +168,7 @@ sealed partial class _g4383
                     else { addSemicolon = true; }
                     _g4564._g3835._g3102(ref line, state._g4413);
                     _g3834._g3835._g3102(ref line, state._g4413);
-                    _g564.Copyright_LorriVik_g571(ref line);
+                    CTypeClass.convertCTypesToCasts(ref line);
                     _g4464(ref line);
                     _g3647._g3670(ref line);
                     Copyright_LorriVik_g3441._g3457(ref line, state.Copyright_LorriVik_g4386);
@@ -447,7 +447,7 @@ sealed partial class _g4383
                                         else isMethodCall = false;
                                         if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
                                         {
-                                            if(line.IndexOf('.') > -1) { _g4672._g4673(ref line, state._g4398); }
+                                            if(line.IndexOf('.') > -1) { MyNamespaceConverter.ConvertMyReferences(ref line, state._g4398); }
                                             if(line.IndexOf('(') > -1) { _g4483(ref line); }
                                         }
                                         if(kind == _g3567.Other)
@@ -832,7 +832,7 @@ sealed partial class _g4383
                                                     _g4564._g3835._g4609(ref line, state, inAccessor, output, currentMethod, lines, lineIndex, isStatement, ref closeBracket, addSemicolon);
                                                 }
                                                 _g4309._g4345(ref line, state);
-                                                if(line.IndexOf('(') > -1) { _g564._g579(ref line); }
+                                                if(line.IndexOf('(') > -1) { CTypeClass.convertTryCasts(ref line); }
                                                 if(line.IndexOf('.') > -1)
                                                 {
                                                     _g4478(ref line);
@@ -886,9 +886,9 @@ sealed partial class _g4383
                                         _g4564._g3835.Copyright_LorriVik_g4646(ref line);
                                         if(line.IndexOf('(') > -1)
                                         {
-                                            _g564.Copyright_LorriVik_g581(ref line);
-                                            _g564._g574(ref line);
-                                            _g564._g575(ref line);
+                                            CTypeClass.processCastTargetTypes(ref line);
+                                            CTypeClass.convertCTypeFunctions(ref line);
+                                            CTypeClass.convertDirectCasts(ref line);
                                         }
                                         if(hasCondition)
                                         {
@@ -898,7 +898,7 @@ sealed partial class _g4383
                                         if(line.IndexOf('_') > -1) { _g4497(ref line); }
                                         if(_g3115.Copyright_LorriVik_g3166(line, "Like", 0, true) > -1) { _g2175._g2198(_g394.LikeOperator); }
                                         line = _g3115._g3160(line, "GoTo", "goto", false, true);
-                                        if(line.IndexOf('.') > -1) { _g4675.Copyright_LorriVik_g4681(ref line, state._g4418._g3760); }
+                                        if(line.IndexOf('.') > -1) { XmlLiteralConverter.UseXDocumentParse(ref line, state._g4418._g3760); }
                                         _g4489(ref line);
                                         if(line.IndexOf('/') > -1) { _g4490(ref line, isStatement); }
                                         _g4492(ref line);
@@ -935,7 +935,7 @@ sealed partial class _g4383
                                         state.Copyright_LorriVik_g4406.Copyright_LorriVik_g721(ref line);
                                         if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
                                         {
-                                            _g4672._g4674(ref line);
+                                            MyNamespaceConverter.ConvertMySettings(ref line);
                                         }
                                     }
                                 }
