@@ -1,3 +1,4 @@
+global using DataType = BasicDataType;
 using System;
 
 internal static partial class _g3470

@@ -44,6 +44,7 @@ public enum BasicDataType
 {
 	None = 0,
 	Unspecified = None,
+	Unknown = None,
 
 	Int,
 	Long,

@@ -1,3 +1,5 @@
+global using VisualBasicReferences = _g3470;
+
 internal static partial class _g3470
 {
     //Specifies whether the VB ControlChars class was used.
@@ -136,7 +138,7 @@ internal static partial class _g3470
             {
                 return cached;
             }
-            else if (ReferenceFilter.MayContainReference(identifier))
+            else if (MayContainReference(identifier))
             {
                 foreach (string memberName in _rootMembers.Keys)
                 {
@@ -379,5 +381,162 @@ internal static partial class _g3470
 
         fullName = "";
         return false;
+    }
+
+    //The Microsoft.VisualBasic module members whose unqualified references are qualified.
+    private static readonly System.Collections.Generic.List<VisualBasicMember> _memberReferences = new System.Collections.Generic.List<VisualBasicMember>();
+
+    //Constructs all collections that define all of Microsoft.VisualBasic.
+    private static void BuildMemberCollections()
+    {
+        //Methods as "Name minParameters maxParameters" (-1: no limit); "Sub" at the end: returns no value.
+        AddMethods("Strings", "Asc 1 1", "AscW 1 1", "Chr 1 1", "ChrW 1 1", "Filter 2 4", "Format 1 2", "FormatCurrency 1 5", "FormatDateTime 1 2",
+            "FormatNumber 1 5", "FormatPercent 1 5", "GetChar 2 2", "InStr 2 4", "InStrRev 2 4", "Join 1 2", "LCase 1 1", "Left 2 2", "Len 1 1",
+            "LSet 2 2", "LTrim 1 1", "Mid 2 3", "Replace 3 6", "Right 2 2", "RSet 2 2", "RTrim 1 1", "Space 1 1", "Split 1 4", "StrComp 2 3",
+            "StrConv 2 3", "StrDup 2 2", "StrReverse 1 1", "Trim 1 1", "UCase 1 1");
+        AddMethods("Conversion", "CTypeDynamic 2 2", "ErrorToString 0 1", "Fix 1 1", "Hex 1 1", "Int 1 1", "Oct 1 1", "Str 1 1", "Val 1 1");
+        AddMethods("DateAndTime", "DateAdd 3 3", "DateDiff 3 5", "DatePart 2 4", "DateSerial 3 3", "DateValue 1 1", "Day 1 1", "Hour 1 1",
+            "Minute 1 1", "Month 1 1", "MonthName 1 2", "Second 1 1", "TimeSerial 3 3", "TimeValue 1 1", "Weekday 1 2", "WeekdayName 1 3", "Year 1 1");
+        AddMethods("Interaction", "AppActivate 1 1 Sub", "Beep 0 0 Sub", "CallByName 3 -1", "Choose 2 -1", "Command 0 0", "CreateObject 1 2",
+            "DeleteSetting 1 3 Sub", "Environ 1 1", "GetAllSettings 2 2", "GetObject 0 2", "GetSetting 3 4", "IIf 3 3", "InputBox 1 5", "MsgBox 1 3",
+            "Partition 4 4", "SaveSetting 4 4 Sub", "Shell 1 4", "Switch 2 -1");
+        AddMethods("Information", "Err 0 0", "IsArray 1 1", "IsDate 1 1", "IsDBNull 1 1", "IsError 1 1", "IsNothing 1 1", "IsNumeric 1 1",
+            "IsReference 1 1", "LBound 1 2", "QBColor 1 1", "RGB 3 3", "SystemTypeName 1 1", "TypeName 1 1", "UBound 1 2", "VarType 1 1", "VbTypeName 1 1");
+        AddMethods("FileSystem", "ChDir 1 1 Sub", "CurDir 0 1", "Dir 0 2", "EOF 1 1", "FileClose 0 -1 Sub", "FileCopy 2 2 Sub", "FileDateTime 1 1",
+            "FileLen 1 1", "FileOpen 3 6 Sub", "FreeFile 0 0", "GetAttr 1 1", "Kill 1 1 Sub", "LineInput 1 1", "LOF 1 1", "MkDir 1 1 Sub",
+            "PrintLine 1 -1 Sub", "RmDir 1 1 Sub", "SetAttr 2 2 Sub");
+        AddMethods("FileIO.FileSystem", "CombinePath 2 2", "CopyDirectory 2 4 Sub", "CopyFile 2 4 Sub", "CreateDirectory 1 1 Sub", "DeleteDirectory 2 4 Sub",
+            "DeleteFile 1 4 Sub", "DirectoryExists 1 1", "FileExists 1 1", "GetDirectories 1 3", "GetDirectoryInfo 1 1", "GetFileInfo 1 1", "GetFiles 1 3",
+            "GetName 1 1", "GetParentPath 1 1", "GetTempFileName 0 0", "MoveDirectory 2 4 Sub", "MoveFile 2 4 Sub", "ReadAllBytes 1 1", "ReadAllText 1 2",
+            "RenameDirectory 2 2 Sub", "RenameFile 2 2 Sub", "WriteAllBytes 3 3 Sub", "WriteAllText 3 4 Sub");
+        AddMethods("VBMath", "Randomize 0 1 Sub", "Rnd 0 1");
+        AddProperties("DateAndTime", "DateString", "Now", "TimeOfDay", "Timer", "TimeString", "Today");
+        AddProperties("ControlChars", "Back", "Cr", "CrLf", "FormFeed", "Lf", "NewLine", "NullChar", "Quote", "Tab", "VerticalTab");
+        AddProperties("FileIO.FileSystem", "CurrentDirectory", "Drives");
+        AddFields("Constants", "vbAbort", "vbAbortRetryIgnore", "vbApplicationModal", "vbBack", "vbCancel", "vbCr", "vbCritical", "vbCrLf",
+            "vbDefaultButton1", "vbDefaultButton2", "vbDefaultButton3", "vbExclamation", "vbFormFeed", "vbIgnore", "vbInformation", "vbLf",
+            "vbMsgBoxHelp", "vbMsgBoxRight", "vbMsgBoxRtlReading", "vbMsgBoxSetForeground", "vbNewLine", "vbNo", "vbNullChar", "vbNullString",
+            "vbObjectError", "vbOK", "vbOKCancel", "vbOKOnly", "vbQuestion", "vbRetry", "vbRetryCancel", "vbSystemModal", "vbTab", "vbVerticalTab",
+            "vbYes", "vbYesNo", "vbYesNoCancel");
+
+        //The enumerations, whose values are used qualified by the type.
+        AddEnum("Microsoft.VisualBasic", "AppWinStyle", "Hide", "NormalFocus", "MinimizedFocus", "MaximizedFocus", "NormalNoFocus", "MinimizedNoFocus");
+        AddEnum("Microsoft.VisualBasic", "CallType", "Method", "Get", "Let", "Set");
+        AddEnum("Microsoft.VisualBasic", "CompareMethod", "Binary", "Text");
+        AddEnum("Microsoft.VisualBasic", "DateFormat", "GeneralDate", "LongDate", "ShortDate", "LongTime", "ShortTime");
+        AddEnum("Microsoft.VisualBasic", "DateInterval", "Year", "Quarter", "Month", "DayOfYear", "Day", "WeekOfYear", "Weekday", "Hour", "Minute", "Second");
+        AddEnum("Microsoft.VisualBasic", "DueDate", "EndOfPeriod", "BegOfPeriod");
+        AddEnum("Microsoft.VisualBasic", "FileAttribute", "Normal", "ReadOnly", "Hidden", "System", "Volume", "Directory", "Archive");
+        AddEnum("Microsoft.VisualBasic", "FirstDayOfWeek", "System", "Sunday", "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday");
+        AddEnum("Microsoft.VisualBasic", "FirstWeekOfYear", "System", "Jan1", "FirstFourDays", "FirstFullWeek");
+        AddEnum("Microsoft.VisualBasic", "MsgBoxResult", "Ok", "Cancel", "Abort", "Retry", "Ignore", "Yes", "No");
+        AddEnum("Microsoft.VisualBasic", "MsgBoxStyle", "ApplicationModal", "DefaultButton1", "OkOnly", "OkCancel", "AbortRetryIgnore", "YesNoCancel",
+            "YesNo", "RetryCancel", "Critical", "Question", "Exclamation", "Information", "DefaultButton2", "DefaultButton3", "SystemModal",
+            "MsgBoxHelp", "MsgBoxSetForeground", "MsgBoxRight", "MsgBoxRtlReading");
+        AddEnum("Microsoft.VisualBasic", "OpenAccess", "Default", "Read", "ReadWrite", "Write");
+        AddEnum("Microsoft.VisualBasic", "OpenMode", "Input", "Output", "Random", "Append", "Binary");
+        AddEnum("Microsoft.VisualBasic", "OpenShare", "Default", "Shared", "LockRead", "LockReadWrite", "LockWrite");
+        AddEnum("Microsoft.VisualBasic", "TriState", "False", "True", "UseDefault");
+        AddEnum("Microsoft.VisualBasic", "VariantType", "Empty", "Null", "Short", "Integer", "Single", "Double", "Currency", "Date", "String", "Object",
+            "Error", "Boolean", "Variant", "DataObject", "Decimal", "Byte", "Char", "Long", "UserDefinedType", "Array");
+        AddEnum("Microsoft.VisualBasic", "VbStrConv", "None", "Uppercase", "Lowercase", "ProperCase", "Wide", "Narrow", "Katakana", "Hiragana",
+            "SimplifiedChinese", "TraditionalChinese", "LinguisticCasing");
+        AddEnum("Microsoft.VisualBasic.FileIO", "DeleteDirectoryOption", "ThrowIfDirectoryNonEmpty", "DeleteAllContents");
+        AddEnum("Microsoft.VisualBasic.FileIO", "FieldType", "Delimited", "FixedWidth");
+        AddEnum("Microsoft.VisualBasic.FileIO", "RecycleOption", "DeletePermanently", "SendToRecycleBin");
+        AddEnum("Microsoft.VisualBasic.FileIO", "SearchOption", "SearchTopLevelOnly", "SearchAllSubDirectories");
+        AddEnum("Microsoft.VisualBasic.FileIO", "UICancelOption", "DoNothing", "ThrowException");
+        AddEnum("Microsoft.VisualBasic.FileIO", "UIOption", "OnlyErrorDialogs", "AllDialogs");
+
+        //The types and namespaces of each namespace, with their kind.
+        AddTypes(_rootMembers, "Namespace", "ApplicationServices", "CompilerServices", "Devices", "FileIO", "Logging", "MyServices");
+        AddTypes(_rootMembers, "Module", "Conversion", "DateAndTime", "FileSystem", "Financial", "Globals", "Information", "Interaction", "Strings", "VBMath");
+        AddTypes(_rootMembers, "Class", "Collection", "ComClassAttribute", "ControlChars", "ErrObject", "HideModuleNameAttribute", "MyGroupCollectionAttribute",
+            "VBFixedArrayAttribute", "VBFixedStringAttribute");
+        AddTypes(_rootMembers, "Structure", "SpcInfo", "TabInfo");
+        AddTypes(_rootMembers, "Module", "Constants");
+        AddTypes(_fileIOMembers, "Class", "FileSystem", "MalformedLineException", "SpecialDirectories", "TextFieldParser");
+        AddTypes(_applicationServicesMembers, "Class", "ApplicationBase", "AssemblyInfo", "CantStartSingleInstanceException", "ConsoleApplicationBase",
+            "NoStartupFormException", "StartupEventArgs", "StartupNextInstanceEventArgs", "UnhandledExceptionEventArgs", "User", "WebUser",
+            "WindowsFormsApplicationBase");
+        AddTypes(_applicationServicesMembers, "Enum", "AuthenticationMode", "BuiltInRole", "ShutdownMode");
+        AddTypes(_loggingMembers, "Class", "AspLog", "FileLogTraceListener", "Log");
+        AddTypes(_loggingMembers, "Enum", "DiskSpaceExhaustedOption", "LogFileCreationScheduleOption", "LogFileLocation");
+    }
+
+    private static void AddMethods(string scopeName, params string[] methods)
+    {
+        foreach (string method in methods)
+        {
+            string[] parts = method.Split(' ');
+            _memberReferences.Add(new VisualBasicMember(parts[0], scopeName, int.Parse(parts[1]), int.Parse(parts[2]), parts.Length == 3, false));
+        }
+    }
+
+    private static void AddProperties(string scopeName, params string[] properties)
+    {
+        foreach (string property in properties)
+            _memberReferences.Add(new VisualBasicMember(property, scopeName, 0, 0, true, true));
+    }
+
+    private static void AddFields(string scopeName, params string[] fields)
+    {
+        foreach (string field in fields)
+            _memberReferences.Add(new VisualBasicMember(field, scopeName));
+    }
+
+    private static void AddEnum(string nameSpace, string name, params string[] members)
+    {
+        _elementsWithDll.Add(new VisualBasicElement(nameSpace, name, members));
+        if (nameSpace == "Microsoft.VisualBasic")
+            _rootMembers.Add(name, "Enum");
+        else
+            _fileIOMembers.Add(name, "Enum");
+    }
+
+    private static void AddTypes(System.Collections.Generic.Dictionary<string, string> members, string kind, params string[] names)
+    {
+        foreach (string name in names)
+            members.Add(name, kind);
+    }
+
+    //Checks if a qualifier of identifier names a type or namespace of Microsoft.VisualBasic, before the whole-word searches.
+    private static bool MayContainReference(string identifier)
+    {
+        string[] parts = identifier.Split('.');
+        for (int index = 0; index < parts.Length - 1; index++)
+        {
+            string part = parts[index].Trim();
+            if (_rootMembers.ContainsKey(part) || _fileIOMembers.ContainsKey(part) || _applicationServicesMembers.ContainsKey(part) || _loggingMembers.ContainsKey(part))
+                return true;
+        }
+        return false;
+    }
+
+    //A Microsoft.VisualBasic enumeration and the names of its values.
+    private sealed class VisualBasicElement
+    {
+        private readonly string fullName;
+        private readonly string[] members;
+
+        public VisualBasicElement(string nameSpace, string name, string[] members)
+        {
+            fullName = nameSpace + "." + name;
+            this.members = members;
+        }
+
+        //Checks if identifier is one of the values qualified by the type, with all, part or none of the namespace.
+        public bool IsExactMatch(string identifier)
+        {
+            int dotPos = identifier.LastIndexOf('.');
+            if (dotPos < 1)
+                return false;
+            string member = identifier.Substring(dotPos + 1);
+            if (System.Array.FindIndex(members, m => string.Equals(m, member, System.StringComparison.OrdinalIgnoreCase)) == -1)
+                return false;
+            string qualifier = identifier.Substring(0, dotPos);
+            return string.Equals(qualifier, fullName, System.StringComparison.OrdinalIgnoreCase) ||
+                fullName.EndsWith("." + qualifier, System.StringComparison.OrdinalIgnoreCase);
+        }
     }
 }

@@ -943,4 +943,145 @@ internal static partial class _g3470
 			}
 		}
 	}
+
+	private static void ReplaceLowLvlStringFunction(ref string line, string functionName, string moduleName, string netMember, _g352 argumentType, string conversionFunction, bool useNullCoalescing)
+	{
+		//Microsoft.VisualBasic.<moduleName>.<functionName>(x) becomes x.<netMember>; an argument of another known type goes through conversionFunction first.
+		string fullName = "Microsoft.VisualBasic." + moduleName + "." + functionName;
+		if (line.Length < fullName.Length)
+			return;
+
+		int position = line.Length;
+
+		while (position > 0 && (position = _g3115._g3169(line, fullName, position - 1, false)) > -1)
+		{
+			if (App.Copyright_LorriVik_g46)
+				return;
+
+			if (_g3115._g3180(line, position + fullName.Length) == '(')
+			{
+				int openParen = line.IndexOf('(', position + fullName.Length);
+				int closeParen = _g315._g323(line, openParen);
+				if (closeParen == -1)
+					return;
+
+				string argument = _g315.Copyright_LorriVik_g321(line, openParen, closeParen).Trim();
+				if (argument.Length == 0 || _g3115.Copyright_LorriVik_g3161(argument, ',', false).Length != 1)
+					continue;
+
+				_g352 type = _g2770.Copyright_LorriVik_g2841(argument);
+				string target;
+
+				if (argumentType != _g352.None && type != _g352.None && type != argumentType)
+					target = conversionFunction + "(" + argument + ")";
+				else if (useNullCoalescing && !_g3115._g3148(argument))
+					target = Options.ConversionOptions.WrapWithNullCoalescing(argument, true);
+				else if (_g2490.Copyright_LorriVik_g2561(argument))
+					target = "(" + argument + ")";
+				else
+					target = argument;
+
+				line = _g825._g827(line, position, 1 + closeParen - position, target + "." + netMember);
+			}
+		}
+	}
+
+	private static bool ReplaceFilter(ref string line)
+	{
+		//Microsoft.VisualBasic.Strings.Filter(source, match[, include[, compare]]) becomes System.Array.FindAll with a substring test.
+		if (line.Length < "Microsoft.VisualBasic.Strings.Filter".Length)
+			return false;
+
+		bool changed = false;
+		int position = line.Length;
+
+		while (position > 0 && (position = _g3115._g3169(line, "Microsoft.VisualBasic.Strings.Filter", position - 1, false)) > -1)
+		{
+			if (App.Copyright_LorriVik_g46)
+				return changed;
+
+			if (_g3115._g3180(line, position + "Microsoft.VisualBasic.Strings.Filter".Length) == '(')
+			{
+				int openParen = line.IndexOf('(', position + "Microsoft.VisualBasic.Strings.Filter".Length);
+				int closeParen = _g315._g323(line, openParen);
+				if (closeParen == -1)
+					return changed;
+
+				string[] arguments = _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(line, openParen, closeParen), ',', false);
+				if (arguments.Length < 2 || arguments.Length > 4)
+					continue;
+
+				string comparison;
+				if (arguments.Length < 4 || IsBinaryCompare(arguments[3]))
+					comparison = "System.StringComparison.Ordinal";
+				else if (IsTextCompare(arguments[3]))
+					comparison = "System.StringComparison.OrdinalIgnoreCase";
+				else
+					continue;
+
+				string found = "item.IndexOf(" + arguments[1].Trim() + ", " + comparison + ")";
+				string include = arguments.Length > 2 ? arguments[2].Trim() : "True";
+				string test;
+
+				if (string.Equals(include, "True", System.StringComparison.OrdinalIgnoreCase))
+					test = found + " > -1";
+				else if (string.Equals(include, "False", System.StringComparison.OrdinalIgnoreCase))
+					test = found + " == -1";
+				else
+					test = "(" + found + " > -1) == " + include;
+
+				line = _g825._g827(line, position, 1 + closeParen - position, "System.Array.FindAll(" + arguments[0].Trim() + ", item => " + test + ")");
+				changed = true;
+			}
+		}
+
+		return changed;
+	}
+
+	private static bool ReplaceSplitWithLimit(ref string line)
+	{
+		//The Microsoft.VisualBasic.Strings.Split calls that ConvertStringsSplit leaves (a string separator) use the string[] overloads, with the limit if one is given.
+		if (line.Length < "Microsoft.VisualBasic.Strings.Split".Length)
+			return false;
+
+		bool changed = false;
+		int position = line.Length;
+
+		while (position > 0 && (position = _g3115._g3169(line, "Microsoft.VisualBasic.Strings.Split", position - 1, false)) > -1)
+		{
+			if (App.Copyright_LorriVik_g46)
+				return changed;
+
+			if (_g3115._g3180(line, position + "Microsoft.VisualBasic.Strings.Split".Length) == '(')
+			{
+				int openParen = line.IndexOf('(', position + "Microsoft.VisualBasic.Strings.Split".Length);
+				int closeParen = _g315._g323(line, openParen);
+				if (closeParen == -1)
+					return changed;
+
+				string[] arguments = _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(line, openParen, closeParen), ',', false);
+				if (arguments.Length < 2 || arguments.Length > 4 || (arguments.Length == 4 && !IsBinaryCompare(arguments[3])))
+					continue;
+
+				string target = arguments[0].Trim();
+				string targetType = _g2770.Copyright_LorriVik_g2436(target, false);
+				if (targetType.Length > 0 && _g2770._g2833(targetType) != _g352.String)
+					target = target + ".ToString()";
+
+				if (Options.ConversionOptions.ConvertSplitUsingNullCoalescing)
+					target = Options.ConversionOptions.WrapWithNullCoalescing(target, true);
+				else if (_g2490.Copyright_LorriVik_g2561(target))
+					target = "(" + target + ")";
+
+				string limit = "";
+				if (arguments.Length > 2 && !IsCountAll(arguments[2]))
+					limit = arguments[2].Trim() + ", ";
+
+				line = _g825._g827(line, position, 1 + closeParen - position, target + ".Split(new string[] {" + arguments[1].Trim() + "}, " + limit + "System.StringSplitOptions.None)");
+				changed = true;
+			}
+		}
+
+		return changed;
+	}
 }

@@ -450,6 +450,17 @@ internal static partial class _g3470
             }
         }
 
+        public void ReplaceReferences(ref string code, bool strictCheck)
+        {
+            //Qualifies the references by the kind of member.
+            if (memberKind == Copyright_LorriVik_g351.Methods)
+                ReplaceMethodReferences(ref code, strictCheck);
+            else if (memberKind == Copyright_LorriVik_g351.Properties)
+                ReplacePropertyReferences(ref code, strictCheck);
+            else
+                ReplaceFieldReferences(ref code, strictCheck);
+        }
+
         //*********************************************************************************
 
         private static void ReplaceScope(ref string code, int scopePos, string scope, string scopeName, string name, string replacement)
@@ -526,4 +537,60 @@ internal static partial class _g3470
     #endregion Properties/Methods/Types/Fields/Events
 
     #endregion Common Code
+
+    #region Entry Points
+
+    public static void _g3498(ref string code)
+    {
+        //Qualifies the Microsoft.VisualBasic members the code uses, so that the converters find them by their full names.
+        foreach (VisualBasicMember member in _memberReferences)
+        {
+            if (App.Copyright_LorriVik_g46) return; //converting a project
+            if (code.Length >= member.Name.Length && _g825.Copyright_LorriVik_g836(code, member.Name) > -1)
+                member.ReplaceReferences(ref code, false);
+        }
+    }
+
+    public static void _g3507(ref string code, _g3567 kind, bool isStatement)
+    {
+        //Rewrites the qualified Microsoft.VisualBasic calls of a statement or field line as .NET code or helper class calls.
+        if (code.Length < "Microsoft.VisualBasic.".Length || _g825.Copyright_LorriVik_g836(code, "Microsoft.VisualBasic.") == -1)
+            return;
+
+        ConvertConversionCalls(ref code);
+        ReplaceVisualBasicStrings(ref code);
+        if (Options.ConversionOptions.ConvertFormatCurrency)
+            ConvertFormatCurrency(ref code);
+        ConvertLSetRSet(ref code);
+
+        if (Options.ConversionOptions.ConvertDatePart)
+            ReplaceDatePart(ref code);
+        if (Options.ConversionOptions.ConvertDateAdd)
+            ReplaceDateAdd(ref code);
+        if (Options.ConversionOptions.ConvertDateValue)
+            ReplaceDateValue(ref code);
+        if (Options.ConversionOptions.ConvertDateDiff)
+            ConvertDateDiff(ref code);
+        if (Options.ConversionOptions.ConvertDay)
+            ReplaceLowLvlStringFunction(ref code, "Day", "DateAndTime", "Day", _g352.Date, "System.Convert.ToDateTime", false);
+        if (Options.ConversionOptions.ConvertMonth)
+            ReplaceLowLvlStringFunction(ref code, "Month", "DateAndTime", "Month", _g352.Date, "System.Convert.ToDateTime", false);
+        if (Options.ConversionOptions.ConvertYear)
+            ReplaceLowLvlStringFunction(ref code, "Year", "DateAndTime", "Year", _g352.Date, "System.Convert.ToDateTime", false);
+        if (Options.ConversionOptions.ConvertHour)
+            ReplaceLowLvlStringFunction(ref code, "Hour", "DateAndTime", "Hour", _g352.Date, "System.Convert.ToDateTime", false);
+        if (Options.ConversionOptions.ConvertMinute)
+            ReplaceLowLvlStringFunction(ref code, "Minute", "DateAndTime", "Minute", _g352.Date, "System.Convert.ToDateTime", false);
+        if (Options.ConversionOptions.ConvertSecond)
+            ReplaceLowLvlStringFunction(ref code, "Second", "DateAndTime", "Second", _g352.Date, "System.Convert.ToDateTime", false);
+        if (Options.ConversionOptions.ConvertNow)
+            code = _g3115._g3160(code, "Microsoft.VisualBasic.DateAndTime.Now", "System.DateTime.Now", true, false);
+        if (Options.ConversionOptions.ConvertToday)
+            code = _g3115._g3160(code, "Microsoft.VisualBasic.DateAndTime.Today", "System.DateTime.Today", true, false);
+
+        ConvertInformationFunctions(ref code);
+        ConvertInteractionFunctions(ref code, _g4192._g3835._g508 ? ProjectKind.WindowsApplication : ProjectKind.Other);
+    }
+
+    #endregion Entry Points
 }
