@@ -728,7 +728,7 @@ internal static partial class _g3470
                         }
                         else
                         {
-                            if (ConversionSettings.OptionCompareText)
+                            if (VbOptionSettings.OptionCompareText)
                                 ordinalCompare = false;
                             else
                                 ordinalCompare = true;

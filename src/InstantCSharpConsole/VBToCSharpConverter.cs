@@ -65,7 +65,7 @@ internal sealed partial class VBToCSharpConverter
 				int ofIndex = StringHelper.Find(line, "(Of ", 0, true);
 				line = line.Substring(0, ofIndex);
 			}
-			string eventType = TypeConverter.ToCSharpType(asType);
+			string eventType = TypeNameConverter.ConvertTypeName(asType);
 			line = StringHelper.ReplaceAll(line, " " + VBKeywords.As + " " + asType, "", false, true);
 			if (isShadows)
 			{
@@ -118,7 +118,7 @@ internal sealed partial class VBToCSharpConverter
 				int typeArgumentCount = typeArgumentList.Length > 0 ? TypeSuffixes.CountTypeArguments(typeArgumentList) : 0;
 				string eventTypeArguments = "";
 				bool resolved;
-				string resolvedType = TypeConverter.ResolveEventType(baseName, typeArgumentCount, eventName, "", out resolved);
+				string resolvedType = TypeNameConverter.ResolveEventHandlerType(baseName, typeArgumentCount, eventName, "", out resolved);
 				string eventType;
 				if (TextEditor.EndsWithChar(resolvedType, '>'))
 				{
@@ -213,7 +213,7 @@ internal sealed partial class VBToCSharpConverter
 			DeclarationParser.ParseVariable(line.Substring(nameStart).Trim(), out variableName, out asType);
 			string baseType, arrayPart, suffixPart;
 			CodeParser.SplitTypeName(asType, out baseType, out arrayPart, out suffixPart);
-			typeName = TypeConverter.ToCSharpType(baseType);
+			typeName = TypeNameConverter.ConvertTypeName(baseType);
 			arraySuffix = TypeSuffixes.ConvertArraySuffix(arrayPart);
 			typeSuffix = CodeParser.ConvertTypeSuffix(suffixPart);
 		}
@@ -694,7 +694,7 @@ internal sealed partial class VBToCSharpConverter
 				asType = rest.Substring(asIndex + (" " + VBKeywords.As + " ").Length).Trim();
 			}
 			CodeParser.SplitTypeName(asType, out baseType, out arrayPart, out suffixPart);
-			returnType = TypeConverter.ToCSharpType(baseType);
+			returnType = TypeNameConverter.ConvertTypeName(baseType);
 			arraySuffix = TypeSuffixes.ConvertArraySuffix(arrayPart);
 			typeSuffix = CodeParser.ConvertTypeSuffix(suffixPart);
 		}

@@ -254,7 +254,7 @@ internal static class CTypeClass
         // The type declares a conversion operator to the target type.
         if (operators.Contains(targetType))
         {
-            string castType = TypeConverter.convertType(ConversionFunctionInfo.targetTypeName(op));
+            string castType = TypeNameConverter.ConvertTypeName(ConversionFunctionInfo.targetTypeName(op));
             line = StringHelper.replaceAt(line, index, closeIndex + 1 - index, castExpression(castType, expression, isMemberAccess));
             return true;
         } // if
@@ -424,7 +424,7 @@ internal static class CTypeClass
                             {
                                 if (VariableTypeHelper.isIntegerType(eType))
                                 {
-                                    string castType = TypeConverter.convertType(ConversionFunctionInfo.targetTypeName(op));
+                                    string castType = TypeNameConverter.ConvertTypeName(ConversionFunctionInfo.targetTypeName(op));
                                     line = StringHelper.replaceAt(line, index, closeIndex + 1 - index, castExpression(castType, expression, isMemberAccess));
                                     continue;
                                 } // if
@@ -433,7 +433,7 @@ internal static class CTypeClass
                                 {
                                     if (op == "CDbl" || op == "CSng" || op == "CDec")
                                     {
-                                        string castType = TypeConverter.convertType(ConversionFunctionInfo.targetTypeName(op));
+                                        string castType = TypeNameConverter.ConvertTypeName(ConversionFunctionInfo.targetTypeName(op));
                                         line = StringHelper.replaceAt(line, index, closeIndex + 1 - index, castExpression(castType, expression, isMemberAccess));
                                         continue;
                                     } // if
@@ -444,7 +444,7 @@ internal static class CTypeClass
 
                                 if (typeName == "BigInteger" || typeName == "System.Numerics.BigInteger")
                                 {
-                                    string castType = TypeConverter.convertType(ConversionFunctionInfo.targetTypeName(op));
+                                    string castType = TypeNameConverter.ConvertTypeName(ConversionFunctionInfo.targetTypeName(op));
                                     line = StringHelper.replaceAt(line, index, closeIndex + 1 - index, "(" + castType + ")" + expression);
                                     continue;
                                 } // if
@@ -732,7 +732,7 @@ internal static class CTypeClass
 
                                     NodeClass.splitType(element.Substring(asIndex + " As ".Length).TrimStart(), out typeName, out typeArgs, out arraySuffix);
 
-                                    tupleType = tupleType + TypeConverter.convertType(typeName)
+                                    tupleType = tupleType + TypeNameConverter.ConvertTypeName(typeName)
                                         + GenericsHelper.convertTypeArguments(typeArgs)
                                         + NodeClass.convertArraySuffix(arraySuffix) + " " + elementName;
                                 }
@@ -1122,7 +1122,7 @@ internal static class CTypeClass
                     int parenIndex = TCUtilities.indexOfOpenParen(targetType, targetType.Length - 1);
 
                     if (parenIndex > -1)
-                        ParenthesesHelper.convertParensToBrackets(ref targetType, parenIndex);
+                        ArrayConversion.ConvertToBrackets(ref targetType, parenIndex);
                 } // if
 
                 if (ProjectSettings.TrackUsedTypes)
@@ -1162,11 +1162,11 @@ internal static class CTypeClass
                 int angleIndex = targetType.IndexOf('<');
 
                 if (angleIndex > -1)
-                    TypeConverter.convertType(targetType.Substring(0, angleIndex).TrimEnd());
+                    TypeNameConverter.ConvertTypeName(targetType.Substring(0, angleIndex).TrimEnd());
             }
             else
             {
-                TypeConverter.convertType(targetType);
+                TypeNameConverter.ConvertTypeName(targetType);
             } // if
         } // if
 
@@ -1268,7 +1268,7 @@ internal static class CTypeClass
                 } // if
 
                 if (ClassAndProcedureLookup.hasDefaultIndexer(baseType, typeArgCount) || arraySuffix.Length > 0)
-                    ParenthesesHelper.convertParensToBrackets(ref line, parenIndex, 1);
+                    ArrayConversion.ConvertToBrackets(ref line, parenIndex, 1);
             } // if
         } // if
 
@@ -1346,7 +1346,7 @@ internal static class CTypeClass
 
                         bool unused;
 
-                        TypeReference.processCastTarget(new TypeReference(TypeConverter.convertType(typeName), typeArgs, arraySuffix, false, new GenericParameterHelper(), false),
+                        TypeReference.processCastTarget(new TypeReference(TypeNameConverter.ConvertTypeName(typeName), typeArgs, arraySuffix, false, new GenericParameterHelper(), false),
                             ref line, ref index, ref afterIndex, out unused);
                     } // if
                 } // if
