@@ -6,7 +6,7 @@ internal static class XmlLiteralConverter {
         verbatimContents.Add(key, content);
     }
     public static void ConvertXmlLiterals(ref string line, bool isNested) {
-        Copyright_LorriVik_g3386._g3417(ref line);
+        CleanupPass.EscapeXmlLiteralCharacters(ref line);
         try {
             string pendingMarkup = "";
             int position = -1;
@@ -127,7 +127,7 @@ internal static class XmlLiteralConverter {
                 }
             }
         } finally {
-            Copyright_LorriVik_g3386._g3418(ref line);
+            CleanupPass.RestoreXmlLiteralCharacters(ref line);
             if (!isNested) {
                 line = line.Replace("Weltenor_pair", "\"\"");
                 line = line.Replace("Weltenor", "\"");
