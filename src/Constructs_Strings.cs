@@ -316,7 +316,7 @@ internal static partial class HelperFunctions
 
                 if (arg.Length != 0)
                 {
-                    bool notLiteral = !HelperFunctionsLiterals.IsStringLiteral(arg);
+                    bool notLiteral = !_g3115._g3148(arg);
                     var argDataType = HelperFunctionsTypes.GetDataType(arg);
 
                     if (argDataType == DataType.Char)
@@ -368,7 +368,7 @@ internal static partial class HelperFunctions
 
                 if (arg.Length != 0)
                 {
-                    bool notLiteral = !HelperFunctionsLiterals.IsStringLiteral(arg);
+                    bool notLiteral = !_g3115._g3148(arg);
                     var argDataType = HelperFunctionsTypes.GetDataType(arg);
 
                     if (argDataType == DataType.Char)
@@ -557,7 +557,7 @@ internal static partial class HelperFunctions
 
                 if (arg.Length != 0)
                 {
-                    bool notLiteral = !HelperFunctionsLiterals.IsStringLiteral(arg);
+                    bool notLiteral = !_g3115._g3148(arg);
 
                     if (notLiteral)
                     {
