@@ -317,7 +317,7 @@ internal static partial class _g3470
 
                 if (arg.Length != 0)
                 {
-                    bool notLiteral = !HelperFunctionsLiterals.IsStringLiteral(arg);
+                    bool notLiteral = !_g3115._g3148(arg);
                     var argDataType = HelperFunctionsTypes.GetDataType(arg);
 
                     if (argDataType == DataType.Char)
@@ -369,7 +369,7 @@ internal static partial class _g3470
 
                 if (arg.Length != 0)
                 {
-                    bool notLiteral = !HelperFunctionsLiterals.IsStringLiteral(arg);
+                    bool notLiteral = !_g3115._g3148(arg);
                     var argDataType = HelperFunctionsTypes.GetDataType(arg);
 
                     if (argDataType == DataType.Char)
@@ -558,7 +558,7 @@ internal static partial class _g3470
 
                 if (arg.Length != 0)
                 {
-                    bool notLiteral = !HelperFunctionsLiterals.IsStringLiteral(arg);
+                    bool notLiteral = !_g3115._g3148(arg);
 
                     if (notLiteral)
                     {
