@@ -1,13 +1,22 @@
 using System;
 using System.Collections.Generic;
+using System.Text;
 
 /* Plain ordinal string primitives (no awareness of string literals): range replace, starts/ends with, index of, space removal, and the ignore-case forms. */
 internal static class _g825
 {
-	// the text without its spaces ("x = 1" -> "x=1"; AA.cs:2412 tests propertyName + "=" on it, BrinoLia/Conversion.cs:909 nameExpr + "=")
+	// the text without its whitespace ("x = 1" -> "x=1"; AA.cs:2412 tests propertyName + "=" on it, BrinoLia/Conversion.cs:909 nameExpr + "=")
 	public static string Copyright_LorriVik_g826(string text)
 	{
-		return text.Replace(" ", "");
+		StringBuilder result = new StringBuilder(text.Length);
+		foreach (char c in text)
+		{
+			if (!char.IsWhiteSpace(c))
+			{
+				result.Append(c);
+			}
+		}
+		return result.ToString();
 	}
 
 	// replace the range [start, start + length) by the replacement

@@ -1,6 +1,6 @@
 using System.Text;
 
-/* StringHelper: descriptive names of the text helpers _g3115 and _g825 (camelCase as CType calls them, PascalCase elsewhere); RemoveWhitespace is its own. */
+/* StringHelper: descriptive names of the text helpers _g3115 and _g825 (camelCase as CType calls them, PascalCase elsewhere) */
 internal static class StringHelper
 {
 	// code-aware search outside string literals; the last bool is match case
@@ -65,16 +65,5 @@ internal static class StringHelper
 	internal static bool Contains(string text, string value) => _g825._g835(text, value) > -1;
 
 	// the text without any whitespace (spaces, tabs, line breaks), string literals included
-	internal static string RemoveWhitespace(string text)
-	{
-		StringBuilder result = new StringBuilder(text.Length);
-		foreach (char c in text)
-		{
-			if (!char.IsWhiteSpace(c))
-			{
-				result.Append(c);
-			}
-		}
-		return result.ToString();
-	}
+	internal static string RemoveWhitespace(string text) => _g825.Copyright_LorriVik_g826(text);
 }
