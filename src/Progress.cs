@@ -236,7 +236,7 @@ internal static class FinalPass
 
                                         if (StringExtensions.EndsWith(myLine, ':'))
                                         {
-                                            int nextLineIndex = SyntaxHelper.NextCodeLineIndex(lines, n + 1);
+                                            int nextLineIndex = _g2490._g2539(lines, n + 1);
                                             if (nextLineIndex > -1 && Strings.StartsWith(lines[nextLineIndex], 0, '}', true))
                                                 myLine += " ;";
                                         }

@@ -261,7 +261,7 @@ namespace CSCodeGenerator
 							}
 
 							int resumeIndex;
-							if (!Lines.ContainsStatement(lines, VBKeywords.Resume, Scope.Local, i, false, true, out resumeIndex, ""))
+							if (!Copyright_LorriVik_g3671._g3697(lines, VBKeywords.Resume, Scope.Local, i, false, true, out resumeIndex, ""))
 							{//add the code to reinitialize the variables only if the beginning of a function doesn't contain a Resume
 								obj.reinitializeVariables = true;
 								obj.reinitializationStack = new BoolStack();
@@ -423,7 +423,7 @@ namespace CSCodeGenerator
 						int count = obj.selectStack.Count;
 						if (count > 0 && obj.selectStack.Peek().ReturnsValue)
 						{//Select statement has a return value:
-							int nextLine = ExpressionHelperClass.FindNextStatementLine(lines, i + 1, true);
+							int nextLine = _g2490.Copyright_LorriVik_g2541(lines, i + 1, true);
 							if (nextLine > -1)
 							{
 								if (StringHelperClass.StartsWithWord(lines[nextLine], 0, VBKeywords.Case, true, true) || StringHelperClass.StartsWithWord(lines[nextLine], 0, VBKeywords.CaseElse, true, true) || StringHelperClass.StartsWithWord(lines[nextLine], 0, VBKeywords.EndSelect, true, true))
@@ -632,7 +632,7 @@ namespace CSCodeGenerator
 			{
 				if (!ModuleContext.Current.HasDefaultProperty
 					&& ModuleContext.Current.NeedsInitializeComponent
-					&& (!Lines.ContainsStatement(lines,
+					&& (!Copyright_LorriVik_g3671._g3697(lines,
 					"InitializeComponent()", Scope.ClassLevel, index, false, true, out int position, "")))
 				{
 					string constructor = indentation + Whitespace.Tab
@@ -777,7 +777,7 @@ namespace CSCodeGenerator
 					int equalsIndex = StringHelperClass.IndexOfCode(parts[i], '=', 0);
 					if (equalsIndex > -1)
 					{
-						string variable = ExpressionHelperClass.GetLeftOperand(parts[i], equalsIndex, OperatorBound.None);
+						string variable = _g2490._g2549(parts[i], equalsIndex, OperatorBound.None);
 						if (variable.Length > 0 && ModuleContext.Current.FindVariable(variable).Length == 0)
 						{//the variable was declared in the Using statement
 							declaredHere = true;
@@ -806,7 +806,7 @@ namespace CSCodeGenerator
 						if (!endSearched)
 						{
 							endSearched = true;
-							endIndex = Lines.FindEndOfBlock(lines, index);
+							endIndex = BlockAnalyzer.FindBlockEnd(lines, index);
 						}
 						if (endIndex > -1)
 						{

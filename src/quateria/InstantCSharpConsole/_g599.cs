@@ -196,7 +196,7 @@ internal static class LoopConverter
                 current = StringUtilities.ReplaceAll(current, variable, copyName, true, false);
                 lines[index] = current;
             }
-            lines.Insert(lineIndex + 1, StringUtilities.GetIndentation(line) + CodeConstants.Indent + Keywords.Dim + " " + copyName + " " + Keywords.As + " " + typeName + GenericUtilities.ConvertTypeArguments(typeArguments) + ExpressionUtilities.ConvertArraySuffix(arraySuffix) + " = " + variable);
+            lines.Insert(lineIndex + 1, StringUtilities.GetIndentation(line) + _g3194._g3205 + Keywords.Dim + " " + copyName + " " + Keywords.As + " " + typeName + GenericUtilities.ConvertTypeArguments(typeArguments) + ExpressionUtilities.ConvertArraySuffix(arraySuffix) + " = " + variable);
         }
     }
 
@@ -209,7 +209,7 @@ internal static class LoopConverter
         if (IsLoopEndModified(lines, endValue, lineIndex))
         {
             _g2175._g2199(preLoopCode, NoteKind.ForLoopEndingConditionTempVarCreated, endValue);
-            string tempName = CodeConstants.LoopEndVariableName;
+            string tempName = _g3194._g3218;
             if (typeName.Length == 0)
             {
                 typeName = "int";
@@ -282,7 +282,7 @@ internal static class LoopConverter
         for (int index = lineIndex + 1; index < lines.Count; index++)
         {
             string current = lines[index].Trim();
-            if (current.Length == 0 || TextUtilities.StartsWith(current, CommentUtilities.CommentStart))
+            if (current.Length == 0 || TextUtilities.StartsWith(current, _g299._g302))
             {
                 continue;
             }
@@ -303,7 +303,7 @@ internal static class LoopConverter
                 }
             }
             string comment;
-            CommentUtilities.SplitComment(ref current, out comment);
+            _g299._g308(ref current, out comment);
             if (BlockAnalyzer.IsBlockExit(current, nestedBlocks != null))
             {
                 return false;
@@ -474,7 +474,7 @@ internal static class LoopConverter
                 string declaration = BlockConverter.ConvertStatement(current, true, null, false).Trim();
                 _g2175._g2199(preLoopCode, NoteKind.NoEquivalentToVBImplicitOnceOnlyVariableInitializationWithinLoops);
                 preLoopCode.Append("\r\n" + StringUtilities.GetIndentation(loopLine) + declaration);
-                lines[index] = CommentUtilities.CommentOut(lines[index]);
+                lines[index] = _g299._g310(lines[index]);
             }
         }
     }

@@ -339,7 +339,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 	private static bool ConvertFollowingLinesToEvent(string declarationLine, List<string> leadingCommentLines, int index, string classWideVariableName)
 	{
 		int passedLineBracketEnd;
-		if (ClassValidator.FindLaterLine(leadingCommentLines, VBKeywords.End + " " + VBKeywords.Sub, Scope.ClassLevel, index + 1, true, false, out passedLineBracketEnd, "") && passedLineBracketEnd > -1) //Match only at the same class level
+		if (Copyright_LorriVik_g3671._g3697(leadingCommentLines, VBKeywords.End + " " + VBKeywords.Sub, Scope.ClassLevel, index + 1, true, false, out passedLineBracketEnd, "") && passedLineBracketEnd > -1) //Match only at the same class level
 		{
 			int convertedLinesIndex = ClassValidator.FindStatementAboveBrace(leadingCommentLines, index);
 
@@ -562,7 +562,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 			{
 				if (!JavaTokenParser.StartsWithAt(tempData, 0, "#endif", true, true) && !JavaTokenParser.StartsWithAt(tempData, 0, "#else", true, true) && !JavaTokenParser.StartsWithAt(tempData, 0, "#elif", true, true))
 				{
-					int idx = LineNavigator.FindNextNonCommentLine(leadingCommentLines, statementLevel, true);
+					int idx = _g2490.Copyright_LorriVik_g2541(leadingCommentLines, statementLevel, true);
 					if (idx > -1 && !JavaTokenParser.StartsWithAt(leadingCommentLines[idx], 0, VBKeywords.AddHandlerAccessor, true, true) && !JavaTokenParser.StartsWithAt(leadingCommentLines[idx], 0, VBKeywords.GetAccessor, true, true))
 					{
 						if (temporaryFlag.Copyright_LorriVik_g4411)
@@ -597,7 +597,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 			//This is NOT an exclusive IF
 			if (!temporaryFlag._g4395 && !directiveIsRegionOrEndRegion)
 			{
-				int idx = LineNavigator.FindNextNonCommentLine(leadingCommentLines, statementLevel + 1, true);
+				int idx = _g2490.Copyright_LorriVik_g2541(leadingCommentLines, statementLevel + 1, true);
 				if (idx > -1 && !JavaTokenParser.StartsWithAt(leadingCommentLines[idx], 0, "<Assembly:", true, true))
 				{ //if not leading in assembly file-level custom attributes
 					ProcessNegativeEndClassTempFlag(ref tempData, temporaryFlag, convertedLinesData, false);
@@ -606,7 +606,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 
 			if (temporaryFlag.StatementConverter.IsActive && JavaTokenParser.StartsWithAt(tempData, 0, "#if", true, true))
 			{
-				int idx = LineNavigator.FindNextNonCommentLine(leadingCommentLines, statementLevel + 1, true);
+				int idx = _g2490.Copyright_LorriVik_g2541(leadingCommentLines, statementLevel + 1, true);
 				if (idx > -1 && !InsertOptions.IsLineOpenBrace(leadingCommentLines[idx]))
 				{
 					string followingLine = leadingCommentLines[idx];

@@ -304,7 +304,7 @@ internal static class ParameterConversion
 			{
 				if (typeName == "object" && lines != null && arraySuffix.Length == 0)
 				{
-					int blockEnd = CodeBlocks.FindBlockEnd(lines, lineIndex);
+					int blockEnd = BlockAnalyzer.FindBlockEnd(lines, lineIndex);
 					if (blockEnd > -1)
 					{
 						for (int lineNumber = lineIndex + 1; lineNumber < blockEnd; lineNumber++)
@@ -735,7 +735,7 @@ internal static class DefaultInstances
 							if (IdentifierText.IsIdentifierStart(beforeOpen) || char.IsDigit(beforeOpen) || beforeOpen == '_')
 							{
 								qualify = true;
-								if (CodeBlocks.IsDeclarationPrefix(line.Substring(0, openIndex).TrimEnd(System.Array.Empty<char>())))
+								if (Copyright_LorriVik_g3671._g3674(line.Substring(0, openIndex).TrimEnd(System.Array.Empty<char>())))
 								{
 									qualify = false;
 								}

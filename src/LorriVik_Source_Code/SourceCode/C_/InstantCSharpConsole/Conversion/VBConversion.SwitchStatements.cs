@@ -174,9 +174,9 @@ internal static class VBConversion_SwitchStatements
 				select_variable = select_expression;
 
 			indentation = Strings.Get_Indentation(line);
-			int end_select_index = Lists.Find_End_Of_Block(lines, line_number);
+			int end_select_index = BlockAnalyzer.FindBlockEnd(lines, line_number);
 			int first_case_index;
-			if (end_select_index > -1 && Lists.TryFind_Line_Starting_With(lines, Constants.VBCaseKeyword + " ", Scope.Local, line_number + 1, false, true, out first_case_index, ""))
+			if (end_select_index > -1 && Copyright_LorriVik_g3671._g3697(lines, Constants.VBCaseKeyword + " ", Scope.Local, line_number + 1, false, true, out first_case_index, ""))
 			{
 				string case_indentation = Strings.Get_Indentation(lines[first_case_index]);
 				if (case_indentation.Length > line_indentation.Length)

@@ -1,0 +1,5 @@
+/* LineFormatter: the indent unit of the generated code, _g3194._g3205. Partial: its block processing belongs to the main pass. */
+internal static partial class LineFormatter
+{
+	public const string Indent = _g3194._g3205;
+}
