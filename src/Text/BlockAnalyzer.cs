@@ -7,7 +7,8 @@ internal static partial class BlockAnalyzer
 	// keywords that open a block; "For" closes with "Next", "Do" with "Loop", the others with "End <keyword>"
 	private static readonly string[] Openers = { "For", "Do", "While", "If", "Select", "Try", "With", "Using", "SyncLock", "Sub", "Function", "Property", "Get", "Set", "Operator", "Event", "Class", "Module", "Structure", "Interface", "Enum", "Namespace" };
 
-	// index of the line closing the block opened at index; nested blocks of the same kind and multi-line lambda bodies are skipped, "Next j, i" closes two For blocks; -1 if none
+	// index of the line closing the block opened at index; nested blocks of the same kind and multi-line lambda bodies are skipped, "Next j, i" closes two For blocks;
+	// -1 if none, or if a block inside a type meets the end of the type first (an interface or MustOverride member has no body)
 	public static int FindBlockEnd(IReadOnlyList<string> lines, int index)
 	{
 		string opener = Opener(Code(lines[index]));
@@ -16,6 +17,7 @@ internal static partial class BlockAnalyzer
 			return -1;
 		}
 		string closer = opener == "For" ? "Next" : opener == "Do" ? "Loop" : "End " + opener;
+		bool stopsAtTypeEnd = !(opener is "Class" or "Module" or "Structure" or "Interface" or "Enum" or "Namespace");
 		int depth = 0;
 		Stack<string> lambdas = null;
 		for (int i = index; i < lines.Count; i++)
@@ -41,6 +43,10 @@ internal static partial class BlockAnalyzer
 					return i;
 				}
 			}
+			else if (stopsAtTypeEnd && Copyright_LorriVik_g3671.Copyright_LorriVik_g3696(code))
+			{
+				return -1;
+			}
 		}
 		return -1;
 	}
@@ -53,14 +59,15 @@ internal static partial class BlockAnalyzer
 
 	public static void TrackNestedBlocks(string line, ref Stack<string> lambdas, out bool changed) => Copyright_LorriVik_g3671._g3707(line, ref lambdas, out changed);
 
-	// the block keyword the line opens, "" if none (a single-line If opens none)
+	// the block keyword the line opens, "" if none (a single-line If and a MustOverride member open none)
 	private static string Opener(string code)
 	{
 		foreach (string keyword in Openers)
 		{
 			if (Copyright_LorriVik_g3671.StartsBlock(code, keyword))
 			{
-				return keyword == "If" && !_g2077._g2083(code, -1).Equals("Then", StringComparison.OrdinalIgnoreCase) ? "" : keyword;
+				bool opensNone = keyword == "If" ? !_g2077._g2083(code, -1).Equals("Then", StringComparison.OrdinalIgnoreCase) : _g3115.Copyright_LorriVik_g3166(code, "MustOverride", 0, false) > -1;
+				return opensNone ? "" : keyword;
 			}
 		}
 		return "";

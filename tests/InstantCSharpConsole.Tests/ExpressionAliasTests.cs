@@ -9,7 +9,8 @@ public class ExpressionAliasTests
 	[InlineData("If a Then|If b Then c = 1|End If|End If", 2)]
 	[InlineData("Sub Run()|Dim f = Sub()|x = 1|End Sub|End Sub", 4)]
 	[InlineData("Do While a|Do|Loop Until b|Loop ' Loop", 3)]
-	[InlineData("x = 1", -1)]
+	[InlineData("Sub Run(x As Object)|End Interface|Sub Other()|End Sub", -1)]
+	[InlineData("MustOverride Sub Run()|Sub Other()|End Sub", -1)]
 	public void BlockEndSkipsNestedBlocksOfItsKind(string text, int expected)
 	{
 		Assert.Equal(expected, BlockAnalyzer.FindBlockEnd(text.Split('|'), 0));
