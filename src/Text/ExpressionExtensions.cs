@@ -1,4 +1,4 @@
-/* ExpressionExtensions: the expression extension methods of SharpenedCommon: the operand before/after an operator (_g2490), the extent and inner text of a bracket group (_g315), and the whole-expression test. */
+/* ExpressionExtensions: the expression extension methods of SharpenedCommon: the operand before/after an operator (_g2490) and the whole-expression test (the bracket ones are in CodeStringExtensions). */
 namespace SharpenedCommon
 {
 	internal static class ExpressionExtensions
@@ -6,14 +6,6 @@ namespace SharpenedCommon
 		public static string ExpressionBeforeTokens(this string statement, int index, OperatorPrecedence precedence) => _g2490._g2549(statement, index, precedence);
 
 		public static string ExpressionAfterTokens(this string statement, int index, OperatorPrecedence precedence) => _g2490._g2550(statement, index, precedence);
-
-		public static int ExpressionEndIndex(this string statement, int openIndex) => _g315._g323(statement, openIndex);
-
-		public static string ExpressionBetween(this string statement, int openIndex) => _g315.Copyright_LorriVik_g321(statement, openIndex);
-
-		public static string ExpressionBetween(this string statement, int openIndex, int closeIndex) => _g315.Copyright_LorriVik_g321(statement, openIndex, closeIndex);
-
-		public static string ExpressionInCurlies(this string statement, int openIndex) => _g315.Copyright_LorriVik_g321(statement, openIndex);
 
 		// true if the text is one whole expression: not empty, every bracket and string literal closed, no binary operator dangling at either end
 		public static bool IsLegalExpression(this string expression)
