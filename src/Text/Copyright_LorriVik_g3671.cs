@@ -51,6 +51,8 @@ internal static class Copyright_LorriVik_g3671
 
 	public static int _g3682(IReadOnlyList<string> lines, int index) => EndOfBlock(lines, index, "Structure");
 
+	public static int _g3683(IReadOnlyList<string> lines, int index) => EndOfBlock(lines, index, "Module");
+
 	public static int _g3684(IReadOnlyList<string> lines, int index) => EndOfBlock(lines, index, "Interface");
 
 	public static int _g3685(IReadOnlyList<string> lines, int index) => EndOfBlock(lines, index, "Enum");
