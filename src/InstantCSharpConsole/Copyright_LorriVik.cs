@@ -109,7 +109,7 @@ namespace CSCodeGenerator
 						line = StringHelperClass.GetIndentation(line) + "}";
 
 						obj._g4410 = false;
-						obj._g3925 = General.None;
+						obj._g3925 = BasicDataType.None;
 						break;
 					}
 				case Statement.EndNamespace:
@@ -709,7 +709,7 @@ namespace CSCodeGenerator
 						if (close > -1
 							&& TypeHandling.TryParseTypeCall(CharacterHandling.GetContents(line, open,
 							close), out string callType, out string qualifier, out string arguments, false, false)
-							&& TypeHandling.GetDataType(callType) == General.Char
+							&& TypeHandling.GetDataType(callType) == BasicDataType.Char
 							&& arguments.Length > 0)
 						{
 							line = TextSearch.ReplaceAt(line, i, typeName.Length, "new string");
@@ -888,7 +888,7 @@ namespace CSCodeGenerator
 			if (close > -1)
 			{
 				string condition = CharacterHandling.GetContents(line, index, close);
-				ConditionConverter converter = new ConditionConverter(TypeHandling.GetTypeName(General.Boolean), "", "");
+				ConditionConverter converter = new ConditionConverter(TypeHandling.GetTypeName(BasicDataType.Boolean), "", "");
 				if (converter.Convert(ref condition, false))
 					line = TextSearch.ReplaceAt(line, index + 1, close - index - 1, condition);
 			}

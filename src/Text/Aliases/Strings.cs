@@ -53,4 +53,9 @@ internal static class Strings
 	{
 		return _g825._g830(line, indentation) ? replacement + line.Substring(indentation.Length) : line;
 	}
+
+	// the VB keywords VBMethodInfo searches for
+	internal const string PublicStr = _g3229._g3329;
+	internal const string SharedStr = _g3229._g3339;
+	internal const string SubStr = _g3229._g3342;
 }
