@@ -58,7 +58,7 @@ internal static class AttributeConversion
         string namedArguments = ""; int openIndex = attribute.IndexOf('('); int closeIndex; if (openIndex > -1) {
             closeIndex = _g315._g323(attribute, openIndex); if (closeIndex > -1) { string arguments = _g315.Copyright_LorriVik_g321(attribute, openIndex, closeIndex); if (arguments.Length > 0) { string[] parts = _g3115.Copyright_LorriVik_g3161(arguments, ','); attribute = attribute.Substring(0, openIndex); string positionalArguments = ""; bool named = false; for (int i = 0; i < parts.Length; i++) {
                             string argument = parts[i].Trim(); if (named || _g3115._g3164(argument, ":=", 0) > -1) { if (namedArguments.Length > 0) { namedArguments += ", "; } argument = _g3115._g3158(argument, ":=", "="); int equalsIndex = argument.IndexOf('='); if (_g2099._g2117(argument.Substring(0, equalsIndex))) { argument = "@" + argument; }
-                                argument = _g4383._g4425(argument, true, null, false).TrimEnd(';');
+                                argument = _g4383.ConvertFragment(argument, true, null, false).TrimEnd(';');
                                 namedArguments += argument;
                                 named = true;
                             }
@@ -82,7 +82,7 @@ internal static class AttributeConversion
             else { target = ""; }
             bool globalScope; if (_g825._g830(attribute, "DorbevoGlobalScope.")) { globalScope = true; attribute = attribute.Substring("DorbevoGlobalScope.".Length); } else { globalScope = false; }
             bool suffixAdded = false; bool noArguments; openIndex = attribute.IndexOf('('); if (openIndex == -1) { noArguments = true; if (_g825._g833(attribute, "Attribute") == false) { suffixAdded = true; attribute = attribute + "Attribute"; } } else { noArguments = false; string typeName = attribute.Substring(0, openIndex).TrimEnd(); if (_g825._g833(typeName, "Attribute") == false) { suffixAdded = true; attribute = typeName + "Attribute" + attribute.Substring(openIndex); } }
-            attribute = _g4383._g4425("attribute_conversion_prefix = new " + attribute, true, null, false).TrimEnd(';'); if (_g825._g830(attribute, "attribute_conversion_prefix = new "))
+            attribute = _g4383.ConvertFragment("attribute_conversion_prefix = new " + attribute, true, null, false).TrimEnd(';'); if (_g825._g830(attribute, "attribute_conversion_prefix = new "))
             {
                 attribute = attribute.Substring("attribute_conversion_prefix = new ".Length);
             }

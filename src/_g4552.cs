@@ -3,7 +3,7 @@ using System.Text;
 using System.Linq;
 using System.Collections.Generic;
 
-internal sealed partial class StatementConverter
+internal sealed partial class _g4383
 {
 	private static void ConvertAwaitKeyword(ref string line)
 	{

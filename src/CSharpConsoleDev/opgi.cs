@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-sealed partial class ConversionState
+sealed partial class _g4383
 {
     public const string OnInitToken = "oninit_token";
     public const string InstanceDataInitialized = "instanceDataInitialized";
@@ -22,7 +22,7 @@ sealed partial class ConversionState
     bool InsideQuery;
     bool InsideAttribute;
 
-    static ConversionState CurrentData;
+    static _g4383 CurrentData;
 
     public bool IsReconversion { get; private set; }
     public bool RequiresInstanceData { get; private set; }
@@ -49,11 +49,11 @@ sealed partial class ConversionState
     public Stack<MethodParamStackItem> ArgInfoStack { get; private set; } = new Stack<MethodParamStackItem>();
     public string VisibilityModifierForStmtLevelItems { get; private set; } = "";
 
-    ConversionState() { }
+    _g4383() { }
 
-    public ConversionState ShallowCopy {
+    public _g4383 ShallowCopy {
         get {
-            ConversionState copy = (ConversionState)this.MemberwiseClone();
+            _g4383 copy = (_g4383)this.MemberwiseClone();
             copy.RightSideCallInfo = RightSideCallInfo.ShallowCopy;
             copy.PropertyFields = CollectionUtility.ShallowCopy(PropertyFields);
             copy.ForLoopStack = CollectionUtility.ShallowCopy(ForLoopStack, null);
@@ -72,20 +72,20 @@ sealed partial class ConversionState
     }
 
     public static string ConvertFragment(string code, bool keepComments = true,
-            ConversionState data = null, bool isFragment = false) {
+            _g4383 data = null, bool isFragment = false) {
         try {
             CurrentData = data?.ShallowCopy;
-            return ConvertInternal(code, true, isFragment, keepComments, "");
+            return _g583(code, true, isFragment, keepComments, "");
         } finally { CurrentData = null; }
     }
 
-    public static string Reconvert(string code, ConversionState data) {
+    public static string Reconvert(string code, _g4383 data) {
         if (data == null)
             return code;
         try {
             CurrentData = data.ShallowCopy;
             CurrentData.IsReconversion = true;
-            return ConvertInternal(code, true, true, true, "");
+            return _g583(code, true, true, true, "");
         } finally { CurrentData = null; }
     }
 }

@@ -83,7 +83,7 @@ internal sealed partial class _g4383
                 if (initializeStr.Length > 0)
                 {
                     string tempValue = "prinefen";
-                    string convertedStr = _g4425(tempValue + initializeStr, state._g4413, null, false).Trim();
+                    string convertedStr = ConvertFragment(tempValue + initializeStr, state._g4413, null, false).Trim();
                     int tempValueIndex = _g825._g835(convertedStr, tempValue);
                     initializeStr = convertedStr.Substring(tempValueIndex + tempValue.Length);
                 }
@@ -131,7 +131,7 @@ internal sealed partial class _g4383
 
         bool isConstructor;
         string partialReplacementTool;
-        Copyright_LorriVik_g4501(ref line, out isConstructor, out partialReplacementTool);
+        SplitTrailingClause(ref line, out isConstructor, out partialReplacementTool);
 
         if (_g3115._g3164(line, "Protected Overrides Sub finalize", 0, false) > -1)
         {
@@ -149,7 +149,7 @@ internal sealed partial class _g4383
         {
             if (!Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g4006)
             {
-                _g4504(ref line, false);
+                FixObjectMethodCasing(ref line, false);
             }
 
             _g4183._g3835.Copyright_LorriVik_g2376(line);
@@ -178,7 +178,7 @@ internal sealed partial class _g4383
             {
                 expectsBody = true;
             }
-            _g4454(ref line, state._g4418._g3753);
+            AddNewModifierIfHidingObjectMethod(ref line, state._g4418._g3753);
         }
 
         if (_g4192._g3835._g508 && state._g4418._g375 && !state._g4418._g374 && string.Equals(state._g4418._g3753, "Main", System.StringComparison.OrdinalIgnoreCase))
@@ -211,7 +211,7 @@ internal sealed partial class _g4383
             else
             {
                 _g4127._g4129(line, state, partialReplacementTool, context);
-                _g4453(ref line, partialReplacementTool, state._g4418._g3753);
+                AddMissingEventParameters(ref line, partialReplacementTool, state._g4418._g3753);
             }
         }
 
@@ -462,7 +462,7 @@ internal sealed partial class _g4383
             return;
         }
 
-        Copyright_LorriVik_g4461(output, lines, ref lineIndex, state, out handled);
+        HandleNamespaceLevelStatements(output, lines, ref lineIndex, state, out handled);
     }
 
     private static void _g4432(
@@ -657,7 +657,7 @@ internal sealed partial class _g4383
         {
             if (Options.Copyright_LorriVik_g3956._g3983(declaredName))
             {
-                Copyright_LorriVik_g4446(ref line, declaredName, output, originalLine, out handled);
+                ConvertWithEventsField(ref line, declaredName, output, originalLine, out handled);
             }
 
             if (handled)

@@ -4,11 +4,9 @@ using System.Linq;
 using System.Text;
 using System.Diagnostics;
 
-namespace CSCodeGenerator
-{
-	sealed partial class StatementConverter
+	sealed partial class _g4383
 	{
-		static void CheckStatements(ref string line, StatementConverter obj,
+		static void CheckStatements(ref string line, _g4383 obj,
 			out bool statementFound, out bool goToNextLine, StringBuilder output,
 			List<string> lines, int i, ref int insertionIndex, out bool popMethod,
 			out bool popClass, out bool popStructure, out bool popInterface, ref bool addSemicolon,
@@ -396,25 +394,25 @@ namespace CSCodeGenerator
 					}
 				case Statement.ExitFor:
 					{
-						if (!CheckExitLoop(ref line, obj, BlockType.ForBlock, VBKeywords.ExitFor))
+						if (!ConvertExitStatement(ref line, obj, BlockType.ForBlock, VBKeywords.ExitFor))
 							line = StringHelperClass.GetIndentation(line) + "break";
 						break;
 					}
 				case Statement.ExitDo:
 					{
-						if (!CheckExitLoop(ref line, obj, BlockType.DoBlock, VBKeywords.ExitDo))
+						if (!ConvertExitStatement(ref line, obj, BlockType.DoBlock, VBKeywords.ExitDo))
 							line = StringHelperClass.GetIndentation(line) + "break";
 						break;
 					}
 				case Statement.ExitWhile:
 					{
-						if (!CheckExitLoop(ref line, obj, BlockType.WhileBlock, VBKeywords.ExitWhile))
+						if (!ConvertExitStatement(ref line, obj, BlockType.WhileBlock, VBKeywords.ExitWhile))
 							line = StringHelperClass.GetIndentation(line) + "break";
 						break;
 					}
 				case Statement.ExitTry:
 					{
-						if (!CheckExitLoop(ref line, obj, BlockType.TryBlock, VBKeywords.ExitTry))
+						if (!ConvertExitStatement(ref line, obj, BlockType.TryBlock, VBKeywords.ExitTry))
 							line = StringHelperClass.GetIndentation(line) + "break";
 						break;
 					}
@@ -437,7 +435,7 @@ namespace CSCodeGenerator
 						}
 						else
 						{
-							if (!CheckExitLoop(ref line, obj, BlockType.SelectBlock, VBKeywords.ExitSelect))
+							if (!ConvertExitStatement(ref line, obj, BlockType.SelectBlock, VBKeywords.ExitSelect))
 								line = StringHelperClass.ReplaceWord(line, VBKeywords.ExitSelect, "break", false, true);
 						}
 
@@ -445,19 +443,19 @@ namespace CSCodeGenerator
 					}
 				case Statement.ContinueFor:
 					{
-						if (!CheckContinue(ref line, obj, BlockType.ForBlock, VBKeywords.ContinueFor))
+						if (!ConvertContinueStatement(ref line, obj, BlockType.ForBlock, VBKeywords.ContinueFor))
 							line = StringHelperClass.GetIndentation(line) + "continue";
 						break;
 					}
 				case Statement.ContinueDo:
 					{
-						if (!CheckContinue(ref line, obj, BlockType.DoBlock, VBKeywords.ContinueDo))
+						if (!ConvertContinueStatement(ref line, obj, BlockType.DoBlock, VBKeywords.ContinueDo))
 							line = StringHelperClass.GetIndentation(line) + "continue";
 						break;
 					}
 				case Statement.ContinueWhile:
 					{
-						if (!CheckContinue(ref line, obj, BlockType.WhileBlock, VBKeywords.ContinueWhile))
+						if (!ConvertContinueStatement(ref line, obj, BlockType.WhileBlock, VBKeywords.ContinueWhile))
 							line = StringHelperClass.GetIndentation(line) + "continue";
 						break;
 					}
@@ -593,7 +591,7 @@ namespace CSCodeGenerator
 
 		///<summary>Writes the opening of a class body, with its base list and, where needed,
 		///a generated constructor.</summary>
-		static void HandleNamespaceLevelStatements(StringBuilder output, List<string> lines, ref int index, StatementConverter obj, out bool lineReplaced)
+		static void HandleNamespaceLevelStatements(StringBuilder output, List<string> lines, ref int index, _g4383 obj, out bool lineReplaced)
 		{
 			obj._g4408 = false;
 			obj._g4412 = false;
@@ -748,7 +746,7 @@ namespace CSCodeGenerator
 
 		///<summary>This converts a Using statement with multiple resources to its equivalent in C#;
 		///declarations of differing types are moved into nested Using statements.</summary>
-		static void ConvertUsingStatement(ref string line, StatementConverter obj, List<string> lines, ref int index, bool convertingProperty)
+		static void ConvertUsingStatement(ref string line, _g4383 obj, List<string> lines, ref int index, bool convertingProperty)
 		{
 			int index1 = StringHelperClass.IndexOfWord(line, VBKeywords.Using, 0, true);//using
 			string resources = line.Substring(index1 + VBKeywords.Using.Length).Trim();//get everything but using
@@ -894,4 +892,3 @@ namespace CSCodeGenerator
 			}
 		}
 	}
-}

@@ -1,6 +1,6 @@
 using System.Text;
 
-internal sealed partial class VBToCSharpConverter
+internal sealed partial class _g4383
 {
 	private static void ConvertEventDeclaration(string access, ref string line, StringBuilder extraCode, out string delegateDeclaration, out string eventName, bool allowExplicitImplementation)
 	{
@@ -185,7 +185,7 @@ internal sealed partial class VBToCSharpConverter
 		}
 	}
 
-	private static void ConvertCatchStatement(ref string line, VBToCSharpConverter converter)
+	private static void ConvertCatchStatement(ref string line, _g4383 converter)
 	{
 		if (line.Trim() == VBKeywords.Catch)
 		{
@@ -378,7 +378,7 @@ internal sealed partial class VBToCSharpConverter
 	private static void ConvertConcatenation(ref string line)
 	{
 		int operatorIndex = -1;
-		while ((operatorIndex = line.IndexOfAny(_g4473, operatorIndex + 1)) > -1)
+		while ((operatorIndex = line.IndexOfAny(ConcatenationOperatorChars, operatorIndex + 1)) > -1)
 		{
 			if (App.Canceled)
 			{
@@ -642,7 +642,7 @@ internal sealed partial class VBToCSharpConverter
 		line = StringHelper.ReplaceAll(line, "&", "+", true, true);
 	}
 
-	private static void InsertStaticLocals(StringBuilder code, VBToCSharpConverter converter)
+	private static void InsertStaticLocals(StringBuilder code, _g4383 converter)
 	{
 		if (converter._g4387 > -1 && converter._g4405.Count > 0)
 		{

@@ -1966,7 +1966,7 @@ internal sealed class _g3728
 					initializer = _g3115.Copyright_LorriVik_g3136(line) + initializer;
 				}
 
-				initializer = _g4383._g4425(initializer, block._g4413, block, multiline);
+				initializer = _g4383.ConvertFragment(initializer, block._g4413, block, multiline);
 				initializer = initializer.Trim().TrimEnd(new char[]{';'});
 			}
 

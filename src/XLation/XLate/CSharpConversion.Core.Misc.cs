@@ -3,9 +3,7 @@ using System.Collections.Generic;
 
 using SharpenedCommon;
 
-namespace SharpenedConverter
-{
-    internal sealed partial class CSharpConversion
+    internal sealed partial class _g4383
     {
         #region FixExpressions
         private static void CorrectNewLines(ref string statement)
@@ -683,7 +681,7 @@ namespace SharpenedConverter
         {
             if (_statement.IndexOf('"') == -1) { return; }
 
-            foreach (string token in _g4484)
+            foreach (string token in ComparisonOperators)
             {
                 int startIndex = -1;
                 while ((startIndex = _statement.FindIndex(token + " \"", startIndex + 1, true)) > -1)  // token includes Space for search
@@ -874,4 +872,3 @@ namespace SharpenedConverter
 
         #endregion
     }
-}

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-internal sealed partial class ProjectConverter
+internal sealed partial class _g4383
 {
-    private static void ConvertStatement(ref string line, ProjectConverter converter, List<string> allInputLines, int currentLineIndex, ref int adjustment, LineLabel label, ref bool blockMandatesEmbeddableStatement, out bool addLineToOutput, out bool blockMandatesEmbeddableStatementEnds, bool statementTerminationAlreadyDetermined)
+    private static void ConvertStatement(ref string line, _g4383 converter, List<string> allInputLines, int currentLineIndex, ref int adjustment, LineLabel label, ref bool blockMandatesEmbeddableStatement, out bool addLineToOutput, out bool blockMandatesEmbeddableStatementEnds, bool statementTerminationAlreadyDetermined)
     {
         addLineToOutput = false;
         blockMandatesEmbeddableStatementEnds = false;
@@ -136,7 +136,7 @@ internal sealed partial class ProjectConverter
         }
     }
 
-    private static void ConvertCaseStatement(ref string line, ProjectConverter converter, ref bool blockMandatesEmbeddableStatement, ref bool caseLineFound, ref bool needsBlockStart, ref bool needsBreak, out bool handled)
+    private static void ConvertCaseStatement(ref string line, _g4383 converter, ref bool blockMandatesEmbeddableStatement, ref bool caseLineFound, ref bool needsBlockStart, ref bool needsBreak, out bool handled)
     {
         handled = false;
         bool caseHandled;
@@ -195,7 +195,7 @@ internal sealed partial class ProjectConverter
         }
     }
 
-    private static void ConvertAttributes(ref string line, ProjectConverter converter, ref bool attributeRemoved, ref string attributes, ref bool attributePending, out bool attributeOnlyLine, out bool isDesignerGenerated)
+    private static void ConvertAttributes(ref string line, _g4383 converter, ref bool attributeRemoved, ref string attributes, ref bool attributePending, out bool attributeOnlyLine, out bool isDesignerGenerated)
     {
         attributeOnlyLine = false;
         isDesignerGenerated = false;
@@ -382,7 +382,7 @@ internal sealed partial class ProjectConverter
         }
     }
 
-    private static bool ConvertExitStatement(ref string line, ProjectConverter converter, VBBlockType blockType, string statementToBeReplaced)
+    private static bool ConvertExitStatement(ref string line, _g4383 converter, VBBlockType blockType, string statementToBeReplaced)
     {
         if (converter._g4400.Count > 0)
         {
@@ -427,7 +427,7 @@ internal sealed partial class ProjectConverter
         return false;
     }
 
-    private static bool ConvertContinueStatement(ref string line, ProjectConverter converter, VBBlockType blockType, string statementToBeReplaced)
+    private static bool ConvertContinueStatement(ref string line, _g4383 converter, VBBlockType blockType, string statementToBeReplaced)
     {
         if (converter._g4400.Count > 0)
         {

@@ -5,7 +5,7 @@ using System.Text;
 
 #pragma warning disable 0219 //disable the 'assigned but its value is never used' warning for this file
 
-internal sealed partial class PrineFenoraryFlagProcessor
+internal sealed partial class _g4383
 {
 	private static void ConvertResourceManagerConstructor(ref string tempData)
 	{
@@ -150,7 +150,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 		}
 	}
 
-	private static void ConvertRaiseEvent(ref string tempData, PrineFenoraryFlagProcessor temporaryFlag, StringBuilder convertedLinesData)
+	private static void ConvertRaiseEvent(ref string tempData, _g4383 temporaryFlag, StringBuilder convertedLinesData)
 	{
 		string eventName = WordHelper.GetWordAt(tempData.Trim(), 0);
 		if (JavaConversionOptions.CurrentProjectOptionsManager.IsCustomEvent(eventName))
@@ -178,7 +178,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 		}
 	}
 
-	private static void StartConversionOfFunctionToCustomEvent(ref string tempData, StringBuilder convertedLinesData, string wordCharacters, PrineFenoraryFlagProcessor temporaryFlag, ref bool isCustomEvent, ref bool isStaticEvent)
+	private static void StartConversionOfFunctionToCustomEvent(ref string tempData, StringBuilder convertedLinesData, string wordCharacters, _g4383 temporaryFlag, ref bool isCustomEvent, ref bool isStaticEvent)
 	{
 		temporaryFlag.InCustomEvent = true;
 		temporaryFlag._g4409 = true;
@@ -191,7 +191,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 		tempData = JavaTokenParser.ReplaceFirstWholeString(tempData, "Custom ", "", false, false);
 	}
 
-	private static void ProcessDelegateKeyword(ref string tempData, string wordCharacters, PrineFenoraryFlagProcessor temporaryFlag, StringBuilder convertedLinesData, bool staticDelegateFlag, bool conditionalDefinitionFlag)
+	private static void ProcessDelegateKeyword(ref string tempData, string wordCharacters, _g4383 temporaryFlag, StringBuilder convertedLinesData, bool staticDelegateFlag, bool conditionalDefinitionFlag)
 	{
 		if (ConversionContext.CurrentTypeContext.CurrentTypeKind == CsDeclarationKind.InterfaceType)
 		{
@@ -384,7 +384,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 		return false;
 	}
 
-	private static void ProcessNamespaceKeyword(ref string tempData, StringBuilder convertedLinesData, PrineFenoraryFlagProcessor temporaryFlag, out bool skips)
+	private static void ProcessNamespaceKeyword(ref string tempData, StringBuilder convertedLinesData, _g4383 temporaryFlag, out bool skips)
 	{
 		skips = false;
 		string strippedLine = InsertOptions.GetCodeWithoutStringsCommentsAndDirectives(tempData);
@@ -509,7 +509,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 		}
 	}
 
-	private static void ProcessEndClass(PrineFenoraryFlagProcessor temporaryFlag, ref string tempData, StringBuilder convertedLinesData, List<string> leadingCommentLines, int statementLevel, ref string enumName, out bool skips)
+	private static void ProcessEndClass(_g4383 temporaryFlag, ref string tempData, StringBuilder convertedLinesData, List<string> leadingCommentLines, int statementLevel, ref string enumName, out bool skips)
 	{
 		skips = false;
 		if (temporaryFlag.Copyright_LorriVik_g4411)
@@ -541,7 +541,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 		}
 	}
 
-	private static bool ConvertEnclosedStatements(ref string tempData, ref PrineFenoraryFlagProcessor temporaryFlag, StringBuilder convertedLinesData, List<string> leadingCommentLines, ref int statementLevel, DirectiveTracker directiveTracker, Stack<PrineFenoraryFlagProcessor> tempFlag, Stack<ConversionContext> dataStack, ref bool tempApi, ref string enumName, out bool breaks)
+	private static bool ConvertEnclosedStatements(ref string tempData, ref _g4383 temporaryFlag, StringBuilder convertedLinesData, List<string> leadingCommentLines, ref int statementLevel, DirectiveTracker directiveTracker, Stack<_g4383> tempFlag, Stack<_g4183> dataStack, ref bool tempApi, ref string enumName, out bool breaks)
 	{
 		breaks = false;
 		if (tempData.IndexOf('#') > -1 && JavaTokenParser.StartsWithAt(tempData, 0, '#', true))

@@ -10,9 +10,9 @@ sealed partial class _g4383
         int startTicks = Environment.TickCount;
         StringBuilder output = new StringBuilder();
         _g4383 state;
-        if(isNested && _g4424 != null)
+        if(isNested && CurrentData != null)
         {
-            state = _g4424;
+            state = CurrentData;
         }
         else
         {
@@ -163,20 +163,20 @@ sealed partial class _g4383
                     Copyright_LorriVik_g891.Copyright_LorriVik_g106();
                     _g299._g308(ref line, out comment); // must do this first
                     if(!state._g4388 && Copyright_LorriVik_g636._g650(line, ref state._g4388)) { continue; }
-                    _g4474(ref line);
+                    ConvertConcatenation(ref line);
                     if(state._g4410) { addSemicolon = false; } // don't end with semicolon, for enum
                     else { addSemicolon = true; }
                     _g4564._g3835._g3102(ref line, state._g4413);
                     _g3834._g3835._g3102(ref line, state._g4413);
                     _g564.Copyright_LorriVik_g571(ref line);
-                    _g4464(ref line);
+                    CheckEmptyConstructorCall(ref line);
                     _g3647._g3670(ref line);
                     Copyright_LorriVik_g3441._g3457(ref line, state.Copyright_LorriVik_g4386);
                     if(_g555.Copyright_LorriVik_g556(line))
                     {
                         bool lineComplete;
                         bool dropComment;
-                        _g4438(ref line, state, ref assignmentFound, ref assignmentComment, ref addSemicolon, out lineComplete, out dropComment);
+                        ConvertAttributes(ref line, state, ref assignmentFound, ref assignmentComment, ref addSemicolon, out lineComplete, out dropComment);
                         if(lineComplete) { lineDone = true; }
                         else
                         {
@@ -191,7 +191,7 @@ sealed partial class _g4383
                             _g4564._g3835._g4600(ref line);
                         }
                         bool skipLine;
-                        if(_g4459(ref line, ref state, output, lines, ref lineIndex, scope, stateStack, typeStack, ref addSemicolon, ref comment, out skipLine))
+                        if(ConvertEnclosedStatements(ref line, ref state, output, lines, ref lineIndex, scope, stateStack, typeStack, ref addSemicolon, ref comment, out skipLine))
                         {
                             if(skipLine) { continue; }
                             lineDone = true;
@@ -213,7 +213,7 @@ sealed partial class _g4383
                         }
                         bool handled;
                         bool finished;
-                        _g4460(ref line, state, out handled, out finished, output, lines, lineIndex, ref currentIndex, out endsMember, out endsType, out endsOtherType, out endsNestedType, ref addSemicolon, ref openBrace, ref closeBracket, ref endedBlock, ref checkXmlCommentInMember);
+                        CheckStatements(ref line, state, out handled, out finished, output, lines, lineIndex, ref currentIndex, out endsMember, out endsType, out endsOtherType, out endsNestedType, ref addSemicolon, ref openBrace, ref closeBracket, ref endedBlock, ref checkXmlCommentInMember);
                         if(finished) { continue; }
                         if(state.Copyright_LorriVik_g4421.Count > 0)
                         {
@@ -245,7 +245,7 @@ sealed partial class _g4383
                             }
                             if(state._g4410 && line.Trim().Length > 0)
                             {
-                                _g4442(ref line, lines, lineIndex, state._g3925);
+                                ConvertAssignment(ref line, lines, lineIndex, state._g3925);
                             }
                             else
                             {
@@ -274,11 +274,11 @@ sealed partial class _g4383
                                             runDefault = true;
                                             break;
                                         case _g3567.DelegateDeclaration:
-                                            _g4450(ref line, modifiers, state, output, assignmentFound, isNested);
+                                            ProcessDelegateKeyword(ref line, modifiers, state, output, assignmentFound, isNested);
                                             runDefault = true;
                                             break;
                                         case _g3567.OlderStyleAPIDeclaration:
-                                            Copyright_LorriVik_g4476(modifiers, ref line, out declarationText);
+                                            ConvertDeclareStatement(modifiers, ref line, out declarationText);
                                             runDefault = true;
                                             break;
                                         case _g3567.MethodHeader:
@@ -380,14 +380,14 @@ sealed partial class _g4383
                                             lineDone = true;
                                             break;
                                         case _g3567.CustomEvent:
-                                            _g4449(ref line, output, modifiers, state, ref openBrace, ref addSemicolon);
+                                            StartConversionOfFunctionToCustomEvent(ref line, output, modifiers, state, ref openBrace, ref addSemicolon);
                                             runDefault = true;
                                             break;
                                         case _g3567.EventDeclaration:
                                             {
                                                 string eventText;
                                                 string eventExtra;
-                                                _g4469(modifiers, ref line, output, out eventText, out eventExtra, false);
+                                                ConvertEventDeclaration(modifiers, ref line, output, out eventText, out eventExtra, false);
                                                 if (eventText.Length > 0)
                                                 {
                                                     if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
@@ -424,7 +424,7 @@ sealed partial class _g4383
                                             break;
                                         case _g3567.NamespaceStatement:
                                             bool namespaceDone;
-                                            Copyright_LorriVik_g4456(ref line, output, state, out namespaceDone);
+                                            ProcessNamespaceKeyword(ref line, output, state, out namespaceDone);
                                             if(namespaceDone) { continue; }
                                             openBrace = true;
                                             addSemicolon = false;
@@ -448,7 +448,7 @@ sealed partial class _g4383
                                         if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
                                         {
                                             if(line.IndexOf('.') > -1) { _g4672._g4673(ref line, state._g4398); }
-                                            if(line.IndexOf('(') > -1) { _g4483(ref line); }
+                                            if(line.IndexOf('(') > -1) { Function_ConvertNameOfOperators(ref line); }
                                         }
                                         if(kind == _g3567.Other)
                                         {
@@ -458,7 +458,7 @@ sealed partial class _g4383
                                             {
                                                 isStatement = true;
                                                 bool endsLine, callDone;
-                                                Copyright_LorriVik_g4436(ref line, state, lines, lineIndex, ref currentIndex, scope, ref addSemicolon, out endsLine, out callDone, insideMethod);
+                                                ConvertStatement(ref line, state, lines, lineIndex, ref currentIndex, scope, ref addSemicolon, out endsLine, out callDone, insideMethod);
                                                 if(callDone) { continue; }
                                                 else if(endsLine) { addSemicolon = false; lineDone = true; }
                                                 else if(line.IndexOf('>') > -1) { int lambdaIndex = _g825._g835(line, "=>"); if(lambdaIndex > -1 && !_g315._g334(line, lambdaIndex, _g313.Round) && _g3115._g3143(line, 0, "var ", true, true)) { _g2175._g2198(_g394.CannotAssignLambdaToVar); } }
@@ -472,7 +472,7 @@ sealed partial class _g4383
                                                     if(keyword == _g3229._g3295)
                                                     {
                                                         state._g4400.Add(new _g3038(_g3037.IfBlock));
-                                                        Copyright_LorriVik_g4486(ref line);
+                                                        Function_NormalizeIIfAndIfFunctions(ref line);
                                                         state._g4417._g3068();
                                                         if(state._g4419) { state._g4420._g3068(true); }
                                                         hasCondition = true;
@@ -481,7 +481,7 @@ sealed partial class _g4383
                                                     }
                                                     else if(keyword == _g3229._g3254)
                                                     {
-                                                        _g4487(ref line);
+                                                        Function_NormalizeElseIfFunctions(ref line);
                                                         state._g4417._g3069();
                                                         state._g4417._g3068();
                                                         closeBracket = true;
@@ -592,7 +592,7 @@ sealed partial class _g4383
                                                     else if(keyword == _g3229._g3237)
                                                     {
                                                         bool elseHandled;
-                                                        _g4437(ref line, state, ref addSemicolon, ref openBrace, ref closeBracket, ref checkXmlComment, out elseHandled);
+                                                        ConvertCaseStatement(ref line, state, ref addSemicolon, ref openBrace, ref closeBracket, ref checkXmlComment, out elseHandled);
                                                         if(elseHandled) { lineDone = true; }
                                                     }
                                                     else if(keyword == "Select")
@@ -613,7 +613,7 @@ sealed partial class _g4383
                                                     {
                                                         state._g4417._g3069();
                                                         state._g4417._g3068();
-                                                        _g4470(ref line, state);
+                                                        ConvertCatchStatement(ref line, state);
                                                         closeBracket = true;
                                                         openBrace = true;
                                                         addSemicolon = false;
@@ -637,11 +637,11 @@ sealed partial class _g4383
                                                         string withExpression;
                                                         string withVariable;
                                                         string withType;
-                                                        Copyright_LorriVik_g4496(ref line, state._g4417.Copyright_LorriVik_g3066, lines, lineIndex, out withExpression, out withVariable, out withType);
+                                                        PrepareWithBlock(ref line, state._g4417.Copyright_LorriVik_g3066, lines, lineIndex, out withExpression, out withVariable, out withType);
                                                         if(withVariable.Length > 0)
                                                         {
                                                             string withAssignment = withVariable + " = " + withExpression;
-                                                            withAssignment = _g4425(withAssignment, true, null, false).Trim();
+                                                            withAssignment = ConvertFragment(withAssignment, true, null, false).Trim();
                                                             if(String.IsNullOrEmpty(withType)) { withType = "var"; }
                                                             output.Append("\r\n" + _g3115.Copyright_LorriVik_g3136(line) + withType + " " + withAssignment);
                                                             withExpression = withVariable;
@@ -654,20 +654,20 @@ sealed partial class _g4383
                                                     {
                                                         if(state._g4409)
                                                         {
-                                                            if(_g4455(line, lines, lineIndex, state._g4390)) { line = "ignore"; continue; }
+                                                            if(ConvertFollowingLinesToEvent(line, lines, lineIndex, state._g4390)) { line = "ignore"; continue; }
                                                         }
                                                         else
                                                         {
                                                             line = _g3115._g3158(line, _g3229._g3330 + " ", "", false, true);
                                                             if(!_g825._g833(line, ")")) { line += "()"; }
-                                                            _g4447(ref line, state, output);
+                                                            ConvertRaiseEvent(ref line, state, output);
                                                         }
                                                     }
                                                     else if(state._g4409 && _g3115.Copyright_LorriVik_g3166(line, _g3229._g3230, 0, true) > -1)
                                                     {
                                                         if(_g3115._g3143(line.Replace(" (", "("), 0, _g3229._g3230 + "(", true, true))
                                                         {
-                                                            state.Copyright_LorriVik_g4391 = _g4462(line);
+                                                            state.Copyright_LorriVik_g4391 = GetPropertyName(line);
                                                             line = _g3115.Copyright_LorriVik_g3136(line) + "add";
                                                             addSemicolon = false;
                                                             openBrace = true;
@@ -678,7 +678,7 @@ sealed partial class _g4383
                                                     {
                                                         if(_g3115._g3143(line.Replace(" (", "("), 0, _g3229._g3334 + "(", true, true))
                                                         {
-                                                            state.Copyright_LorriVik_g4391 = _g4462(line);
+                                                            state.Copyright_LorriVik_g4391 = GetPropertyName(line);
                                                             line = _g3115.Copyright_LorriVik_g3136(line) + "remove";
                                                             addSemicolon = false;
                                                             openBrace = true;
@@ -733,7 +733,7 @@ sealed partial class _g4383
                                                     {
                                                         state._g4400.Add(new _g3038(_g3037.UsingBlock));
                                                         state._g4417._g3068();
-                                                        Copyright_LorriVik_g4466(ref line, state, lines, ref currentIndex, insideMethod);
+                                                        ConvertUsingStatement(ref line, state, lines, ref currentIndex, insideMethod);
                                                         openBrace = true;
                                                         addSemicolon = false;
                                                     }
@@ -744,14 +744,14 @@ sealed partial class _g4383
                                                     }
                                                     else
                                                     {
-                                                        _g4505(ref line, lines, ref currentIndex);
+                                                        SplitDeclarationList(ref line, lines, ref currentIndex);
                                                     }
                                                 }
                                                 if(!lineDone)
                                                 {
                                                     int handlerIndex;
-                                                    while((handlerIndex = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3230, 0, true)) > -1 && _g4482(ref line, _g3229._g3230, handlerIndex)) { }
-                                                    while((handlerIndex = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3334, 0, true)) > -1 && _g4482(ref line, _g3229._g3334, handlerIndex)) { }
+                                                    while((handlerIndex = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3230, 0, true)) > -1 && GetAssignment(ref line, _g3229._g3230, handlerIndex)) { }
+                                                    while((handlerIndex = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3334, 0, true)) > -1 && GetAssignment(ref line, _g3229._g3334, handlerIndex)) { }
                                                     state._g4418._g3792(ref line);
                                                     if(state._g4409)
                                                     {
@@ -783,15 +783,15 @@ sealed partial class _g4383
                                         {
                                             if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
                                             {
-                                                _g4477(ref line);
-                                                if(line.IndexOf('{') > -1) { Copyright_LorriVik_g4481(ref line, isStatement); }
+                                                CorrectNewLines(ref line);
+                                                if(line.IndexOf('{') > -1) { AddMissingSemicolonsAndBlockBraces(ref line, isStatement); }
                                                 if(line.IndexOf('0') > -1) // performance
                                                 {
                                                     Copyright_LorriVik_g541._g553(ref line);
-                                                    _g4500(ref line);
+                                                    ConvertLargeHexLiterals(ref line);
                                                 }
-                                                _g4493(ref line);
-                                                _g4443(ref line);
+                                                ConvertIntegerDivision(ref line);
+                                                ConvertLogicalOperators(ref line);
                                             }
                                             _g3647._g780(ref line, isStatement);
                                             _g3470._g3498(ref line);
@@ -811,12 +811,12 @@ sealed partial class _g4383
                                                 }
                                                 _g3470._g3507(ref line, kind, isStatement);
                                                 _g3088._g3097(ref line, false);
-                                                if(line.IndexOf('{') > -1) { _g4479(ref line); }
+                                                if(line.IndexOf('{') > -1) { Function_ConvertObjectInitializerAfterObjectCreation(ref line); }
                                                 if(kind == _g3567.Other) { _g4309._g4350(ref line, lines, lineIndex); }
-                                                _g4452(line);
-                                                if(extraChecks) { Copyright_LorriVik_g4451(line); }
-                                                if(line.IndexOf('(') > -1) { _g4467(ref line); }
-                                                if(line.IndexOf('(') > -1) { _g4445(ref line); }
+                                                WarnIfUsingMicrosoftVisualBasic(line);
+                                                if(extraChecks) { WarnIfUsingVisualBasicRuntime(line); }
+                                                if(line.IndexOf('(') > -1) { ConvertMidStatement(ref line); }
+                                                if(line.IndexOf('(') > -1) { ConvertResourceManagerConstructor(ref line); }
                                                 if(line.IndexOf('.') > -1 && line.Length > "Assembly.GetManifestResourceNames".Length && _g3115._g3164(line, "Assembly.GetManifestResourceNames", 0, true) > -1)
                                                 {
                                                     _g2175._g2198(_g394.DifferentFormatsForEmbeddedResourceNames);
@@ -835,11 +835,11 @@ sealed partial class _g4383
                                                 if(line.IndexOf('(') > -1) { _g564._g579(ref line); }
                                                 if(line.IndexOf('.') > -1)
                                                 {
-                                                    _g4478(ref line);
+                                                    ConvertKeywordInvocations(ref line);
                                                     if(line.IndexOf('(') > -1) { _g3834._g3835._g3857(ref line, isStatement, currentMethod); }
                                                     _g3834._g3835.Copyright_LorriVik_g3836(ref line, isStatement, currentMethod);
                                                 }
-                                                Copyright_LorriVik_g4471(ref line);
+                                                ConvertTypeOfExpressions(ref line);
                                                 if(line.IndexOf('.') > -1)
                                                 {
                                                     _g3834._g3835._g3858(ref line, isStatement, currentMethod);
@@ -868,7 +868,7 @@ sealed partial class _g4383
                                     {
                                         Copyright_LorriVik_g541._g544(ref line);
                                         string methodName = _g4183._g3835._g2363();
-                                        if(line.IndexOf('=') > -1) { _g4444(ref line); } // performance
+                                        if(line.IndexOf('=') > -1) { ConvertEqualsNot(ref line); } // performance
                                         _g4564._g3835._g4303(ref line, state, methodName, output, lines, lineIndex, isStatement);
                                         _g4564._g3835._g4304(ref line, state, methodName, output, lines, lineIndex, isStatement);
                                         if(line.IndexOf('.') > -1)
@@ -892,21 +892,21 @@ sealed partial class _g4383
                                         }
                                         if(hasCondition)
                                         {
-                                            _g4468(ref line);
+                                            ConvertParenthesizedCondition(ref line);
                                         }
-                                        if(line.IndexOf(':') > -1) { _g4448(ref line); }
-                                        if(line.IndexOf('_') > -1) { _g4497(ref line); }
+                                        if(line.IndexOf(':') > -1) { ConvertNamedArguments(ref line); }
+                                        if(line.IndexOf('_') > -1) { ConvertOperatorMethodCalls(ref line); }
                                         if(_g3115.Copyright_LorriVik_g3166(line, "Like", 0, true) > -1) { _g2175._g2198(_g394.LikeOperator); }
                                         line = _g3115._g3160(line, "GoTo", "goto", false, true);
                                         if(line.IndexOf('.') > -1) { _g4675.Copyright_LorriVik_g4681(ref line, state._g4418._g3760); }
-                                        _g4489(ref line);
-                                        if(line.IndexOf('/') > -1) { _g4490(ref line, isStatement); }
-                                        _g4492(ref line);
+                                        Function_InjectNamespacesIntoLine(ref line);
+                                        if(line.IndexOf('/') > -1) { Function_ConvertShortHandInitializationToCSDefinitiveAssignment(ref line, isStatement); }
+                                        ConvertAwaitKeyword(ref line);
                                         if(line.IndexOf('.') > -1) { line = _g3115._g3160(line, "Date.", "System.Convert.DateTime.", false, false); }
-                                        if(Copyright_LorriVik_g636._g645) { _g4485(ref line); }
-                                        if(line.IndexOf('{') > -1) { _g4480(ref line, lines, ref currentIndex, state._g4404, fieldType); }
-                                        if(line.IndexOf('(') > -1) { _g4499(ref line); }
-                                        if(line.IndexOf('.') > -1) { _g4439(ref line); }
+                                        if(Copyright_LorriVik_g636._g645) { Function_NormalizeStringComparisons(ref line); }
+                                        if(line.IndexOf('{') > -1) { Function_ConvertVbObjectInitializerwithListsAfterNew(ref line, lines, ref currentIndex, state._g4404, fieldType); }
+                                        if(line.IndexOf('(') > -1) { ConvertIndexerCalls(ref line); }
+                                        if(line.IndexOf('.') > -1) { ConvertSpecialMembers(ref line); }
                                     }
                                     if(kind == _g3567.Other && !isNested)
                                     {
@@ -915,10 +915,10 @@ sealed partial class _g4383
                                             _g4564._g3835._g4585();
                                         }
                                     }
-                                    _g4503(ref line, state.Copyright_LorriVik_g4386);
+                                    ApplyImportAliases(ref line, state.Copyright_LorriVik_g4386);
                                     if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
                                     {
-                                        _g4498(ref line);
+                                        ConvertIfOperator(ref line);
                                         if(line.IndexOf('(') > -1 && _g825._g835(line, "typeof") > -1)
                                         {
                                             line = _g3115._g3160(line, "typeof(System.Void)", "typeof(void)", true, true);
@@ -945,7 +945,7 @@ sealed partial class _g4383
                 }
             }
             if(addSemicolon && !_g825._g832(line, ';')) { line = line.TrimEnd(new char[]{}) + ";"; }
-            if(checkXmlComment || checkXmlCommentInMember) { _g4502(output, state._g4423); }
+            if(checkXmlComment || checkXmlCommentInMember) { AppendCaseBreak(output, state._g4423); }
             if(closeBracket)
             {
                 Copyright_LorriVik_g3441.Copyright_LorriVik_g3456(line, output);
@@ -957,7 +957,7 @@ sealed partial class _g4383
             }
             if(assignmentComment.Length > 0)
             {
-                foreach(String commentLine in _g4465(assignmentComment))
+                foreach(String commentLine in GetArrayLiterals(assignmentComment))
                 {
                     output.Append("\r\n" + _g3115.Copyright_LorriVik_g3136(line) + commentLine);
                 }
@@ -1022,13 +1022,13 @@ sealed partial class _g4383
                 if(state._g4408 || state._g4412)
                 {
                     bool typeLineDone;
-                    Copyright_LorriVik_g4461(output, lines, ref lineIndex, state, out typeLineDone);
+                    HandleNamespaceLevelStatements(output, lines, ref lineIndex, state, out typeLineDone);
                     if(typeLineDone) { continue; }
                 }
-                _g4475(output, state);
+                InsertStaticLocals(output, state);
                 if(endsType)
                 {
-                    _g4457(line, output, ref comment);
+                    ProcessClassKeyword(line, output, ref comment);
                 }
                 output.Append("\r\n" + _g3115.Copyright_LorriVik_g3136(line) + "}");
                 if(comment.Length > 0) { output.Append(" " + _g299.Copyright_LorriVik_g301 + comment); }
@@ -1038,7 +1038,7 @@ sealed partial class _g4383
             else if(endsNestedType)
             {
                 bool nestedDone;
-                _g4458(state, ref line, output, lines, lineIndex, ref comment, out nestedDone);
+                ProcessEndClass(state, ref line, output, lines, lineIndex, ref comment, out nestedDone);
             }
             else if(endsMember)
             {
@@ -1055,7 +1055,7 @@ sealed partial class _g4383
                 if(state._g4404) { output.Append("\r\n}"); } // end namespace
                 if(_g83._g87 && state._g4387 > -1)
                 {
-                    _g4475(output, state);
+                    InsertStaticLocals(output, state);
                     if(_g4564._g3835._g4613("").Count > 0)
                     {
                         if(_g4564._g3835._g4588 == 0)
