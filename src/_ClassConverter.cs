@@ -1,7 +1,7 @@
 internal static class VariableDeclarationConverter
 {
 	// Converts a local variable or constant declaration.
-	public static void ConvertLocalDeclaration(ref string statement, ConversionResult result, out string name, out string typeName, System.Collections.Generic.List<string> linesOfCodeRef, int lineIndex, bool handleUnusedVariable, bool isInsideBlock)
+	public static void ConvertLocalDeclaration(ref string statement, _g4383 result, out string name, out string typeName, System.Collections.Generic.List<string> linesOfCodeRef, int lineIndex, bool handleUnusedVariable, bool isInsideBlock)
 	{
 		typeName = "";
 		name = VariableHelper.GetVariableName(statement);
@@ -268,13 +268,13 @@ internal static class VariableDeclarationConverter
 		if (isConstant)
 		{
 			statement = CodeText.ReplaceCode(statement, Keywords.Const + " ", "const " + varTypeEnum + " ", false, true);
-			Symbols.Current.AddLocal(name, result.CurrentScope.Name, varTypeEnum, "", "", false, true, false, false, false);
+			Symbols.Current.AddLocal(name, result._g4417.Depth, varTypeEnum, "", "", false, true, false, false, false);
 			return;
 		}
 
 		string varTypeName2 = varTypeEnum + arrayType + typeName;
 		statement = CodeText.ReplaceCode(statement, "Dim", varTypeName2, false, true);
-		Symbols.Current.AddLocal(name, result.CurrentScope.Name, rightTypeEnum, varTypeName, rightString, false, false, false, false, false);
+		Symbols.Current.AddLocal(name, result._g4417.Depth, rightTypeEnum, varTypeName, rightString, false, false, false, false, false);
 
 		if (appendAssignment)
 			statement += assignmentWord;
@@ -335,7 +335,7 @@ internal static class VariableDeclarationConverter
 
 
 	// Converts a member variable or constant declaration (also Shared, ReadOnly, Shadows and WithEvents members).
-	public static void ConvertMemberDeclaration(string accessModifier, ref string statement, ConversionResult result, bool isInStructure, bool isInModule, out string name, string containingTypeName, bool registerMember, out string typeName, out bool isWithEvents, System.Collections.Generic.List<string> linesOfCodeRef, int lineIndex, ConverterLines converterLines)
+	public static void ConvertMemberDeclaration(string accessModifier, ref string statement, _g4383 result, bool isInStructure, bool isInModule, out string name, string containingTypeName, bool registerMember, out string typeName, out bool isWithEvents, System.Collections.Generic.List<string> linesOfCodeRef, int lineIndex, ConverterLines converterLines)
 	{
 		typeName = "";
 		isWithEvents = false;
@@ -651,7 +651,7 @@ internal static class VariableDeclarationConverter
 		}
 	}
 
-	private static void ProcessAssignment(ref string statement, bool isMemberDeclaration, string name, ConversionResult result, bool isConstant, ref bool canConvertStatement, ref int assignmentIndex, ref bool hasInitializer, ref bool convertedLine, ref bool appendAssignment, ref string assignmentWord, ref string typeName, ref int asPosition, ref int valuePos, ref string typeToken, ref string dimSplit, ref string firstWord, ref string secondWord, ref string arrayType)
+	private static void ProcessAssignment(ref string statement, bool isMemberDeclaration, string name, _g4383 result, bool isConstant, ref bool canConvertStatement, ref int assignmentIndex, ref bool hasInitializer, ref bool convertedLine, ref bool appendAssignment, ref string assignmentWord, ref string typeName, ref int asPosition, ref int valuePos, ref string typeToken, ref string dimSplit, ref string firstWord, ref string secondWord, ref string arrayType)
 	{
 		var isObjectInitializer = false;
 
@@ -697,7 +697,7 @@ internal static class VariableDeclarationConverter
 													var value = i.Substring(equalsIndex + 1).Trim();
 
 													if (propertyName.Length > 0 && value.Length > 0 && TypeInference.TryInferType(value, out var convertedValueType, out var convertedValueStr, out var typeInParenth, false, false))
-														Symbols.Current.AddLocal(name + "." + propertyName, result.CurrentScope.Name, convertedValueType, convertedValueStr, typeInParenth, false, false, false, false, false);
+														Symbols.Current.AddLocal(name + "." + propertyName, result._g4417.Depth, convertedValueType, convertedValueStr, typeInParenth, false, false, false, false, false);
 												}
 											}
 										}

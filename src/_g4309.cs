@@ -1048,7 +1048,7 @@ internal static class _g4309
             string typeArguments;
             string typeSuffix;
             _g2490._g2528(typeName, out baseType, out typeArguments, out typeSuffix);
-            _g4564._g3835._g4627(variable, context._g4417.Copyright_LorriVik_g3066, baseType, typeArguments, typeSuffix, false, false, true, false, false);
+            _g4564._g3835._g4627(variable, context._g4417.Depth, baseType, typeArguments, typeSuffix, false, false, true, false, false);
             return;
         }
         if (!_g3115._g3143(line, variableEnd, "In ", true, true))
@@ -1064,7 +1064,7 @@ internal static class _g4309
         string elementSuffix;
         if (_g4564._g3835._g4644(source, out elementType, out elementArguments, out elementSuffix))
         {
-            _g4564._g3835._g4627(variable, context._g4417.Copyright_LorriVik_g3066, elementType, elementArguments, elementSuffix, false, false, true, false, false);
+            _g4564._g3835._g4627(variable, context._g4417.Depth, elementType, elementArguments, elementSuffix, false, false, true, false, false);
             return;
         }
         string sourceType;

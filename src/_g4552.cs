@@ -555,9 +555,9 @@ internal sealed partial class _g4383
 								int start = _g825._g838(line, target, index);
 								int end = closeIndex + 1;
 
-								var term = new Copyright_LorriVik_g3916(_g2770._g2837(_g352.Char), "", "");
+								var term = new TypeConversionAdjuster(_g2770._g2837(_g352.Char), "", "");
 
-								term._g3954(ref line, ref start, ref end);
+								term.AdjustAssignment(ref line, ref start, ref end);
 
 								index = _g825._g835(line, ".Chars", start + target.Length);
 								openIndex = line.IndexOf('(', index);
@@ -794,7 +794,7 @@ internal sealed partial class _g4383
 				{
 					string target = aliases[alias];
 
-					Copyright_LorriVik_g3441._g3445(ref target);
+					StatementConversion.ConvertOperators(ref target);
 
 					line = _g3115._g3160(line, target, alias, true, true);
 
@@ -834,7 +834,7 @@ internal sealed partial class _g4383
 		{
 			if (_g3115._g3143(line, 0, _g3229._g3333, true, true))
 			{
-				int splitIndex = Copyright_LorriVik_g3441._g3444(line);
+				int splitIndex = StatementConversion.IndexOfTopLevelComma(line);
 				if (splitIndex > 0)
 				{
 					string rest = line.Substring(splitIndex + 1).Trim();
@@ -848,7 +848,7 @@ internal sealed partial class _g4383
 			}
 			else if (_g3115._g3143(line, 0, _g3229._g3332, true, true))
 			{
-				int splitIndex = Copyright_LorriVik_g3441._g3444(line);
+				int splitIndex = StatementConversion.IndexOfTopLevelComma(line);
 				if (splitIndex > 0)
 				{
 					string rest = line.Substring(splitIndex + 1).Trim();

@@ -868,7 +868,7 @@ internal static class CleanupPass
 	
 					if (_g3115._g3143(line, 0, '#', true))
 					{
-						_g612._g613(ref line);
+						VBConversion_ControlStructures.Replace_Compiler_Constants(ref line);
 						if (line.Length == 0)
 						{
 							continue;

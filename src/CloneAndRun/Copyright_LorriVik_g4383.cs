@@ -8,7 +8,7 @@ internal sealed partial class _g4383
     {
         handled = false;
 
-        state._g4417._g3067();
+        state._g4417.Reset();
 
         bool isAutomaticProperty = memberKind == _g3567.AutomaticProperty;
         string initializeStr = "";
@@ -74,7 +74,7 @@ internal sealed partial class _g4383
                 {
                     string tempStr = line + initializeStr;
                     string className;
-                    if (Copyright_LorriVik_g3441.Copyright_LorriVik_g3446(ref tempStr, false, out className))
+                    if (StatementConversion.ExtractFieldInitializer(ref tempStr, false, out className))
                     {
                         initializeStr = "";
                     }
@@ -160,7 +160,7 @@ internal sealed partial class _g4383
             if (state._g4418._g372 && !Copyright_LorriVik_g3671._g3697(lines, _g3229.Copyright_LorriVik_g3356, Scope.Local, lineIndex, false, true, out _, ""))
             {
                 state._g4419 = true;
-                state._g4420 = new _g3433();
+                state._g4420 = new ConditionalBlockTracker();
             }
         }
 
@@ -305,7 +305,7 @@ internal sealed partial class _g4383
             }
 
             string superType = _g3115._g3158(line.Trim(), _g3229._g3299 + " ", "", false, true);
-            Copyright_LorriVik_g3441._g3445(ref superType);
+            StatementConversion.ConvertOperators(ref superType);
             string superString = " : " + superType;
 
             if (lineIndex > 0 && _g3115._g3143(lines[lineIndex - 1], 0, '#', true))
@@ -359,7 +359,7 @@ internal sealed partial class _g4383
             }
 
             string inheritedInterfaces = _g3115._g3158(line.Trim(), _g3229._g3299 + " ", "", false, true);
-            Copyright_LorriVik_g3441._g3445(ref inheritedInterfaces);
+            StatementConversion.ConvertOperators(ref inheritedInterfaces);
 
             if (_g4183._g3835._g2355 > 0)
             {
@@ -412,7 +412,7 @@ internal sealed partial class _g4383
             }
 
             string inheritedInterfaces = _g3115._g3158(line.Trim(), _g3229.Copyright_LorriVik_g3296 + " ", "", false, true);
-            Copyright_LorriVik_g3441._g3445(ref inheritedInterfaces);
+            StatementConversion.ConvertOperators(ref inheritedInterfaces);
 
             if (_g4183._g3835._g2355 > 0)
             {
@@ -643,7 +643,7 @@ internal sealed partial class _g4383
     {
         handled = false;
 
-        Copyright_LorriVik_g3441._g3443(originalLine, ref line, out string wrapResult);
+        StatementConversion.SplitAtFirstComma(originalLine, ref line, out string wrapResult);
 
         if (wrapResult.Length > 0)
         {
@@ -651,7 +651,7 @@ internal sealed partial class _g4383
             lines.Insert(lineIndex, wrapResult);
         }
 
-        Copyright_LorriVik_g631._g633(originalLine, ref line, state, _g4183._g3835.Copyright_LorriVik_g2356 == _g353.DotNetStructType, _g4183._g3835._g804, out declaredName, _g4183._g3835._g2363(), false, out string typeParameterConstraints, out bool foundGenericConstraint, lines, lineIndex, context);
+        VariableDeclarationConverter.ConvertMemberDeclaration(originalLine, ref line, state, _g4183._g3835.Copyright_LorriVik_g2356 == _g353.DotNetStructType, _g4183._g3835._g804, out declaredName, _g4183._g3835._g2363(), false, out string typeParameterConstraints, out bool foundGenericConstraint, lines, lineIndex, context);
 
         if (foundGenericConstraint)
         {

@@ -43,8 +43,8 @@ internal sealed partial class _g4383
 	internal bool _g4403;
 	// inside the namespace block added for the root namespace
 	internal bool _g4404;
-	// Static locals moved to the type, written before the method (InsertStaticLocals)
-	internal List<VariableDeclaration> _g4405 = new List<VariableDeclaration>();
+	// Static locals moved to the type, each with its #if condition, written before the method (InsertStaticLocals)
+	internal List<ConditionalLine> _g4405 = new List<ConditionalLine>();
 	// using directives the converted code needs
 	internal UsingCollector Copyright_LorriVik_g4406 = new UsingCollector();
 	// On Error GoTo of the current method

@@ -243,7 +243,7 @@ internal static class _g3569
                     bool firstOrLast;
                     string secondIdentifier, identifierCorrection;
                     bool isDoubleQuoted;
-                    Copyright_LorriVik_g3441._g3442(ref line, out firstOrLast, out secondIdentifier, aliases, out identifierCorrection, out isDoubleQuoted, ref isUsingNeeded);
+                    StatementConversion.ProcessImports(ref line, out firstOrLast, out secondIdentifier, aliases, out identifierCorrection, out isDoubleQuoted, ref isUsingNeeded);
                 }
             }
 
@@ -285,7 +285,7 @@ internal static class _g3569
 
                     _g3647._g3670(ref plainCode);
 
-                    Copyright_LorriVik_g3441._g3457(ref plainCode, aliases);
+                    StatementConversion.ReplaceAliases(ref plainCode, aliases);
 
                     string trimStartPlainCode = plainCode.Trim();
 
@@ -1341,7 +1341,7 @@ internal static class _g3569
                                 string fullyQualifiedClassName;
                                 if (eventHandler.Length > 0)
                                 {
-                                    Copyright_LorriVik_g3441._g3445(ref eventHandler);
+                                    StatementConversion.ConvertOperators(ref eventHandler);
                                     fullyQualifiedClassName = _g4564._g3835._g4649(eventHandler);
                                 }
                                 else
@@ -1386,7 +1386,7 @@ internal static class _g3569
 
                                         do
                                         {
-                                            Copyright_LorriVik_g3441._g3443(methodAttribute, ref plainCSharpCodeToProcess, out plainCSharpSubCodeToProcess);
+                                            StatementConversion.SplitAtFirstComma(methodAttribute, ref plainCSharpCodeToProcess, out plainCSharpSubCodeToProcess);
                                             _g4270 lastLevel = _g4564._g3835.Copyright_LorriVik_g2421;
                                             if (lastLevel != null)
                                             {
@@ -1412,7 +1412,7 @@ internal static class _g3569
 
                                         do
                                         {
-                                            Copyright_LorriVik_g3441._g3443(methodAttribute, ref plainCSharpCodeToProcess, out plainCSharpSubCodeToProcess);
+                                            StatementConversion.SplitAtFirstComma(methodAttribute, ref plainCSharpCodeToProcess, out plainCSharpSubCodeToProcess);
                                             _g3088._g3100(_g3583(plainCSharpCodeToProcess));
                                             plainCSharpCodeToProcess = plainCSharpSubCodeToProcess;
                                             if (App.Copyright_LorriVik_g46)
@@ -1432,7 +1432,7 @@ internal static class _g3569
 
                                     do
                                     {
-                                        Copyright_LorriVik_g3441._g3443(methodAttribute, ref plainCSharpCodeToProcess, out plainCSharpSubCodeToProcess);
+                                        StatementConversion.SplitAtFirstComma(methodAttribute, ref plainCSharpCodeToProcess, out plainCSharpSubCodeToProcess);
 
                                         string currentNamespace = _g4183._g3835._g2363();
                                         bool deleteMethodIfFound = _g4183._g3835._g804; // we need this before we look for a match
@@ -1440,7 +1440,7 @@ internal static class _g3569
                                         string longDottedVariableName;
                                         string initExprText;
                                         bool isConst;
-                                        Copyright_LorriVik_g631._g633(methodAttribute, ref plainCSharpCodeToProcess, null, isStructure, deleteMethodIfFound, out longDottedVariableName,
+                                        VariableDeclarationConverter.ConvertMemberDeclaration(methodAttribute, ref plainCSharpCodeToProcess, null, isStructure, deleteMethodIfFound, out longDottedVariableName,
                                             currentNamespace, true, out initExprText, out isConst, plainCSharpCodeLines, lineCounter, preprocessorLines);
 
                                         if (deleteMethodIfFound && !isPublicStatement && longDottedVariableName.Length > 0)
@@ -1479,7 +1479,7 @@ internal static class _g3569
                                 bool isImportAlias;
 
                                 bool isUsingNeeded = false;
-                                Copyright_LorriVik_g3441._g3442(ref plainCode, out isCapitalReImports, out importPart, aliases, out firstIdentifier, out isImportAlias, ref isUsingNeeded);
+                                StatementConversion.ProcessImports(ref plainCode, out isCapitalReImports, out importPart, aliases, out firstIdentifier, out isImportAlias, ref isUsingNeeded);
                                 break;
                             }
 

@@ -406,7 +406,7 @@ internal static class Copyright_LorriVik_g3101
 										if (cs_CollectionExtender[consExtIndex]._g157._g378 == 0 && !cs_CollectionExtender[consExtIndex]._g157._g374)
 										{
 											bool onlyVariableAssignment;
-											Copyright_LorriVik_g3441._g3452(ref csFile, out onlyVariableAssignment, tempVar, searchStartIndex, false, false, cs_CollectionExtender[consExtIndex]._g157._g377 > 0 && cs_CollectionExtender[consExtIndex]._g157._g378 == 0);
+											StatementConversion.AddEmptyParentheses(ref csFile, out onlyVariableAssignment, tempVar, searchStartIndex, false, false, cs_CollectionExtender[consExtIndex]._g157._g377 > 0 && cs_CollectionExtender[consExtIndex]._g157._g378 == 0);
 										}
 
 										if (cs_CollectionExtender[consExtIndex]._g3087.IndexOf('.') == -1)

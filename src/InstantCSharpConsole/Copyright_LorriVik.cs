@@ -20,7 +20,7 @@ using System.Diagnostics;
 			popInterface = false;
 
 			Statement statement =
-				StatementParser.GetStatement(line, obj.insideBlock);
+				StatementParser.GetStatement(line, obj._g4413);
 			if (statement == Statement.None)
 			{
 				statementFound = false;
@@ -37,15 +37,15 @@ using System.Diagnostics;
 				case Statement.ExitProperty:
 				case Statement.ExitOperator:
 					{
-						int count = obj.methodStack.Count;
+						int count = obj.Copyright_LorriVik_g4416.Count;
 						if (count > 0
-							&& obj.methodStack.Peek().IsIterator)
+							&& obj.Copyright_LorriVik_g4416.Peek().IsIterator)
 						{//current Function/Operator being converted is an Iterator Function.
 							line = StringHelperClass.GetIndentation(line)
 								+ "yield break";
 						}
 						else
-							obj.methodHandler.AddInlineCleanupCode(ref line, obj);
+							obj._g4418._g3802(ref line, obj);
 						break;
 					}
 				case Statement.EndIf:
@@ -54,10 +54,10 @@ using System.Diagnostics;
 						line = StringHelperClass.GetIndentation(line) + "}";
 						lastBlockType = BlockType.IfBlock;
 
-						obj.conditionalCompilation.RemoveConditionalCompilationSymbols();
+						obj._g4417.Decrement();
 
-						if (obj.reinitializeVariables)
-							obj.reinitializationStack.Pop();
+						if (obj._g4419)
+							obj._g4420.ExitBlock();
 						break;
 					}
 				case Statement.Else:
@@ -67,11 +67,11 @@ using System.Diagnostics;
 						newLevel = true;
 						addSemicolon = false;
 
-						obj.conditionalCompilation.RemoveConditionalCompilationSymbols();
-						obj.conditionalCompilation.AddConditionalCompilationSymbols();
+						obj._g4417.Decrement();
+						obj._g4417.Increment();
 
-						if (obj.reinitializeVariables)
-							obj.reinitializationStack.Push(true);
+						if (obj._g4419)
+							obj._g4420.SwitchBranch(true);
 
 						break;
 					}
@@ -134,9 +134,9 @@ using System.Diagnostics;
 					{
 						popMethod = true;
 						addSemicolon = false;
-						if (obj.methodHandler.HasInlineCleanupCode)
+						if (obj._g4418._g374)
 						{
-							obj.methodHandler.AddRemainingInlineCleanupCode(output);
+							obj._g4418._g3799(output);
 						}
 
 						line = StringHelperClass.GetIndentation(line) + "}";
@@ -154,22 +154,22 @@ using System.Diagnostics;
 						{
 							line = "ignore";
 							obj.Copyright_LorriVik_g4401 = false;
-							obj.insideBlock = false;
+							obj._g4413 = false;
 
 							goToNextLine = true;
 							return;
 						}
-						else if (obj.methodHandler.HasLeftoverParameterInitialization)
+						else if (obj._g4418.Copyright_LorriVik_g3771)
 						{
-							obj.methodHandler.AddLeftoverParameterInitializationStatements(obj, output);
+							obj._g4418._g3814(obj, output);
 
-							obj.baseTypeList = "";
-							obj.classBodyPrefix = "";
+							obj._g4414 = "";
+							obj._g4415 = "";
 						}
 
 						if (Converter.ConvertingXaml
 							&& ClassContext.Current.ConstructorCount > 0
-							&& obj.methodHandler.IsConstructor
+							&& obj._g4418.IsConstructor
 							&& Converter.IsWPFOrWindowsStore(ClassContext.Current.BaseClassName)
 							&& TextSearch.IndexOfWord(output.ToString(), "InitializeComponent") == -1)
 						{
@@ -181,14 +181,14 @@ using System.Diagnostics;
 						if (statement == Statement.EndCustomEvent)
 							obj._g4409 = false;//end of custom event
 
-						if (obj.methodHandler.IsCustomEventBlock)
+						if (obj._g4418._g3765)
 						{
-							obj.methodHandler.InsertDelegateInvocationCode(line, lines, ref insertionIndex, false);
-							obj.insideBlock = false;
+							obj._g4418._g3800(line, lines, ref insertionIndex, false);
+							obj._g4413 = false;
 
-							if (!obj.methodHandler.ResolveStatements)
+							if (!obj._g4418._g3763)
 							{
-								obj.methodHandler = new MethodDeclarationConversionHandler();
+								obj._g4418 = new _g3728();
 								line = "ignore";
 								goToNextLine = true;
 
@@ -196,22 +196,22 @@ using System.Diagnostics;
 							}
 						}
 
-						if (obj.methodHandler.IsFunction && statement == Statement.EndFunction)
+						if (obj._g4418._g372 && statement == Statement.EndFunction)
 						{
 							bool assignmentAdded;
-							obj.methodHandler.AddIterationVariableAssignment(obj, line, output, out assignmentAdded);
+							obj._g4418._g3778(obj, line, output, out assignmentAdded);
 
 							if (assignmentAdded)
-								obj.reinitializeVariables = false;
+								obj._g4419 = false;
 						}
-						else if (obj.methodHandler.IsOperator && statement == Statement.EndOperator)
+						else if (obj._g4418._g3319 && statement == Statement.EndOperator)
 						{
 							bool assignmentAdded;
-							obj.methodHandler.AddIterationVariableAssignment(
+							obj._g4418._g3778(
 								obj, line, output, out assignmentAdded);
 
 							if (assignmentAdded)
-								obj.reinitializeVariables = false;
+								obj._g4419 = false;
 						}
 
 						break;
@@ -220,15 +220,15 @@ using System.Diagnostics;
 				case Statement.Set:
 					{
 						//set this, since we're at a new level
-						obj.insideBlock = true;
+						obj._g4413 = true;
 
-						obj.conditionalCompilation.ResetConditionalCompilationSymbols();
+						obj._g4417.Reset();
 
-						if (obj.methodHandler.IsCustomEventBlock)
-							obj.methodHandler.AddRemainingInlineCleanupCode(lines, ref insertionIndex);
+						if (obj._g4418._g3765)
+							obj._g4418._g3799(lines, ref insertionIndex);
 						else
-							obj._g4407.Initialize(lines, i, ref insertionIndex,
-								StringHelperClass.GetLine(lines, i + 1), obj.methodHandler.HasInlineCleanupCode);
+							obj._g4407._g3464(lines, i, ref insertionIndex,
+								StringHelperClass.GetLine(lines, i + 1), obj._g4418._g374);
 
 						if (statement == Statement.Get)
 						{
@@ -251,18 +251,18 @@ using System.Diagnostics;
 							addOpenBrace = true;
 							addSemicolon = false;
 
-							obj.methodHandler.AddProtectedItemModification(StringHelperClass.GetIndentation(line).Length);
-							if (obj.methodHandler.ExtraLine.Length > 0)
+							obj._g4418._g3777(StringHelperClass.GetIndentation(line).Length);
+							if (obj._g4418._g3755.Length > 0)
 							{
 								++insertionIndex;
-								lines.Insert(insertionIndex, Whitespace.Tab + obj.methodHandler.ExtraLine);
+								lines.Insert(insertionIndex, Whitespace.Tab + obj._g4418._g3755);
 							}
 
 							int resumeIndex;
 							if (!Lines.ContainsStatement(lines, VBKeywords.Resume, Scope.Local, i, false, true, out resumeIndex, ""))
 							{//add the code to reinitialize the variables only if the beginning of a function doesn't contain a Resume
-								obj.reinitializeVariables = true;
-								obj.reinitializationStack = new BoolStack();
+								obj._g4419 = true;
+								obj._g4420 = new ConditionalBlockTracker();
 							}
 						}
 						else if (statement == Statement.Set)
@@ -291,16 +291,16 @@ using System.Diagnostics;
 							addOpenBrace = true;
 							addSemicolon = false;
 
-							obj.methodHandler.AddSetterProtectedItemModification(StringHelperClass.GetIndentation(line).Length, Utils.GetAccessModifier(CurrentProperty.Header), propertyName);
+							obj._g4418.Copyright_LorriVik_g3776(StringHelperClass.GetIndentation(line).Length, Utils.GetAccessModifier(CurrentProperty.Header), propertyName);
 
 							ModuleContext.Current.AddVariable("value",
-								obj.conditionalCompilation.CurrentLevel, obj.methodHandler.PropertyType,
-								obj.methodHandler.PropertyTypeSuffix, obj.methodHandler.PropertyArrayRank,
+								obj._g4417.Depth, obj._g4418._g3760,
+								obj._g4418.Copyright_LorriVik_g3761, obj._g4418._g3762,
 								false, false, false, false, false);
 						}
 
 
-						if (obj.methodHandler.IsCustomEventBlock)
+						if (obj._g4418._g3765)
 						{
 							addOpenBrace = false;
 
@@ -321,17 +321,17 @@ using System.Diagnostics;
 						if (statement == Statement.EndGet)
 						{
 							bool assignmentAdded;
-							obj.methodHandler.AddGetterVariableAssignment(obj, line, output, out assignmentAdded);
+							obj._g4418._g3779(obj, line, output, out assignmentAdded);
 
 							if (assignmentAdded)
-								obj.reinitializeVariables = false;
+								obj._g4419 = false;
 						}
 						else if (statement == Statement.EndSet)
 						{
-							obj.methodHandler.AddParameterModifications();
+							obj._g4418._g3780();
 						}
 
-						if (obj.methodHandler.IsCustomEventBlock)
+						if (obj._g4418._g3765)
 						{
 							addOpenBrace = false;
 
@@ -359,20 +359,20 @@ using System.Diagnostics;
 
 						line = StringHelperClass.GetIndentation(line) + "}";
 
-						obj.conditionalCompilation.RemoveConditionalCompilationSymbols();
+						obj._g4417.Decrement();
 
-						if (obj.reinitializeVariables)
-							obj.reinitializationStack.Pop();
+						if (obj._g4419)
+							obj._g4420.ExitBlock();
 						else if (obj._g4400.Count > 0)
 						{//when an Exit Try (or other exit) line is in the TRY block, an extra item is pushed onto
 						 //the stack (to guarantee that next time something will be popped off the stack), since
 						 //the variable has no opportunity to be reset.  So that the stack doesn't become full
 						 //of wasted space during the run-time of the resulting converted code, we will now pop
 						 //off this extra item.
-							BlockInfo lastBlock = obj._g4400[obj._g4400.Count - 1];
-							if (lastBlock.HasExit && lastBlock.ExtraItemPushed)
+							LoopContext lastBlock = obj._g4400[obj._g4400.Count - 1];
+							if (lastBlock.HasCondition && lastBlock.ConditionValue)
 							{
-								obj.reinitializationStack.Pop();
+								obj._g4420.ExitBlock();
 							}
 						}
 
@@ -386,7 +386,7 @@ using System.Diagnostics;
 
 						line = StringHelperClass.GetIndentation(line) + "}";
 
-						obj.conditionalCompilation.RemoveConditionalCompilationSymbols();
+						obj._g4417.Decrement();
 
 						lastBlockType = BlockType.WhileBlock;
 
@@ -418,8 +418,8 @@ using System.Diagnostics;
 					}
 				case Statement.ExitSelect:
 					{
-						int count = obj.selectStack.Count;
-						if (count > 0 && obj.selectStack.Peek().ReturnsValue)
+						int count = obj._selectBlocks.Count;
+						if (count > 0 && obj._selectBlocks.Peek().ReturnsValue)
 						{//Select statement has a return value:
 							int nextLine = ExpressionHelperClass.FindNextStatementLine(lines, i + 1, true);
 							if (nextLine > -1)
@@ -496,28 +496,28 @@ using System.Diagnostics;
 
 						lastBlockType = BlockType.SelectBlock;
 
-						int count = obj.selectStack.Count;
+						int count = obj._selectBlocks.Count;
 						if (count > 0)
 						{//note that there won't always be something to pop off the stack (ex. if there is no code in the block (with Exit Selects also))
 
-							if (!obj.selectStack.Peek().ConvertedToIf)
+							if (!obj._selectBlocks.Peek().ConvertedToIf)
 							{
-								obj.conditionalCompilation.RemoveConditionalCompilationSymbols();
+								obj._g4417.Decrement();
 
-								if (obj.reinitializeVariables)
-									obj.reinitializationStack.Pop();
+								if (obj._g4419)
+									obj._g4420.ExitBlock();
 							}
 
-							if (!obj.selectStack.Peek().ReturnsValue)
+							if (!obj._selectBlocks.Peek().ReturnsValue)
 							{
-								if (!obj.selectStack.Peek().ConvertedToIf)
+								if (!obj._selectBlocks.Peek().ConvertedToIf)
 									selectBlockClosed = true;
 
-								if (obj.selectStack.Peek().StartsNewLevel)
+								if (obj._selectBlocks.Peek().StartsNewLevel)
 									newLevel = true;
 							}
 
-							obj.selectStack.Pop();
+							obj._selectBlocks.Pop();
 						}
 						break;
 					}
@@ -527,7 +527,7 @@ using System.Diagnostics;
 
 						line = StringHelperClass.GetIndentation(line) + "}";
 
-						obj.conditionalCompilation.RemoveConditionalCompilationSymbols();
+						obj._g4417.Decrement();
 
 						lastBlockType = BlockType.UsingBlock;
 
@@ -535,9 +535,9 @@ using System.Diagnostics;
 					}
 				case Statement.EndWith:
 					{
-						if (obj.withStack.Count > 0)
+						if (obj.Copyright_LorriVik_g4421.Count > 0)
 						{
-							obj.withStack.Pop();
+							obj.Copyright_LorriVik_g4421.Pop();
 						}
 						line = "ignore";
 						goToNextLine = true;
@@ -558,14 +558,14 @@ using System.Diagnostics;
 						addSemicolon = false;
 
 						//set this, since we're at a new level
-						obj.insideBlock = true;
+						obj._g4413 = true;
 
-						obj.conditionalCompilation.AddConditionalCompilationSymbols();
+						obj._g4417.Increment();
 
-						if (obj.reinitializeVariables)
-							obj.reinitializationStack.PushLevel(false);
+						if (obj._g4419)
+							obj._g4420.EnterBlock(false);
 
-						obj._g4400.Add(new BlockInfo(
+						obj._g4400.Add(new LoopContext(
 							BlockType.TryBlock));
 						break;
 					}
@@ -577,11 +577,11 @@ using System.Diagnostics;
 						addSemicolon = false;
 
 						if (obj._g4400.Count > 0)
-							obj._g4400[obj._g4400.Count - 1].SetTryWasDetected(obj.reinitializeVariables);
-						obj.reinitializeVariables = false;
+							obj._g4400[obj._g4400.Count - 1].SetCondition(obj._g4419);
+						obj._g4419 = false;
 
-						obj.conditionalCompilation.RemoveConditionalCompilationSymbols();
-						obj.conditionalCompilation.AddConditionalCompilationSymbols();
+						obj._g4417.Decrement();
+						obj._g4417.Increment();
 
 						break;
 					}
@@ -598,7 +598,7 @@ using System.Diagnostics;
 			ClassContext.Current.InStructure = false;
 
 			lineReplaced = false;
-			string indentation = StringHelperClass.GetIndentation(obj.classHeader);
+			string indentation = StringHelperClass.GetIndentation(obj._g4423);
 
 			if (obj.Copyright_LorriVik_g4396.Length > 0)
 			{
@@ -606,19 +606,19 @@ using System.Diagnostics;
 				obj.Copyright_LorriVik_g4396 = "";
 			}
 
-			if (obj.baseTypeList.Length > 0)
+			if (obj._g4414.Length > 0)
 			{
-				obj.baseTypeList = " " + Symbols.Colon
-					+ obj.baseTypeList;
-				output.Append(obj.baseTypeList);
-				obj.baseTypeList = "";
+				obj._g4414 = " " + _g299.Copyright_LorriVik_g301
+					+ obj._g4414;
+				output.Append(obj._g4414);
+				obj._g4414 = "";
 			}
 			output.Append("\r\n" + indentation + "{");
-			output.Append(obj.classBodyPrefix);
-			obj.classBodyPrefix = "";
+			output.Append(obj._g4415);
+			obj._g4415 = "";
 
 			bool connectToModule = ModuleContext.Current.ConnectStructureToModule
-				&& !ModuleContext.Current.IsModule && !IsAbstractClassInModule();
+				&& !ModuleContext.Current.IsModule && !_g4429();
 			if (connectToModule)
 			{
 				output.Append("\r\n" + indentation + Whitespace.Tab
@@ -626,7 +626,7 @@ using System.Diagnostics;
 				output.Append("\r\n");
 			}
 
-			if (!IsAbstractClassInModule())
+			if (!_g4429())
 			{
 				if (!ModuleContext.Current.HasDefaultProperty
 					&& ModuleContext.Current.NeedsInitializeComponent
@@ -638,7 +638,7 @@ using System.Diagnostics;
 						+ Whitespace.Tab + "{";
 					if (ModuleContext.Current.ConnectStructureToModule)
 					{
-						AddInstanceDataInitialization(ref constructor, indentation);
+						_g4428(ref constructor, indentation);
 						constructor += "\r\n";
 					}
 					constructor = constructor + "\r\n" + indentation + Whitespace.Tab
@@ -653,7 +653,7 @@ using System.Diagnostics;
 				else if (ModuleContext.Current.ConnectStructureToModule && ModuleContext.Current.ConstructorCount == 0)
 				{
 					string constructor = indentation + Whitespace.Tab + "public " + ClassContext.Current.GetClassName() + "()\r\n" + indentation + Whitespace.Tab + "{";
-					AddInstanceDataInitialization(ref constructor, indentation);
+					_g4428(ref constructor, indentation);
 					constructor = constructor + "\r\n" + indentation + Whitespace.Tab + "} //PrineFenFlag_" + Markers.Separator + ClassContext.Current.LineNumber + "\r\n";
 					output.Append("\r\n" + constructor);
 

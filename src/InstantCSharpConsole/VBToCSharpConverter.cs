@@ -221,10 +221,10 @@ internal sealed partial class _g4383
 		{
 			variableName = line.Substring(nameStart).Trim();
 			bool found = false;
-			for (int index = 0; index < converter.CurrentMethod.Variables.Count; index++)
+			for (int index = 0; index < converter._g4418.Copyright_LorriVik_g3756.Count; index++)
 			{
 				string foundType, foundArraySuffix, foundTypeSuffix;
-				if (converter.CurrentMethod.Variables[index].TryGetType(variableName, out foundType, out foundArraySuffix, out foundTypeSuffix))
+				if (converter._g4418.Copyright_LorriVik_g3756[index].TryTranslate(variableName, out foundType, out foundArraySuffix, out foundTypeSuffix))
 				{
 					typeName = foundType;
 					arraySuffix = foundArraySuffix;
@@ -242,7 +242,7 @@ internal sealed partial class _g4383
 		if (variableName.Length > 0)
 		{
 			catchClause = "catch (" + typeName + arraySuffix + typeSuffix + " " + variableName + ")";
-			MethodContext.Current.AddLocalVariable(variableName, converter.CurrentBlock.Level, typeName, arraySuffix, typeSuffix, false, false, false, false, false);
+			MethodContext.Current.AddLocalVariable(variableName, converter._g4417.Depth, typeName, arraySuffix, typeSuffix, false, false, false, false, false);
 		}
 		else
 		{
@@ -652,7 +652,7 @@ internal sealed partial class _g4383
 			{
 				declarations = "\r\n" + declarations;
 			}
-			declarations += StaticLocalVariable.BuildDeclarations(converter._g4405);
+			declarations += ConditionalLine.Join(converter._g4405);
 			code.Insert(converter._g4387, declarations + "\r\n");
 			converter._g4405.Clear();
 		}

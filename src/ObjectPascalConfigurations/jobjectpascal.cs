@@ -58,7 +58,7 @@ internal sealed class MethodCallReplacement
 							if (_alwaysReplace)
 							{
 								bool change;
-								Copyright_LorriVik_g3441._g3452(ref text, out change, _newName, idx, _isStatic, true, true);
+								StatementConversion.AddEmptyParentheses(ref text, out change, _newName, idx, _isStatic, true, true);
 							}
 						}
 					}

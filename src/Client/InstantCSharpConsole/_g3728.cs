@@ -41,7 +41,7 @@ internal sealed class _g3728
 	private System.Collections.Generic.List<string> staticLocals = new System.Collections.Generic.List<string>();
 	public bool _g3765 {get; private set;}
 	private bool isIterator;
-	private Copyright_LorriVik_g3916 returnTypeInfo;
+	private TypeConversionAdjuster returnTypeInfo;
 	public bool Copyright_LorriVik_g3766 {get; private set;}
 	public bool _g3767 {get; private set;}
 	private bool isAsync;
@@ -180,20 +180,20 @@ internal sealed class _g3728
 				output.Append("\r\n" + indentation + _g3194._g3205 + "return " + tempReturnVariable + ";");
 				if (block._g4419)
 				{
-					block._g4420._g3438 = false;
+					block._g4420.IsActive = false;
 				}
 			}
 			tempReturnVariable = "";
 		}
 
-		if (block._g4419 && block._g4420._g3438)
+		if (block._g4419 && block._g4420.IsActive)
 		{
 			if (! isAsync || ! (_g3760 == "Task" || _g3760 == "System.Threading.Tasks.Task"))
 			{
 				_g2175._g2199(output, _g394.InsertedReturnStatement);
 				output.Append("\r\n" + indentation + _g3194._g3205 + "return " + defaultReturnValue + ";");
 				inserted = true;
-				block._g4420._g3438 = false;
+				block._g4420.IsActive = false;
 			}
 		}
 	}
@@ -239,9 +239,9 @@ internal sealed class _g3728
 			{
 				return "null";
 			}
-			else if (returnTypeInfo._g3937 != Copyright_LorriVik_g3917.Copyright_LorriVik_g3918)
+			else if (returnTypeInfo.IntrinsicType != Copyright_LorriVik_g3917.Copyright_LorriVik_g3918)
 			{
-				return _g1012._g1017(returnTypeInfo._g3937);
+				return _g1012._g1017(returnTypeInfo.IntrinsicType);
 			}
 			return _g1012._g1017(_g3760, Copyright_LorriVik_g3761, true);
 		}
@@ -600,7 +600,7 @@ internal sealed class _g3728
 			{
 				u++;
 				v = u;
-				if (string.Equals(_g599.Copyright_LorriVik_g601(after), variable, System.StringComparison.OrdinalIgnoreCase))
+				if (string.Equals(LoopConverter.GetForEachVariable(after), variable, System.StringComparison.OrdinalIgnoreCase))
 				{
 					r = false;
 				}
@@ -650,7 +650,7 @@ internal sealed class _g3728
 				if (returnTypeInfo != null)
 				{
 					string r = line.Substring(w + "return".Length).Trim();
-					if (returnTypeInfo._g3938(ref r, false))
+					if (returnTypeInfo.AdjustValue(ref r, false))
 					{
 						line = _g3115.Copyright_LorriVik_g3136(line) + "return " + r;
 					}
@@ -965,7 +965,7 @@ internal sealed class _g3728
 					{
 						declBlock = declBlock + "\r\n" + indentation + _g3194._g3205 + m._g158[x]._g385 + m._g158[x]._g3060 + m._g158[x]._g387 + " " + tempName + " = " + m._g158[x]._g4173 + ";";
 						_g3470._g3498(ref declBlock);
-						Copyright_LorriVik_g3441._g3445(ref declBlock);
+						StatementConversion.ConvertOperators(ref declBlock);
 					}
 					declArguments = declArguments + "ref " + tempName;
 				}
@@ -994,7 +994,7 @@ internal sealed class _g3728
 					copyStateTo(n, declParameters);
 					n.Copyright_LorriVik_g3806(ref overload, output, g, m._g158);
 				}
-				Copyright_LorriVik_g3441._g3445(ref overload);
+				StatementConversion.ConvertOperators(ref overload);
 
 				if (isInterfaceMember || isAbstract)
 				{
@@ -1016,7 +1016,7 @@ internal sealed class _g3728
 					{
 						if (declBlock.Length > 0)
 						{
-							Copyright_LorriVik_g3441._g3445(ref declBlock);
+							StatementConversion.ConvertOperators(ref declBlock);
 							output.Append(declBlock);
 						}
 
@@ -1083,7 +1083,7 @@ internal sealed class _g3728
 					copyStateTo(setter, declParameters);
 					setter.Copyright_LorriVik_g3806(ref overload, output, g, m._g158);
 				}
-				Copyright_LorriVik_g3441._g3445(ref overload);
+				StatementConversion.ConvertOperators(ref overload);
 
 				if (isInterfaceMember || isAbstract)
 				{
@@ -1098,7 +1098,7 @@ internal sealed class _g3728
 				{
 					if (declBlock.Length > 0)
 					{
-						Copyright_LorriVik_g3441._g3445(ref declBlock);
+						StatementConversion.ConvertOperators(ref declBlock);
 						output.Append(declBlock);
 					}
 
@@ -1141,7 +1141,7 @@ internal sealed class _g3728
 				line = _g3115.Copyright_LorriVik_g3136(line) + "return " + defaultReturnValue;
 				if (block._g4419)
 				{
-					block._g4420._g3438 = false;
+					block._g4420.IsActive = false;
 				}
 			}
 			else
@@ -1492,7 +1492,7 @@ internal sealed class _g3728
 			}
 
 			vbReturnType = returnType;
-			returnTypeInfo = new Copyright_LorriVik_g3916(_g3760, Copyright_LorriVik_g3761, _g3762);
+			returnTypeInfo = new TypeConversionAdjuster(_g3760, Copyright_LorriVik_g3761, _g3762);
 
 			if (_g374)
 			{
@@ -1769,7 +1769,7 @@ internal sealed class _g3728
 
 				initializer = initializer + ");";
 			}
-			Copyright_LorriVik_g3441._g3445(ref initializer);
+			StatementConversion.ConvertOperators(ref initializer);
 
 			initializer = initializer + "\r\n" + indentation + "}";
 

@@ -1237,7 +1237,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                 }
             }
 
-            if (equalsIndex > -1 && Copyright_LorriVik_g3441.Copyright_LorriVik_g3446(ref declaration, false, out string initializer))
+            if (equalsIndex > -1 && StatementConversion.ExtractFieldInitializer(ref declaration, false, out string initializer))
             {
                 _g4639(memberName + " = " + initializer, directive);
             }

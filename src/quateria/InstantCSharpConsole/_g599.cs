@@ -15,7 +15,7 @@ internal static class LoopConverter
         return variable;
     }
 
-    public static void ConvertForEach(ref string line, BlockConverter converter, System.Collections.Generic.List<string> lines, int lineIndex, System.Text.StringBuilder preLoopCode, out string parameterName, out bool parameterFlag)
+    public static void ConvertForEach(ref string line, _g4383 converter, System.Collections.Generic.List<string> lines, int lineIndex, System.Text.StringBuilder preLoopCode, out string parameterName, out bool parameterFlag)
     {
         parameterName = "";
         parameterFlag = false;
@@ -51,7 +51,7 @@ internal static class LoopConverter
                 line = line.Remove(asPosition - 1, 2 + Keywords.As.Length + typeName.Length); // + 1 means also remove the preceding space, otherwise the For Each wouldn't be recognized further below.
                 typeName = TypeNameConverter.ConvertTypeName(typeName);
                 inPosition = StringUtilities.IndexOfWholeWord(line, Keywords.In, forEachPosition, true); // This value has to be refreshed after part of the string was removed above.
-                ConversionState.Variables.AddVariable(loopVariable, converter.CurrentMethod.Index, typeName, typeArguments, arraySuffix, true, false, false, false, false);
+                ConversionState.Variables.AddVariable(loopVariable, converter._g4417.Depth, typeName, typeArguments, arraySuffix, true, false, false, false, false);
                 CopyLoopVariableIfAssigned(line, lines, lineIndex, loopVariable, typeName, typeArguments, arraySuffix);
             }
             else
@@ -62,7 +62,7 @@ internal static class LoopConverter
                     {
                         converter.CurrentSignature.Parameters[parameterIndex].GetTypeParts(out typeName, out parameterFlag, out typeArguments, out arraySuffix);
                         parameterName = loopVariable;
-                        ConversionState.Variables.AddVariable(loopVariable + WithinLoopSuffix, converter.CurrentMethod.Index, typeName, typeArguments, arraySuffix, true, false, false, false, false);
+                        ConversionState.Variables.AddVariable(loopVariable + WithinLoopSuffix, converter._g4417.Depth, typeName, typeArguments, arraySuffix, true, false, false, false, false);
                         break;
                     }
                 }
@@ -155,7 +155,7 @@ internal static class LoopConverter
                     }
                     if (elementType.Length > 0)
                     {
-                        ConversionState.Variables.AddVariable(loopVariable, converter.CurrentMethod.Index, elementType, elementTypeArguments, elementArraySuffix, true, false, false, false, false);
+                        ConversionState.Variables.AddVariable(loopVariable, converter._g4417.Depth, elementType, elementTypeArguments, elementArraySuffix, true, false, false, false, false);
                     }
                 }
             }
@@ -214,7 +214,7 @@ internal static class LoopConverter
             {
                 typeName = "int";
             }
-            string declaration = BlockConverter.ConvertStatement("Dim " + tempName + " As " + typeName + " = " + endValue, true, null, false);
+            string declaration = _g4383.ConvertFragment("Dim " + tempName + " As " + typeName + " = " + endValue, true, null, false);
             line = StringUtilities.ReplaceFirst(line, endValue, tempName, true, false);
             string[] declarationLines = StringUtilities.SplitLines(declaration.Trim());
             for (int index = 0; index < declarationLines.Length; index++)
@@ -471,7 +471,7 @@ internal static class LoopConverter
             }
             else if (depth == 1 && IsUninitializedDeclaration(current, lines, index))
             {
-                string declaration = BlockConverter.ConvertStatement(current, true, null, false).Trim();
+                string declaration = _g4383.ConvertFragment(current, true, null, false).Trim();
                 ConversionNotes.AppendNote(preLoopCode, NoteKind.NoEquivalentToVBImplicitOnceOnlyVariableInitializationWithinLoops);
                 preLoopCode.Append("\r\n" + StringUtilities.GetIndentation(loopLine) + declaration);
                 lines[index] = CommentUtilities.CommentOut(lines[index]);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 internal sealed partial class _g4383
 {
-    private static void ConvertStatement(ref string line, _g4383 converter, List<string> allInputLines, int currentLineIndex, ref int adjustment, LineLabel label, ref bool blockMandatesEmbeddableStatement, out bool addLineToOutput, out bool blockMandatesEmbeddableStatementEnds, bool statementTerminationAlreadyDetermined)
+    private static void ConvertStatement(ref string line, _g4383 converter, List<string> allInputLines, int currentLineIndex, ref int adjustment, _g2384 label, ref bool blockMandatesEmbeddableStatement, out bool addLineToOutput, out bool blockMandatesEmbeddableStatementEnds, bool statementTerminationAlreadyDetermined)
     {
         addLineToOutput = false;
         blockMandatesEmbeddableStatementEnds = false;
@@ -60,14 +60,14 @@ internal sealed partial class _g4383
                 }
                 if (StatementChecker.IsMethodStatement(firstWord, allInputLines, currentLineIndex))
                 {
-                    converter._methodContext.ConvertMethodStatement(ref line, firstWord);
+                    converter._g4418.ConvertMethodStatement(ref line, firstWord);
                     addLineToOutput = true;
                     return;
                 }
                 if (StatementChecker.IsMethodEndStatement(firstWord, allInputLines, currentLineIndex))
                 {
                     bool handled;
-                    converter._methodContext.ConvertMethodEnd(ref line, firstWord, allInputLines, currentLineIndex, secondWord, out handled);
+                    converter._g4418.ConvertMethodEnd(ref line, firstWord, allInputLines, currentLineIndex, secondWord, out handled);
                     if (handled)
                     {
                         addLineToOutput = true;
@@ -82,16 +82,16 @@ internal sealed partial class _g4383
                     // a static local variable is moved to class level, prefixed with the name of its method
                     string staticLine = line;
                     string convertedLine, staticFirstWord, staticSecondWord;
-                    if (converter._methodContext.MethodName.Length > 0)
+                    if (converter._g4418._g3753.Length > 0)
                     {
                         string variableName = WordHelper.WordAfter(staticLine.Trim(), "static".Length);
-                        converter._methodContext.AddStaticLocalName(variableName);
-                        string newName = converter._methodContext.MethodName + "_" + variableName;
+                        converter._g4418.Copyright_LorriVik_g3796(variableName);
+                        string newName = converter._g4418._g3753 + "_" + variableName;
                         staticLine = StringHelper.ReplaceWholeWordIgnoreCase(staticLine, variableName, newName, false, false);
                     }
                     convertedLine = staticLine;
                     StatementConverter.ConvertStatement(ref convertedLine, converter, out staticFirstWord, out staticSecondWord, allInputLines, currentLineIndex, true, statementTerminationAlreadyDetermined);
-                    if (converter._methodContext.IsShared || CurrentType.Instance.IsModule)
+                    if (converter._g4418._g375 || CurrentType.Instance.IsModule)
                     {
                         staticLine = StringHelper.ReplaceWholeWord(staticLine, HardCodedText.Static, HardCodedText.Private + " Shared", false, true);
                     }
@@ -99,8 +99,8 @@ internal sealed partial class _g4383
                     {
                         staticLine = StringHelper.ReplaceWholeWord(staticLine, HardCodedText.Static, HardCodedText.Private, false, true);
                     }
-                    staticLine = converter._methodContext.Indentation + staticLine.TrimStart();
-                    staticLine = ConvertMemberLine(staticLine, false, null, false);
+                    staticLine = converter._g4418._g3754 + staticLine.TrimStart();
+                    staticLine = ConvertFragment(staticLine, false, null, false);
                     if (Options.Instance.OutputCommentLines && StringHelper.StartsWithIgnoringSpaces(staticLine, 0, "//", true, true))
                     {
                         line = staticLine;
@@ -113,7 +113,7 @@ internal sealed partial class _g4383
                         blockMandatesEmbeddableStatementEnds = true;
                         return;
                     }
-                    converter._g4405.Add(new VariableDeclaration(staticLine, label));
+                    converter._g4405.Add(new ConditionalLine(staticLine, label));
                     Warnings.Alert(ErrorNumberList.LocalStaticVariableMovedToClassLevel);
                     line = CommentBuilder.Build(CommentText.StaticLocalMoved);
                     blockMandatesEmbeddableStatement = false;
@@ -148,7 +148,7 @@ internal sealed partial class _g4383
                 {
                     Warnings.RemoveLast();
                 }
-                CaseCorrector.ConvertFirstCase(ref line, converter._selectBlocks.Peek(), converter._g4394, out caseHandled);
+                VBConversion_SwitchStatements.Convert_Case_To_If(ref line, converter._selectBlocks.Peek(), converter._g4394, out caseHandled);
                 caseLineFound = true;
                 if (!converter._g4394)
                 {
@@ -157,7 +157,7 @@ internal sealed partial class _g4383
             }
             else
             {
-                CaseCorrector.ConvertCase(ref line, converter._selectBlocks, out caseHandled);
+                VBConversion_SwitchStatements.Convert_Case_To_Case_Label(ref line, converter._selectBlocks, out caseHandled);
                 if (!converter._g4394)
                 {
                     needsBreak = true;
@@ -176,15 +176,15 @@ internal sealed partial class _g4383
         {
             caseHandled = false;
         }
-        if (converter._recordCaseResults)
+        if (converter._g4419)
         {
             if (converter._g4394)
             {
-                converter._caseRecorder.MarkEnd(true);
+                converter._g4420.EnterBlock(true);
             }
             else
             {
-                converter._caseRecorder.Record(caseHandled);
+                converter._g4420.SwitchBranch(caseHandled);
             }
         }
         blockMandatesEmbeddableStatement = false;
@@ -395,12 +395,12 @@ internal sealed partial class _g4383
             {
                 for (int i = converter._g4400.Count - 1; i >= 0; i--)
                 {
-                    CodeBlock block = converter._g4400[i];
-                    if (block.BlockType == blockType)
+                    LoopContext block = converter._g4400[i];
+                    if (block.Kind == blockType)
                     {
                         return false;
                     }
-                    if (block.BlockType == VBBlockType.ForBlock || block.BlockType == VBBlockType.DoBlock || block.BlockType == VBBlockType.WhileBlock || (block.BlockType == VBBlockType.SelectBlock && !block.IsConvertedToIf))
+                    if (block.Kind == VBBlockType.ForBlock || block.Kind == VBBlockType.DoBlock || block.Kind == VBBlockType.WhileBlock || (block.Kind == VBBlockType.SelectBlock && !block.IsSpecial))
                     {
                         break;
                     }
@@ -411,11 +411,11 @@ internal sealed partial class _g4383
             exitLabelID = 0;
             for (int i = converter._g4400.Count - 1; i >= 0; i--)
             {
-                CodeBlock block = converter._g4400[i];
-                if (block.BlockType == blockType)
+                LoopContext block = converter._g4400[i];
+                if (block.Kind == blockType)
                 {
-                    block.AssignExitLabel(ref converter._g4393);
-                    exitLabelID = block.ExitLabelID;
+                    block.UseExitLabel(ref converter._g4393);
+                    exitLabelID = block.ExitLabelNumber;
                     break;
                 }
             }
@@ -434,12 +434,12 @@ internal sealed partial class _g4383
             int continueLabelID;
             for (int i = converter._g4400.Count - 1; i >= 0; i--)
             {
-                CodeBlock block = converter._g4400[i];
-                if (block.BlockType == blockType)
+                LoopContext block = converter._g4400[i];
+                if (block.Kind == blockType)
                 {
                     return false;
                 }
-                if (block.BlockType == VBBlockType.ForBlock || block.BlockType == VBBlockType.DoBlock || block.BlockType == VBBlockType.WhileBlock)
+                if (block.Kind == VBBlockType.ForBlock || block.Kind == VBBlockType.DoBlock || block.Kind == VBBlockType.WhileBlock)
                 {
                     break;
                 }
@@ -449,11 +449,11 @@ internal sealed partial class _g4383
             continueLabelID = 0;
             for (int i = converter._g4400.Count - 1; i >= 0; i--)
             {
-                CodeBlock block = converter._g4400[i];
-                if (block.BlockType == blockType)
+                LoopContext block = converter._g4400[i];
+                if (block.Kind == blockType)
                 {
-                    block.AssignContinueLabel(ref converter._g4389);
-                    continueLabelID = block.ContinueLabelID;
+                    block.UseContinueLabel(ref converter._g4389);
+                    continueLabelID = block.ContinueLabelNumber;
                     break;
                 }
             }

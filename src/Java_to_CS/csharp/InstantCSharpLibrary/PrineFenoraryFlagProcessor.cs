@@ -161,7 +161,7 @@ internal sealed partial class _g4383
 
 		string nullCheck = eventName + "!=null)";
 		string castNullCheck = eventName + ")!=null)";
-		string previousLine = StringHelper.RemoveWhitespace(temporaryFlag.LastConvertedLine);
+		string previousLine = StringHelper.RemoveWhitespace(temporaryFlag._g4423);
 		if (!StringHelper.Contains(previousLine, nullCheck) && !StringHelper.Contains(previousLine, castNullCheck))
 		{
 			convertedLinesData.Append("\r\n" + JavaTokenParser.GetStringLeadSpaces(tempData) + "if (" + eventName + " != null)");
@@ -180,7 +180,7 @@ internal sealed partial class _g4383
 
 	private static void StartConversionOfFunctionToCustomEvent(ref string tempData, StringBuilder convertedLinesData, string wordCharacters, _g4383 temporaryFlag, ref bool isCustomEvent, ref bool isStaticEvent)
 	{
-		temporaryFlag.InCustomEvent = true;
+		temporaryFlag._g4409 = true;
 		temporaryFlag._g4409 = true;
 		temporaryFlag.Copyright_LorriVik_g4391 = "";
 		isCustomEvent = true;
@@ -541,7 +541,7 @@ internal sealed partial class _g4383
 		}
 	}
 
-	private static bool ConvertEnclosedStatements(ref string tempData, ref _g4383 temporaryFlag, StringBuilder convertedLinesData, List<string> leadingCommentLines, ref int statementLevel, DirectiveTracker directiveTracker, Stack<_g4383> tempFlag, Stack<_g4183> dataStack, ref bool tempApi, ref string enumName, out bool breaks)
+	private static bool ConvertEnclosedStatements(ref string tempData, ref _g4383 temporaryFlag, StringBuilder convertedLinesData, List<string> leadingCommentLines, ref int statementLevel, _g2384 directiveTracker, Stack<_g4383> tempFlag, Stack<_g4183> dataStack, ref bool tempApi, ref string enumName, out bool breaks)
 	{
 		breaks = false;
 		if (tempData.IndexOf('#') > -1 && JavaTokenParser.StartsWithAt(tempData, 0, '#', true))
@@ -567,7 +567,7 @@ internal sealed partial class _g4383
 					{
 						if (temporaryFlag.Copyright_LorriVik_g4411)
 						{
-							convertedLinesData.Append("\r\n" + JavaTokenParser.GetStringLeadSpaces(temporaryFlag.LastConvertedLine) + "{");
+							convertedLinesData.Append("\r\n" + JavaTokenParser.GetStringLeadSpaces(temporaryFlag._g4423) + "{");
 							temporaryFlag.Copyright_LorriVik_g4411 = false;
 						}
 						else
@@ -604,7 +604,7 @@ internal sealed partial class _g4383
 				}
 			}
 
-			if (temporaryFlag.StatementConverter.IsActive && JavaTokenParser.StartsWithAt(tempData, 0, "#if", true, true))
+			if (temporaryFlag._g4418.Copyright_LorriVik_g3771 && JavaTokenParser.StartsWithAt(tempData, 0, "#if", true, true))
 			{
 				int idx = LineNavigator.FindNextNonCommentLine(leadingCommentLines, statementLevel + 1, true);
 				if (idx > -1 && !InsertOptions.IsLineOpenBrace(leadingCommentLines[idx]))
@@ -612,7 +612,7 @@ internal sealed partial class _g4383
 					string followingLine = leadingCommentLines[idx];
 
 					bool converted;
-					temporaryFlag.StatementConverter.ConvertLine(ref followingLine, temporaryFlag, leadingCommentLines, idx, convertedLinesData, ref enumName, out converted);
+					temporaryFlag._g4418._g3812(ref followingLine, temporaryFlag, leadingCommentLines, idx, convertedLinesData, ref enumName, out converted);
 				}
 			}
 

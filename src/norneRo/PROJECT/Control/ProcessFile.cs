@@ -43,7 +43,7 @@ sealed partial class _g4383
                     string importNamespace;
                     string interfaceImport;
                     bool isStatic;
-                    Copyright_LorriVik_g3441._g3442(ref importLine, out ignoreImport, out importNamespace, state.Copyright_LorriVik_g4386, out interfaceImport, out isStatic, ref state._g4398);
+                    StatementConversion.ProcessImports(ref importLine, out ignoreImport, out importNamespace, state.Copyright_LorriVik_g4386, out interfaceImport, out isStatic, ref state._g4398);
                 }
             }
         }
@@ -171,7 +171,7 @@ sealed partial class _g4383
                     _g564.Copyright_LorriVik_g571(ref line);
                     CheckEmptyConstructorCall(ref line);
                     _g3647._g3670(ref line);
-                    Copyright_LorriVik_g3441._g3457(ref line, state.Copyright_LorriVik_g4386);
+                    StatementConversion.ReplaceAliases(ref line, state.Copyright_LorriVik_g4386);
                     if(_g555.Copyright_LorriVik_g556(line))
                     {
                         bool lineComplete;
@@ -220,7 +220,7 @@ sealed partial class _g4383
                             line = _g3115._g3192(line, Options.Copyright_LorriVik_g916.Copyright_LorriVik_g941 * state.Copyright_LorriVik_g4421.Count);
                             if(!handled)
                             {
-                                Copyright_LorriVik_g3441.Copyright_LorriVik_g3451(ref line, state.Copyright_LorriVik_g4421.Peek());
+                                StatementConversion.InsertWithPrefix(ref line, state.Copyright_LorriVik_g4421.Peek());
                             }
                         }
                         if(!handled || state._g4418.Copyright_LorriVik_g3771)
@@ -414,7 +414,7 @@ sealed partial class _g4383
                                             string importedNamespace;
                                             string importText;
                                             bool staticImport;
-                                            Copyright_LorriVik_g3441._g3442(ref line, out skipImport, out importedNamespace, state.Copyright_LorriVik_g4386, out importText, out staticImport, ref state._g4398);
+                                            StatementConversion.ProcessImports(ref line, out skipImport, out importedNamespace, state.Copyright_LorriVik_g4386, out importText, out staticImport, ref state._g4398);
                                             if(skipImport) { line = "ignore"; continue; }
                                             else if(_g825._g834(line, "My.Resources")) { staticImport = true; importedNamespace = _g3115._g3158(importedNamespace, "My.Resources", "Properties.Resources", false, false); line = _g3115._g3158(line, "My.Resources", "Properties.Resources", false, false); line = _g3115._g3158(line, "using ", "using static ", false, true); }
                                             if(importedNamespace.Length > 0 && !_g83._g87) { _g4192._g3835.Copyright_LorriVik_g4211(importedNamespace, fileName, staticImport); }
@@ -473,8 +473,8 @@ sealed partial class _g4383
                                                     {
                                                         state._g4400.Add(new _g3038(_g3037.IfBlock));
                                                         Function_NormalizeIIfAndIfFunctions(ref line);
-                                                        state._g4417._g3068();
-                                                        if(state._g4419) { state._g4420._g3068(true); }
+                                                        state._g4417.Increment();
+                                                        if(state._g4419) { state._g4420.EnterBlock(true); }
                                                         hasCondition = true;
                                                         openBrace = true;
                                                         addSemicolon = false;
@@ -482,10 +482,10 @@ sealed partial class _g4383
                                                     else if(keyword == _g3229._g3254)
                                                     {
                                                         Function_NormalizeElseIfFunctions(ref line);
-                                                        state._g4417._g3069();
-                                                        state._g4417._g3068();
+                                                        state._g4417.Decrement();
+                                                        state._g4417.Increment();
                                                         closeBracket = true;
-                                                        if(state._g4419) { state._g4420._g3439(false); }
+                                                        if(state._g4419) { state._g4420.SwitchBranch(false); }
                                                         hasCondition = true;
                                                         openBrace = true;
                                                         addSemicolon = false;
@@ -495,9 +495,9 @@ sealed partial class _g4383
                                                         if(_g3115._g3143(line, 0, _g3229.Copyright_LorriVik_g3291, true, true))
                                                         {
                                                             state._g4400.Add(new _g3038(_g3037.ForBlock));
-                                                            state._g4417._g3068();
+                                                            state._g4417.Increment();
                                                             string loopVariable; bool declaresVariable;
-                                                            _g599._g602(ref line, state, lines, lineIndex, output, out loopVariable, out declaresVariable);
+                                                            LoopConverter.ConvertForEach(ref line, state, lines, lineIndex, output, out loopVariable, out declaresVariable);
                                                             openBrace = true;
                                                             addSemicolon = false;
                                                             state._g4418.Copyright_LorriVik_g3791(declaresVariable, loopVariable, lines, lineIndex, ref afterBrace);
@@ -505,10 +505,10 @@ sealed partial class _g4383
                                                         else
                                                         {
                                                             state._g4400.Add(new _g3038(_g3037.ForBlock));
-                                                            state._g4417._g3068();
+                                                            state._g4417.Increment();
                                                             string loopCounter; string loopStep;
-                                                            _g599._g610(ref line, state._g4417.Copyright_LorriVik_g3066, lines, lineIndex, output, out loopCounter, out loopStep);
-                                                            if(loopStep.Length > 0) { _g599._g604(ref line, loopStep, ref loopCounter, lines, lineIndex, output); }
+                                                            LoopConverter.ConvertFor(ref line, state._g4417.Depth, lines, lineIndex, output, out loopCounter, out loopStep);
+                                                            if(loopStep.Length > 0) { LoopConverter.CreateLoopEndVariable(ref line, loopStep, ref loopCounter, lines, lineIndex, output); }
                                                             state._g4418._g3757.Push("ignore");
                                                             openBrace = true;
                                                             addSemicolon = false;
@@ -516,7 +516,7 @@ sealed partial class _g4383
                                                     }
                                                     else if(keyword == _g3229._g3314)
                                                     {
-                                                        state._g4417._g3069();
+                                                        state._g4417.Decrement();
                                                         line = _g3115.Copyright_LorriVik_g3136(line) + "}";
                                                         endedBlock = _g3037.ForBlock;
                                                         state._g4418._g3757.Pop();
@@ -526,8 +526,8 @@ sealed partial class _g4383
                                                     else if(keyword == _g3229._g3350)
                                                     {
                                                         state._g4400.Add(new _g3038(_g3037.WhileBlock));
-                                                        state._g4417._g3068();
-                                                        _g599._g608(ref line, lines, lineIndex, output);
+                                                        state._g4417.Increment();
+                                                        LoopConverter.ConvertWhile(ref line, lines, lineIndex, output);
                                                         hasCondition = true;
                                                         openBrace = true;
                                                         addSemicolon = false;
@@ -537,9 +537,9 @@ sealed partial class _g4383
                                                         if(_g3115._g3143(line, 0, _g3229._g3252, true, true) || _g3115._g3143(line, 0, _g3229.Copyright_LorriVik_g3251, true, true))
                                                         {
                                                             state._g4400.Add(new _g3038(_g3037.DoBlock));
-                                                            state._g4417._g3068();
+                                                            state._g4417.Increment();
                                                             state._g4392.Push(false);
-                                                            _g599._g608(ref line, lines, lineIndex, output);
+                                                            LoopConverter.ConvertWhile(ref line, lines, lineIndex, output);
                                                             hasCondition = true;
                                                             openBrace = true;
                                                             addSemicolon = false;
@@ -547,7 +547,7 @@ sealed partial class _g4383
                                                         else if(line.TrimStart(new char[]{ }) == _g3229._g3250)
                                                         {
                                                             state._g4400.Add(new _g3038(_g3037.DoBlock));
-                                                            state._g4417._g3068();
+                                                            state._g4417.Increment();
                                                             state._g4392.Push(true);
                                                             line = _g3115._g3158(line, _g3229._g3250, "do", false, true);
                                                             openBrace = true;
@@ -559,18 +559,18 @@ sealed partial class _g4383
                                                     {
                                                         if(_g3115._g3143(line, 0, _g3229._g3305, true, true))
                                                         {
-                                                            _g599.Copyright_LorriVik_g606(ref line);
+                                                            LoopConverter.ConvertLoopUntil(ref line);
                                                             if(state._g4392.Count > 0) { state._g4392.Pop(); }
                                                             hasCondition = true;
-                                                            state._g4417._g3069();
+                                                            state._g4417.Decrement();
                                                             endedBlock = _g3037.DoBlock;
                                                         }
                                                         else if(_g3115._g3143(line, 0, _g3229.Copyright_LorriVik_g3306, true, true))
                                                         {
-                                                            _g599._g607(ref line);
+                                                            LoopConverter.ConvertLoopWhile(ref line);
                                                             if(state._g4392.Count > 0) { state._g4392.Pop(); }
                                                             hasCondition = true;
-                                                            state._g4417._g3069();
+                                                            state._g4417.Decrement();
                                                             endedBlock = _g3037.DoBlock;
                                                         }
                                                         else if(line.TrimStart(new char[]{ }) == _g3229._g3304)
@@ -583,7 +583,7 @@ sealed partial class _g4383
                                                             {
                                                                 line = _g3115._g3158(line, _g3229._g3304, "}", false, true);
                                                             }
-                                                            state._g4417._g3069();
+                                                            state._g4417.Decrement();
                                                             endedBlock = _g3037.DoBlock;
                                                             addSemicolon = false;
                                                             lineDone = true;
@@ -597,11 +597,11 @@ sealed partial class _g4383
                                                     }
                                                     else if(keyword == "Select")
                                                     {
-                                                        state._g4417._g3068();
+                                                        state._g4417.Increment();
                                                         addSemicolon = false;
                                                         state._g4394 = true;
                                                         bool selectConverted;
-                                                        _g618.Copyright_LorriVik_g621(ref line, lines, lineIndex, state, ref openBrace, out selectConverted);
+                                                        VBConversion_SwitchStatements.Convert_Select_Case(ref line, lines, lineIndex, state, ref openBrace, out selectConverted);
                                                         state._g4400.Add(new _g3038(_g3037.SelectBlock, selectConverted));
                                                         if(selectConverted)
                                                         {
@@ -611,13 +611,13 @@ sealed partial class _g4383
                                                     }
                                                     else if(keyword == _g3229._g3239)
                                                     {
-                                                        state._g4417._g3069();
-                                                        state._g4417._g3068();
+                                                        state._g4417.Decrement();
+                                                        state._g4417.Increment();
                                                         ConvertCatchStatement(ref line, state);
                                                         closeBracket = true;
                                                         openBrace = true;
                                                         addSemicolon = false;
-                                                        if(state._g4419) { state._g4420._g3439(false); }
+                                                        if(state._g4419) { state._g4420.SwitchBranch(false); }
                                                         if(line.TrimStart(new char[]{ }) == "catch")
                                                         {
                                                             lineDone = true;
@@ -626,7 +626,7 @@ sealed partial class _g4383
                                                     else if(keyword == _g3229._g3345)
                                                     {
                                                         line = _g3115._g3158(line, _g3229._g3345, "throw", false, true);
-                                                        if(state._g4419) { state._g4420._g3438 = false; }
+                                                        if(state._g4419) { state._g4420.IsActive = false; }
                                                         if(line.TrimStart(new char[]{ }) == "throw")
                                                         {
                                                             lineDone = true;
@@ -637,7 +637,7 @@ sealed partial class _g4383
                                                         string withExpression;
                                                         string withVariable;
                                                         string withType;
-                                                        PrepareWithBlock(ref line, state._g4417.Copyright_LorriVik_g3066, lines, lineIndex, out withExpression, out withVariable, out withType);
+                                                        PrepareWithBlock(ref line, state._g4417.Depth, lines, lineIndex, out withExpression, out withVariable, out withType);
                                                         if(withVariable.Length > 0)
                                                         {
                                                             string withAssignment = withVariable + " = " + withExpression;
@@ -732,7 +732,7 @@ sealed partial class _g4383
                                                     else if(keyword == _g3229._g3349)
                                                     {
                                                         state._g4400.Add(new _g3038(_g3037.UsingBlock));
-                                                        state._g4417._g3068();
+                                                        state._g4417.Increment();
                                                         ConvertUsingStatement(ref line, state, lines, ref currentIndex, insideMethod);
                                                         openBrace = true;
                                                         addSemicolon = false;
@@ -801,13 +801,13 @@ sealed partial class _g4383
                                                 while((settingIndex = _g3115.Copyright_LorriVik_g3166(line, "ConfigurationManager.AppSettings", settingIndex + 1, false)) > -1)
                                                 {
                                                     int settingEnd = settingIndex + "ConfigurationManager.AppSettings".Length;
-                                                    Copyright_LorriVik_g3441._g3449(ref line, "ConfigurationManager.AppSettings", ref settingIndex, ref settingEnd, 1, 1, "AppSettings", false, false, false, false, false);
+                                                    StatementConversion.AdjustCallSuffix(ref line, "ConfigurationManager.AppSettings", ref settingIndex, ref settingEnd, 1, 1, "AppSettings", false, false, false, false, false);
                                                 }
                                                 int connectionIndex = -1;
                                                 while((connectionIndex = _g3115.Copyright_LorriVik_g3166(line, "ConfigurationManager.ConnectionStrings", connectionIndex + 1, false)) > -1)
                                                 {
                                                     int connectionEnd = connectionIndex + "ConfigurationManager.ConnectionStrings".Length;
-                                                    Copyright_LorriVik_g3441._g3449(ref line, "ConfigurationManager.ConnectionStrings", ref connectionIndex, ref connectionEnd, 1, 1, "ConnectionStrings", false, false, false, false, false);
+                                                    StatementConversion.AdjustCallSuffix(ref line, "ConfigurationManager.ConnectionStrings", ref connectionIndex, ref connectionEnd, 1, 1, "ConnectionStrings", false, false, false, false, false);
                                                 }
                                                 _g3470._g3507(ref line, kind, isStatement);
                                                 _g3088._g3097(ref line, false);
@@ -858,10 +858,10 @@ sealed partial class _g4383
                                 }
                                 if(!lineDone)
                                 {
-                                    Copyright_LorriVik_g3441._g3445(ref line);
+                                    StatementConversion.ConvertOperators(ref line);
                                     if(kind == _g3567.Other && _g3115._g3143(line, 0, "return ", true, true))
                                     {
-                                        if(state._g4419) { state._g4420._g3438 = false; }
+                                        if(state._g4419) { state._g4420.IsActive = false; }
                                         if(state._g4418 != null) { state._g4418._g3795(ref line); }
                                     }
                                     if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
@@ -948,7 +948,7 @@ sealed partial class _g4383
             if(checkXmlComment || checkXmlCommentInMember) { AppendCaseBreak(output, state._g4423); }
             if(closeBracket)
             {
-                Copyright_LorriVik_g3441.Copyright_LorriVik_g3456(line, output);
+                StatementConversion.AppendClosingBrace(line, output);
             }
             if(state._g4413 && state._g4387 == -1) { state._g4387 = output.Length; }
             if(!isNested || trackSections)
@@ -962,7 +962,7 @@ sealed partial class _g4383
                     output.Append("\r\n" + _g3115.Copyright_LorriVik_g3136(line) + commentLine);
                 }
             }
-            if(state._g4400.Count > 0 && endedBlock != _g3037.None) { state._g4400[state._g4400.Count - 1].Copyright_LorriVik_g3051(line, output, endedBlock); }
+            if(state._g4400.Count > 0 && endedBlock != _g3037.None) { state._g4400[state._g4400.Count - 1].AppendLoopEnd(line, output, endedBlock); }
             if(!(endsType || endsOtherType || endsNestedType))
             {
                 if(declarationText.Length > 0) { output.Append("\r\n" + declarationText); }
@@ -987,22 +987,22 @@ sealed partial class _g4383
             if(state._g4400.Count > 0 && endedBlock != _g3037.None)
             {
                 _g3038 lastBlock = state._g4400[state._g4400.Count - 1];
-                lastBlock._g3052(line, output, endedBlock);
+                lastBlock.AppendExitLabel(line, output, endedBlock);
                 state._g4400.RemoveAt(state._g4400.Count - 1);
-                if(lastBlock.Copyright_LorriVik_g3046)
+                if(lastBlock.HasCondition)
                 {
                     if(!state._g4419)
                     {
-                        if(lastBlock._g3047)
+                        if(lastBlock.ConditionValue)
                         {
                             bool insideTry = false;
                             foreach(_g3038 block in state._g4400)
                             {
-                                if(block._g3042 == _g3037.TryBlock && block.Copyright_LorriVik_g3046) { insideTry = true; break; }
+                                if(block.Kind == _g3037.TryBlock && block.HasCondition) { insideTry = true; break; }
                             }
                             if(!insideTry)
                             {
-                                state._g4419 = lastBlock._g3047;
+                                state._g4419 = lastBlock.ConditionValue;
                             }
                         }
                     }

@@ -20,7 +20,7 @@ internal static class TypeNameConverter {
             } else {
                 genericArguments = arguments;
             }
-            Copyright_LorriVik_g3441._g3445(ref genericArguments);
+            StatementConversion.ConvertOperators(ref genericArguments);
         }
     }
     public static bool IsWebFormType(string baseTypeName) {

@@ -31,7 +31,7 @@ internal static class MyNamespaceConverter {
                         return;
                     }
                     int endPosition = position + helperArgs.Length;
-                    Copyright_LorriVik_g3441._g3449(ref line, helperArgs, ref position, ref endPosition, 1, 1, "Item", false, false, false, false, false);
+                    StatementConversion.AdjustCallSuffix(ref line, helperArgs, ref position, ref endPosition, 1, 1, "Item", false, false, false, false, false);
                 }
             }
             line = _g3115._g3158(line, "My.Application.ChangeCulture", "System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo", true, false);
@@ -148,7 +148,7 @@ internal static class MyNamespaceConverter {
                 return;
             }
             int valuesEnd = valuesPosition + propertyValues.Length;
-            Copyright_LorriVik_g3441._g3449(ref line, propertyValues, ref valuesPosition, ref valuesEnd, 1, 1, "Item", false, false, false, false, false);
+            StatementConversion.AdjustCallSuffix(ref line, propertyValues, ref valuesPosition, ref valuesEnd, 1, 1, "Item", false, false, false, false, false);
         }
         rootNamespace = _g4192._g3835._g4202;
         if (rootNamespace.Length > 0) {
@@ -159,7 +159,7 @@ internal static class MyNamespaceConverter {
                     return;
                 }
                 int qualifiedEnd = valuesPosition + qualifiedValues.Length;
-                Copyright_LorriVik_g3441._g3449(ref line, qualifiedValues, ref valuesPosition, ref qualifiedEnd, 1, 1, "Item", false, false, false, false, false);
+                StatementConversion.AdjustCallSuffix(ref line, qualifiedValues, ref valuesPosition, ref qualifiedEnd, 1, 1, "Item", false, false, false, false, false);
             }
         }
     }

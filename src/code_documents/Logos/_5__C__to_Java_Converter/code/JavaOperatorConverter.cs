@@ -27,7 +27,7 @@ internal sealed class MemberReferenceConverter
 		if (_g2142._g2150(text, _variable.Copyright_LorriVik_g371, pos, _variable, out identifierAllLower, out startIdx, out endIdx, out qualifier) && _g2142._g2154(text, _variable.Copyright_LorriVik_g371, pos, Scope.Global, _variable._g375, _typeName, _typeArgCount, null, identifierAllLower, containingMember, _variable, isSpecialName, callKind, null, false, false, _isListed, _isStatic))
 		{
 			bool change;
-			Copyright_LorriVik_g3441._g3452(ref text, out change, _variable.Copyright_LorriVik_g371, pos, _isStatic, _variable._g372, false);
+			StatementConversion.AddEmptyParentheses(ref text, out change, _variable.Copyright_LorriVik_g371, pos, _isStatic, _variable._g372, false);
 			if (! Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g4006 && originalName != _variable.Copyright_LorriVik_g371)
 			{
 				text = _g825._g827(text, pos, _variable.Copyright_LorriVik_g371.Length, _variable.Copyright_LorriVik_g371);

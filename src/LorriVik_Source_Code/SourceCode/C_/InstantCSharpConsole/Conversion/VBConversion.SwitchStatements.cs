@@ -142,7 +142,7 @@ internal static class VBConversion_SwitchStatements
 		}
 	}
 
-	public static void Convert_Select_Case(ref string line, List<string> lines, int line_number, ConversionContext context, ref bool is_switch, out bool is_a_selection)
+	public static void Convert_Select_Case(ref string line, List<string> lines, int line_number, _g4383 context, ref bool is_switch, out bool is_a_selection)
 	{
 		if (!Strings.Substring_Exists_At(line, 0, Constants.VBSelectCaseKeyword, true, true))
 			line = Strings.Replace_Outside_Strings(line, "Select", Constants.VBSelectCaseKeyword, false, true);
@@ -159,8 +159,8 @@ internal static class VBConversion_SwitchStatements
 
 		if (is_a_selection)
 		{
-			if (context.With_Expressions.Count > 0)
-				VBConversion_WithBlocks.Qualify_With_Expression(ref select_expression, context.With_Expressions.Peek());
+			if (context.Copyright_LorriVik_g4421.Count > 0)
+				VBConversion_WithBlocks.Qualify_With_Expression(ref select_expression, context.Copyright_LorriVik_g4421.Peek());
 
 			string line_indentation = Strings.Get_Indentation(line);
 			if (StringUtils.EndsWith(select_expression, "()") || VBConversion_Operators.Converter.Contains_Method_Call(select_expression))
@@ -224,7 +224,7 @@ internal static class VBConversion_SwitchStatements
 			next_line_is_end_select = true;
 
 		SelectCaseInfo info = new SelectCaseInfo(is_a_selection, has_duplicate_declarations, select_variable, indentation, cast_type, enum_type, enum_type_from_parens, next_line_is_end_select);
-		context.Select_Case_Blocks.Push(info);
+		context._selectBlocks.Push(info);
 	}
 
 	public static void Convert_Case_To_If(ref string line, SelectCaseInfo info, bool is_first_case, out bool is_case_else)
