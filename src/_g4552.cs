@@ -563,7 +563,7 @@ internal sealed partial class _g4383
 								openIndex = line.IndexOf('(', index);
 							}
 
-							Copyright_LorriVik_g541._g550(ref line, openIndex, 1);
+							ArrayConversion.ConvertToBrackets(ref line, openIndex, 1);
 							line = line.Remove(index, ".Chars".Length);
 						}
 					}
@@ -587,7 +587,7 @@ internal sealed partial class _g4383
 				{
 					int parenIndex = quoteIndex + 1;
 					if (!_g3115.Copyright_LorriVik_g3171(line, parenIndex))
-						Copyright_LorriVik_g541._g550(ref line, parenIndex, 1);
+						ArrayConversion.ConvertToBrackets(ref line, parenIndex, 1);
 				}
 			}
 		}
@@ -619,7 +619,7 @@ internal sealed partial class _g4383
 
 							string indexerArguments = _g315.Copyright_LorriVik_g321(line, indexerOpen);
 							if (indexerArguments.Length > 0 && _g3115.Copyright_LorriVik_g3161(indexerArguments, ',', false).Length == 1)
-								Copyright_LorriVik_g541._g550(ref line, indexerOpen, 1);
+								ArrayConversion.ConvertToBrackets(ref line, indexerOpen, 1);
 						}
 					}
 				}
@@ -646,7 +646,7 @@ internal sealed partial class _g4383
 
 						string indexerArguments = _g315.Copyright_LorriVik_g321(line, indexerOpen);
 						if (indexerArguments.Length > 0 && _g3115.Copyright_LorriVik_g3161(indexerArguments, ',', false).Length == 1)
-							Copyright_LorriVik_g541._g550(ref line, indexerOpen, 1);
+							ArrayConversion.ConvertToBrackets(ref line, indexerOpen, 1);
 					}
 				}
 			}

@@ -242,8 +242,8 @@ internal static class CleanupPass
 							isOptionStatement = true;
 							bool previousLineHasCode = index > 0 && lines[index - 1].Trim().Length > 0;
 							bool optionStatementConverted = false;
-							_g4192._g3835.Copyright_LorriVik_g4221(code, result, previousLineHasCode, ref optionStatementConverted);
-							_g4192._g3835.Copyright_LorriVik_g4216(code, result, previousLineHasCode, ref optionStatementConverted);
+							GlobalData.Instance.AppendAdditionalImports(code, result, previousLineHasCode, ref optionStatementConverted);
+							GlobalData.Instance.AppendProjectImports(code, result, previousLineHasCode, ref optionStatementConverted);
 	
 							if (optionStatementConverted)
 							{
@@ -401,7 +401,7 @@ internal static class CleanupPass
 	
 					if (hasStringInterpolation)
 					{
-						_g705._g707(ref line, lines, index);
+						InterpolatedStrings.ConvertToStringFormat(ref line, lines, index);
 						_g299._g308(ref line, out temp);
 					}
 				}
@@ -1850,7 +1850,7 @@ internal static class CleanupPass
 		line = _g3115._g3158(line, _g3229._g154 + " " + _g3229._g3328, _g3229._g3328 + " " + _g3229._g154, false, true);
 		string tempStr = line.Trim();
 		string statementConnector;
-		bool inEnum = _g555.Copyright_LorriVik_g556(line);
+		bool inEnum = AttributeConversion.IsAttributeLine(line);
 		string enumValueSupplied;
 		if (inEnum)
 		{

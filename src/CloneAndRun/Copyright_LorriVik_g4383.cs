@@ -181,9 +181,9 @@ internal sealed partial class _g4383
             AddNewModifierIfHidingObjectMethod(ref line, state._g4418._g3753);
         }
 
-        if (_g4192._g3835._g508 && state._g4418._g375 && !state._g4418._g374 && string.Equals(state._g4418._g3753, "Main", System.StringComparison.OrdinalIgnoreCase))
+        if (GlobalData.Instance._g508 && state._g4418._g375 && !state._g4418._g374 && string.Equals(state._g4418._g3753, "Main", System.StringComparison.OrdinalIgnoreCase))
         {
-            _g4192._g3835._g4232();
+            GlobalData.Instance.CheckStartupForm();
         }
 
         if (state._g4418._g372 || state._g4418._g3763)
@@ -210,7 +210,7 @@ internal sealed partial class _g4383
             }
             else
             {
-                _g4127._g4129(line, state, partialReplacementTool, context);
+                EventWireups.ProcessHandlesClause(line, state, partialReplacementTool, context);
                 AddMissingEventParameters(ref line, partialReplacementTool, state._g4418._g3753);
             }
         }
@@ -606,7 +606,7 @@ internal sealed partial class _g4383
 
         state._g4404 = false;
 
-        if (_g4192._g3835._g4202.Length > 0)
+        if (GlobalData.Instance.RootNamespace.Length > 0)
         {
             if (Options.Copyright_LorriVik_g3956._g3968)
             {
@@ -618,11 +618,11 @@ internal sealed partial class _g4383
 
                 if (Options.Copyright_LorriVik_g3956._g3970 && !state._g4402)
                 {
-                    output.Append("\r\nnamespace " + _g4192._g3835._g4202 + ";\r\n");
+                    output.Append("\r\nnamespace " + GlobalData.Instance.RootNamespace + ";\r\n");
                 }
                 else
                 {
-                    output.Append("\r\nnamespace " + _g4192._g3835._g4202 + "\r\n{");
+                    output.Append("\r\nnamespace " + GlobalData.Instance.RootNamespace + "\r\n{");
                     state._g4404 = true;
 
                     if (indentLine)
@@ -632,7 +632,7 @@ internal sealed partial class _g4383
                 }
             }
 
-            _g4183._g3835._g2360(_g4192._g3835._g4202);
+            _g4183._g3835._g2360(GlobalData.Instance.RootNamespace);
         }
 
         state._g4395 = true;
@@ -667,6 +667,6 @@ internal sealed partial class _g4383
         }
 
         _g4564._g3835._g3105(ref line, true);
-        _g3834._g3835._g3105(ref line, true);
+        CsInstantConvert.Instance.ApplyPostReplacements(ref line, true);
     }
 }

@@ -190,7 +190,7 @@ internal static class _g3569
     {
         foreach (string keyword in _g2637.Copyright_LorriVik_g2716)
         {
-            _g3647._g3667(keyword);
+            AttributeNameSpaces.FindNameSpace(keyword);
         }
     }
 
@@ -215,16 +215,16 @@ internal static class _g3569
         bool inPropertySetMethod = false;
         bool inGlobalNamespace = false;
 
-        _g3647._g3658();
+        AttributeNameSpaces.Clear();
 
         if (_g83._g87)
         {
             _g3579();
         }
 
-        if (_g4192._g3835._g4202.Length > 0)
+        if (GlobalData.Instance.RootNamespace.Length > 0)
         {
-            _g4183._g3835._g2360(_g4192._g3835._g4202);
+            _g4183._g3835._g2360(GlobalData.Instance.RootNamespace);
         }
 
         _g2384 preprocessorLines = new _g2384();
@@ -232,11 +232,11 @@ internal static class _g3569
         bool watchedSub = _g1057._g1073;
         try
         {
-            if (_g4192._g3835._g510 &&
+            if (GlobalData.Instance._g510 &&
                 Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g3986 == _g3955.ProjectFileUsingIncludes)
             {
                 // make sure to add the includes
-                foreach (var includeFile in _g4192._g3835._g4215)
+                foreach (var includeFile in GlobalData.Instance.ProjectImports)
                 {
                     string line = "Imports " + includeFile;
                     bool isUsingNeeded = false;
@@ -283,7 +283,7 @@ internal static class _g3569
 
                     _g83._g84 = plainCode;
 
-                    _g3647._g3670(ref plainCode);
+                    AttributeNameSpaces.ConvertSimpleFulllNames(ref plainCode);
 
                     StatementConversion.ReplaceAliases(ref plainCode, aliases);
 
@@ -296,9 +296,9 @@ internal static class _g3569
 
                     List<string> attributes;
 
-                    if (_g555.Copyright_LorriVik_g556(plainCode))
+                    if (AttributeConversion.IsAttributeLine(plainCode))
                     {
-                        _g555.Copyright_LorriVik_g561(ref plainCode, out attributes);
+                        AttributeConversion.ExtractAttributeBlocks(ref plainCode, out attributes);
                         trimStartPlainCode = plainCode.Trim();
                         if (trimStartPlainCode.Length == 0)
                         {
@@ -386,9 +386,9 @@ internal static class _g3569
                                 {
                                     inGlobalNamespace = false;
 
-                                    if (_g4192._g3835._g4202.Length > 0)
+                                    if (GlobalData.Instance.RootNamespace.Length > 0)
                                     {
-                                        _g4183._g3835._g2360(_g4192._g3835._g4202);
+                                        _g4183._g3835._g2360(GlobalData.Instance.RootNamespace);
                                     }
                                 }
                             }
@@ -509,7 +509,7 @@ internal static class _g3569
 
                             try
                             {
-                                _g3834._g3835._g142(className, shortClassName, currentNamespace, arrayRanks);
+                                CsInstantConvert.Instance._g142(className, shortClassName, currentNamespace, arrayRanks);
                             }
                             catch
                             {
@@ -619,7 +619,7 @@ internal static class _g3569
 
                         if (passType == Copyright_LorriVik_g3566.UserBaseClassMembers)
                         {
-                            _g3088._g3097(ref plainCode, true);
+                            DefaultInstances.Apply(ref plainCode, true);
                         }
 
                         if (passType == Copyright_LorriVik_g3566.Types)
@@ -680,7 +680,7 @@ internal static class _g3569
                         }
 
                         _g4564._g3835._g3102(ref plainCode, inInitializeComponentMethod);
-                        _g3834._g3835._g3102(ref plainCode, inInitializeComponentMethod);
+                        CsInstantConvert.Instance.ApplyPreReplacements(ref plainCode, inInitializeComponentMethod);
 
                         _g3567 statementType = _g3585(plainCode, methodAttribute, plainCSharpCodeLines, lineCounter, isInterfaceType);
 
@@ -715,7 +715,7 @@ internal static class _g3569
                                 {
                                     if (passType == Copyright_LorriVik_g3566.Members)
                                     {
-                                        _g3088._g3100(delegateName);
+                                        DefaultInstances.AddInstanceMember(delegateName);
                                     }
                                     else if (passType == Copyright_LorriVik_g3566.Types)
                                     {
@@ -773,7 +773,7 @@ internal static class _g3569
                                 string olderStyleApiName = _g3608(plainCode);
                                 if (olderStyleApiName.Length > 0)
                                 {
-                                    _g3088._g3100(olderStyleApiName);
+                                    DefaultInstances.AddInstanceMember(olderStyleApiName);
 
                                     string currentNamespace = _g4183._g3835._g2363();
 
@@ -873,7 +873,7 @@ internal static class _g3569
 
                                     if (!isConstructor && _g3115.Copyright_LorriVik_g3166(plainCode, _g3229._g3339, 0, true) > -1)
                                     {
-                                        _g3088._g3100(methodName);
+                                        DefaultInstances.AddInstanceMember(methodName);
                                     }
 
                                     if (methodName.Length > 0)
@@ -883,7 +883,7 @@ internal static class _g3569
                                         {
                                             foreach (string at in attributes)
                                             {
-                                                if (_g555._g559(at))
+                                                if (AttributeConversion.HasExtensionAttribute(at))
                                                 {
                                                     isPublicMethod = true;
                                                     break;
@@ -1000,7 +1000,7 @@ internal static class _g3569
                                     bool hasProjectBaseClass = false;
                                     string projectBaseClass = "";
                                     string projectAttribute;
-                                    if (_g4192._g3835._g510 && _g4192._g3835._g4229(dottedName, out projectAttribute, out projectBaseClass))
+                                    if (GlobalData.Instance._g510 && GlobalData.Instance.TryGetXamlClass(dottedName, out projectAttribute, out projectBaseClass))
                                     {
                                         isPartialType = true;
                                         if (methodAttribute.Length == 0 && projectAttribute.Length > 0)
@@ -1025,7 +1025,7 @@ internal static class _g3569
                                     {
                                         typeScopeInfo._g822(projectBaseClass, projectBaseClass, "");
                                         string projectBaseClassName = _g2490._g2535(projectBaseClass);
-                                        _g3834._g3835._g142(projectBaseClass, projectBaseClassName, typeName, 0);
+                                        CsInstantConvert.Instance._g142(projectBaseClass, projectBaseClassName, typeName, 0);
                                     }
 
                                     if (deleteTypeIfFound && !isPublicType && typeName != "new")
@@ -1033,13 +1033,13 @@ internal static class _g3569
                                         _g4564._g3835._g4593(typeName, parentNamespace);
                                     }
 
-                                    _g3647._g3662(_g4183._g3835._g2369, _g4183._g3835._g2364, "");
+                                    AttributeNameSpaces.AddFoundName(_g4183._g3835._g2369, _g4183._g3835._g2364, "");
                                     break;
                                 }
 
                                 if (passType == Copyright_LorriVik_g3566.Members)
                                 {
-                                    _g3088._g3100(typeName);
+                                    DefaultInstances.AddInstanceMember(typeName);
                                 }
 
                                 _g4183._g3835._g814(typeName, genericParameters, genericConstraints, _g353.ClassType, statementType == _g3567.ModuleHeader);
@@ -1065,7 +1065,7 @@ internal static class _g3569
                                             int baseArrayRanks = baseGenerics.Length > 0 ? _g2059._g2068(baseGenerics) : 0;
                                             if (_g2770._g2873(baseName, "System.Windows.Forms.Form") || _g4564._g3835.Copyright_LorriVik_g2431(baseName, baseArrayRanks, "System.Windows.Forms.Form", 0))
                                             {
-                                                _g3088._g3099(typeName, _g4183._g3835._g2372, fileName);
+                                                DefaultInstances.Register(typeName, _g4183._g3835._g2372, fileName);
                                             }
                                         }
                                     }
@@ -1075,7 +1075,7 @@ internal static class _g3569
                                         int genericsCount = _g4183._g3835._g2354;
                                         if (_g4564._g3835._g2432(dottedName, genericsCount, "System.Windows.Forms.Form", 0))
                                         {
-                                            _g3088._g3099(typeName, dottedName, fileName);
+                                            DefaultInstances.Register(typeName, dottedName, fileName);
                                         }
                                     }
                                 }
@@ -1147,13 +1147,13 @@ internal static class _g3569
                                         _g4564._g3835._g4594(structureName, parentNamespace);
                                     }
 
-                                    _g3647._g3662(_g4183._g3835._g2369, _g4183._g3835._g2364, "");
+                                    AttributeNameSpaces.AddFoundName(_g4183._g3835._g2369, _g4183._g3835._g2364, "");
                                     break;
                                 }
 
                                 if (passType == Copyright_LorriVik_g3566.Members)
                                 {
-                                    _g3088._g3100(structureName);
+                                    DefaultInstances.AddInstanceMember(structureName);
                                 }
 
                                 _g4183._g3835._g814(structureName, genericParameters, genericConstraints, _g353.DotNetStructType, false);
@@ -1227,16 +1227,16 @@ internal static class _g3569
 
                                     if (_g4183._g3835._g2364.Length > 0)
                                     {
-                                        _g3647._g3662(_g4183._g3835._g2369, _g4183._g3835._g2364 + "." + interfaceName, "");
+                                        AttributeNameSpaces.AddFoundName(_g4183._g3835._g2369, _g4183._g3835._g2364 + "." + interfaceName, "");
                                     }
                                     else
                                     {
-                                        _g3647._g3662(_g4183._g3835._g2369, interfaceName, "");
+                                        AttributeNameSpaces.AddFoundName(_g4183._g3835._g2369, interfaceName, "");
                                     }
                                 }
                                 else if (passType == Copyright_LorriVik_g3566.Members)
                                 {
-                                    _g3088._g3100(interfaceName);
+                                    DefaultInstances.AddInstanceMember(interfaceName);
                                 }
 
                                 _g4183._g3835._g814(interfaceName, genericParameters, genericConstraints, _g353.InterfaceType, false);
@@ -1296,11 +1296,11 @@ internal static class _g3569
 
                                     if (_g4183._g3835._g2364.Length > 0)
                                     {
-                                        _g3647._g3662(_g4183._g3835._g2369, _g4183._g3835._g2364 + "." + currentEnumName, "");
+                                        AttributeNameSpaces.AddFoundName(_g4183._g3835._g2369, _g4183._g3835._g2364 + "." + currentEnumName, "");
                                     }
                                     else
                                     {
-                                        _g3647._g3662(_g4183._g3835._g2369, currentEnumName, "");
+                                        AttributeNameSpaces.AddFoundName(_g4183._g3835._g2369, currentEnumName, "");
                                     }
                                     break;
                                 }
@@ -1310,7 +1310,7 @@ internal static class _g3569
                                     break;
                                 }
 
-                                _g3088._g3100(currentEnumName);
+                                DefaultInstances.AddInstanceMember(currentEnumName);
                                 break;
                             }
 
@@ -1325,7 +1325,7 @@ internal static class _g3569
                                 string eventName, eventDelegateType, eventHandler, eventStyle;
                                 _g3620(plainCode, out eventName, out eventDelegateType, out eventHandler, out eventStyle);
 
-                                _g3088._g3100(eventName);
+                                DefaultInstances.AddInstanceMember(eventName);
 
                                 string eventClass;
                                 string dottedIdentifierNamespace = _g4183._g3835._g2363();
@@ -1413,7 +1413,7 @@ internal static class _g3569
                                         do
                                         {
                                             StatementConversion.SplitAtFirstComma(methodAttribute, ref plainCSharpCodeToProcess, out plainCSharpSubCodeToProcess);
-                                            _g3088._g3100(_g3583(plainCSharpCodeToProcess));
+                                            DefaultInstances.AddInstanceMember(_g3583(plainCSharpCodeToProcess));
                                             plainCSharpCodeToProcess = plainCSharpSubCodeToProcess;
                                             if (App.Copyright_LorriVik_g46)
                                             {
@@ -1490,7 +1490,7 @@ internal static class _g3569
                                 {
                                     inGlobalNamespace = true;
 
-                                    if (_g4192._g3835._g4202.Length > 0)
+                                    if (GlobalData.Instance.RootNamespace.Length > 0)
                                     {
                                         _g4183._g3835.Copyright_LorriVik_g2361();
                                     }
@@ -2963,7 +2963,7 @@ internal static class _g3569
                             if (!passingFunction && !_g4564._g3835._g3837(argument, out libraryItemHasFunctionDefinition,
                                 out passingFunction, out isPropertyArgument, out isWritableProperty, out passingIndexer) && argument.IndexOf('.') > -1)
                             {
-                                _g3834._g3835._g3837(argument, out libraryItemHasFunctionDefinition, out passingFunction,
+                                CsInstantConvert.Instance.TryGetMemberFlags(argument, out libraryItemHasFunctionDefinition, out passingFunction,
                                     out isPropertyArgument, out isWritableProperty, out passingIndexer);
                             }
                         }
@@ -3078,7 +3078,7 @@ internal static class _g3569
             return true;
         }
 
-        if (_g3834._g3835._g127(identifier))
+        if (CsInstantConvert.Instance._g127(identifier))
         {
             return true;
         }

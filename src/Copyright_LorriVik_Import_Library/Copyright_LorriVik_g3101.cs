@@ -411,7 +411,7 @@ internal static class Copyright_LorriVik_g3101
 
 										if (cs_CollectionExtender[consExtIndex]._g3087.IndexOf('.') == -1)
 										{
-											if (_g4183._g3835.Copyright_LorriVik_g2366.Length > 0 || _g4183._g3835._g2363() == cs_CollectionExtender[consExtIndex]._g3087 || _g4564._g3835._g2447(cs_CollectionExtender[consExtIndex]._g3087) || _g4564._g3835.Copyright_LorriVik_g2441(cs_CollectionExtender[consExtIndex]._g3087) || _g4564._g3835._g2459(cs_CollectionExtender[consExtIndex]._g3087) || _g3647.Copyright_LorriVik_g3661(cs_CollectionExtender[consExtIndex]._g3087))
+											if (_g4183._g3835.Copyright_LorriVik_g2366.Length > 0 || _g4183._g3835._g2363() == cs_CollectionExtender[consExtIndex]._g3087 || _g4564._g3835._g2447(cs_CollectionExtender[consExtIndex]._g3087) || _g4564._g3835.Copyright_LorriVik_g2441(cs_CollectionExtender[consExtIndex]._g3087) || _g4564._g3835._g2459(cs_CollectionExtender[consExtIndex]._g3087) || AttributeNameSpaces.NameSpaceFound(cs_CollectionExtender[consExtIndex]._g3087))
 											{
 												finalString = cs_CollectionClassString + "." + tempVar;
 											}
@@ -542,7 +542,7 @@ internal static class Copyright_LorriVik_g3101
 									string finalString;
 									if (cs_DictionaryExtender[enumeratorIndex]._g3087.IndexOf('.') == -1)
 									{
-										if (_g4183._g3835.Copyright_LorriVik_g2366.Length > 0 || _g4183._g3835._g2363() == cs_DictionaryExtender[enumeratorIndex]._g3087 || _g4564._g3835._g2447(cs_DictionaryExtender[enumeratorIndex]._g3087) || _g4564._g3835.Copyright_LorriVik_g2441(cs_DictionaryExtender[enumeratorIndex]._g3087) || _g4564._g3835._g2459(cs_DictionaryExtender[enumeratorIndex]._g3087) || _g3647.Copyright_LorriVik_g3661(cs_DictionaryExtender[enumeratorIndex]._g3087))
+										if (_g4183._g3835.Copyright_LorriVik_g2366.Length > 0 || _g4183._g3835._g2363() == cs_DictionaryExtender[enumeratorIndex]._g3087 || _g4564._g3835._g2447(cs_DictionaryExtender[enumeratorIndex]._g3087) || _g4564._g3835.Copyright_LorriVik_g2441(cs_DictionaryExtender[enumeratorIndex]._g3087) || _g4564._g3835._g2459(cs_DictionaryExtender[enumeratorIndex]._g3087) || AttributeNameSpaces.NameSpaceFound(cs_DictionaryExtender[enumeratorIndex]._g3087))
 										{
 											finalString = cs_DictionaryClassString + "." + tempVar;
 										}
@@ -569,7 +569,7 @@ internal static class Copyright_LorriVik_g3101
 
 		if (qualifierAdded) // A performance enhancement.
 		{
-			_g3647._g3670(ref csFile);
+			AttributeNameSpaces.ConvertSimpleFulllNames(ref csFile);
 		}
 	}
 }

@@ -300,7 +300,7 @@ internal sealed class TypeConversionAdjuster
         {
             if (ConvertToBoolean(ref value))
                 return true;
-            if (!IsNullable && (isComparison || !Copyright_LorriVik_g636._g643))
+            if (!IsNullable && (isComparison || !VbOptionSettings.OptionStrict))
             {
                 if (CompareNullableBoolean(ref value))
                     return true;
@@ -415,7 +415,7 @@ internal sealed class TypeConversionAdjuster
             return true;
         }
 
-        if (Copyright_LorriVik_g636._g643)
+        if (VbOptionSettings.OptionStrict)
             return false;
         if (Options.Copyright_LorriVik_g3956._g4008)
             return false;
@@ -493,7 +493,7 @@ internal sealed class TypeConversionAdjuster
             return true;
         }
 
-        if (Copyright_LorriVik_g636._g643)
+        if (VbOptionSettings.OptionStrict)
             return false;
 
         if (valueType == _g352.Boolean)
@@ -666,7 +666,7 @@ internal sealed class TypeConversionAdjuster
 
     public static bool ConvertToBoolean(ref string value)
     {
-        if (Copyright_LorriVik_g636._g643)
+        if (VbOptionSettings.OptionStrict)
             return false;
 
         if (value.Trim() == "0")
@@ -792,7 +792,7 @@ internal sealed class TypeConversionAdjuster
             return true;
         }
 
-        if (Copyright_LorriVik_g636._g643)
+        if (VbOptionSettings.OptionStrict)
             return false;
         if (Options.Copyright_LorriVik_g3956._g4008)
             return false;
@@ -858,7 +858,7 @@ internal sealed class TypeConversionAdjuster
 
         if (valueType == _g352.Object)
         {
-            if (Copyright_LorriVik_g636._g643)
+            if (VbOptionSettings.OptionStrict)
                 return false;
             value = "System.Convert.ToString(" + value + ")";
             return true;
@@ -866,7 +866,7 @@ internal sealed class TypeConversionAdjuster
 
         if (valueType == _g352.Boolean)
         {
-            if (Copyright_LorriVik_g636._g643)
+            if (VbOptionSettings.OptionStrict)
                 return false;
             if (convertBooleans)
             {
@@ -881,7 +881,7 @@ internal sealed class TypeConversionAdjuster
 
         if (_g2770._g2828(valueType))
         {
-            if (Copyright_LorriVik_g636._g643)
+            if (VbOptionSettings.OptionStrict)
                 return false;
             if (Copyright_LorriVik_g2251._g2254(value))
                 value = "\"" + value + "\"";
@@ -894,7 +894,7 @@ internal sealed class TypeConversionAdjuster
 
         if (valueType == _g352.Date)
         {
-            if (Copyright_LorriVik_g636._g643)
+            if (VbOptionSettings.OptionStrict)
                 return false;
             if (_g2490.Copyright_LorriVik_g2561(value))
                 value = "(" + value + ").ToString()";
@@ -905,7 +905,7 @@ internal sealed class TypeConversionAdjuster
 
         if (valueType == _g352.None && typeName.Length > 0 && _g1085._g128(typeName))
         {
-            if (Copyright_LorriVik_g636._g643)
+            if (VbOptionSettings.OptionStrict)
                 return false;
             if (_g2490.Copyright_LorriVik_g2561(value))
                 value = "((int)(" + value + ")).ToString()";
@@ -979,7 +979,7 @@ internal sealed class TypeConversionAdjuster
 
         if (allNumeric)
         {
-            if (Copyright_LorriVik_g636._g643)
+            if (VbOptionSettings.OptionStrict)
                 return false;
 
             if (terms.Length == 1)
@@ -1033,7 +1033,7 @@ internal sealed class TypeConversionAdjuster
             return true;
         }
 
-        if (Copyright_LorriVik_g636._g643)
+        if (VbOptionSettings.OptionStrict)
             return false;
 
         if (valueType == _g352.Object)
@@ -1106,7 +1106,7 @@ internal sealed class TypeConversionAdjuster
             return true;
         }
 
-        if (Copyright_LorriVik_g636._g643)
+        if (VbOptionSettings.OptionStrict)
             return false;
 
         if (valueType == _g352.Object)
@@ -1199,7 +1199,7 @@ internal sealed class TypeConversionAdjuster
             return true;
         }
 
-        if (Copyright_LorriVik_g636._g643)
+        if (VbOptionSettings.OptionStrict)
             return false;
         if (Options.Copyright_LorriVik_g3956._g4008)
             return false;
@@ -1221,7 +1221,7 @@ internal sealed class TypeConversionAdjuster
             return true;
         }
 
-        if (Copyright_LorriVik_g636._g643)
+        if (VbOptionSettings.OptionStrict)
             return false;
         if (Options.Copyright_LorriVik_g3956._g4008)
             return false;
@@ -1245,7 +1245,7 @@ internal sealed class TypeConversionAdjuster
             return true;
         }
 
-        if (Copyright_LorriVik_g636._g643)
+        if (VbOptionSettings.OptionStrict)
             return false;
         if (Options.Copyright_LorriVik_g3956._g4008)
             return false;

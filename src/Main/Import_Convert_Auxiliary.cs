@@ -332,7 +332,7 @@ public sealed class GlobalData : _g502
                     continue;
                 }
 
-                Copyright_LorriVik_g636.Copyright_LorriVik_g646(line, out isProjectLevelImport);
+                VbOptionSettings.ProcessProjectFileLine(line, out isProjectLevelImport);
                 if (isProjectLevelImport)
                 {
                     continue;

@@ -316,7 +316,7 @@ public sealed class CsInstantConvert : ConversionHelperBase
 		return false;
 	}
 
-	internal void ConvertMethodCalls(ref string code, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, bool option, string sourceName, ref bool changed, bool isStatement, ConversionPass pass)
+	internal void ConvertMethodCalls(ref string code, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, bool option, string sourceName, ref bool changed, bool isStatement, _g4383 pass)
 	{
 		if (code.IndexOf('(') == -1)
 			return;
@@ -359,7 +359,7 @@ public sealed class CsInstantConvert : ConversionHelperBase
 		}
 	}
 
-	internal void ConvertConstructorCalls(ref string code, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, ref bool changed, bool isStatement, ConversionPass pass)
+	internal void ConvertConstructorCalls(ref string code, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, ref bool changed, bool isStatement, _g4383 pass)
 	{
 		int parenIndex = -1;
 		while ((parenIndex = CodeSearch.IndexOfCode(code, '(', parenIndex + 1)) > -1)

@@ -1252,7 +1252,7 @@ internal sealed class _g3728
 		}
 
 		string between;
-		_g595._g598(ref declaration, out between);
+		CreateTestApps.ConvertGenericParameters(ref declaration, out between);
 
 		if (isAbstract)
 		{
@@ -1308,7 +1308,7 @@ internal sealed class _g3728
 			declaration = _g3115._g3160(declaration, _g3229._g3339 + " ", "static ", false, true);
 		}
 
-		Copyright_LorriVik_g541._g552(ref declaration);
+		ArrayConversion.NormalizeSpacing(ref declaration);
 
 		int openParen = declaration.IndexOf('(') + 1;
 		int before2 = _g315._g323(declaration, openParen - 1) - 1;
@@ -1316,7 +1316,7 @@ internal sealed class _g3728
 		string after = declaration.Substring(before2 + 2);
 		if (after.Trim().IndexOf('<') > -1)
 		{
-			_g555._g562(ref after, out string typeParameterConstraintClauses);
+			AttributeConversion.ConvertAttributes(ref after, out string typeParameterConstraintClauses);
 			_g3768 = typeParameterConstraintClauses;
 			declaration = declaration.Substring(0, before2 + 2) + after;
 		}
@@ -1326,7 +1326,7 @@ internal sealed class _g3728
 		{
 			int length = 1 + before2 - openParen;
 			vbParameters = declaration.Substring(openParen, length);
-			declParameters = _g3070.Copyright_LorriVik_g3071(vbParameters, out bool hasSpecialParameter, out bool hasReferenceParameter, convertTypes, false, false, lines, lineIndex);
+			declParameters = ParameterConversion.ConvertParameterList(vbParameters, out bool hasSpecialParameter, out bool hasReferenceParameter, convertTypes, false, false, lines, lineIndex);
 			_g3770 = hasSpecialParameter;
 			_g3767 = hasReferenceParameter;
 			if (isExtension)
@@ -1433,7 +1433,7 @@ internal sealed class _g3728
 					typeArguments = getTypeArguments(returnType);
 					if (typeArguments.Length > 0)
 					{
-						_g595._g597(ref returnType, out typeArgumentSuffix, true, -1, -1);
+						CreateTestApps.ConvertGenericArguments(ref returnType, out typeArgumentSuffix, true, -1, -1);
 						Copyright_LorriVik_g3761 = typeArgumentSuffix;
 					}
 				}
@@ -1455,7 +1455,7 @@ internal sealed class _g3728
 				string nullableSuffix = "";
 				if (! isTuple)
 				{
-					Copyright_LorriVik_g541._g549(ref returnType, out nullableSuffix, "");
+					ArrayConversion.ExtractArrayBounds(ref returnType, out nullableSuffix, "");
 					if (nullableSuffix.Length > 0)
 					{
 						defaultIsNull = true;
@@ -1466,7 +1466,7 @@ internal sealed class _g3728
 				if (isTuple)
 				{
 					bool firstFlag, secondFlag;
-					string tupleElements = _g3070.Copyright_LorriVik_g3071(_g315._g320(returnType, 0, returnType.Length - 1), out firstFlag, out secondFlag, false, false, true, lines, lineIndex);
+					string tupleElements = ParameterConversion.ConvertParameterList(_g315._g320(returnType, 0, returnType.Length - 1), out firstFlag, out secondFlag, false, false, true, lines, lineIndex);
 					_g3760 = "(" + tupleElements + ")";
 				}
 				else
@@ -1803,7 +1803,7 @@ internal sealed class _g3728
 		{
 			if (_g3753.Length > 0 && _g3753 == _g4183._g3835._g2363())
 			{
-				string v = "PrineFenFlag_" + _g4127.Copyright_LorriVik_g4131 + _g4183._g3835._g2372;
+				string v = "PrineFenFlag_" + EventWireups.StaticConstructorFlag + _g4183._g3835._g2372;
 				output.Append(" " + _g299.Copyright_LorriVik_g301 + v);
 			}
 		}
@@ -1813,7 +1813,7 @@ internal sealed class _g3728
 			{
 				if (_g3769)
 				{
-					string v = "PrineFenFlag_" + _g4127._g4132 + _g4183._g3835._g2372;
+					string v = "PrineFenFlag_" + EventWireups.InitializeComponentFlag + _g4183._g3835._g2372;
 					output.Append(" " + _g299.Copyright_LorriVik_g301 + v);
 				}
 			}
@@ -1824,7 +1824,7 @@ internal sealed class _g3728
 				{
 					if (string.Equals(_g3753, "Page_Init", System.StringComparison.OrdinalIgnoreCase) || string.Equals(_g3753, "OnInit", System.StringComparison.OrdinalIgnoreCase))
 					{
-						string v = "PrineFenFlag_" + _g4127._g4133 + _g4183._g3835._g2372;
+						string v = "PrineFenFlag_" + EventWireups.PageInitFlag + _g4183._g3835._g2372;
 						output.Append(" " + _g299.Copyright_LorriVik_g301 + v);
 					}
 				}
@@ -1832,7 +1832,7 @@ internal sealed class _g3728
 
 			if (_g3753.Length > 0 && _g3753 == _g4183._g3835._g2363())
 			{
-				string v = "PrineFenFlag_" + _g4127._g4130 + _g4183._g3835._g2372;
+				string v = "PrineFenFlag_" + EventWireups.InstanceConstructorFlag + _g4183._g3835._g2372;
 				output.Append(" " + _g299.Copyright_LorriVik_g301 + v);
 			}
 		}

@@ -325,7 +325,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
             if (_g3115._g3143(parameterTexts[i], 0, '<', true))
             {
-                _g555._g562(ref parameterTexts[i], out attributes);
+                AttributeConversion.ConvertAttributes(ref parameterTexts[i], out attributes);
             }
 
             _g4599(parameterTexts[i], false, out string modifier, out string name, out string type, out string arraySuffix, out bool isOptional, out bool isVariadic, out string qualifier, attributes, out string _);
@@ -398,7 +398,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         bool isLambdaFuncSig = parameterText.IndexOf('(') > -1 && _g3115._g3164(parameterText, (_g3229._g3234 + " ("), 0, true) > -1;
         if (!isLambdaFuncSig)
         {
-            _g595._g597(ref parameterText, out qualifier, true, -1, -1);
+            CreateTestApps.ConvertGenericArguments(ref parameterText, out qualifier, true, -1, -1);
         }
 
 
@@ -436,12 +436,12 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
         if (!isLambdaFuncSig)
         {
-            Copyright_LorriVik_g541._g549(ref parameterText, out arraySuffix, "");
+            ArrayConversion.ExtractArrayBounds(ref parameterText, out arraySuffix, "");
         }
 
         string[] parts = _g3115.Copyright_LorriVik_g3161(parameterText, ' ', false);
 
-        if (attributes.Length > 0 && _g555._g557(attributes))
+        if (attributes.Length > 0 && AttributeConversion.HasOutAttribute(attributes))
         {
             modifier = "out";
         }
@@ -1297,11 +1297,11 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             }
             else
             {
-                _g595._g597(ref declaredTypeOrig, out declaredTypeInOrig, true, -1, -1);
+                CreateTestApps.ConvertGenericArguments(ref declaredTypeOrig, out declaredTypeInOrig, true, -1, -1);
 
                 if (!existingShouldBeOverwritten && _g825._g832(declaredTypeOrig, ')'))
                 {
-                    Copyright_LorriVik_g541._g549(ref declaredTypeOrig, out declaredTypeArraySuffix, "");
+                    ArrayConversion.ExtractArrayBounds(ref declaredTypeOrig, out declaredTypeArraySuffix, "");
                 }
 
                 declaredType = _g4660.Copyright_LorriVik_g4671(declaredTypeOrig);

@@ -54,7 +54,7 @@ internal static partial class _g3470
                     if (_g3115.Copyright_LorriVik_g3161(parameters, ',', false).Length == 1)
                     {
                         code = _g825._g827(code, pos, "Microsoft.VisualBasic.Conversion.Val".Length, HelperClasses.NumericHelperClassName + ".Val");
-                        Copyright_LorriVik_g4146._g4155(_g4145.NumericHelper);
+                        HelperClassManager.MarkUsed(_g4145.NumericHelper);
                     }
                 }
             }
@@ -82,7 +82,7 @@ internal static partial class _g3470
                     if (_g3115.Copyright_LorriVik_g3161(parameters, ',', false).Length == 1)
                     {
                         code = _g825._g827(code, pos, "Microsoft.VisualBasic.Strings.StrReverse".Length, HelperClasses.ConversionHelperClassName + ".StrReverse");
-                        Copyright_LorriVik_g4146._g4155(_g4145.ConversionHelper);
+                        HelperClassManager.MarkUsed(_g4145.ConversionHelper);
                     }
                 }
             }
@@ -107,7 +107,7 @@ internal static partial class _g3470
                         if (_g3115.Copyright_LorriVik_g3161(parameters, ',', false).Length == 2)
                         {
                             code = _g825._g827(code, pos, "Microsoft.VisualBasic.Strings.LSet".Length, HelperClasses.ConversionHelperClassName + ".LSet");
-                            Copyright_LorriVik_g4146._g4155(_g4145.ConversionHelper);
+                            HelperClassManager.MarkUsed(_g4145.ConversionHelper);
                         }
                     }
                 }
@@ -130,7 +130,7 @@ internal static partial class _g3470
                         if (_g3115.Copyright_LorriVik_g3161(parameters, ',', false).Length == 2)
                         {
                             code = _g825._g827(code, pos, "Microsoft.VisualBasic.Strings.RSet".Length, HelperClasses.ConversionHelperClassName + ".RSet");
-                            Copyright_LorriVik_g4146._g4155(_g4145.ConversionHelper);
+                            HelperClassManager.MarkUsed(_g4145.ConversionHelper);
                         }
                     }
                 }
@@ -267,7 +267,7 @@ internal static partial class _g3470
 
                         int endOfMethodCallParen = _g315._g323(code, openParenPos);
                         code = _g825._g827(code, pos, 1 + endOfMethodCallParen - pos, HelperClasses.DateHelperClassName + ".DateDiff" + newParms);
-                        Copyright_LorriVik_g4146._g4155(_g4145.DateHelper);
+                        HelperClassManager.MarkUsed(_g4145.DateHelper);
                     }
                 }
             }

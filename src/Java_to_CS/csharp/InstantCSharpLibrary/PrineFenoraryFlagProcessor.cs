@@ -432,7 +432,7 @@ internal sealed partial class _g4383
 			AttributeCollector.Current.AppendPendingAttributes(convertedLinesData, leadIndent);
 		}
 
-		tempData = tempData + "PrineFenFlag_" + Tokens.NegativeEndClassFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey; //Record the placement of the negative end class temporary flag
+		tempData = tempData + "PrineFenFlag_" + EventWireups.EndClassFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey; //Record the placement of the negative end class temporary flag
 		string className = ConversionContext.CurrentTypeContext.GetCurrentClassName();
 		if (className.Length == 0)
 		{
@@ -444,7 +444,7 @@ internal sealed partial class _g4383
 		{
 			string innerDepth = ConversionContext.CurrentTypeContext.CurrentMemberDepth;
 
-			string staticConstructorText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "static " + className + "()\r\n" + innerDepth + LineFormatter.Indent + "{\r\n\r\n" + innerDepth + LineFormatter.Indent + "} //PrineFenFlag_" + Tokens.StaticConstructorFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey;
+			string staticConstructorText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "static " + className + "()\r\n" + innerDepth + LineFormatter.Indent + "{\r\n\r\n" + innerDepth + LineFormatter.Indent + "} //PrineFenFlag_" + EventWireups.StaticConstructorFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey;
 
 			convertedLinesData.Append(staticConstructorText);
 			flag = true;
@@ -464,7 +464,7 @@ internal sealed partial class _g4383
 					string innerDepth = ConversionContext.CurrentTypeContext.CurrentMemberDepth;
 
 					//Insert an OnInit if needed to the top of the class constructor declarations.
-					string onInitText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "override protected void OnInit(EventArgs e)\r\n" + innerDepth + LineFormatter.Indent + "{\r\n" + innerDepth + LineFormatter.Indent + "oninit_token; //PrineFenFlag_" + Tokens.OnInitAdded + ConversionContext.CurrentTypeContext.CurrentTypeKey + "\r\n\r\n" + innerDepth + LineFormatter.Indent + LineFormatter.Indent + "base.OnInit(e);\r\n" + innerDepth + LineFormatter.Indent + "}";
+					string onInitText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "override protected void OnInit(EventArgs e)\r\n" + innerDepth + LineFormatter.Indent + "{\r\n" + innerDepth + LineFormatter.Indent + "oninit_token; //PrineFenFlag_" + EventWireups.PageInitFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey + "\r\n\r\n" + innerDepth + LineFormatter.Indent + LineFormatter.Indent + "base.OnInit(e);\r\n" + innerDepth + LineFormatter.Indent + "}";
 					convertedLinesData.Append(onInitText);
 
 					flag2 = true;
@@ -478,7 +478,7 @@ internal sealed partial class _g4383
 					string innerDepth = ConversionContext.CurrentTypeContext.CurrentMemberDepth;
 
 					//Insert an instance constructor if needed to the top of the class constructor declarations.
-					string newConstructorText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "public " + className + "()\r\n" + innerDepth + LineFormatter.Indent + "{\r\n" + innerDepth + LineFormatter.Indent + "} //PrineFenFlag_" + Tokens.InstanceConstructorFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey;
+					string newConstructorText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "public " + className + "()\r\n" + innerDepth + LineFormatter.Indent + "{\r\n" + innerDepth + LineFormatter.Indent + "} //PrineFenFlag_" + EventWireups.InstanceConstructorFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey;
 					convertedLinesData.Append(newConstructorText);
 
 					flag3 = true;

@@ -34,9 +34,9 @@ sealed partial class _g4383
             {
                 _g3569._g3579();
             }
-            if(_g4192._g3835._g510 && Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g3986 == _g3955.ProjectFileUsingIncludes)
+            if(GlobalData.Instance._g510 && Options.Copyright_LorriVik_g3956.Copyright_LorriVik_g3986 == _g3955.ProjectFileUsingIncludes)
             {
-                foreach(string importName in _g4192._g3835._g4215)
+                foreach(string importName in GlobalData.Instance.ProjectImports)
                 {
                     string importLine = "Imports " + importName;
                     bool ignoreImport;
@@ -162,17 +162,17 @@ sealed partial class _g4383
                 {
                     Copyright_LorriVik_g891.Copyright_LorriVik_g106();
                     _g299._g308(ref line, out comment); // must do this first
-                    if(!state._g4388 && Copyright_LorriVik_g636._g650(line, ref state._g4388)) { continue; }
+                    if(!state._g4388 && VbOptionSettings.ProcessOptionStatement(line, ref state._g4388)) { continue; }
                     ConvertConcatenation(ref line);
                     if(state._g4410) { addSemicolon = false; } // don't end with semicolon, for enum
                     else { addSemicolon = true; }
                     _g4564._g3835._g3102(ref line, state._g4413);
-                    _g3834._g3835._g3102(ref line, state._g4413);
+                    CsInstantConvert.Instance.ApplyPreReplacements(ref line, state._g4413);
                     _g564.Copyright_LorriVik_g571(ref line);
                     CheckEmptyConstructorCall(ref line);
-                    _g3647._g3670(ref line);
+                    AttributeNameSpaces.ConvertSimpleFulllNames(ref line);
                     StatementConversion.ReplaceAliases(ref line, state.Copyright_LorriVik_g4386);
-                    if(_g555.Copyright_LorriVik_g556(line))
+                    if(AttributeConversion.IsAttributeLine(line))
                     {
                         bool lineComplete;
                         bool dropComment;
@@ -259,9 +259,9 @@ sealed partial class _g4383
                                 }
                                 else
                                 {
-                                    Copyright_LorriVik_g4161._g4165(ref line);
-                                    Copyright_LorriVik_g4161._g4168(ref line, lines, lineIndex, state);
-                                    Copyright_LorriVik_g4161.Copyright_LorriVik_g4166(ref line, lines, lineIndex);
+                                    LambdaConverter.RemoveLambdaReturnTypes(ref line);
+                                    LambdaConverter.CollectMultiLineLambda(ref line, lines, lineIndex, state);
+                                    LambdaConverter.ConvertSingleLineLambdas(ref line, lines, lineIndex);
                                     if(state._g4413) { kind = _g3567.Other; }
                                     else { kind = _g3569._g3585(line, modifiers, lines, lineIndex, false); }
                                     bool runDefault = false;
@@ -319,7 +319,7 @@ sealed partial class _g4383
                                                 _g4270 typeInfo = _g4564._g3835.Copyright_LorriVik_g2421;
                                                 if (typeInfo != null && typeInfo.Copyright_LorriVik_g4276 && _g4564._g3835._g4624)
                                                 {
-                                                    _g4192._g3835._g4222(typeName);
+                                                    GlobalData.Instance.SetDefaultNamespace(typeName);
                                                 }
                                             }
                                             addSemicolon = false;
@@ -417,7 +417,7 @@ sealed partial class _g4383
                                             StatementConversion.ProcessImports(ref line, out skipImport, out importedNamespace, state.Copyright_LorriVik_g4386, out importText, out staticImport, ref state._g4398);
                                             if(skipImport) { line = "ignore"; continue; }
                                             else if(_g825._g834(line, "My.Resources")) { staticImport = true; importedNamespace = _g3115._g3158(importedNamespace, "My.Resources", "Properties.Resources", false, false); line = _g3115._g3158(line, "My.Resources", "Properties.Resources", false, false); line = _g3115._g3158(line, "using ", "using static ", false, true); }
-                                            if(importedNamespace.Length > 0 && !_g83._g87) { _g4192._g3835.Copyright_LorriVik_g4211(importedNamespace, fileName, staticImport); }
+                                            if(importedNamespace.Length > 0 && !_g83._g87) { GlobalData.Instance.AddUsing(importedNamespace, fileName, staticImport); }
                                             if(importText.Length > 0) { output.Append("\r\n" + importText); }
                                             if(_g3115._g3143(line, 0, _g299.Copyright_LorriVik_g301, true, true)) { addSemicolon = false; }
                                             lineDone = true;
@@ -442,7 +442,7 @@ sealed partial class _g4383
                                             if(_g2077._g2087(line, 0) == "Call") { line = _g3115.Copyright_LorriVik_g3136(line) + line.TrimStart(new char[]{ }).Substring("Call".Length).TrimStart(new char[]{ }); }
                                             isMethodCall = _g3569._g3584(line);
                                             _g4564._g3835._g3105(ref line, isMethodCall);
-                                            _g3834._g3835._g3105(ref line, isMethodCall);
+                                            CsInstantConvert.Instance.ApplyPostReplacements(ref line, isMethodCall);
                                         }
                                         else isMethodCall = false;
                                         if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
@@ -787,13 +787,13 @@ sealed partial class _g4383
                                                 if(line.IndexOf('{') > -1) { AddMissingSemicolonsAndBlockBraces(ref line, isStatement); }
                                                 if(line.IndexOf('0') > -1) // performance
                                                 {
-                                                    Copyright_LorriVik_g541._g553(ref line);
+                                                    ArrayConversion.RemoveZeroLowerBounds(ref line);
                                                     ConvertLargeHexLiterals(ref line);
                                                 }
                                                 ConvertIntegerDivision(ref line);
                                                 ConvertLogicalOperators(ref line);
                                             }
-                                            _g3647._g780(ref line, isStatement);
+                                            AttributeNameSpaces.FixText(ref line, isStatement);
                                             _g3470._g3498(ref line);
                                             if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
                                             {
@@ -810,7 +810,7 @@ sealed partial class _g4383
                                                     StatementConversion.AdjustCallSuffix(ref line, "ConfigurationManager.ConnectionStrings", ref connectionIndex, ref connectionEnd, 1, 1, "ConnectionStrings", false, false, false, false, false);
                                                 }
                                                 _g3470._g3507(ref line, kind, isStatement);
-                                                _g3088._g3097(ref line, false);
+                                                DefaultInstances.Apply(ref line, false);
                                                 if(line.IndexOf('{') > -1) { Function_ConvertObjectInitializerAfterObjectCreation(ref line); }
                                                 if(kind == _g3567.Other) { _g4309._g4350(ref line, lines, lineIndex); }
                                                 WarnIfUsingMicrosoftVisualBasic(line);
@@ -836,21 +836,21 @@ sealed partial class _g4383
                                                 if(line.IndexOf('.') > -1)
                                                 {
                                                     ConvertKeywordInvocations(ref line);
-                                                    if(line.IndexOf('(') > -1) { _g3834._g3835._g3857(ref line, isStatement, currentMethod); }
-                                                    _g3834._g3835.Copyright_LorriVik_g3836(ref line, isStatement, currentMethod);
+                                                    if(line.IndexOf('(') > -1) { CsInstantConvert.Instance.ConvertInvocations(ref line, isStatement, currentMethod); }
+                                                    CsInstantConvert.Instance.ConvertMemberAccess(ref line, isStatement, currentMethod);
                                                 }
                                                 ConvertTypeOfExpressions(ref line);
                                                 if(line.IndexOf('.') > -1)
                                                 {
-                                                    _g3834._g3835._g3858(ref line, isStatement, currentMethod);
+                                                    CsInstantConvert.Instance.ConvertPropertyAccess(ref line, isStatement, currentMethod);
                                                 }
                                                 if(line.IndexOf('(') > -1)
                                                 {
-                                                    _g3834._g3835.Copyright_LorriVik_g3856(ref line, output, lines, lineIndex, ref closeBracket, addSemicolon, state);
+                                                    CsInstantConvert.Instance.ConvertConstructorCalls(ref line, output, lines, lineIndex, ref closeBracket, addSemicolon, state);
                                                 }
                                                 if(line.IndexOf('.') > -1)
                                                 {
-                                                    _g3834._g3835._g3855(ref line, output, lines, lineIndex, isStatement, currentMethod, ref closeBracket, addSemicolon, state);
+                                                    CsInstantConvert.Instance.ConvertMethodCalls(ref line, output, lines, lineIndex, isStatement, currentMethod, ref closeBracket, addSemicolon, state);
                                                 }
                                             }
                                         }
@@ -866,7 +866,7 @@ sealed partial class _g4383
                                     }
                                     if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
                                     {
-                                        Copyright_LorriVik_g541._g544(ref line);
+                                        ArrayConversion.ConvertErase(ref line);
                                         string methodName = _g4183._g3835._g2363();
                                         if(line.IndexOf('=') > -1) { ConvertEqualsNot(ref line); } // performance
                                         _g4564._g3835._g4303(ref line, state, methodName, output, lines, lineIndex, isStatement);
@@ -903,7 +903,7 @@ sealed partial class _g4383
                                         if(line.IndexOf('/') > -1) { Function_ConvertShortHandInitializationToCSDefinitiveAssignment(ref line, isStatement); }
                                         ConvertAwaitKeyword(ref line);
                                         if(line.IndexOf('.') > -1) { line = _g3115._g3160(line, "Date.", "System.Convert.DateTime.", false, false); }
-                                        if(Copyright_LorriVik_g636._g645) { Function_NormalizeStringComparisons(ref line); }
+                                        if(VbOptionSettings.OptionCompareText) { Function_NormalizeStringComparisons(ref line); }
                                         if(line.IndexOf('{') > -1) { Function_ConvertVbObjectInitializerwithListsAfterNew(ref line, lines, ref currentIndex, state._g4404, fieldType); }
                                         if(line.IndexOf('(') > -1) { ConvertIndexerCalls(ref line); }
                                         if(line.IndexOf('.') > -1) { ConvertSpecialMembers(ref line); }
@@ -931,7 +931,7 @@ sealed partial class _g4383
                                     }
                                     if(line.IndexOf('.') > -1)
                                     {
-                                        _g3647.Copyright_LorriVik_g781(ref line);
+                                        AttributeNameSpaces.FixSlashesAndArgs(ref line);
                                         state.Copyright_LorriVik_g4406.Copyright_LorriVik_g721(ref line);
                                         if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
                                         {
@@ -966,7 +966,7 @@ sealed partial class _g4383
             if(!(endsType || endsOtherType || endsNestedType))
             {
                 if(declarationText.Length > 0) { output.Append("\r\n" + declarationText); }
-                if(!Copyright_LorriVik_g4161._g4169(ref line, output, state))
+                if(!LambdaConverter.ExpandLambdaTokens(ref line, output, state))
                 {
                     if(output.Length == 0) { output.Append(line); }
                     else { output.Append("\r\n" + line); }
@@ -1063,17 +1063,17 @@ sealed partial class _g4383
                             _g2175._g2199(output, _g394.ConstructorButNoType);
                             output.Append("\r\n" + _g3194._g3205 + "public " + _g3194.Copyright_LorriVik_g3226 + "()");
                             output.Append("\r\n" + _g3194._g3205 + "{");
-                            output.Append("\r\n" + _g3194._g3205 + _g3194._g3205 + _g4127._g4135 + "();");
+                            output.Append("\r\n" + _g3194._g3205 + _g3194._g3205 + EventWireups.SubscribeMethodName + "();");
                             output.Append("\r\n" + _g3194._g3205 + "}");
                         }
-                        _g4127._g4138("", output, "");
+                        EventWireups.AppendSubscriptionMethods("", output, "");
                     }
                     if(_g4564._g3835.Copyright_LorriVik_g4616("").Count > 0 && !_g4564._g3835._g4645)
                     {
                         _g2175._g2199(output, _g394.ConstructorButNoType);
                         output.Append("\r\n" + _g3194._g3205 + "static " + _g3194.Copyright_LorriVik_g3226 + "()");
                         output.Append("\r\n" + _g3194._g3205 + "{");
-                        _g4127._g4139("", output, _g3194._g3205 + _g3194._g3205);
+                        EventWireups.AppendStaticWireups("", output, _g3194._g3205 + _g3194._g3205);
                         output.Append("\r\n" + _g3194._g3205 + "}");
                     }
                 }

@@ -45,7 +45,7 @@ internal static class TypeNameConverter {
         if (projectMembers != null) {
             return projectMembers;
         }
-        System.Collections.Generic.IReadOnlyList<Copyright_LorriVik_g4171> referencedMembers = _g3834._g3835._g3848(typeName, arity);
+        System.Collections.Generic.IReadOnlyList<Copyright_LorriVik_g4171> referencedMembers = CsInstantConvert.Instance.GetParameters(typeName, arity);
         if (referencedMembers != null) {
             return referencedMembers;
         }
@@ -58,7 +58,7 @@ internal static class TypeNameConverter {
             return handlerType;
         }
         if (typeName.Length > 0) {
-            handlerType = _g3834._g3835._g225(typeName, eventName);
+            handlerType = CsInstantConvert.Instance._g225(typeName, eventName);
             if (handlerType.Length > 0) {
                 return handlerType;
             }

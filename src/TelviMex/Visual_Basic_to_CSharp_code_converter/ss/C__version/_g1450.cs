@@ -22,7 +22,7 @@ internal static class MyNamespaceConverter {
         }
         if (_g825.Copyright_LorriVik_g836(line, "My.Application.") > -1) {
             if (_g3115.Copyright_LorriVik_g3166(line, "My.Application.CommandLineArgs", 0, false) > -1) {
-                Copyright_LorriVik_g4146._g4155(_g4145.ConversionHelper);
+                HelperClassManager.MarkUsed(_g4145.ConversionHelper);
                 string helperArgs = HelperClasses.ConversionHelperClassName + ".CommandLineArgs";
                 line = _g3115._g3158(line, "My.Application.CommandLineArgs", helperArgs, true, false);
                 int position = -1;
@@ -44,7 +44,7 @@ internal static class MyNamespaceConverter {
             line = _g3115._g3158(line, "My.Application.IsNetworkDeployed", "System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed", true, false);
             line = _g3115._g3158(line, "My.Application.OpenForms", "System.Windows.Forms.Application.OpenForms", true, false);
             line = _g3115._g3158(line, "My.Application.UICulture", "System.Threading.Thread.CurrentThread.CurrentUICulture", true, false);
-            if (_g4192._g3835._g508 || _g3647._g3668("System.Windows.Forms") || _g2637._g2717("System.Windows.Forms")) {
+            if (GlobalData.Instance._g508 || AttributeNameSpaces.NameFound("System.Windows.Forms") || _g2637._g2717("System.Windows.Forms")) {
                 line = _g3115._g3158(line, "My.Application.Info.Version.ToString()", "Application.ProductVersion", true, false);
                 line = _g3115._g3158(line, "My.Application.Info.Version.ToString", "Application.ProductVersion", true, false);
             }
@@ -83,7 +83,7 @@ internal static class MyNamespaceConverter {
                 }
             }
             if (_g3115._g3164(line, "My.Computer.", 0, false) > -1 && _g3115._g3164(line, "My.Computer.FileSystem", 0, false) == -1) {
-                Copyright_LorriVik_g4146._g4155(_g4145.MyComputer);
+                HelperClassManager.MarkUsed(_g4145.MyComputer);
             }
         }
         if (_g825.Copyright_LorriVik_g836(line, "My.User.") > -1) {
@@ -150,7 +150,7 @@ internal static class MyNamespaceConverter {
             int valuesEnd = valuesPosition + propertyValues.Length;
             StatementConversion.AdjustCallSuffix(ref line, propertyValues, ref valuesPosition, ref valuesEnd, 1, 1, "Item", false, false, false, false, false);
         }
-        rootNamespace = _g4192._g3835._g4202;
+        rootNamespace = GlobalData.Instance.RootNamespace;
         if (rootNamespace.Length > 0) {
             string qualifiedValues = rootNamespace + ".Properties.Settings.@Default.PropertyValues";
             valuesPosition = -1;

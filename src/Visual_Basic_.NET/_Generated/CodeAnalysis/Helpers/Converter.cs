@@ -122,7 +122,7 @@ internal static class LambdaConverter
 
 		return false;
 	}
-	public static void CollectMultiLineLambda(ref string line, System.Collections.Generic.List<string> lines, int lineIndex, CodeConverter converter)
+	public static void CollectMultiLineLambda(ref string line, System.Collections.Generic.List<string> lines, int lineIndex, _g4383 converter)
 	{
 		bool isFunction;
 		bool isSub;
@@ -130,7 +130,7 @@ internal static class LambdaConverter
 		if (IsMultiLineLambdaStart(line, out isFunction, out isSub, out isIterator))
 		{
 			System.Collections.Generic.List<string> bodyLines = new System.Collections.Generic.List<string>();
-			converter.LambdaContexts.Push(new LambdaContext(isIterator));
+			converter.Copyright_LorriVik_g4416.Push(new LambdaContext(isIterator));
 			for (int i = lineIndex + 1; i < lines.Count; i++)
 			{
 				string bodyLine = lines[i].TrimEnd();
@@ -194,7 +194,7 @@ internal static class LambdaConverter
 			}
 		}
 	}
-	public static bool ExpandLambdaTokens(ref string line, System.Text.StringBuilder output, CodeConverter converter)
+	public static bool ExpandLambdaTokens(ref string line, System.Text.StringBuilder output, _g4383 converter)
 	{
 		System.Collections.Generic.Stack<System.Collections.Generic.List<string>> pending = null;
 		int insetI;
@@ -260,7 +260,7 @@ internal static class LambdaConverter
 	}
 	private static readonly System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<string>> pendingLambdaBodies = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<string>>();
 	private static readonly System.Collections.Generic.IReadOnlyList<string> LambdaKeywords = new System.Collections.Generic.List<string>{VbKeywords.Function, VbKeywords.Sub};
-	private static void ConvertLambdaBody(System.Collections.Generic.List<string> bodyLines, CodeConverter converter)
+	private static void ConvertLambdaBody(System.Collections.Generic.List<string> bodyLines, _g4383 converter)
 	{
 		converter.OutputBuffer.Save();
 		try
@@ -276,10 +276,10 @@ internal static class LambdaConverter
 				source += lineText;
 			}
 			ConversionCache.Clear();
-			source = CodeConverter.ConvertFragment(source, converter);
-			if (converter.LambdaContexts.Count > 0)
+			source = _g4383.ConvertFragment(source, converter._g4413, converter, true);
+			if (converter.Copyright_LorriVik_g4416.Count > 0)
 			{
-				converter.LambdaContexts.Pop();
+				converter.Copyright_LorriVik_g4416.Pop();
 			}
 			bodyLines.Clear();
 			bodyLines.AddRange(StringHelper.SplitLines(source));
