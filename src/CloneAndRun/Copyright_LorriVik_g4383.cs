@@ -229,7 +229,7 @@ internal sealed partial class _g4383
             {
                 if (isSharedMethod)
                 {
-                    state._g4418.Copyright_LorriVik_g3806(ref line, output, firstParameter._g157._g377, firstParameter._g158);
+                    state._g4418.Copyright_LorriVik_g3806(ref line, output, firstParameter.Signature._g377, firstParameter.Parameters);
                 }
             }
         }
@@ -559,7 +559,7 @@ internal sealed partial class _g4383
         {
             if (isClassExtension)
             {
-                tempProperty.Copyright_LorriVik_g3806(ref line, output, firstParameter._g157._g377, firstParameter._g158);
+                tempProperty.Copyright_LorriVik_g3806(ref line, output, firstParameter.Signature._g377, firstParameter.Parameters);
             }
         }
 

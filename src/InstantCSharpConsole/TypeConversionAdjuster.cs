@@ -343,7 +343,7 @@ internal sealed class TypeConversionAdjuster
                 _g4240 method = _g4564._g3835._g2485(body);
                 if (method != null)
                 {
-                    string delegateCast = "(" + (method._g157._g372 ? "System.Func" : "System.Action");
+                    string delegateCast = "(" + (method.Signature._g372 ? "System.Func" : "System.Action");
                     string parameters = _g315.Copyright_LorriVik_g321(value, openPos, closePos);
                     bool untypedParameters = false;
 
@@ -352,7 +352,7 @@ internal sealed class TypeConversionAdjuster
                         int bodyClosePos = body.Length - 1;
                         int bodyOpenPos = _g315._g328(body, body.Length - 1);
                         string arguments = _g315.Copyright_LorriVik_g321(body, bodyOpenPos, bodyClosePos);
-                        if (arguments.Length == 0 && method._g157._g377 == 0 || _g3115.Copyright_LorriVik_g3161(arguments, ',', false).Length == method._g157._g377)
+                        if (arguments.Length == 0 && method.Signature._g377 == 0 || _g3115.Copyright_LorriVik_g3161(arguments, ',', false).Length == method.Signature._g377)
                         {
                             foreach (string parameter in _g3115.Copyright_LorriVik_g3161(parameters, ',', false))
                             {
@@ -365,7 +365,7 @@ internal sealed class TypeConversionAdjuster
                         }
                     }
 
-                    if (!method._g157._g372 && (parameters.Length == 0 || untypedParameters))
+                    if (!method.Signature._g372 && (parameters.Length == 0 || untypedParameters))
                         delegateCast += ")";
                     else
                     {
@@ -381,11 +381,11 @@ internal sealed class TypeConversionAdjuster
                             }
                         }
 
-                        if (method._g157._g372)
+                        if (method.Signature._g372)
                         {
-                            if (method._g157._g377 > 0)
+                            if (method.Signature._g377 > 0)
                                 delegateCast += ", ";
-                            delegateCast = delegateCast + method._g4248._g385 + method._g4248._g3060 + method._g4248._g387;
+                            delegateCast = delegateCast + method.DataType._g385 + method.DataType._g3060 + method.DataType._g387;
                         }
                         delegateCast += ">)";
                     }

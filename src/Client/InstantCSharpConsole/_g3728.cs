@@ -899,11 +899,11 @@ internal sealed class _g3728
 					{
 						foreach (_g4240 bv in bu)
 						{
-							if (bv._g4249.Count > 0 && bv._g157.Copyright_LorriVik_g371 == _g3753 && bv._g157._g377 == parameterCount)
+							if (bv.ScopeNames.Count > 0 && bv.Signature.Copyright_LorriVik_g371 == _g3753 && bv.Signature._g377 == parameterCount)
 							{
-								for (int i = bv._g4249.Count - 1; i >= 0; i--)
+								for (int i = bv.ScopeNames.Count - 1; i >= 0; i--)
 								{
-									if (! _g4564._g3835._g2425(bv._g4249[i]))
+									if (! _g4564._g3835._g2425(bv.ScopeNames[i]))
 									{
 										decl = decl.Remove(before2, "override".Length + 1);
 										break;
@@ -921,7 +921,7 @@ internal sealed class _g3728
 			}
 		}
 
-		int extra = m._g157._g377 - m._g157._g378;
+		int extra = m.Signature._g377 - m.Signature._g378;
 		for (int i = 1; i <= extra; i++)
 		{
 			_g3194._g3219();
@@ -942,28 +942,28 @@ internal sealed class _g3728
 					declArguments += ", ";
 				}
 				declParameters += parameters[x].Trim();
-				if (m._g158[x]._g3235)
+				if (m.Parameters[x]._g3235)
 				{
-					declArguments = declArguments + "ref " + m._g158[x].Copyright_LorriVik_g371;
+					declArguments = declArguments + "ref " + m.Parameters[x].Copyright_LorriVik_g371;
 				}
 				else
 				{
-					declArguments += m._g158[x].Copyright_LorriVik_g371;
+					declArguments += m.Parameters[x].Copyright_LorriVik_g371;
 				}
 			}
 			for (int x = g; x < parameters.Length; x++)
 			{
-				m._g158[x].Copyright_LorriVik_g4181();
+				m.Parameters[x].Copyright_LorriVik_g4181();
 				if (x > 0)
 				{
 					declArguments += ", ";
 				}
-				if (m._g158[x]._g3235)
+				if (m.Parameters[x]._g3235)
 				{
 					string tempName = _g3194._g3218;
 					if (! (isInterfaceMember || isAbstract))
 					{
-						declBlock = declBlock + "\r\n" + indentation + _g3194._g3205 + m._g158[x]._g385 + m._g158[x]._g3060 + m._g158[x]._g387 + " " + tempName + " = " + m._g158[x]._g4173 + ";";
+						declBlock = declBlock + "\r\n" + indentation + _g3194._g3205 + m.Parameters[x]._g385 + m.Parameters[x]._g3060 + m.Parameters[x]._g387 + " " + tempName + " = " + m.Parameters[x]._g4173 + ";";
 						_g3470._g3498(ref declBlock);
 						StatementConversion.ConvertOperators(ref declBlock);
 					}
@@ -971,7 +971,7 @@ internal sealed class _g3728
 				}
 				else
 				{
-					declArguments += m._g158[x]._g4173;
+					declArguments += m.Parameters[x]._g4173;
 				}
 			}
 
@@ -992,7 +992,7 @@ internal sealed class _g3728
 				{
 					_g3728 n = new _g3728();
 					copyStateTo(n, declParameters);
-					n.Copyright_LorriVik_g3806(ref overload, output, g, m._g158);
+					n.Copyright_LorriVik_g3806(ref overload, output, g, m.Parameters);
 				}
 				StatementConversion.ConvertOperators(ref overload);
 
@@ -1081,7 +1081,7 @@ internal sealed class _g3728
 				{
 					_g3728 setter = new _g3728();
 					copyStateTo(setter, declParameters);
-					setter.Copyright_LorriVik_g3806(ref overload, output, g, m._g158);
+					setter.Copyright_LorriVik_g3806(ref overload, output, g, m.Parameters);
 				}
 				StatementConversion.ConvertOperators(ref overload);
 
@@ -1750,16 +1750,16 @@ internal sealed class _g3728
 
 				for (int x = 0; x < argumentCount; x++)
 				{
-					if (parameters[x]._g3235)
+					if (parameters[x].IsByRef)
 					{
 						initializer += "ref ";
 					}
-					else if (parameters[x]._g4172)
+					else if (parameters[x].IsOut)
 					{
 						initializer += "out ";
 					}
 
-					initializer += parameters[x].Copyright_LorriVik_g371;
+					initializer += parameters[x].Name;
 
 					if (x < argumentCount - 1)
 					{

@@ -571,7 +571,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                         (namespaceName.Length > 0 ? (namespaceName + ".") : "") +
                         (containerName.Length > 0 ? (containerName + ".") : "") + typeName);
 
-                    var member2 = Copyright_LorriVik_g4506.Copyright_LorriVik_g4511(member, fullName);
+                    var member2 = Copyright_LorriVik_g4506.WithContainer(member, fullName);
 
                     if (!membersByFile.ContainsKey(currentFileName))
                     {
@@ -634,9 +634,9 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         {
             foreach (_g4240 member in members)
             {
-                if (!member._g157._g373 && _g825.Copyright_LorriVik_g836(line, member._g157.Copyright_LorriVik_g371) != -1)
+                if (!member.Signature._g373 && _g825.Copyright_LorriVik_g836(line, member.Signature.Copyright_LorriVik_g371) != -1)
                 {
-                    member._g4260(ref line, context, firstFlag, builder, text, lines, lineIndex, secondFlag, ref changed, thirdFlag);
+                    member.ConvertClassLevelReferences(ref line, context, firstFlag, builder, text, lines, lineIndex, secondFlag, ref changed, thirdFlag);
                 }
             }
         }
@@ -661,7 +661,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             {
                 foreach (_g4240 member in parentMembers)
                 {
-                    member.Copyright_LorriVik_g4261(ref line, parentFileName, context, firstFlag, builder, text, lines, lineIndex, secondFlag, ref changed, thirdFlag);
+                    member.ConvertReferences(ref line, parentFileName, context, firstFlag, builder, text, lines, lineIndex, secondFlag, ref changed, thirdFlag);
                 }
             }
         }
@@ -682,7 +682,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             {
                 foreach (_g4240 member in members)
                 {
-                    if (member._g157._g373 && member._g4262(ref line, i, context, firstFlag, builder, text, lines, lineIndex, secondFlag, ref changed, thirdFlag))
+                    if (member.Signature._g373 && member.TryConvertThisCall(ref line, i, context, firstFlag, builder, text, lines, lineIndex, secondFlag, ref changed, thirdFlag))
                     {
                         return;
                     }
@@ -701,7 +701,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                 {
                     foreach (_g4240 member in members)
                     {
-                        if (member._g157._g373 && member._g4263(ref line, ctorIndex, context, firstFlag, builder, _g4183._g3835._g809, text, lines, lineIndex, secondFlag, ref changed, thirdFlag))
+                        if (member.Signature._g373 && member.TryConvertBaseCall(ref line, ctorIndex, context, firstFlag, builder, _g4183._g3835._g809, text, lines, lineIndex, secondFlag, ref changed, thirdFlag))
                         {
                             break;
                         }
@@ -731,9 +731,9 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
                     foreach (_g4240 member in _g2410[fileName])
                     {
-                        if (member._g157._g373)
+                        if (member.Signature._g373)
                         {
-                            if (member._g3328 && fileName != _g4183._g3835._g2372)
+                            if (member.IsPublic && fileName != _g4183._g3835._g2372)
                             {
                                 continue;
                             }
@@ -743,14 +743,14 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                                 referenceName = _g2490._g2535(reference);
                             }
 
-                            if (string.Equals(referenceName, member._g157.Copyright_LorriVik_g371, StringComparison.OrdinalIgnoreCase))
+                            if (string.Equals(referenceName, member.Signature.Copyright_LorriVik_g371, StringComparison.OrdinalIgnoreCase))
                             {
                                 if (!refInSameClass.HasValue)
                                 {
                                     refInSameClass = _g2770._g2873(reference, fileName);
                                 }
 
-                                if (refInSameClass.Value && member._g4264(ref line, context, referenceName, end, firstFlag, builder, text, lines, lineIndex, secondFlag, ref changed, thirdFlag))
+                                if (refInSameClass.Value && member.TryConvertConstructorCall(ref line, context, referenceName, end, firstFlag, builder, text, lines, lineIndex, secondFlag, ref changed, thirdFlag))
                                 {
                                     foundSwap = true;
                                     break;
@@ -795,9 +795,9 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                 {
                     foreach (_g4240 member in members)
                     {
-                        if (member._g152 != _g4183._g3835._g2372)
+                        if (member.ContainingTypeName != _g4183._g3835._g2372)
                         {
-                            if (member._g4259(ref line, ref i, context, firstFlag, builder, text, lines, lineIndex, secondFlag, ref changed, thirdFlag))
+                            if (member.TryConvertAt(ref line, ref i, context, firstFlag, builder, text, lines, lineIndex, secondFlag, ref changed, thirdFlag))
                             {
                                 start = i;
                                 break;
@@ -904,7 +904,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public void _g4618(_g4370 declaration, string text, bool flag)
     {
-        var parameter = _g4240.Copyright_LorriVik_g4256(declaration, text, flag);
+        var parameter = _g4240.FromMethodDeclaration(declaration, text, flag);
         string currentFileName = _g4183._g3835._g2372;
         if (!_g2410.ContainsKey(currentFileName))
         {
@@ -912,7 +912,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         }
         else
         {
-            _g4240._g4258(_g2410[currentFileName], parameter);
+            _g4240.MarkParameterlessNamesakes(_g2410[currentFileName], parameter);
         }
 
         _g2410[currentFileName].Add(parameter);
@@ -939,7 +939,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public void _g4619(_g4370 declaration, string text, bool flag)
     {
-        var parameter = _g4240._g4255(declaration, text, flag);
+        var parameter = _g4240.FromPropertyDeclaration(declaration, text, flag);
         string currentFileName = _g4183._g3835._g2372;
         if (_g2410.TryGetValue(currentFileName, out List<_g4240> group))
         {
@@ -1008,7 +1008,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public void Copyright_LorriVik_g4621(Copyright_LorriVik_g696 declaration, string text)
     {
-        var member = Copyright_LorriVik_g4506._g4512(declaration, text);
+        var member = Copyright_LorriVik_g4506.FromMember(declaration, text);
 
         string currentFileName = _g4183._g3835._g2372;
         if (membersByFile.TryGetValue(currentFileName, out List<Copyright_LorriVik_g4506> members))
@@ -1371,7 +1371,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
         if (isExtensionMethod)
         {
-            property._g4257(defaultParam, defaultParamInOrig, nameOrigCase);
+            property.Rename(defaultParam, defaultParamInOrig, nameOrigCase);
         }
 
         _g782._g783(property, _g2410);
@@ -1388,7 +1388,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
         if (_g2410.TryGetValue(currentFileName, out List<_g4240> group))
         {
-            _g4240._g4258(_g2410[currentFileName], property);
+            _g4240.MarkParameterlessNamesakes(_g2410[currentFileName], property);
             group.Add(property);
         }
         else
@@ -1591,7 +1591,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             {
                 for (int i = 0; i < members.Count; i++)
                 {
-                    if (members[i]._g4244 && members[i]._g157.Copyright_LorriVik_g371 == name)
+                    if (members[i]._g4244 && members[i].Signature.Copyright_LorriVik_g371 == name)
                     {
                         return true;
                     }
@@ -1687,14 +1687,14 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             List<string> names = null;
             for (int i = 0; i < members.Count; i++)
             {
-                if (!members[i]._g157._g375 && !members[i]._g157._g373)
+                if (!members[i].Signature._g375 && !members[i].Signature._g373)
                 {
                     if (names == null)
                     {
                         names = new List<string>();
                     }
 
-                    names.Add(members[i]._g157.Copyright_LorriVik_g371);
+                    names.Add(members[i].Signature.Copyright_LorriVik_g371);
                 }
             }
 
@@ -1721,14 +1721,14 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         }
 
         _g4240 member = _g2485(name, true, out firstResult, out secondResult);
-        if (member != null && member._g4248 != null)
+        if (member != null && member.DataType != null)
         {
-            if (firstResult && member._g4248._g4550(out firstPart, out secondPart, out thirdPart))
+            if (firstResult && member.DataType._g4550(out firstPart, out secondPart, out thirdPart))
             {
                 return true;
             }
 
-            if (member._g4248._g4539 && _g790._g792(member._g4248, name, secondResult, out firstPart, out secondPart, out thirdPart, false))
+            if (member.DataType._g4539 && _g790._g792(member.DataType, name, secondResult, out firstPart, out secondPart, out thirdPart, false))
             {
                 return true;
             }
@@ -1760,21 +1760,21 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         {
             foreach (Copyright_LorriVik_g4506 member in membersByFile[fileName])
             {
-                if (member._g152 == _g4183._g3835._g2372)
+                if (member.Owner == _g4183._g3835._g2372)
                 {
-                    if (!member._g4508)
+                    if (!member.FlagA)
                     {
-                        string reference = member.Copyright_LorriVik_g371 + _g3229._g3278;
+                        string reference = member.Name + _g3229._g3278;
                         if (_g3115._g3164(line, reference, 0, true) != -1 && !_g4659(reference, membersByFile[fileName]))
                         {
-                            line = _g3115._g3160(line, reference, member.Copyright_LorriVik_g371, true, false);
-                            line = _g3115._g3160(line, "this." + reference, "this." + member.Copyright_LorriVik_g371, true, false);
+                            line = _g3115._g3160(line, reference, member.Name, true, false);
+                            line = _g3115._g3160(line, "this." + reference, "this." + member.Name, true, false);
                         }
                     }
                 }
-                else if (!member._g4508)
+                else if (!member.FlagA)
                 {
-                    string reference = member.Copyright_LorriVik_g371 + _g3229._g3278;
+                    string reference = member.Name + _g3229._g3278;
                     if (_g3115._g3164(line, reference, 0, true) != -1)
                     {
                         membersByFile.TryGetValue(_g4183._g3835._g2372, out List<Copyright_LorriVik_g4506> currentMembers);
@@ -1793,9 +1793,9 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                                     if (_g2077._g2085(line, i))
                                     {
                                         string qualifier = _g2077._g2084(line, i - 2);
-                                        if (qualifier.Length > 0 && !_g2142._g2173(Scope.Global, member._g152, 0, null, member._g4510, qualifier, _g4183._g3835._g2363(), _g350.UserCode, null))
+                                        if (qualifier.Length > 0 && !_g2142._g2173(Scope.Global, member.Owner, 0, null, member.FlagC, qualifier, _g4183._g3835._g2363(), _g350.UserCode, null))
                                         {
-                                            line = _g825._g827(line, i, reference.Length, member.Copyright_LorriVik_g371);
+                                            line = _g825._g827(line, i, reference.Length, member.Name);
                                         }
                                     }
                                 }
@@ -1821,16 +1821,16 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                 bool checkOtherMembers = true;
                 foreach (Copyright_LorriVik_g4506 member in membersByFile[fileName])
                 {
-                    if (member._g4509 && member.Copyright_LorriVik_g371 == name)
+                    if (member.FlagB && member.Name == name)
                     {
                         if (_g2770._g2873(qualifier, fileName))
                         {
-                            if (Copyright_LorriVik_g4651(member._g698, position))
+                            if (Copyright_LorriVik_g4651(member.TypeName, position))
                             {
-                                return qualifier + "." + member._g698 + member._g4507;
+                                return qualifier + "." + member.TypeName + member.QualifiedTypeName;
                             }
 
-                            return member._g698 + member._g4507;
+                            return member.TypeName + member.QualifiedTypeName;
                         }
 
                         checkOtherMembers = false;
@@ -1842,16 +1842,16 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                 {
                     foreach (Copyright_LorriVik_g4506 member in membersByFile[fileName])
                     {
-                        if (!member._g4509 && member.Copyright_LorriVik_g371 == name)
+                        if (!member.FlagB && member.Name == name)
                         {
                             if (_g2770._g2873(qualifier, fileName))
                             {
-                                if (Copyright_LorriVik_g4651(member._g698, position))
+                                if (Copyright_LorriVik_g4651(member.TypeName, position))
                                 {
-                                    return qualifier + "." + member._g698 + member._g4507;
+                                    return qualifier + "." + member.TypeName + member.QualifiedTypeName;
                                 }
 
-                                return member._g698 + member._g4507;
+                                return member.TypeName + member.QualifiedTypeName;
                             }
 
                             break;
@@ -1867,9 +1867,9 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             {
                 foreach (Copyright_LorriVik_g4506 member in members)
                 {
-                    if (member.Copyright_LorriVik_g371 == name)
+                    if (member.Name == name)
                     {
-                        return member._g698 + member._g4507;
+                        return member.TypeName + member.QualifiedTypeName;
                     }
                 }
             }
@@ -2119,10 +2119,10 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         _g4240 member = _g2485(name, true, out firstResult, out secondResult);
         if (member != null)
         {
-            firstFlag = member._g157._g372;
-            secondFlag = member._g157._g374;
-            thirdFlag = member._g3764;
-            hasNoOriginalType = secondResult && member._g4248._g387.Length == 0;
+            firstFlag = member.Signature._g372;
+            secondFlag = member.Signature._g374;
+            thirdFlag = member.HasSetter;
+            hasNoOriginalType = secondResult && member.DataType._g387.Length == 0;
             return true;
         }
 
@@ -2177,12 +2177,12 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                     continue;
                 }
 
-                return localMember._g4508;
+                return localMember.FlagA;
             }
 
             if (TryFindMember(name, membersByFile[fileName], out Copyright_LorriVik_g4506 member) && _g2770._g2873(qualifier, fileName))
             {
-                return member._g4508;
+                return member.FlagA;
             }
         }
 
@@ -2223,7 +2223,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     {
         foreach (Copyright_LorriVik_g4506 member in members)
         {
-            if (member.Copyright_LorriVik_g371 == name)
+            if (member.Name == name)
             {
                 return true;
             }
@@ -2236,7 +2236,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     {
         foreach (Copyright_LorriVik_g4506 member in members)
         {
-            if (member.Copyright_LorriVik_g371 == name)
+            if (member.Name == name)
             {
                 found = member;
                 return true;

@@ -63,7 +63,7 @@ internal static class TypeNameConverter {
                 return handlerType;
             }
         }
-        handlerType = _g4117._g4122(eventArgsType);
+        handlerType = _g4117.GetDelegateTypeForHandler(eventArgsType);
         if (handlerType.Length > 0) {
             return handlerType;
         }
