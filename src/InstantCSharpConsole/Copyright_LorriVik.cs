@@ -788,7 +788,7 @@ using System.Diagnostics;
 					parts[i] = VBKeywords.Dim + " " + parts[i].Trim();
 					part = parts[i].Trim();
 
-					DeclarationConverter.Convert(ref part, obj, out _, out _, lines, index, false, convertingProperty);
+					VariableDeclarationConverter.ConvertLocalDeclaration(ref part, obj, out _, out _, lines, index, false, convertingProperty);
 
 					string type = DataTypeHelperClass.GetDeclaredType(part, 0);
 					if (firstType.Length == 0)

@@ -675,7 +675,7 @@ internal sealed partial class _g4383
 			parameters = statement.Substring(openIndex + 1, closeIndex - openIndex - 1);
 		}
 		bool firstFlag, secondFlag;
-		string convertedParameters = ParameterConverter.Convert(parameters, out firstFlag, out secondFlag, false, false, false, null, -1);
+		string convertedParameters = ParameterConversion.ConvertParameterList(parameters, out firstFlag, out secondFlag, false, false, false, null, -1);
 		string returnType;
 		string arraySuffix = "";
 		string typeSuffix = "";

@@ -56,11 +56,11 @@ internal static class LoopConverter
             }
             else
             {
-                for (int parameterIndex = 0; parameterIndex < converter.CurrentSignature.Parameters.Count; parameterIndex++)
+                for (int parameterIndex = 0; parameterIndex < _g4564._g3835._g2453.Parameters.Count; parameterIndex++)
                 {
-                    if (converter.CurrentSignature.Parameters[parameterIndex].NameEquals(loopVariable))
+                    if (_g4564._g3835._g2453.Parameters[parameterIndex].NameEquals(loopVariable))
                     {
-                        converter.CurrentSignature.Parameters[parameterIndex].GetTypeParts(out typeName, out parameterFlag, out typeArguments, out arraySuffix);
+                        _g4564._g3835._g2453.Parameters[parameterIndex].GetTypeParts(out typeName, out parameterFlag, out typeArguments, out arraySuffix);
                         parameterName = loopVariable;
                         ConversionState.Variables.AddVariable(loopVariable + WithinLoopSuffix, converter._g4417.Depth, typeName, typeArguments, arraySuffix, true, false, false, false, false);
                         break;

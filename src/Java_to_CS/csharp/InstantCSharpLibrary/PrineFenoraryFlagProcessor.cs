@@ -186,7 +186,7 @@ internal sealed partial class _g4383
 		isCustomEvent = true;
 		isStaticEvent = false;
 		string theTemp, scp;
-		PrepareDeclarationForParsing(wordCharacters, ref tempData, convertedLinesData, out theTemp, out scp, true);
+		ConvertEventDeclaration(wordCharacters, ref tempData, convertedLinesData, out theTemp, out scp, true);
 		temporaryFlag._g4390 = scp;
 		tempData = JavaTokenParser.ReplaceFirstWholeString(tempData, "Custom ", "", false, false);
 	}
@@ -199,7 +199,7 @@ internal sealed partial class _g4383
 		}
 		else if (!temporaryFlag._g4395)
 		{
-			ProcessNegativeEndClassTempFlag(ref tempData, temporaryFlag, convertedLinesData, true);
+			_g4434(ref tempData, temporaryFlag, convertedLinesData, true);
 		}
 
 		TypeDelegateBuilder delBuilder = new TypeDelegateBuilder();
@@ -415,7 +415,7 @@ internal sealed partial class _g4383
 		}
 		else if (!temporaryFlag._g4395)
 		{
-			ProcessNegativeEndClassTempFlag(ref tempData, temporaryFlag, convertedLinesData, true);
+			_g4434(ref tempData, temporaryFlag, convertedLinesData, true);
 		}
 
 		ConversionContext.CurrentTypeContext.SetCurrentNamespace(lineMinusGlobal);
@@ -514,7 +514,7 @@ internal sealed partial class _g4383
 		skips = false;
 		if (temporaryFlag.Copyright_LorriVik_g4411)
 		{
-			ProcessPendingEventEnd(ref tempData, temporaryFlag, convertedLinesData, leadingCommentLines, statementLevel, ref enumName, out skips);
+			_g4430(ref tempData, temporaryFlag, convertedLinesData, leadingCommentLines, statementLevel, ref enumName, out skips);
 			if (skips)
 			{
 				return;
@@ -581,7 +581,7 @@ internal sealed partial class _g4383
 			if (GotoEndWhileLoop)
 			{
 				bool brk;
-				ProcessNextLines(convertedLinesData, leadingCommentLines, ref statementLevel, temporaryFlag, out brk);
+				HandleNamespaceLevelStatements(convertedLinesData, leadingCommentLines, ref statementLevel, temporaryFlag, out brk);
 				if (brk)
 				{
 					breaks = true;
@@ -600,7 +600,7 @@ internal sealed partial class _g4383
 				int idx = LineNavigator.FindNextNonCommentLine(leadingCommentLines, statementLevel + 1, true);
 				if (idx > -1 && !JavaTokenParser.StartsWithAt(leadingCommentLines[idx], 0, "<Assembly:", true, true))
 				{ //if not leading in assembly file-level custom attributes
-					ProcessNegativeEndClassTempFlag(ref tempData, temporaryFlag, convertedLinesData, false);
+					_g4434(ref tempData, temporaryFlag, convertedLinesData, false);
 				}
 			}
 
