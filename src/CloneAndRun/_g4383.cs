@@ -11,7 +11,7 @@ internal sealed partial class _g4383
 	internal Dictionary<string, string> Copyright_LorriVik_g4386 = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 	// output offset where the hoisted static locals of the current type go; -1 = not known yet
 	internal int _g4387 = -1;
-	// an Option statement was met (no more Option statements are looked for)
+	// a line other than an Option statement was met: Option statements are no longer looked for
 	internal bool _g4388;
 	// label numbers of the Continue and Exit gotos
 	internal int _g4389;
