@@ -3,7 +3,7 @@ using System.Text;
 using System.Linq;
 using System.Collections.Generic;
 
-internal sealed partial class StatementConverter
+internal sealed partial class _g4383
 {
 	private static void ConvertAwaitKeyword(ref string line)
 	{
@@ -555,15 +555,15 @@ internal sealed partial class StatementConverter
 								int start = _g825._g838(line, target, index);
 								int end = closeIndex + 1;
 
-								var term = new Copyright_LorriVik_g3916(_g2770._g2837(_g352.Char), "", "");
+								var term = new TypeConversionAdjuster(_g2770._g2837(_g352.Char), "", "");
 
-								term._g3954(ref line, ref start, ref end);
+								term.AdjustAssignment(ref line, ref start, ref end);
 
 								index = _g825._g835(line, ".Chars", start + target.Length);
 								openIndex = line.IndexOf('(', index);
 							}
 
-							Copyright_LorriVik_g541._g550(ref line, openIndex, 1);
+							ArrayConversion.ConvertToBrackets(ref line, openIndex, 1);
 							line = line.Remove(index, ".Chars".Length);
 						}
 					}
@@ -587,7 +587,7 @@ internal sealed partial class StatementConverter
 				{
 					int parenIndex = quoteIndex + 1;
 					if (!_g3115.Copyright_LorriVik_g3171(line, parenIndex))
-						Copyright_LorriVik_g541._g550(ref line, parenIndex, 1);
+						ArrayConversion.ConvertToBrackets(ref line, parenIndex, 1);
 				}
 			}
 		}
@@ -619,7 +619,7 @@ internal sealed partial class StatementConverter
 
 							string indexerArguments = _g315.Copyright_LorriVik_g321(line, indexerOpen);
 							if (indexerArguments.Length > 0 && _g3115.Copyright_LorriVik_g3161(indexerArguments, ',', false).Length == 1)
-								Copyright_LorriVik_g541._g550(ref line, indexerOpen, 1);
+								ArrayConversion.ConvertToBrackets(ref line, indexerOpen, 1);
 						}
 					}
 				}
@@ -646,7 +646,7 @@ internal sealed partial class StatementConverter
 
 						string indexerArguments = _g315.Copyright_LorriVik_g321(line, indexerOpen);
 						if (indexerArguments.Length > 0 && _g3115.Copyright_LorriVik_g3161(indexerArguments, ',', false).Length == 1)
-							Copyright_LorriVik_g541._g550(ref line, indexerOpen, 1);
+							ArrayConversion.ConvertToBrackets(ref line, indexerOpen, 1);
 					}
 				}
 			}
@@ -794,7 +794,7 @@ internal sealed partial class StatementConverter
 				{
 					string target = aliases[alias];
 
-					Copyright_LorriVik_g3441._g3445(ref target);
+					StatementConversion.ConvertOperators(ref target);
 
 					line = _g3115._g3160(line, target, alias, true, true);
 
@@ -834,7 +834,7 @@ internal sealed partial class StatementConverter
 		{
 			if (_g3115._g3143(line, 0, _g3229._g3333, true, true))
 			{
-				int splitIndex = Copyright_LorriVik_g3441._g3444(line);
+				int splitIndex = StatementConversion.IndexOfTopLevelComma(line);
 				if (splitIndex > 0)
 				{
 					string rest = line.Substring(splitIndex + 1).Trim();
@@ -848,7 +848,7 @@ internal sealed partial class StatementConverter
 			}
 			else if (_g3115._g3143(line, 0, _g3229._g3332, true, true))
 			{
-				int splitIndex = Copyright_LorriVik_g3441._g3444(line);
+				int splitIndex = StatementConversion.IndexOfTopLevelComma(line);
 				if (splitIndex > 0)
 				{
 					string rest = line.Substring(splitIndex + 1).Trim();

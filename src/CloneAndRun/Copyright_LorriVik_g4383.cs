@@ -8,7 +8,7 @@ internal sealed partial class _g4383
     {
         handled = false;
 
-        state._g4417._g3067();
+        state._g4417.Reset();
 
         bool isAutomaticProperty = memberKind == _g3567.AutomaticProperty;
         string initializeStr = "";
@@ -74,7 +74,7 @@ internal sealed partial class _g4383
                 {
                     string tempStr = line + initializeStr;
                     string className;
-                    if (Copyright_LorriVik_g3441.Copyright_LorriVik_g3446(ref tempStr, false, out className))
+                    if (StatementConversion.ExtractFieldInitializer(ref tempStr, false, out className))
                     {
                         initializeStr = "";
                     }
@@ -83,7 +83,7 @@ internal sealed partial class _g4383
                 if (initializeStr.Length > 0)
                 {
                     string tempValue = "prinefen";
-                    string convertedStr = _g4425(tempValue + initializeStr, state._g4413, null, false).Trim();
+                    string convertedStr = ConvertFragment(tempValue + initializeStr, state._g4413, null, false).Trim();
                     int tempValueIndex = _g825._g835(convertedStr, tempValue);
                     initializeStr = convertedStr.Substring(tempValueIndex + tempValue.Length);
                 }
@@ -131,7 +131,7 @@ internal sealed partial class _g4383
 
         bool isConstructor;
         string partialReplacementTool;
-        Copyright_LorriVik_g4501(ref line, out isConstructor, out partialReplacementTool);
+        SplitTrailingClause(ref line, out isConstructor, out partialReplacementTool);
 
         if (_g3115._g3164(line, "Protected Overrides Sub finalize", 0, false) > -1)
         {
@@ -149,7 +149,7 @@ internal sealed partial class _g4383
         {
             if (!Options.ConversionOptions.SuppressCaseAdjustments)
             {
-                _g4504(ref line, false);
+                FixObjectMethodCasing(ref line, false);
             }
 
             _g4183._g3835.Copyright_LorriVik_g2376(line);
@@ -160,7 +160,7 @@ internal sealed partial class _g4383
             if (state._g4418._g372 && !Copyright_LorriVik_g3671._g3697(lines, _g3229.Copyright_LorriVik_g3356, Scope.Local, lineIndex, false, true, out _, ""))
             {
                 state._g4419 = true;
-                state._g4420 = new _g3433();
+                state._g4420 = new ConditionalBlockTracker();
             }
         }
 
@@ -178,12 +178,12 @@ internal sealed partial class _g4383
             {
                 expectsBody = true;
             }
-            _g4454(ref line, state._g4418._g3753);
+            AddNewModifierIfHidingObjectMethod(ref line, state._g4418._g3753);
         }
 
-        if (_g4192._g3835._g508 && state._g4418._g375 && !state._g4418._g374 && string.Equals(state._g4418._g3753, "Main", System.StringComparison.OrdinalIgnoreCase))
+        if (GlobalData.Instance._g508 && state._g4418._g375 && !state._g4418._g374 && string.Equals(state._g4418._g3753, "Main", System.StringComparison.OrdinalIgnoreCase))
         {
-            _g4192._g3835._g4232();
+            GlobalData.Instance.CheckStartupForm();
         }
 
         if (state._g4418._g372 || state._g4418._g3763)
@@ -210,8 +210,8 @@ internal sealed partial class _g4383
             }
             else
             {
-                _g4127._g4129(line, state, partialReplacementTool, context);
-                _g4453(ref line, partialReplacementTool, state._g4418._g3753);
+                EventWireups.ProcessHandlesClause(line, state, partialReplacementTool, context);
+                AddMissingEventParameters(ref line, partialReplacementTool, state._g4418._g3753);
             }
         }
 
@@ -229,7 +229,7 @@ internal sealed partial class _g4383
             {
                 if (isSharedMethod)
                 {
-                    state._g4418.Copyright_LorriVik_g3806(ref line, output, firstParameter._g157._g377, firstParameter._g158);
+                    state._g4418.Copyright_LorriVik_g3806(ref line, output, firstParameter.Signature._g377, firstParameter.Parameters);
                 }
             }
         }
@@ -305,7 +305,7 @@ internal sealed partial class _g4383
             }
 
             string superType = _g3115._g3158(line.Trim(), _g3229._g3299 + " ", "", false, true);
-            Copyright_LorriVik_g3441._g3445(ref superType);
+            StatementConversion.ConvertOperators(ref superType);
             string superString = " : " + superType;
 
             if (lineIndex > 0 && _g3115._g3143(lines[lineIndex - 1], 0, '#', true))
@@ -359,7 +359,7 @@ internal sealed partial class _g4383
             }
 
             string inheritedInterfaces = _g3115._g3158(line.Trim(), _g3229._g3299 + " ", "", false, true);
-            Copyright_LorriVik_g3441._g3445(ref inheritedInterfaces);
+            StatementConversion.ConvertOperators(ref inheritedInterfaces);
 
             if (_g4183._g3835._g2355 > 0)
             {
@@ -412,7 +412,7 @@ internal sealed partial class _g4383
             }
 
             string inheritedInterfaces = _g3115._g3158(line.Trim(), _g3229.Copyright_LorriVik_g3296 + " ", "", false, true);
-            Copyright_LorriVik_g3441._g3445(ref inheritedInterfaces);
+            StatementConversion.ConvertOperators(ref inheritedInterfaces);
 
             if (_g4183._g3835._g2355 > 0)
             {
@@ -462,7 +462,7 @@ internal sealed partial class _g4383
             return;
         }
 
-        Copyright_LorriVik_g4461(output, lines, ref lineIndex, state, out handled);
+        HandleNamespaceLevelStatements(output, lines, ref lineIndex, state, out handled);
     }
 
     private static void _g4432(
@@ -559,7 +559,7 @@ internal sealed partial class _g4383
         {
             if (isClassExtension)
             {
-                tempProperty.Copyright_LorriVik_g3806(ref line, output, firstParameter._g157._g377, firstParameter._g158);
+                tempProperty.Copyright_LorriVik_g3806(ref line, output, firstParameter.Signature._g377, firstParameter.Parameters);
             }
         }
 
@@ -606,7 +606,7 @@ internal sealed partial class _g4383
 
         state._g4404 = false;
 
-        if (_g4192._g3835._g4202.Length > 0)
+        if (GlobalData.Instance.RootNamespace.Length > 0)
         {
             if (Options.ConversionOptions.AddRootNamespaceToFiles)
             {
@@ -618,11 +618,11 @@ internal sealed partial class _g4383
 
                 if (Options.ConversionOptions.AddRootNamespaceAsFileScopedIfPossible && !state._g4402)
                 {
-                    output.Append("\r\nnamespace " + _g4192._g3835._g4202 + ";\r\n");
+                    output.Append("\r\nnamespace " + GlobalData.Instance.RootNamespace + ";\r\n");
                 }
                 else
                 {
-                    output.Append("\r\nnamespace " + _g4192._g3835._g4202 + "\r\n{");
+                    output.Append("\r\nnamespace " + GlobalData.Instance.RootNamespace + "\r\n{");
                     state._g4404 = true;
 
                     if (indentLine)
@@ -632,7 +632,7 @@ internal sealed partial class _g4383
                 }
             }
 
-            _g4183._g3835._g2360(_g4192._g3835._g4202);
+            _g4183._g3835._g2360(GlobalData.Instance.RootNamespace);
         }
 
         state._g4395 = true;
@@ -643,7 +643,7 @@ internal sealed partial class _g4383
     {
         handled = false;
 
-        Copyright_LorriVik_g3441._g3443(originalLine, ref line, out string wrapResult);
+        StatementConversion.SplitAtFirstComma(originalLine, ref line, out string wrapResult);
 
         if (wrapResult.Length > 0)
         {
@@ -651,13 +651,13 @@ internal sealed partial class _g4383
             lines.Insert(lineIndex, wrapResult);
         }
 
-        Copyright_LorriVik_g631._g633(originalLine, ref line, state, _g4183._g3835.Copyright_LorriVik_g2356 == _g353.DotNetStructType, _g4183._g3835._g804, out declaredName, _g4183._g3835._g2363(), false, out string typeParameterConstraints, out bool foundGenericConstraint, lines, lineIndex, context);
+        VariableDeclarationConverter.ConvertMemberDeclaration(originalLine, ref line, state, _g4183._g3835.Copyright_LorriVik_g2356 == _g353.DotNetStructType, _g4183._g3835._g804, out declaredName, _g4183._g3835._g2363(), false, out string typeParameterConstraints, out bool foundGenericConstraint, lines, lineIndex, context);
 
         if (foundGenericConstraint)
         {
             if (Options.ConversionOptions.ShouldConvertHandlesStrictly(declaredName))
             {
-                Copyright_LorriVik_g4446(ref line, declaredName, output, originalLine, out handled);
+                ConvertWithEventsField(ref line, declaredName, output, originalLine, out handled);
             }
 
             if (handled)
@@ -667,6 +667,6 @@ internal sealed partial class _g4383
         }
 
         _g4564._g3835._g3105(ref line, true);
-        _g3834._g3835._g3105(ref line, true);
+        CsInstantConvert.Instance.ApplyPostReplacements(ref line, true);
     }
 }

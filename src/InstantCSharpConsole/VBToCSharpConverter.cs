@@ -1,6 +1,6 @@
 using System.Text;
 
-internal sealed partial class VBToCSharpConverter
+internal sealed partial class _g4383
 {
 	private static void ConvertEventDeclaration(string access, ref string line, StringBuilder extraCode, out string delegateDeclaration, out string eventName, bool allowExplicitImplementation)
 	{
@@ -185,7 +185,7 @@ internal sealed partial class VBToCSharpConverter
 		}
 	}
 
-	private static void ConvertCatchStatement(ref string line, VBToCSharpConverter converter)
+	private static void ConvertCatchStatement(ref string line, _g4383 converter)
 	{
 		if (line.Trim() == VBKeywords.Catch)
 		{
@@ -221,10 +221,10 @@ internal sealed partial class VBToCSharpConverter
 		{
 			variableName = line.Substring(nameStart).Trim();
 			bool found = false;
-			for (int index = 0; index < converter.CurrentMethod.Variables.Count; index++)
+			for (int index = 0; index < converter._g4418.Copyright_LorriVik_g3756.Count; index++)
 			{
 				string foundType, foundArraySuffix, foundTypeSuffix;
-				if (converter.CurrentMethod.Variables[index].TryGetType(variableName, out foundType, out foundArraySuffix, out foundTypeSuffix))
+				if (converter._g4418.Copyright_LorriVik_g3756[index].TryTranslate(variableName, out foundType, out foundArraySuffix, out foundTypeSuffix))
 				{
 					typeName = foundType;
 					arraySuffix = foundArraySuffix;
@@ -242,7 +242,7 @@ internal sealed partial class VBToCSharpConverter
 		if (variableName.Length > 0)
 		{
 			catchClause = "catch (" + typeName + arraySuffix + typeSuffix + " " + variableName + ")";
-			MethodContext.Current.AddLocalVariable(variableName, converter.CurrentBlock.Level, typeName, arraySuffix, typeSuffix, false, false, false, false, false);
+			MethodContext.Current.AddLocalVariable(variableName, converter._g4417.Depth, typeName, arraySuffix, typeSuffix, false, false, false, false, false);
 		}
 		else
 		{
@@ -378,7 +378,7 @@ internal sealed partial class VBToCSharpConverter
 	private static void ConvertConcatenation(ref string line)
 	{
 		int operatorIndex = -1;
-		while ((operatorIndex = line.IndexOfAny(_g4473, operatorIndex + 1)) > -1)
+		while ((operatorIndex = line.IndexOfAny(ConcatenationOperatorChars, operatorIndex + 1)) > -1)
 		{
 			if (App.Canceled)
 			{
@@ -642,7 +642,7 @@ internal sealed partial class VBToCSharpConverter
 		line = StringHelper.ReplaceAll(line, "&", "+", true, true);
 	}
 
-	private static void InsertStaticLocals(StringBuilder code, VBToCSharpConverter converter)
+	private static void InsertStaticLocals(StringBuilder code, _g4383 converter)
 	{
 		if (converter._g4387 > -1 && converter._g4405.Count > 0)
 		{
@@ -652,7 +652,7 @@ internal sealed partial class VBToCSharpConverter
 			{
 				declarations = "\r\n" + declarations;
 			}
-			declarations += StaticLocalVariable.BuildDeclarations(converter._g4405);
+			declarations += ConditionalLine.Join(converter._g4405);
 			code.Insert(converter._g4387, declarations + "\r\n");
 			converter._g4405.Clear();
 		}
@@ -675,7 +675,7 @@ internal sealed partial class VBToCSharpConverter
 			parameters = statement.Substring(openIndex + 1, closeIndex - openIndex - 1);
 		}
 		bool firstFlag, secondFlag;
-		string convertedParameters = ParameterConverter.Convert(parameters, out firstFlag, out secondFlag, false, false, false, null, -1);
+		string convertedParameters = ParameterConversion.ConvertParameterList(parameters, out firstFlag, out secondFlag, false, false, false, null, -1);
 		string returnType;
 		string arraySuffix = "";
 		string typeSuffix = "";

@@ -41,7 +41,7 @@ internal sealed class _g3728
 	private System.Collections.Generic.List<string> staticLocals = new System.Collections.Generic.List<string>();
 	public bool _g3765 {get; private set;}
 	private bool isIterator;
-	private Copyright_LorriVik_g3916 returnTypeInfo;
+	private TypeConversionAdjuster returnTypeInfo;
 	public bool Copyright_LorriVik_g3766 {get; private set;}
 	public bool _g3767 {get; private set;}
 	private bool isAsync;
@@ -180,20 +180,20 @@ internal sealed class _g3728
 				output.Append("\r\n" + indentation + _g3194._g3205 + "return " + tempReturnVariable + ";");
 				if (block._g4419)
 				{
-					block._g4420._g3438 = false;
+					block._g4420.IsActive = false;
 				}
 			}
 			tempReturnVariable = "";
 		}
 
-		if (block._g4419 && block._g4420._g3438)
+		if (block._g4419 && block._g4420.IsActive)
 		{
 			if (! isAsync || ! (_g3760 == "Task" || _g3760 == "System.Threading.Tasks.Task"))
 			{
 				_g2175._g2199(output, _g394.InsertedReturnStatement);
 				output.Append("\r\n" + indentation + _g3194._g3205 + "return " + defaultReturnValue + ";");
 				inserted = true;
-				block._g4420._g3438 = false;
+				block._g4420.IsActive = false;
 			}
 		}
 	}
@@ -239,9 +239,9 @@ internal sealed class _g3728
 			{
 				return "null";
 			}
-			else if (returnTypeInfo._g3937 != Copyright_LorriVik_g3917.Copyright_LorriVik_g3918)
+			else if (returnTypeInfo.IntrinsicType != Copyright_LorriVik_g3917.Copyright_LorriVik_g3918)
 			{
-				return _g1012._g1017(returnTypeInfo._g3937);
+				return _g1012._g1017(returnTypeInfo.IntrinsicType);
 			}
 			return _g1012._g1017(_g3760, Copyright_LorriVik_g3761, true);
 		}
@@ -600,7 +600,7 @@ internal sealed class _g3728
 			{
 				u++;
 				v = u;
-				if (string.Equals(_g599.Copyright_LorriVik_g601(after), variable, System.StringComparison.OrdinalIgnoreCase))
+				if (string.Equals(LoopConverter.GetForEachVariable(after), variable, System.StringComparison.OrdinalIgnoreCase))
 				{
 					r = false;
 				}
@@ -650,7 +650,7 @@ internal sealed class _g3728
 				if (returnTypeInfo != null)
 				{
 					string r = line.Substring(w + "return".Length).Trim();
-					if (returnTypeInfo._g3938(ref r, false))
+					if (returnTypeInfo.AdjustValue(ref r, false))
 					{
 						line = _g3115.Copyright_LorriVik_g3136(line) + "return " + r;
 					}
@@ -899,11 +899,11 @@ internal sealed class _g3728
 					{
 						foreach (_g4240 bv in bu)
 						{
-							if (bv._g4249.Count > 0 && bv._g157.Copyright_LorriVik_g371 == _g3753 && bv._g157._g377 == parameterCount)
+							if (bv.ScopeNames.Count > 0 && bv.Signature.Copyright_LorriVik_g371 == _g3753 && bv.Signature._g377 == parameterCount)
 							{
-								for (int i = bv._g4249.Count - 1; i >= 0; i--)
+								for (int i = bv.ScopeNames.Count - 1; i >= 0; i--)
 								{
-									if (! _g4564._g3835._g2425(bv._g4249[i]))
+									if (! _g4564._g3835._g2425(bv.ScopeNames[i]))
 									{
 										decl = decl.Remove(before2, "override".Length + 1);
 										break;
@@ -921,7 +921,7 @@ internal sealed class _g3728
 			}
 		}
 
-		int extra = m._g157._g377 - m._g157._g378;
+		int extra = m.Signature._g377 - m.Signature._g378;
 		for (int i = 1; i <= extra; i++)
 		{
 			_g3194._g3219();
@@ -942,36 +942,36 @@ internal sealed class _g3728
 					declArguments += ", ";
 				}
 				declParameters += parameters[x].Trim();
-				if (m._g158[x]._g3235)
+				if (m.Parameters[x]._g3235)
 				{
-					declArguments = declArguments + "ref " + m._g158[x].Copyright_LorriVik_g371;
+					declArguments = declArguments + "ref " + m.Parameters[x].Copyright_LorriVik_g371;
 				}
 				else
 				{
-					declArguments += m._g158[x].Copyright_LorriVik_g371;
+					declArguments += m.Parameters[x].Copyright_LorriVik_g371;
 				}
 			}
 			for (int x = g; x < parameters.Length; x++)
 			{
-				m._g158[x].Copyright_LorriVik_g4181();
+				m.Parameters[x].Copyright_LorriVik_g4181();
 				if (x > 0)
 				{
 					declArguments += ", ";
 				}
-				if (m._g158[x]._g3235)
+				if (m.Parameters[x]._g3235)
 				{
 					string tempName = _g3194._g3218;
 					if (! (isInterfaceMember || isAbstract))
 					{
-						declBlock = declBlock + "\r\n" + indentation + _g3194._g3205 + m._g158[x]._g385 + m._g158[x]._g3060 + m._g158[x]._g387 + " " + tempName + " = " + m._g158[x]._g4173 + ";";
+						declBlock = declBlock + "\r\n" + indentation + _g3194._g3205 + m.Parameters[x]._g385 + m.Parameters[x]._g3060 + m.Parameters[x]._g387 + " " + tempName + " = " + m.Parameters[x]._g4173 + ";";
 						_g3470._g3498(ref declBlock);
-						Copyright_LorriVik_g3441._g3445(ref declBlock);
+						StatementConversion.ConvertOperators(ref declBlock);
 					}
 					declArguments = declArguments + "ref " + tempName;
 				}
 				else
 				{
-					declArguments += m._g158[x]._g4173;
+					declArguments += m.Parameters[x]._g4173;
 				}
 			}
 
@@ -992,9 +992,9 @@ internal sealed class _g3728
 				{
 					_g3728 n = new _g3728();
 					copyStateTo(n, declParameters);
-					n.Copyright_LorriVik_g3806(ref overload, output, g, m._g158);
+					n.Copyright_LorriVik_g3806(ref overload, output, g, m.Parameters);
 				}
-				Copyright_LorriVik_g3441._g3445(ref overload);
+				StatementConversion.ConvertOperators(ref overload);
 
 				if (isInterfaceMember || isAbstract)
 				{
@@ -1016,7 +1016,7 @@ internal sealed class _g3728
 					{
 						if (declBlock.Length > 0)
 						{
-							Copyright_LorriVik_g3441._g3445(ref declBlock);
+							StatementConversion.ConvertOperators(ref declBlock);
 							output.Append(declBlock);
 						}
 
@@ -1081,9 +1081,9 @@ internal sealed class _g3728
 				{
 					_g3728 setter = new _g3728();
 					copyStateTo(setter, declParameters);
-					setter.Copyright_LorriVik_g3806(ref overload, output, g, m._g158);
+					setter.Copyright_LorriVik_g3806(ref overload, output, g, m.Parameters);
 				}
-				Copyright_LorriVik_g3441._g3445(ref overload);
+				StatementConversion.ConvertOperators(ref overload);
 
 				if (isInterfaceMember || isAbstract)
 				{
@@ -1098,7 +1098,7 @@ internal sealed class _g3728
 				{
 					if (declBlock.Length > 0)
 					{
-						Copyright_LorriVik_g3441._g3445(ref declBlock);
+						StatementConversion.ConvertOperators(ref declBlock);
 						output.Append(declBlock);
 					}
 
@@ -1141,7 +1141,7 @@ internal sealed class _g3728
 				line = _g3115.Copyright_LorriVik_g3136(line) + "return " + defaultReturnValue;
 				if (block._g4419)
 				{
-					block._g4420._g3438 = false;
+					block._g4420.IsActive = false;
 				}
 			}
 			else
@@ -1252,7 +1252,7 @@ internal sealed class _g3728
 		}
 
 		string between;
-		_g595._g598(ref declaration, out between);
+		CreateTestApps.ConvertGenericParameters(ref declaration, out between);
 
 		if (isAbstract)
 		{
@@ -1308,7 +1308,7 @@ internal sealed class _g3728
 			declaration = _g3115._g3160(declaration, _g3229._g3339 + " ", "static ", false, true);
 		}
 
-		Copyright_LorriVik_g541._g552(ref declaration);
+		ArrayConversion.NormalizeSpacing(ref declaration);
 
 		int openParen = declaration.IndexOf('(') + 1;
 		int before2 = _g315._g323(declaration, openParen - 1) - 1;
@@ -1316,7 +1316,7 @@ internal sealed class _g3728
 		string after = declaration.Substring(before2 + 2);
 		if (after.Trim().IndexOf('<') > -1)
 		{
-			_g555._g562(ref after, out string typeParameterConstraintClauses);
+			AttributeConversion.ConvertAttributes(ref after, out string typeParameterConstraintClauses);
 			_g3768 = typeParameterConstraintClauses;
 			declaration = declaration.Substring(0, before2 + 2) + after;
 		}
@@ -1326,7 +1326,7 @@ internal sealed class _g3728
 		{
 			int length = 1 + before2 - openParen;
 			vbParameters = declaration.Substring(openParen, length);
-			declParameters = _g3070.Copyright_LorriVik_g3071(vbParameters, out bool hasSpecialParameter, out bool hasReferenceParameter, convertTypes, false, false, lines, lineIndex);
+			declParameters = ParameterConversion.ConvertParameterList(vbParameters, out bool hasSpecialParameter, out bool hasReferenceParameter, convertTypes, false, false, lines, lineIndex);
 			_g3770 = hasSpecialParameter;
 			_g3767 = hasReferenceParameter;
 			if (isExtension)
@@ -1433,7 +1433,7 @@ internal sealed class _g3728
 					typeArguments = getTypeArguments(returnType);
 					if (typeArguments.Length > 0)
 					{
-						_g595._g597(ref returnType, out typeArgumentSuffix, true, -1, -1);
+						CreateTestApps.ConvertGenericArguments(ref returnType, out typeArgumentSuffix, true, -1, -1);
 						Copyright_LorriVik_g3761 = typeArgumentSuffix;
 					}
 				}
@@ -1455,7 +1455,7 @@ internal sealed class _g3728
 				string nullableSuffix = "";
 				if (! isTuple)
 				{
-					Copyright_LorriVik_g541._g549(ref returnType, out nullableSuffix, "");
+					ArrayConversion.ExtractArrayBounds(ref returnType, out nullableSuffix, "");
 					if (nullableSuffix.Length > 0)
 					{
 						defaultIsNull = true;
@@ -1466,7 +1466,7 @@ internal sealed class _g3728
 				if (isTuple)
 				{
 					bool firstFlag, secondFlag;
-					string tupleElements = _g3070.Copyright_LorriVik_g3071(_g315._g320(returnType, 0, returnType.Length - 1), out firstFlag, out secondFlag, false, false, true, lines, lineIndex);
+					string tupleElements = ParameterConversion.ConvertParameterList(_g315._g320(returnType, 0, returnType.Length - 1), out firstFlag, out secondFlag, false, false, true, lines, lineIndex);
 					_g3760 = "(" + tupleElements + ")";
 				}
 				else
@@ -1492,7 +1492,7 @@ internal sealed class _g3728
 			}
 
 			vbReturnType = returnType;
-			returnTypeInfo = new Copyright_LorriVik_g3916(_g3760, Copyright_LorriVik_g3761, _g3762);
+			returnTypeInfo = new TypeConversionAdjuster(_g3760, Copyright_LorriVik_g3761, _g3762);
 
 			if (_g374)
 			{
@@ -1750,16 +1750,16 @@ internal sealed class _g3728
 
 				for (int x = 0; x < argumentCount; x++)
 				{
-					if (parameters[x]._g3235)
+					if (parameters[x].IsByRef)
 					{
 						initializer += "ref ";
 					}
-					else if (parameters[x]._g4172)
+					else if (parameters[x].IsOut)
 					{
 						initializer += "out ";
 					}
 
-					initializer += parameters[x].Copyright_LorriVik_g371;
+					initializer += parameters[x].Name;
 
 					if (x < argumentCount - 1)
 					{
@@ -1769,7 +1769,7 @@ internal sealed class _g3728
 
 				initializer = initializer + ");";
 			}
-			Copyright_LorriVik_g3441._g3445(ref initializer);
+			StatementConversion.ConvertOperators(ref initializer);
 
 			initializer = initializer + "\r\n" + indentation + "}";
 
@@ -1803,7 +1803,7 @@ internal sealed class _g3728
 		{
 			if (_g3753.Length > 0 && _g3753 == _g4183._g3835._g2363())
 			{
-				string v = "PrineFenFlag_" + _g4127.Copyright_LorriVik_g4131 + _g4183._g3835._g2372;
+				string v = "PrineFenFlag_" + EventWireups.StaticConstructorFlag + _g4183._g3835._g2372;
 				output.Append(" " + _g299.Copyright_LorriVik_g301 + v);
 			}
 		}
@@ -1813,7 +1813,7 @@ internal sealed class _g3728
 			{
 				if (_g3769)
 				{
-					string v = "PrineFenFlag_" + _g4127._g4132 + _g4183._g3835._g2372;
+					string v = "PrineFenFlag_" + EventWireups.InitializeComponentFlag + _g4183._g3835._g2372;
 					output.Append(" " + _g299.Copyright_LorriVik_g301 + v);
 				}
 			}
@@ -1824,7 +1824,7 @@ internal sealed class _g3728
 				{
 					if (string.Equals(_g3753, "Page_Init", System.StringComparison.OrdinalIgnoreCase) || string.Equals(_g3753, "OnInit", System.StringComparison.OrdinalIgnoreCase))
 					{
-						string v = "PrineFenFlag_" + _g4127._g4133 + _g4183._g3835._g2372;
+						string v = "PrineFenFlag_" + EventWireups.PageInitFlag + _g4183._g3835._g2372;
 						output.Append(" " + _g299.Copyright_LorriVik_g301 + v);
 					}
 				}
@@ -1832,7 +1832,7 @@ internal sealed class _g3728
 
 			if (_g3753.Length > 0 && _g3753 == _g4183._g3835._g2363())
 			{
-				string v = "PrineFenFlag_" + _g4127._g4130 + _g4183._g3835._g2372;
+				string v = "PrineFenFlag_" + EventWireups.InstanceConstructorFlag + _g4183._g3835._g2372;
 				output.Append(" " + _g299.Copyright_LorriVik_g301 + v);
 			}
 		}
@@ -1966,7 +1966,7 @@ internal sealed class _g3728
 					initializer = _g3115.Copyright_LorriVik_g3136(line) + initializer;
 				}
 
-				initializer = _g4383._g4425(initializer, block._g4413, block, multiline);
+				initializer = _g4383.ConvertFragment(initializer, block._g4413, block, multiline);
 				initializer = initializer.Trim().TrimEnd(new char[]{';'});
 			}
 

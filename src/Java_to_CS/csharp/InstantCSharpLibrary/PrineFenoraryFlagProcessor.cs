@@ -5,7 +5,7 @@ using System.Text;
 
 #pragma warning disable 0219 //disable the 'assigned but its value is never used' warning for this file
 
-internal sealed partial class PrineFenoraryFlagProcessor
+internal sealed partial class _g4383
 {
 	private static void ConvertResourceManagerConstructor(ref string tempData)
 	{
@@ -150,7 +150,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 		}
 	}
 
-	private static void ConvertRaiseEvent(ref string tempData, PrineFenoraryFlagProcessor temporaryFlag, StringBuilder convertedLinesData)
+	private static void ConvertRaiseEvent(ref string tempData, _g4383 temporaryFlag, StringBuilder convertedLinesData)
 	{
 		string eventName = _g2077._g2087(tempData.Trim(), 0);
 		if (JavaConversionOptions.CurrentProjectOptionsManager.IsCustomEvent(eventName))
@@ -161,7 +161,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 
 		string nullCheck = eventName + "!=null)";
 		string castNullCheck = eventName + ")!=null)";
-		string previousLine = StringHelper.RemoveWhitespace(temporaryFlag.LastConvertedLine);
+		string previousLine = StringHelper.RemoveWhitespace(temporaryFlag._g4423);
 		if (!StringHelper.Contains(previousLine, nullCheck) && !StringHelper.Contains(previousLine, castNullCheck))
 		{
 			convertedLinesData.Append("\r\n" + JavaTokenParser.GetStringLeadSpaces(tempData) + "if (" + eventName + " != null)");
@@ -178,20 +178,20 @@ internal sealed partial class PrineFenoraryFlagProcessor
 		}
 	}
 
-	private static void StartConversionOfFunctionToCustomEvent(ref string tempData, StringBuilder convertedLinesData, string wordCharacters, PrineFenoraryFlagProcessor temporaryFlag, ref bool isCustomEvent, ref bool isStaticEvent)
+	private static void StartConversionOfFunctionToCustomEvent(ref string tempData, StringBuilder convertedLinesData, string wordCharacters, _g4383 temporaryFlag, ref bool isCustomEvent, ref bool isStaticEvent)
 	{
-		temporaryFlag.InCustomEvent = true;
+		temporaryFlag._g4409 = true;
 		temporaryFlag._g4409 = true;
 		temporaryFlag.Copyright_LorriVik_g4391 = "";
 		isCustomEvent = true;
 		isStaticEvent = false;
 		string theTemp, scp;
-		PrepareDeclarationForParsing(wordCharacters, ref tempData, convertedLinesData, out theTemp, out scp, true);
+		ConvertEventDeclaration(wordCharacters, ref tempData, convertedLinesData, out theTemp, out scp, true);
 		temporaryFlag._g4390 = scp;
 		tempData = JavaTokenParser.ReplaceFirstWholeString(tempData, "Custom ", "", false, false);
 	}
 
-	private static void ProcessDelegateKeyword(ref string tempData, string wordCharacters, PrineFenoraryFlagProcessor temporaryFlag, StringBuilder convertedLinesData, bool staticDelegateFlag, bool conditionalDefinitionFlag)
+	private static void ProcessDelegateKeyword(ref string tempData, string wordCharacters, _g4383 temporaryFlag, StringBuilder convertedLinesData, bool staticDelegateFlag, bool conditionalDefinitionFlag)
 	{
 		if (ConversionContext.CurrentTypeContext.CurrentTypeKind == CsDeclarationKind.InterfaceType)
 		{
@@ -199,7 +199,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 		}
 		else if (!temporaryFlag._g4395)
 		{
-			ProcessNegativeEndClassTempFlag(ref tempData, temporaryFlag, convertedLinesData, true);
+			_g4434(ref tempData, temporaryFlag, convertedLinesData, true);
 		}
 
 		TypeDelegateBuilder delBuilder = new TypeDelegateBuilder();
@@ -384,7 +384,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 		return false;
 	}
 
-	private static void ProcessNamespaceKeyword(ref string tempData, StringBuilder convertedLinesData, PrineFenoraryFlagProcessor temporaryFlag, out bool skips)
+	private static void ProcessNamespaceKeyword(ref string tempData, StringBuilder convertedLinesData, _g4383 temporaryFlag, out bool skips)
 	{
 		skips = false;
 		string strippedLine = InsertOptions.GetCodeWithoutStringsCommentsAndDirectives(tempData);
@@ -415,7 +415,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 		}
 		else if (!temporaryFlag._g4395)
 		{
-			ProcessNegativeEndClassTempFlag(ref tempData, temporaryFlag, convertedLinesData, true);
+			_g4434(ref tempData, temporaryFlag, convertedLinesData, true);
 		}
 
 		ConversionContext.CurrentTypeContext.SetCurrentNamespace(lineMinusGlobal);
@@ -432,7 +432,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 			AttributeCollector.Current.AppendPendingAttributes(convertedLinesData, leadIndent);
 		}
 
-		tempData = tempData + "PrineFenFlag_" + Tokens.NegativeEndClassFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey; //Record the placement of the negative end class temporary flag
+		tempData = tempData + "PrineFenFlag_" + EventWireups.EndClassFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey; //Record the placement of the negative end class temporary flag
 		string className = ConversionContext.CurrentTypeContext.GetCurrentClassName();
 		if (className.Length == 0)
 		{
@@ -444,7 +444,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 		{
 			string innerDepth = ConversionContext.CurrentTypeContext.CurrentMemberDepth;
 
-			string staticConstructorText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "static " + className + "()\r\n" + innerDepth + LineFormatter.Indent + "{\r\n\r\n" + innerDepth + LineFormatter.Indent + "} //PrineFenFlag_" + Tokens.StaticConstructorFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey;
+			string staticConstructorText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "static " + className + "()\r\n" + innerDepth + LineFormatter.Indent + "{\r\n\r\n" + innerDepth + LineFormatter.Indent + "} //PrineFenFlag_" + EventWireups.StaticConstructorFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey;
 
 			convertedLinesData.Append(staticConstructorText);
 			flag = true;
@@ -464,7 +464,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 					string innerDepth = ConversionContext.CurrentTypeContext.CurrentMemberDepth;
 
 					//Insert an OnInit if needed to the top of the class constructor declarations.
-					string onInitText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "override protected void OnInit(EventArgs e)\r\n" + innerDepth + LineFormatter.Indent + "{\r\n" + innerDepth + LineFormatter.Indent + "oninit_token; //PrineFenFlag_" + Tokens.OnInitAdded + ConversionContext.CurrentTypeContext.CurrentTypeKey + "\r\n\r\n" + innerDepth + LineFormatter.Indent + LineFormatter.Indent + "base.OnInit(e);\r\n" + innerDepth + LineFormatter.Indent + "}";
+					string onInitText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "override protected void OnInit(EventArgs e)\r\n" + innerDepth + LineFormatter.Indent + "{\r\n" + innerDepth + LineFormatter.Indent + "oninit_token; //PrineFenFlag_" + EventWireups.PageInitFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey + "\r\n\r\n" + innerDepth + LineFormatter.Indent + LineFormatter.Indent + "base.OnInit(e);\r\n" + innerDepth + LineFormatter.Indent + "}";
 					convertedLinesData.Append(onInitText);
 
 					flag2 = true;
@@ -478,7 +478,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 					string innerDepth = ConversionContext.CurrentTypeContext.CurrentMemberDepth;
 
 					//Insert an instance constructor if needed to the top of the class constructor declarations.
-					string newConstructorText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "public " + className + "()\r\n" + innerDepth + LineFormatter.Indent + "{\r\n" + innerDepth + LineFormatter.Indent + "} //PrineFenFlag_" + Tokens.InstanceConstructorFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey;
+					string newConstructorText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "public " + className + "()\r\n" + innerDepth + LineFormatter.Indent + "{\r\n" + innerDepth + LineFormatter.Indent + "} //PrineFenFlag_" + EventWireups.InstanceConstructorFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey;
 					convertedLinesData.Append(newConstructorText);
 
 					flag3 = true;
@@ -509,12 +509,12 @@ internal sealed partial class PrineFenoraryFlagProcessor
 		}
 	}
 
-	private static void ProcessEndClass(PrineFenoraryFlagProcessor temporaryFlag, ref string tempData, StringBuilder convertedLinesData, List<string> leadingCommentLines, int statementLevel, ref string enumName, out bool skips)
+	private static void ProcessEndClass(_g4383 temporaryFlag, ref string tempData, StringBuilder convertedLinesData, List<string> leadingCommentLines, int statementLevel, ref string enumName, out bool skips)
 	{
 		skips = false;
 		if (temporaryFlag.Copyright_LorriVik_g4411)
 		{
-			ProcessPendingEventEnd(ref tempData, temporaryFlag, convertedLinesData, leadingCommentLines, statementLevel, ref enumName, out skips);
+			_g4430(ref tempData, temporaryFlag, convertedLinesData, leadingCommentLines, statementLevel, ref enumName, out skips);
 			if (skips)
 			{
 				return;
@@ -541,7 +541,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 		}
 	}
 
-	private static bool ConvertEnclosedStatements(ref string tempData, ref PrineFenoraryFlagProcessor temporaryFlag, StringBuilder convertedLinesData, List<string> leadingCommentLines, ref int statementLevel, DirectiveTracker directiveTracker, Stack<PrineFenoraryFlagProcessor> tempFlag, Stack<ConversionContext> dataStack, ref bool tempApi, ref string enumName, out bool breaks)
+	private static bool ConvertEnclosedStatements(ref string tempData, ref _g4383 temporaryFlag, StringBuilder convertedLinesData, List<string> leadingCommentLines, ref int statementLevel, _g2384 directiveTracker, Stack<_g4383> tempFlag, Stack<_g4183> dataStack, ref bool tempApi, ref string enumName, out bool breaks)
 	{
 		breaks = false;
 		if (tempData.IndexOf('#') > -1 && JavaTokenParser.StartsWithAt(tempData, 0, '#', true))
@@ -567,7 +567,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 					{
 						if (temporaryFlag.Copyright_LorriVik_g4411)
 						{
-							convertedLinesData.Append("\r\n" + JavaTokenParser.GetStringLeadSpaces(temporaryFlag.LastConvertedLine) + "{");
+							convertedLinesData.Append("\r\n" + JavaTokenParser.GetStringLeadSpaces(temporaryFlag._g4423) + "{");
 							temporaryFlag.Copyright_LorriVik_g4411 = false;
 						}
 						else
@@ -581,7 +581,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 			if (GotoEndWhileLoop)
 			{
 				bool brk;
-				ProcessNextLines(convertedLinesData, leadingCommentLines, ref statementLevel, temporaryFlag, out brk);
+				HandleNamespaceLevelStatements(convertedLinesData, leadingCommentLines, ref statementLevel, temporaryFlag, out brk);
 				if (brk)
 				{
 					breaks = true;
@@ -600,11 +600,11 @@ internal sealed partial class PrineFenoraryFlagProcessor
 				int idx = _g2490.Copyright_LorriVik_g2541(leadingCommentLines, statementLevel + 1, true);
 				if (idx > -1 && !JavaTokenParser.StartsWithAt(leadingCommentLines[idx], 0, "<Assembly:", true, true))
 				{ //if not leading in assembly file-level custom attributes
-					ProcessNegativeEndClassTempFlag(ref tempData, temporaryFlag, convertedLinesData, false);
+					_g4434(ref tempData, temporaryFlag, convertedLinesData, false);
 				}
 			}
 
-			if (temporaryFlag.StatementConverter.IsActive && JavaTokenParser.StartsWithAt(tempData, 0, "#if", true, true))
+			if (temporaryFlag._g4418.Copyright_LorriVik_g3771 && JavaTokenParser.StartsWithAt(tempData, 0, "#if", true, true))
 			{
 				int idx = _g2490.Copyright_LorriVik_g2541(leadingCommentLines, statementLevel + 1, true);
 				if (idx > -1 && !InsertOptions.IsLineOpenBrace(leadingCommentLines[idx]))
@@ -612,7 +612,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 					string followingLine = leadingCommentLines[idx];
 
 					bool converted;
-					temporaryFlag.StatementConverter.ConvertLine(ref followingLine, temporaryFlag, leadingCommentLines, idx, convertedLinesData, ref enumName, out converted);
+					temporaryFlag._g4418._g3812(ref followingLine, temporaryFlag, leadingCommentLines, idx, convertedLinesData, ref enumName, out converted);
 				}
 			}
 

@@ -10,9 +10,9 @@ sealed partial class _g4383
         int startTicks = Environment.TickCount;
         StringBuilder output = new StringBuilder();
         _g4383 state;
-        if(isNested && _g4424 != null)
+        if(isNested && CurrentData != null)
         {
-            state = _g4424;
+            state = CurrentData;
         }
         else
         {
@@ -34,16 +34,16 @@ sealed partial class _g4383
             {
                 _g3569._g3579();
             }
-            if(_g4192._g3835._g510 && Options.ConversionOptions.ProjectLevelImportsConversion == _g3955.ProjectFileUsingIncludes)
+            if(GlobalData.Instance._g510 && Options.ConversionOptions.ProjectLevelImportsConversion == _g3955.ProjectFileUsingIncludes)
             {
-                foreach(string importName in _g4192._g3835._g4215)
+                foreach(string importName in GlobalData.Instance.ProjectImports)
                 {
                     string importLine = "Imports " + importName;
                     bool ignoreImport;
                     string importNamespace;
                     string interfaceImport;
                     bool isStatic;
-                    Copyright_LorriVik_g3441._g3442(ref importLine, out ignoreImport, out importNamespace, state.Copyright_LorriVik_g4386, out interfaceImport, out isStatic, ref state._g4398);
+                    StatementConversion.ProcessImports(ref importLine, out ignoreImport, out importNamespace, state.Copyright_LorriVik_g4386, out interfaceImport, out isStatic, ref state._g4398);
                 }
             }
         }
@@ -162,21 +162,21 @@ sealed partial class _g4383
                 {
                     Copyright_LorriVik_g891.Copyright_LorriVik_g106();
                     _g299._g308(ref line, out comment); // must do this first
-                    if(!state._g4388 && Copyright_LorriVik_g636._g650(line, ref state._g4388)) { continue; }
-                    _g4474(ref line);
+                    if(!state._g4388 && VbOptionSettings.ProcessOptionStatement(line, ref state._g4388)) { continue; }
+                    ConvertConcatenation(ref line);
                     if(state._g4410) { addSemicolon = false; } // don't end with semicolon, for enum
                     else { addSemicolon = true; }
                     _g4564._g3835._g3102(ref line, state._g4413);
-                    _g3834._g3835._g3102(ref line, state._g4413);
+                    CsInstantConvert.Instance.ApplyPreReplacements(ref line, state._g4413);
                     CTypeClass.convertCTypesToCasts(ref line);
-                    _g4464(ref line);
-                    _g3647._g3670(ref line);
-                    Copyright_LorriVik_g3441._g3457(ref line, state.Copyright_LorriVik_g4386);
-                    if(_g555.Copyright_LorriVik_g556(line))
+                    CheckEmptyConstructorCall(ref line);
+                    AttributeNameSpaces.ConvertSimpleFulllNames(ref line);
+                    StatementConversion.ReplaceAliases(ref line, state.Copyright_LorriVik_g4386);
+                    if(AttributeConversion.IsAttributeLine(line))
                     {
                         bool lineComplete;
                         bool dropComment;
-                        _g4438(ref line, state, ref assignmentFound, ref assignmentComment, ref addSemicolon, out lineComplete, out dropComment);
+                        ConvertAttributes(ref line, state, ref assignmentFound, ref assignmentComment, ref addSemicolon, out lineComplete, out dropComment);
                         if(lineComplete) { lineDone = true; }
                         else
                         {
@@ -191,7 +191,7 @@ sealed partial class _g4383
                             _g4564._g3835._g4600(ref line);
                         }
                         bool skipLine;
-                        if(_g4459(ref line, ref state, output, lines, ref lineIndex, scope, stateStack, typeStack, ref addSemicolon, ref comment, out skipLine))
+                        if(ConvertEnclosedStatements(ref line, ref state, output, lines, ref lineIndex, scope, stateStack, typeStack, ref addSemicolon, ref comment, out skipLine))
                         {
                             if(skipLine) { continue; }
                             lineDone = true;
@@ -213,14 +213,14 @@ sealed partial class _g4383
                         }
                         bool handled;
                         bool finished;
-                        _g4460(ref line, state, out handled, out finished, output, lines, lineIndex, ref currentIndex, out endsMember, out endsType, out endsOtherType, out endsNestedType, ref addSemicolon, ref openBrace, ref closeBracket, ref endedBlock, ref checkXmlCommentInMember);
+                        CheckStatements(ref line, state, out handled, out finished, output, lines, lineIndex, ref currentIndex, out endsMember, out endsType, out endsOtherType, out endsNestedType, ref addSemicolon, ref openBrace, ref closeBracket, ref endedBlock, ref checkXmlCommentInMember);
                         if(finished) { continue; }
                         if(state.Copyright_LorriVik_g4421.Count > 0)
                         {
                             line = _g3115._g3192(line, Options.Copyright_LorriVik_g916.Copyright_LorriVik_g941 * state.Copyright_LorriVik_g4421.Count);
                             if(!handled)
                             {
-                                Copyright_LorriVik_g3441.Copyright_LorriVik_g3451(ref line, state.Copyright_LorriVik_g4421.Peek());
+                                StatementConversion.InsertWithPrefix(ref line, state.Copyright_LorriVik_g4421.Peek());
                             }
                         }
                         if(!handled || state._g4418.Copyright_LorriVik_g3771)
@@ -245,7 +245,7 @@ sealed partial class _g4383
                             }
                             if(state._g4410 && line.Trim().Length > 0)
                             {
-                                _g4442(ref line, lines, lineIndex, state._g3925);
+                                ConvertAssignment(ref line, lines, lineIndex, state._g3925);
                             }
                             else
                             {
@@ -259,9 +259,9 @@ sealed partial class _g4383
                                 }
                                 else
                                 {
-                                    Copyright_LorriVik_g4161._g4165(ref line);
-                                    Copyright_LorriVik_g4161._g4168(ref line, lines, lineIndex, state);
-                                    Copyright_LorriVik_g4161.Copyright_LorriVik_g4166(ref line, lines, lineIndex);
+                                    LambdaConverter.RemoveLambdaReturnTypes(ref line);
+                                    LambdaConverter.CollectMultiLineLambda(ref line, lines, lineIndex, state);
+                                    LambdaConverter.ConvertSingleLineLambdas(ref line, lines, lineIndex);
                                     if(state._g4413) { kind = _g3567.Other; }
                                     else { kind = _g3569._g3585(line, modifiers, lines, lineIndex, false); }
                                     bool runDefault = false;
@@ -274,11 +274,11 @@ sealed partial class _g4383
                                             runDefault = true;
                                             break;
                                         case _g3567.DelegateDeclaration:
-                                            _g4450(ref line, modifiers, state, output, assignmentFound, isNested);
+                                            ProcessDelegateKeyword(ref line, modifiers, state, output, assignmentFound, isNested);
                                             runDefault = true;
                                             break;
                                         case _g3567.OlderStyleAPIDeclaration:
-                                            Copyright_LorriVik_g4476(modifiers, ref line, out declarationText);
+                                            ConvertDeclareStatement(modifiers, ref line, out declarationText);
                                             runDefault = true;
                                             break;
                                         case _g3567.MethodHeader:
@@ -319,7 +319,7 @@ sealed partial class _g4383
                                                 _g4270 typeInfo = _g4564._g3835.Copyright_LorriVik_g2421;
                                                 if (typeInfo != null && typeInfo.Copyright_LorriVik_g4276 && _g4564._g3835._g4624)
                                                 {
-                                                    _g4192._g3835._g4222(typeName);
+                                                    GlobalData.Instance.SetDefaultNamespace(typeName);
                                                 }
                                             }
                                             addSemicolon = false;
@@ -380,14 +380,14 @@ sealed partial class _g4383
                                             lineDone = true;
                                             break;
                                         case _g3567.CustomEvent:
-                                            _g4449(ref line, output, modifiers, state, ref openBrace, ref addSemicolon);
+                                            StartConversionOfFunctionToCustomEvent(ref line, output, modifiers, state, ref openBrace, ref addSemicolon);
                                             runDefault = true;
                                             break;
                                         case _g3567.EventDeclaration:
                                             {
                                                 string eventText;
                                                 string eventExtra;
-                                                _g4469(modifiers, ref line, output, out eventText, out eventExtra, false);
+                                                ConvertEventDeclaration(modifiers, ref line, output, out eventText, out eventExtra, false);
                                                 if (eventText.Length > 0)
                                                 {
                                                     if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
@@ -414,17 +414,17 @@ sealed partial class _g4383
                                             string importedNamespace;
                                             string importText;
                                             bool staticImport;
-                                            Copyright_LorriVik_g3441._g3442(ref line, out skipImport, out importedNamespace, state.Copyright_LorriVik_g4386, out importText, out staticImport, ref state._g4398);
+                                            StatementConversion.ProcessImports(ref line, out skipImport, out importedNamespace, state.Copyright_LorriVik_g4386, out importText, out staticImport, ref state._g4398);
                                             if(skipImport) { line = "ignore"; continue; }
                                             else if(_g825._g834(line, "My.Resources")) { staticImport = true; importedNamespace = _g3115._g3158(importedNamespace, "My.Resources", "Properties.Resources", false, false); line = _g3115._g3158(line, "My.Resources", "Properties.Resources", false, false); line = _g3115._g3158(line, "using ", "using static ", false, true); }
-                                            if(importedNamespace.Length > 0 && !_g83._g87) { _g4192._g3835.Copyright_LorriVik_g4211(importedNamespace, fileName, staticImport); }
+                                            if(importedNamespace.Length > 0 && !_g83._g87) { GlobalData.Instance.AddUsing(importedNamespace, fileName, staticImport); }
                                             if(importText.Length > 0) { output.Append("\r\n" + importText); }
                                             if(_g3115._g3143(line, 0, _g299.Copyright_LorriVik_g301, true, true)) { addSemicolon = false; }
                                             lineDone = true;
                                             break;
                                         case _g3567.NamespaceStatement:
                                             bool namespaceDone;
-                                            Copyright_LorriVik_g4456(ref line, output, state, out namespaceDone);
+                                            ProcessNamespaceKeyword(ref line, output, state, out namespaceDone);
                                             if(namespaceDone) { continue; }
                                             openBrace = true;
                                             addSemicolon = false;
@@ -442,13 +442,13 @@ sealed partial class _g4383
                                             if(_g2077._g2087(line, 0) == "Call") { line = _g3115.Copyright_LorriVik_g3136(line) + line.TrimStart(new char[]{ }).Substring("Call".Length).TrimStart(new char[]{ }); }
                                             isMethodCall = _g3569._g3584(line);
                                             _g4564._g3835._g3105(ref line, isMethodCall);
-                                            _g3834._g3835._g3105(ref line, isMethodCall);
+                                            CsInstantConvert.Instance.ApplyPostReplacements(ref line, isMethodCall);
                                         }
                                         else isMethodCall = false;
                                         if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
                                         {
                                             if(line.IndexOf('.') > -1) { MyNamespaceConverter.ConvertMyReferences(ref line, state._g4398); }
-                                            if(line.IndexOf('(') > -1) { _g4483(ref line); }
+                                            if(line.IndexOf('(') > -1) { Function_ConvertNameOfOperators(ref line); }
                                         }
                                         if(kind == _g3567.Other)
                                         {
@@ -458,7 +458,7 @@ sealed partial class _g4383
                                             {
                                                 isStatement = true;
                                                 bool endsLine, callDone;
-                                                Copyright_LorriVik_g4436(ref line, state, lines, lineIndex, ref currentIndex, scope, ref addSemicolon, out endsLine, out callDone, insideMethod);
+                                                ConvertStatement(ref line, state, lines, lineIndex, ref currentIndex, scope, ref addSemicolon, out endsLine, out callDone, insideMethod);
                                                 if(callDone) { continue; }
                                                 else if(endsLine) { addSemicolon = false; lineDone = true; }
                                                 else if(line.IndexOf('>') > -1) { int lambdaIndex = _g825._g835(line, "=>"); if(lambdaIndex > -1 && !_g315._g334(line, lambdaIndex, _g313.Round) && _g3115._g3143(line, 0, "var ", true, true)) { _g2175._g2198(_g394.CannotAssignLambdaToVar); } }
@@ -472,20 +472,20 @@ sealed partial class _g4383
                                                     if(keyword == _g3229._g3295)
                                                     {
                                                         state._g4400.Add(new _g3038(_g3037.IfBlock));
-                                                        Copyright_LorriVik_g4486(ref line);
-                                                        state._g4417._g3068();
-                                                        if(state._g4419) { state._g4420._g3068(true); }
+                                                        Function_NormalizeIIfAndIfFunctions(ref line);
+                                                        state._g4417.Increment();
+                                                        if(state._g4419) { state._g4420.EnterBlock(true); }
                                                         hasCondition = true;
                                                         openBrace = true;
                                                         addSemicolon = false;
                                                     }
                                                     else if(keyword == _g3229._g3254)
                                                     {
-                                                        _g4487(ref line);
-                                                        state._g4417._g3069();
-                                                        state._g4417._g3068();
+                                                        Function_NormalizeElseIfFunctions(ref line);
+                                                        state._g4417.Decrement();
+                                                        state._g4417.Increment();
                                                         closeBracket = true;
-                                                        if(state._g4419) { state._g4420._g3439(false); }
+                                                        if(state._g4419) { state._g4420.SwitchBranch(false); }
                                                         hasCondition = true;
                                                         openBrace = true;
                                                         addSemicolon = false;
@@ -495,9 +495,9 @@ sealed partial class _g4383
                                                         if(_g3115._g3143(line, 0, _g3229.Copyright_LorriVik_g3291, true, true))
                                                         {
                                                             state._g4400.Add(new _g3038(_g3037.ForBlock));
-                                                            state._g4417._g3068();
+                                                            state._g4417.Increment();
                                                             string loopVariable; bool declaresVariable;
-                                                            _g599._g602(ref line, state, lines, lineIndex, output, out loopVariable, out declaresVariable);
+                                                            LoopConverter.ConvertForEach(ref line, state, lines, lineIndex, output, out loopVariable, out declaresVariable);
                                                             openBrace = true;
                                                             addSemicolon = false;
                                                             state._g4418.Copyright_LorriVik_g3791(declaresVariable, loopVariable, lines, lineIndex, ref afterBrace);
@@ -505,10 +505,10 @@ sealed partial class _g4383
                                                         else
                                                         {
                                                             state._g4400.Add(new _g3038(_g3037.ForBlock));
-                                                            state._g4417._g3068();
+                                                            state._g4417.Increment();
                                                             string loopCounter; string loopStep;
-                                                            _g599._g610(ref line, state._g4417.Copyright_LorriVik_g3066, lines, lineIndex, output, out loopCounter, out loopStep);
-                                                            if(loopStep.Length > 0) { _g599._g604(ref line, loopStep, ref loopCounter, lines, lineIndex, output); }
+                                                            LoopConverter.ConvertFor(ref line, state._g4417.Depth, lines, lineIndex, output, out loopCounter, out loopStep);
+                                                            if(loopStep.Length > 0) { LoopConverter.CreateLoopEndVariable(ref line, loopStep, ref loopCounter, lines, lineIndex, output); }
                                                             state._g4418._g3757.Push("ignore");
                                                             openBrace = true;
                                                             addSemicolon = false;
@@ -516,7 +516,7 @@ sealed partial class _g4383
                                                     }
                                                     else if(keyword == _g3229._g3314)
                                                     {
-                                                        state._g4417._g3069();
+                                                        state._g4417.Decrement();
                                                         line = _g3115.Copyright_LorriVik_g3136(line) + "}";
                                                         endedBlock = _g3037.ForBlock;
                                                         state._g4418._g3757.Pop();
@@ -526,8 +526,8 @@ sealed partial class _g4383
                                                     else if(keyword == _g3229._g3350)
                                                     {
                                                         state._g4400.Add(new _g3038(_g3037.WhileBlock));
-                                                        state._g4417._g3068();
-                                                        _g599._g608(ref line, lines, lineIndex, output);
+                                                        state._g4417.Increment();
+                                                        LoopConverter.ConvertWhile(ref line, lines, lineIndex, output);
                                                         hasCondition = true;
                                                         openBrace = true;
                                                         addSemicolon = false;
@@ -537,9 +537,9 @@ sealed partial class _g4383
                                                         if(_g3115._g3143(line, 0, _g3229._g3252, true, true) || _g3115._g3143(line, 0, _g3229.Copyright_LorriVik_g3251, true, true))
                                                         {
                                                             state._g4400.Add(new _g3038(_g3037.DoBlock));
-                                                            state._g4417._g3068();
+                                                            state._g4417.Increment();
                                                             state._g4392.Push(false);
-                                                            _g599._g608(ref line, lines, lineIndex, output);
+                                                            LoopConverter.ConvertWhile(ref line, lines, lineIndex, output);
                                                             hasCondition = true;
                                                             openBrace = true;
                                                             addSemicolon = false;
@@ -547,7 +547,7 @@ sealed partial class _g4383
                                                         else if(line.TrimStart(new char[]{ }) == _g3229._g3250)
                                                         {
                                                             state._g4400.Add(new _g3038(_g3037.DoBlock));
-                                                            state._g4417._g3068();
+                                                            state._g4417.Increment();
                                                             state._g4392.Push(true);
                                                             line = _g3115._g3158(line, _g3229._g3250, "do", false, true);
                                                             openBrace = true;
@@ -559,18 +559,18 @@ sealed partial class _g4383
                                                     {
                                                         if(_g3115._g3143(line, 0, _g3229._g3305, true, true))
                                                         {
-                                                            _g599.Copyright_LorriVik_g606(ref line);
+                                                            LoopConverter.ConvertLoopUntil(ref line);
                                                             if(state._g4392.Count > 0) { state._g4392.Pop(); }
                                                             hasCondition = true;
-                                                            state._g4417._g3069();
+                                                            state._g4417.Decrement();
                                                             endedBlock = _g3037.DoBlock;
                                                         }
                                                         else if(_g3115._g3143(line, 0, _g3229.Copyright_LorriVik_g3306, true, true))
                                                         {
-                                                            _g599._g607(ref line);
+                                                            LoopConverter.ConvertLoopWhile(ref line);
                                                             if(state._g4392.Count > 0) { state._g4392.Pop(); }
                                                             hasCondition = true;
-                                                            state._g4417._g3069();
+                                                            state._g4417.Decrement();
                                                             endedBlock = _g3037.DoBlock;
                                                         }
                                                         else if(line.TrimStart(new char[]{ }) == _g3229._g3304)
@@ -583,7 +583,7 @@ sealed partial class _g4383
                                                             {
                                                                 line = _g3115._g3158(line, _g3229._g3304, "}", false, true);
                                                             }
-                                                            state._g4417._g3069();
+                                                            state._g4417.Decrement();
                                                             endedBlock = _g3037.DoBlock;
                                                             addSemicolon = false;
                                                             lineDone = true;
@@ -592,16 +592,16 @@ sealed partial class _g4383
                                                     else if(keyword == _g3229._g3237)
                                                     {
                                                         bool elseHandled;
-                                                        _g4437(ref line, state, ref addSemicolon, ref openBrace, ref closeBracket, ref checkXmlComment, out elseHandled);
+                                                        ConvertCaseStatement(ref line, state, ref addSemicolon, ref openBrace, ref closeBracket, ref checkXmlComment, out elseHandled);
                                                         if(elseHandled) { lineDone = true; }
                                                     }
                                                     else if(keyword == "Select")
                                                     {
-                                                        state._g4417._g3068();
+                                                        state._g4417.Increment();
                                                         addSemicolon = false;
                                                         state._g4394 = true;
                                                         bool selectConverted;
-                                                        _g618.Copyright_LorriVik_g621(ref line, lines, lineIndex, state, ref openBrace, out selectConverted);
+                                                        VBConversion_SwitchStatements.Convert_Select_Case(ref line, lines, lineIndex, state, ref openBrace, out selectConverted);
                                                         state._g4400.Add(new _g3038(_g3037.SelectBlock, selectConverted));
                                                         if(selectConverted)
                                                         {
@@ -611,13 +611,13 @@ sealed partial class _g4383
                                                     }
                                                     else if(keyword == _g3229._g3239)
                                                     {
-                                                        state._g4417._g3069();
-                                                        state._g4417._g3068();
-                                                        _g4470(ref line, state);
+                                                        state._g4417.Decrement();
+                                                        state._g4417.Increment();
+                                                        ConvertCatchStatement(ref line, state);
                                                         closeBracket = true;
                                                         openBrace = true;
                                                         addSemicolon = false;
-                                                        if(state._g4419) { state._g4420._g3439(false); }
+                                                        if(state._g4419) { state._g4420.SwitchBranch(false); }
                                                         if(line.TrimStart(new char[]{ }) == "catch")
                                                         {
                                                             lineDone = true;
@@ -626,7 +626,7 @@ sealed partial class _g4383
                                                     else if(keyword == _g3229._g3345)
                                                     {
                                                         line = _g3115._g3158(line, _g3229._g3345, "throw", false, true);
-                                                        if(state._g4419) { state._g4420._g3438 = false; }
+                                                        if(state._g4419) { state._g4420.IsActive = false; }
                                                         if(line.TrimStart(new char[]{ }) == "throw")
                                                         {
                                                             lineDone = true;
@@ -637,11 +637,11 @@ sealed partial class _g4383
                                                         string withExpression;
                                                         string withVariable;
                                                         string withType;
-                                                        Copyright_LorriVik_g4496(ref line, state._g4417.Copyright_LorriVik_g3066, lines, lineIndex, out withExpression, out withVariable, out withType);
+                                                        PrepareWithBlock(ref line, state._g4417.Depth, lines, lineIndex, out withExpression, out withVariable, out withType);
                                                         if(withVariable.Length > 0)
                                                         {
                                                             string withAssignment = withVariable + " = " + withExpression;
-                                                            withAssignment = _g4425(withAssignment, true, null, false).Trim();
+                                                            withAssignment = ConvertFragment(withAssignment, true, null, false).Trim();
                                                             if(String.IsNullOrEmpty(withType)) { withType = "var"; }
                                                             output.Append("\r\n" + _g3115.Copyright_LorriVik_g3136(line) + withType + " " + withAssignment);
                                                             withExpression = withVariable;
@@ -654,20 +654,20 @@ sealed partial class _g4383
                                                     {
                                                         if(state._g4409)
                                                         {
-                                                            if(_g4455(line, lines, lineIndex, state._g4390)) { line = "ignore"; continue; }
+                                                            if(ConvertFollowingLinesToEvent(line, lines, lineIndex, state._g4390)) { line = "ignore"; continue; }
                                                         }
                                                         else
                                                         {
                                                             line = _g3115._g3158(line, _g3229._g3330 + " ", "", false, true);
                                                             if(!_g825._g833(line, ")")) { line += "()"; }
-                                                            _g4447(ref line, state, output);
+                                                            ConvertRaiseEvent(ref line, state, output);
                                                         }
                                                     }
                                                     else if(state._g4409 && _g3115.Copyright_LorriVik_g3166(line, _g3229._g3230, 0, true) > -1)
                                                     {
                                                         if(_g3115._g3143(line.Replace(" (", "("), 0, _g3229._g3230 + "(", true, true))
                                                         {
-                                                            state.Copyright_LorriVik_g4391 = _g4462(line);
+                                                            state.Copyright_LorriVik_g4391 = GetPropertyName(line);
                                                             line = _g3115.Copyright_LorriVik_g3136(line) + "add";
                                                             addSemicolon = false;
                                                             openBrace = true;
@@ -678,7 +678,7 @@ sealed partial class _g4383
                                                     {
                                                         if(_g3115._g3143(line.Replace(" (", "("), 0, _g3229._g3334 + "(", true, true))
                                                         {
-                                                            state.Copyright_LorriVik_g4391 = _g4462(line);
+                                                            state.Copyright_LorriVik_g4391 = GetPropertyName(line);
                                                             line = _g3115.Copyright_LorriVik_g3136(line) + "remove";
                                                             addSemicolon = false;
                                                             openBrace = true;
@@ -732,8 +732,8 @@ sealed partial class _g4383
                                                     else if(keyword == _g3229._g3349)
                                                     {
                                                         state._g4400.Add(new _g3038(_g3037.UsingBlock));
-                                                        state._g4417._g3068();
-                                                        Copyright_LorriVik_g4466(ref line, state, lines, ref currentIndex, insideMethod);
+                                                        state._g4417.Increment();
+                                                        ConvertUsingStatement(ref line, state, lines, ref currentIndex, insideMethod);
                                                         openBrace = true;
                                                         addSemicolon = false;
                                                     }
@@ -744,14 +744,14 @@ sealed partial class _g4383
                                                     }
                                                     else
                                                     {
-                                                        _g4505(ref line, lines, ref currentIndex);
+                                                        SplitDeclarationList(ref line, lines, ref currentIndex);
                                                     }
                                                 }
                                                 if(!lineDone)
                                                 {
                                                     int handlerIndex;
-                                                    while((handlerIndex = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3230, 0, true)) > -1 && _g4482(ref line, _g3229._g3230, handlerIndex)) { }
-                                                    while((handlerIndex = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3334, 0, true)) > -1 && _g4482(ref line, _g3229._g3334, handlerIndex)) { }
+                                                    while((handlerIndex = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3230, 0, true)) > -1 && GetAssignment(ref line, _g3229._g3230, handlerIndex)) { }
+                                                    while((handlerIndex = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3334, 0, true)) > -1 && GetAssignment(ref line, _g3229._g3334, handlerIndex)) { }
                                                     state._g4418._g3792(ref line);
                                                     if(state._g4409)
                                                     {
@@ -783,17 +783,17 @@ sealed partial class _g4383
                                         {
                                             if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
                                             {
-                                                _g4477(ref line);
-                                                if(line.IndexOf('{') > -1) { Copyright_LorriVik_g4481(ref line, isStatement); }
+                                                CorrectNewLines(ref line);
+                                                if(line.IndexOf('{') > -1) { AddMissingSemicolonsAndBlockBraces(ref line, isStatement); }
                                                 if(line.IndexOf('0') > -1) // performance
                                                 {
-                                                    Copyright_LorriVik_g541._g553(ref line);
-                                                    _g4500(ref line);
+                                                    ArrayConversion.RemoveZeroLowerBounds(ref line);
+                                                    ConvertLargeHexLiterals(ref line);
                                                 }
-                                                _g4493(ref line);
-                                                _g4443(ref line);
+                                                ConvertIntegerDivision(ref line);
+                                                ConvertLogicalOperators(ref line);
                                             }
-                                            _g3647._g780(ref line, isStatement);
+                                            AttributeNameSpaces.FixText(ref line, isStatement);
                                             _g3470._g3498(ref line);
                                             if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
                                             {
@@ -801,22 +801,22 @@ sealed partial class _g4383
                                                 while((settingIndex = _g3115.Copyright_LorriVik_g3166(line, "ConfigurationManager.AppSettings", settingIndex + 1, false)) > -1)
                                                 {
                                                     int settingEnd = settingIndex + "ConfigurationManager.AppSettings".Length;
-                                                    Copyright_LorriVik_g3441._g3449(ref line, "ConfigurationManager.AppSettings", ref settingIndex, ref settingEnd, 1, 1, "AppSettings", false, false, false, false, false);
+                                                    StatementConversion.AdjustCallSuffix(ref line, "ConfigurationManager.AppSettings", ref settingIndex, ref settingEnd, 1, 1, "AppSettings", false, false, false, false, false);
                                                 }
                                                 int connectionIndex = -1;
                                                 while((connectionIndex = _g3115.Copyright_LorriVik_g3166(line, "ConfigurationManager.ConnectionStrings", connectionIndex + 1, false)) > -1)
                                                 {
                                                     int connectionEnd = connectionIndex + "ConfigurationManager.ConnectionStrings".Length;
-                                                    Copyright_LorriVik_g3441._g3449(ref line, "ConfigurationManager.ConnectionStrings", ref connectionIndex, ref connectionEnd, 1, 1, "ConnectionStrings", false, false, false, false, false);
+                                                    StatementConversion.AdjustCallSuffix(ref line, "ConfigurationManager.ConnectionStrings", ref connectionIndex, ref connectionEnd, 1, 1, "ConnectionStrings", false, false, false, false, false);
                                                 }
                                                 _g3470._g3507(ref line, kind, isStatement);
-                                                _g3088._g3097(ref line, false);
-                                                if(line.IndexOf('{') > -1) { _g4479(ref line); }
+                                                DefaultInstances.Apply(ref line, false);
+                                                if(line.IndexOf('{') > -1) { Function_ConvertObjectInitializerAfterObjectCreation(ref line); }
                                                 if(kind == _g3567.Other) { _g4309._g4350(ref line, lines, lineIndex); }
-                                                _g4452(line);
-                                                if(extraChecks) { Copyright_LorriVik_g4451(line); }
-                                                if(line.IndexOf('(') > -1) { _g4467(ref line); }
-                                                if(line.IndexOf('(') > -1) { _g4445(ref line); }
+                                                WarnIfUsingMicrosoftVisualBasic(line);
+                                                if(extraChecks) { WarnIfUsingVisualBasicRuntime(line); }
+                                                if(line.IndexOf('(') > -1) { ConvertMidStatement(ref line); }
+                                                if(line.IndexOf('(') > -1) { ConvertResourceManagerConstructor(ref line); }
                                                 if(line.IndexOf('.') > -1 && line.Length > "Assembly.GetManifestResourceNames".Length && _g3115._g3164(line, "Assembly.GetManifestResourceNames", 0, true) > -1)
                                                 {
                                                     _g2175._g2198(_g394.DifferentFormatsForEmbeddedResourceNames);
@@ -835,22 +835,22 @@ sealed partial class _g4383
                                                 if(line.IndexOf('(') > -1) { CTypeClass.convertTryCasts(ref line); }
                                                 if(line.IndexOf('.') > -1)
                                                 {
-                                                    _g4478(ref line);
-                                                    if(line.IndexOf('(') > -1) { _g3834._g3835._g3857(ref line, isStatement, currentMethod); }
-                                                    _g3834._g3835.Copyright_LorriVik_g3836(ref line, isStatement, currentMethod);
+                                                    ConvertKeywordInvocations(ref line);
+                                                    if(line.IndexOf('(') > -1) { CsInstantConvert.Instance.ConvertInvocations(ref line, isStatement, currentMethod); }
+                                                    CsInstantConvert.Instance.ConvertMemberAccess(ref line, isStatement, currentMethod);
                                                 }
-                                                Copyright_LorriVik_g4471(ref line);
+                                                ConvertTypeOfExpressions(ref line);
                                                 if(line.IndexOf('.') > -1)
                                                 {
-                                                    _g3834._g3835._g3858(ref line, isStatement, currentMethod);
+                                                    CsInstantConvert.Instance.ConvertPropertyAccess(ref line, isStatement, currentMethod);
                                                 }
                                                 if(line.IndexOf('(') > -1)
                                                 {
-                                                    _g3834._g3835.Copyright_LorriVik_g3856(ref line, output, lines, lineIndex, ref closeBracket, addSemicolon, state);
+                                                    CsInstantConvert.Instance.ConvertConstructorCalls(ref line, output, lines, lineIndex, ref closeBracket, addSemicolon, state);
                                                 }
                                                 if(line.IndexOf('.') > -1)
                                                 {
-                                                    _g3834._g3835._g3855(ref line, output, lines, lineIndex, isStatement, currentMethod, ref closeBracket, addSemicolon, state);
+                                                    CsInstantConvert.Instance.ConvertMethodCalls(ref line, output, lines, lineIndex, isStatement, currentMethod, ref closeBracket, addSemicolon, state);
                                                 }
                                             }
                                         }
@@ -858,17 +858,17 @@ sealed partial class _g4383
                                 }
                                 if(!lineDone)
                                 {
-                                    Copyright_LorriVik_g3441._g3445(ref line);
+                                    StatementConversion.ConvertOperators(ref line);
                                     if(kind == _g3567.Other && _g3115._g3143(line, 0, "return ", true, true))
                                     {
-                                        if(state._g4419) { state._g4420._g3438 = false; }
+                                        if(state._g4419) { state._g4420.IsActive = false; }
                                         if(state._g4418 != null) { state._g4418._g3795(ref line); }
                                     }
                                     if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
                                     {
-                                        Copyright_LorriVik_g541._g544(ref line);
+                                        ArrayConversion.ConvertErase(ref line);
                                         string methodName = _g4183._g3835._g2363();
-                                        if(line.IndexOf('=') > -1) { _g4444(ref line); } // performance
+                                        if(line.IndexOf('=') > -1) { ConvertEqualsNot(ref line); } // performance
                                         _g4564._g3835._g4303(ref line, state, methodName, output, lines, lineIndex, isStatement);
                                         _g4564._g3835._g4304(ref line, state, methodName, output, lines, lineIndex, isStatement);
                                         if(line.IndexOf('.') > -1)
@@ -892,21 +892,21 @@ sealed partial class _g4383
                                         }
                                         if(hasCondition)
                                         {
-                                            _g4468(ref line);
+                                            ConvertParenthesizedCondition(ref line);
                                         }
-                                        if(line.IndexOf(':') > -1) { _g4448(ref line); }
-                                        if(line.IndexOf('_') > -1) { _g4497(ref line); }
+                                        if(line.IndexOf(':') > -1) { ConvertNamedArguments(ref line); }
+                                        if(line.IndexOf('_') > -1) { ConvertOperatorMethodCalls(ref line); }
                                         if(_g3115.Copyright_LorriVik_g3166(line, "Like", 0, true) > -1) { _g2175._g2198(_g394.LikeOperator); }
                                         line = _g3115._g3160(line, "GoTo", "goto", false, true);
                                         if(line.IndexOf('.') > -1) { XmlLiteralConverter.UseXDocumentParse(ref line, state._g4418._g3760); }
-                                        _g4489(ref line);
-                                        if(line.IndexOf('/') > -1) { _g4490(ref line, isStatement); }
-                                        _g4492(ref line);
+                                        Function_InjectNamespacesIntoLine(ref line);
+                                        if(line.IndexOf('/') > -1) { Function_ConvertShortHandInitializationToCSDefinitiveAssignment(ref line, isStatement); }
+                                        ConvertAwaitKeyword(ref line);
                                         if(line.IndexOf('.') > -1) { line = _g3115._g3160(line, "Date.", "System.Convert.DateTime.", false, false); }
-                                        if(Copyright_LorriVik_g636._g645) { _g4485(ref line); }
-                                        if(line.IndexOf('{') > -1) { _g4480(ref line, lines, ref currentIndex, state._g4404, fieldType); }
-                                        if(line.IndexOf('(') > -1) { _g4499(ref line); }
-                                        if(line.IndexOf('.') > -1) { _g4439(ref line); }
+                                        if(VbOptionSettings.OptionCompareText) { Function_NormalizeStringComparisons(ref line); }
+                                        if(line.IndexOf('{') > -1) { Function_ConvertVbObjectInitializerwithListsAfterNew(ref line, lines, ref currentIndex, state._g4404, fieldType); }
+                                        if(line.IndexOf('(') > -1) { ConvertIndexerCalls(ref line); }
+                                        if(line.IndexOf('.') > -1) { ConvertSpecialMembers(ref line); }
                                     }
                                     if(kind == _g3567.Other && !isNested)
                                     {
@@ -915,10 +915,10 @@ sealed partial class _g4383
                                             _g4564._g3835._g4585();
                                         }
                                     }
-                                    _g4503(ref line, state.Copyright_LorriVik_g4386);
+                                    ApplyImportAliases(ref line, state.Copyright_LorriVik_g4386);
                                     if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
                                     {
-                                        _g4498(ref line);
+                                        ConvertIfOperator(ref line);
                                         if(line.IndexOf('(') > -1 && _g825._g835(line, "typeof") > -1)
                                         {
                                             line = _g3115._g3160(line, "typeof(System.Void)", "typeof(void)", true, true);
@@ -931,7 +931,7 @@ sealed partial class _g4383
                                     }
                                     if(line.IndexOf('.') > -1)
                                     {
-                                        _g3647.Copyright_LorriVik_g781(ref line);
+                                        AttributeNameSpaces.FixSlashesAndArgs(ref line);
                                         state.Copyright_LorriVik_g4406.Copyright_LorriVik_g721(ref line);
                                         if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
                                         {
@@ -945,10 +945,10 @@ sealed partial class _g4383
                 }
             }
             if(addSemicolon && !_g825._g832(line, ';')) { line = line.TrimEnd(new char[]{}) + ";"; }
-            if(checkXmlComment || checkXmlCommentInMember) { _g4502(output, state._g4423); }
+            if(checkXmlComment || checkXmlCommentInMember) { AppendCaseBreak(output, state._g4423); }
             if(closeBracket)
             {
-                Copyright_LorriVik_g3441.Copyright_LorriVik_g3456(line, output);
+                StatementConversion.AppendClosingBrace(line, output);
             }
             if(state._g4413 && state._g4387 == -1) { state._g4387 = output.Length; }
             if(!isNested || trackSections)
@@ -957,16 +957,16 @@ sealed partial class _g4383
             }
             if(assignmentComment.Length > 0)
             {
-                foreach(String commentLine in _g4465(assignmentComment))
+                foreach(String commentLine in GetArrayLiterals(assignmentComment))
                 {
                     output.Append("\r\n" + _g3115.Copyright_LorriVik_g3136(line) + commentLine);
                 }
             }
-            if(state._g4400.Count > 0 && endedBlock != _g3037.None) { state._g4400[state._g4400.Count - 1].Copyright_LorriVik_g3051(line, output, endedBlock); }
+            if(state._g4400.Count > 0 && endedBlock != _g3037.None) { state._g4400[state._g4400.Count - 1].AppendLoopEnd(line, output, endedBlock); }
             if(!(endsType || endsOtherType || endsNestedType))
             {
                 if(declarationText.Length > 0) { output.Append("\r\n" + declarationText); }
-                if(!Copyright_LorriVik_g4161._g4169(ref line, output, state))
+                if(!LambdaConverter.ExpandLambdaTokens(ref line, output, state))
                 {
                     if(output.Length == 0) { output.Append(line); }
                     else { output.Append("\r\n" + line); }
@@ -987,22 +987,22 @@ sealed partial class _g4383
             if(state._g4400.Count > 0 && endedBlock != _g3037.None)
             {
                 _g3038 lastBlock = state._g4400[state._g4400.Count - 1];
-                lastBlock._g3052(line, output, endedBlock);
+                lastBlock.AppendExitLabel(line, output, endedBlock);
                 state._g4400.RemoveAt(state._g4400.Count - 1);
-                if(lastBlock.Copyright_LorriVik_g3046)
+                if(lastBlock.HasCondition)
                 {
                     if(!state._g4419)
                     {
-                        if(lastBlock._g3047)
+                        if(lastBlock.ConditionValue)
                         {
                             bool insideTry = false;
                             foreach(_g3038 block in state._g4400)
                             {
-                                if(block._g3042 == _g3037.TryBlock && block.Copyright_LorriVik_g3046) { insideTry = true; break; }
+                                if(block.Kind == _g3037.TryBlock && block.HasCondition) { insideTry = true; break; }
                             }
                             if(!insideTry)
                             {
-                                state._g4419 = lastBlock._g3047;
+                                state._g4419 = lastBlock.ConditionValue;
                             }
                         }
                     }
@@ -1022,13 +1022,13 @@ sealed partial class _g4383
                 if(state._g4408 || state._g4412)
                 {
                     bool typeLineDone;
-                    Copyright_LorriVik_g4461(output, lines, ref lineIndex, state, out typeLineDone);
+                    HandleNamespaceLevelStatements(output, lines, ref lineIndex, state, out typeLineDone);
                     if(typeLineDone) { continue; }
                 }
-                _g4475(output, state);
+                InsertStaticLocals(output, state);
                 if(endsType)
                 {
-                    _g4457(line, output, ref comment);
+                    ProcessClassKeyword(line, output, ref comment);
                 }
                 output.Append("\r\n" + _g3115.Copyright_LorriVik_g3136(line) + "}");
                 if(comment.Length > 0) { output.Append(" " + _g299.Copyright_LorriVik_g301 + comment); }
@@ -1038,7 +1038,7 @@ sealed partial class _g4383
             else if(endsNestedType)
             {
                 bool nestedDone;
-                _g4458(state, ref line, output, lines, lineIndex, ref comment, out nestedDone);
+                ProcessEndClass(state, ref line, output, lines, lineIndex, ref comment, out nestedDone);
             }
             else if(endsMember)
             {
@@ -1055,7 +1055,7 @@ sealed partial class _g4383
                 if(state._g4404) { output.Append("\r\n}"); } // end namespace
                 if(_g83._g87 && state._g4387 > -1)
                 {
-                    _g4475(output, state);
+                    InsertStaticLocals(output, state);
                     if(_g4564._g3835._g4613("").Count > 0)
                     {
                         if(_g4564._g3835._g4588 == 0)
@@ -1063,17 +1063,17 @@ sealed partial class _g4383
                             _g2175._g2199(output, _g394.ConstructorButNoType);
                             output.Append("\r\n" + _g3194._g3205 + "public " + _g3194.Copyright_LorriVik_g3226 + "()");
                             output.Append("\r\n" + _g3194._g3205 + "{");
-                            output.Append("\r\n" + _g3194._g3205 + _g3194._g3205 + _g4127._g4135 + "();");
+                            output.Append("\r\n" + _g3194._g3205 + _g3194._g3205 + EventWireups.SubscribeMethodName + "();");
                             output.Append("\r\n" + _g3194._g3205 + "}");
                         }
-                        _g4127._g4138("", output, "");
+                        EventWireups.AppendSubscriptionMethods("", output, "");
                     }
                     if(_g4564._g3835.Copyright_LorriVik_g4616("").Count > 0 && !_g4564._g3835._g4645)
                     {
                         _g2175._g2199(output, _g394.ConstructorButNoType);
                         output.Append("\r\n" + _g3194._g3205 + "static " + _g3194.Copyright_LorriVik_g3226 + "()");
                         output.Append("\r\n" + _g3194._g3205 + "{");
-                        _g4127._g4139("", output, _g3194._g3205 + _g3194._g3205);
+                        EventWireups.AppendStaticWireups("", output, _g3194._g3205 + _g3194._g3205);
                         output.Append("\r\n" + _g3194._g3205 + "}");
                     }
                 }
