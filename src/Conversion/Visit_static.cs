@@ -219,7 +219,7 @@ static class StatementConversion
                             continue;
                         }
 
-                        if (!DelegateCalls.IsValidCall(value, delegateField.Declaration.Name, callIndex, Scope.ClassLevel, delegateField.Declaration.IsEvent, delegateField.Access, delegateField.Modifiers, delegateField.TypeParameters, arguments, ScopeInfo.Current.GetCurrentScope(), delegateField.Declaration, false, CodeOrigin.UserCode, delegateField.Parameters, false, false, false, delegateField.Owner != null && delegateField.Owner.IsInterface))
+                        if (!DelegateCalls.IsValidCall(value, delegateField.Declaration.Name, callIndex, Scope.ClassLevel, delegateField.Declaration.IsEvent, delegateField.Access, delegateField.Modifiers, delegateField.TypeParameters, arguments, _g4183._g3835._g2372, delegateField.Declaration, false, CodeOrigin.UserCode, delegateField.Parameters, false, false, false, delegateField.Owner != null && delegateField.Owner.IsInterface))
                         {
                             continue;
                         }

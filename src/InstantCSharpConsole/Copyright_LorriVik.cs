@@ -117,11 +117,11 @@ namespace CSCodeGenerator
 						addSemicolon = false;
 						line = StringHelperClass.GetIndentation(line) + "}";
 
-						if (ClassContext.Current.GetNamespaceName().Length == 0)
+						if (_g4183._g3835._g2369.Length == 0)
 							goToNextLine = true;
 
 						if (obj._g4399
-							&& ClassContext.Current.NamespaceDepth == 0)
+							&& _g4183._g3835._g2359 == 0)
 						{
 							obj._g4399 = false;
 						}
@@ -150,7 +150,7 @@ namespace CSCodeGenerator
 						obj._g4389 = 0;
 						obj._g4393 = 0;
 
-						ClassContext.Current.RemoveUsingStatementCount();
+						_g4183._g3835._g2340();
 
 						if (obj.Copyright_LorriVik_g4401 || obj._g4403)
 						{
@@ -172,7 +172,7 @@ namespace CSCodeGenerator
 						if (Converter.ConvertingXaml
 							&& ClassContext.Current.ConstructorCount > 0
 							&& obj.methodHandler.IsConstructor
-							&& Converter.IsWPFOrWindowsStore(ClassContext.Current.BaseClassName)
+							&& Converter.IsWPFOrWindowsStore(_g4183._g3835._g808)
 							&& TextSearch.IndexOfWord(output.ToString(), "InitializeComponent") == -1)
 						{
 							string indentation = StringHelperClass.NormalizeIndentation(StringHelperClass.GetIndentation(line) + "\t");
@@ -597,7 +597,7 @@ namespace CSCodeGenerator
 		{
 			obj._g4408 = false;
 			obj._g4412 = false;
-			ClassContext.Current.InStructure = false;
+			_g4183._g3835._g4190 = false;
 
 			lineReplaced = false;
 			string indentation = StringHelperClass.GetIndentation(obj.classHeader);
@@ -636,7 +636,7 @@ namespace CSCodeGenerator
 					"InitializeComponent()", Scope.ClassLevel, index, false, true, out int position, "")))
 				{
 					string constructor = indentation + Whitespace.Tab
-						+ "public " + ClassContext.Current.GetClassName() + "()\r\n" + indentation
+						+ "public " + _g4183._g3835._g2363() + "()\r\n" + indentation
 						+ Whitespace.Tab + "{";
 					if (ModuleContext.Current.ConnectStructureToModule)
 					{
@@ -645,7 +645,7 @@ namespace CSCodeGenerator
 					}
 					constructor = constructor + "\r\n" + indentation + Whitespace.Tab
 						+ Whitespace.Tab + "InitializeComponent();\r\n" + indentation + Whitespace.Tab
-						+ "} //PrineFenFlag_" + Markers.Separator + ClassContext.Current.LineNumber + "\r\n";
+						+ "} //PrineFenFlag_" + Markers.Separator + _g4183._g3835._g2372 + "\r\n";
 					output.Append("\r\n" + constructor);
 
 					PendingCompletion pending = ModuleContext.Current.PendingCompletion;
@@ -654,9 +654,9 @@ namespace CSCodeGenerator
 				}
 				else if (ModuleContext.Current.ConnectStructureToModule && ModuleContext.Current.ConstructorCount == 0)
 				{
-					string constructor = indentation + Whitespace.Tab + "public " + ClassContext.Current.GetClassName() + "()\r\n" + indentation + Whitespace.Tab + "{";
+					string constructor = indentation + Whitespace.Tab + "public " + _g4183._g3835._g2363() + "()\r\n" + indentation + Whitespace.Tab + "{";
 					AddInstanceDataInitialization(ref constructor, indentation);
-					constructor = constructor + "\r\n" + indentation + Whitespace.Tab + "} //PrineFenFlag_" + Markers.Separator + ClassContext.Current.LineNumber + "\r\n";
+					constructor = constructor + "\r\n" + indentation + Whitespace.Tab + "} //PrineFenFlag_" + Markers.Separator + _g4183._g3835._g2372 + "\r\n";
 					output.Append("\r\n" + constructor);
 
 					PendingCompletion pending = ModuleContext.Current.PendingCompletion;

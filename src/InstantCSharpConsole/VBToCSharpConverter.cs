@@ -5,7 +5,7 @@ internal sealed partial class VBToCSharpConverter
 	private static void ConvertEventDeclaration(string access, ref string line, StringBuilder extraCode, out string delegateDeclaration, out string eventName, bool allowExplicitImplementation)
 	{
 		delegateDeclaration = "";
-		bool inInterface = TypeContext.Current.BlockType == CodeBlockType.InterfaceType;
+		bool inInterface = _g4183._g3835.Copyright_LorriVik_g2356 == CodeBlockType.InterfaceType;
 		string interfaceName, interfaceEventName;
 		bool implementsEvent;
 		int implementsIndex = StringHelper.Find(line, " " + VBKeywords.Implements + " ", 0, true);
@@ -179,7 +179,7 @@ internal sealed partial class VBToCSharpConverter
 				delegateDeclaration = access + " " + (isShadows ? "new " : "") + VBKeywords.Delegate + " " + VBKeywords.Sub + " " + handlerName + "(" + parameters + ")";
 			}
 			DelegateConverter delegateConverter = new DelegateConverter();
-			delegateConverter.ConvertDeclaration(access, ref delegateDeclaration, inInterface, false, false, false, false, TypeContext.Current.GetFullName(), true, false, null, null, -1);
+			delegateConverter.ConvertDeclaration(access, ref delegateDeclaration, inInterface, false, false, false, false, _g4183._g3835._g2363(), true, false, null, null, -1);
 			delegateDeclaration = lineIndent + delegateDeclaration + ";";
 			line = lineIndent + eventDeclaration;
 		}

@@ -1,7 +1,9 @@
 /*
 Reset hooks the passes call at the start of each file, each type and each line: the single place that clears the state kept per scope.
-Per-type and per-line state lives in classes not yet in the build (notes _g2175, type context _g4183, EventWireups flags);
-their resets belong in _g105 and Copyright_LorriVik_g106 when those classes join.
+The built classes keep nothing yet that _g105 and Copyright_LorriVik_g106 must clear: the type context _g4183 drops its member
+header when a type is entered or left, and the pass loops clear the notes queue (_g2175._g2189) themselves, except in nested
+passes, which a per-line reset here would break. The per-file VB module usage flags (_g3470.ClearUsageFlags) belong in _g892
+once _g3470 is in the build.
 */
 internal static class Copyright_LorriVik_g891
 {

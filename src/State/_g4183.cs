@@ -17,6 +17,7 @@ internal sealed class _g4183
 		public string Indent;
 		public string BaseType = "";
 		public string BaseName = "";
+		public string BaseArguments = "";
 		public int BaseArity;
 		public List<string> Interfaces = new List<string>();
 		public bool HasBaseList;
@@ -60,6 +61,7 @@ internal sealed class _g4183
 		if (Current == null) { return; }
 		Current.BaseType = className + genericsArguments;
 		Current.BaseName = className;
+		Current.BaseArguments = genericsArguments;
 	}
 
 	// base type as written ("Foo(Of Bar)")
@@ -236,6 +238,20 @@ internal sealed class _g4183
 			copy.namespaces = new List<string>(namespaces);
 			return copy;
 		}
+	}
+
+	// the header line of the member being read ("" between members)
+	public string EntireLineFinal => member;
+
+	// the type argument at index of the base type ("String" at 1 for "Base(Of Integer, String)"), "" if none:
+	// what a type parameter of the base type stands for in the current type
+	public string GetGenericArgument(int index)
+	{
+		string arguments = Current == null ? "" : Current.BaseArguments;
+		if (!arguments.StartsWith("(Of ", System.StringComparison.Ordinal)) { return ""; }
+		arguments = arguments.Substring(4, arguments.LastIndexOf(')') - 4);
+		string[] parts = _g3115.Copyright_LorriVik_g3161(arguments, ',', true);
+		return index < parts.Length ? parts[index] : "";
 	}
 
 	private string PathOf(int depth)

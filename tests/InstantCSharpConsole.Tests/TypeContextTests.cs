@@ -106,4 +106,16 @@ public class TypeContextTests
 		Assert.Equal("", _g4183._g3835._g808);
 		Assert.True(_g4183._g3835._g2334);
 	}
+
+	[Theory]
+	[InlineData("(Of Integer, Dictionary(Of String, List(Of Long)))", 1, "Dictionary(Of String, List(Of Long))")]
+	[InlineData("(Of Integer, String)", 2, "")]
+	[InlineData("", 0, "")]
+	public void BaseTypeArgumentsAreSplitAtTopLevelCommasOnly(string baseArguments, int index, string expected)
+	{
+		_g4183._g3835._g803(false, "a.vb");
+		_g4183._g3835._g4188("Derived", null, null, TypeKind.ClassType, 0, false, "");
+		_g4183._g3835.Copyright_LorriVik_g806("Base", baseArguments);
+		Assert.Equal(expected, _g4183._g3835.GetGenericArgument(index));
+	}
 }

@@ -193,7 +193,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 
 	private static void ProcessDelegateKeyword(ref string tempData, string wordCharacters, PrineFenoraryFlagProcessor temporaryFlag, StringBuilder convertedLinesData, bool staticDelegateFlag, bool conditionalDefinitionFlag)
 	{
-		if (ConversionContext.CurrentTypeContext.CurrentTypeKind == CsDeclarationKind.InterfaceType)
+		if (_g4183._g3835.Copyright_LorriVik_g2356 == CsDeclarationKind.InterfaceType)
 		{
 			_g2175._g2198(ErrorMessages.DelegatesWithinInterface);
 		}
@@ -205,11 +205,11 @@ internal sealed partial class PrineFenoraryFlagProcessor
 		TypeDelegateBuilder delBuilder = new TypeDelegateBuilder();
 		delBuilder.PrepareDelegateSignature(ref tempData, conditionalDefinitionFlag);
 
-		ConversionContext.CurrentTypeContext.SetTypeMemberContext(tempData);
+		_g4183._g3835.Copyright_LorriVik_g2376(tempData);
 
-		delBuilder.ConvertDelegateSignatureToDelegateDefinition(wordCharacters, ref tempData, false, false, ConversionContext.CurrentTypeContext.CurrentTypeKind == CsDeclarationKind.DotNetStructType, false, staticDelegateFlag, ConversionContext.CurrentTypeContext.GetCurrentClassName(), true, false, convertedLinesData, null, -1);
+		delBuilder.ConvertDelegateSignatureToDelegateDefinition(wordCharacters, ref tempData, false, false, _g4183._g3835.Copyright_LorriVik_g2356 == CsDeclarationKind.DotNetStructType, false, staticDelegateFlag, _g4183._g3835._g2363(), true, false, convertedLinesData, null, -1);
 
-		ConversionContext.CurrentTypeContext.EndTypeMemberContext();
+		_g4183._g3835._g2340();
 
 		tempData = JavaTokenParser.ReplaceFirstWholeString(tempData, VBKeywords.Delegate + " ", "new ", false, true);
 	}
@@ -396,7 +396,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 			{
 				convertedLinesData.Append("\r\n}\r\n");
 				temporaryFlag._g4404 = false;
-				ConversionContext.CurrentTypeContext.EndOfPublicDefinitions();
+				_g4183._g3835.Copyright_LorriVik_g2361();
 			}
 
 			temporaryFlag._g4399 = true;
@@ -418,7 +418,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 			ProcessNegativeEndClassTempFlag(ref tempData, temporaryFlag, convertedLinesData, true);
 		}
 
-		ConversionContext.CurrentTypeContext.SetCurrentNamespace(lineMinusGlobal);
+		_g4183._g3835._g2360(lineMinusGlobal);
 		tempData = JavaTokenParser.ReplaceFirstWholeString(tempData, VBKeywords.Namespace + " ", "namespace ", false, true);
 	}
 
@@ -432,53 +432,53 @@ internal sealed partial class PrineFenoraryFlagProcessor
 			AttributeCollector.Current.AppendPendingAttributes(convertedLinesData, leadIndent);
 		}
 
-		tempData = tempData + "PrineFenFlag_" + Tokens.NegativeEndClassFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey; //Record the placement of the negative end class temporary flag
-		string className = ConversionContext.CurrentTypeContext.GetCurrentClassName();
+		tempData = tempData + "PrineFenFlag_" + Tokens.NegativeEndClassFlag + _g4183._g3835._g2372; //Record the placement of the negative end class temporary flag
+		string className = _g4183._g3835._g2363();
 		if (className.Length == 0)
 		{
 			className = "<missing class>";
 		}
 
 		bool flag = false, flag2 = false, flag3 = false;
-		if (!JavaConversionOptions.CurrentProjectOptionsManager.RemovedOtherParts && JavaConversionOptions.CurrentProjectOptionsManager.GetConstructorInitializers(ConversionContext.CurrentTypeContext.CurrentTypeKey).Count > 0)
+		if (!JavaConversionOptions.CurrentProjectOptionsManager.RemovedOtherParts && JavaConversionOptions.CurrentProjectOptionsManager.GetConstructorInitializers(_g4183._g3835._g2372).Count > 0)
 		{
-			string innerDepth = ConversionContext.CurrentTypeContext.CurrentMemberDepth;
+			string innerDepth = _g4183._g3835._g4189;
 
-			string staticConstructorText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "static " + className + "()\r\n" + innerDepth + LineFormatter.Indent + "{\r\n\r\n" + innerDepth + LineFormatter.Indent + "} //PrineFenFlag_" + Tokens.StaticConstructorFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey;
+			string staticConstructorText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "static " + className + "()\r\n" + innerDepth + LineFormatter.Indent + "{\r\n\r\n" + innerDepth + LineFormatter.Indent + "} //PrineFenFlag_" + Tokens.StaticConstructorFlag + _g4183._g3835._g2372;
 
 			convertedLinesData.Append(staticConstructorText);
 			flag = true;
 		}
 
-		string currentFileName = ConversionContext.CurrentTypeContext.CurrentFileName;
+		string currentFileName = _g4183._g3835._g795;
 		if (!JavaTokenParser.EndsWithAt(currentFileName, currentFileName.Length - 1, ".Designer.cs", false, false)) //if not a designer file
 		{
-			bool isWebForm = ConversionContext.CurrentTypeContext.NestingDepth > 0 && TypeInfoProvider.IsClassInheritingForm(ConversionContext.CurrentTypeContext.InnerMostExistingTypeDeclaration);
+			bool isWebForm = _g4183._g3835._g2355 > 0 && TypeInfoProvider.IsClassInheritingForm(_g4183._g3835._g808);
 
-			if (isWebForm && JavaConversionOptions.CurrentProjectOptionsManager.GetInitializeComponents(ConversionContext.CurrentTypeContext.CurrentTypeKey).Count > 0)
+			if (isWebForm && JavaConversionOptions.CurrentProjectOptionsManager.GetInitializeComponents(_g4183._g3835._g2372).Count > 0)
 			{
 				InsertInitializeComponentsIfMissing insertComponentsData = JavaConversionOptions.CurrentProjectOptionsManager.InitializeComponentsContext;
 
 				if (insertComponentsData == null || !insertComponentsData.InsertInitializeComponentsMethod)
 				{
-					string innerDepth = ConversionContext.CurrentTypeContext.CurrentMemberDepth;
+					string innerDepth = _g4183._g3835._g4189;
 
 					//Insert an OnInit if needed to the top of the class constructor declarations.
-					string onInitText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "override protected void OnInit(EventArgs e)\r\n" + innerDepth + LineFormatter.Indent + "{\r\n" + innerDepth + LineFormatter.Indent + "oninit_token; //PrineFenFlag_" + Tokens.OnInitAdded + ConversionContext.CurrentTypeContext.CurrentTypeKey + "\r\n\r\n" + innerDepth + LineFormatter.Indent + LineFormatter.Indent + "base.OnInit(e);\r\n" + innerDepth + LineFormatter.Indent + "}";
+					string onInitText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "override protected void OnInit(EventArgs e)\r\n" + innerDepth + LineFormatter.Indent + "{\r\n" + innerDepth + LineFormatter.Indent + "oninit_token; //PrineFenFlag_" + Tokens.OnInitAdded + _g4183._g3835._g2372 + "\r\n\r\n" + innerDepth + LineFormatter.Indent + LineFormatter.Indent + "base.OnInit(e);\r\n" + innerDepth + LineFormatter.Indent + "}";
 					convertedLinesData.Append(onInitText);
 
 					flag2 = true;
 				}
 			}
 
-			if (JavaConversionOptions.CurrentProjectOptionsManager.GetClassImplementsInterfacesWithMethods(ConversionContext.CurrentTypeContext.CurrentTypeKey).Count > 0 || (!isWebForm && JavaConversionOptions.CurrentProjectOptionsManager.GetInitializeComponents(ConversionContext.CurrentTypeContext.CurrentTypeKey).Count > 0))
+			if (JavaConversionOptions.CurrentProjectOptionsManager.GetClassImplementsInterfacesWithMethods(_g4183._g3835._g2372).Count > 0 || (!isWebForm && JavaConversionOptions.CurrentProjectOptionsManager.GetInitializeComponents(_g4183._g3835._g2372).Count > 0))
 			{
 				if (JavaConversionOptions.CurrentProjectOptionsManager.ConstructorCount == 0)
 				{
-					string innerDepth = ConversionContext.CurrentTypeContext.CurrentMemberDepth;
+					string innerDepth = _g4183._g3835._g4189;
 
 					//Insert an instance constructor if needed to the top of the class constructor declarations.
-					string newConstructorText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "public " + className + "()\r\n" + innerDepth + LineFormatter.Indent + "{\r\n" + innerDepth + LineFormatter.Indent + "} //PrineFenFlag_" + Tokens.InstanceConstructorFlag + ConversionContext.CurrentTypeContext.CurrentTypeKey;
+					string newConstructorText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "public " + className + "()\r\n" + innerDepth + LineFormatter.Indent + "{\r\n" + innerDepth + LineFormatter.Indent + "} //PrineFenFlag_" + Tokens.InstanceConstructorFlag + _g4183._g3835._g2372;
 					convertedLinesData.Append(newConstructorText);
 
 					flag3 = true;
@@ -521,14 +521,14 @@ internal sealed partial class PrineFenoraryFlagProcessor
 			}
 		}
 
-		ConversionContext.CurrentTypeContext.EndType();
+		_g4183._g3835._g2358();
 		convertedLinesData.Append("\r\n" + JavaTokenParser.GetStringLeadSpaces(tempData) + "}");
 
 		if (temporaryFlag._g4397.Count > 0)
 		{
 			foreach (string declaration in temporaryFlag._g4397)
 			{
-				if (ConversionContext.CurrentTypeContext.NestingDepth == 0)
+				if (_g4183._g3835._g2355 == 0)
 				{
 					convertedLinesData.Append("\r\n" + JavaTokenParser.GetStringLeadSpaces(tempData) + "internal " + declaration);
 				}
@@ -541,7 +541,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 		}
 	}
 
-	private static bool ConvertEnclosedStatements(ref string tempData, ref PrineFenoraryFlagProcessor temporaryFlag, StringBuilder convertedLinesData, List<string> leadingCommentLines, ref int statementLevel, DirectiveTracker directiveTracker, Stack<PrineFenoraryFlagProcessor> tempFlag, Stack<ConversionContext> dataStack, ref bool tempApi, ref string enumName, out bool breaks)
+	private static bool ConvertEnclosedStatements(ref string tempData, ref PrineFenoraryFlagProcessor temporaryFlag, StringBuilder convertedLinesData, List<string> leadingCommentLines, ref int statementLevel, DirectiveTracker directiveTracker, Stack<PrineFenoraryFlagProcessor> tempFlag, Stack<_g4183> dataStack, ref bool tempApi, ref string enumName, out bool breaks)
 	{
 		breaks = false;
 		if (tempData.IndexOf('#') > -1 && JavaTokenParser.StartsWithAt(tempData, 0, '#', true))
