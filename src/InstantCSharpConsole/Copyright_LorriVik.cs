@@ -115,11 +115,11 @@ using System.Diagnostics;
 						addSemicolon = false;
 						line = StringHelperClass.GetIndentation(line) + "}";
 
-						if (ClassContext.Current.GetNamespaceName().Length == 0)
+						if (_g4183._g3835._g2369.Length == 0)
 							goToNextLine = true;
 
 						if (obj._g4399
-							&& ClassContext.Current.NamespaceDepth == 0)
+							&& _g4183._g3835._g2359 == 0)
 						{
 							obj._g4399 = false;
 						}
@@ -148,7 +148,7 @@ using System.Diagnostics;
 						obj._g4389 = 0;
 						obj._g4393 = 0;
 
-						ClassContext.Current.RemoveUsingStatementCount();
+						_g4183._g3835._g2340();
 
 						if (obj.Copyright_LorriVik_g4401 || obj._g4403)
 						{
@@ -170,7 +170,7 @@ using System.Diagnostics;
 						if (Converter.ConvertingXaml
 							&& ClassContext.Current.ConstructorCount > 0
 							&& obj._g4418.IsConstructor
-							&& Converter.IsWPFOrWindowsStore(ClassContext.Current.BaseClassName)
+							&& Converter.IsWPFOrWindowsStore(_g4183._g3835._g808)
 							&& TextSearch.IndexOfWord(output.ToString(), "InitializeComponent") == -1)
 						{
 							string indentation = StringHelperClass.NormalizeIndentation(StringHelperClass.GetIndentation(line) + "\t");
@@ -595,7 +595,7 @@ using System.Diagnostics;
 		{
 			obj._g4408 = false;
 			obj._g4412 = false;
-			ClassContext.Current.InStructure = false;
+			_g4183._g3835._g4190 = false;
 
 			lineReplaced = false;
 			string indentation = StringHelperClass.GetIndentation(obj._g4423);
@@ -634,7 +634,7 @@ using System.Diagnostics;
 					"InitializeComponent()", Scope.ClassLevel, index, false, true, out int position, "")))
 				{
 					string constructor = indentation + Whitespace.Tab
-						+ "public " + ClassContext.Current.GetClassName() + "()\r\n" + indentation
+						+ "public " + _g4183._g3835._g2363() + "()\r\n" + indentation
 						+ Whitespace.Tab + "{";
 					if (ModuleContext.Current.ConnectStructureToModule)
 					{
@@ -643,7 +643,7 @@ using System.Diagnostics;
 					}
 					constructor = constructor + "\r\n" + indentation + Whitespace.Tab
 						+ Whitespace.Tab + "InitializeComponent();\r\n" + indentation + Whitespace.Tab
-						+ "} //PrineFenFlag_" + Markers.Separator + ClassContext.Current.LineNumber + "\r\n";
+						+ "} //PrineFenFlag_" + Markers.Separator + _g4183._g3835._g2372 + "\r\n";
 					output.Append("\r\n" + constructor);
 
 					PendingCompletion pending = ModuleContext.Current.PendingCompletion;
@@ -652,9 +652,9 @@ using System.Diagnostics;
 				}
 				else if (ModuleContext.Current.ConnectStructureToModule && ModuleContext.Current.ConstructorCount == 0)
 				{
-					string constructor = indentation + Whitespace.Tab + "public " + ClassContext.Current.GetClassName() + "()\r\n" + indentation + Whitespace.Tab + "{";
+					string constructor = indentation + Whitespace.Tab + "public " + _g4183._g3835._g2363() + "()\r\n" + indentation + Whitespace.Tab + "{";
 					_g4428(ref constructor, indentation);
-					constructor = constructor + "\r\n" + indentation + Whitespace.Tab + "} //PrineFenFlag_" + Markers.Separator + ClassContext.Current.LineNumber + "\r\n";
+					constructor = constructor + "\r\n" + indentation + Whitespace.Tab + "} //PrineFenFlag_" + Markers.Separator + _g4183._g3835._g2372 + "\r\n";
 					output.Append("\r\n" + constructor);
 
 					PendingCompletion pending = ModuleContext.Current.PendingCompletion;
