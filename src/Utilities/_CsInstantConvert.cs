@@ -1,4 +1,4 @@
-public sealed class CsInstantConvert : ConversionHelperBase
+internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 {
 	private CsInstantConvert()
 	{

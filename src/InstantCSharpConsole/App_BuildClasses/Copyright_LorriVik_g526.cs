@@ -1,0 +1,445 @@
+using System;
+using System.Collections.Generic;
+
+/* Base of the project symbol table (_g4564) and of CsInstantConvert: the user types found by the symbol
+   passes (by simple name and by qualified key, with their nested types and default properties), the local
+   variables, the fields and the methods/properties by type and by name, and the lookups the main pass
+   makes on them: current type, current member, variable/field/member by name, type tests. */
+internal abstract class Copyright_LorriVik_g526
+{
+	private readonly Dictionary<string, List<_g4270>> typesByKey = new Dictionary<string, List<_g4270>>();
+	private readonly Dictionary<string, List<string>> nestedTypesByType = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
+	private readonly Dictionary<string, List<string>> defaultPropertiesByType = new Dictionary<string, List<string>>();
+
+	// user types by simple name
+	protected readonly Dictionary<string, List<_g4270>> _g169 = new Dictionary<string, List<_g4270>>(StringComparer.OrdinalIgnoreCase);
+
+	// forgets everything collected
+	public void _g527()
+	{
+		_g169.Clear();
+		typesByKey.Clear();
+		nestedTypesByType.Clear();
+		defaultPropertiesByType.Clear();
+		_g2407.Clear();
+		_g2408.Clear();
+		_g2409.Clear();
+		_g2410.Clear();
+		Copyright_LorriVik_g2411.Clear();
+	}
+
+	// records a type declared inside the current type
+	public void _g528(string name)
+	{
+		string outer = _g4183._g3835._g2363();
+		if (!nestedTypesByType.TryGetValue(outer, out List<string> names))
+		{
+			names = new List<string>();
+			nestedTypesByType.Add(outer, names);
+		}
+		if (!names.Contains(name))
+		{
+			names.Add(name);
+		}
+	}
+
+	// the types declared inside a type
+	public bool _g529(string className, out List<string> innerClasses)
+	{
+		return nestedTypesByType.TryGetValue(className, out innerClasses);
+	}
+
+	// a method or property of the current type or of an enclosing type
+	public bool Copyright_LorriVik_g531(string name, out _g4240 member)
+	{
+		member = FindMember(name, true);
+		return member != null;
+	}
+
+	// records a default property of the current type
+	public void _g532(int parameterCount, int requiredParameterCount, string name, string returnType, bool hasParamArray)
+	{
+		string key = _g4183._g3835._g2372;
+		if (!defaultPropertiesByType.TryGetValue(key, out List<string> names))
+		{
+			names = new List<string>();
+			defaultPropertiesByType.Add(key, names);
+		}
+		if (!names.Contains(name))
+		{
+			names.Add(name);
+		}
+	}
+
+	// local variables of the member being read, in declaration order
+	protected readonly List<Copyright_LorriVik_g4291> _g2407 = new List<Copyright_LorriVik_g4291>();
+
+	// fields by type key, and by name
+	protected readonly Dictionary<string, List<Copyright_LorriVik_g4291>> _g2408 = new Dictionary<string, List<Copyright_LorriVik_g4291>>();
+	protected readonly Dictionary<string, List<Copyright_LorriVik_g4291>> _g2409 = new Dictionary<string, List<Copyright_LorriVik_g4291>>(StringComparer.OrdinalIgnoreCase);
+
+	// methods and properties by type key, and by name
+	protected readonly Dictionary<string, List<_g4240>> _g2410 = new Dictionary<string, List<_g4240>>();
+	protected readonly Dictionary<string, List<_g4240>> Copyright_LorriVik_g2411 = new Dictionary<string, List<_g4240>>(StringComparer.OrdinalIgnoreCase);
+
+	// the type whose declaration is being read (null outside types or before the type is registered)
+	public _g4270 Copyright_LorriVik_g2421 => _g2424(_g4183._g3835._g2372, _g4183._g3835._g2354);
+
+	// registers a user type under its simple name
+	public void _g2422(string name, _g4270 info)
+	{
+		Add(_g169, name, info);
+		Add(typesByKey, info._g274, info);
+	}
+
+	// the user type with this qualified key (and number of type parameters)
+	public _g4270 _g2424(string key)
+	{
+		return typesByKey.TryGetValue(key, out List<_g4270> types) ? types[0] : null;
+	}
+
+	public _g4270 _g2424(string key, int arity)
+	{
+		if (typesByKey.TryGetValue(key, out List<_g4270> types))
+		{
+			foreach (_g4270 type in types)
+			{
+				if (type.Arity == arity)
+				{
+					return type;
+				}
+			}
+		}
+		return null;
+	}
+
+	// the name as written refers to a user type
+	public bool _g2425(string name)
+	{
+		return FindType(name, -1) != null;
+	}
+
+	public bool _g2425(string name, out _g4270 info)
+	{
+		info = FindType(name, -1);
+		return info != null;
+	}
+
+	// the name as written refers to a user type with this number of type parameters
+	public bool Copyright_LorriVik_g2426(string name, int arity)
+	{
+		return FindType(name, arity) != null;
+	}
+
+	// the user type named as written derives from the given base type
+	public bool Copyright_LorriVik_g2431(string name, int arity, string baseName, int baseArity)
+	{
+		return DerivesFrom(FindType(name, arity), baseName, baseArity);
+	}
+
+	// the user type with this qualified key derives from the given base type
+	public bool _g2432(string key, int arity, string baseName, int baseArity)
+	{
+		return DerivesFrom(_g2424(key, arity), baseName, baseArity);
+	}
+
+	// the base type of a user type (null if none is known)
+	public _g388 _g2435(string name, int arity)
+	{
+		_g4270 type = FindType(name, arity);
+		return type == null ? null : type.BaseType;
+	}
+
+	// a local variable of the member being read
+	public bool Copyright_LorriVik_g2441(string name)
+	{
+		return FindLocal(name) != null;
+	}
+
+	// a field of the current type or of an enclosing type
+	public bool _g2447(string name)
+	{
+		return _g2447(name, out Copyright_LorriVik_g4291 _);
+	}
+
+	public bool _g2447(string name, out Copyright_LorriVik_g4291 field)
+	{
+		foreach (string key in _g4183._g3835.Copyright_LorriVik_g2371)
+		{
+			if (_g2408.TryGetValue(key, out List<Copyright_LorriVik_g4291> fields))
+			{
+				foreach (Copyright_LorriVik_g4291 candidate in fields)
+				{
+					if (string.Equals(candidate.Copyright_LorriVik_g371, name, StringComparison.OrdinalIgnoreCase))
+					{
+						field = candidate;
+						return true;
+					}
+				}
+			}
+		}
+		field = null;
+		return false;
+	}
+
+	// the method or property whose header is the current line
+	public _g4240 _g2453
+	{
+		get
+		{
+			string header = _g83._g84;
+			string name = _g3569._g3604(header);
+			if (name.Length == 0 || !_g2410.TryGetValue(_g4183._g3835._g2372, out List<_g4240> members))
+			{
+				return null;
+			}
+			int parameterCount = CountParameters(header, name);
+			_g4240 found = null;
+			foreach (_g4240 member in members)
+			{
+				if (member._g157.Copyright_LorriVik_g371 == name)
+				{
+					if (member._g157._g377 == parameterCount)
+					{
+						return member;
+					}
+					if (found == null)
+					{
+						found = member;
+					}
+				}
+			}
+			return found;
+		}
+	}
+
+	// the current member is renamed: its new name, and why
+	public bool _g2454(out string newName, out _g4563 reason)
+	{
+		_g4240 member = _g2453;
+		if (member == null || member.Copyright_LorriVik_g4251.Length == 0)
+		{
+			newName = "";
+			reason = _g4563.None;
+			return false;
+		}
+		newName = member.Copyright_LorriVik_g4251;
+		reason = member._g157.Copyright_LorriVik_g371 == _g4183._g3835._g2363() ? _g4563.MemberSameNameAsEnclosingType : _g4563.Copyright_LorriVik_g4564;
+		return true;
+	}
+
+	// a method or property of the current type or of an enclosing type
+	public bool _g2459(string name)
+	{
+		return Copyright_LorriVik_g531(name, out _g4240 _);
+	}
+
+	// the default properties of a type
+	public IReadOnlyList<string> _g2464(string key)
+	{
+		return defaultPropertiesByType.TryGetValue(key, out List<string> names) ? names : null;
+	}
+
+	// the expression calls a user function
+	public bool _g2467(string expression)
+	{
+		_g4240 method = _g2485(expression);
+		return method != null && method._g157._g372;
+	}
+
+	// the parts of the declared type of a variable or field named by the expression
+	public bool _g2473(string expression, out string typeName, out string typeArguments, out string arraySuffix)
+	{
+		typeName = "";
+		typeArguments = "";
+		arraySuffix = "";
+		Copyright_LorriVik_g4291 variable = Copyright_LorriVik_g2486(expression, out bool isDeclaredType, out bool _);
+		return variable != null && isDeclaredType && variable._g4248._g4550(out typeName, out typeArguments, out arraySuffix);
+	}
+
+	// the declared type of a variable or field named by the expression ("" if it is none)
+	public string _g2478(string expression)
+	{
+		return _g2473(expression, out string typeName, out string typeArguments, out string arraySuffix) ? typeName + typeArguments + arraySuffix : "";
+	}
+
+	// the user method called by the expression ("Name", "Name(args)", "this.Name(args)")
+	public _g4240 _g2485(string expression)
+	{
+		return _g2485(expression, false, out bool _, out bool _);
+	}
+
+	// the user method or (if includeProperties) property named by the expression; isDeclaredType: the
+	// expression has the member's type, isIndexed: the expression indexes a parameterless property
+	public _g4240 _g2485(string expression, bool includeProperties, out bool isDeclaredType, out bool isIndexed)
+	{
+		string name = SplitArguments(expression, out bool hasArguments);
+		_g4240 member = FindMember(name, includeProperties);
+		isIndexed = member != null && hasArguments && member._g157._g374 && member._g157._g377 == 0;
+		isDeclaredType = member != null && !isIndexed;
+		return member;
+	}
+
+	// the local variable, else the field, with this name
+	public Copyright_LorriVik_g4291 Copyright_LorriVik_g2486(string name)
+	{
+		Copyright_LorriVik_g4291 variable = FindLocal(name);
+		if (variable == null)
+		{
+			_g2447(name, out variable);
+		}
+		return variable;
+	}
+
+	// the variable or field named by the expression; isDeclaredType: the expression has the variable's
+	// type, isIndexed: the expression indexes the variable
+	public Copyright_LorriVik_g4291 Copyright_LorriVik_g2486(string expression, out bool isDeclaredType, out bool isIndexed)
+	{
+		string name = SplitArguments(expression, out bool hasArguments);
+		Copyright_LorriVik_g4291 variable = Copyright_LorriVik_g2486(name);
+		isIndexed = variable != null && hasArguments;
+		isDeclaredType = variable != null && !hasArguments;
+		return variable;
+	}
+
+	// the identifier is a value of a user enum: a qualified enum member, or a variable, field or member of enum type
+	public bool _g127(string identifier)
+	{
+		int dot = identifier.LastIndexOf('.');
+		if (dot > 0 && IsEnum(identifier.Substring(0, dot)))
+		{
+			return true;
+		}
+		string typeName = "";
+		string typeArguments = "";
+		string arraySuffix = "";
+		Copyright_LorriVik_g4291 variable = Copyright_LorriVik_g2486(identifier, out bool variableHasType, out bool _);
+		if (variable != null)
+		{
+			return variableHasType && variable._g4248._g4550(out typeName, out typeArguments, out arraySuffix) && arraySuffix.Length == 0 && IsEnum(typeName);
+		}
+		_g4240 member = _g2485(identifier, true, out bool memberHasType, out bool _);
+		return member != null && memberHasType && member._g4248 != null && member._g4248._g4550(out typeName, out typeArguments, out arraySuffix) && arraySuffix.Length == 0 && IsEnum(typeName);
+	}
+
+	private bool IsEnum(string name)
+	{
+		_g4270 type = FindType(name, 0);
+		return type != null && type.Kind == _g353.EnumType;
+	}
+
+	// the user type named as written (simple or qualified), with any number of type parameters if arity is -1
+	private _g4270 FindType(string name, int arity)
+	{
+		string simpleName = name.Substring(name.LastIndexOf('.') + 1);
+		if (_g169.TryGetValue(simpleName, out List<_g4270> types))
+		{
+			foreach (_g4270 type in types)
+			{
+				if ((arity == -1 || type.Arity == arity) && _g2770._g2873(name, type._g274))
+				{
+					return type;
+				}
+			}
+		}
+		return null;
+	}
+
+	// follows the base types recorded for the type, through user types, to the given base type
+	private bool DerivesFrom(_g4270 type, string baseName, int baseArity)
+	{
+		for (int depth = 0; type != null && type.BaseType != null && depth < 50; depth++)
+		{
+			_g388 baseType = type.BaseType;
+			int arity = baseType._g392.Length > 0 ? _g2059._g2068(baseType._g392) : 0;
+			if (arity == baseArity && _g2770._g2873(baseName, baseType.Copyright_LorriVik_g391))
+			{
+				return true;
+			}
+			type = _g2424(baseType.Copyright_LorriVik_g391, arity);
+		}
+		return false;
+	}
+
+	// the latest local variable with this name
+	private Copyright_LorriVik_g4291 FindLocal(string name)
+	{
+		for (int i = _g2407.Count - 1; i >= 0; i--)
+		{
+			if (string.Equals(_g2407[i].Copyright_LorriVik_g371, name, StringComparison.OrdinalIgnoreCase))
+			{
+				return _g2407[i];
+			}
+		}
+		return null;
+	}
+
+	// a method (or property) of the current type or of an enclosing type, innermost first; constructors excluded
+	private _g4240 FindMember(string name, bool includeProperties)
+	{
+		foreach (string key in _g4183._g3835.Copyright_LorriVik_g2371)
+		{
+			if (_g2410.TryGetValue(key, out List<_g4240> members))
+			{
+				foreach (_g4240 member in members)
+				{
+					if (!member._g157._g373 && (includeProperties || !member._g157._g374) && string.Equals(member._g157.Copyright_LorriVik_g371, name, StringComparison.OrdinalIgnoreCase))
+					{
+						return member;
+					}
+				}
+			}
+		}
+		return null;
+	}
+
+	// the name without a trailing argument list and without "this."
+	private static string SplitArguments(string expression, out bool hasArguments)
+	{
+		string name = expression.Trim();
+		hasArguments = false;
+		if (_g825._g832(name, ')'))
+		{
+			int open = _g315._g328(name, name.Length - 1);
+			if (open > 0)
+			{
+				name = name.Substring(0, open).TrimEnd();
+				hasArguments = true;
+			}
+		}
+		if (_g825._g830(name, "this."))
+		{
+			name = name.Substring("this.".Length);
+		}
+		return name;
+	}
+
+	// the number of parameters in a member header: the list after the name, "(Of ...)" skipped
+	private static int CountParameters(string header, string name)
+	{
+		int open = header.IndexOf('(', Math.Max(0, header.IndexOf(name, StringComparison.Ordinal)));
+		if (open > -1 && _g3115._g3143(header, open, "(Of ", false, true))
+		{
+			int close = _g315._g323(header, open);
+			open = close > -1 && _g3115._g3180(header, close + 1) == '(' ? header.IndexOf('(', close + 1) : -1;
+		}
+		if (open == -1)
+		{
+			return 0;
+		}
+		string parameters = _g315.Copyright_LorriVik_g321(header, open);
+		return parameters.Trim().Length == 0 ? 0 : _g3115.Copyright_LorriVik_g3161(parameters, ',', false).Length;
+	}
+
+	private static void Add<T>(Dictionary<string, List<T>> table, string key, T item)
+	{
+		if (table.TryGetValue(key, out List<T> items))
+		{
+			items.Add(item);
+		}
+		else
+		{
+			table.Add(key, new List<T> { item });
+		}
+	}
+}
