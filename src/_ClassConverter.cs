@@ -268,13 +268,13 @@ internal static class VariableDeclarationConverter
 		if (isConstant)
 		{
 			statement = CodeText.ReplaceCode(statement, Keywords.Const + " ", "const " + varTypeEnum + " ", false, true);
-			Symbols.Current.AddLocal(name, result.CurrentScope.Name, varTypeEnum, "", "", false, true, false, false, false);
+			_g4564._g3835._g4627(name, result.CurrentScope.Name, varTypeEnum, "", "", false, true, false, false, false);
 			return;
 		}
 
 		string varTypeName2 = varTypeEnum + arrayType + typeName;
 		statement = CodeText.ReplaceCode(statement, "Dim", varTypeName2, false, true);
-		Symbols.Current.AddLocal(name, result.CurrentScope.Name, rightTypeEnum, varTypeName, rightString, false, false, false, false, false);
+		_g4564._g3835._g4627(name, result.CurrentScope.Name, rightTypeEnum, varTypeName, rightString, false, false, false, false, false);
 
 		if (appendAssignment)
 			statement += assignmentWord;
@@ -494,7 +494,7 @@ internal static class VariableDeclarationConverter
 				{
 					canConvertStatement = false;
 					if (registerMember)
-						Symbols.Current.AddConstructorInitializer(name + " = " + initializer, converterLines);
+						_g4564._g3835._g4639(name + " = " + initializer, converterLines);
 				}
 			}
 
@@ -566,7 +566,7 @@ internal static class VariableDeclarationConverter
 
 				if (registerMember)
 				{
-					Symbols.Current.AddField(name, containingTypeName, convertedAccessModifier, varTypeEnum, "", "", false, false, false, true, false, false, false);
+					_g4564._g3835._g4628(name, containingTypeName, convertedAccessModifier, varTypeEnum, "", "", false, false, false, true, false, false, false);
 					return;
 				}
 			}
@@ -598,11 +598,11 @@ internal static class VariableDeclarationConverter
 					statement = CodeText.ReplaceCode(statement, oldModifier, newModifier + (isShadows ? "new " : "") + varTypeName2 + " ", false, true);
 
 				if (registerMember)
-					Symbols.Current.AddField(name, containingTypeName, convertedAccessModifier, varTypeEnum, arrayType, typeName, isWithEvents, isShared, accessModifier == Keywords.Protected, false, false, false, isReadOnly);
+					_g4564._g3835._g4628(name, containingTypeName, convertedAccessModifier, varTypeEnum, arrayType, typeName, isWithEvents, isShared, accessModifier == Keywords.Protected, false, false, false, isReadOnly);
 				else
 				{
-					if (Symbols.Current.TryGetMember(name, out _, out var memberKind) && memberKind != MemberKind.None)
-						Symbols.Current.MarkUsed(name, memberKind);
+					if (_g4564._g3835.TryGetMember(name, out _, out var memberKind) && memberKind != _g4563.None)
+						_g4564._g3835._g4653(name, memberKind);
 				}
 
 				if (appendAssignment)
@@ -697,7 +697,7 @@ internal static class VariableDeclarationConverter
 													var value = i.Substring(equalsIndex + 1).Trim();
 
 													if (propertyName.Length > 0 && value.Length > 0 && TypeInference.TryInferType(value, out var convertedValueType, out var convertedValueStr, out var typeInParenth, false, false))
-														Symbols.Current.AddLocal(name + "." + propertyName, result.CurrentScope.Name, convertedValueType, convertedValueStr, typeInParenth, false, false, false, false, false);
+														_g4564._g3835._g4627(name + "." + propertyName, result.CurrentScope.Name, convertedValueType, convertedValueStr, typeInParenth, false, false, false, false, false);
 												}
 											}
 										}

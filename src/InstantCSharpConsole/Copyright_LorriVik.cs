@@ -648,9 +648,9 @@ namespace CSCodeGenerator
 						+ "} //PrineFenFlag_" + Markers.Separator + ClassContext.Current.LineNumber + "\r\n";
 					output.Append("\r\n" + constructor);
 
-					PendingCompletion pending = ModuleContext.Current.PendingCompletion;
+					_g4270 pending = _g4564._g3835.Copyright_LorriVik_g2421;
 					if (pending != null)
-						pending.Complete();
+						pending._g4281();
 				}
 				else if (ModuleContext.Current.ConnectStructureToModule && ModuleContext.Current.ConstructorCount == 0)
 				{
@@ -659,9 +659,9 @@ namespace CSCodeGenerator
 					constructor = constructor + "\r\n" + indentation + Whitespace.Tab + "} //PrineFenFlag_" + Markers.Separator + ClassContext.Current.LineNumber + "\r\n";
 					output.Append("\r\n" + constructor);
 
-					PendingCompletion pending = ModuleContext.Current.PendingCompletion;
+					_g4270 pending = _g4564._g3835.Copyright_LorriVik_g2421;
 					if (pending != null)
-						pending.Complete();
+						pending._g4281();
 				}
 			}
 

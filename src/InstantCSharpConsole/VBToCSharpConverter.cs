@@ -242,7 +242,7 @@ internal sealed partial class VBToCSharpConverter
 		if (variableName.Length > 0)
 		{
 			catchClause = "catch (" + typeName + arraySuffix + typeSuffix + " " + variableName + ")";
-			MethodContext.Current.AddLocalVariable(variableName, converter.CurrentBlock.Level, typeName, arraySuffix, typeSuffix, false, false, false, false, false);
+			_g4564._g3835._g4627(variableName, converter.CurrentBlock.Level, typeName, arraySuffix, typeSuffix, false, false, false, false, false);
 		}
 		else
 		{

@@ -224,7 +224,21 @@ internal abstract class Copyright_LorriVik_g526
 			return false;
 		}
 		newName = member.Copyright_LorriVik_g4251;
-		reason = member._g157.Copyright_LorriVik_g371 == _g4183._g3835._g2363() ? _g4563.MemberSameNameAsEnclosingType : _g4563.Copyright_LorriVik_g4564;
+		reason = RenameReason(member._g157.Copyright_LorriVik_g371);
+		return true;
+	}
+
+	// a field in scope that is renamed: its new name, and why
+	public bool TryGetMember(string name, out string newName, out _g4563 reason)
+	{
+		if (!_g2447(name, out Copyright_LorriVik_g4291 field) || field.Copyright_LorriVik_g4251.Length == 0)
+		{
+			newName = "";
+			reason = _g4563.None;
+			return false;
+		}
+		newName = field.Copyright_LorriVik_g4251;
+		reason = RenameReason(name);
 		return true;
 	}
 
@@ -320,6 +334,12 @@ internal abstract class Copyright_LorriVik_g526
 		}
 		_g4240 member = _g2485(identifier, true, out bool memberHasType, out bool _);
 		return member != null && memberHasType && member._g4248 != null && member._g4248._g4550(out typeName, out typeArguments, out arraySuffix) && arraySuffix.Length == 0 && IsEnum(typeName);
+	}
+
+	// a member is renamed because it has the name of its type, or for another reason (no note then)
+	private static _g4563 RenameReason(string name)
+	{
+		return name == _g4183._g3835._g2363() ? _g4563.MemberSameNameAsEnclosingType : _g4563.Copyright_LorriVik_g4564;
 	}
 
 	private bool IsEnum(string name)

@@ -51,7 +51,7 @@ internal static class LoopConverter
                 line = line.Remove(asPosition - 1, 2 + Keywords.As.Length + typeName.Length); // + 1 means also remove the preceding space, otherwise the For Each wouldn't be recognized further below.
                 typeName = TypeNameConverter.ConvertTypeName(typeName);
                 inPosition = StringUtilities.IndexOfWholeWord(line, Keywords.In, forEachPosition, true); // This value has to be refreshed after part of the string was removed above.
-                ConversionState.Variables.AddVariable(loopVariable, converter.CurrentMethod.Index, typeName, typeArguments, arraySuffix, true, false, false, false, false);
+                _g4564._g3835._g4627(loopVariable, converter.CurrentMethod.Index, typeName, typeArguments, arraySuffix, true, false, false, false, false);
                 CopyLoopVariableIfAssigned(line, lines, lineIndex, loopVariable, typeName, typeArguments, arraySuffix);
             }
             else
@@ -62,7 +62,7 @@ internal static class LoopConverter
                     {
                         converter.CurrentSignature.Parameters[parameterIndex].GetTypeParts(out typeName, out parameterFlag, out typeArguments, out arraySuffix);
                         parameterName = loopVariable;
-                        ConversionState.Variables.AddVariable(loopVariable + WithinLoopSuffix, converter.CurrentMethod.Index, typeName, typeArguments, arraySuffix, true, false, false, false, false);
+                        _g4564._g3835._g4627(loopVariable + WithinLoopSuffix, converter.CurrentMethod.Index, typeName, typeArguments, arraySuffix, true, false, false, false, false);
                         break;
                     }
                 }
@@ -98,7 +98,7 @@ internal static class LoopConverter
             }
             if (typeName.Length == 0)
             {
-                typeName = ConversionState.Variables.GetVariableType(loopVariable);
+                typeName = _g4564._g3835._g2478(loopVariable);
                 if (typeName.Length == 0)
                 {
                     typeName = "var";
@@ -155,7 +155,7 @@ internal static class LoopConverter
                     }
                     if (elementType.Length > 0)
                     {
-                        ConversionState.Variables.AddVariable(loopVariable, converter.CurrentMethod.Index, elementType, elementTypeArguments, elementArraySuffix, true, false, false, false, false);
+                        _g4564._g3835._g4627(loopVariable, converter.CurrentMethod.Index, elementType, elementTypeArguments, elementArraySuffix, true, false, false, false, false);
                     }
                 }
             }
@@ -498,11 +498,11 @@ internal static class LoopConverter
             variable = variable.Remove(asPosition - 1, 2 + Keywords.As.Length + typeName.Length);
             declaresType = true;
             variableType = TypeNameConverter.ConvertTypeName(typeName);
-            ConversionState.Variables.AddVariable(variable, methodIndex, variableType, "", "", false, false, false, false, false);
+            _g4564._g3835._g4627(variable, methodIndex, variableType, "", "", false, false, false, false, false);
         }
         else
         {
-            variableType = ConversionState.Variables.GetVariableType(variable);
+            variableType = _g4564._g3835._g2478(variable);
             if (variableType.Length == 0 && variable.IndexOf('.') == -1)
             {
                 useVar = true;

@@ -64,7 +64,7 @@ namespace CSharpProject
 
         public void Convert()
         {
-            SymbolTable.BeginCollection();
+            _g4564._g3835._g53();
 
             global::System.Collections.Generic.Dictionary<string, SourceFile> files = new global::System.Collections.Generic.Dictionary<string, SourceFile>();
 

@@ -201,7 +201,7 @@ internal sealed class NestingCounter
 	{
 		if (Depth > 0)
 		{
-			SymbolTracker.Current.EndNestedScope(Depth);
+			_g4564._g3835.Copyright_LorriVik_g4586(Depth);
 			Depth -= 1;
 		}
 	}
@@ -256,7 +256,7 @@ internal static class ParameterConversion
 			bool isParamArray;
 			string typeArguments;
 			string remainder;
-			SymbolTracker.Current.ParseParameter(parameters[index], allowUnnamed, out modifier, out name, out typeName, out arraySuffix, out isOptional, out isParamArray, out typeArguments, attribute, out remainder);
+			_g4564._g3835._g4599(parameters[index], allowUnnamed, out modifier, out name, out typeName, out arraySuffix, out isOptional, out isParamArray, out typeArguments, attribute, out remainder);
 
 			string defaultValue = "";
 			if (isOptional)
@@ -343,7 +343,7 @@ internal static class ParameterConversion
 
 			if (register)
 			{
-				SymbolTracker.Current.AddVariable(name, 0, typeName, typeArguments, arraySuffix, false, false, isStaticContext, false, true);
+				_g4564._g3835._g4627(name, 0, typeName, typeArguments, arraySuffix, false, false, isStaticContext, false, true);
 			}
 
 			needsSeparator = true;
@@ -668,7 +668,7 @@ internal static class DefaultInstances
 			{
 				return;
 			}
-			if (! declare && SymbolTracker.Current.IsKnownVariable(className))
+			if (! declare && _g4564._g3835._g4602(className))
 			{
 				return;
 			}
@@ -759,7 +759,7 @@ internal static class DefaultInstances
 				if (qualify)
 				{
 					string fullName = IdentifierText.GetQualifiedNameEndingAt(line, afterName - 1);
-					if (TypeNames.Matches(fullName, qualifiedName) && SymbolTracker.Current.GetVariableType(fullName).Length == 0)
+					if (TypeNames.Matches(fullName, qualifiedName) && _g4564._g3835._g2478(fullName).Length == 0)
 					{
 						line = line.Insert(afterName, "." + PropertyName);
 
@@ -775,7 +775,7 @@ internal static class DefaultInstances
 			if (added && declare)
 			{
 				string declaration = Keywords.Public + " " + Keywords.Shared + " " + Keywords.ReadOnly + " " + Keywords.Property + " " + PropertyName + "() " + Keywords.As + " " + className;
-				SymbolTracker.Current.AddMember(Keywords.Public, PropertyName, className, declaration, false, false, false, false, false, false, true, null, false);
+				_g4564._g3835._g4630(Keywords.Public, PropertyName, className, declaration, false, false, false, false, false, false, true, null, false);
 			}
 		}
 	}

@@ -70,10 +70,10 @@ internal sealed class MethodParameter
 	{
 		int cachedI = typeSuffix.Length > 0 ? ArrayRankHelper.GetRank(typeSuffix) : 0;
 
-		TypeAlias lambdaState;
-		if (SymbolTable.Current.TryGetTypeAlias(typeName, cachedI, out lambdaState))
+		string lambdaState;
+		if (_g4564._g3835.Copyright_LorriVik_g4651(typeName, cachedI, out lambdaState))
 		{
-			TypeName = lambdaState.TargetName;
+			TypeName = lambdaState;
 		}
 		else
 		{
