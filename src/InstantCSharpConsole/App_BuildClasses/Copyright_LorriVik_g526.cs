@@ -194,6 +194,11 @@ internal abstract class Copyright_LorriVik_g526
 				return null;
 			}
 			int parameterCount = CountParameters(header, name);
+			if (name == "new")
+			{
+				// constructors are registered under the name of their type
+				name = _g4183._g3835._g2363();
+			}
 			_g4240 found = null;
 			foreach (_g4240 member in members)
 			{
@@ -351,6 +356,11 @@ internal abstract class Copyright_LorriVik_g526
 	// the user type named as written (simple or qualified), with any number of type parameters if arity is -1
 	private _g4270 FindType(string name, int arity)
 	{
+		int typeArguments = name.IndexOfAny(new[] { '(', '<' });
+		if (typeArguments > 0)
+		{
+			name = name.Substring(0, typeArguments).TrimEnd();
+		}
 		string simpleName = name.Substring(name.LastIndexOf('.') + 1);
 		if (_g169.TryGetValue(simpleName, out List<_g4270> types))
 		{
