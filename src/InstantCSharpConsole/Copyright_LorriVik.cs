@@ -646,9 +646,9 @@ using System.Diagnostics;
 						+ "} //PrineFenFlag_" + Markers.Separator + _g4183._g3835._g2372 + "\r\n";
 					output.Append("\r\n" + constructor);
 
-					PendingCompletion pending = ModuleContext.Current.PendingCompletion;
+					_g4270 pending = _g4564._g3835.Copyright_LorriVik_g2421;
 					if (pending != null)
-						pending.Complete();
+						pending._g4281();
 				}
 				else if (ModuleContext.Current.ConnectStructureToModule && ModuleContext.Current.ConstructorCount == 0)
 				{
@@ -657,9 +657,9 @@ using System.Diagnostics;
 					constructor = constructor + "\r\n" + indentation + Whitespace.Tab + "} //PrineFenFlag_" + Markers.Separator + _g4183._g3835._g2372 + "\r\n";
 					output.Append("\r\n" + constructor);
 
-					PendingCompletion pending = ModuleContext.Current.PendingCompletion;
+					_g4270 pending = _g4564._g3835.Copyright_LorriVik_g2421;
 					if (pending != null)
-						pending.Complete();
+						pending._g4281();
 				}
 			}
 
