@@ -17,38 +17,38 @@ public sealed class CsFormattedCode
 		Progress.BeginStage();
 		string code;
 		int preprocessValue;
-		code = SourcePreprocessor.Preprocess(SourceCode, out preprocessValue, true, _sourceName);
+		code = CleanupPass.Cleanup(SourceCode, out preprocessValue, true, _sourceName);
 		if (App.CancelRequested)
 			return;
 		Progress.EndStage();
-		PlaceholderStore.Reset();
+		XmlLiteralConverter.Reset();
 		if (code.Length > 0)
 		{
-			bool hasCaseConflicts = SymbolCollector.HasCaseConflicts(code);
-			SymbolCollector.Collect(code, CollectionPass.TypesIndexersStaticsAndAssemblyBaseClassMembers, hasCaseConflicts, _sourceName);
+			bool hasCaseConflicts = _g3569._g3578(code);
+			_g3569._g3580(code, CollectionPass.TypesIndexersStaticsAndAssemblyBaseClassMembers, hasCaseConflicts, _sourceName);
 			if (App.CancelRequested)
 				return;
-			SymbolCollector.Collect(code, CollectionPass.BaseClasses, hasCaseConflicts, _sourceName);
+			_g3569._g3580(code, CollectionPass.BaseClasses, hasCaseConflicts, _sourceName);
 			if (App.CancelRequested)
 				return;
-			SymbolCollector.Collect(code, CollectionPass.Members, hasCaseConflicts, _sourceName);
+			_g3569._g3580(code, CollectionPass.Members, hasCaseConflicts, _sourceName);
 			if (App.CancelRequested)
 				return;
-			SymbolCollector.Collect(code, CollectionPass.Fields, hasCaseConflicts, _sourceName);
+			_g3569._g3580(code, CollectionPass.Fields, hasCaseConflicts, _sourceName);
 			if (App.CancelRequested)
 				return;
-			SymbolCollector.Collect(code, CollectionPass.UserBaseClassMembers, hasCaseConflicts, _sourceName);
+			_g3569._g3580(code, CollectionPass.UserBaseClassMembers, hasCaseConflicts, _sourceName);
 			if (App.CancelRequested)
 				return;
-			code = ConversionPass.Process(code, false, false, hasCaseConflicts, _sourceName);
+			code = _g4383._g583(code, false, false, hasCaseConflicts, _sourceName);
 			if (App.CancelRequested)
 				return;
 			string formatted;
 			int formatValue;
-			formatted = OutputFormatter.Process(code, out formatValue, _sourceName, _formatOption).TrimStart(new char[] { '\n', '\r' }).TrimEnd();
+			formatted = FinalPass.Execute(code, out formatValue, _sourceName, _formatOption).TrimStart(new char[] { '\n', '\r' }).TrimEnd();
 			if (App.CancelRequested)
 				return;
-			PlaceholderStore.Restore(ref formatted);
+			XmlLiteralConverter.RestoreVerbatimSections(ref formatted);
 			ConvertedCode = formatted;
 		}
 	}

@@ -176,6 +176,10 @@ internal static class XmlLiteralConverter {
             }
         }
     }
+    public static void Reset() {
+        verbatimCounter = 0;
+        verbatimContents.Clear();
+    }
     private static int verbatimCounter = 0;
     private static readonly System.Collections.Generic.Dictionary<string, string> verbatimContents = new System.Collections.Generic.Dictionary<string, string>();
 }
