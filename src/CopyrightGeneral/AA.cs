@@ -3061,7 +3061,7 @@ internal static class _g3569
 
     public static bool Copyright_LorriVik_g3636(string identifier, string arguments)
     {
-        if (arguments.Length > 0 && _g2770._g2879(identifier))
+        if (arguments.Length > 0 && _g2770.IsNullableQualifier(identifier))
         {
             return _g1085._g128(_g315.Copyright_LorriVik_g321(arguments, 0));
         }

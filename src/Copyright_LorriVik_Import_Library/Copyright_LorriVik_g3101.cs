@@ -24,7 +24,7 @@ internal static class Copyright_LorriVik_g3101
 						{
 							break;
 						}
-						if (!_g2770._g2887(csFile, searchStartIndex, tempVar, false))
+						if (!_g2770.IsTypeReference(csFile, searchStartIndex, tempVar, false))
 						{
 							bool modifierExists;
 							string modifierString;
@@ -73,7 +73,7 @@ internal static class Copyright_LorriVik_g3101
 						{
 							break;
 						}
-						if (!_g2770._g2887(csFile, searchStartIndex, tempVar2, false))
+						if (!_g2770.IsTypeReference(csFile, searchStartIndex, tempVar2, false))
 						{
 							bool modifierExists;
 							string modifierString;
@@ -123,7 +123,7 @@ internal static class Copyright_LorriVik_g3101
 						{
 							break;
 						}
-						if (!_g2770._g2887(csFile, searchStartIndex, tempVar3, false))
+						if (!_g2770.IsTypeReference(csFile, searchStartIndex, tempVar3, false))
 						{
 							bool modifierExists;
 							string modifierString;
@@ -173,7 +173,7 @@ internal static class Copyright_LorriVik_g3101
 						{
 							break;
 						}
-						if (!_g2770._g2887(csFile, searchStartIndex, tempVar4, false))
+						if (!_g2770.IsTypeReference(csFile, searchStartIndex, tempVar4, false))
 						{
 							bool modifierExists;
 							string modifierString;

@@ -45,7 +45,7 @@ internal sealed class TypeConversionAdjuster
             IntrinsicType = _g2770._g2833(_typeName);
 
         if (_arraySuffix.Length == 0 && IntrinsicType == _g352.None && _typeArguments.Length > 0)
-            IsNullable = _g2770._g2879(_typeName);
+            IsNullable = _g2770.IsNullableQualifier(_typeName);
 
         if (IsNullable)
         {
@@ -757,7 +757,7 @@ internal sealed class TypeConversionAdjuster
             {
                 if (typeArguments.Length > 0)
                 {
-                    if (_g2770._g2882(typeName, typeArguments))
+                    if (_g2770.IsNullableDataType(typeName, typeArguments))
                     {
                         if (_g2490.Copyright_LorriVik_g2561(value))
                             value = "(" + value + ") != 0";
@@ -797,7 +797,7 @@ internal sealed class TypeConversionAdjuster
         if (Options.ConversionOptions.SuppressCasting)
             return false;
 
-        if (_g2770._g2883(value))
+        if (_g2770.IsKnownTargetType(value))
         {
             if (value.Trim() == "0")
                 return false;
@@ -1287,7 +1287,7 @@ internal sealed class TypeConversionAdjuster
         {
             string typeName, typeArguments, arraySuffix;
             if (_g2770._g143(value.TrimStart('!', ' '), out typeName, out typeArguments, out arraySuffix, false, false) &&
-                typeArguments.Length > 0 && arraySuffix.Length == 0 && _g2770._g2879(typeName) &&
+                typeArguments.Length > 0 && arraySuffix.Length == 0 && _g2770.IsNullableQualifier(typeName) &&
                 _g2770._g2833(_g2059._g2074(typeArguments)) == _g352.Boolean)
             {
                 if (_g825._g829(value.TrimStart(' '), '!'))

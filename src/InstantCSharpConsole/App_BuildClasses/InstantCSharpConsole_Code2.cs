@@ -512,7 +512,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
                     foreach (_g4270 file in _g169[b])
                     {
-                        if (_g2770._g2873(item, file._g274) && !_g2770._g2887(line, startOfItem, b, false))
+                        if (_g2770._g2873(item, file._g274) && !_g2770.IsTypeReference(line, startOfItem, b, false))
                         {
                             line = _g825._g827(line, i, b.Length, b);
                         }

@@ -1,0 +1,677 @@
+using System;
+using System.Collections.Generic;
+
+/* Type helpers, first part: the built-in types under their VB, C# and .NET names, integral/numeric/unsigned
+   tests and implicit conversions, the type of an expression (literals, operators, conversions, New,
+   type characters, the symbol table), type names matched and qualified through the namespaces in scope. */
+internal static partial class _g2770
+{
+	// the built-in types: VB keyword, C# keyword, .NET name (System.X), kind
+	private static readonly (string Vb, string CSharp, string Framework, _g352 Type)[] TypeTable =
+	{
+		("Integer", "int", "Int32", _g352.Int),
+		("Long", "long", "Int64", _g352.Long),
+		("Short", "short", "Int16", _g352.Short),
+		("Byte", "byte", "Byte", _g352.Byte),
+		("SByte", "sbyte", "SByte", _g352.SByte),
+		("Double", "double", "Double", _g352.Double),
+		("Single", "float", "Single", _g352.Float),
+		("Decimal", "decimal", "Decimal", _g352.Decimal),
+		("Char", "char", "Char", _g352.Char),
+		("String", "string", "String", _g352.String),
+		("Boolean", "bool", "Boolean", _g352.Boolean),
+		("UInteger", "uint", "UInt32", _g352.UnsignedInt),
+		("ULong", "ulong", "UInt64", _g352.UnsignedLong),
+		("UShort", "ushort", "UInt16", _g352.UnsignedShort),
+		("", "nint", "IntPtr", _g352.IntPtr),
+		("", "nuint", "UIntPtr", _g352.UIntPtr),
+		("Date", "", "DateTime", _g352.Date),
+		("Object", "object", "Object", _g352.Object)
+	};
+
+	// VB conversion functions and the type each returns
+	private static readonly Dictionary<string, string> ConversionFunctions = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+	{
+		{ "CBool", "Boolean" }, { "CByte", "Byte" }, { "CChar", "Char" }, { "CDate", "Date" }, { "CDbl", "Double" }, { "CDec", "Decimal" },
+		{ "CInt", "Integer" }, { "CLng", "Long" }, { "CObj", "Object" }, { "CSByte", "SByte" }, { "CShort", "Short" }, { "CSng", "Single" },
+		{ "CStr", "String" }, { "CUInt", "UInteger" }, { "CULng", "ULong" }, { "CUShort", "UShort" }
+	};
+
+	// VB type characters ending an identifier
+	private const string TypeCharacters = "$%&!#@";
+	private static readonly string[] TypeCharacterTypes = { "String", "Integer", "Long", "Single", "Double", "Decimal" };
+
+	private static readonly string[] ComparisonOperators = { "=", "<>", "<", ">", "<=", ">=", "==", "!=", "Is", "IsNot", "Like", "is", "AndAlso", "OrElse", "&&", "||" };
+	private static readonly string[] SymbolOperators = { "<>", "<=", ">=", "==", "!=", "&&", "||", "??", "=", "<", ">", "+", "-", "&", "*", "/", "\\", "^", "%", "|" };
+
+	// methods called without arguments whose result is indexed: "x.ToCharArray()(0)" becomes "x.ToCharArray()[0]"
+	public static readonly IReadOnlyList<string> _g2808 = new List<string> { "ToCharArray", "ToArray", "GetCommandLineArgs", "GetLogicalDrives", "GetFiles", "GetDirectories", "GetFields", "GetProperties", "GetMethods", "GetParameters", "GetGenericArguments", "GetInterfaces", "GetTypes", "GetInvalidPathChars", "GetInvalidFileNameChars" };
+
+	// methods called with arguments whose result is indexed: "s.Split(","c)(0)" becomes "s.Split(',')[0]"
+	public static readonly IReadOnlyList<string> _g2809 = new List<string> { "Split", "GetFiles", "GetDirectories", "GetFileSystemEntries", "ReadAllLines", "ReadAllBytes", "GetBytes", "GetChars", "GetValues", "GetNames", "GetCustomAttributes", "GetProcessesByName", "ToCharArray", "Substring" };
+
+	// the expression is a Char
+	public static bool _g2810(string expression)
+	{
+		return Copyright_LorriVik_g2841(expression) == _g352.Char;
+	}
+
+	// the expression is a String
+	public static bool _g2815(string expression)
+	{
+		return Copyright_LorriVik_g2841(expression) == _g352.String;
+	}
+
+	// the expression is of an integral type
+	public static bool _g2818(string expression)
+	{
+		return _g2824(Copyright_LorriVik_g2841(expression));
+	}
+
+	// integral types (not Char, not IntPtr)
+	public static bool _g2824(_g352 type)
+	{
+		switch (type)
+		{
+			case _g352.Int:
+			case _g352.Long:
+			case _g352.Short:
+			case _g352.Byte:
+			case _g352.SByte:
+			case _g352.UnsignedInt:
+			case _g352.UnsignedLong:
+			case _g352.UnsignedShort:
+				return true;
+		}
+		return false;
+	}
+
+	public static bool _g2824(string typeName)
+	{
+		return _g2824(_g2833(typeName));
+	}
+
+	public static bool _g2824(string typeName, out _g352 type)
+	{
+		type = _g2833(typeName);
+		return _g2824(type);
+	}
+
+	// integral or floating point types
+	public static bool _g2828(_g352 type)
+	{
+		return _g2824(type) || type == _g352.Double || type == _g352.Float || type == _g352.Decimal;
+	}
+
+	public static bool _g2828(string typeName)
+	{
+		return _g2828(_g2833(typeName));
+	}
+
+	// unsigned integral types (Byte included: CType(True, Byte) is Byte.MaxValue)
+	public static bool _g2829(_g352 type)
+	{
+		return type == _g352.Byte || type == _g352.UnsignedShort || type == _g352.UnsignedInt || type == _g352.UnsignedLong;
+	}
+
+	// a built-in type keyword: VB (any case) or C#
+	public static bool Copyright_LorriVik_g2831(string name)
+	{
+		foreach (var entry in TypeTable)
+		{
+			if (string.Equals(entry.Vb, name, StringComparison.OrdinalIgnoreCase) || entry.CSharp == name)
+			{
+				return name.Length > 0;
+			}
+		}
+		return false;
+	}
+
+	// the built-in type a type name stands for: VB or C# keyword, .NET name plain or qualified ("System.Int32"); None otherwise
+	public static _g352 _g2833(string typeName)
+	{
+		string name = typeName.Trim();
+		if (_g825._g830(name, "global::"))
+		{
+			name = name.Substring("global::".Length);
+		}
+		if (name.Length == 0)
+		{
+			return _g352.None;
+		}
+		foreach (var entry in TypeTable)
+		{
+			if (entry.CSharp == name || string.Equals(entry.Vb, name, StringComparison.OrdinalIgnoreCase) || string.Equals(entry.Framework, name, StringComparison.OrdinalIgnoreCase))
+			{
+				return entry.Type;
+			}
+		}
+		foreach (var entry in TypeTable)
+		{
+			if (new TypeSuffixMatcher(entry.Framework, entry.Type, true).Matches(name, out _g352 type))
+			{
+				return type;
+			}
+		}
+		return _g352.None;
+	}
+
+	// the C# name of a built-in type ("int", "System.DateTime"); "" for None
+	public static string _g2837(_g352 type)
+	{
+		foreach (var entry in TypeTable)
+		{
+			if (entry.Type == type)
+			{
+				return entry.CSharp.Length > 0 && entry.Type != _g352.IntPtr && entry.Type != _g352.UIntPtr ? entry.CSharp : "System." + entry.Framework;
+			}
+		}
+		return "";
+	}
+
+	// the built-in type of an expression (None if unknown, generic or an array)
+	public static _g352 Copyright_LorriVik_g2841(string expression)
+	{
+		if (_g143(expression, out string typeName, out string typeArguments, out string arraySuffix, false, false) && typeArguments.Length == 0 && arraySuffix.Length == 0)
+		{
+			return _g2833(typeName);
+		}
+		return _g352.None;
+	}
+
+	// C# implicit numeric conversion from one built-in type to another (same type included)
+	public static bool _g2864(_g352 from, _g352 to)
+	{
+		if (from == to)
+		{
+			return true;
+		}
+		switch (from)
+		{
+			case _g352.SByte:
+				return to == _g352.Short || to == _g352.Int || to == _g352.Long || IsFloating(to);
+			case _g352.Byte:
+				return to == _g352.Short || to == _g352.UnsignedShort || to == _g352.Int || to == _g352.UnsignedInt || to == _g352.Long || to == _g352.UnsignedLong || IsFloating(to);
+			case _g352.Short:
+				return to == _g352.Int || to == _g352.Long || IsFloating(to);
+			case _g352.UnsignedShort:
+			case _g352.Char:
+				return to == _g352.Int || to == _g352.UnsignedInt || to == _g352.Long || to == _g352.UnsignedLong || IsFloating(to) || from == _g352.Char && to == _g352.UnsignedShort;
+			case _g352.Int:
+				return to == _g352.Long || IsFloating(to);
+			case _g352.UnsignedInt:
+				return to == _g352.Long || to == _g352.UnsignedLong || IsFloating(to);
+			case _g352.Long:
+			case _g352.UnsignedLong:
+				return IsFloating(to);
+			case _g352.Float:
+				return to == _g352.Double;
+		}
+		return false;
+	}
+
+	// the fully qualified name of a type written as typeName with arity type arguments: the user type it names
+	// from the enclosing types and namespaces, the root namespace or the imports; typeName itself if none is known
+	public static string _g2868(string typeName, int arity)
+	{
+		string name = typeName.Trim();
+		if (_g825.Copyright_LorriVik_g831(name, "Global."))
+		{
+			return name.Substring("Global.".Length);
+		}
+		foreach (string key in _g4183._g3835.Copyright_LorriVik_g2371)
+		{
+			if (_g4564._g3835._g2424(key + "." + name, arity) != null)
+			{
+				return key + "." + name;
+			}
+		}
+		for (string ns = _g4183._g3835._g2369; ns.Length > 0; ns = _g2490._g2572(ns))
+		{
+			if (_g4564._g3835._g2424(ns + "." + name, arity) != null)
+			{
+				return ns + "." + name;
+			}
+		}
+		if (_g4192._g3835._g4202.Length > 0 && _g4564._g3835._g2424(_g4192._g3835._g4202 + "." + name, arity) != null)
+		{
+			return _g4192._g3835._g4202 + "." + name;
+		}
+		if (_g4564._g3835._g2424(name, arity) == null)
+		{
+			foreach (string import in _g2637.Copyright_LorriVik_g2716)
+			{
+				if (_g4564._g3835._g2424(import + "." + name, arity) != null)
+				{
+					return import + "." + name;
+				}
+			}
+		}
+		return name;
+	}
+
+	// the declared type (of those sharing the short name) that the reference means
+	public static T _g2869<T>(string reference, int arity, List<T> types) where T : Copyright_LorriVik_g3076
+	{
+		_g2490._g2528(reference, out string name, out string _, out string _);
+		foreach (T type in types)
+		{
+			if (_g2873(name, type._g274))
+			{
+				return type;
+			}
+		}
+		return null;
+	}
+
+	// true if name (plain or partly qualified) refers to the type fullName from here: the same name,
+	// or fullName is name qualified by an enclosing namespace or type, or by a namespace imported
+	public static bool _g2873(string name, string fullName)
+	{
+		if (SameName(name, fullName))
+		{
+			return true;
+		}
+		if (fullName.Length <= name.Length || !EndsWithName(fullName, "." + name))
+		{
+			return false;
+		}
+		if (_g3647._g3668(fullName.Substring(0, fullName.Length - name.Length - 1)))
+		{
+			return true;
+		}
+		return IsQualifiedByImport(name, fullName, _g2637.Copyright_LorriVik_g2716) || MatchesImportedNamespace(name, fullName, _g2637.Copyright_LorriVik_g2716);
+	}
+
+	// the type of an expression, or the parts of a type name: name, type arguments ("(Of T)" or "<T>"), array suffix;
+	// false if the type is not known. qualify: user types come back fully qualified; elementType: the element type
+	// of an array or of a one-argument generic collection is given instead
+	public static bool _g143(string expression, out string typeName, out string typeArguments, out string arraySuffix, bool qualify, bool elementType)
+	{
+		typeArguments = "";
+		arraySuffix = "";
+		if (!InferType(expression.Trim(), out typeName, out typeArguments, out arraySuffix))
+		{
+			typeName = "";
+			typeArguments = "";
+			arraySuffix = "";
+			return false;
+		}
+		if (elementType)
+		{
+			if (arraySuffix.Length > 0)
+			{
+				int open = _g315._g328(arraySuffix, arraySuffix.Length - 1);
+				arraySuffix = arraySuffix.Substring(0, Math.Max(open, 0));
+			}
+			else if (typeArguments.Length > 0 && _g2059._g2068(typeArguments) == 1)
+			{
+				_g2490._g2528(_g2059._g2074(typeArguments), out typeName, out typeArguments, out arraySuffix);
+			}
+			else
+			{
+				typeName = "";
+				typeArguments = "";
+				return false;
+			}
+		}
+		if (qualify && _g2833(typeName) == _g352.None)
+		{
+			typeName = _g2868(typeName, typeArguments.Length > 0 ? _g2059._g2068(typeArguments) : 0);
+		}
+		return true;
+	}
+
+	// the type of an expression as one text ("Integer()", "List(Of String)"); "" if unknown
+	public static string Copyright_LorriVik_g2436(string expression, bool qualify)
+	{
+		if (_g143(expression, out string typeName, out string typeArguments, out string arraySuffix, qualify, false))
+		{
+			return typeName + typeArguments + arraySuffix;
+		}
+		return "";
+	}
+
+	private static bool InferType(string expr, out string typeName, out string typeArguments, out string arraySuffix)
+	{
+		typeName = "";
+		typeArguments = "";
+		arraySuffix = "";
+		if (expr.Length == 0 || _g2490.Copyright_LorriVik_g2536(expr))
+		{
+			return false;
+		}
+		if (_g2490._g2559(expr))
+		{
+			return InferType(_g2490._g2560(expr), out typeName, out typeArguments, out arraySuffix);
+		}
+		if (_g3115._g3148(expr))
+		{
+			typeName = "String";
+			return true;
+		}
+		if (_g3115.Copyright_LorriVik_g3146(expr) || expr.Length == 3 && expr[0] == '\'' && expr[2] == '\'')
+		{
+			typeName = "Char";
+			return true;
+		}
+		if (string.Equals(expr, "True", StringComparison.OrdinalIgnoreCase) || string.Equals(expr, "False", StringComparison.OrdinalIgnoreCase))
+		{
+			typeName = "Boolean";
+			return true;
+		}
+		if (expr.Length > 2 && expr[0] == '#' && expr[expr.Length - 1] == '#')
+		{
+			typeName = "Date";
+			return true;
+		}
+		if (Copyright_LorriVik_g2251.Copyright_LorriVik_g2256(expr, out _g352 literalType, out bool _))
+		{
+			typeName = VbName(literalType);
+			return true;
+		}
+		if (InferBinary(expr, out typeName))
+		{
+			return typeName.Length > 0;
+		}
+		if (expr[0] == '-' || expr[0] == '+')
+		{
+			return InferType(expr.Substring(1), out typeName, out typeArguments, out arraySuffix);
+		}
+		if (_g3115._g3143(expr, 0, "Not ", false, false))
+		{
+			return InferType(expr.Substring(4), out typeName, out typeArguments, out arraySuffix);
+		}
+		if (_g3115._g3143(expr, 0, "New ", false, false))
+		{
+			return InferNew(expr.Substring(4).Trim(), out typeName, out typeArguments, out arraySuffix);
+		}
+		if (InferCall(expr, out typeName, out typeArguments, out arraySuffix))
+		{
+			return true;
+		}
+		int typeCharacter = TypeCharacters.IndexOf(expr[expr.Length - 1]);
+		if (typeCharacter > -1 && _g2077._g2082(expr.Substring(0, expr.Length - 1)))
+		{
+			typeName = TypeCharacterTypes[typeCharacter];
+			return true;
+		}
+		string target = expr;
+		foreach (string self in new[] { "Me.", "MyBase.", "MyClass.", "this." })
+		{
+			if (_g825._g830(target, self))
+			{
+				target = target.Substring(self.Length);
+			}
+		}
+		if (_g4564._g3835._g4644(target, out typeName, out typeArguments, out arraySuffix))
+		{
+			return true;
+		}
+		if (_g825._g832(target, ')'))
+		{
+			// an array element or a function result
+			int open = _g315._g328(target, target.Length - 1);
+			if (open > 0 && _g4564._g3835._g4644(target.Substring(0, open).TrimEnd(), out typeName, out typeArguments, out arraySuffix))
+			{
+				if (arraySuffix.Length > 0)
+				{
+					int rankOpen = _g315._g328(arraySuffix, arraySuffix.Length - 1);
+					arraySuffix = arraySuffix.Substring(0, Math.Max(rankOpen, 0));
+				}
+				return true;
+			}
+		}
+		// a type name: a built-in type, a generic or array type, or a user type
+		_g2490._g2528(expr, out typeName, out typeArguments, out arraySuffix);
+		int arity = typeArguments.Length > 0 ? _g2059._g2068(typeArguments) : 0;
+		if (Array.TrueForAll(typeName.Split('.'), _g2077._g2082) && (_g2833(typeName) != _g352.None || arity > 0 || _g4564._g3835._g2424(_g2868(typeName, arity), arity) != null))
+		{
+			return true;
+		}
+		typeName = "";
+		typeArguments = "";
+		arraySuffix = "";
+		return false;
+	}
+
+	// a binary operator at the top level: the type of the result; false if there is none
+	private static bool InferBinary(string expr, out string typeName)
+	{
+		typeName = "";
+		string left = _g2490._g2550(expr, -1, _g2488.UnaryOps);
+		if (left.Length == 0 || left.Length >= expr.Length)
+		{
+			return false;
+		}
+		// split at the loosest operator: the first operand at one level tighter
+		_g2488 loosest = _g2488.UnaryOps;
+		for (_g2488 level = _g2488.None; level > _g2488.UnaryOps; level--)
+		{
+			if (_g2490._g2550(expr, -1, level - 1).Length < _g2490._g2550(expr, -1, level).Length)
+			{
+				loosest = level;
+				break;
+			}
+		}
+		left = _g2490._g2550(expr, -1, loosest - 1);
+		int p = left.Length;
+		while (p < expr.Length && expr[p] == ' ')
+		{
+			p++;
+		}
+		string op = _g2077.Copyright_LorriVik_g2086(expr, p);
+		if (op.Length == 0)
+		{
+			foreach (string symbol in SymbolOperators)
+			{
+				if (string.CompareOrdinal(expr, p, symbol, 0, symbol.Length) == 0)
+				{
+					op = symbol;
+					break;
+				}
+			}
+		}
+		if (op.Length == 0)
+		{
+			return false;
+		}
+		string right = expr.Substring(p + op.Length).Trim();
+		if (Array.IndexOf(ComparisonOperators, op) > -1)
+		{
+			typeName = "Boolean";
+			return true;
+		}
+		if (op == "&")
+		{
+			typeName = "String";
+			return true;
+		}
+		if (op == "??")
+		{
+			typeName = Copyright_LorriVik_g2436(left, false);
+			return true;
+		}
+		if (op == "as")
+		{
+			typeName = right;
+			return true;
+		}
+		_g352 leftType = Copyright_LorriVik_g2841(left);
+		_g352 rightType = Copyright_LorriVik_g2841(right);
+		_g352 result = _g352.None;
+		switch (op)
+		{
+			case "+":
+				result = leftType == _g352.String || rightType == _g352.String ? _g352.String : Wider(leftType, rightType);
+				break;
+			case "-":
+			case "*":
+			case "%":
+			case "Mod":
+				result = Wider(leftType, rightType);
+				break;
+			case "/":
+				result = leftType == _g352.Decimal || rightType == _g352.Decimal ? _g352.Decimal : Wider(leftType, rightType) == _g352.Float ? _g352.Float : _g352.Double;
+				break;
+			case "\\":
+				result = _g2824(leftType) && _g2824(rightType) ? Wider(leftType, rightType) : _g352.Long;
+				break;
+			case "^":
+				result = _g352.Double;
+				break;
+			case "And":
+			case "Or":
+			case "Xor":
+			case "|":
+				result = leftType == _g352.Boolean && rightType == _g352.Boolean ? _g352.Boolean : Wider(leftType, rightType);
+				break;
+		}
+		typeName = result == _g352.None ? "" : VbName(result);
+		return true;
+	}
+
+	// the numeric type both operands convert to; None unless both are numeric
+	private static _g352 Wider(_g352 a, _g352 b)
+	{
+		if (!_g2828(a) || !_g2828(b))
+		{
+			return _g352.None;
+		}
+		if (_g2864(a, b))
+		{
+			return b;
+		}
+		if (_g2864(b, a))
+		{
+			return a;
+		}
+		// mixed signs: the next signed type that holds both
+		return a == _g352.UnsignedLong || b == _g352.UnsignedLong ? _g352.Decimal : a == _g352.UnsignedInt || b == _g352.UnsignedInt ? _g352.Long : _g352.Int;
+	}
+
+	// "New T(...)", "New T() {...}", "New T With {...}": the type created
+	private static bool InferNew(string text, out string typeName, out string typeArguments, out string arraySuffix)
+	{
+		typeName = "";
+		typeArguments = "";
+		arraySuffix = "";
+		int i = 0;
+		while (i < text.Length && (_g2490._g2574(text[i]) || text[i] == '.'))
+		{
+			i++;
+		}
+		typeName = text.Substring(0, i);
+		if (typeName.Length == 0)
+		{
+			return false;
+		}
+		if (_g3115._g3143(text, i, "(Of ", true, false) || _g3115._g3143(text, i, '<', true))
+		{
+			int open = text.IndexOfAny(new[] { '(', '<' }, i);
+			int close = text[open] == '<' ? _g315._g345(text, open) : _g315._g323(text, open);
+			if (close == -1)
+			{
+				return false;
+			}
+			typeArguments = text.Substring(open, close - open + 1);
+			i = close + 1;
+		}
+		// bounds followed by another bound or an initializer make an array
+		while (_g3115._g3180(text, i) == '(' || _g3115._g3180(text, i) == '[')
+		{
+			int open = text.IndexOfAny(new[] { '(', '[' }, i);
+			int close = _g315._g323(text, open);
+			if (close == -1)
+			{
+				break;
+			}
+			char next = _g3115._g3180(text, close + 1);
+			if (next != '(' && next != '[' && next != '{')
+			{
+				break;
+			}
+			arraySuffix += "(" + new string(',', _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(text, open, close), ',', false).Length - 1) + ")";
+			i = close + 1;
+		}
+		return true;
+	}
+
+	// calls whose type the call shows: CType/DirectCast/TryCast, the VB conversion functions,
+	// System.Convert.ToX, If(c, a, b), and x.ToString(), x.Length, x.Count
+	private static bool InferCall(string expr, out string typeName, out string typeArguments, out string arraySuffix)
+	{
+		typeName = "";
+		typeArguments = "";
+		arraySuffix = "";
+		int open = expr.IndexOf('(');
+		if (open > 0 && _g315._g323(expr, open) == expr.Length - 1)
+		{
+			string function = expr.Substring(0, open).Trim();
+			string[] arguments = _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(expr, open), ',', true);
+			if ((string.Equals(function, "CType", StringComparison.OrdinalIgnoreCase) || string.Equals(function, "DirectCast", StringComparison.OrdinalIgnoreCase) || string.Equals(function, "TryCast", StringComparison.OrdinalIgnoreCase)) && arguments.Length == 2)
+			{
+				_g2490._g2528(arguments[1], out typeName, out typeArguments, out arraySuffix);
+				return typeName.Length > 0;
+			}
+			if (ConversionFunctions.TryGetValue(function, out typeName))
+			{
+				return true;
+			}
+			if (_g825._g830(function, "System.Convert.To") || _g825._g830(function, "Convert.To"))
+			{
+				typeName = VbName(_g2833(function.Substring(function.LastIndexOf(".To", StringComparison.Ordinal) + ".To".Length)));
+				return typeName.Length > 0;
+			}
+			if (string.Equals(function, "If", StringComparison.OrdinalIgnoreCase) && arguments.Length > 1)
+			{
+				return InferType(arguments[arguments.Length - 2], out typeName, out typeArguments, out arraySuffix) || InferType(arguments[arguments.Length - 1], out typeName, out typeArguments, out arraySuffix);
+			}
+		}
+		int dot = _g3115._g3168(expr, ".", -1, true);
+		if (dot > 0 && _g315._g338(expr, dot) == 0)
+		{
+			string member = expr.Substring(dot + 1).Trim();
+			if (string.Equals(member, "ToString()", StringComparison.OrdinalIgnoreCase) || _g825.Copyright_LorriVik_g831(member, "ToString("))
+			{
+				typeName = "String";
+				return true;
+			}
+			if (string.Equals(member, "Length", StringComparison.OrdinalIgnoreCase) || string.Equals(member, "Count", StringComparison.OrdinalIgnoreCase))
+			{
+				typeName = "Integer";
+				return true;
+			}
+		}
+		typeName = "";
+		return false;
+	}
+
+	private static bool IsFloating(_g352 type)
+	{
+		return type == _g352.Float || type == _g352.Double || type == _g352.Decimal;
+	}
+
+	// the VB name of a built-in type
+	private static string VbName(_g352 type)
+	{
+		foreach (var entry in TypeTable)
+		{
+			if (entry.Type == type)
+			{
+				return entry.Vb.Length > 0 ? entry.Vb : "System." + entry.Framework;
+			}
+		}
+		return "";
+	}
+
+	private static bool SameName(string a, string b)
+	{
+		return App._g14 ? string.Equals(a, b, StringComparison.OrdinalIgnoreCase) : a == b;
+	}
+
+	private static bool EndsWithName(string text, string end)
+	{
+		return App._g14 ? _g3115._g3144(text, text.Length - 1, end, false, false) : _g825._g833(text, end);
+	}
+}
