@@ -81,7 +81,7 @@ internal static partial class HelperFunctions
 
                     string date = args[1].Trim();
 
-                    if (isStringFormat && (HelperFunctionsTypes.GetDataType(date) != DataType.Date))
+                    if (isStringFormat && (_g2770.Copyright_LorriVik_g2841(date) != DataType.Date))
                         code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, "System.Convert.ToDateTime(" + date + ")." + keyword);
                     else
                         code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, date + "." + keyword);
@@ -167,7 +167,7 @@ internal static partial class HelperFunctions
 
                     string date = args[2].Trim();
 
-                    if (isStringFormat && (HelperFunctionsTypes.GetDataType(date) != DataType.Date))
+                    if (isStringFormat && (_g2770.Copyright_LorriVik_g2841(date) != DataType.Date))
                         code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, "System.Convert.ToDateTime(" + date + ")." + method + "(" + units + ")");
                     else
                         code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, date + "." + method + "(" + units + ")");
@@ -317,7 +317,7 @@ internal static partial class HelperFunctions
                 if (arg.Length != 0)
                 {
                     bool notLiteral = !HelperFunctionsLiterals.IsStringLiteral(arg);
-                    var argDataType = HelperFunctionsTypes.GetDataType(arg);
+                    var argDataType = _g2770.Copyright_LorriVik_g2841(arg);
 
                     if (argDataType == DataType.Char)
                         code = code.Remove(currentPosition, "Microsoft.VisualBasic.Strings.UCase".Length).Insert(currentPosition, "Char.ToUpper");
@@ -369,7 +369,7 @@ internal static partial class HelperFunctions
                 if (arg.Length != 0)
                 {
                     bool notLiteral = !HelperFunctionsLiterals.IsStringLiteral(arg);
-                    var argDataType = HelperFunctionsTypes.GetDataType(arg);
+                    var argDataType = _g2770.Copyright_LorriVik_g2841(arg);
 
                     if (argDataType == DataType.Char)
                         code = code.Remove(currentPosition, "Microsoft.VisualBasic.Strings.LCase".Length).Insert(currentPosition, "Char.ToLower");
@@ -476,7 +476,7 @@ internal static partial class HelperFunctions
                         isSingleCharLiteral = true;
                     }
                     else
-                        argDataType = HelperFunctionsTypes.GetDataType(arg);
+                        argDataType = _g2770.Copyright_LorriVik_g2841(arg);
 
                     if (argDataType == DataType.String || argDataType == DataType.Unknown)
                     {
@@ -563,12 +563,12 @@ internal static partial class HelperFunctions
                     {
                         if (!HelperFunctionsStrings.IsString(arg))
                         {
-                            string variableType = HelperFunctionsTypes.GetVariableType(arg, false);
+                            string variableType = _g2770.Copyright_LorriVik_g2436(arg, false);
                             if (variableType.Length > 0)
                             {
-                                DataType variableDataType = HelperFunctionsTypes.GetDataTypeOfDataTypeString(variableType);
+                                DataType variableDataType = _g2770._g2833(variableType);
 
-                                if ((HelperFunctionsTypes.IsPrimitiveDataType(variableDataType) && variableDataType != DataType.Decimal) || variableDataType == DataType.Char)
+                                if ((_g2770._g2828(variableDataType) && variableDataType != DataType.Decimal) || variableDataType == DataType.Char)
                                 {
                                     code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, "sizeof(" + variableType + ")");
                                     changed = true;

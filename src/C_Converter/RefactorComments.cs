@@ -26,11 +26,11 @@ sealed class MemberVariable
 		if (App.SourceIsVb)
 		{
 			if (!TextHelper.EndsWithChar(TypeName, ')'))
-				isObjectType = TypeNames.GetBuiltInType(TypeName) == BuiltInType.Object;
+				isObjectType = _g2770._g2833(TypeName) == BuiltInType.Object;
 		}
 		else if (!TextHelper.EndsWithChar(TypeName, '>') && !TextHelper.EndsWithChar(TypeName, ']'))
 		{
-			isObjectType = TypeNames.GetBuiltInType(TypeName) == BuiltInType.Object;
+			isObjectType = _g2770._g2833(TypeName) == BuiltInType.Object;
 		}
 	}
 

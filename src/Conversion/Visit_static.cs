@@ -557,7 +557,7 @@ static class StatementConversion
                 string typeName, typeArguments;
                 string indexerInfo;
 
-                if (!TypeUtils.TryGetMemberInfo(line.Substring(startIndex, 1 + closeIndex - startIndex), out typeName, out typeArguments, out indexerInfo, false, false))
+                if (!_g2770._g143(line.Substring(startIndex, 1 + closeIndex - startIndex), out typeName, out typeArguments, out indexerInfo, false, false))
                 {
                     break;
                 }
@@ -637,8 +637,8 @@ static class StatementConversion
                             string first = argumentList[0].Trim();
                             string second = argumentList[1].Trim();
 
-                            ExpressionType firstType = TypeUtils.GetExpressionType(first);
-                            ExpressionType secondType = TypeUtils.GetExpressionType(second);
+                            ExpressionType firstType = _g2770.Copyright_LorriVik_g2841(first);
+                            ExpressionType secondType = _g2770.Copyright_LorriVik_g2841(second);
 
                             if (firstType == ExpressionType.String && secondType == ExpressionType.Char)
                             {
@@ -692,7 +692,7 @@ static class StatementConversion
                 if (closeIndex > -1)
                 {
                     int afterClose = closeIndex + 1;
-                    ValueConverter converter = new ValueConverter(TypeUtils.GetTypeName(ExpressionType.Char), "", "");
+                    ValueConverter converter = new ValueConverter(_g2770._g2837(ExpressionType.Char), "", "");
                     converter.ConvertIndexer(ref line, ref startIndex, ref afterClose);
 
                     // adjust values
@@ -767,7 +767,7 @@ static class StatementConversion
                     other = other.Trim();
                     if (other.Length > 0)
                     {
-                        if (TypeUtils.GetExpressionType(other) == ExpressionType.Boolean)
+                        if (_g2770.Copyright_LorriVik_g2841(other) == ExpressionType.Boolean)
                         {
                             if (!CompilerOptions.OptionStrict)
                             {
@@ -1159,8 +1159,8 @@ static class StatementConversion
 
                             if (argumentList.Length == 1)
                             {
-                                ExpressionType argumentType = TypeUtils.GetExpressionType(argumentList[0].Trim());
-                                if (TypeUtils.IsNumericType(argumentType) || argumentType == ExpressionType.String)
+                                ExpressionType argumentType = _g2770.Copyright_LorriVik_g2841(argumentList[0].Trim());
+                                if (_g2770._g2828(argumentType) || argumentType == ExpressionType.String)
                                 {
                                     added = true;
                                     insertIndex = followingIndex;
@@ -1237,7 +1237,7 @@ static class StatementConversion
             {
                 initialValue = "new " + typeName + arraySuffix + nameSuffix + "()";
             }
-            else if (TypeChecks.IsNumericType(typeName))
+            else if (_g2770._g2828(typeName))
             {
                 initialValue = "0";
             }

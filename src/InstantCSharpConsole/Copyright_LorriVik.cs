@@ -707,9 +707,9 @@ namespace CSCodeGenerator
 						int open = line.IndexOf('(', i);
 						int close = CharacterHandling.FindClosingBracket(line, open);
 						if (close > -1
-							&& TypeHandling.TryParseTypeCall(CharacterHandling.GetContents(line, open,
+							&& _g2770._g143(CharacterHandling.GetContents(line, open,
 							close), out string callType, out string qualifier, out string arguments, false, false)
-							&& TypeHandling.GetDataType(callType) == General.Char
+							&& _g2770._g2833(callType) == General.Char
 							&& arguments.Length > 0)
 						{
 							line = TextSearch.ReplaceAt(line, i, typeName.Length, "new string");
@@ -888,7 +888,7 @@ namespace CSCodeGenerator
 			if (close > -1)
 			{
 				string condition = CharacterHandling.GetContents(line, index, close);
-				ConditionConverter converter = new ConditionConverter(TypeHandling.GetTypeName(General.Boolean), "", "");
+				ConditionConverter converter = new ConditionConverter(_g2770._g2837(General.Boolean), "", "");
 				if (converter.Convert(ref condition, false))
 					line = TextSearch.ReplaceAt(line, index + 1, close - index - 1, condition);
 			}

@@ -388,7 +388,7 @@ internal sealed partial class VBToCSharpConverter
 			{
 				string nextOperand = CodeParser.GetOperandAfter(line, operatorIndex + 1, OperandOptions.None).Trim();
 				int nextOperandIndex = TextEditor.IndexOfText(line, nextOperand, operatorIndex + 1);
-				bool nextIsNumeric = nextOperand.Length > 0 && NumericTypes.IsNumericExpression(nextOperand);
+				bool nextIsNumeric = nextOperand.Length > 0 && _g2770._g2828(_g2770.Copyright_LorriVik_g2841(nextOperand));
 				if (nextIsNumeric && StringHelper.NextChar(line, operatorIndex + 1) == '=')
 				{
 					if (StringHelper.IsCharLiteral(nextOperand))
@@ -422,7 +422,7 @@ internal sealed partial class VBToCSharpConverter
 							line = TextEditor.ReplaceChar(line, operatorIndex, '&');
 							continue;
 						}
-						previousIsNumeric = previousOperand.Length > 0 && NumericTypes.IsNumericExpression(previousOperand);
+						previousIsNumeric = previousOperand.Length > 0 && _g2770._g2828(_g2770.Copyright_LorriVik_g2841(previousOperand));
 					}
 					else
 					{

@@ -408,7 +408,7 @@ internal static partial class _g2770
 		{
 			return true;
 		}
-		if (_g825._g832(target, ')'))
+		if (_g825._g832(target, ')') || _g825._g832(target, ']'))
 		{
 			// an array element or a function result
 			int open = _g315._g328(target, target.Length - 1);

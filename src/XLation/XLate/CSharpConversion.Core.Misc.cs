@@ -207,7 +207,7 @@ namespace SharpenedConverter
                                         expressionInParentheses.SplitEx(',', false).Length == 1 &&
                                         convertedType != "System.Array" &&
                                         convertedType != "Array" &&
-                                        HelperFunctions.ExtractTypeAndName(expressionInParentheses, out string qualifier, out string _, out string argument, false, false))
+                                        _g2770._g143(expressionInParentheses, out string qualifier, out string _, out string argument, false, false))
                                     {
                                         if (qualifier == "System.Array" || qualifier == "Array")
                                         {
@@ -520,7 +520,7 @@ namespace SharpenedConverter
                                 string result = statement.ExpressionBeforeTokens(assignmentIndex, UnaryOperand.None);
                                 if (result.Length > 0)
                                 {
-                                    BuiltInTypes dataType = HelperFunctions.GetBuiltInType(result);
+                                    BuiltInTypes dataType = _g2770.Copyright_LorriVik_g2841(result);
                                     if (dataType == BuiltInTypes.Double || dataType == BuiltInTypes.Float)
                                     {
                                         bool isRealNumber = false;
@@ -536,7 +536,7 @@ namespace SharpenedConverter
 
                                         if (isRealNumber)
                                         {
-                                            string tmpInsert = "new " + dataType.ToStringType() + "[] ";
+                                            string tmpInsert = "new " + _g2770._g2837(dataType) + "[] ";
                                             statement = statement.Insert(curlyBraceIndex, tmpInsert);
                                             curlyBraceIndex += tmpInsert.Length;
                                             continue;
@@ -840,9 +840,9 @@ namespace SharpenedConverter
                 {
                     int assignmentIndex = statement.LastIndexOf('=', tokenIndex);
                     if (isDeclaration)
-                        type = HelperFunctions.GetBuiltInType(ExpressionParser.PreviousToken(statement, assignmentIndex - 1));
+                        type = _g2770.Copyright_LorriVik_g2841(ExpressionParser.PreviousToken(statement, assignmentIndex - 1));
                     else
-                        type = HelperFunctions.GetBuiltInType(statement.Substring(0, assignmentIndex).Trim());
+                        type = _g2770.Copyright_LorriVik_g2841(statement.Substring(0, assignmentIndex).Trim());
 
                     if (HelperFunctions.SkipsFloatingPointConversion(type)) { continue; }
                 }

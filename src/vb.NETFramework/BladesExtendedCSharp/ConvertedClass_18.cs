@@ -22,7 +22,7 @@ private static void ConvertHex(ref string code) {
 			string argument = Parentheses.GetContents(code, openParen, closeParen);
 
 			// convert the first argument to long if it is not already an integer type
-			if (!ExpressionTypes.IsIntegerType(ExpressionTypes.GetExpressionType(argument, false))) {
+			if (!_g2770._g2824(_g2770.Copyright_LorriVik_g2436(argument, false))) {
 				argument = "System.Convert.ToInt64(" + argument + ")";
 			}
 			string newArguments = argument + ", 16";
@@ -90,12 +90,12 @@ private static void ConvertInt(ref string code) {
 				string outerConversion = "";
 				string innerConversion = "";
 				string typeName, leftPart, rightPart;
-				if (!ExpressionTypes.TryGetExpressionType(argument, out typeName, out leftPart, out rightPart, false, false)) {
+				if (!_g2770._g143(argument, out typeName, out leftPart, out rightPart, false, false)) {
 					innerConversion = "System.Convert.ToDouble";
 					outerConversion = "System.Convert.ToInt32";
 				}
 				else {
-					BasicType argumentType = ExpressionTypes.FromTypeName(typeName);
+					BasicType argumentType = _g2770._g2833(typeName);
 					BasicType innerType, outerType;
 					switch (argumentType) {
 						case BasicType.Double:
@@ -145,8 +145,8 @@ private static void ConvertInt(ref string code) {
 					}
 
 					if (innerType != BasicType.None) {
-						if (innerType == BasicType.Double && ExpressionTypes.IsIntegerType(argumentType)) {
-							innerConversion = "(" + ExpressionTypes.GetTypeKeyword(innerType) + ")";
+						if (innerType == BasicType.Double && _g2770._g2824(argumentType)) {
+							innerConversion = "(" + _g2770._g2837(innerType) + ")";
 						}
 						else {
 							innerConversion = ConvertMethods.GetConvertMethodName(innerType);
@@ -543,7 +543,7 @@ private static bool ConvertFormatCurrency(ref string code) {
 				if (argumentList.Length == 1) {
 					string value = argumentList[0].Trim();
 
-					if (!ExpressionTypes.IsStringExpression(value)) {
+					if (!_g2770._g2815(value)) {
 						code = TextEdit.ReplaceRange(code, position, 1 + closeParen - position, "string.Format(\"{0:C}\", " + value + ")");
 
 						converted = true;
@@ -587,7 +587,7 @@ private static bool ConvertFormatNumber(ref string code) {
 				if (argumentList.Length <= 2) {
 					string value = argumentList[0].Trim();
 
-					if (!ExpressionTypes.IsStringExpression(value)) {
+					if (!_g2770._g2815(value)) {
 						// build the .NET format string.
 
 						string formatString;
@@ -953,7 +953,7 @@ private static void ConvertEnviron(ref string code) {
 			}
 
 			string[] argumentList = StringSearch.SplitTopLevel(arguments, ',', false);
-			if (argumentList.Length == 1 && ExpressionTypes.IsStringExpression(arguments)) {
+			if (argumentList.Length == 1 && _g2770._g2815(arguments)) {
 				code = TextEdit.ReplaceRange(code, position, "Microsoft.VisualBasic.Interaction.Environ".Length, "System.Environment.GetEnvironmentVariable");
 			}
 		}

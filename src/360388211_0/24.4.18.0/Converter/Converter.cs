@@ -284,7 +284,7 @@ internal sealed partial class ProjectConverter
             }
         }
 
-        foreach (string methodName in MemberModifier.MethodNamesWithArguments)
+        foreach (string methodName in _g2770._g2809)
         {
             int memberIndex = -1;
             while ((memberIndex = 1 + StringHelper.IndexOfIgnoreCase(line, "." + methodName, memberIndex + 1, false)) > 0)
@@ -325,7 +325,7 @@ internal sealed partial class ProjectConverter
             }
         }
 
-        foreach (string methodName in MemberModifier.MethodNamesWithoutArguments)
+        foreach (string methodName in _g2770._g2808)
         {
             int segmentStart = -1;
             int memberIndex = -1;
@@ -643,13 +643,13 @@ internal sealed partial class ProjectConverter
                 {
                     string leftOperand = OperandFinder.LeftOperand(line, andIndex, OperatorPrecedence.BitwiseAndLogicalOrHigher).Trim();
                     string rightOperand, leftTypeName, leftTypeNamespace, leftTypeSuffix;
-                    if (leftOperand.Length > 0 && MemberModifier.TryGetType(leftOperand, out leftTypeName, out leftTypeNamespace, out leftTypeSuffix, false, false) && MemberModifier.IsBooleanType(leftTypeName, leftTypeNamespace))
+                    if (leftOperand.Length > 0 && _g2770._g143(leftOperand, out leftTypeName, out leftTypeNamespace, out leftTypeSuffix, false, false) && _g2770.IsBooleanTargetType(leftTypeName, leftTypeNamespace))
                     {
                         isLogical = true;
                     }
                     rightOperand = OperandFinder.RightOperand(line, andIndex + "And".Length, OperatorPrecedence.BitwiseAndLogicalOrHigher);
                     string rightTypeName, rightTypeNamespace, rightTypeSuffix;
-                    if (rightOperand.Length > 0 && MemberModifier.TryGetType(rightOperand.Trim(), out rightTypeName, out rightTypeNamespace, out rightTypeSuffix, false, false) && MemberModifier.IsBooleanType(rightTypeName, rightTypeNamespace))
+                    if (rightOperand.Length > 0 && _g2770._g143(rightOperand.Trim(), out rightTypeName, out rightTypeNamespace, out rightTypeSuffix, false, false) && _g2770.IsBooleanTargetType(rightTypeName, rightTypeNamespace))
                     {
                         isLogical = !CustomOperatorRegistry.Instance.HasOperator(rightOperand) && !FunctionRegistry.Instance.IsFunctionCall(rightOperand);
                     }
@@ -686,12 +686,12 @@ internal sealed partial class ProjectConverter
                 if (checkOperandTypes)
                 {
                     string leftTypeName, leftTypeNamespace, leftTypeSuffix;
-                    if (leftOperand.Length > 0 && MemberModifier.TryGetType(leftOperand, out leftTypeName, out leftTypeNamespace, out leftTypeSuffix, false, false) && MemberModifier.IsBooleanType(leftTypeName, leftTypeNamespace))
+                    if (leftOperand.Length > 0 && _g2770._g143(leftOperand, out leftTypeName, out leftTypeNamespace, out leftTypeSuffix, false, false) && _g2770.IsBooleanTargetType(leftTypeName, leftTypeNamespace))
                     {
                         isLogical = true;
                     }
                     string rightTypeName, rightTypeNamespace, rightTypeSuffix;
-                    if (rightOperand.Length > 0 && MemberModifier.TryGetType(rightOperand.Trim(), out rightTypeName, out rightTypeNamespace, out rightTypeSuffix, false, false) && MemberModifier.IsBooleanType(rightTypeName, rightTypeNamespace))
+                    if (rightOperand.Length > 0 && _g2770._g143(rightOperand.Trim(), out rightTypeName, out rightTypeNamespace, out rightTypeSuffix, false, false) && _g2770.IsBooleanTargetType(rightTypeName, rightTypeNamespace))
                     {
                         isLogical = !CustomOperatorRegistry.Instance.HasOperator(rightOperand) && !FunctionRegistry.Instance.IsFunctionCall(rightOperand);
                     }
@@ -755,9 +755,9 @@ internal sealed partial class ProjectConverter
                     else
                     {
                         string typeName, typeNamespace, typeSuffix;
-                        if (MemberModifier.TryGetType(operand, out typeName, out typeNamespace, out typeSuffix, false, false))
+                        if (_g2770._g143(operand, out typeName, out typeNamespace, out typeSuffix, false, false))
                         {
-                            if (MemberModifier.IsIntegralType(typeName, typeNamespace) || StatementChecker.IsEnumType(typeName, typeNamespace) || typeName == "BigInteger" || TextUtility.EndsWithText(typeName, ".BigInteger"))
+                            if (_g2770.IsKnownTargetType(typeName, typeNamespace) || StatementChecker.IsEnumType(typeName, typeNamespace) || typeName == "BigInteger" || TextUtility.EndsWithText(typeName, ".BigInteger"))
                             {
                                 isBitwise = true;
                             }
@@ -864,9 +864,9 @@ internal sealed partial class ProjectConverter
 
                 if (operand.Length > 0)
                 {
-                    string typeContext = MemberModifier.FindTypeOfExpression(operand, false);
+                    string typeContext = _g2770.Copyright_LorriVik_g2436(operand, false);
 
-                    if (typeContext.Length > 0 && MemberModifier.DetermineVBVariableType(typeContext) == VBNumericType.String)
+                    if (typeContext.Length > 0 && _g2770._g2833(typeContext) == VBNumericType.String)
                     {
                         if (line[to - 1] != ' ')
                         {
@@ -898,9 +898,9 @@ internal sealed partial class ProjectConverter
 
                 if (operand.Length > 0)
                 {
-                    string typeContext = MemberModifier.FindTypeOfExpression(operand, false);
+                    string typeContext = _g2770.Copyright_LorriVik_g2436(operand, false);
 
-                    if (typeContext.Length > 0 && MemberModifier.DetermineVBVariableType(typeContext) == VBNumericType.String)
+                    if (typeContext.Length > 0 && _g2770._g2833(typeContext) == VBNumericType.String)
                     {
                         if (line[start - 1] != ' ')
                         {

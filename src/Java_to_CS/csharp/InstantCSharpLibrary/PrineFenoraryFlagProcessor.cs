@@ -258,7 +258,7 @@ internal sealed partial class PrineFenoraryFlagProcessor
 				string firstHandledEvent = JavaTokenParser.SplitOutsidePairs(handlesClause, ',', false)[0];
 				string eventName = _g2077._g2083(firstHandledEvent, -1);
 				string sourceTypeName, sourceQualifier, sourceMember;
-				if (ExpressionAnalyzer.TryGetExpressionType(firstHandledEvent.Substring(0, firstHandledEvent.Length - eventName.Length).TrimEnd('.'), out sourceTypeName, out sourceQualifier, out sourceMember, false, false))
+				if (_g2770._g143(firstHandledEvent.Substring(0, firstHandledEvent.Length - eventName.Length).TrimEnd('.'), out sourceTypeName, out sourceQualifier, out sourceMember, false, false))
 				{
 					bool found;
 					IReadOnlyList<DelegateParameter> parameters = TypeInfoProvider.GetDelegateParameters(TypeInfoProvider.FindEvent(sourceTypeName, 0, eventName, containingTypeName, out found), 0);

@@ -635,7 +635,7 @@ internal static class DefaultInstances
 					return;
 				}
 
-				if (className == SourceFile.Current.GetTypeName() && TypeNames.Matches(SourceFile.Current.GetTypeName(), qualifiedName))
+				if (className == SourceFile.Current.GetTypeName() && _g2770._g2873(SourceFile.Current.GetTypeName(), qualifiedName))
 				{
 					if (SymbolTracker.Current.NestingLevel > 0 && !SymbolTracker.Current.AllowNestedDeclarations)
 					{
@@ -674,7 +674,7 @@ internal static class DefaultInstances
 			}
 
 			int equalsIndex = line.IndexOf('=');
-			if (equalsIndex > -1 && !CodeText.IsAt(line, equalsIndex, "= new", false, true) && CodeText.EndsWithAt(line, line.Length - 1, className, false, false) && TypeNames.Matches(IdentifierText.GetQualifiedNameEndingAt(line, -1), qualifiedName))
+			if (equalsIndex > -1 && !CodeText.IsAt(line, equalsIndex, "= new", false, true) && CodeText.EndsWithAt(line, line.Length - 1, className, false, false) && _g2770._g2873(IdentifierText.GetQualifiedNameEndingAt(line, -1), qualifiedName))
 			{
 				line = line + "." + PropertyName;
 				if (declare)
@@ -759,7 +759,7 @@ internal static class DefaultInstances
 				if (qualify)
 				{
 					string fullName = IdentifierText.GetQualifiedNameEndingAt(line, afterName - 1);
-					if (TypeNames.Matches(fullName, qualifiedName) && SymbolTracker.Current.GetVariableType(fullName).Length == 0)
+					if (_g2770._g2873(fullName, qualifiedName) && SymbolTracker.Current.GetVariableType(fullName).Length == 0)
 					{
 						line = line.Insert(afterName, "." + PropertyName);
 

@@ -173,7 +173,7 @@ internal sealed class MethodParameter
 	{
 		if (typeQualifier.Length == 0)
 		{
-			if (defaultValue == "\"\"" && TypeClassifier.Classify(typeName) == TypeCategory.Object)
+			if (defaultValue == "\"\"" && _g2770._g2833(typeName) == TypeCategory.Object)
 			{
 				defaultValue = "null";
 				return;

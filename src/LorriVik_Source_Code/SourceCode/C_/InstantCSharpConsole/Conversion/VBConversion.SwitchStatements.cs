@@ -6,15 +6,15 @@ internal static class VBConversion_SwitchStatements
 	{
 		string C_Language_Type, opening_paren, C_Language_rest;
 
-		if (Tokenizer.TryGet_Name_With_Opening_Paren_And_Rest(line, out C_Language_Type, out opening_paren, out C_Language_rest, false, false))
+		if (_g2770._g143(line, out C_Language_Type, out opening_paren, out C_Language_rest, false, false))
 		{
 			string def_check;
-			if (opening_paren.Length > 0  &&  Tokenizer.Is_Array_Initializer(C_Language_Type))
+			if (opening_paren.Length > 0  &&  _g2770.IsNullableQualifier(C_Language_Type))
 				def_check = _g315._g320(opening_paren, 0);
 			else
 				def_check = C_Language_Type;
 
-			VB_Keyword def_check_kw = Tokenizer.VB_Keyword(def_check);
+			VB_Keyword def_check_kw = _g2770._g2833(def_check);
 			if (def_check_kw == VB_Keyword.Double || def_check_kw == VB_Keyword.Decimal || def_check_kw == VB_Keyword.Date)
 				return true;
 		}
@@ -46,7 +46,7 @@ internal static class VBConversion_SwitchStatements
 
 		bool all_cases_are_integers = true;
 
-		VB_Keyword select_expression_kw = Tokenizer.VB_Keyword_With_Surrounding_Type_Identifier_Or_Parens(select_expression_no_parens);
+		VB_Keyword select_expression_kw = _g2770.Copyright_LorriVik_g2841(select_expression_no_parens);
 
 		bool is_string_or_Object = select_expression_kw == VB_Keyword.String || select_expression_kw == VB_Keyword.Object;
 
@@ -114,7 +114,7 @@ internal static class VBConversion_SwitchStatements
 									if (Identifiers.Is_Qualified_Name(case_condition))
 									{
 										string name, opening_paren, rest;
-										if (!Tokenizer.TryGet_Name_With_Opening_Paren_And_Rest(case_condition, out name, out opening_paren, out rest, false, false))
+										if (!_g2770._g143(case_condition, out name, out opening_paren, out rest, false, false))
 											continue;
 									}
 
@@ -198,11 +198,11 @@ internal static class VBConversion_SwitchStatements
 				line = Strings.Get_Indentation(line) + "switch (" + select_expression + ")";
 
 			string name, opening_paren, rest;
-			if (Tokenizer.TryGet_Name_With_Opening_Paren_And_Rest(select_expression, out name, out opening_paren, out rest, false, false))
+			if (_g2770._g143(select_expression, out name, out opening_paren, out rest, false, false))
 			{
-				if (Tokenizer.Is_Type_Conversion(name, opening_paren))
+				if (_g2770.IsKnownTargetType(name, opening_paren))
 					cast_type = name + opening_paren;
-				else if (opening_paren.Length > 0 && Tokenizer.Is_Array_Initializer(name))
+				else if (opening_paren.Length > 0 && _g2770.IsNullableQualifier(name))
 				{
 					string inner = _g315._g320(opening_paren, 0);
 					if (Enums.Is_Enum_Type(inner))
