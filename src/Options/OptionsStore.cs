@@ -25,6 +25,9 @@ public static class OptionsStore
 
 	public static void SetBool(string key, bool value) => values[key] = value.ToString();
 
+	public static string GetString(string key, string defaultValue) =>
+		values.TryGetValue(key, out var value) ? value : defaultValue;
+
 	public static int GetInt(string key, int defaultValue) =>
 		values.TryGetValue(key, out var value) && int.TryParse(value, out var result) ? result : defaultValue;
 
