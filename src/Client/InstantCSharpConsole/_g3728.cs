@@ -239,7 +239,7 @@ internal sealed class _g3728
 			{
 				return "null";
 			}
-			else if (returnTypeInfo._g3937 != Copyright_LorriVik_g3917.Copyright_LorriVik_g3918)
+			else if (returnTypeInfo._g3937 != _g352.None)
 			{
 				return _g1012._g1017(returnTypeInfo._g3937);
 			}
@@ -1326,7 +1326,7 @@ internal sealed class _g3728
 		{
 			int length = 1 + before2 - openParen;
 			vbParameters = declaration.Substring(openParen, length);
-			declParameters = _g3070.Copyright_LorriVik_g3071(vbParameters, out bool hasSpecialParameter, out bool hasReferenceParameter, convertTypes, false, false, lines, lineIndex);
+			declParameters = ParameterConversion.ConvertParameterList(vbParameters, out bool hasSpecialParameter, out bool hasReferenceParameter, convertTypes, false, false, lines, lineIndex);
 			_g3770 = hasSpecialParameter;
 			_g3767 = hasReferenceParameter;
 			if (isExtension)
@@ -1466,7 +1466,7 @@ internal sealed class _g3728
 				if (isTuple)
 				{
 					bool firstFlag, secondFlag;
-					string tupleElements = _g3070.Copyright_LorriVik_g3071(_g315._g320(returnType, 0, returnType.Length - 1), out firstFlag, out secondFlag, false, false, true, lines, lineIndex);
+					string tupleElements = ParameterConversion.ConvertParameterList(_g315._g320(returnType, 0, returnType.Length - 1), out firstFlag, out secondFlag, false, false, true, lines, lineIndex);
 					_g3760 = "(" + tupleElements + ")";
 				}
 				else
