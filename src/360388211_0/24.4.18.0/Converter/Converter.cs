@@ -748,7 +748,7 @@ internal sealed partial class ProjectConverter
                     {
                         isBitwise = true;
                     }
-                    else if (StatementChecker.IsIntegralExpression(operand))
+                    else if (_g2770._g2818(operand))
                     {
                         isBitwise = true;
                     }
