@@ -42,7 +42,7 @@ internal static partial class _g2770
 	private static readonly string[] TypeCharacterTypes = { "String", "Integer", "Long", "Single", "Double", "Decimal" };
 
 	private static readonly string[] ComparisonOperators = { "=", "<>", "<", ">", "<=", ">=", "==", "!=", "Is", "IsNot", "Like", "is", "AndAlso", "OrElse", "&&", "||" };
-	private static readonly string[] SymbolOperators = { "<>", "<=", ">=", "==", "!=", "&&", "||", "??", "=", "<", ">", "+", "-", "&", "*", "/", "\\", "^", "%", "|" };
+	private static readonly string[] SymbolOperators = { "<<", ">>", "<>", "<=", ">=", "==", "!=", "&&", "||", "??", "=", "<", ">", "+", "-", "&", "*", "/", "\\", "^", "%", "|" };
 
 	// methods called without arguments whose result is indexed: "x.ToCharArray()(0)" becomes "x.ToCharArray()[0]"
 	public static readonly IReadOnlyList<string> _g2808 = new List<string> { "ToCharArray", "ToArray", "GetCommandLineArgs", "GetLogicalDrives", "GetFiles", "GetDirectories", "GetFields", "GetProperties", "GetMethods", "GetParameters", "GetGenericArguments", "GetInterfaces", "GetTypes", "GetInvalidPathChars", "GetInvalidFileNameChars" };
@@ -112,6 +112,12 @@ internal static partial class _g2770
 	public static bool _g2829(_g352 type)
 	{
 		return type == _g352.Byte || type == _g352.UnsignedShort || type == _g352.UnsignedInt || type == _g352.UnsignedLong;
+	}
+
+	// a division assigned to this type keeps its own arithmetic: integral and Decimal targets get no floating point operand
+	public static bool SkipsFloatingPointConversion(_g352 type)
+	{
+		return _g2824(type) || type == _g352.Decimal;
 	}
 
 	// a built-in type keyword: VB (any case) or C#
@@ -435,26 +441,29 @@ internal static partial class _g2770
 		return false;
 	}
 
-	// a binary operator at the top level: the type of the result; false if there is none
+	// a binary operator at the top level: the type of the result ("" if the operand types do not tell); false if there is none
 	private static bool InferBinary(string expr, out string typeName)
 	{
 		typeName = "";
-		string left = _g2490._g2550(expr, -1, _g2488.UnaryOps);
-		if (left.Length == 0 || left.Length >= expr.Length)
+		string left = _g2490._g2550(expr, -1, _g2488.None);
+		if (left.Length == 0)
 		{
 			return false;
 		}
-		// split at the loosest operator: the first operand at one level tighter
-		_g2488 loosest = _g2488.UnaryOps;
-		for (_g2488 level = _g2488.None; level > _g2488.UnaryOps; level--)
+		if (left.Length == expr.Length)
 		{
-			if (_g2490._g2550(expr, -1, level - 1).Length < _g2490._g2550(expr, -1, level).Length)
+			// split at the loosest operator: the first operand at one level tighter stops before it
+			_g2488 level = _g2488.None;
+			while (level > _g2488.UnaryOps && _g2490._g2550(expr, -1, level - 1).Length == expr.Length)
 			{
-				loosest = level;
-				break;
+				level--;
 			}
+			if (level == _g2488.UnaryOps)
+			{
+				return false;
+			}
+			left = _g2490._g2550(expr, -1, level - 1);
 		}
-		left = _g2490._g2550(expr, -1, loosest - 1);
 		int p = left.Length;
 		while (p < expr.Length && expr[p] == ' ')
 		{
@@ -472,7 +481,8 @@ internal static partial class _g2770
 				}
 			}
 		}
-		if (op.Length == 0)
+		// an operand followed by anything but an operator ("With {...}", ":=") is no binary expression
+		if (op.Length == 0 || _g2490._g2550(expr, -1, _g2488.None).Length < expr.Length && op != "=")
 		{
 			return false;
 		}
@@ -515,7 +525,11 @@ internal static partial class _g2770
 				result = leftType == _g352.Decimal || rightType == _g352.Decimal ? _g352.Decimal : Wider(leftType, rightType) == _g352.Float ? _g352.Float : _g352.Double;
 				break;
 			case "\\":
-				result = _g2824(leftType) && _g2824(rightType) ? Wider(leftType, rightType) : _g352.Long;
+				result = _g2824(leftType) && _g2824(rightType) ? Wider(leftType, rightType) : leftType != _g352.None && rightType != _g352.None ? _g352.Long : _g352.None;
+				break;
+			case "<<":
+			case ">>":
+				result = _g2824(leftType) ? leftType : _g352.None;
 				break;
 			case "^":
 				result = _g352.Double;
@@ -626,6 +640,17 @@ internal static partial class _g2770
 			if (string.Equals(function, "If", StringComparison.OrdinalIgnoreCase) && arguments.Length > 1)
 			{
 				return InferType(arguments[arguments.Length - 2], out typeName, out typeArguments, out arraySuffix) || InferType(arguments[arguments.Length - 1], out typeName, out typeArguments, out arraySuffix);
+			}
+		}
+		if (expr[0] == '(' && open == 0)
+		{
+			// a C# cast to a built-in type: "(int)x"
+			int close = _g315._g323(expr, 0);
+			_g352 castType = close > 0 ? _g2833(expr.Substring(1, close - 1)) : _g352.None;
+			if (castType != _g352.None && close < expr.Length - 1)
+			{
+				typeName = VbName(castType);
+				return true;
 			}
 		}
 		int dot = _g3115._g3168(expr, ".", -1, true);

@@ -844,7 +844,7 @@ namespace SharpenedConverter
                     else
                         type = _g2770.Copyright_LorriVik_g2841(statement.Substring(0, assignmentIndex).Trim());
 
-                    if (HelperFunctions.SkipsFloatingPointConversion(type)) { continue; }
+                    if (_g2770.SkipsFloatingPointConversion(type)) { continue; }
                 }
 
                 if (Conversions.IsNumericLiteral(rightExpression) && !Conversions.HasTypeCharacter(rightExpression))
