@@ -41,13 +41,13 @@ internal static partial class _g2770
 	private const string TypeCharacters = "$%&!#@";
 	private static readonly string[] TypeCharacterTypes = { "String", "Integer", "Long", "Single", "Double", "Decimal" };
 
-	private static readonly string[] ComparisonOperators = { "=", "<>", "<", ">", "<=", ">=", "==", "!=", "Is", "IsNot", "Like", "is", "AndAlso", "OrElse", "&&", "||" };
+	private static readonly string[] BooleanOperators = { "=", "<>", "<", ">", "<=", ">=", "==", "!=", "Is", "IsNot", "Like", "is", "AndAlso", "OrElse", "&&", "||" };
 	private static readonly string[] SymbolOperators = { "<<", ">>", "<>", "<=", ">=", "==", "!=", "&&", "||", "??", "=", "<", ">", "+", "-", "&", "*", "/", "\\", "^", "%", "|" };
 
 	// methods called without arguments whose result is indexed: "x.ToCharArray()(0)" becomes "x.ToCharArray()[0]"
 	public static readonly IReadOnlyList<string> _g2808 = new List<string> { "ToCharArray", "ToArray", "GetCommandLineArgs", "GetLogicalDrives", "GetFiles", "GetDirectories", "GetFields", "GetProperties", "GetMethods", "GetParameters", "GetGenericArguments", "GetInterfaces", "GetTypes", "GetInvalidPathChars", "GetInvalidFileNameChars" };
 
-	// methods called with arguments whose result is indexed: "s.Split(","c)(0)" becomes "s.Split(',')[0]"
+	// methods called with arguments whose result is indexed: "s.Split(","c)(0)" becomes "s.Split(","c)[0]"
 	public static readonly IReadOnlyList<string> _g2809 = new List<string> { "Split", "GetFiles", "GetDirectories", "GetFileSystemEntries", "ReadAllLines", "ReadAllBytes", "GetBytes", "GetChars", "GetValues", "GetNames", "GetCustomAttributes", "GetProcessesByName", "ToCharArray", "Substring" };
 
 	// the expression is a Char
@@ -487,7 +487,7 @@ internal static partial class _g2770
 			return false;
 		}
 		string right = expr.Substring(p + op.Length).Trim();
-		if (Array.IndexOf(ComparisonOperators, op) > -1)
+		if (Array.IndexOf(BooleanOperators, op) > -1)
 		{
 			typeName = "Boolean";
 			return true;
