@@ -82,7 +82,7 @@ internal static partial class _g3470
 
                     string date = args[1].Trim();
 
-                    if (isStringFormat && (HelperFunctionsTypes.GetDataType(date) != DataType.Date))
+                    if (isStringFormat && (_g2770.Copyright_LorriVik_g2841(date) != DataType.Date))
                         code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, "System.Convert.ToDateTime(" + date + ")." + keyword);
                     else
                         code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, date + "." + keyword);
@@ -168,7 +168,7 @@ internal static partial class _g3470
 
                     string date = args[2].Trim();
 
-                    if (isStringFormat && (HelperFunctionsTypes.GetDataType(date) != DataType.Date))
+                    if (isStringFormat && (_g2770.Copyright_LorriVik_g2841(date) != DataType.Date))
                         code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, "System.Convert.ToDateTime(" + date + ")." + method + "(" + units + ")");
                     else
                         code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, date + "." + method + "(" + units + ")");
@@ -318,7 +318,7 @@ internal static partial class _g3470
                 if (arg.Length != 0)
                 {
                     bool notLiteral = !_g3115._g3148(arg);
-                    var argDataType = HelperFunctionsTypes.GetDataType(arg);
+                    var argDataType = _g2770.Copyright_LorriVik_g2841(arg);
 
                     if (argDataType == DataType.Char)
                         code = code.Remove(currentPosition, "Microsoft.VisualBasic.Strings.UCase".Length).Insert(currentPosition, "Char.ToUpper");
@@ -370,7 +370,7 @@ internal static partial class _g3470
                 if (arg.Length != 0)
                 {
                     bool notLiteral = !_g3115._g3148(arg);
-                    var argDataType = HelperFunctionsTypes.GetDataType(arg);
+                    var argDataType = _g2770.Copyright_LorriVik_g2841(arg);
 
                     if (argDataType == DataType.Char)
                         code = code.Remove(currentPosition, "Microsoft.VisualBasic.Strings.LCase".Length).Insert(currentPosition, "Char.ToLower");
@@ -477,7 +477,7 @@ internal static partial class _g3470
                         isSingleCharLiteral = true;
                     }
                     else
-                        argDataType = HelperFunctionsTypes.GetDataType(arg);
+                        argDataType = _g2770.Copyright_LorriVik_g2841(arg);
 
                     if (argDataType == DataType.String || argDataType == DataType.Unknown)
                     {
@@ -564,12 +564,12 @@ internal static partial class _g3470
                     {
                         if (!HelperFunctionsStrings.IsString(arg))
                         {
-                            string variableType = HelperFunctionsTypes.GetVariableType(arg, false);
+                            string variableType = _g2770.Copyright_LorriVik_g2436(arg, false);
                             if (variableType.Length > 0)
                             {
-                                DataType variableDataType = HelperFunctionsTypes.GetDataTypeOfDataTypeString(variableType);
+                                DataType variableDataType = _g2770._g2833(variableType);
 
-                                if ((HelperFunctionsTypes.IsPrimitiveDataType(variableDataType) && variableDataType != DataType.Decimal) || variableDataType == DataType.Char)
+                                if ((_g2770._g2828(variableDataType) && variableDataType != DataType.Decimal) || variableDataType == DataType.Char)
                                 {
                                     code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, "sizeof(" + variableType + ")");
                                     changed = true;

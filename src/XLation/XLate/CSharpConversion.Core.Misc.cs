@@ -205,7 +205,7 @@ using SharpenedCommon;
                                         expressionInParentheses.SplitEx(',', false).Length == 1 &&
                                         convertedType != "System.Array" &&
                                         convertedType != "Array" &&
-                                        HelperFunctions.ExtractTypeAndName(expressionInParentheses, out string qualifier, out string _, out string argument, false, false))
+                                        _g2770._g143(expressionInParentheses, out string qualifier, out string _, out string argument, false, false))
                                     {
                                         if (qualifier == "System.Array" || qualifier == "Array")
                                         {
@@ -518,7 +518,7 @@ using SharpenedCommon;
                                 string result = statement.ExpressionBeforeTokens(assignmentIndex, UnaryOperand.None);
                                 if (result.Length > 0)
                                 {
-                                    BuiltInTypes dataType = HelperFunctions.GetBuiltInType(result);
+                                    BuiltInTypes dataType = _g2770.Copyright_LorriVik_g2841(result);
                                     if (dataType == BuiltInTypes.Double || dataType == BuiltInTypes.Float)
                                     {
                                         bool isRealNumber = false;
@@ -534,7 +534,7 @@ using SharpenedCommon;
 
                                         if (isRealNumber)
                                         {
-                                            string tmpInsert = "new " + dataType.ToStringType() + "[] ";
+                                            string tmpInsert = "new " + _g2770._g2837(dataType) + "[] ";
                                             statement = statement.Insert(curlyBraceIndex, tmpInsert);
                                             curlyBraceIndex += tmpInsert.Length;
                                             continue;
@@ -838,11 +838,11 @@ using SharpenedCommon;
                 {
                     int assignmentIndex = statement.LastIndexOf('=', tokenIndex);
                     if (isDeclaration)
-                        type = HelperFunctions.GetBuiltInType(ExpressionParser.PreviousToken(statement, assignmentIndex - 1));
+                        type = _g2770.Copyright_LorriVik_g2841(ExpressionParser.PreviousToken(statement, assignmentIndex - 1));
                     else
-                        type = HelperFunctions.GetBuiltInType(statement.Substring(0, assignmentIndex).Trim());
+                        type = _g2770.Copyright_LorriVik_g2841(statement.Substring(0, assignmentIndex).Trim());
 
-                    if (HelperFunctions.SkipsFloatingPointConversion(type)) { continue; }
+                    if (_g2770.SkipsFloatingPointConversion(type)) { continue; }
                 }
 
                 if (Conversions.IsNumericLiteral(rightExpression) && !Conversions.HasTypeCharacter(rightExpression))
