@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+
+/*
+Type argument lists as text, in VB form "(Of A, B)" or C# form "<A, B>": the arguments, their count,
+and the conversion of every list in a type name from one form to the other.
+*/
+internal static class _g2059
+{
+	// the argument at index of a type argument list ("" when there is none)
+	public static string _g2065(string typeArguments, int index)
+	{
+		IReadOnlyList<string> arguments = Arguments(typeArguments);
+		return index < arguments.Count ? arguments[index] : "";
+	}
+
+	// the number of arguments of a type argument list (or of ranks of an array suffix: "(,)" has 2)
+	public static int _g2068(string typeArguments)
+	{
+		return Arguments(typeArguments).Count;
+	}
+
+	// every C# type argument list in the text made a VB one: "Dictionary<string, List<int>>" -> "Dictionary(Of string, List(Of int))"
+	public static string _g2072(string text)
+	{
+		int open = -1;
+		while ((open = text.IndexOf('<', open + 1)) > -1)
+		{
+			int close = _g315._g345(text, open);
+			if (close > -1)
+			{
+				text = text.Substring(0, open) + "(Of " + text.Substring(open + 1, close - open - 1).Trim() + ")" + text.Substring(close + 1);
+			}
+		}
+		return text;
+	}
+
+	// every VB type argument list in the text made a C# one: "Dictionary(Of String, List(Of Integer))" -> "Dictionary<String, List<Integer>>"
+	public static string _g2073(string text)
+	{
+		int open = -1;
+		while ((open = _g3115._g3164(text, "(Of ", open + 1, false)) > -1)
+		{
+			int close = _g315._g323(text, open);
+			if (close > -1)
+			{
+				text = text.Substring(0, open) + "<" + text.Substring(open + 4, close - open - 4).Trim() + ">" + text.Substring(close + 1);
+			}
+		}
+		return text;
+	}
+
+	// the arguments of a type argument list without its brackets: "(Of Integer)" -> "Integer"
+	public static string _g2074(string typeArguments)
+	{
+		string text = typeArguments.Trim();
+		if (text.StartsWith("(Of ", System.StringComparison.OrdinalIgnoreCase) && text.EndsWith(")"))
+		{
+			return text.Substring(4, text.Length - 5).Trim();
+		}
+		if ((text.StartsWith("<") && text.EndsWith(">")) || (text.StartsWith("(") && text.EndsWith(")")) || (text.StartsWith("[") && text.EndsWith("]")))
+		{
+			return text.Substring(1, text.Length - 2).Trim();
+		}
+		return text;
+	}
+
+	// the arguments of a type argument list, split at its top-level commas and trimmed
+	public static IReadOnlyList<string> Arguments(string typeArguments)
+	{
+		string inner = _g2074(typeArguments);
+		List<string> arguments = new List<string>();
+		int depth = 0;
+		int from = 0;
+		for (int i = 0; i < inner.Length; i++)
+		{
+			char c = inner[i];
+			if (c == '(' || c == '<' || c == '[' || c == '{')
+			{
+				depth++;
+			}
+			else if (c == ')' || c == '>' || c == ']' || c == '}')
+			{
+				depth--;
+			}
+			else if (c == ',' && depth == 0)
+			{
+				arguments.Add(inner.Substring(from, i - from).Trim());
+				from = i + 1;
+			}
+		}
+		arguments.Add(inner.Substring(from).Trim());
+		return arguments;
+	}
+}
