@@ -115,11 +115,17 @@ internal static class _g1012
 		{
 			return _g2099.Copyright_LorriVik_g2141;
 		}
+		return _g1017(BasicKind(name, isVBName));
+	}
+
+	// the basic type a type name stands for: by its VB name (isVBName) or C# name, or by its framework name ("System.Int32"); None for others
+	public static BasicDataType BasicKind(string typeName, bool isVBName)
+	{
 		BasicDataType kind;
-		if ((isVBName ? VBNames : CSharpNames).TryGetValue(name, out kind) || FrameworkNames.TryGetValue(name.StartsWith("System.") ? name.Substring(7) : name, out kind))
+		if ((isVBName ? VBNames : CSharpNames).TryGetValue(typeName, out kind) || FrameworkNames.TryGetValue(typeName.StartsWith("System.") ? typeName.Substring(7) : typeName, out kind))
 		{
-			return _g1017(kind);
+			return kind;
 		}
-		return _g2099.Copyright_LorriVik_g2141;
+		return BasicDataType.None;
 	}
 }

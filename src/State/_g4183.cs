@@ -238,6 +238,51 @@ internal sealed class _g4183
 		}
 	}
 
+	// index of a type parameter among those of the enclosing types, outermost first (as Copyright_LorriVik_g2346 counts them), or -1
+	public int TypeParameterIndex(string name)
+	{
+		int index = 0;
+		foreach (TypeLevel level in types)
+		{
+			if (level.Parameters != null)
+			{
+				int found = level.Parameters.IndexOf(name);
+				if (found > -1)
+				{
+					return index + found;
+				}
+				index += level.Parameters.Count;
+			}
+		}
+		return -1;
+	}
+
+	// index of a type parameter in the "(Of ...)" list that follows the name in the member header being read, or -1
+	public int MemberTypeParameterIndex(string name)
+	{
+		int open = member.IndexOf('(');
+		if (open == -1 || !_g3115._g3143(member, open, "(Of ", false, false))
+		{
+			return -1;
+		}
+		int close = _g315._g323(member, open);
+		if (close == -1)
+		{
+			return -1;
+		}
+		IReadOnlyList<string> parameters = _g2059.Arguments(member.Substring(open, close - open + 1));
+		for (int i = 0; i < parameters.Count; i++)
+		{
+			string[] words = parameters[i].Split(' ');
+			string parameter = words.Length > 1 && (words[0] == "In" || words[0] == "Out") ? words[1] : words[0];
+			if (parameter == name)
+			{
+				return i;
+			}
+		}
+		return -1;
+	}
+
 	private string PathOf(int depth)
 	{
 		string path = "";

@@ -1,0 +1,137 @@
+/*
+The declared type of a member, variable or parameter: its name, type arguments and array suffix, where it stands for a type
+parameter, what kind of type it is, and the conversion a reference of that type needs ("arr(i)" -> "arr[i]").
+*/
+global using TypeReference = _g4513;
+global using VBTypeDeclaration = _g4513;
+global using ClassTranslator = _g4513;
+
+using System;
+using System.Collections.Generic;
+
+internal sealed class _g4513
+{
+	private static readonly HashSet<string> DelegateNames = new HashSet<string>(StringComparer.Ordinal)
+	{
+		"Action", "Func", "Predicate", "Comparison", "Converter", "MethodInvoker", "ThreadStart", "ParameterizedThreadStart"
+	};
+
+	private static readonly HashSet<string> StructureNames = new HashSet<string>(StringComparer.Ordinal)
+	{
+		"TimeSpan", "Guid", "DateTimeOffset", "KeyValuePair", "Nullable", "CancellationToken"
+	};
+
+	// the types whose default property is an indexer: a reference "x(i)" of them is "x[i]" in C#
+	private static readonly HashSet<string> IndexedNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+	{
+		"String", "List", "IList", "Dictionary", "IDictionary", "SortedList", "SortedDictionary", "Collection", "ObservableCollection",
+		"ReadOnlyCollection", "IReadOnlyList", "IReadOnlyDictionary", "ArrayList", "Hashtable", "NameValueCollection", "ConcurrentDictionary"
+	};
+
+	public _g4513(string typeName, string typeArguments, string arraySuffix, bool isNullable, _g765 key, bool classify)
+	{
+		_g385 = typeName;
+		_g3060 = typeArguments;
+		_g387 = arraySuffix;
+		IsNullable = isNullable;
+		Key = key;
+		string name = typeName.Substring(typeName.LastIndexOf('.') + 1);
+		BasicDataType kind = _g1012.BasicKind(typeName, true);
+		if (kind == BasicDataType.None)
+		{
+			kind = _g1012.BasicKind(typeName, false);
+		}
+		bool plain = arraySuffix.Length == 0 && !IsArrayType;
+		IsDelegate = classify && plain && (DelegateNames.Contains(name) || name.EndsWith("EventHandler", StringComparison.Ordinal) || name.EndsWith("Callback", StringComparison.Ordinal));
+		IsStructure = classify && plain && (StructureNames.Contains(name) || (kind != BasicDataType.None && kind != BasicDataType.String && kind != BasicDataType.Object));
+		_g4539 = plain && typeArguments.Length == 0 && !isNullable && kind == BasicDataType.Object;
+		isIndexed = !plain || (IndexedNames.Contains(name) && !isNullable);
+	}
+
+	private readonly bool isIndexed;
+
+	// the type name without type arguments and array suffix
+	public string _g385 { get; }
+
+	// the type arguments ("(Of Integer)"), "" when none
+	public string _g3060 { get; }
+
+	// the array suffix ("()", "(,)"), "" when none
+	public string _g387 { get; }
+
+	public bool IsNullable { get; }
+
+	public _g765 Key { get; }
+
+	// the type is an array by its name ("Array", "Integer()")
+	public bool IsArrayType => _g385 == "Array" || _g385 == "System.Array" || _g385.EndsWith("()") || _g385.EndsWith("[]");
+
+	public bool IsArray => _g387.Length > 0 || IsArrayType;
+
+	public bool IsDelegate { get; }
+
+	public bool IsStructure { get; }
+
+	// a type parameter of the enclosing type or of the member stands for the type
+	public bool UsesTypeParameters => Key != null && (Key._g688 > -1 || Key.Copyright_LorriVik_g766 > -1);
+
+	// the type is Object (late bound)
+	public bool _g4539 { get; }
+
+	// the element type of an array ("Integer()" -> "Integer") or of a collection of one type argument ("List(Of String)" -> "String")
+	public bool _g4550(out string typeName, out string typeArguments, out string arraySuffix)
+	{
+		typeName = "";
+		typeArguments = "";
+		arraySuffix = "";
+		if (_g387.Length > 0)
+		{
+			typeName = _g385;
+			typeArguments = _g3060;
+			int close = _g315._g323(_g387, 0);
+			arraySuffix = close > -1 ? _g387.Substring(close + 1) : "";
+			return true;
+		}
+		if (_g3060.Length > 0 && _g2059._g2068(_g3060) == 1)
+		{
+			_g2490._g2528(_g2059._g2065(_g3060, 0), out typeName, out typeArguments, out arraySuffix);
+			return true;
+		}
+		return false;
+	}
+
+	// the conversion a reference of this type needs at [start, end): an argument list after it is an index when the type is an
+	// array or has an indexer as its default property ("arr(i)" -> "arr[i]"); end moves past the index, changed tells a change
+	public static void ApplyConversion(_g4513 type, ref string text, ref int start, ref int end, out bool changed)
+	{
+		changed = false;
+		if (type == null || !type.isIndexed || end >= text.Length || _g3115._g3180(text, end) != '(')
+		{
+			return;
+		}
+		int open = text.IndexOf('(', end);
+		int close = _g315._g323(text, open);
+		if (close == -1 || close == open + 1)
+		{
+			return;
+		}
+		text = text.Substring(0, open) + "[" + text.Substring(open + 1, close - open - 1) + "]" + text.Substring(close + 1);
+		end = close + 1;
+		changed = true;
+	}
+
+	// descriptive names
+	public string TypeName => _g385;
+	public string GenericArguments => _g3060;
+	public string TypeSuffix => _g3060;
+	public string ArrayBounds => _g387;
+	public string ArraySuffix => _g387;
+	public string TypeQualifier => _g387;
+	public _g765 GenericInfo => Key;
+	public _g765 TypeArguments => Key;
+	public bool IsObjectType => _g4539;
+
+	public static void ApplyReturnConversion(_g4513 type, ref string text, ref int start, ref int end, out bool changed) => ApplyConversion(type, ref text, ref start, ref end, out changed);
+
+	public static void processCastTarget(_g4513 type, ref string text, ref int start, ref int end, out bool changed) => ApplyConversion(type, ref text, ref start, ref end, out changed);
+}
