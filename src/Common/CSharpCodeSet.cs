@@ -206,7 +206,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
         {
             foreach (CodeMember method in methods)
             {
-                if (method.ConvertMethodAccess(ref PseudoProgram, isVB, isVbCode, accessingTypeName, csharpMemberName, ref methodParamsCount))
+                if (method.ConvertCall(ref PseudoProgram, isVB, isVbCode, accessingTypeName, csharpMemberName, ref methodParamsCount))
                 {
                     return true;
                 }
@@ -222,7 +222,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
         {
             foreach (CodeMember property in properties)
             {
-                if (property.ConvertPropertyAccess(ref PseudoProgram, isVB, isVbCode, accessingTypeName, csharpMemberName, ref methodParamsCount))
+                if (property.ConvertIndexedCall(ref PseudoProgram, isVB, isVbCode, accessingTypeName, csharpMemberName, ref methodParamsCount))
                 {
                     return true;
                 }
@@ -238,7 +238,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
         {
             foreach (CodeMember field in fields)
             {
-                if (field.ConvertFieldAccess(ref PseudoProgram, isVB, isVbCode, accessingTypeName, csharpMemberName, ref methodParamsCount))
+                if (field.ConvertMemberAccess(ref PseudoProgram, isVB, isVbCode, accessingTypeName, csharpMemberName, ref methodParamsCount))
                 {
                     return true;
                 }
@@ -1131,7 +1131,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
             foreach (CodeMember constructor in constructors)
             {
                 int requiredArgCount = CodeText.CountArguments(PseudoProgram, accessingTypeName, accessingTypeLastIndex);
-                if (constructor.TryConvertConstructorCall(ref PseudoProgram, requiredArgCount, accessingTypeFullName, accessingTypeLastIndex, declarationPatternMatchBuilder, genericArgList, whitespaceMatchCount, ref isValueTemplateType, isRequestingFullHints, requestingSendFormat))
+                if (constructor.ConvertConstructorCall(ref PseudoProgram, requiredArgCount, accessingTypeFullName, accessingTypeLastIndex, declarationPatternMatchBuilder, genericArgList, whitespaceMatchCount, ref isValueTemplateType, isRequestingFullHints, requestingSendFormat))
                 {
                     return true;
                 }
@@ -1147,7 +1147,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
         {
             foreach (CodeMember method in methods)
             {
-                if (method.TryConvertMethodCall(ref PseudoProgram, accessingTypeLastIndex, accessingTypeFullName, isCurrentLinqInMemberInvocation, declarationPatternMatchBuilder, genericArgList, whitespaceMatchCount, isVbCode, ref isValueTemplateType, isRequestingFullHints, requestingSendFormat))
+                if (method.ConvertArguments(ref PseudoProgram, accessingTypeLastIndex, accessingTypeFullName, isCurrentLinqInMemberInvocation, declarationPatternMatchBuilder, genericArgList, whitespaceMatchCount, isVbCode, ref isValueTemplateType, isRequestingFullHints, requestingSendFormat))
                 {
                     return true;
                 }

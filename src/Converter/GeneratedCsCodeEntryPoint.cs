@@ -1,3 +1,5 @@
+global using CodeMember = ConstructorMethod;
+global using EnumerationTypeInfo = MethodParameter;
 using System.Collections.Generic;
 using System.Text;
 using Mono.Cecil;

@@ -7,6 +7,7 @@ global using TypeNameParts = _g765;
 global using GenericParameterHelper = _g765;
 global using ClassConverter = _g765;
 global using LineReference = _g765;
+global using ArrayDetails = _g765;
 
 internal sealed class _g765
 {
@@ -21,6 +22,13 @@ internal sealed class _g765
 		bool isParameter = typeArguments.Length == 0;
 		_g688 = isParameter ? _g4183._g3835.TypeParameterIndex(typeName.Trim()) : -1;
 		Copyright_LorriVik_g766 = isParameter ? _g4183._g3835.MemberTypeParameterIndex(typeName.Trim()) : -1;
+	}
+
+	// the indexes as a library member's type gives them
+	public _g765(int classTypeParameterIndex, int methodTypeParameterIndex)
+	{
+		_g688 = classTypeParameterIndex;
+		Copyright_LorriVik_g766 = methodTypeParameterIndex;
 	}
 
 	public int _g688 { get; private set; }

@@ -1,3 +1,6 @@
+global using ParameterDescriptor = MethodParameter;
+global using ParameterInfo = MethodParameter;
+
 internal sealed class MethodParameter
 {
 	public string Name
@@ -188,4 +191,15 @@ internal sealed class MethodParameter
 			ConstantSubstitution.ReplaceConstants(ref defaultValue, false, "Constants");
 		}
 	}
+
+	// the names ParameterDescriptor and ParameterInfo callers use (the type suffix holds the type arguments, the qualifier the array suffix)
+	public string GenericArguments => TypeSuffix;
+	public string ArrayBounds => TypeQualifier;
+	public string GenericSuffix => ConvertedSuffix;
+	public string ArraySuffix => ConvertedQualifier;
+	public LineReference Key => SourceLine;
+	public LineReference TypeArguments => SourceLine;
+	public TypeDescriptor Converter => Descriptor;
+	public bool IsOptional => HasDefaultValue;
+	public void Reset() => ReloadFromSourceLine();
 }

@@ -1,0 +1,93 @@
+using System.Collections.Generic;
+
+/*
+Base of ConstructorMethod (a library member read from an assembly): its category, name, containing type and arity, Shared,
+parameters and signature, whether its return type is a type parameter, and the overloads of the same name in its type.
+*/
+internal abstract class MethodContextBase
+{
+	protected readonly string _methodName;
+	protected readonly string _constructorName;
+	protected readonly _g370 _signature;
+	protected readonly IReadOnlyList<MethodParameter> _parameters;
+	protected bool _isOverloaded;
+	// Shared (the name is the one the derived class calls it by)
+	protected readonly bool _namespaceName;
+	protected readonly string _typeName;
+	// the arity of the containing type (the name is the one the derived class calls it by)
+	protected readonly int _typeKind;
+	protected readonly bool _hasReturnType;
+	// where the return type is a type parameter
+	protected readonly _g765 _converter;
+	// a property with parameters: "Item(i)" is an index
+	protected readonly bool _supportsIndexedCall;
+	private readonly bool hasGetter;
+
+	protected MethodContextBase(MemberCategory category, string name, bool isProtected, bool isShared, string typeName, string typeFullName,
+		int typeArity, bool hasGetter, bool hasSetter, IReadOnlyList<MethodParameter> parameters, int requiredParameterCount,
+		_g765 returnTypeKey, bool hasReturnType, bool isAbstract, bool isGeneric)
+	{
+		Category = category;
+		_methodName = name;
+		_constructorName = typeName;
+		IsProtected = isProtected;
+		_namespaceName = isShared;
+		_typeName = typeName;
+		TypeFullName = typeFullName;
+		_typeKind = typeArity;
+		this.hasGetter = hasGetter;
+		IsWritable = hasSetter;
+		_parameters = parameters;
+		_converter = returnTypeKey ?? new _g765();
+		_hasReturnType = hasReturnType;
+		IsAbstract = isAbstract;
+		int parameterCount = parameters == null ? 0 : parameters.Count;
+		bool hasParamArray = parameterCount > 0 && parameters[parameterCount - 1].IsParamArray;
+		_signature = new _g370(name, hasReturnType, name == typeName && category == MemberCategory.Methods && !hasReturnType,
+			category == MemberCategory.Properties, parameterCount, requiredParameterCount, isShared, hasParamArray, false) { IsGeneric = isGeneric };
+		_supportsIndexedCall = category == MemberCategory.Properties && parameterCount > 0;
+	}
+
+	// the return type, as the derived class builds it
+	public abstract ClassTranslator Translator { get; }
+
+	public MemberCategory Category { get; }
+
+	public string Name => _methodName;
+
+	public string TypeFullName { get; }
+
+	public bool IsProtected { get; }
+
+	public bool IsAbstract { get; }
+
+	public bool IsWritable { get; }
+
+	// a property that can be read (the name is the one the callers use)
+	public bool IsReadWrite => hasGetter;
+
+	// Shared
+	public bool CouldBeStatic => _namespaceName;
+
+	public _g370 Signature => _signature;
+
+	public bool IsOverloaded => _isOverloaded;
+
+	// members of the same name met before this one: both are overloaded
+	public void AddOverloads(IEnumerable<MethodContextBase> others)
+	{
+		foreach (MethodContextBase other in others)
+		{
+			if (string.Equals(other._methodName, _methodName, System.StringComparison.OrdinalIgnoreCase))
+			{
+				other._isOverloaded = true;
+				_isOverloaded = true;
+			}
+		}
+	}
+
+	public void ClearOverloads()
+	{
+		_isOverloaded = false;
+	}
+}
