@@ -193,7 +193,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
                     break;
             }
 
-            isVoidMethod = isLinqFunction && (!member.CouldBeStatic || member.Signature.Parameters.Length <= 0);
+            isVoidMethod = isLinqFunction && (!member.CouldBeStatic || member.Signature.ParameterCount <= 0);
             return true;
         }
 

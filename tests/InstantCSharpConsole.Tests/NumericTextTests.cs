@@ -1,0 +1,65 @@
+using Xunit;
+
+/* Rules of the numeric text helper Copyright_LorriVik_g2251: index and bound shifts, integer literal types, VB literal suffixes. */
+public class NumericTextTests
+{
+	[Theory]
+	[InlineData("3", "2", "4")]
+	[InlineData("i + 1", "i", "i + 1 + 1")]
+	[InlineData("n - 1", "n - 1 - 1", "n")]
+	[InlineData("n", "n - 1", "n + 1")]
+	public void OneBasedIndexAndUpperBoundAreShiftedByOne(string text, string zeroBased, string length)
+	{
+		Assert.Equal(zeroBased, Copyright_LorriVik_g2251._g2289(text));
+		Assert.Equal(length, Copyright_LorriVik_g2251._g2290(text));
+	}
+
+	[Theory]
+	[InlineData("10", BasicDataType.Int, false)]
+	[InlineData("5L", BasicDataType.Long, true)]
+	[InlineData("3000000000", BasicDataType.Long, true)]
+	[InlineData("&HFF", BasicDataType.Int, false)]
+	public void IntegerLiteralHasTheTypeOfItsSuffixOrValue(string literal, BasicDataType kind, bool outOfRange)
+	{
+		Assert.True(Copyright_LorriVik_g2251.Copyright_LorriVik_g2256(literal, out BasicDataType found, out bool wider));
+		Assert.Equal(kind, found);
+		Assert.Equal(outOfRange, wider);
+	}
+
+	[Theory]
+	[InlineData("1.5", false)]
+	[InlineData("5X", false)]
+	public void OnlyIntegerLiteralsAreIntegerLiterals(string text, bool expected)
+	{
+		Assert.Equal(expected, Copyright_LorriVik_g2251.Copyright_LorriVik_g2256(text));
+	}
+
+	[Theory]
+	[InlineData("x = 1.5D + 2R", "x = 1.5M + 2D")]
+	[InlineData("y = 7S * 3UI", "y = 7 * 3U")]
+	[InlineData("s = \"2D\" & v2D", "s = \"2D\" & v2D")]
+	public void VBLiteralSuffixesBecomeCSharpOnesOutsideStringsAndNames(string line, string expected)
+	{
+		Copyright_LorriVik_g2251._g2304(ref line);
+		Assert.Equal(expected, line);
+	}
+
+	[Theory]
+	[InlineData("0x7FFFFFFF", BasicDataType.Int, false)]
+	[InlineData("0x80000000", BasicDataType.UnsignedInt, false)]
+	[InlineData("0x80000000L", BasicDataType.Long, true)]
+	[InlineData("0x100000000", BasicDataType.Long, false)]
+	public void HexLiteralHasTheCSharpTypeOfItsValue(string literal, BasicDataType kind, bool suffix)
+	{
+		Assert.Equal(kind, Copyright_LorriVik_g2251._g2312(literal, out bool hasSuffix));
+		Assert.Equal(suffix, hasSuffix);
+	}
+
+	[Theory]
+	[InlineData("0xFFu)", 5)]
+	[InlineData("0xFFI)", 4)]
+	public void HexLiteralLengthTakesUAndLSuffixesOnly(string text, int length)
+	{
+		Assert.Equal(length, Copyright_LorriVik_g2251._g2313(text));
+	}
+}
