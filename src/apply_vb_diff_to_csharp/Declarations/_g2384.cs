@@ -26,25 +26,25 @@ internal sealed class _g2384
 	{
 		get
 		{
+			// each part: a branch taken (its condition) or one passed by (its condition negated)
 			List<string> parts = new List<string>();
+			List<bool> negated = new List<bool>();
 			foreach (Level level in levels)
 			{
 				foreach (string earlier in level.Earlier)
 				{
-					parts.Add("!" + Grouped(earlier));
+					parts.Add(earlier);
+					negated.Add(true);
 				}
 				if (level.Current.Length > 0)
 				{
 					parts.Add(level.Current);
+					negated.Add(false);
 				}
-			}
-			if (parts.Count < 2)
-			{
-				return parts.Count == 0 ? "" : parts[0];
 			}
 			for (int i = 0; i < parts.Count; i++)
 			{
-				parts[i] = parts[i].StartsWith("!") ? parts[i] : Grouped(parts[i]);
+				parts[i] = negated[i] ? "!" + Grouped(parts[i]) : parts.Count > 1 ? Grouped(parts[i]) : parts[i];
 			}
 			return string.Join(" && ", parts);
 		}
