@@ -64,6 +64,36 @@ internal static class _g2059
 		return text;
 	}
 
+	// the type a type parameter stands for at a reference: a type parameter of the method from the type arguments given at the
+	// call ("Get(Of Integer)"), one of the type from type arguments in the qualifier ("Box(Of String).Value"); the declared array
+	// suffix ("T()") stays after the resolved type's own; csharpForm gives the type arguments as a C# list
+	public static bool TryResolve(string callTypeArguments, _g765 key, string qualifier, ref string typeName, ref string typeArguments, ref string arraySuffix, bool csharpForm)
+	{
+		string argument = "";
+		if (key != null && key.Copyright_LorriVik_g766 > -1 && callTypeArguments.Length > 0)
+		{
+			argument = _g2065(callTypeArguments, key.Copyright_LorriVik_g766);
+		}
+		else if (key != null && key._g688 > -1 && (qualifier.EndsWith(")") || qualifier.EndsWith(">")))
+		{
+			string qualifierName, qualifierArguments, qualifierSuffix;
+			_g2490._g2528(qualifier, out qualifierName, out qualifierArguments, out qualifierSuffix);
+			argument = qualifierArguments.Length > 0 && qualifierSuffix.Length == 0 ? _g2065(qualifierArguments, key._g688) : "";
+		}
+		if (argument.Length == 0)
+		{
+			return false;
+		}
+		string resolvedSuffix;
+		_g2490._g2528(argument, out typeName, out typeArguments, out resolvedSuffix);
+		arraySuffix = resolvedSuffix + arraySuffix;
+		if (csharpForm)
+		{
+			typeArguments = _g2073(typeArguments);
+		}
+		return true;
+	}
+
 	// the arguments of a type argument list, split at its top-level commas and trimmed
 	public static IReadOnlyList<string> Arguments(string typeArguments)
 	{

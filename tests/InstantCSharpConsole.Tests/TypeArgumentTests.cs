@@ -42,4 +42,17 @@ public class TypeArgumentTests
 	{
 		Assert.Equal(value, _g1012._g1017(name, "", isVB));
 	}
+
+	[Theory]
+	[InlineData("(Of String, Long)", -1, 1, "", "Long", "")]
+	[InlineData("", 0, -1, "Box(Of List(Of Integer))", "List", "(Of Integer)")]
+	[InlineData("", 0, -1, "box", "T", "")]
+	public void TypeParameterIsResolvedFromCallOrQualifierTypeArguments(string callTypeArguments, int classIndex, int methodIndex, string qualifier, string typeName, string typeArguments)
+	{
+		string name = "T";
+		string arguments = "";
+		string suffix = "()";
+		_g2059.TryResolve(callTypeArguments, new _g765(classIndex, methodIndex), qualifier, ref name, ref arguments, ref suffix, false);
+		Assert.Equal((typeName, typeArguments, "()"), (name, arguments, suffix));
+	}
 }
