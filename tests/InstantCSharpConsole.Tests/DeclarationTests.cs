@@ -92,4 +92,25 @@ public class DeclarationTests
 		tracker._g2395("#End If");
 		Assert.Equal("", tracker._g2394);
 	}
+
+	private sealed class Processor : StatementProcessorBase
+	{
+		public void Push(string text, params string[] lines)
+		{
+			States.Push(new ProcessingState(text, lines, StatementKind.Other, false, null));
+			RebuildLookups();
+			RefreshScope();
+		}
+	}
+
+	[Fact]
+	public void StateLinesAreNumberedOutermostFirstAndACloneKeepsItsOwnStates()
+	{
+		Processor processor = new Processor();
+		processor.Push("Outer", "K");
+		StatementProcessorBase copy = processor.Clone;
+		processor.Push("Inner", "T", "U");
+		Assert.Equal(("U", "Outer.Inner"), (processor.GetLineText(2), processor.ScopeText));
+		Assert.Equal(("", "Outer"), (copy.GetLineText(1), copy.ScopeText));
+	}
 }
