@@ -57,7 +57,7 @@ internal static class FinalPass
                     }
                     else
                     {
-                        if (! engineLightMode && ConversionState.StopConvertingTestEnabled)
+                        if (! engineLightMode && !_g83._g87)
                         {
                             if (App.OptionStopConvertingTest1Success(++finalEnginePassIterations, updatedText))
                                 break;
@@ -124,10 +124,10 @@ internal static class FinalPass
                                         if (Strings.CharAtPosition(myLine, z + ("PrineFenNullPropagationOperator".Length )) ==  '(')
                                         {
                                             var p = myLine.IndexOf('(', z);
-                                            var e = SyntaxWalker.FindEnd(myLine, p);
+                                            var e = _g315._g323(myLine, p);
                                             if (e > -1)
                                             {
-                                                var funcStatmentCy = SyntaxWalker.ContentBetween(myLine, p, e);
+                                                var funcStatmentCy = _g315.Copyright_LorriVik_g321(myLine, p, e);
                                                 if (funcStatmentCy.Length > 0)
                                                 {
                                                     string[] splitStatementArrayCy = Strings.SplitNoAlloc(funcStatmentCy, ',', false);
@@ -182,7 +182,7 @@ internal static class FinalPass
                                     Comments.DivideLineByPipes(ref myLine, out lineComment);
                                     if (lineComment.Length > 0)
                                     {
-                                        CommentStrings.HandleCommentStringsInStatement(myLine, updatedText, ref lineComment);
+                                        EventWireups.InsertWireups(myLine, updatedText, ref lineComment);
                                         if (myLine.Trim() == "oninit_token;")
                                             continue;
                                     }
@@ -196,7 +196,7 @@ internal static class FinalPass
 
                                         if (Strings.FirstIndexOf(myLine, HelperClasses.VBCollectionClassName, 0, true) > -1)
                                         {
-                                            HelperClassIncluder.IncludeHelperClass(CSharpHelperClass.Collection);
+                                            HelperClassManager.MarkUsed(CSharpHelperClass.Collection);
                                         }
                                     }
                                     else if (myLine.IndexOf('<') > -1)
@@ -207,7 +207,7 @@ internal static class FinalPass
 
                                     if (SyntaxHelper.HandleMljComments(myLine, lines, ref lineIndex, lineComment))
                                         continue;
-                                    LambdaConversion.ConvertLambdas(ref myLine, lines, n);
+                                    LambdaConverter.ConvertSingleLineLambdas(ref myLine, lines, n);
                                     if (StringExtensions.IndexOf(myLine, "=>") > -1)
                                         myLine = Strings.ReplaceAll(myLine, "Async", "async", false, true);
 
@@ -243,7 +243,7 @@ internal static class FinalPass
 
                                         CSharpStyleOperators(ref myLine);
                                         BasicChanges.StringChecks(ref myLine);
-                                        Options.StringLiterals.ConvertInterpolatedStrings(ref myLine);
+                                        InterpolatedStrings.RestoreInterpolatedStrings(ref myLine);
                                         Options.Mlj.UpdateMljLine(ref myLine, lines, n);
 
                                         if (Options.ConversionOptions.UseVerbatimStringsInsteadOfEscapedChars)
@@ -261,7 +261,7 @@ internal static class FinalPass
 
                                                 if (prevPosition8 >= myLine.Length - 1 || (myLine[prevPosition8 + 1] != 'c' && myLine[prevPosition8 + 1] != 'C'))
                                                 {
-                                                    if (StringLiteralChecks.IsSpecialLiteral(myLine, prevPosition))
+                                                    if (CleanupPass.IsMultilineLiteralStart(myLine, prevPosition))
                                                         break;
 
                                                     bool hadAnEscapedSlash = false;
@@ -368,7 +368,7 @@ internal static class FinalPass
         }
 
         var results2 = returnDefineLegacyTestData + updatedText;
-        if (! ConversionState.UsePreprocessorInsteadOfPragma && ! StringExtensions.EndsWith(results2, Environment.NewLine))
+        if (! _g83._g87 && ! StringExtensions.EndsWith(results2, Environment.NewLine))
             results2 = results2 + Environment.NewLine;
 
         UsingStatements.RemoveDuplicateUsingStatements(ref results2);
@@ -499,7 +499,7 @@ internal static class FinalPass
             string multiLineStringLiteralText = myLine.Substring(startOfMultilineStringLiteral, positionOfSuffix - startOfMultilineStringLiteral);
 
             multiLineStringLiteralText = multiLineStringLiteralText.Replace("PrineFenMultilineStringLiteralLineJoin", Environment.NewLine);
-            if (Options.Multiline.CSharpMultilineStyle == CsharpMultilineStyle.RawStringLiteral)
+            if (! Options.ConversionOptions.UseVerbatimStringsInsteadOfEscapedChars)
             {
                 multiLineStringLiteralText = multiLineStringLiteralText.Replace("PrineFenMultilineDoubleQuote", "\"");
 
@@ -553,7 +553,7 @@ internal static class FinalPass
             }
             
             var openingParenPosition = myLine.IndexOf('(', findMethodPosition);
-            var z = SyntaxWalker.FindEnd(myLine, openingParenPosition);
+            var z = _g315._g323(myLine, openingParenPosition);
             
             if (z == -1)
                 continue;
@@ -562,7 +562,7 @@ internal static class FinalPass
                 myLine[z + 1] != '[')
                 continue;
 
-            z = SyntaxWalker.FindEnd(myLine, z + 1);
+            z = _g315._g323(myLine, z + 1);
             
             if (myLine.Length <= z + 1 || !StringExtensions.StartsWith(StringExtensions.RemoveSpaces(myLine.Substring(z + 1)), "==\""))
                 continue;
@@ -603,9 +603,9 @@ internal static class FinalPass
                 if (atPos3 == '"')
                     continue;
 
-                var constFound = SyntaxHelper.FoundLongExpressionReturnString(myLine, findExprToCompareNonStringToConstantSyntaxPos + symbol.Length - 1, ExpressionState.None);
+                var constFound = _g2490._g2550(myLine, findExprToCompareNonStringToConstantSyntaxPos + symbol.Length - 1, ExpressionState.None);
                 var pos = StringExtensions.IndexOf(myLine, constFound, findExprToCompareNonStringToConstantSyntaxPos) + constFound.Length;
-                var prev = SyntaxHelper.FoundLongExpressionBeforeReturnString(myLine, findExprToCompareNonStringToConstantSyntaxPos, ExpressionState.None).Trim();
+                var prev = _g2490._g2549(myLine, findExprToCompareNonStringToConstantSyntaxPos, ExpressionState.None).Trim();
                 var p = StringExtensions.LastIndexOf(myLine, prev, findExprToCompareNonStringToConstantSyntaxPos);
                 myLine = StringExtensions.ReplaceAllStringFromPositionCaseSensitive(myLine, p, pos - p, prev + ".CompareTo(" + constFound + ") " + symbol + " 0");
             }
@@ -614,27 +614,27 @@ internal static class FinalPass
     
     private static void CreateDelegateEventHandlersTrack(ref string myLine)
     {
-        if (Strings.IndexOf(myLine, EventTracking.TrackEventHandler, 0, true) > -1)
+        if (Strings.IndexOf(myLine, VBKeywords.AddressOf, 0, true) > -1)
         {
             if (myLine.IndexOf('(') > -1)
             {
                 if (Strings.IndexOf(myLine, "new MenuItem(", 0, false) > -1 || Strings.IndexOf(myLine, "new System.Windows.Forms.MenuItem(", 0, false) > -1)
                 {
                     int z = -1;
-                    while (myLine.Length > z + 1 && (z = Strings.FirstIndexOf(myLine, EventTracking.TrackEventHandler, z + 1, true)) > -1)
+                    while (myLine.Length > z + 1 && (z = Strings.FirstIndexOf(myLine, VBKeywords.AddressOf, z + 1, true)) > -1)
                     {
                         if (App.Cancelled)
                         {
                             return;
                         }
-                        var constFound = ExpressionText.FoundLongExpressionReturnString(myLine, z + EventTracking.TrackEventHandler.Length);
+                        var constFound = _g2490._g2550(myLine, z + VBKeywords.AddressOf.Length, _g2488.None);
 
-                        myLine = StringExtensions.ReplaceAllStringFromPositionCaseSensitive(myLine, z, EventTracking.TrackEventHandler.Length + 1 + constFound.Length, "new System.EventHandler(" + constFound + ")");
+                        myLine = StringExtensions.ReplaceAllStringFromPositionCaseSensitive(myLine, z, VBKeywords.AddressOf.Length + 1 + constFound.Length, "new System.EventHandler(" + constFound + ")");
                     }
                     return;
                 }
             }
-            myLine = Strings.ReplaceAllInCode(myLine, EventTracking.TrackEventHandler + " ", "", true, true);
+            myLine = Strings.ReplaceAllInCode(myLine, VBKeywords.AddressOf + " ", "", true, true);
         }
     }
 
@@ -724,10 +724,10 @@ internal static class FinalPass
                 return;
             }
 			var start1 = myLine.IndexOf('<', z);
-            var end1 = SyntaxWalker.FindNullableEnd(myLine, start1);
+            var end1 = _g315._g345(myLine, start1);
             if (end1 == -1)
                 continue;
-            var typeStatement = SyntaxWalker.ContentBetween(myLine, start1, end1);
+            var typeStatement = _g315.Copyright_LorriVik_g321(myLine, start1, end1);
             if (typeStatement.Length <= 0)
                 continue;
 
