@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using ConversionContext = _g4383;
 
 internal sealed class MemberConversionInfo {
     private readonly bool matchBackingField;
@@ -31,7 +32,7 @@ internal sealed class MemberConversionInfo {
         var hidesBase = isShadows || isOverrides || isOverloads;
         Parameters = parameters;
         Signature = new MemberSignature(memberName, isFunction, isConstructor, isProperty, parameterCount, requiredParameterCount, isShared, hidesBase, isExtension);
-        RootNamespace = ignoreRootNamespace ? "" : ProjectSettings.RootNamespace.Trim();
+        RootNamespace = ignoreRootNamespace ? "" : GlobalData.Instance.RootNamespace.Trim();
         IsPublic = isPublic;
         IsModuleMember = isModuleMember;
         ContainingTypeArity = _g4183._g3835.Copyright_LorriVik_g2346;
@@ -60,8 +61,8 @@ internal sealed class MemberConversionInfo {
     public MemberConversionInfo Clone {
         get {
             var copy = (MemberConversionInfo)MemberwiseClone();
-            copy.Parameters = ListHelper.Clone<ParameterDescriptor>(Parameters, c => c.Clone);
-            copy.ScopeNames = ListHelper.Clone<string>(ScopeNames, null);
+            copy.Parameters = _g898._g717<ParameterDescriptor>(Parameters, c => c.Clone);
+            copy.ScopeNames = _g898._g717<string>(ScopeNames, null);
             return copy;
         }
     }
@@ -228,7 +229,7 @@ internal sealed class MemberConversionInfo {
 
         if (Signature.ParameterCount > 0) {
             var prevSize = expression.Length;
-            if (ParenthesisHelper.AddMissingParentheses(ref expression, out _, false, pos, pos + memberName.Length + 1)) {
+            if (CreateTestApps.ConvertGenericArguments(ref expression, out _, false, pos, pos + memberName.Length + 1)) {
                 nextPos = nextPos + (expression.Length - prevSize);
             }
 
@@ -254,10 +255,10 @@ internal sealed class MemberConversionInfo {
                 string newInvokeArgs = ConvertArguments(ref expression, context, args, Signature.HasParamArray, memberName, bldr, removedStrings, lineIndex, qualifier, typeHint, out var hasWrongNumParams, out var addedArgsWithInitializers, out var addedTrailingLines, ref hasNewTypeNames, inLambda);
 
                 if (addedArgsWithInitializers) {
-                    context.Scopes.Pop();
-                    if (context.HasNestedContext) {
-                        context.NestedContext.Refresh(true);
-                        context.NestedContext.Pop(true);
+                    context._g4417.Increment();
+                    if (context._g4419) {
+                        context._g4420.SwitchBranch(true);
+                        context._g4420.EnterBlock(true);
                     }
                 }
 
@@ -283,7 +284,7 @@ internal sealed class MemberConversionInfo {
 
             if (convertToAccessors)
             {
-                if (UsageAnalyzer.IsAssignmentTarget(expression, memberName, pos, out var nameWithoutLastSegment, out var memberUsageType)) {
+                if (_g3569._g3629(expression, memberName, pos, out var nameWithoutLastSegment, out var memberUsageType)) {
                     if (HasSetter) {
                         if (Signature.ParameterCount > Signature.RequiredParameterCount) {
                             closeBracketIdx = BracketHelper.FindClosingParenthesis(expression, idx);
@@ -312,7 +313,7 @@ internal sealed class MemberConversionInfo {
                         }
 
                         var prefix = "set_";
-                        AssignmentRewriter.RewriteAsSetter(ref expression, memberName, pos, memberUsageType, nameWithoutLastSegment, prefix + memberName);
+                        _g2230._g2238(ref expression, memberName, pos, memberUsageType, nameWithoutLastSegment, prefix + memberName);
                         idx = idx + prefix.Length;
                         memberName = prefix + memberName;
                         nextPos = nextPos + prefix.Length;
@@ -386,7 +387,7 @@ internal sealed class MemberConversionInfo {
         hasWrongNumParams = false;
         addedArgsWithInitializers = false;
         addedTrailingLines = false;
-        var validParams = ArgumentMatcher.TryReorderNamedArguments(ref args, Signature.ParameterCount, Parameters, out var moved, out hasWrongNumParams);
+        var validParams = ParameterConversion.ReorderNamedArguments(ref args, Signature.ParameterCount, Parameters, out var moved, out hasWrongNumParams);
         if (hasWrongNumParams) {
             return "";
         }
@@ -394,7 +395,7 @@ internal sealed class MemberConversionInfo {
         var argsArray = TextSearch.SplitOutsideBrackets(args, ',', false);
         if (Signature.ParameterCount > Signature.RequiredParameterCount) {
             var hasOptional = false;
-            ArgumentMatcher.CheckOptionalArguments(Parameters, argsArray, ref hasOptional, out hasWrongNumParams);
+            ParameterConversion.FillOmittedArguments(Parameters, argsArray, ref hasOptional, out hasWrongNumParams);
             if (hasWrongNumParams) {
                 return "";
             }
@@ -411,14 +412,14 @@ internal sealed class MemberConversionInfo {
             if (hasParamArray) {
                 var lastArg = false;
                 string expr, asType, name;
-                if (a == Signature.RequiredParameterCount && a == argsArray.Length - 1 && ArgumentParser.TryParseDeclaration(argsArray[a], out expr, out asType, out name, false, false) && name.Length > 0) {
+                if (a == Signature.RequiredParameterCount && a == argsArray.Length - 1 && _g2770._g143(argsArray[a], out expr, out asType, out name, false, false) && name.Length > 0) {
                     lastArg = true;
                 }
 
                 if (a >= Signature.RequiredParameterCount) {
                     if (!lastArg) {
-                        var paramArrayConverter = new ValueConverter(Parameters[Signature.RequiredParameterCount].TypeName, Parameters[Signature.RequiredParameterCount].GenericArguments, "");
-                        paramArrayConverter.Convert(ref argsArray[a], false);
+                        var paramArrayConverter = new TypeConversionAdjuster(Parameters[Signature.RequiredParameterCount].TypeName, Parameters[Signature.RequiredParameterCount].GenericArguments, "");
+                        paramArrayConverter.AdjustValue(ref argsArray[a], false);
                     }
 
                     newInvokeArgs = newInvokeArgs + argsArray[a];
@@ -431,10 +432,10 @@ internal sealed class MemberConversionInfo {
             var typeName = Parameters[a].TypeName;
             var typeGenericArgs = Parameters[a].GenericArguments;
             var typeArrayBounds = Parameters[a].ArrayBounds;
-            ValueConverter converter;
+            TypeConversionAdjuster converter;
             string genericSuffix, arraySuffix;
             if (TypeHelper.TryResolveGenericType(typeHint, Parameters[a].Key, qualifier, ref typeName, ref typeGenericArgs, ref typeArrayBounds, false)) {
-                converter = new ValueConverter(typeName, typeGenericArgs, typeArrayBounds);
+                converter = new TypeConversionAdjuster(typeName, typeGenericArgs, typeArrayBounds);
                 genericSuffix = TypeHelper.GetGenericSuffix(typeGenericArgs);
                 arraySuffix = StatementHelper.GetArraySuffix(typeArrayBounds);
             } else {
@@ -447,18 +448,18 @@ internal sealed class MemberConversionInfo {
                 if (Parameters[a].IsByRef || Parameters[a].IsOut) {
                     var val = argsArray[a];
                     if (val != "this" && val != "base") {
-                        var variable = VariableTable.Instance.Find(val);
+                        var variable = _g4564._g3835.Copyright_LorriVik_g2486(val);
                         if (variable != null) {
                             var statementKind = StatementHelper.GetStatementKind(expression, inLambda);
                             if (statementKind != BlockKind.DoWhileBlock && statementKind != BlockKind.SwitchBlock)
                             {
                                 var relExpr = val;
-                                if (Parameters[a].Converter.Kind == ValueKind.Object && Parameters[a].ArrayBounds.Length == 0 && !variable.DataType.IsObjectType) {
+                                if (Parameters[a].Converter.IntrinsicType == ValueKind.Object && Parameters[a].ArrayBounds.Length == 0 && !variable.TypeInfo.IsObjectType) {
                                     var varName = "temp_" + relExpr;
                                     string decl;
                                     if (Parameters[a].IsByRef) {
                                         decl = "Dim " + varName + " As Object = " + relExpr;
-                                        decl = ConversionContext.ConvertStatement(decl, true, context, false);
+                                        decl = ConversionContext.ConvertFragment(decl, true, context, false);
                                     } else {
                                         decl = "object " + varName + ";";
                                     }
@@ -471,13 +472,13 @@ internal sealed class MemberConversionInfo {
                                     argsArray[a] = varName;
                                     var setExprAfterMthd = relExpr + " = " + varName;
                                     StatementHelper.InsertAfter(ref expression, statementKind, removedStrings, lineIndex, setExprAfterMthd, ref addedTrailingLines, true);
-                                    VariableTable.Instance.AddVariable(varName, context.Scopes.CurrentScope, "object", "", "", false, false, false, false, false);
+                                    _g4564._g3835._g4627(varName, context._g4417.Depth, "object", "", "", false, false, false, false, false);
                                 } else {
-                                    if (converter.Convert(ref val, false)) {
-                                        var newArgName = NameGenerator.NextTempName;
+                                    if (converter.AdjustValue(ref val, false)) {
+                                        var newArgName = _g3194._g3218;
                                         var varDeclaration = "Dim " + newArgName + " As " + Parameters[a].TypeName + Parameters[a].GenericSuffix + Parameters[a].ArraySuffix + " = " + val;
                                         argsArray[a] = newArgName;
-                                        varDeclaration = ConversionContext.ConvertStatement(varDeclaration, true, context, false);
+                                        varDeclaration = ConversionContext.ConvertFragment(varDeclaration, true, context, false);
                                         StatementHelper.InsertBefore(ref expression, statementKind, bldr, varDeclaration, removedStrings, lineIndex, ref hasNewTypeNames, out var addedLines, "");
                                         if (addedLines) {
                                             addedArgsWithInitializers = true;
@@ -489,14 +490,14 @@ internal sealed class MemberConversionInfo {
                                         var isElseIfBlock = statementKind == BlockKind.ElseIfBlock;
                                         var isWhileBlock = statementKind == BlockKind.WhileBlock;
                                         if (isIfBlock || isElseIfBlock || isWhileBlock) {
-                                            context.Scopes.Push();
+                                            context._g4417.Decrement();
                                         }
 
                                         try {
-                                            VariableTable.Instance.AddVariable(newArgName, context.Scopes.CurrentScope, Parameters[a].TypeName, Parameters[a].GenericArguments, Parameters[a].ArrayBounds, false, false, false, false, false);
+                                            _g4564._g3835._g4627(newArgName, context._g4417.Depth, Parameters[a].TypeName, Parameters[a].GenericArguments, Parameters[a].ArrayBounds, false, false, false, false, false);
                                         } finally {
                                             if (isIfBlock || isElseIfBlock || isWhileBlock) {
-                                                context.Scopes.Pop();
+                                                context._g4417.Increment();
                                             }
                                         }
                                     }
@@ -505,16 +506,16 @@ internal sealed class MemberConversionInfo {
                         }
                     }
                 } else {
-                    converter.Convert(ref argsArray[a], false);
+                    converter.AdjustValue(ref argsArray[a], false);
                 }
             }
 
             if (Parameters[a].IsByRef || Parameters[a].IsOut)
             {
-                if (!UsageAnalyzer.HasModifier(argsArray[a]))
+                if (!_g3569._g3575(argsArray[a]))
                 {
                     if (memberName != "base" && memberName != "this") {
-                        UsageAnalyzer.AnalyzeArgument(expression, originalArg, out var possMemberType, out var couldBeNarrowed, out var reassignParent, out var needsConversion, out var statementStart, inLambda);
+                        _g3569._g3632(expression, originalArg, out var possMemberType, out var couldBeNarrowed, out var reassignParent, out var needsConversion, out var statementStart, inLambda);
                         if (couldBeNarrowed) {
                             if (possMemberType && StringHelper.EndsWith(argsArray[a], "()")) {
                                 argsArray[a] = argsArray[a].Substring(0, argsArray[a].Length - 2);
@@ -528,7 +529,7 @@ internal sealed class MemberConversionInfo {
                                 MemberRewriter.DeclareOutTemp(typeName, genericSuffix, arraySuffix, out decl, out newArgName);
                             }
 
-                            decl = ConversionContext.ConvertStatement(decl, true, null, false);
+                            decl = ConversionContext.ConvertFragment(decl, true, null, false);
                             argsArray[a] = newArgName;
                             StatementHelper.InsertBefore(ref expression, statementStart, bldr, decl, removedStrings, lineIndex, ref hasNewTypeNames, out var addedLines, "");
                             if (addedLines) {
@@ -588,7 +589,7 @@ internal sealed class MemberConversionInfo {
             var typeName = _g4183._g3835.GetGenericArgument(DataType.Key.Index);
             if (typeName.Length > 0) {
                 StatementHelper.SplitTypeName(typeName, out var baseName, out var typeArgs, out var arrayBounds);
-                var updatedTypeName = NamespaceMapper.Map(baseName);
+                var updatedTypeName = TypeNameConverter.ConvertTypeName(baseName);
                 TypeArgumentHelper.Normalize(ref typeArgs, ref arrayBounds);
                 DataType = new TypeReference(updatedTypeName, typeArgs, arrayBounds, false, new TypeKey(), false);
             }

@@ -655,7 +655,7 @@ internal static partial class _g2770
 				if (textAfterPos < text.Length)
 				{
 					string textAfter = text.Substring(textAfterPos).TrimStart();
-					if (_g3115._g3143(textAfter, 0, name, false, true) || enumTypeInfo.Copyright_LorriVik_g4251.Length > 0 && _g3115._g3143(textAfter, 0, enumTypeInfo.Copyright_LorriVik_g4251, false, true))
+					if (_g3115._g3143(textAfter, 0, name, false, true) || enumTypeInfo.NewName.Length > 0 && _g3115._g3143(textAfter, 0, enumTypeInfo.NewName, false, true))
 					{
 						return false;
 					}

@@ -131,17 +131,20 @@ internal static class _g2490
 		return false;
 	}
 
-	public static int Copyright_LorriVik_g2526(string code, int index, string identifier, out string errorOutputOnLine)
+	// the '(' opening the argument list after the identifier at index, spaces and a type argument list ("<int>", "(Of Integer)") skipped,
+	// the type argument list going to typeArguments; -1 if no closed argument list follows
+	public static int Copyright_LorriVik_g2526(string code, int index, string identifier, out string typeArguments)
 	{
-		errorOutputOnLine = "";
+		typeArguments = "";
 		int open = SkipSpaces(code, index + identifier.Length);
-		if (open >= code.Length || code[open] != '(')
+		int close = open >= code.Length ? -1 : code[open] == '<' ? _g315._g345(code, open) : _g3115._g3143(code, open, "(Of ", false, false) ? _g315._g323(code, open) : -1;
+		if (close > -1)
 		{
-			return -1;
+			typeArguments = code.Substring(open, close + 1 - open);
+			open = SkipSpaces(code, close + 1);
 		}
-		if (_g315._g323(code, open) == -1)
+		if (open >= code.Length || code[open] != '(' || _g315._g323(code, open) == -1)
 		{
-			errorOutputOnLine = "No closing parenthesis after '" + identifier + "'";
 			return -1;
 		}
 		return open;

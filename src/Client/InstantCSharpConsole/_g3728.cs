@@ -875,7 +875,7 @@ internal sealed class _g3728
 		_g2175._g2198(_g394.OverloadedMethodsCreated);
 
 		int before;
-		if (m._g3739)
+		if (m.SuppressReferenceUpdates)
 		{
 			before = declaration.IndexOf('[');
 		}
@@ -978,7 +978,7 @@ internal sealed class _g3728
 			if (! _g3765 || _g3763)
 			{
 				string overload;
-				if (m._g3739)
+				if (m.SuppressReferenceUpdates)
 				{
 					overload = decl + "[" + declParameters + "]";
 				}
@@ -1020,7 +1020,7 @@ internal sealed class _g3728
 							output.Append(declBlock);
 						}
 
-						if (m._g3739)
+						if (m.SuppressReferenceUpdates)
 						{
 							output.Append("\r\n" + indentation + _g3194._g3205 + "get");
 							output.Append("\r\n" + indentation + _g3194._g3205 + "{");
@@ -1031,7 +1031,7 @@ internal sealed class _g3728
 						{
 							call = "" + _g3753 + "(" + declArguments + ");";
 						}
-						else if (m._g3739)
+						else if (m.SuppressReferenceUpdates)
 						{
 							call = "return this[" + declArguments + "];";
 						}
@@ -1041,7 +1041,7 @@ internal sealed class _g3728
 						}
 						_g3470._g3498(ref call);
 
-						if (m._g3739)
+						if (m.SuppressReferenceUpdates)
 						{
 							output.Append("\r\n" + indentation + _g3194._g3205 + _g3194._g3205 + call);
 						}
@@ -1050,7 +1050,7 @@ internal sealed class _g3728
 							output.Append("\r\n" + indentation + _g3194._g3205 + call);
 						}
 
-						if (m._g3739)
+						if (m.SuppressReferenceUpdates)
 						{
 							output.Append("\r\n" + indentation + _g3194._g3205 + "}");
 						}

@@ -202,9 +202,9 @@ internal abstract class Copyright_LorriVik_g526
 			_g4240 found = null;
 			foreach (_g4240 member in members)
 			{
-				if (member._g157.Copyright_LorriVik_g371 == name)
+				if (member.Signature.Copyright_LorriVik_g371 == name)
 				{
-					if (member._g157._g377 == parameterCount)
+					if (member.Signature._g377 == parameterCount)
 					{
 						return member;
 					}
@@ -222,14 +222,14 @@ internal abstract class Copyright_LorriVik_g526
 	public bool _g2454(out string newName, out _g4563 reason)
 	{
 		_g4240 member = _g2453;
-		if (member == null || member.Copyright_LorriVik_g4251.Length == 0)
+		if (member == null || member.NewName.Length == 0)
 		{
 			newName = "";
 			reason = _g4563.None;
 			return false;
 		}
-		newName = member.Copyright_LorriVik_g4251;
-		reason = RenameReason(member._g157.Copyright_LorriVik_g371);
+		newName = member.NewName;
+		reason = RenameReason(member.Signature.Copyright_LorriVik_g371);
 		return true;
 	}
 
@@ -263,7 +263,7 @@ internal abstract class Copyright_LorriVik_g526
 	public bool _g2467(string expression)
 	{
 		_g4240 method = _g2485(expression);
-		return method != null && method._g157._g372;
+		return method != null && method.Signature._g372;
 	}
 
 	// the parts of the declared type of a variable or field named by the expression
@@ -294,7 +294,7 @@ internal abstract class Copyright_LorriVik_g526
 	{
 		string name = SplitArguments(expression, out bool hasArguments);
 		_g4240 member = FindMember(name, includeProperties);
-		isIndexed = member != null && hasArguments && member._g157._g374 && member._g157._g377 == 0;
+		isIndexed = member != null && hasArguments && member.Signature._g374 && member.Signature._g377 == 0;
 		isDeclaredType = member != null && !isIndexed;
 		return member;
 	}
@@ -338,7 +338,7 @@ internal abstract class Copyright_LorriVik_g526
 			return variableHasType && variable._g4248._g4550(out typeName, out typeArguments, out arraySuffix) && arraySuffix.Length == 0 && IsEnum(typeName);
 		}
 		_g4240 member = _g2485(identifier, true, out bool memberHasType, out bool _);
-		return member != null && memberHasType && member._g4248 != null && member._g4248._g4550(out typeName, out typeArguments, out arraySuffix) && arraySuffix.Length == 0 && IsEnum(typeName);
+		return member != null && memberHasType && member.DataType != null && member.DataType._g4550(out typeName, out typeArguments, out arraySuffix) && arraySuffix.Length == 0 && IsEnum(typeName);
 	}
 
 	// a member is renamed because it has the name of its type, or for another reason (no note then)
@@ -413,7 +413,7 @@ internal abstract class Copyright_LorriVik_g526
 			{
 				foreach (_g4240 member in members)
 				{
-					if (!member._g157._g373 && (includeProperties || !member._g157._g374) && string.Equals(member._g157.Copyright_LorriVik_g371, name, StringComparison.OrdinalIgnoreCase))
+					if (!member.Signature._g373 && (includeProperties || !member.Signature._g374) && string.Equals(member.Signature.Copyright_LorriVik_g371, name, StringComparison.OrdinalIgnoreCase))
 					{
 						return member;
 					}

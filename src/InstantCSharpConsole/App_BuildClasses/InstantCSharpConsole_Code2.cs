@@ -916,7 +916,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         }
 
         _g2410[currentFileName].Add(parameter);
-        if (!parameter.Copyright_LorriVik_g4246)
+        if (!parameter.IsModuleMember)
         {
             if (Copyright_LorriVik_g2411.TryGetValue(declaration._g149, out List<_g4240> containingTypeParameters))
             {
@@ -950,7 +950,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             _g2410.Add(currentFileName, new List<_g4240>() { parameter });
         }
 
-        if (!parameter.Copyright_LorriVik_g4246)
+        if (!parameter.IsModuleMember)
         {
             if (Copyright_LorriVik_g2411.TryGetValue(declaration._g149, out List<_g4240> containingTypeParameters))
             {
@@ -1397,7 +1397,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         }
 
 
-        if (!isObjectClass && !property.Copyright_LorriVik_g4246)
+        if (!isObjectClass && !property.IsModuleMember)
         {
             if (Copyright_LorriVik_g2411.TryGetValue(memberName, out List<_g4240> containingTypeParameters))
             {
@@ -1591,7 +1591,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             {
                 for (int i = 0; i < members.Count; i++)
                 {
-                    if (members[i]._g4244 && members[i].Signature.Copyright_LorriVik_g371 == name)
+                    if (members[i].IsImplementation && members[i].Signature.Copyright_LorriVik_g371 == name)
                     {
                         return true;
                     }
