@@ -20,7 +20,7 @@ using System.Diagnostics;
 			popInterface = false;
 
 			Statement statement =
-				StatementParser.GetStatement(line, obj._g4413);
+				_g3569._g3642(line, obj._g4413);
 			if (statement == Statement.None)
 			{
 				statementFound = false;
@@ -143,7 +143,7 @@ using System.Diagnostics;
 
 						obj._g4407.Clear();
 
-						MethodScope.Reset();
+						_g4564._g3835._g4584();
 
 						obj._g4389 = 0;
 						obj._g4393 = 0;
@@ -167,10 +167,10 @@ using System.Diagnostics;
 							obj._g4415 = "";
 						}
 
-						if (Converter.ConvertingXaml
-							&& ClassContext.Current.ConstructorCount > 0
+						if (GlobalData.Instance._g510
+							&& ModuleContext.Current.ConstructorCount > 0
 							&& obj._g4418.IsConstructor
-							&& Converter.IsWPFOrWindowsStore(_g4183._g3835._g808)
+							&& CsAddMissingImports.IsWpfWindowBase(_g4183._g3835._g808)
 							&& TextSearch.IndexOfWord(output.ToString(), "InitializeComponent") == -1)
 						{
 							string indentation = StringHelperClass.NormalizeIndentation(StringHelperClass.GetIndentation(line) + "\t");
@@ -291,7 +291,7 @@ using System.Diagnostics;
 							addOpenBrace = true;
 							addSemicolon = false;
 
-							obj._g4418.Copyright_LorriVik_g3776(StringHelperClass.GetIndentation(line).Length, Utils.GetAccessModifier(CurrentProperty.Header), propertyName);
+							obj._g4418.Copyright_LorriVik_g3776(StringHelperClass.GetIndentation(line).Length, Utils.GetAccessModifier(_g4183._g3835.EntireLineFinal), propertyName);
 
 							ModuleContext.Current.AddVariable("value",
 								obj._g4417.Depth, obj._g4418._g3760,
@@ -643,23 +643,23 @@ using System.Diagnostics;
 					}
 					constructor = constructor + "\r\n" + indentation + Whitespace.Tab
 						+ Whitespace.Tab + "InitializeComponent();\r\n" + indentation + Whitespace.Tab
-						+ "} //PrineFenFlag_" + Markers.Separator + _g4183._g3835._g2372 + "\r\n";
+						+ "} //PrineFenFlag_" + EventWireups.InstanceConstructorFlag + _g4183._g3835._g2372 + "\r\n";
 					output.Append("\r\n" + constructor);
 
 					_g4270 pending = _g4564._g3835.Copyright_LorriVik_g2421;
 					if (pending != null)
-						pending._g4281();
+						pending.AddNew();
 				}
 				else if (ModuleContext.Current.ConnectStructureToModule && ModuleContext.Current.ConstructorCount == 0)
 				{
 					string constructor = indentation + Whitespace.Tab + "public " + _g4183._g3835._g2363() + "()\r\n" + indentation + Whitespace.Tab + "{";
 					_g4428(ref constructor, indentation);
-					constructor = constructor + "\r\n" + indentation + Whitespace.Tab + "} //PrineFenFlag_" + Markers.Separator + _g4183._g3835._g2372 + "\r\n";
+					constructor = constructor + "\r\n" + indentation + Whitespace.Tab + "} //PrineFenFlag_" + EventWireups.InstanceConstructorFlag + _g4183._g3835._g2372 + "\r\n";
 					output.Append("\r\n" + constructor);
 
 					_g4270 pending = _g4564._g3835.Copyright_LorriVik_g2421;
 					if (pending != null)
-						pending._g4281();
+						pending.AddNew();
 				}
 			}
 
@@ -678,7 +678,7 @@ using System.Diagnostics;
 		{
 			int index = header.IndexOf('(');
 			if (index > -1)
-				return StatementParser.GetLastWord(CharacterHandling.GetTextBefore(header, index));
+				return _g2077._g2083(CharacterHandling.GetTextBefore(header, index), -1);
 
 			return "";
 		}
@@ -873,7 +873,7 @@ using System.Diagnostics;
 
 					line = StringHelperClass.GetIndentation(line) + HelperClasses.ConversionHelperClassName
 						+ ".MidStatement(" + callArguments + ");";
-					RequiredHelpers.Add(HelperClass.ConversionHelper);
+					HelperClassManager.MarkUsed(HelperClass.ConversionHelper);
 				}
 			}
 		}
@@ -886,8 +886,8 @@ using System.Diagnostics;
 			if (close > -1)
 			{
 				string condition = CharacterHandling.GetContents(line, index, close);
-				ConditionConverter converter = new ConditionConverter(TypeHandling.GetTypeName(BasicDataType.Boolean), "", "");
-				if (converter.Convert(ref condition, false))
+				TypeConversionAdjuster converter = new TypeConversionAdjuster(TypeHandling.GetTypeName(BasicDataType.Boolean), "", "");
+				if (converter.AdjustValue(ref condition, false))
 					line = TextSearch.ReplaceAt(line, index + 1, close - index - 1, condition);
 			}
 		}
