@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ConversionContext = _g4383;
 
 internal sealed class MemberConversionInfo {
     private readonly bool matchBackingField;
@@ -139,7 +138,7 @@ internal sealed class MemberConversionInfo {
         }
     }
 
-    public bool TryConvertAt(ref string expression, ref int pos, ConversionContext context, bool isInConstructor, System.Text.StringBuilder bldr, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
+    public bool TryConvertAt(ref string expression, ref int pos, _g4383 context, bool isInConstructor, System.Text.StringBuilder bldr, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
         if (!Signature.IsConstructor && !SuppressReferenceUpdates && ContainingTypeName.Length > 0 && ReferenceMatcher.TryLocate(expression, Signature.Name, pos, Signature, out string qualifier, out int closeParenPos, out int nextPos, out string typeHint)) {
             if (ReferenceMatcher.IsMatch(expression, Signature.Name, pos, Scope.Global, Signature.IsShared, ContainingNamespace, ContainingTypeArity, ScopeNames, qualifier, ownerName, Signature, isExpression, CodeOrigin.UserCode, Parameters, IsResolved, IsAmbiguous, hasParameterizedNamesake, DataType != null && DataType.IsStructure) && ConvertOccurrence(ref expression, context, ref closeParenPos, ref pos, ref nextPos, Signature.Name, qualifier, typeHint, bldr, removedStrings, lineIndex, ref hasNewTypeNames, inLambda, false, isInConstructor, ownerName)) {
                 if (!Signature.IsProperty || !DataType.IsStructure) {
@@ -150,14 +149,14 @@ internal sealed class MemberConversionInfo {
         return false;
     }
 
-    public void ConvertClassLevelReferences(ref string expression, ConversionContext context, bool isInConstructor, System.Text.StringBuilder bldr, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
+    public void ConvertClassLevelReferences(ref string expression, _g4383 context, bool isInConstructor, System.Text.StringBuilder bldr, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
         ConvertAllOccurrences(ref expression, context, isInConstructor, Signature.Name, Scope.ClassLevel, ownerName, isExpression, bldr, removedStrings, lineIndex, false, ref hasNewTypeNames, inLambda);
         if (matchBackingField) {
             ConvertAllOccurrences(ref expression, context, isInConstructor, "_" + Signature.Name, Scope.ClassLevel, ownerName, isExpression, bldr, removedStrings, lineIndex, true, ref hasNewTypeNames, inLambda);
         }
     }
 
-    public void ConvertReferences(ref string expression, string ownerName, ConversionContext context, bool isInConstructor, System.Text.StringBuilder bldr, string moduleName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
+    public void ConvertReferences(ref string expression, string ownerName, _g4383 context, bool isInConstructor, System.Text.StringBuilder bldr, string moduleName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
         if (Signature.IsConstructor) {
             return;
         }
@@ -171,21 +170,21 @@ internal sealed class MemberConversionInfo {
         }
     }
 
-    public bool TryConvertThisCall(ref string expression, int pos, ConversionContext context, bool isInConstructor, System.Text.StringBuilder bldr, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
+    public bool TryConvertThisCall(ref string expression, int pos, _g4383 context, bool isInConstructor, System.Text.StringBuilder bldr, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
         if (ReferenceMatcher.TryLocate(expression, "this", pos, Signature, out var qualifier, out var closeParenPos, out var nextPos, out var typeHint) && ReferenceMatcher.IsMatch(expression, "this", pos, Scope.ClassLevel, Signature.IsShared, ContainingNamespace, ContainingTypeArity, ScopeNames, qualifier, ownerName, Signature, isExpression, CodeOrigin.UserCode, Parameters, IsResolved, IsAmbiguous, hasParameterizedNamesake, false) && ConvertOccurrence(ref expression, context, ref closeParenPos, ref pos, ref nextPos, "this", qualifier, typeHint, bldr, removedStrings, lineIndex, ref hasNewTypeNames, inLambda, false, isInConstructor, ownerName)) {
             return true;
         }
         return false;
     }
 
-    public bool TryConvertBaseCall(ref string expression, int pos, ConversionContext context, bool isInConstructor, System.Text.StringBuilder bldr, string baseNamespace, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
+    public bool TryConvertBaseCall(ref string expression, int pos, _g4383 context, bool isInConstructor, System.Text.StringBuilder bldr, string baseNamespace, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
         if (ContainingNamespace == baseNamespace && ReferenceMatcher.TryLocate(expression, "base", pos, Signature, out var qualifier, out var closeParenPos, out var nextPos, out var typeHint) && ReferenceMatcher.IsMatch(expression, "base", pos, Scope.ClassLevel, Signature.IsShared, ContainingNamespace, ContainingTypeArity, ScopeNames, qualifier, ownerName, Signature, isExpression, CodeOrigin.UserCode, Parameters, IsResolved, IsAmbiguous, hasParameterizedNamesake, false) && ConvertOccurrence(ref expression, context, ref closeParenPos, ref pos, ref nextPos, "base", qualifier, typeHint, bldr, removedStrings, lineIndex, ref hasNewTypeNames, inLambda, false, isInConstructor, ownerName)) {
             return true;
         }
         return false;
     }
 
-    public bool TryConvertConstructorCall(ref string expression, ConversionContext context, string symbol, int symbolIdx, bool isInConstructor, System.Text.StringBuilder bldr, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
+    public bool TryConvertConstructorCall(ref string expression, _g4383 context, string symbol, int symbolIdx, bool isInConstructor, System.Text.StringBuilder bldr, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
         if (Signature.IsConstructor && ContainingTypeName.Length > 0) {
             var idx = TextSearch.IndexOfWord(expression, symbol, symbolIdx, true);
             if (ReferenceMatcher.TryLocate(expression, symbol, idx, Signature, out var qualifier, out var closeParenPos, out var nextPos, out var typeHint) && ReferenceMatcher.IsMatch(expression, symbol, idx, Scope.ClassLevel, Signature.IsShared, ContainingNamespace, ContainingTypeArity, ScopeNames, qualifier, ownerName, Signature, isExpression, CodeOrigin.UserCode, Parameters, IsResolved, IsAmbiguous, hasParameterizedNamesake, false) && ConvertOccurrence(ref expression, context, ref closeParenPos, ref idx, ref nextPos, symbol, qualifier, typeHint, bldr, removedStrings, lineIndex, ref hasNewTypeNames, inLambda, false, isInConstructor, ownerName)) {
@@ -195,7 +194,7 @@ internal sealed class MemberConversionInfo {
         return false;
     }
 
-    public void ConvertAllOccurrences(ref string expression, ConversionContext context, bool isInConstructor, string name, Scope scope, string ownerName, bool isExpression, System.Text.StringBuilder bldr, List<string> removedStrings, int lineIndex, bool isBackingField, ref bool hasNewTypeNames, bool inLambda) {
+    public void ConvertAllOccurrences(ref string expression, _g4383 context, bool isInConstructor, string name, Scope scope, string ownerName, bool isExpression, System.Text.StringBuilder bldr, List<string> removedStrings, int lineIndex, bool isBackingField, ref bool hasNewTypeNames, bool inLambda) {
         if (SuppressReferenceUpdates) {
             return;
         }
@@ -217,7 +216,7 @@ internal sealed class MemberConversionInfo {
         }
     }
 
-    public bool ConvertOccurrence(ref string expression, ConversionContext context, ref int closeParenPos, ref int pos, ref int nextPos, string memberName, string qualifier, string typeHint, System.Text.StringBuilder bldr, List<string> removedStrings, int lineIndex, ref bool hasNewTypeNames, bool inLambda, bool isBackingField, bool isInConstructor, string ownerName) {
+    public bool ConvertOccurrence(ref string expression, _g4383 context, ref int closeParenPos, ref int pos, ref int nextPos, string memberName, string qualifier, string typeHint, System.Text.StringBuilder bldr, List<string> removedStrings, int lineIndex, ref bool hasNewTypeNames, bool inLambda, bool isBackingField, bool isInConstructor, string ownerName) {
         if (Signature.IsProperty && !convertToAccessors) {
             MemberRewriter.RewritePropertyReference(ref expression, memberName, pos, ref nextPos);
         } else if (!Signature.IsConstructor && Signature.RequiredParameterCount == 0) {
@@ -383,7 +382,7 @@ internal sealed class MemberConversionInfo {
         return true;
     }
 
-    private string ConvertArguments(ref string expression, ConversionContext context, string args, bool hasParamArray, string memberName, System.Text.StringBuilder bldr, List<string> removedStrings, int lineIndex, string qualifier, string typeHint, out bool hasWrongNumParams, out bool addedArgsWithInitializers, out bool addedTrailingLines, ref bool hasNewTypeNames, bool inLambda) {
+    private string ConvertArguments(ref string expression, _g4383 context, string args, bool hasParamArray, string memberName, System.Text.StringBuilder bldr, List<string> removedStrings, int lineIndex, string qualifier, string typeHint, out bool hasWrongNumParams, out bool addedArgsWithInitializers, out bool addedTrailingLines, ref bool hasNewTypeNames, bool inLambda) {
         hasWrongNumParams = false;
         addedArgsWithInitializers = false;
         addedTrailingLines = false;
@@ -459,7 +458,7 @@ internal sealed class MemberConversionInfo {
                                     string decl;
                                     if (Parameters[a].IsByRef) {
                                         decl = "Dim " + varName + " As Object = " + relExpr;
-                                        decl = ConversionContext.ConvertFragment(decl, true, context, false);
+                                        decl = _g4383.ConvertFragment(decl, true, context, false);
                                     } else {
                                         decl = "object " + varName + ";";
                                     }
@@ -478,7 +477,7 @@ internal sealed class MemberConversionInfo {
                                         var newArgName = _g3194._g3218;
                                         var varDeclaration = "Dim " + newArgName + " As " + Parameters[a].TypeName + Parameters[a].GenericSuffix + Parameters[a].ArraySuffix + " = " + val;
                                         argsArray[a] = newArgName;
-                                        varDeclaration = ConversionContext.ConvertFragment(varDeclaration, true, context, false);
+                                        varDeclaration = _g4383.ConvertFragment(varDeclaration, true, context, false);
                                         StatementHelper.InsertBefore(ref expression, statementKind, bldr, varDeclaration, removedStrings, lineIndex, ref hasNewTypeNames, out var addedLines, "");
                                         if (addedLines) {
                                             addedArgsWithInitializers = true;
@@ -529,7 +528,7 @@ internal sealed class MemberConversionInfo {
                                 MemberRewriter.DeclareOutTemp(typeName, genericSuffix, arraySuffix, out decl, out newArgName);
                             }
 
-                            decl = ConversionContext.ConvertFragment(decl, true, null, false);
+                            decl = _g4383.ConvertFragment(decl, true, null, false);
                             argsArray[a] = newArgName;
                             StatementHelper.InsertBefore(ref expression, statementStart, bldr, decl, removedStrings, lineIndex, ref hasNewTypeNames, out var addedLines, "");
                             if (addedLines) {
