@@ -110,7 +110,7 @@ internal sealed class VBFieldInfo
 		TypeInfo = new VBTypeDeclaration(typeName, genericArguments, arraySuffix, typeIsNullable, new TypeNameParts(typeName, genericArguments), resolveType);
 		if (TypeInfo.IsDelegate)
 		{
-			int genericCount = genericArguments.Length > 0 ? GenericTypes.CountArguments(genericArguments) : 0;
+			int genericCount = genericArguments.Length > 0 ? TypeHelper.CountTypeParameters(genericArguments) : 0;
 			DelegateDeclaration userDelegate = ConversionLookup.CurrentInstance.FindDelegate(typeName, genericCount);
 			if (userDelegate != null)
 			{
@@ -172,18 +172,18 @@ internal sealed class VBFieldInfo
 			{
 				int invokeStart, invokeEnd;
 				string invokeQualifier, arguments;
-				if (MemberReference.TryGetInvocation(line, Name + ".Invoke", index, _DelegateMethod.Params, out invokeQualifier, out invokeStart, out invokeEnd, out arguments) && MemberReference.IsInvocation(line, Name + ".Invoke", index, Scope.Global, IsShared, ContainingType, ContainingTypeIndex, AccessibleTypes, invokeQualifier, currentTypeName, _DelegateMethod.Params, isDeclaration, CodeOrigin.UserCode, null, false, false, false, false))
+				if (MemberReference.TryGetInvocation(line, Name + ".Invoke", index, _DelegateMethod.Signature, out invokeQualifier, out invokeStart, out invokeEnd, out arguments) && MemberReference.IsInvocation(line, Name + ".Invoke", index, Scope.Global, IsShared, ContainingType, ContainingTypeIndex, AccessibleTypes, invokeQualifier, currentTypeName, _DelegateMethod.Signature, isDeclaration, CodeOrigin.UserCode, null, false, false, false, false))
 				{
 					bool replaced = false;
-					if (_DelegateMethod.ReplaceReference(ref line, context, ref invokeStart, ref index, ref invokeEnd, Name + ".Invoke", invokeQualifier, arguments, output, importedNamespaces, lineNumber, ref replaced, true, false, false, currentTypeName))
+					if (_DelegateMethod.ConvertOccurrence(ref line, context, ref invokeStart, ref index, ref invokeEnd, Name + ".Invoke", invokeQualifier, arguments, output, importedNamespaces, lineNumber, ref replaced, true, false, false, currentTypeName))
 					{
 						return true;
 					}
 				}
-				else if (MemberReference.TryGetInvocation(line, Name, index, _DelegateMethod.Params, out invokeQualifier, out invokeStart, out invokeEnd, out arguments) && MemberReference.IsInvocation(line, Name, index, Scope.Global, IsShared, ContainingType, ContainingTypeIndex, AccessibleTypes, invokeQualifier, currentTypeName, _DelegateMethod.Params, isDeclaration, CodeOrigin.UserCode, null, false, false, false, false))
+				else if (MemberReference.TryGetInvocation(line, Name, index, _DelegateMethod.Signature, out invokeQualifier, out invokeStart, out invokeEnd, out arguments) && MemberReference.IsInvocation(line, Name, index, Scope.Global, IsShared, ContainingType, ContainingTypeIndex, AccessibleTypes, invokeQualifier, currentTypeName, _DelegateMethod.Signature, isDeclaration, CodeOrigin.UserCode, null, false, false, false, false))
 				{
 					bool replaced = false;
-					if (_DelegateMethod.ReplaceReference(ref line, context, ref invokeStart, ref index, ref invokeEnd, Name, invokeQualifier, arguments, output, importedNamespaces, lineNumber, ref replaced, true, false, false, currentTypeName))
+					if (_DelegateMethod.ConvertOccurrence(ref line, context, ref invokeStart, ref index, ref invokeEnd, Name, invokeQualifier, arguments, output, importedNamespaces, lineNumber, ref replaced, true, false, false, currentTypeName))
 					{
 						return true;
 					}
@@ -233,7 +233,7 @@ internal sealed class VBFieldInfo
 			}
 		}
 		index = -1;
-		exactCase = IdentifierRules.RequiresExactCase(Name);
+		exactCase = NameRules.RequiresExactMatch(Name);
 		if (scope == Scope.Local)
 		{
 			int start, end;
@@ -270,8 +270,8 @@ internal sealed class VBFieldInfo
 		if (_DelegateMethod != null)
 		{
 			bool replaced = false;
-			_DelegateMethod.ReplaceReferences(ref line, context, false, Name + ".Invoke", scope, currentTypeName, isDeclaration, output, importedNamespaces, lineNumber, false, ref replaced, true);
-			_DelegateMethod.ReplaceReferences(ref line, context, false, Name, scope, currentTypeName, isDeclaration, output, importedNamespaces, lineNumber, false, ref replaced, true);
+			_DelegateMethod.ConvertAllOccurrences(ref line, context, false, Name + ".Invoke", scope, currentTypeName, isDeclaration, output, importedNamespaces, lineNumber, false, ref replaced, true);
+			_DelegateMethod.ConvertAllOccurrences(ref line, context, false, Name, scope, currentTypeName, isDeclaration, output, importedNamespaces, lineNumber, false, ref replaced, true);
 		}
 	}
 	private void ReplaceReference(ref string line, LineContext context, string qualifier, ref int start, ref int index, ref int end)
@@ -280,7 +280,7 @@ internal sealed class VBFieldInfo
 		string typeName = typeInfo.TypeName;
 		string genericArguments = typeInfo.GenericArguments;
 		string arraySuffix = typeInfo.ArraySuffix;
-		if (GenericTypes.TryResolve("", typeInfo.GenericInfo, qualifier, ref typeName, ref genericArguments, ref arraySuffix, false))
+		if (TypeHelper.TryResolveGenericType("", typeInfo.GenericInfo, qualifier, ref typeName, ref genericArguments, ref arraySuffix, false))
 		{
 			typeInfo = new VBTypeDeclaration(typeName, genericArguments, arraySuffix, false, new TypeNameParts(), false);
 		}
@@ -311,7 +311,7 @@ internal sealed class VBFieldInfo
 				string typeName, genericArguments, arraySuffix;
 				TypeParser.SplitType(genericArgument, out typeName, out genericArguments, out arraySuffix);
 				string convertedTypeName = DeclarationHelper.ConvertTypeName(typeName);
-				ArrayParser.Normalize(ref genericArguments, ref arraySuffix);
+				TypeArgumentHelper.Normalize(ref genericArguments, ref arraySuffix);
 				TypeInfo = new VBTypeDeclaration(convertedTypeName, genericArguments, arraySuffix, false, new TypeNameParts(), false);
 			}
 		}
