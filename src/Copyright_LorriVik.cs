@@ -31,7 +31,7 @@ internal sealed class MemberConversionInfo {
         var hidesBase = isShadows || isOverrides || isOverloads;
         Parameters = parameters;
         Signature = new MemberSignature(memberName, isFunction, isConstructor, isProperty, parameterCount, requiredParameterCount, isShared, hidesBase, isExtension);
-        RootNamespace = ignoreRootNamespace ? "" : ProjectSettings.RootNamespace.Trim();
+        RootNamespace = ignoreRootNamespace ? "" : GlobalData.Instance.RootNamespace.Trim();
         IsPublic = isPublic;
         IsModuleMember = isModuleMember;
         ContainingTypeArity = _g4183._g3835.Copyright_LorriVik_g2346;
@@ -60,8 +60,8 @@ internal sealed class MemberConversionInfo {
     public MemberConversionInfo Clone {
         get {
             var copy = (MemberConversionInfo)MemberwiseClone();
-            copy.Parameters = ListHelper.Clone<ParameterDescriptor>(Parameters, c => c.Clone);
-            copy.ScopeNames = ListHelper.Clone<string>(ScopeNames, null);
+            copy.Parameters = _g898._g717<ParameterDescriptor>(Parameters, c => c.Clone);
+            copy.ScopeNames = _g898._g717<string>(ScopeNames, null);
             return copy;
         }
     }
@@ -138,7 +138,7 @@ internal sealed class MemberConversionInfo {
         }
     }
 
-    public bool TryConvertAt(ref string expression, ref int pos, ConversionContext context, bool isInConstructor, System.Text.StringBuilder bldr, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
+    public bool TryConvertAt(ref string expression, ref int pos, _g4383 context, bool isInConstructor, System.Text.StringBuilder bldr, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
         if (!Signature.IsConstructor && !SuppressReferenceUpdates && ContainingTypeName.Length > 0 && ReferenceMatcher.TryLocate(expression, Signature.Name, pos, Signature, out string qualifier, out int closeParenPos, out int nextPos, out string typeHint)) {
             if (ReferenceMatcher.IsMatch(expression, Signature.Name, pos, Scope.Global, Signature.IsShared, ContainingNamespace, ContainingTypeArity, ScopeNames, qualifier, ownerName, Signature, isExpression, CodeOrigin.UserCode, Parameters, IsResolved, IsAmbiguous, hasParameterizedNamesake, DataType != null && DataType.IsStructure) && ConvertOccurrence(ref expression, context, ref closeParenPos, ref pos, ref nextPos, Signature.Name, qualifier, typeHint, bldr, removedStrings, lineIndex, ref hasNewTypeNames, inLambda, false, isInConstructor, ownerName)) {
                 if (!Signature.IsProperty || !DataType.IsStructure) {
@@ -149,14 +149,14 @@ internal sealed class MemberConversionInfo {
         return false;
     }
 
-    public void ConvertClassLevelReferences(ref string expression, ConversionContext context, bool isInConstructor, System.Text.StringBuilder bldr, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
+    public void ConvertClassLevelReferences(ref string expression, _g4383 context, bool isInConstructor, System.Text.StringBuilder bldr, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
         ConvertAllOccurrences(ref expression, context, isInConstructor, Signature.Name, Scope.ClassLevel, ownerName, isExpression, bldr, removedStrings, lineIndex, false, ref hasNewTypeNames, inLambda);
         if (matchBackingField) {
             ConvertAllOccurrences(ref expression, context, isInConstructor, "_" + Signature.Name, Scope.ClassLevel, ownerName, isExpression, bldr, removedStrings, lineIndex, true, ref hasNewTypeNames, inLambda);
         }
     }
 
-    public void ConvertReferences(ref string expression, string ownerName, ConversionContext context, bool isInConstructor, System.Text.StringBuilder bldr, string moduleName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
+    public void ConvertReferences(ref string expression, string ownerName, _g4383 context, bool isInConstructor, System.Text.StringBuilder bldr, string moduleName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
         if (Signature.IsConstructor) {
             return;
         }
@@ -170,21 +170,21 @@ internal sealed class MemberConversionInfo {
         }
     }
 
-    public bool TryConvertThisCall(ref string expression, int pos, ConversionContext context, bool isInConstructor, System.Text.StringBuilder bldr, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
+    public bool TryConvertThisCall(ref string expression, int pos, _g4383 context, bool isInConstructor, System.Text.StringBuilder bldr, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
         if (ReferenceMatcher.TryLocate(expression, "this", pos, Signature, out var qualifier, out var closeParenPos, out var nextPos, out var typeHint) && ReferenceMatcher.IsMatch(expression, "this", pos, Scope.ClassLevel, Signature.IsShared, ContainingNamespace, ContainingTypeArity, ScopeNames, qualifier, ownerName, Signature, isExpression, CodeOrigin.UserCode, Parameters, IsResolved, IsAmbiguous, hasParameterizedNamesake, false) && ConvertOccurrence(ref expression, context, ref closeParenPos, ref pos, ref nextPos, "this", qualifier, typeHint, bldr, removedStrings, lineIndex, ref hasNewTypeNames, inLambda, false, isInConstructor, ownerName)) {
             return true;
         }
         return false;
     }
 
-    public bool TryConvertBaseCall(ref string expression, int pos, ConversionContext context, bool isInConstructor, System.Text.StringBuilder bldr, string baseNamespace, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
+    public bool TryConvertBaseCall(ref string expression, int pos, _g4383 context, bool isInConstructor, System.Text.StringBuilder bldr, string baseNamespace, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
         if (ContainingNamespace == baseNamespace && ReferenceMatcher.TryLocate(expression, "base", pos, Signature, out var qualifier, out var closeParenPos, out var nextPos, out var typeHint) && ReferenceMatcher.IsMatch(expression, "base", pos, Scope.ClassLevel, Signature.IsShared, ContainingNamespace, ContainingTypeArity, ScopeNames, qualifier, ownerName, Signature, isExpression, CodeOrigin.UserCode, Parameters, IsResolved, IsAmbiguous, hasParameterizedNamesake, false) && ConvertOccurrence(ref expression, context, ref closeParenPos, ref pos, ref nextPos, "base", qualifier, typeHint, bldr, removedStrings, lineIndex, ref hasNewTypeNames, inLambda, false, isInConstructor, ownerName)) {
             return true;
         }
         return false;
     }
 
-    public bool TryConvertConstructorCall(ref string expression, ConversionContext context, string symbol, int symbolIdx, bool isInConstructor, System.Text.StringBuilder bldr, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
+    public bool TryConvertConstructorCall(ref string expression, _g4383 context, string symbol, int symbolIdx, bool isInConstructor, System.Text.StringBuilder bldr, string ownerName, List<string> removedStrings, int lineIndex, bool isExpression, ref bool hasNewTypeNames, bool inLambda) {
         if (Signature.IsConstructor && ContainingTypeName.Length > 0) {
             var idx = TextSearch.IndexOfWord(expression, symbol, symbolIdx, true);
             if (ReferenceMatcher.TryLocate(expression, symbol, idx, Signature, out var qualifier, out var closeParenPos, out var nextPos, out var typeHint) && ReferenceMatcher.IsMatch(expression, symbol, idx, Scope.ClassLevel, Signature.IsShared, ContainingNamespace, ContainingTypeArity, ScopeNames, qualifier, ownerName, Signature, isExpression, CodeOrigin.UserCode, Parameters, IsResolved, IsAmbiguous, hasParameterizedNamesake, false) && ConvertOccurrence(ref expression, context, ref closeParenPos, ref idx, ref nextPos, symbol, qualifier, typeHint, bldr, removedStrings, lineIndex, ref hasNewTypeNames, inLambda, false, isInConstructor, ownerName)) {
@@ -194,7 +194,7 @@ internal sealed class MemberConversionInfo {
         return false;
     }
 
-    public void ConvertAllOccurrences(ref string expression, ConversionContext context, bool isInConstructor, string name, Scope scope, string ownerName, bool isExpression, System.Text.StringBuilder bldr, List<string> removedStrings, int lineIndex, bool isBackingField, ref bool hasNewTypeNames, bool inLambda) {
+    public void ConvertAllOccurrences(ref string expression, _g4383 context, bool isInConstructor, string name, Scope scope, string ownerName, bool isExpression, System.Text.StringBuilder bldr, List<string> removedStrings, int lineIndex, bool isBackingField, ref bool hasNewTypeNames, bool inLambda) {
         if (SuppressReferenceUpdates) {
             return;
         }
@@ -216,7 +216,7 @@ internal sealed class MemberConversionInfo {
         }
     }
 
-    public bool ConvertOccurrence(ref string expression, ConversionContext context, ref int closeParenPos, ref int pos, ref int nextPos, string memberName, string qualifier, string typeHint, System.Text.StringBuilder bldr, List<string> removedStrings, int lineIndex, ref bool hasNewTypeNames, bool inLambda, bool isBackingField, bool isInConstructor, string ownerName) {
+    public bool ConvertOccurrence(ref string expression, _g4383 context, ref int closeParenPos, ref int pos, ref int nextPos, string memberName, string qualifier, string typeHint, System.Text.StringBuilder bldr, List<string> removedStrings, int lineIndex, ref bool hasNewTypeNames, bool inLambda, bool isBackingField, bool isInConstructor, string ownerName) {
         if (Signature.IsProperty && !convertToAccessors) {
             MemberRewriter.RewritePropertyReference(ref expression, memberName, pos, ref nextPos);
         } else if (!Signature.IsConstructor && Signature.RequiredParameterCount == 0) {
@@ -228,7 +228,7 @@ internal sealed class MemberConversionInfo {
 
         if (Signature.ParameterCount > 0) {
             var prevSize = expression.Length;
-            if (ParenthesisHelper.AddMissingParentheses(ref expression, out _, false, pos, pos + memberName.Length + 1)) {
+            if (CreateTestApps.ConvertGenericArguments(ref expression, out _, false, pos, pos + memberName.Length + 1)) {
                 nextPos = nextPos + (expression.Length - prevSize);
             }
 
@@ -254,10 +254,10 @@ internal sealed class MemberConversionInfo {
                 string newInvokeArgs = ConvertArguments(ref expression, context, args, Signature.HasParamArray, memberName, bldr, removedStrings, lineIndex, qualifier, typeHint, out var hasWrongNumParams, out var addedArgsWithInitializers, out var addedTrailingLines, ref hasNewTypeNames, inLambda);
 
                 if (addedArgsWithInitializers) {
-                    context.Scopes.Pop();
-                    if (context.HasNestedContext) {
-                        context.NestedContext.Refresh(true);
-                        context.NestedContext.Pop(true);
+                    context._g4417.Increment();
+                    if (context._g4419) {
+                        context._g4420.SwitchBranch(true);
+                        context._g4420.EnterBlock(true);
                     }
                 }
 
@@ -283,7 +283,7 @@ internal sealed class MemberConversionInfo {
 
             if (convertToAccessors)
             {
-                if (UsageAnalyzer.IsAssignmentTarget(expression, memberName, pos, out var nameWithoutLastSegment, out var memberUsageType)) {
+                if (_g3569._g3629(expression, memberName, pos, out var nameWithoutLastSegment, out var memberUsageType)) {
                     if (HasSetter) {
                         if (Signature.ParameterCount > Signature.RequiredParameterCount) {
                             closeBracketIdx = BracketHelper.FindClosingParenthesis(expression, idx);
@@ -312,7 +312,7 @@ internal sealed class MemberConversionInfo {
                         }
 
                         var prefix = "set_";
-                        AssignmentRewriter.RewriteAsSetter(ref expression, memberName, pos, memberUsageType, nameWithoutLastSegment, prefix + memberName);
+                        _g2230._g2238(ref expression, memberName, pos, memberUsageType, nameWithoutLastSegment, prefix + memberName);
                         idx = idx + prefix.Length;
                         memberName = prefix + memberName;
                         nextPos = nextPos + prefix.Length;
@@ -382,11 +382,11 @@ internal sealed class MemberConversionInfo {
         return true;
     }
 
-    private string ConvertArguments(ref string expression, ConversionContext context, string args, bool hasParamArray, string memberName, System.Text.StringBuilder bldr, List<string> removedStrings, int lineIndex, string qualifier, string typeHint, out bool hasWrongNumParams, out bool addedArgsWithInitializers, out bool addedTrailingLines, ref bool hasNewTypeNames, bool inLambda) {
+    private string ConvertArguments(ref string expression, _g4383 context, string args, bool hasParamArray, string memberName, System.Text.StringBuilder bldr, List<string> removedStrings, int lineIndex, string qualifier, string typeHint, out bool hasWrongNumParams, out bool addedArgsWithInitializers, out bool addedTrailingLines, ref bool hasNewTypeNames, bool inLambda) {
         hasWrongNumParams = false;
         addedArgsWithInitializers = false;
         addedTrailingLines = false;
-        var validParams = ArgumentMatcher.TryReorderNamedArguments(ref args, Signature.ParameterCount, Parameters, out var moved, out hasWrongNumParams);
+        var validParams = ParameterConversion.ReorderNamedArguments(ref args, Signature.ParameterCount, Parameters, out var moved, out hasWrongNumParams);
         if (hasWrongNumParams) {
             return "";
         }
@@ -394,7 +394,7 @@ internal sealed class MemberConversionInfo {
         var argsArray = TextSearch.SplitOutsideBrackets(args, ',', false);
         if (Signature.ParameterCount > Signature.RequiredParameterCount) {
             var hasOptional = false;
-            ArgumentMatcher.CheckOptionalArguments(Parameters, argsArray, ref hasOptional, out hasWrongNumParams);
+            ParameterConversion.FillOmittedArguments(Parameters, argsArray, ref hasOptional, out hasWrongNumParams);
             if (hasWrongNumParams) {
                 return "";
             }
@@ -411,14 +411,14 @@ internal sealed class MemberConversionInfo {
             if (hasParamArray) {
                 var lastArg = false;
                 string expr, asType, name;
-                if (a == Signature.RequiredParameterCount && a == argsArray.Length - 1 && ArgumentParser.TryParseDeclaration(argsArray[a], out expr, out asType, out name, false, false) && name.Length > 0) {
+                if (a == Signature.RequiredParameterCount && a == argsArray.Length - 1 && _g2770._g143(argsArray[a], out expr, out asType, out name, false, false) && name.Length > 0) {
                     lastArg = true;
                 }
 
                 if (a >= Signature.RequiredParameterCount) {
                     if (!lastArg) {
-                        var paramArrayConverter = new ValueConverter(Parameters[Signature.RequiredParameterCount].TypeName, Parameters[Signature.RequiredParameterCount].GenericArguments, "");
-                        paramArrayConverter.Convert(ref argsArray[a], false);
+                        var paramArrayConverter = new TypeConversionAdjuster(Parameters[Signature.RequiredParameterCount].TypeName, Parameters[Signature.RequiredParameterCount].GenericArguments, "");
+                        paramArrayConverter.AdjustValue(ref argsArray[a], false);
                     }
 
                     newInvokeArgs = newInvokeArgs + argsArray[a];
@@ -431,10 +431,10 @@ internal sealed class MemberConversionInfo {
             var typeName = Parameters[a].TypeName;
             var typeGenericArgs = Parameters[a].GenericArguments;
             var typeArrayBounds = Parameters[a].ArrayBounds;
-            ValueConverter converter;
+            TypeConversionAdjuster converter;
             string genericSuffix, arraySuffix;
             if (TypeHelper.TryResolveGenericType(typeHint, Parameters[a].Key, qualifier, ref typeName, ref typeGenericArgs, ref typeArrayBounds, false)) {
-                converter = new ValueConverter(typeName, typeGenericArgs, typeArrayBounds);
+                converter = new TypeConversionAdjuster(typeName, typeGenericArgs, typeArrayBounds);
                 genericSuffix = TypeHelper.GetGenericSuffix(typeGenericArgs);
                 arraySuffix = StatementHelper.GetArraySuffix(typeArrayBounds);
             } else {
@@ -447,18 +447,18 @@ internal sealed class MemberConversionInfo {
                 if (Parameters[a].IsByRef || Parameters[a].IsOut) {
                     var val = argsArray[a];
                     if (val != "this" && val != "base") {
-                        var variable = VariableTable.Instance.Find(val);
+                        var variable = _g4564._g3835.Copyright_LorriVik_g2486(val);
                         if (variable != null) {
                             var statementKind = StatementHelper.GetStatementKind(expression, inLambda);
                             if (statementKind != BlockKind.DoWhileBlock && statementKind != BlockKind.SwitchBlock)
                             {
                                 var relExpr = val;
-                                if (Parameters[a].Converter.Kind == ValueKind.Object && Parameters[a].ArrayBounds.Length == 0 && !variable.DataType.IsObjectType) {
+                                if (Parameters[a].Converter.IntrinsicType == ValueKind.Object && Parameters[a].ArrayBounds.Length == 0 && !variable.TypeInfo.IsObjectType) {
                                     var varName = "temp_" + relExpr;
                                     string decl;
                                     if (Parameters[a].IsByRef) {
                                         decl = "Dim " + varName + " As Object = " + relExpr;
-                                        decl = ConversionContext.ConvertStatement(decl, true, context, false);
+                                        decl = _g4383.ConvertFragment(decl, true, context, false);
                                     } else {
                                         decl = "object " + varName + ";";
                                     }
@@ -471,13 +471,13 @@ internal sealed class MemberConversionInfo {
                                     argsArray[a] = varName;
                                     var setExprAfterMthd = relExpr + " = " + varName;
                                     StatementHelper.InsertAfter(ref expression, statementKind, removedStrings, lineIndex, setExprAfterMthd, ref addedTrailingLines, true);
-                                    VariableTable.Instance.AddVariable(varName, context.Scopes.CurrentScope, "object", "", "", false, false, false, false, false);
+                                    _g4564._g3835._g4627(varName, context._g4417.Depth, "object", "", "", false, false, false, false, false);
                                 } else {
-                                    if (converter.Convert(ref val, false)) {
-                                        var newArgName = NameGenerator.NextTempName;
+                                    if (converter.AdjustValue(ref val, false)) {
+                                        var newArgName = _g3194._g3218;
                                         var varDeclaration = "Dim " + newArgName + " As " + Parameters[a].TypeName + Parameters[a].GenericSuffix + Parameters[a].ArraySuffix + " = " + val;
                                         argsArray[a] = newArgName;
-                                        varDeclaration = ConversionContext.ConvertStatement(varDeclaration, true, context, false);
+                                        varDeclaration = _g4383.ConvertFragment(varDeclaration, true, context, false);
                                         StatementHelper.InsertBefore(ref expression, statementKind, bldr, varDeclaration, removedStrings, lineIndex, ref hasNewTypeNames, out var addedLines, "");
                                         if (addedLines) {
                                             addedArgsWithInitializers = true;
@@ -489,14 +489,14 @@ internal sealed class MemberConversionInfo {
                                         var isElseIfBlock = statementKind == BlockKind.ElseIfBlock;
                                         var isWhileBlock = statementKind == BlockKind.WhileBlock;
                                         if (isIfBlock || isElseIfBlock || isWhileBlock) {
-                                            context.Scopes.Push();
+                                            context._g4417.Decrement();
                                         }
 
                                         try {
-                                            VariableTable.Instance.AddVariable(newArgName, context.Scopes.CurrentScope, Parameters[a].TypeName, Parameters[a].GenericArguments, Parameters[a].ArrayBounds, false, false, false, false, false);
+                                            _g4564._g3835._g4627(newArgName, context._g4417.Depth, Parameters[a].TypeName, Parameters[a].GenericArguments, Parameters[a].ArrayBounds, false, false, false, false, false);
                                         } finally {
                                             if (isIfBlock || isElseIfBlock || isWhileBlock) {
-                                                context.Scopes.Pop();
+                                                context._g4417.Increment();
                                             }
                                         }
                                     }
@@ -505,16 +505,16 @@ internal sealed class MemberConversionInfo {
                         }
                     }
                 } else {
-                    converter.Convert(ref argsArray[a], false);
+                    converter.AdjustValue(ref argsArray[a], false);
                 }
             }
 
             if (Parameters[a].IsByRef || Parameters[a].IsOut)
             {
-                if (!UsageAnalyzer.HasModifier(argsArray[a]))
+                if (!_g3569._g3575(argsArray[a]))
                 {
                     if (memberName != "base" && memberName != "this") {
-                        UsageAnalyzer.AnalyzeArgument(expression, originalArg, out var possMemberType, out var couldBeNarrowed, out var reassignParent, out var needsConversion, out var statementStart, inLambda);
+                        _g3569._g3632(expression, originalArg, out var possMemberType, out var couldBeNarrowed, out var reassignParent, out var needsConversion, out var statementStart, inLambda);
                         if (couldBeNarrowed) {
                             if (possMemberType && StringHelper.EndsWith(argsArray[a], "()")) {
                                 argsArray[a] = argsArray[a].Substring(0, argsArray[a].Length - 2);
@@ -528,7 +528,7 @@ internal sealed class MemberConversionInfo {
                                 MemberRewriter.DeclareOutTemp(typeName, genericSuffix, arraySuffix, out decl, out newArgName);
                             }
 
-                            decl = ConversionContext.ConvertStatement(decl, true, null, false);
+                            decl = _g4383.ConvertFragment(decl, true, null, false);
                             argsArray[a] = newArgName;
                             StatementHelper.InsertBefore(ref expression, statementStart, bldr, decl, removedStrings, lineIndex, ref hasNewTypeNames, out var addedLines, "");
                             if (addedLines) {
@@ -588,7 +588,7 @@ internal sealed class MemberConversionInfo {
             var typeName = _g4183._g3835.GetGenericArgument(DataType.Key.Index);
             if (typeName.Length > 0) {
                 StatementHelper.SplitTypeName(typeName, out var baseName, out var typeArgs, out var arrayBounds);
-                var updatedTypeName = NamespaceMapper.Map(baseName);
+                var updatedTypeName = TypeNameConverter.ConvertTypeName(baseName);
                 TypeArgumentHelper.Normalize(ref typeArgs, ref arrayBounds);
                 DataType = new TypeReference(updatedTypeName, typeArgs, arrayBounds, false, new TypeKey(), false);
             }
