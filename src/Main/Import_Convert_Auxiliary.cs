@@ -1,3 +1,4 @@
+global using ProjectConverter = GlobalData;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -155,6 +156,14 @@ public sealed class GlobalData : _g502
         RootNamespace = "";
     }
 
+    // Options from an earlier project or file: the project file's and the files' Option settings, the used helper classes.
+    public void ResetOptions()
+    {
+        VbOptionSettings.ResetFileOptions();
+        VbOptionSettings.ResetUserOptions();
+        HelperClassManager.ResetAll();
+    }
+
     public IReadOnlyList<string> ProjectImports { get { return projectImports; } }
 
     public static GlobalData Instance { get; } = new GlobalData();
@@ -204,7 +213,7 @@ public sealed class GlobalData : _g502
         }
     }
 
-    public void ReadMyType(string contents)
+    public override void ReadMyType(string contents)
     {
         int xp = _g825._g835(contents, "<MyType>");
         if (xp > -1)
@@ -954,7 +963,7 @@ public sealed class GlobalData : _g502
         }
     }
 
-    public void RegisterXamlClass(string contents)
+    public override void RegisterXamlClass(string contents)
     {// Grab the class, so that when creating new files we can avoid generating the same embedded class themselves.
         int xpClass = _g825._g835(contents, ":Class=\"");
         if (xpClass > -1)

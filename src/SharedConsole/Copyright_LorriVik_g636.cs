@@ -23,7 +23,7 @@ public static class VbOptionSettings
 				return (bool)fileOptionStrict;
 			if (ConsoleSettings.UseDefaultOptions)
 				return Options.ConversionOptions.AssumeOptionStrictOnForSnippets;
-			_ = ProjectConverter.Instance.IsSdkStyleProject;
+			_ = ProjectConverter.Instance.Copyright_LorriVik_g506;
 			return false;
 		}
 	}
@@ -38,7 +38,7 @@ public static class VbOptionSettings
 				return (bool)fileOptionInfer;
 			if (ConsoleSettings.UseDefaultOptions)
 				return Options.ConversionOptions.AssumeOptionInferOnForSnippets;
-			if (ProjectConverter.Instance.IsSdkStyleProject)
+			if (ProjectConverter.Instance.Copyright_LorriVik_g506)
 				return true;
 			else
 				return false;

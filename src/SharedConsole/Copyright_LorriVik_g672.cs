@@ -168,7 +168,7 @@ static class ConsoleConversion
 				Console.WriteLine(resolutionMessage);
 			}
 
-			if (!ProjectConverter.Instance.TargetsNetCore && !ProjectConverter.Instance.References.Contains("System.Core"))
+			if (!ProjectConverter.Instance._g505 && !ProjectConverter.Instance.References.Contains("System.Core"))
 			{
 				ProjectConverter.Instance.References.Add("System.Core");
 			}
@@ -176,7 +176,7 @@ static class ConsoleConversion
 			if (assemblyResolutions.Count > 0)
 				HandleResolutionNotPossibleErrors(assemblyResolutions);
 
-			if (ProjectConverter.Instance.IsSdkStyleProject)
+			if (ProjectConverter.Instance.Copyright_LorriVik_g506)
 			{
 				ProjectConverter.Instance.AddImplicitReferences("Default Shared Assemblies", out var implicitAssembliesMessage);
 				if (implicitAssembliesMessage.Length > 0)

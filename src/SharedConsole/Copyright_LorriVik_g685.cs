@@ -85,7 +85,7 @@ static class ProjectConversion
 
 			ProjectConverter.Instance.SetTargetFramework(targetFramework);
 
-            ProjectConverter.Instance.ConvertProjectText(projectName, ref text, isSolutionMember || isGroupMember, additionalItems);
+            ProjectConverter.Instance.ConvertProjectFileContents(projectName, ref text, isSolutionMember || isGroupMember, additionalItems);
 
             ConversionCounts.GetTotals(out var exceptionCount, out var errorCount, out var warningCount);
             if (files.Count > 0)
@@ -107,9 +107,9 @@ static class ProjectConversion
 				if (App.Cancelled)
 					return;
 
-				if (ProjectConverter.Instance.HasProjectImports)
+				if (ProjectConverter.Instance._g508)
 				{
-					ProjectConverter.Instance.ConvertProjectImports(projectDirectory, targetFolder, ref text);
+					ProjectConverter.Instance.WriteMainMethodEntry(projectDirectory, targetFolder, ref text);
 				}
 			}
 			else if (!isSolutionMember)
@@ -117,7 +117,7 @@ static class ProjectConversion
 				Console.WriteLine("No " + App.SourceLanguageName + " code files were found for the project (" + Path.GetFileName(projectFilePath) + ").");
 			}
 
-			if (!ProjectConverter.Instance.IsSdkStyleProject && SharedProjectImport.IsNeeded)
+			if (!ProjectConverter.Instance.Copyright_LorriVik_g506 && SharedProjectImport.IsNeeded)
 			{
 				var importIndex = TextHelper.IndexOfExact(text, "<Compile Include");
 				if (importIndex > -1)
