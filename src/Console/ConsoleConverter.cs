@@ -10,6 +10,8 @@ public static class ConsoleConverter
 	{
 		var sourcePath = args[0];
 		var extension = Path.GetExtension(sourcePath).ToLowerInvariant();
+		// only a project supplies Option Strict/Infer; files and folders take the options' defaults
+		ConsoleSettings.UseDefaultOptions = extension != ".vbproj" && extension != ".vbdproj";
 
 		if (extension == ".vbproj" || extension == ".vbdproj")
 		{
