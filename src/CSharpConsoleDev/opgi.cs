@@ -55,18 +55,18 @@ sealed partial class _g4383
         get {
             _g4383 copy = (_g4383)this.MemberwiseClone();
             copy.RightSideCallInfo = RightSideCallInfo.ShallowCopy;
-            copy.PropertyFields = CollectionUtility.ShallowCopy(PropertyFields);
-            copy.ForLoopStack = CollectionUtility.ShallowCopy(ForLoopStack, null);
-            copy.ElifPassedStack = CollectionUtility.ShallowCopy(ElifPassedStack, null);
-            copy.PossibleCompleteExpressions = CollectionUtility.ShallowCopy(PossibleCompleteExpressions, null);
+            copy.PropertyFields = new Dictionary<string, string>(PropertyFields);
+            copy.ForLoopStack = _g898._g717(ForLoopStack, null);
+            copy.ElifPassedStack = _g898._g717(ElifPassedStack, null);
+            copy.PossibleCompleteExpressions = _g898._g717(PossibleCompleteExpressions, null);
             copy.InterfacePropertyInfo = InterfacePropertyInfo.ShallowCopy;
-            copy.DelayedElements = CollectionUtility.ShallowCopy(DelayedElements, c => c.ShallowCopy);
-            copy.ArgInfoStack = CollectionUtility.ShallowCopy(ArgInfoStack, c => c.ShallowCopy);
-            copy.NewExpressions = CollectionUtility.ShallowCopy(NewExpressions, c => c.ShallowCopy);
+            copy.DelayedElements = _g898._g717(DelayedElements, c => c.ShallowCopy);
+            copy.ArgInfoStack = _g898._g717(ArgInfoStack, c => c.ShallowCopy);
+            copy.NewExpressions = _g898._g717(NewExpressions, c => c.ShallowCopy);
             copy.TryBlockStack = TryBlockStack.ShallowCopy;
             copy.LambdaInfo = LambdaInfo.ShallowCopy;
             copy.InterpolatedString = InterpolatedString.ShallowCopy;
-            copy.EnclosingMethodNames = CollectionUtility.ShallowCopy(EnclosingMethodNames, null);
+            copy.EnclosingMethodNames = _g898._g717(EnclosingMethodNames, null);
             return copy;
         }
     }

@@ -245,7 +245,7 @@ static class InterpolatedStrings
 				}
 				try
 				{
-					var argumentIndex = StringParser.ParseIndex(index);
+					var argumentIndex = int.Parse(index);
 					if (args.Length > argumentIndex + 1)
 					{
 						var replacer = args[argumentIndex + 1].Trim();
