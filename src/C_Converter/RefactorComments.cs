@@ -43,7 +43,7 @@ sealed class MemberVariable
 			if (arguments.Count > typeArgumentIndex)
 				typeName = arguments[typeArgumentIndex];
 		}
-		LocalVariables.Instance.Add(scopeStart, scopeEnd, name, typeName, isShared);
+		_g4564._g3835._g532(scopeStart, scopeEnd, name, typeName, isShared);
 	}
 
 	public bool StartsAt(int lineIndex)
@@ -58,12 +58,12 @@ sealed class MemberVariable
 
 	public void Qualify(ref string text, string word, ref int startIndex, ref int endIndex)
 	{
-		MemberAccess.Qualify(ref text, word, ref startIndex, ref endIndex, scopeStart, scopeEnd, name, false, false, isObjectType, isShared, isImplicit);
+		StatementConversion.AdjustCallSuffix(ref text, word, ref startIndex, ref endIndex, scopeStart, scopeEnd, name, false, false, isObjectType, isShared, isImplicit);
 	}
 
 	public void QualifyReferences(ref string text, bool isSecondPass = false)
 	{
-		if (!LocalVariables.Instance.IsDeclared(name) && CodeText.IndexOfWord(text, "Select " + name, 0, false) == -1)
+		if (!_g4564._g3835.Copyright_LorriVik_g2441(name) && CodeText.IndexOfWord(text, "Select " + name, 0, false) == -1)
 		{
 			text = CodeText.ReplaceWord(text, name, "this." + name, true, true);
 			text = CodeText.Replace(text, "<this." + name + ">", "<" + name + ">", true, true);
@@ -77,7 +77,7 @@ sealed class MemberVariable
 				return;
 
 			var endIndex = thisIndex + "this".Length;
-			MemberAccess.Qualify(ref text, "this", ref thisIndex, ref endIndex, scopeStart, scopeEnd, name, false, isSecondPass, isObjectType, isShared, false);
+			StatementConversion.AdjustCallSuffix(ref text, "this", ref thisIndex, ref endIndex, scopeStart, scopeEnd, name, false, isSecondPass, isObjectType, isShared, false);
 		}
 
 		if (text.IndexOf('.') > -1)
@@ -89,7 +89,7 @@ sealed class MemberVariable
 					return;
 
 				var endIndex = baseIndex + "base".Length;
-				MemberAccess.Qualify(ref text, "base", ref baseIndex, ref endIndex, scopeStart, scopeEnd, name, false, isSecondPass, isObjectType, isShared, false);
+				StatementConversion.AdjustCallSuffix(ref text, "base", ref baseIndex, ref endIndex, scopeStart, scopeEnd, name, false, isSecondPass, isObjectType, isShared, false);
 			}
 		}
 	}

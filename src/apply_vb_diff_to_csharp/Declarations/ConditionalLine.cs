@@ -4,10 +4,10 @@ internal sealed class ConditionalLine
 {
 	private readonly string LineText;
 	private readonly string Condition;
-	public ConditionalLine(string lineText, PreprocessorBlock block)
+	public ConditionalLine(string lineText, _g2384 block)
 	{
 		LineText = lineText;
-		Condition = block.Condition;
+		Condition = block._g2394;
 	}
 	public static string Join(List<ConditionalLine> lines)
 	{

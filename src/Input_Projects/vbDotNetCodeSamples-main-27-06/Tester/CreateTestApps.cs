@@ -1,4 +1,5 @@
 using System;
+using SharpenedCommon;
 
 internal static class CreateTestApps
 {
@@ -86,17 +87,17 @@ internal static class CreateTestApps
                                             {
                                                 string parameterVariable = item.Substring(l3 + VBWord.AsKeyword.Length).TrimStart();
                                                 string type2 = item.Substring(0, l3).TrimEnd();
-                                                ConvertInline.ConvertExpression(ref parameterVariable);
+                                                StatementConversion.ConvertOperators(ref parameterVariable);
                                                 argument += parameterVariable + " " + type2;
-                                                if (AppSettings.CollectUsageData)
-                                                    UsageData.Add(parameterVariable);
+                                                if (_g83._g87)
+                                                    Copyright_LorriVik_g291._g294(parameterVariable);
                                             }
                                             else
                                             {
-                                                ConvertInline.ConvertExpression(ref item);
+                                                StatementConversion.ConvertOperators(ref item);
                                                 argument += item;
-                                                if (AppSettings.CollectUsageData)
-                                                    UsageData.Add(item);
+                                                if (_g83._g87)
+                                                    Copyright_LorriVik_g291._g294(item);
                                             }
                                         }
                                         argument += ")";
@@ -105,12 +106,12 @@ internal static class CreateTestApps
                             }
                             else
                             {
-                                ConvertInline.ConvertExpression(ref argument);
-                                if (AppSettings.CollectUsageData)
+                                StatementConversion.ConvertOperators(ref argument);
+                                if (_g83._g87)
                                 {
                                     string udf = argument.GetUDF(0);
                                     if (udf.Length > 0)
-                                        UsageData.Add(udf);
+                                        Copyright_LorriVik_g291._g294(udf);
                                 }
                             }
                             temp += argument;

@@ -2,14 +2,14 @@ internal sealed class StaticImportMember
 {
     private readonly bool _restrictLookup;
     private readonly bool _isExtensionMember;
-    private readonly ConversionSettings _settings;
+    private readonly _g350 _settings;
     private readonly MemberSignature _signature;
 
     public string MemberName { get; }
 
     public bool IsImported { get; }
 
-    public StaticImportMember(string memberName, bool isExtensionMember, bool isShared, bool isProperty, int minTypeArgumentCount, int maxTypeArgumentCount, bool isImported, bool restrictLookup, ConversionSettings settings, bool caseSensitive)
+    public StaticImportMember(string memberName, bool isExtensionMember, bool isShared, bool isProperty, int minTypeArgumentCount, int maxTypeArgumentCount, bool isImported, bool restrictLookup, _g350 settings, bool caseSensitive)
     {
         MemberName = memberName;
         _isExtensionMember = isExtensionMember;
@@ -35,9 +35,9 @@ internal sealed class StaticImportMember
             if (App.CancelRequested)
                 return;
 
-            if (!ReferenceChecker.IsExcluded(code, i, MemberName, "", _isExtensionMember, isModuleCode, _settings, Scope.Global, _signature, null, false, false, false, _restrictLookup))
+            if (!_g2142._g2164(code, i, MemberName, "", _isExtensionMember, isModuleCode, _settings, Scope.Global, _signature, null, false, false, false, _restrictLookup))
             {
-                if (ConversionState.Current.IsLocalMethod(MemberName) || ConversionState.Current.IsOverridden(MemberName))
+                if (_g4564._g3835._g2459(MemberName) || _g4564._g3835._g4657(MemberName))
                     break; // the method is a local VB method or is overridden in a derived class, so a using static statement cannot be added
 
                 if (_signature != null)
@@ -46,12 +46,12 @@ internal sealed class StaticImportMember
                     // so the type can be removed from the using static statement without problem
                     if (_signature.IsType)
                     {
-                        GenericArgumentHelper.RemoveTypeOf(ref code, MemberName, i);
+                        StatementConversion.RemoveEmptyParentheses(ref code, MemberName, i);
                     }
                     else if (_signature.MinTypeArgumentCount == 0)
                     {
                         bool unused;
-                        GenericArgumentHelper.RemoveGenericArgument(ref code, out unused, MemberName, i, false, _signature.GenericParameters, _signature.MaxTypeArgumentCount > 0 && _signature.MinTypeArgumentCount == 0);
+                        StatementConversion.AddEmptyParentheses(ref code, out unused, MemberName, i, false, _signature.GenericParameters, _signature.MaxTypeArgumentCount > 0 && _signature.MinTypeArgumentCount == 0);
                     }
                 }
 
