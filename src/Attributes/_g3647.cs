@@ -159,7 +159,7 @@ static internal class AttributeNameSpaces
 
 		if (name.IndexOf('(') > -1)
 		{
-			int start = StringHelpers.IndexOf(name, "(Of ", 0, true);
+			int start = _g3115._g3164(name, "(Of ", 0, true);
 
 			if (start > -1)
 			{
@@ -276,7 +276,7 @@ static internal class AttributeNameSpaces
 					ret = true;
 					removeStatement = nameSpace;
 					origName = namespaceObj.GetFoundName(origName);
-					int typeArgCount = typeStr.Length > 0 ? TypeHelpers.GetTypeArgumentCount(typeStr) : 0;
+					int typeArgCount = typeStr.Length > 0 ? _g2059._g2068(typeStr) : 0;
 					GotSystemAttribute statement = new GotSystemAttribute(origName, typeStr, ClassHelpers.GetClassNameFromNameSpace(nameSpace, typeArgCount, origName), GetAttributeArgStatements(nameSpace, typeArgCount, origName), nameSpace, convertingToCSharp);
 
 					if (statement.Fix || statement.Remove)
@@ -290,9 +290,9 @@ static internal class AttributeNameSpaces
 		}
 		if (!startedFound && ! ConversionHelpers.IsEqual(funcName, "System"))
 		{
-			int typeArgCount = typeStr.Length > 0 ? TypeHelpers.GetTypeArgumentCount(typeStr) : 0;
+			int typeArgCount = typeStr.Length > 0 ? _g2059._g2068(typeStr) : 0;
 
-			if (AttributeFixes.Instance.Contains(funcName, typeArgCount) || (typeArgCount == 0 && AttributeHelpers.PossibleAnnotation(funcName)))
+			if (_g4564._g3835.Copyright_LorriVik_g2426(funcName, typeArgCount) || (typeArgCount == 0 && AttributeHelpers.PossibleAnnotation(funcName)))
 			{
 				ret = true;
 				GotSystemAttribute statement = new GotSystemAttribute(funcName, typeStr, ClassHelpers.GetClassNameFromNameSpace("", typeArgCount, funcName), GetAttributeArgStatements("", typeArgCount, funcName), "", convertingToCSharp);
@@ -315,7 +315,7 @@ static internal class AttributeNameSpaces
 
 		int index = -1;
 
-		while ((index = StringHelpers.IndexOf(text, '.', index + 1)) > 0)
+		while ((index = _g3115._g3164(text, '.', index + 1)) > 0)
 		{
 			if (App.Stopping)
 			{
@@ -324,7 +324,7 @@ static internal class AttributeNameSpaces
 
 			string nameSpace = _g2077._g2083(text, index - 1);
 
-			if (nameSpace.Length == 0 || !namespaces.TryGetValue(nameSpace, out List<string> list) || AttributeFixes.Instance.IsStaticMethodName(nameSpace) || AttributeFixes.Instance.IsBlockedNamespace(nameSpace))
+			if (nameSpace.Length == 0 || !namespaces.TryGetValue(nameSpace, out List<string> list) || _g4564._g3835._g2459(nameSpace) || _g4564._g3835.Copyright_LorriVik_g2486(nameSpace) != null)
 			{
 				continue;
 			}
