@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using Xunit;
+
+/* Rules of InterpolatedStrings (_g705): $"..." becomes a marked String.Format call before conversion and is restored after it; placeholder numbers pick the arguments. */
+public class InterpolatedStringTests
+{
+	private const string Marker = InterpolatedStrings.InterpolationMarker;
+
+	[Theory]
+	[InlineData("x = $\"a {b} c {d:N2}\"", "x = String.Format(\"a {0} c {1:N2}\", b, d, " + Marker + ")")]
+	[InlineData("x = $\"{{a}} {b,5}\"", "x = String.Format(\"{{a}} {0,5}\", b, " + Marker + ")")]
+	public void InterpolationBecomesMarkedFormatCall(string line, string expected)
+	{
+		InterpolatedStrings.ConvertToStringFormat(ref line, new List<string> { line }, 0);
+		Assert.Equal(expected, line);
+	}
+
+	[Theory]
+	[InlineData("x = string.Format(\"a {1} c {0:N2}\", b, d, " + Marker + ");", "x = $\"a {d} c {b:N2}\";")]
+	[InlineData("x = string.Format(\"a {0}\", b);", "x = string.Format(\"a {0}\", b);")]
+	[InlineData("x = string.Format(\"{k} {0}\", b, " + Marker + ");", "x = $\"{k} {0}\";")]
+	public void MarkedFormatCallIsRestoredByPlaceholderNumber(string text, string expected)
+	{
+		InterpolatedStrings.RestoreInterpolatedStrings(ref text);
+		Assert.Equal(expected, text);
+	}
+}
