@@ -201,7 +201,7 @@ internal sealed partial class _g4383
 
         if (isConstructor)
         {
-            if ((partialReplacementTool == "base.Initialized" || partialReplacementTool == "this.Initialized") && _g3864._g3867(_g4183._g3835._g808))
+            if ((partialReplacementTool == "base.Initialized" || partialReplacementTool == "this.Initialized") && CsAddMissingImports.IsWpfWindowBase(_g4183._g3835._g808))
             {
                 line = line.Replace("void " + state._g4418._g3753, "override void OnInitialized");
                 line = _g3115._g3160(line, "public", "protected", false, true);

@@ -10,7 +10,7 @@ internal static class Copyright_LorriVik_g3101
 			{
 				for (int cs_variablesInScopeIndex = 0; cs_variablesInScopeIndex < javaConstantAndVariableDeclarationsAcrossAllFiles.Count; cs_variablesInScopeIndex++)
 				{
-					string tempVar = javaConstantAndVariableDeclarationsAcrossAllFiles[cs_variablesInScopeIndex].Copyright_LorriVik_g371;
+					string tempVar = javaConstantAndVariableDeclarationsAcrossAllFiles[cs_variablesInScopeIndex].Name;
 
 					int searchStartIndex = -1;
 					while ((searchStartIndex = _g3115._g3164(csFile, tempVar, searchStartIndex + 1, false)) > -1)
@@ -29,20 +29,20 @@ internal static class Copyright_LorriVik_g3101
 							bool modifierExists;
 							string modifierString;
 							bool modifierLocation;
-							GetQualifierInfo(csFile, searchStartIndex, javaConstantAndVariableDeclarationsAcrossAllFiles[cs_variablesInScopeIndex]._g3087, out modifierExists, out modifierString, out modifierLocation);
+							GetQualifierInfo(csFile, searchStartIndex, javaConstantAndVariableDeclarationsAcrossAllFiles[cs_variablesInScopeIndex].TypeName, out modifierExists, out modifierString, out modifierLocation);
 
 							if (!modifierLocation)
 							{
 								if (modifierExists && modifierString.Length > 0)
 								{
-									if (modifierString == javaConstantAndVariableDeclarationsAcrossAllFiles[cs_variablesInScopeIndex].Copyright_LorriVik_g776)
+									if (modifierString == javaConstantAndVariableDeclarationsAcrossAllFiles[cs_variablesInScopeIndex].Modifiers)
 									{
-										csFile = csFile.Insert(searchStartIndex, javaConstantAndVariableDeclarationsAcrossAllFiles[cs_variablesInScopeIndex]._g3087 + ".");
+										csFile = csFile.Insert(searchStartIndex, javaConstantAndVariableDeclarationsAcrossAllFiles[cs_variablesInScopeIndex].TypeName + ".");
 									}
 								}
 								else
 								{
-									string newSearchString = javaConstantAndVariableDeclarationsAcrossAllFiles[cs_variablesInScopeIndex]._g3087 + "." + tempVar;
+									string newSearchString = javaConstantAndVariableDeclarationsAcrossAllFiles[cs_variablesInScopeIndex].TypeName + "." + tempVar;
 									csFile = _g825._g827(csFile, searchStartIndex, tempVar.Length, newSearchString);
 									searchStartIndex += newSearchString.Length - 1;
 								}
@@ -59,7 +59,7 @@ internal static class Copyright_LorriVik_g3101
 			{
 				for (int varIndex = 0; varIndex < javaConstantAndVariableDeclarations.Count; varIndex++)
 				{
-					string tempVar2 = javaConstantAndVariableDeclarations[varIndex].Copyright_LorriVik_g371;
+					string tempVar2 = javaConstantAndVariableDeclarations[varIndex].Name;
 
 					int searchStartIndex = -1;
 					while ((searchStartIndex = _g3115._g3164(csFile, tempVar2, searchStartIndex + 1, false)) > -1)
@@ -78,21 +78,21 @@ internal static class Copyright_LorriVik_g3101
 							bool modifierExists;
 							string modifierString;
 							bool modifierLocation;
-							GetQualifierInfo(csFile, searchStartIndex, javaConstantAndVariableDeclarations[varIndex]._g3087, out modifierExists, out modifierString, out modifierLocation);
+							GetQualifierInfo(csFile, searchStartIndex, javaConstantAndVariableDeclarations[varIndex].TypeName, out modifierExists, out modifierString, out modifierLocation);
 
 							if (!modifierLocation)
 							{
 								if (modifierExists && modifierString.Length > 0)
 								{
-									if (modifierString == javaConstantAndVariableDeclarations[varIndex].Copyright_LorriVik_g776)
+									if (modifierString == javaConstantAndVariableDeclarations[varIndex].Modifiers)
 									{
-										csFile = csFile.Insert(searchStartIndex, javaConstantAndVariableDeclarations[varIndex]._g3087 + ".");
-										searchStartIndex += (javaConstantAndVariableDeclarations[varIndex]._g3087 + ".").Length;
+										csFile = csFile.Insert(searchStartIndex, javaConstantAndVariableDeclarations[varIndex].TypeName + ".");
+										searchStartIndex += (javaConstantAndVariableDeclarations[varIndex].TypeName + ".").Length;
 									}
 								}
 								else
 								{
-									string newSearchString = javaConstantAndVariableDeclarations[varIndex]._g3087 + "." + tempVar2;
+									string newSearchString = javaConstantAndVariableDeclarations[varIndex].TypeName + "." + tempVar2;
 									csFile = _g825._g827(csFile, searchStartIndex, tempVar2.Length, newSearchString);
 									searchStartIndex += newSearchString.Length - 1;
 								}
@@ -109,7 +109,7 @@ internal static class Copyright_LorriVik_g3101
 			{
 				for (int consExtIndex = 0; consExtIndex < cs_CollectionExtender.Count; consExtIndex++)
 				{
-					string tempVar3 = cs_CollectionExtender[consExtIndex].Copyright_LorriVik_g371;
+					string tempVar3 = cs_CollectionExtender[consExtIndex].Name;
 
 					int searchStartIndex = -1;
 					while ((searchStartIndex = _g3115._g3164(csFile, tempVar3, searchStartIndex + 1, false)) > -1)
@@ -128,21 +128,21 @@ internal static class Copyright_LorriVik_g3101
 							bool modifierExists;
 							string modifierString;
 							bool modifierLocation;
-							GetQualifierInfo(csFile, searchStartIndex, cs_CollectionExtender[consExtIndex]._g3087, out modifierExists, out modifierString, out modifierLocation);
+							GetQualifierInfo(csFile, searchStartIndex, cs_CollectionExtender[consExtIndex].TypeName, out modifierExists, out modifierString, out modifierLocation);
 
 							if (!modifierLocation)
 							{
 								if (modifierExists && modifierString.Length > 0)
 								{
-									if (modifierString == cs_CollectionExtender[consExtIndex].Copyright_LorriVik_g776)
+									if (modifierString == cs_CollectionExtender[consExtIndex].Modifiers)
 									{
-										csFile = csFile.Insert(searchStartIndex, cs_CollectionExtender[consExtIndex]._g3087 + ".");
-										searchStartIndex += (cs_CollectionExtender[consExtIndex]._g3087 + ".").Length;
+										csFile = csFile.Insert(searchStartIndex, cs_CollectionExtender[consExtIndex].TypeName + ".");
+										searchStartIndex += (cs_CollectionExtender[consExtIndex].TypeName + ".").Length;
 									}
 								}
 								else
 								{
-									string newSearchString = cs_CollectionExtender[consExtIndex]._g3087 + "." + tempVar3;
+									string newSearchString = cs_CollectionExtender[consExtIndex].TypeName + "." + tempVar3;
 									csFile = _g825._g827(csFile, searchStartIndex, tempVar3.Length, newSearchString);
 									searchStartIndex += newSearchString.Length - 1;
 								}
@@ -159,7 +159,7 @@ internal static class Copyright_LorriVik_g3101
 			{
 				for (int enumeratorIndex = 0; enumeratorIndex < cs_DictionaryExtender.Count; enumeratorIndex++)
 				{
-					string tempVar4 = cs_DictionaryExtender[enumeratorIndex].Copyright_LorriVik_g371;
+					string tempVar4 = cs_DictionaryExtender[enumeratorIndex].Name;
 
 					int searchStartIndex = -1;
 					while ((searchStartIndex = _g3115._g3164(csFile, tempVar4, searchStartIndex + 1, false)) > -1)
@@ -178,21 +178,21 @@ internal static class Copyright_LorriVik_g3101
 							bool modifierExists;
 							string modifierString;
 							bool modifierLocation;
-							GetQualifierInfo(csFile, searchStartIndex, cs_DictionaryExtender[enumeratorIndex]._g3087, out modifierExists, out modifierString, out modifierLocation);
+							GetQualifierInfo(csFile, searchStartIndex, cs_DictionaryExtender[enumeratorIndex].TypeName, out modifierExists, out modifierString, out modifierLocation);
 
 							if (!modifierLocation)
 							{
 								if (modifierExists && modifierString.Length > 0)
 								{
-									if (modifierString == cs_DictionaryExtender[enumeratorIndex].Copyright_LorriVik_g776)
+									if (modifierString == cs_DictionaryExtender[enumeratorIndex].Modifiers)
 									{
-										csFile = csFile.Insert(searchStartIndex, cs_DictionaryExtender[enumeratorIndex]._g3087 + ".");
-										searchStartIndex += (cs_DictionaryExtender[enumeratorIndex]._g3087 + ".").Length;
+										csFile = csFile.Insert(searchStartIndex, cs_DictionaryExtender[enumeratorIndex].TypeName + ".");
+										searchStartIndex += (cs_DictionaryExtender[enumeratorIndex].TypeName + ".").Length;
 									}
 								}
 								else
 								{
-									string newSearchString = cs_DictionaryExtender[enumeratorIndex]._g3087 + "." + tempVar4;
+									string newSearchString = cs_DictionaryExtender[enumeratorIndex].TypeName + "." + tempVar4;
 									csFile = _g825._g827(csFile, searchStartIndex, tempVar4.Length, newSearchString);
 									searchStartIndex += newSearchString.Length - 1;
 								}
@@ -230,28 +230,28 @@ internal static class Copyright_LorriVik_g3101
 		{
 			for (int i = 0; i < javaConstantAndVariableDeclarationsAcrossAllFiles.Count; i++)
 			{
-				if (searchString == javaConstantAndVariableDeclarationsAcrossAllFiles[i].Copyright_LorriVik_g371 && namespaceAndClassString == javaConstantAndVariableDeclarationsAcrossAllFiles[i]._g3087)
+				if (searchString == javaConstantAndVariableDeclarationsAcrossAllFiles[i].Name && namespaceAndClassString == javaConstantAndVariableDeclarationsAcrossAllFiles[i].TypeName)
 				{
 					return true;
 				}
 			}
 			for (int i = 0; i < javaConstantAndVariableDeclarations.Count; i++)
 			{
-				if (searchString == javaConstantAndVariableDeclarations[i].Copyright_LorriVik_g371 && namespaceAndClassString == javaConstantAndVariableDeclarations[i]._g3087)
+				if (searchString == javaConstantAndVariableDeclarations[i].Name && namespaceAndClassString == javaConstantAndVariableDeclarations[i].TypeName)
 				{
 					return true;
 				}
 			}
 			for (int i = 0; i < cs_CollectionExtender.Count; i++)
 			{
-				if (searchString == cs_CollectionExtender[i].Copyright_LorriVik_g371 && namespaceAndClassString == cs_CollectionExtender[i]._g3087)
+				if (searchString == cs_CollectionExtender[i].Name && namespaceAndClassString == cs_CollectionExtender[i].TypeName)
 				{
 					return true;
 				}
 			}
 			for (int i = 0; i < cs_DictionaryExtender.Count; i++)
 			{
-				if (searchString == cs_DictionaryExtender[i].Copyright_LorriVik_g371 && namespaceAndClassString == cs_DictionaryExtender[i]._g3087)
+				if (searchString == cs_DictionaryExtender[i].Name && namespaceAndClassString == cs_DictionaryExtender[i].TypeName)
 				{
 					return true;
 				}
@@ -297,13 +297,13 @@ internal static class Copyright_LorriVik_g3101
 		{
 			for (int consExtIndex = 0; consExtIndex < cs_CollectionExtender.Count; consExtIndex++)
 			{
-				if (cs_CollectionExtender[consExtIndex]._g157._g378 > 0 && csFile.IndexOf('(') == -1)
+				if (cs_CollectionExtender[consExtIndex].Symbol._g378 > 0 && csFile.IndexOf('(') == -1)
 				{
 					continue;
 				}
 
-				string tempVar = cs_CollectionExtender[consExtIndex].Copyright_LorriVik_g371;
-				if (cs_currentClassOrNamespaceExists && _g4183._g3835._g805 == cs_CollectionExtender[consExtIndex]._g3087)
+				string tempVar = cs_CollectionExtender[consExtIndex].Name;
+				if (cs_currentClassOrNamespaceExists && _g4183._g3835._g805 == cs_CollectionExtender[consExtIndex].TypeName)
 				{
 					continue;
 				}
@@ -321,14 +321,14 @@ internal static class Copyright_LorriVik_g3101
 					bool modifierExists;
 					string modifierString;
 					bool modifierLocation;
-					GetQualifierInfo(csFile, searchStartIndex, cs_CollectionExtender[consExtIndex]._g3087, out modifierExists, out modifierString, out modifierLocation);
+					GetQualifierInfo(csFile, searchStartIndex, cs_CollectionExtender[consExtIndex].TypeName, out modifierExists, out modifierString, out modifierLocation);
 
 					if (!modifierLocation)
 					{
-						if (modifierExists && modifierString.Length > 0 && modifierString == cs_CollectionExtender[consExtIndex].Copyright_LorriVik_g776)
+						if (modifierExists && modifierString.Length > 0 && modifierString == cs_CollectionExtender[consExtIndex].Modifiers)
 						{
-							csFile = csFile.Insert(searchStartIndex, cs_CollectionExtender[consExtIndex]._g3087 + ".");
-							searchStartIndex += (cs_CollectionExtender[consExtIndex]._g3087 + ".").Length;
+							csFile = csFile.Insert(searchStartIndex, cs_CollectionExtender[consExtIndex].TypeName + ".");
+							searchStartIndex += (cs_CollectionExtender[consExtIndex].TypeName + ".").Length;
 							qualifierAdded = true;
 						}
 						else
@@ -373,13 +373,13 @@ internal static class Copyright_LorriVik_g3101
 							}
 
 							string cs_CollectionClassString;
-							if (cs_CollectionExtender[consExtIndex].Copyright_LorriVik_g776.Length > 0)
+							if (cs_CollectionExtender[consExtIndex].Modifiers.Length > 0)
 							{
-								cs_CollectionClassString = cs_CollectionExtender[consExtIndex].Copyright_LorriVik_g776 + "." + cs_CollectionExtender[consExtIndex]._g3087;
+								cs_CollectionClassString = cs_CollectionExtender[consExtIndex].Modifiers + "." + cs_CollectionExtender[consExtIndex].TypeName;
 							}
 							else
 							{
-								cs_CollectionClassString = cs_CollectionExtender[consExtIndex]._g3087;
+								cs_CollectionClassString = cs_CollectionExtender[consExtIndex].TypeName;
 							}
 
 							if (_g4183._g3835._g2372 != cs_CollectionClassString)
@@ -387,42 +387,42 @@ internal static class Copyright_LorriVik_g3101
 								string tempString2;
 								if (modifierExists)
 								{
-									tempString2 = modifierString + "." + cs_CollectionExtender[consExtIndex]._g3087;
+									tempString2 = modifierString + "." + cs_CollectionExtender[consExtIndex].TypeName;
 								}
 								else
 								{
-									tempString2 = cs_CollectionExtender[consExtIndex]._g3087;
+									tempString2 = cs_CollectionExtender[consExtIndex].TypeName;
 								}
 
 								if (_g2770._g2873(tempString2, cs_CollectionClassString))
 								{
-									string newSearchString = _g825._g827(csFile, searchStartIndex, tempVar.Length, cs_CollectionExtender[consExtIndex]._g3087 + "." + tempVar);
+									string newSearchString = _g825._g827(csFile, searchStartIndex, tempVar.Length, cs_CollectionExtender[consExtIndex].TypeName + "." + tempVar);
 
-									int newSearchStartIndex = searchStartIndex + (cs_CollectionExtender[consExtIndex]._g3087 + ".").Length;
+									int newSearchStartIndex = searchStartIndex + (cs_CollectionExtender[consExtIndex].TypeName + ".").Length;
 									// Just in case the tempVar exists in the file already with the class name qualifier:
-									if (!_g2142._g2164(newSearchString, newSearchStartIndex, tempVar, cs_CollectionExtender[consExtIndex]._g3087, false, addNamespacesOrClassNamesOnly, _g350.UserCode, Scope.ClassLevel, cs_CollectionExtender[consExtIndex]._g157, null, false, false, false, cs_CollectionExtender[consExtIndex]._g2397))
+									if (!_g2142._g2164(newSearchString, newSearchStartIndex, tempVar, cs_CollectionExtender[consExtIndex].TypeName, false, addNamespacesOrClassNamesOnly, _g350.UserCode, Scope.ClassLevel, cs_CollectionExtender[consExtIndex].Symbol, null, false, false, false, cs_CollectionExtender[consExtIndex].IsShared))
 									{
 										string finalString;
-										if (cs_CollectionExtender[consExtIndex]._g157._g378 == 0 && !cs_CollectionExtender[consExtIndex]._g157._g374)
+										if (cs_CollectionExtender[consExtIndex].Symbol._g378 == 0 && !cs_CollectionExtender[consExtIndex].Symbol._g374)
 										{
 											bool onlyVariableAssignment;
-											StatementConversion.AddEmptyParentheses(ref csFile, out onlyVariableAssignment, tempVar, searchStartIndex, false, false, cs_CollectionExtender[consExtIndex]._g157._g377 > 0 && cs_CollectionExtender[consExtIndex]._g157._g378 == 0);
+											StatementConversion.AddEmptyParentheses(ref csFile, out onlyVariableAssignment, tempVar, searchStartIndex, false, false, cs_CollectionExtender[consExtIndex].Symbol._g377 > 0 && cs_CollectionExtender[consExtIndex].Symbol._g378 == 0);
 										}
 
-										if (cs_CollectionExtender[consExtIndex]._g3087.IndexOf('.') == -1)
+										if (cs_CollectionExtender[consExtIndex].TypeName.IndexOf('.') == -1)
 										{
-											if (_g4183._g3835.Copyright_LorriVik_g2366.Length > 0 || _g4183._g3835._g2363() == cs_CollectionExtender[consExtIndex]._g3087 || _g4564._g3835._g2447(cs_CollectionExtender[consExtIndex]._g3087) || _g4564._g3835.Copyright_LorriVik_g2441(cs_CollectionExtender[consExtIndex]._g3087) || _g4564._g3835._g2459(cs_CollectionExtender[consExtIndex]._g3087) || AttributeNameSpaces.NameSpaceFound(cs_CollectionExtender[consExtIndex]._g3087))
+											if (_g4183._g3835.Copyright_LorriVik_g2366.Length > 0 || _g4183._g3835._g2363() == cs_CollectionExtender[consExtIndex].TypeName || _g4564._g3835._g2447(cs_CollectionExtender[consExtIndex].TypeName) || _g4564._g3835.Copyright_LorriVik_g2441(cs_CollectionExtender[consExtIndex].TypeName) || _g4564._g3835._g2459(cs_CollectionExtender[consExtIndex].TypeName) || AttributeNameSpaces.NameSpaceFound(cs_CollectionExtender[consExtIndex].TypeName))
 											{
 												finalString = cs_CollectionClassString + "." + tempVar;
 											}
 											else
 											{
-												finalString = cs_CollectionExtender[consExtIndex]._g3087 + "." + tempVar;
+												finalString = cs_CollectionExtender[consExtIndex].TypeName + "." + tempVar;
 											}
 										}
 										else
 										{
-											finalString = cs_CollectionExtender[consExtIndex]._g3087 + "." + tempVar;
+											finalString = cs_CollectionExtender[consExtIndex].TypeName + "." + tempVar;
 										}
 
 										csFile = _g825._g827(csFile, searchStartIndex, tempVar.Length, finalString);
@@ -439,8 +439,8 @@ internal static class Copyright_LorriVik_g3101
 
 		for (int enumeratorIndex = 0; enumeratorIndex < cs_DictionaryExtender.Count; enumeratorIndex++)
 		{
-			string tempVar = cs_DictionaryExtender[enumeratorIndex].Copyright_LorriVik_g371;
-			if (cs_currentClassOrNamespaceExists && _g4183._g3835._g805 == cs_DictionaryExtender[enumeratorIndex]._g3087)
+			string tempVar = cs_DictionaryExtender[enumeratorIndex].Name;
+			if (cs_currentClassOrNamespaceExists && _g4183._g3835._g805 == cs_DictionaryExtender[enumeratorIndex].TypeName)
 			{
 				continue;
 			}
@@ -458,14 +458,14 @@ internal static class Copyright_LorriVik_g3101
 				bool modifierExists;
 				string modifierString;
 				bool modifierLocation;
-				GetQualifierInfo(csFile, searchStartIndex, cs_DictionaryExtender[enumeratorIndex]._g3087, out modifierExists, out modifierString, out modifierLocation);
+				GetQualifierInfo(csFile, searchStartIndex, cs_DictionaryExtender[enumeratorIndex].TypeName, out modifierExists, out modifierString, out modifierLocation);
 
 				if (!modifierLocation)
 				{
-					if (modifierExists && modifierString.Length > 0 && modifierString == cs_DictionaryExtender[enumeratorIndex].Copyright_LorriVik_g776)
+					if (modifierExists && modifierString.Length > 0 && modifierString == cs_DictionaryExtender[enumeratorIndex].Modifiers)
 					{
-						csFile = csFile.Insert(searchStartIndex, cs_DictionaryExtender[enumeratorIndex]._g3087 + ".");
-						searchStartIndex += (cs_DictionaryExtender[enumeratorIndex]._g3087 + ".").Length;
+						csFile = csFile.Insert(searchStartIndex, cs_DictionaryExtender[enumeratorIndex].TypeName + ".");
+						searchStartIndex += (cs_DictionaryExtender[enumeratorIndex].TypeName + ".").Length;
 						qualifierAdded = true;
 					}
 					else
@@ -510,13 +510,13 @@ internal static class Copyright_LorriVik_g3101
 						}
 
 						string cs_DictionaryClassString;
-						if (cs_DictionaryExtender[enumeratorIndex].Copyright_LorriVik_g776.Length > 0)
+						if (cs_DictionaryExtender[enumeratorIndex].Modifiers.Length > 0)
 						{
-							cs_DictionaryClassString = cs_DictionaryExtender[enumeratorIndex].Copyright_LorriVik_g776 + "." + cs_DictionaryExtender[enumeratorIndex]._g3087;
+							cs_DictionaryClassString = cs_DictionaryExtender[enumeratorIndex].Modifiers + "." + cs_DictionaryExtender[enumeratorIndex].TypeName;
 						}
 						else
 						{
-							cs_DictionaryClassString = cs_DictionaryExtender[enumeratorIndex]._g3087;
+							cs_DictionaryClassString = cs_DictionaryExtender[enumeratorIndex].TypeName;
 						}
 
 						if (_g4183._g3835._g2372 != cs_DictionaryClassString)
@@ -524,36 +524,36 @@ internal static class Copyright_LorriVik_g3101
 							string tempString2;
 							if (modifierExists)
 							{
-								tempString2 = modifierString + "." + cs_DictionaryExtender[enumeratorIndex]._g3087;
+								tempString2 = modifierString + "." + cs_DictionaryExtender[enumeratorIndex].TypeName;
 							}
 							else
 							{
-								tempString2 = cs_DictionaryExtender[enumeratorIndex]._g3087;
+								tempString2 = cs_DictionaryExtender[enumeratorIndex].TypeName;
 							}
 
 							if (_g2770._g2873(tempString2, cs_DictionaryClassString))
 							{
-								string newSearchString = _g825._g827(csFile, searchStartIndex, tempVar.Length, cs_DictionaryExtender[enumeratorIndex]._g3087 + "." + tempVar);
+								string newSearchString = _g825._g827(csFile, searchStartIndex, tempVar.Length, cs_DictionaryExtender[enumeratorIndex].TypeName + "." + tempVar);
 
-								int newSearchStartIndex = searchStartIndex + (cs_DictionaryExtender[enumeratorIndex]._g3087 + ".").Length;
+								int newSearchStartIndex = searchStartIndex + (cs_DictionaryExtender[enumeratorIndex].TypeName + ".").Length;
 								// Just in case the tempVar exists in the file already with the class name qualifier:
-								if (!_g2142._g2164(newSearchString, newSearchStartIndex, tempVar, cs_DictionaryExtender[enumeratorIndex]._g3087, true, addNamespacesOrClassNamesOnly, _g350.UserCode, Scope.ClassLevel, null, null, false, false, false, cs_DictionaryExtender[enumeratorIndex]._g2397))
+								if (!_g2142._g2164(newSearchString, newSearchStartIndex, tempVar, cs_DictionaryExtender[enumeratorIndex].TypeName, true, addNamespacesOrClassNamesOnly, _g350.UserCode, Scope.ClassLevel, null, null, false, false, false, cs_DictionaryExtender[enumeratorIndex].IsShared))
 								{
 									string finalString;
-									if (cs_DictionaryExtender[enumeratorIndex]._g3087.IndexOf('.') == -1)
+									if (cs_DictionaryExtender[enumeratorIndex].TypeName.IndexOf('.') == -1)
 									{
-										if (_g4183._g3835.Copyright_LorriVik_g2366.Length > 0 || _g4183._g3835._g2363() == cs_DictionaryExtender[enumeratorIndex]._g3087 || _g4564._g3835._g2447(cs_DictionaryExtender[enumeratorIndex]._g3087) || _g4564._g3835.Copyright_LorriVik_g2441(cs_DictionaryExtender[enumeratorIndex]._g3087) || _g4564._g3835._g2459(cs_DictionaryExtender[enumeratorIndex]._g3087) || AttributeNameSpaces.NameSpaceFound(cs_DictionaryExtender[enumeratorIndex]._g3087))
+										if (_g4183._g3835.Copyright_LorriVik_g2366.Length > 0 || _g4183._g3835._g2363() == cs_DictionaryExtender[enumeratorIndex].TypeName || _g4564._g3835._g2447(cs_DictionaryExtender[enumeratorIndex].TypeName) || _g4564._g3835.Copyright_LorriVik_g2441(cs_DictionaryExtender[enumeratorIndex].TypeName) || _g4564._g3835._g2459(cs_DictionaryExtender[enumeratorIndex].TypeName) || AttributeNameSpaces.NameSpaceFound(cs_DictionaryExtender[enumeratorIndex].TypeName))
 										{
 											finalString = cs_DictionaryClassString + "." + tempVar;
 										}
 										else
 										{
-											finalString = cs_DictionaryExtender[enumeratorIndex]._g3087 + "." + tempVar;
+											finalString = cs_DictionaryExtender[enumeratorIndex].TypeName + "." + tempVar;
 										}
 									}
 									else
 									{
-										finalString = cs_DictionaryExtender[enumeratorIndex]._g3087 + "." + tempVar;
+										finalString = cs_DictionaryExtender[enumeratorIndex].TypeName + "." + tempVar;
 									}
 
 									csFile = _g825._g827(csFile, searchStartIndex, tempVar.Length, finalString);

@@ -131,7 +131,7 @@ static class ProjectConversion
 			}
 
 			// Write the body of the file.
-			FileHelper.WriteFile(targetProjectFilePath, text, encoding);
+			_g1198._g1212(targetProjectFilePath, text, encoding);
 
 			ProjectFiles.CopyFiles(otherFiles, targetFolder, projectDirectory, otherFileTargetFolders, out copyMessage);
 

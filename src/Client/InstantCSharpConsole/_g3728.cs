@@ -239,7 +239,7 @@ internal sealed class _g3728
 			{
 				return "null";
 			}
-			else if (returnTypeInfo.IntrinsicType != Copyright_LorriVik_g3917.Copyright_LorriVik_g3918)
+			else if (returnTypeInfo.IntrinsicType != _g352.None)
 			{
 				return _g1012._g1017(returnTypeInfo.IntrinsicType);
 			}

@@ -1939,9 +1939,9 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             {
                 foreach (Copyright_LorriVik_g3076 declaredType in declaredTypesByName[key])
                 {
-                    if (_g2770._g2873(name, declaredType._g274))
+                    if (_g2770._g2873(name, declaredType.Text))
                     {
-                        return declaredType._g274;
+                        return declaredType.Text;
                     }
                 }
 
@@ -1977,7 +1977,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         var declaredType = _g4650(reference, position);
         if (declaredType != null)
         {
-            fullName = declaredType._g274;
+            fullName = declaredType.Text;
             return true;
         }
 
@@ -1995,7 +1995,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         var declaredType = _g4650(reference, position);
         if (declaredType != null)
         {
-            return declaredType._g158;
+            return declaredType.Parameters;
         }
 
         return null;

@@ -55,7 +55,7 @@ namespace CSharpProject
             {
                 string text;
                 global::System.Text.Encoding encoding;
-                FileHelper.ReadText(sourceFiles[i], out text, out encoding);
+                _g1198.Copyright_LorriVik_g1211(sourceFiles[i], out text, out encoding);
                 var newFilenameNoPath = ConversionSession.Current.GetTargetFileName(global::System.IO.Path.GetFileName(sourceFiles[i]), projectPath, relativeFolders[i], true);
                 files[newFilenameNoPath] = new SourceFile(text, encoding, sourceFiles[i], newFilenameNoPath);
                 ConversionSession.Current.RegisterFile(sourceFiles[i], newFilenameNoPath, true);
@@ -220,7 +220,7 @@ namespace CSharpProject
 
             foreach (string key in files.Keys)
             {
-                FileHelper.WriteText(files[key].TargetFilePath, files[key].Code.TrimStart(new char[] { '\n', '\r' }), files[key].FileEncoding);
+                _g1198._g1212(files[key].TargetFilePath, files[key].Code.TrimStart(new char[] { '\n', '\r' }), files[key].FileEncoding);
             }
 
             ProjectOutput.Finish(origProjectPath, ConversionSession.Current.ConvertedFiles);

@@ -51,7 +51,7 @@ internal static class MyNamespaceConverter {
             line = _g3115._g3158(line, "My.Application.", "My.MyApplication.Application.", true, false);
         }
         if (_g825.Copyright_LorriVik_g836(line, "My.Computer.") > -1) {
-            if (_g3864.Copyright_LorriVik_g3866) {
+            if (CsAddMissingImports.UsesWpf) {
                 line = _g3115._g3158(line, "My.Computer.Clipboard.", "System.Windows.Clipboard.", true, false);
             } else {
                 line = _g3115._g3158(line, "My.Computer.Clipboard.", "System.Windows.Forms.Clipboard.", true, false);

@@ -108,7 +108,7 @@ internal sealed class MethodParameter
 
 			if (TypeCategories != null)
 			{
-				copy.TypeCategories = CollectionHelper.Copy<TypeCategory>(TypeCategories);
+				copy.TypeCategories = _g898._g717<TypeCategory>(TypeCategories);
 			}
 
 			if (SourceLine != null)

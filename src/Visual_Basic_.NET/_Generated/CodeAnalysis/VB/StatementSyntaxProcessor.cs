@@ -117,7 +117,7 @@ internal sealed class StatementSyntaxProcessor : StatementProcessorBase
 			get
 			{
 				SpecialState state = (SpecialState) base.Clone;
-				state.Tokens = CollectionHelper.Copy<Token>(Tokens);
+				state.Tokens = _g898._g717<Token>(Tokens);
 
 				return state;
 			}
