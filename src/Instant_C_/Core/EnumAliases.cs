@@ -35,6 +35,7 @@ global using VB_Keyword = BasicDataType;
 global using PrimitiveKind = BasicDataType;
 global using TypeCategory = BasicDataType;
 global using _g353 = TypeKind;
+global using _g354 = SymbolKind;
 global using CsDeclarationKind = TypeKind;
 global using CodeBlockType = TypeKind;
 global using VBParameterList = TypeKind;
