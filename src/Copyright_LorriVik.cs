@@ -60,8 +60,8 @@ internal sealed class MemberConversionInfo {
     public MemberConversionInfo Clone {
         get {
             var copy = (MemberConversionInfo)MemberwiseClone();
-            copy.Parameters = ListHelper.Clone<ParameterDescriptor>(Parameters, c => c.Clone);
-            copy.ScopeNames = ListHelper.Clone<string>(ScopeNames, null);
+            copy.Parameters = _g898._g717<ParameterDescriptor>(Parameters, c => c.Clone);
+            copy.ScopeNames = _g898._g717<string>(ScopeNames, null);
             return copy;
         }
     }

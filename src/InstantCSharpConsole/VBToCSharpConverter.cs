@@ -315,9 +315,9 @@ internal sealed partial class _g4383
 							RedundantParentheses.Remove(ref line, typeOpenIndex);
 						}
 					}
-					if (Tracking.Enabled)
+					if (_g83._g87)
 					{
-						TypeUsage.Record(typeName);
+						Copyright_LorriVik_g291._g294(typeName);
 					}
 					line = TextEditor.ReplaceRange(line, operatorIndex, 2, "is");
 					if (directParenthesis)
@@ -353,9 +353,9 @@ internal sealed partial class _g4383
 						if (typeArgument.Length > 0)
 						{
 							line = TextEditor.ReplaceRange(line, getTypeIndex, 1 + closeIndex - getTypeIndex, "typeof(" + typeArgument + ")");
-							if (Tracking.Enabled)
+							if (_g83._g87)
 							{
-								TypeUsage.Record(typeArgument);
+								Copyright_LorriVik_g291._g294(typeArgument);
 							}
 						}
 					}

@@ -133,7 +133,7 @@ internal sealed class VBFieldInfo
 			{
 				clone._DelegateMethod = _DelegateMethod.Clone;
 			}
-			clone.AccessibleTypes = ListEx.Clone<string>(AccessibleTypes, null);
+			clone.AccessibleTypes = _g898._g717<string>(AccessibleTypes, null);
 			return clone;
 		}
 	}

@@ -310,7 +310,7 @@ internal sealed partial class _g4383
 
 	private static void AddNewModifierIfHidingObjectMethod(ref string tempData, string wordCharacters)
 	{
-		if (ObjectMembers.IsObjectMethodName(wordCharacters) && JavaTokenParser.IndexOfKeyword(tempData, "override", 0, true) == -1 && JavaTokenParser.IndexOfKeyword(tempData, "new", 0, true) == -1)
+		if (_g1085._g1094(wordCharacters) && JavaTokenParser.IndexOfKeyword(tempData, "override", 0, true) == -1 && JavaTokenParser.IndexOfKeyword(tempData, "new", 0, true) == -1)
 		{
 			int openIndex = tempData.IndexOf('(');
 			if (openIndex > -1)

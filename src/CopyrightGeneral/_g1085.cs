@@ -1,0 +1,283 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
+
+/*
+What the converter knows of library types (the .NET assemblies the program runs on): a type named as VB code writes it
+("DayOfWeek", "System.IO.File", "Global.System.Drawing.Color", "List(Of T)", "Integer", "int") is looked up by its simple name among the
+public types, and a qualified name must end the type's full name. The questions: is it an enum, a value type, which are
+its default members, is a name a property of a library type or of a variable's library type, and is it writable;
+and the members a user type inherits from a library class or interface go into the symbol table.
+*/
+internal static class _g1085
+{
+	private static Dictionary<string, List<Type>> typesByName;
+
+	// the VB and C# keywords that name library types
+	private static readonly Dictionary<string, Type> TypeKeywords = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase)
+	{
+		{ "Boolean", typeof(bool) }, { "bool", typeof(bool) }, { "Byte", typeof(byte) }, { "SByte", typeof(sbyte) },
+		{ "Short", typeof(short) }, { "UShort", typeof(ushort) }, { "Integer", typeof(int) }, { "int", typeof(int) },
+		{ "UInteger", typeof(uint) }, { "uint", typeof(uint) }, { "Long", typeof(long) }, { "ULong", typeof(ulong) },
+		{ "Single", typeof(float) }, { "float", typeof(float) }, { "Double", typeof(double) }, { "Decimal", typeof(decimal) },
+		{ "Char", typeof(char) }, { "String", typeof(string) }, { "Date", typeof(DateTime) }, { "Object", typeof(object) }
+	};
+
+	// the default members of the type with this number of type parameters; null if the type is not a library type
+	public static IReadOnlyList<_g687> _g124(string typeName, int arity)
+	{
+		List<Type> types = Find(typeName, arity);
+		if (types.Count == 0)
+			return null;
+
+		List<_g687> members = new List<_g687>();
+		List<string> names = new List<string>();
+		List<Type> searched = new List<Type>();
+		for (Type type = types[0]; type != null; type = type.BaseType)
+			searched.Add(type);
+		searched.AddRange(types[0].GetInterfaces());
+		foreach (Type type in searched)
+		{
+			DefaultMemberAttribute attribute = type.GetCustomAttribute<DefaultMemberAttribute>(false);
+			if (attribute != null && !names.Contains(attribute.MemberName))
+			{
+				names.Add(attribute.MemberName);
+				members.Add(new _g687(attribute.MemberName));
+			}
+		}
+		return members;
+	}
+
+	// the name is a library enum (every library type of that name is one)
+	public static bool _g128(string typeName)
+	{
+		List<Type> types = Find(typeName, 0);
+		return types.Count > 0 && types.TrueForAll(type => type.IsEnum);
+	}
+
+	// the name is a library value type (every library type of that name is one)
+	public static bool _g133(string typeName)
+	{
+		List<Type> types = Find(typeName, 0);
+		return types.Count > 0 && types.TrueForAll(type => type.IsValueType);
+	}
+
+	// "qualifier.Name" is a property: a static one of the library type the qualifier names, or one of the library type
+	// of the variable or field the qualifier names
+	public static bool Copyright_LorriVik_g1091(string argument, out bool isWritableProperty)
+	{
+		isWritableProperty = false;
+		int dot = argument.LastIndexOf('.');
+		if (dot <= 0)
+			return false;
+
+		string qualifier = argument.Substring(0, dot).Trim();
+		string name = argument.Substring(dot + 1).Trim();
+		List<Type> types = Find(qualifier, 0);
+		bool isStatic = types.Count > 0;
+		if (!isStatic)
+		{
+			if (!_g4564._g3835._g2473(qualifier, out string typeName, out string typeArguments, out string arraySuffix) || arraySuffix.Length > 0)
+				return false;
+			types = Find(typeName + typeArguments, -1);
+		}
+
+		foreach (Type type in types)
+		{
+			PropertyInfo property = FindProperty(type, name, isStatic);
+			if (property != null)
+			{
+				isWritableProperty = property.SetMethod != null && property.SetMethod.IsPublic;
+				return true;
+			}
+		}
+		return false;
+	}
+
+	// the current type inherits the library class: its members (public and protected, inherited ones too) become members
+	// of the current type, from the library (_g350.Framework)
+	public static void Copyright_LorriVik_g1096(string className, string typeArguments, int arity)
+	{
+		List<Type> types = Find(className + typeArguments, arity);
+		if (types.Count > 0)
+			AddMembers(_g4564._g3835.Copyright_LorriVik_g2421, types[0]);
+	}
+
+	// the current interface inherits the library interface: its members (and those of the interfaces it inherits) are
+	// members of the current interface
+	public static void _g1098(string typeName, string baseName, string typeArguments)
+	{
+		List<Type> types = Find(typeName + typeArguments, -1);
+		if (types.Count == 0 || !types[0].IsInterface)
+			return;
+		List<Type> interfaces = new List<Type>(types[0].GetInterfaces()) { types[0] };
+		foreach (Type type in interfaces)
+		{
+			foreach (MemberInfo member in type.GetMembers())
+			{
+				if (!(member is MethodInfo method && method.IsSpecialName))
+					_g4564._g3835._g4632(member.Name);
+			}
+		}
+	}
+
+	// the user type derives from user types: the members of the library class the first of them not declared in the
+	// code derives from become its members (a user type whose own base is a library class has them already, _g1096)
+	public static void _g1099(_g4270 type)
+	{
+		if (type == null || type.BaseType == null)
+			return;
+		_g388 baseType = type.BaseType;
+		_g4270 userBase = _g4564._g3835._g2424(baseType.Copyright_LorriVik_g391, Arity(baseType));
+		for (int depth = 0; userBase != null && depth < 50; depth++)
+		{
+			if (userBase.BaseType == null)
+				return;
+			baseType = userBase.BaseType;
+			userBase = _g4564._g3835._g2424(baseType.Copyright_LorriVik_g391, Arity(baseType));
+		}
+		if (userBase != null)
+			return;
+		List<Type> types = Find(baseType.Copyright_LorriVik_g391 + baseType._g392, -1);
+		if (types.Count > 0 && baseType != type.BaseType)
+			AddMembers(type, types[0]);
+	}
+
+	// a member every object has (the public members of System.Object: ToString, Equals, GetHashCode, GetType...)
+	public static bool _g1094(string memberName)
+	{
+		return typeof(object).GetMember(memberName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.IgnoreCase).Length > 0;
+	}
+
+	private static int Arity(_g388 baseType)
+	{
+		return baseType._g392.Length > 0 ? _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(baseType._g392, 0), ',').Length : 0;
+	}
+
+	// the methods, properties and fields of the library type a derived type can use (public or protected)
+	private static void AddMembers(_g4270 type, Type libraryType)
+	{
+		if (type == null)
+			return;
+		const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
+		foreach (MethodInfo method in libraryType.GetMethods(All))
+		{
+			if (!method.IsSpecialName && (method.IsPublic || method.IsFamily || method.IsFamilyOrAssembly))
+				type._g279(method.Name, method.ReturnType != typeof(void), method.GetParameters().Length, method.GetGenericArguments().Length, method.ReturnType.IsArray, _g350.Framework, false, true);
+		}
+		foreach (PropertyInfo property in libraryType.GetProperties(All))
+		{
+			MethodInfo getter = property.GetMethod ?? property.SetMethod;
+			if (getter.IsPublic || getter.IsFamily || getter.IsFamilyOrAssembly)
+				type._g280(property.Name, property.PropertyType.IsArray, _g350.Framework, false);
+		}
+		foreach (FieldInfo field in libraryType.GetFields(All))
+		{
+			if (field.IsPublic || field.IsFamily || field.IsFamilyOrAssembly)
+				type.Copyright_LorriVik_g281(field.Name, field.FieldType.IsArray, _g350.Framework, false);
+		}
+	}
+
+	private static PropertyInfo FindProperty(Type type, string name, bool isStatic)
+	{
+		BindingFlags flags = BindingFlags.Public | BindingFlags.FlattenHierarchy | (isStatic ? BindingFlags.Static : BindingFlags.Instance);
+		List<Type> searched = new List<Type> { type };
+		if (type.IsInterface)
+			searched.AddRange(type.GetInterfaces());
+		foreach (Type candidate in searched)
+		{
+			foreach (PropertyInfo property in candidate.GetProperties(flags))
+			{
+				if (string.Equals(property.Name, name, StringComparison.OrdinalIgnoreCase))
+					return property;
+			}
+		}
+		return null;
+	}
+
+	// the library types the name can be: with the given number of type parameters (-1: as many as the name has)
+	private static List<Type> Find(string name, int arity)
+	{
+		name = name.Trim();
+		if (name.StartsWith("Global.", StringComparison.OrdinalIgnoreCase))
+			name = name.Substring("Global.".Length);
+		int typeArguments = name.IndexOfAny(new[] { '(', '<' });
+		if (typeArguments > 0)
+		{
+			if (arity == -1)
+				arity = _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(name, typeArguments), ',').Length;
+			name = name.Substring(0, typeArguments).TrimEnd();
+		}
+		else if (arity == -1)
+		{
+			arity = 0;
+		}
+
+		List<Type> found = new List<Type>();
+		if (arity == 0 && TypeKeywords.TryGetValue(name, out Type keywordType))
+		{
+			found.Add(keywordType);
+			return found;
+		}
+		if (TypesByName.TryGetValue(name.Substring(name.LastIndexOf('.') + 1), out List<Type> candidates))
+		{
+			foreach (Type type in candidates)
+			{
+				if (Arity(type) == arity && ("." + FullName(type)).EndsWith("." + name, StringComparison.OrdinalIgnoreCase))
+					found.Add(type);
+			}
+		}
+		return found;
+	}
+
+	private static int Arity(Type type)
+	{
+		int count = type.GetGenericArguments().Length;
+		return type.IsNested ? count - type.DeclaringType.GetGenericArguments().Length : count;
+	}
+
+	// "System.Collections.Generic.List" for List`1, "System.Environment.SpecialFolder" for the nested enum
+	private static string FullName(Type type)
+	{
+		return Regex.Replace(type.FullName, "`\\d+", "").Replace('+', '.');
+	}
+
+	// the public types of the runtime's assemblies by simple name (without `N), read once
+	private static Dictionary<string, List<Type>> TypesByName
+	{
+		get
+		{
+			if (typesByName != null)
+				return typesByName;
+
+			Dictionary<string, List<Type>> index = new Dictionary<string, List<Type>>(StringComparer.OrdinalIgnoreCase);
+			HashSet<Type> seen = new HashSet<Type>();
+			foreach (string path in Directory.GetFiles(RuntimeEnvironment.GetRuntimeDirectory(), "*.dll"))
+			{
+				Type[] types;
+				try
+				{
+					types = Assembly.Load(AssemblyName.GetAssemblyName(path)).GetExportedTypes();
+				}
+				catch (Exception exception) when (exception is BadImageFormatException || exception is FileLoadException || exception is FileNotFoundException)
+				{
+					continue; // a native library, or an assembly this runtime cannot load
+				}
+				foreach (Type type in types)
+				{
+					if (!seen.Add(type))
+						continue;
+					string simpleName = Regex.Replace(type.Name, "`\\d+$", "");
+					if (!index.TryGetValue(simpleName, out List<Type> sameName))
+						index.Add(simpleName, sameName = new List<Type>());
+					sameName.Add(type);
+				}
+			}
+			typesByName = index;
+			return index;
+		}
+	}
+}
