@@ -11,4 +11,7 @@ internal static partial class General
 
 	// true if the text has a comma outside brackets and string literals ("a, b" but not "f(a, b)")
 	public static bool Contains_Comma_Outside_Blocks(string text) => _g3115.Copyright_LorriVik_g3161(text, ',').Length > 1;
+
+	// removes the markers the pre-pass puts into a string literal joined from several lines (CleanupPass.MultilineOpenTag ...); the joints become line breaks again
+	public static string Remove_String_Literal_Placeholders(string line) => line.Replace("PrineFenMultilineOpenTag", "").Replace("PrineFenMultilineCloseTag", "").Replace("PrineFenMultilineSlashRSlashN", "").Replace("PrineFenMultilineDoubleQuote", "").Replace("PrineFenMultilineStringLiteralLineJoin", "\r\n");
 }
