@@ -10,10 +10,10 @@ internal sealed partial class _g4383
 
         string leadingText;
         bool isStatement, isLocalStatic, isDeclaration;
-        StatementChecker.ClassifyLine(line, out leadingText, out isStatement, out isLocalStatic, out isDeclaration);
+        _g3569._g3588(line, out leadingText, out isStatement, out isLocalStatic, out isDeclaration);
 
         string separatedLine;
-        Miscellaneous.SeparateStatement(leadingText, ref line, out separatedLine);
+        StatementConversion.SplitAtFirstComma(leadingText, ref line, out separatedLine);
         if (separatedLine.Length > 0)
         {
             adjustment = adjustment + 1;
@@ -31,7 +31,7 @@ internal sealed partial class _g4383
             {
                 bool constCommaAdded;
                 bool redimClauseFixed;
-                theTuple = VariableNameConversion.ConvertTupleConstructors(ParenthesesFinder.ContentWithinParentheses(line, tupleOpenParen, tupleCloseParen), out constCommaAdded, out redimClauseFixed, false, false, true, allInputLines, currentLineIndex);
+                theTuple = ParameterConversion.ConvertParameterList(ParenthesesFinder.ContentWithinParentheses(line, tupleOpenParen, tupleCloseParen), out constCommaAdded, out redimClauseFixed, false, false, true, allInputLines, currentLineIndex);
                 if (theTuple.Length > 0)
                 {
                     line = TextUtility.Overwrite(line, tupleOpenParen, tupleCloseParen - tupleOpenParen + 1, "DorbevoTuplePlaceholder");
@@ -47,27 +47,27 @@ internal sealed partial class _g4383
             if (isStatement)
             {
                 string firstWord, secondWord;
-                StatementConverter.ConvertStatement(ref line, converter, out firstWord, out secondWord, allInputLines, currentLineIndex, true, statementTerminationAlreadyDetermined);
-                if (Options.Instance.OutputCommentLines && StringHelper.StartsWithIgnoringSpaces(line, 0, "//", true, true))
+                VariableDeclarationConverter.ConvertLocalDeclaration(ref line, converter, out firstWord, out secondWord, allInputLines, currentLineIndex, true, statementTerminationAlreadyDetermined);
+                if (Options.ConversionOptions.CommentUnusedLocalVariables && StringHelper.StartsWithIgnoringSpaces(line, 0, "//", true, true))
                 {
                     addLineToOutput = true;
                     return;
                 }
-                if (Options.Instance.SkipEmptyLines && line.Length == 0)
+                if (Options.ConversionOptions.RemoveUnusedLocalVariables && line.Length == 0)
                 {
                     blockMandatesEmbeddableStatementEnds = true;
                     return;
                 }
-                if (StatementChecker.IsMethodStatement(firstWord, allInputLines, currentLineIndex))
+                if (_g3569.Copyright_LorriVik_g3626(firstWord, allInputLines, currentLineIndex))
                 {
-                    converter._g4418.ConvertMethodStatement(ref line, firstWord);
+                    converter._g4418._g3790(ref line, firstWord);
                     addLineToOutput = true;
                     return;
                 }
-                if (StatementChecker.IsMethodEndStatement(firstWord, allInputLines, currentLineIndex))
+                if (_g3569._g3627(firstWord, allInputLines, currentLineIndex))
                 {
                     bool handled;
-                    converter._g4418.ConvertMethodEnd(ref line, firstWord, allInputLines, currentLineIndex, secondWord, out handled);
+                    converter._g4418._g3793(ref line, firstWord, allInputLines, currentLineIndex, secondWord, out handled);
                     if (handled)
                     {
                         addLineToOutput = true;
@@ -90,7 +90,7 @@ internal sealed partial class _g4383
                         staticLine = StringHelper.ReplaceWholeWordIgnoreCase(staticLine, variableName, newName, false, false);
                     }
                     convertedLine = staticLine;
-                    StatementConverter.ConvertStatement(ref convertedLine, converter, out staticFirstWord, out staticSecondWord, allInputLines, currentLineIndex, true, statementTerminationAlreadyDetermined);
+                    VariableDeclarationConverter.ConvertLocalDeclaration(ref convertedLine, converter, out staticFirstWord, out staticSecondWord, allInputLines, currentLineIndex, true, statementTerminationAlreadyDetermined);
                     if (converter._g4418._g375 || _g4183._g3835._g804)
                     {
                         staticLine = StringHelper.ReplaceWholeWord(staticLine, HardCodedText.Static, HardCodedText.Private + " Shared", false, true);
@@ -101,13 +101,13 @@ internal sealed partial class _g4383
                     }
                     staticLine = converter._g4418._g3754 + staticLine.TrimStart();
                     staticLine = ConvertFragment(staticLine, false, null, false);
-                    if (Options.Instance.OutputCommentLines && StringHelper.StartsWithIgnoringSpaces(staticLine, 0, "//", true, true))
+                    if (Options.ConversionOptions.CommentUnusedLocalVariables && StringHelper.StartsWithIgnoringSpaces(staticLine, 0, "//", true, true))
                     {
                         line = staticLine;
                         addLineToOutput = true;
                         return;
                     }
-                    if (Options.Instance.SkipEmptyLines && staticLine.Length == 0)
+                    if (Options.ConversionOptions.RemoveUnusedLocalVariables && staticLine.Length == 0)
                     {
                         line = "";
                         blockMandatesEmbeddableStatementEnds = true;
@@ -115,7 +115,7 @@ internal sealed partial class _g4383
                     }
                     converter._g4405.Add(new ConditionalLine(staticLine, label));
                     _g2175._g2198(ErrorNumberList.LocalStaticVariableMovedToClassLevel);
-                    line = CommentBuilder.Build(CommentText.StaticLocalMoved);
+                    line = _g299._g310(_g83._g84);
                     blockMandatesEmbeddableStatement = false;
                     addLineToOutput = true;
                     return;
@@ -123,7 +123,7 @@ internal sealed partial class _g4383
                 if (isDeclaration)
                 {
                     string declarationFirstWord, declarationSecondWord;
-                    StatementConverter.ConvertStatement(ref line, converter, out declarationFirstWord, out declarationSecondWord, allInputLines, currentLineIndex, false, statementTerminationAlreadyDetermined);
+                    VariableDeclarationConverter.ConvertLocalDeclaration(ref line, converter, out declarationFirstWord, out declarationSecondWord, allInputLines, currentLineIndex, false, statementTerminationAlreadyDetermined);
                 }
             }
         }
@@ -199,7 +199,7 @@ internal sealed partial class _g4383
     {
         attributeOnlyLine = false;
         isDesignerGenerated = false;
-        AttributeHelper.ExtractAttributes(ref line, out attributes);
+        AttributeConversion.ConvertAttributes(ref line, out attributes);
         if (attributes.IndexOf('.') > -1 && StringHelper.IndexOfIgnoreCase(attributes, "VisualBasic.CompilerServices.DesignerGenerated", 0, false) > -1)
         {
             isDesignerGenerated = true;
@@ -219,7 +219,7 @@ internal sealed partial class _g4383
         {
             string attribute = attributeNames[i].Trim();
 
-            if (AttributeHelper.IsRemovable(attribute))
+            if (AttributeConversion.IsExtensionAttribute(attribute))
             {
                 attributeRemoved = true;
             }
@@ -273,7 +273,7 @@ internal sealed partial class _g4383
                 if (memberIndex + propertyName.Length == line.Length || StringHelper.FirstNonSpaceChar(line, memberIndex + propertyName.Length) != '(')
                 {
                     string target = ExpressionFinder.ObjectBefore(line, memberIndex);
-                    if (target.Length > 0 && !TypeNameChecker.IsTypeName(target))
+                    if (target.Length > 0 && !_g4564._g3835._g2425(target))
                     {
                         int segmentStart = TextUtility.LastIndexOfBefore(line, target, memberIndex);
                         int segmentEnd = memberIndex + propertyName.Length;
@@ -351,7 +351,7 @@ internal sealed partial class _g4383
                         continue;
                     }
                     string target = ExpressionFinder.ObjectBefore(line, memberIndex);
-                    if (target.Length <= 0 || TypeNameChecker.IsTypeName(target))
+                    if (target.Length <= 0 || _g4564._g3835._g2425(target))
                     {
                         continue;
                     }
@@ -475,7 +475,7 @@ internal sealed partial class _g4383
 
             ExpressionCorrector.ConvertExponentiation(ref line);
 
-            ExpressionCorrector.ConvertIntegerDivision(ref line);
+            ConvertIntegerDivision(ref line);
 
             string powSearch = "System.Math.Pow";
             string rightSideOfEqualSign;
@@ -524,7 +524,7 @@ internal sealed partial class _g4383
 
             ExpressionCorrector.ConvertModOperator(ref line);
 
-            Miscellaneous.ConvertFunctions(ref line);
+            _g3470._g3498(ref line);
 
             equalIndex = line.IndexOf('=');
             rightSideOfEqualSign = line.Substring(equalIndex + 1).Trim();
@@ -757,7 +757,7 @@ internal sealed partial class _g4383
                         string typeName, typeNamespace, typeSuffix;
                         if (MemberModifier.TryGetType(operand, out typeName, out typeNamespace, out typeSuffix, false, false))
                         {
-                            if (MemberModifier.IsIntegralType(typeName, typeNamespace) || StatementChecker.IsEnumType(typeName, typeNamespace) || typeName == "BigInteger" || TextUtility.EndsWithText(typeName, ".BigInteger"))
+                            if (MemberModifier.IsIntegralType(typeName, typeNamespace) || Enums.Is_Enum_Type(typeName) || typeName == "BigInteger" || TextUtility.EndsWithText(typeName, ".BigInteger"))
                             {
                                 isBitwise = true;
                             }
