@@ -58,7 +58,7 @@ internal static class VBConversion_SwitchStatements
 		for (int i = line_number + 1; i < lines.Count; i++)
 		{
 			string currentLine = lines[i].Trim();
-			if (currentLine.Length == 0 || StringUtils.StartsWith(currentLine, LineMarkers.PreprocessorPlaceholder))
+			if (currentLine.Length == 0 || StringUtils.StartsWith(currentLine, _g299._g302))
 				continue;
 
 			if (Strings.Substring_Exists_At(currentLine, 0, Constants.VBEndSelectKeyword, false, true))
@@ -98,7 +98,7 @@ internal static class VBConversion_SwitchStatements
 						if (!is_a_selection)
 						{
 							string possible_initial_call;
-							LineMarkers.Extract_Declaration(ref currentLine, out possible_initial_call);
+							_g299._g308(ref currentLine, out possible_initial_call);
 							int case_position = Strings.IndexOf_Word_Outside_Strings(currentLine, Constants.VBCaseKeyword, 0, true);
 							string case_conditions_s = General.Remove_Surrounding_Parens_If_Present(currentLine.Substring(case_position + Constants.VBCaseKeyword.Length).Trim());
 							foreach (string case_condition_item in Strings.Split(case_conditions_s, ',', true))
@@ -160,12 +160,12 @@ internal static class VBConversion_SwitchStatements
 		if (is_a_selection)
 		{
 			if (context.Copyright_LorriVik_g4421.Count > 0)
-				VBConversion_WithBlocks.Qualify_With_Expression(ref select_expression, context.Copyright_LorriVik_g4421.Peek());
+				StatementConversion.InsertWithPrefix(ref select_expression, context.Copyright_LorriVik_g4421.Peek());
 
 			string line_indentation = Strings.Get_Indentation(line);
 			if (StringUtils.EndsWith(select_expression, "()") || VBConversion_Operators.Converter.Contains_Method_Call(select_expression))
 			{
-				string temp_variable = Names.Select_Case_Variable;
+				string temp_variable = _g3194._g3218;
 				string declaration = line_indentation + Constants.VBDimKeyword + " " + temp_variable + " = " + select_expression;
 				lines.Insert(line_number + 1, declaration);
 				select_variable = temp_variable;
@@ -380,7 +380,7 @@ internal static class VBConversion_SwitchStatements
 			}
 			else if (info.Enum_Type.Length > 0)
 			{
-				VBConversion_Enums.Qualify_Enum_Constant(ref case_condition, info.Enum_Type, false, info.Enum_Type_From_Parens);
+				TypeConversionAdjuster.ConvertToEnum(ref case_condition, info.Enum_Type, false, info.Enum_Type_From_Parens);
 			}
 		}
 	}
