@@ -77,7 +77,7 @@ internal static class LoopConverter
                     string primary = arguments[0].Trim();
                     string fallback = arguments[1].Trim();
                     string inferredType, inferredTypeArguments, inferredArraySuffix;
-                    if (fallback == "{}" && TypeInference.TryInferType(primary, out inferredType, out inferredTypeArguments, out inferredArraySuffix, false, false) && new InitializerConverter(inferredType, inferredTypeArguments, inferredArraySuffix).TryConvert(ref fallback, false))
+                    if (fallback == "{}" && TypeInference.TryInferType(primary, out inferredType, out inferredTypeArguments, out inferredArraySuffix, false, false) && new TypeConversionAdjuster(inferredType, inferredTypeArguments, inferredArraySuffix).AdjustValue(ref fallback, false))
                     {
                         string replacement = Keywords.If + "(" + primary + ", " + fallback + ")";
                         line = StringUtilities.ReplaceAll(line, collection, replacement, false, true);
@@ -89,7 +89,7 @@ internal static class LoopConverter
                     string trueValue = arguments[1].Trim();
                     string falseValue = arguments[2].Trim();
                     string inferredType, inferredTypeArguments, inferredArraySuffix;
-                    if (falseValue == "{}" && TypeInference.TryInferType(trueValue, out inferredType, out inferredTypeArguments, out inferredArraySuffix, false, false) && new InitializerConverter(inferredType, inferredTypeArguments, inferredArraySuffix).TryConvert(ref falseValue, false))
+                    if (falseValue == "{}" && TypeInference.TryInferType(trueValue, out inferredType, out inferredTypeArguments, out inferredArraySuffix, false, false) && new TypeConversionAdjuster(inferredType, inferredTypeArguments, inferredArraySuffix).AdjustValue(ref falseValue, false))
                     {
                         string replacement = Keywords.If + "(" + condition + ", " + trueValue + ", " + falseValue + ")";
                         line = StringUtilities.ReplaceAll(line, collection, replacement, false, true);
@@ -640,7 +640,7 @@ internal static class LoopConverter
     {
         if (line.IndexOf('=') == -1 && line.IndexOf('(') == -1 && StringUtilities.StartsWithAt(line, 0, Keywords.Dim + " ", false, true) && StringUtilities.IndexOfWholeWord(line, "As new", 0, true) == -1)
         {
-            string name = DeclarationParser.GetDeclaredName(line);
+            string name = _g2077.Copyright_LorriVik_g2086(line, Keywords.Dim.Length + 1);
             if (name.Length > 0)
             {
                 int nextIndex = ExpressionUtilities.FindNextCodeLine(lines, lineIndex + 1, true);
