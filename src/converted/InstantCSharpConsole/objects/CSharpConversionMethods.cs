@@ -237,8 +237,8 @@ internal static class ParameterConversion
 			if (CodeText.IsAt(parameters[index], 0, '<', true))
 			{
 				keepAttribute = true;
-				AttributeText.Extract(ref parameters[index], out attribute);
-				if (attribute.Length > 0 && AttributeText.IsDropped(attribute))
+				AttributeConversion.ConvertAttributes(ref parameters[index], out attribute);
+				if (attribute.Length > 0 && AttributeConversion.HasOutAttribute(attribute))
 				{
 					keepAttribute = false;
 				}

@@ -31,7 +31,7 @@ internal static class LambdaConverter
 				if (iii2 > -1 && iii2 < line.Length - 1 && StringHelper.StartsWithWordAt(line, iii2 + 1, VbKeywords.As + " ", true, true))
 				{
 					int iii3 = StringHelper.IndexOfKeyword(line, VbKeywords.As, iii2, true);
-					string s = TypeParser.ReadTypeName(line, iii3 + VbKeywords.As.Length, TypeParseOptions.None);
+					string s = _g2490._g2550(line, iii3 + VbKeywords.As.Length, TypeParseOptions.None);
 					int insetI = CodeText.IndexOf(line, s, iii3 + VbKeywords.As.Length) + s.Length - 1;
 					line = line.Remove(iii3, (1 + insetI) - iii3).TrimEnd();
 				}
@@ -74,7 +74,7 @@ internal static class LambdaConverter
 					{
 						bool hasParamModifiers;
 						bool ignored;
-						s = ParameterListConverter.Convert(s, out hasParamModifiers, out ignored, true, true, false, lines, lineIndex);
+						s = ParameterConversion.ConvertParameterList(s, out hasParamModifiers, out ignored, true, true, false, lines, lineIndex);
 					}
 					line = CodeText.ReplaceRange(line, i, 1 + iii2 - i, "(" + s + ") => ");
 					StringHelper.NormalizeSpacing(ref line);
