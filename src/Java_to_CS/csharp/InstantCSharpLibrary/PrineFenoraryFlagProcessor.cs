@@ -32,7 +32,7 @@ internal sealed partial class _g4383
 							if (argArray.Length > 1)
 							{
 								string baseName = argArray[0].Trim();
-								if (ExpressionAnalyzer.IsLiteral(baseName))
+								if (_g3115._g3148(baseName))
 								{
 									if (baseName[0] == '"' && baseName == "\"My.Resources\"")
 									{
@@ -57,8 +57,8 @@ internal sealed partial class _g4383
 	private static void ConvertWithEventsField(ref string tempData, string fieldName, StringBuilder convertedLinesData, string containerKind, out bool converted)
 	{
 		converted = false;
-		List<EventHandlerLink> handlers;
-		WithEventsHandlers.GetHandlers(fieldName, out handlers);
+		List<EventSubscription> handlers;
+		HandlesClauseEntry.TakeSubscriptionsForSource(fieldName, out handlers);
 		if (handlers != null && handlers.Count > 0)
 		{
 			string originalLine = tempData;
@@ -118,9 +118,9 @@ internal sealed partial class _g4383
 			{
 				convertedLinesData.Append("\r\n" + leadIndent + LineFormatter.Indent + LineFormatter.Indent + "{");
 			}
-			foreach (EventHandlerLink handler in handlers)
+			foreach (EventSubscription handler in handlers)
 			{
-				handler.AppendRemoveHandler(convertedLinesData, leadIndent, backingField);
+				handler.AppendUnsubscribe(convertedLinesData, leadIndent, backingField);
 			}
 			if (useBraces)
 			{
@@ -135,9 +135,9 @@ internal sealed partial class _g4383
 			{
 				convertedLinesData.Append("\r\n" + leadIndent + LineFormatter.Indent + LineFormatter.Indent + "{");
 			}
-			foreach (EventHandlerLink handler in handlers)
+			foreach (EventSubscription handler in handlers)
 			{
-				handler.AppendAddHandler(convertedLinesData, leadIndent, backingField);
+				handler.AppendSubscribe(convertedLinesData, leadIndent, backingField);
 			}
 			if (useBraces)
 			{
@@ -220,7 +220,7 @@ internal sealed partial class _g4383
 		{
 			if (line.IndexOf(HelperClasses.VBCastingClassName + ".CDbl", StringComparison.Ordinal) > -1 || line.IndexOf(HelperClasses.VBCastingClassName + ".CSng", StringComparison.Ordinal) > -1 || line.IndexOf(HelperClasses.VBCastingClassName + ".CShort", StringComparison.Ordinal) > -1 || line.IndexOf(HelperClasses.VBCastingClassName + ".CInt", StringComparison.Ordinal) > -1 || line.IndexOf(HelperClasses.VBCastingClassName + ".CLng", StringComparison.Ordinal) > -1 || line.IndexOf(HelperClasses.VBCastingClassName + ".CUShort", StringComparison.Ordinal) > -1 || line.IndexOf(HelperClasses.VBCastingClassName + ".CUInt", StringComparison.Ordinal) > -1 || line.IndexOf(HelperClasses.VBCastingClassName + ".CULng", StringComparison.Ordinal) > -1 || line.IndexOf(HelperClasses.VBCastingClassName + ".CByte", StringComparison.Ordinal) > -1 || line.IndexOf(HelperClasses.VBCastingClassName + ".CSByte", StringComparison.Ordinal) > -1)
 			{
-				VisualBasicFileDetector.SetFileContainsVisualBasicRuntime(VisualBasicIdiom.VBCasting);
+				HelperClassManager.MarkUsed(VisualBasicIdiom.VBCasting);
 			}
 		}
 	}
@@ -231,19 +231,19 @@ internal sealed partial class _g4383
 		{
 			if (line.IndexOf(HelperClasses.VBStringsClassName + ".Right", StringComparison.Ordinal) > -1)
 			{
-				VisualBasicFileDetector.SetFileContainsVisualBasicRuntime(VisualBasicIdiom.VBStrings);
+				HelperClassManager.MarkUsed(VisualBasicIdiom.VBStrings);
 			}
 			if (line.IndexOf(HelperClasses.VBStringsClassName + ".Left", StringComparison.Ordinal) > -1)
 			{
-				VisualBasicFileDetector.SetFileContainsVisualBasicRuntime(VisualBasicIdiom.VBStrings);
+				HelperClassManager.MarkUsed(VisualBasicIdiom.VBStrings);
 			}
 			if (line.IndexOf(HelperClasses.VBStringsClassName + ".Mid", StringComparison.Ordinal) > -1)
 			{
-				VisualBasicFileDetector.SetFileContainsVisualBasicRuntime(VisualBasicIdiom.VBStrings);
+				HelperClassManager.MarkUsed(VisualBasicIdiom.VBStrings);
 			}
 			if (line.IndexOf(HelperClasses.VBStringsClassName + ".Replace", StringComparison.Ordinal) > -1)
 			{
-				VisualBasicFileDetector.SetFileContainsVisualBasicRuntime(VisualBasicIdiom.VBStrings);
+				HelperClassManager.MarkUsed(VisualBasicIdiom.VBStrings);
 			}
 		}
 	}
@@ -310,7 +310,7 @@ internal sealed partial class _g4383
 
 	private static void AddNewModifierIfHidingObjectMethod(ref string tempData, string wordCharacters)
 	{
-		if (ObjectMembers.IsObjectMethodName(wordCharacters) && JavaTokenParser.IndexOfKeyword(tempData, "override", 0, true) == -1 && JavaTokenParser.IndexOfKeyword(tempData, "new", 0, true) == -1)
+		if (ObjectMethodNames.Contains(wordCharacters) && JavaTokenParser.IndexOfKeyword(tempData, "override", 0, true) == -1 && JavaTokenParser.IndexOfKeyword(tempData, "new", 0, true) == -1)
 		{
 			int openIndex = tempData.IndexOf('(');
 			if (openIndex > -1)
@@ -387,7 +387,7 @@ internal sealed partial class _g4383
 	private static void ProcessNamespaceKeyword(ref string tempData, StringBuilder convertedLinesData, _g4383 temporaryFlag, out bool skips)
 	{
 		skips = false;
-		string strippedLine = InsertOptions.GetCodeWithoutStringsCommentsAndDirectives(tempData);
+		string strippedLine = _g3569._g3635(tempData);
 		string lineMinusGlobal = strippedLine;
 
 		if (lineMinusGlobal.StartsWith("Global.", StringComparison.Ordinal) || lineMinusGlobal == "Global")
@@ -551,7 +551,7 @@ internal sealed partial class _g4383
 			bool directiveIsRegionOrEndRegion = JavaTokenParser.StartsWithAt(tempData, 0, "#region", true, true) || JavaTokenParser.StartsWithAt(tempData, 0, "#endregion", true, true);
 			if (!directiveIsRegionOrEndRegion && !JavaTokenParser.StartsWithAt(tempData, 0, "#Const", true, true))
 			{
-				ConvertPreprocessorStatements(ref tempData);
+				ConvertLogicalOperators(ref tempData);
 			}
 
 			directiveTracker.ProcessLine(tempData);
@@ -607,7 +607,7 @@ internal sealed partial class _g4383
 			if (temporaryFlag._g4418.Copyright_LorriVik_g3771 && JavaTokenParser.StartsWithAt(tempData, 0, "#if", true, true))
 			{
 				int idx = _g2490.Copyright_LorriVik_g2541(leadingCommentLines, statementLevel + 1, true);
-				if (idx > -1 && !InsertOptions.IsLineOpenBrace(leadingCommentLines[idx]))
+				if (idx > -1 && !_g3115._g3143(leadingCommentLines[idx], 0, '{', true))
 				{
 					string followingLine = leadingCommentLines[idx];
 
