@@ -202,12 +202,12 @@ internal sealed partial class _g4383
 			_g4434(ref tempData, temporaryFlag, convertedLinesData, true);
 		}
 
-		TypeDelegateBuilder delBuilder = new TypeDelegateBuilder();
-		delBuilder.PrepareDelegateSignature(ref tempData, conditionalDefinitionFlag);
+		_g3728 delBuilder = new _g3728();
+		delBuilder._g3785(ref tempData, conditionalDefinitionFlag);
 
 		_g4183._g3835.Copyright_LorriVik_g2376(tempData);
 
-		delBuilder.ConvertDelegateSignatureToDelegateDefinition(wordCharacters, ref tempData, false, false, _g4183._g3835.Copyright_LorriVik_g2356 == CsDeclarationKind.DotNetStructType, false, staticDelegateFlag, _g4183._g3835._g2363(), true, false, convertedLinesData, null, -1);
+		delBuilder._g3804(wordCharacters, ref tempData, false, false, _g4183._g3835.Copyright_LorriVik_g2356 == CsDeclarationKind.DotNetStructType, false, staticDelegateFlag, _g4183._g3835._g2363(), true, false, convertedLinesData, null, -1);
 
 		_g4183._g3835._g2340();
 
