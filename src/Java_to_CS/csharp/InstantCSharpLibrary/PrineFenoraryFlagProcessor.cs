@@ -440,7 +440,7 @@ internal sealed partial class _g4383
 		}
 
 		bool flag = false, flag2 = false, flag3 = false;
-		if (!JavaConversionOptions.CurrentProjectOptionsManager.RemovedOtherParts && JavaConversionOptions.CurrentProjectOptionsManager.GetConstructorInitializers(_g4183._g3835._g2372).Count > 0)
+		if (!JavaConversionOptions.CurrentProjectOptionsManager.RemovedOtherParts && _g4564._g3835.Copyright_LorriVik_g4616(_g4183._g3835._g2372).Count > 0)
 		{
 			string innerDepth = _g4183._g3835._g4189;
 
@@ -453,9 +453,9 @@ internal sealed partial class _g4383
 		string currentFileName = _g4183._g3835._g795;
 		if (!JavaTokenParser.EndsWithAt(currentFileName, currentFileName.Length - 1, ".Designer.cs", false, false)) //if not a designer file
 		{
-			bool isWebForm = _g4183._g3835._g2355 > 0 && TypeInfoProvider.IsClassInheritingForm(_g4183._g3835._g808);
+			bool isWebForm = _g4183._g3835._g2355 > 0 && _g4564._g3835.Copyright_LorriVik_g2421 != null && _g4564._g3835.Copyright_LorriVik_g2421._g4278;
 
-			if (isWebForm && JavaConversionOptions.CurrentProjectOptionsManager.GetInitializeComponents(_g4183._g3835._g2372).Count > 0)
+			if (isWebForm && _g4564._g3835._g4613(_g4183._g3835._g2372).Count > 0)
 			{
 				InsertInitializeComponentsIfMissing insertComponentsData = JavaConversionOptions.CurrentProjectOptionsManager.InitializeComponentsContext;
 
@@ -471,7 +471,7 @@ internal sealed partial class _g4383
 				}
 			}
 
-			if (JavaConversionOptions.CurrentProjectOptionsManager.GetClassImplementsInterfacesWithMethods(_g4183._g3835._g2372).Count > 0 || (!isWebForm && JavaConversionOptions.CurrentProjectOptionsManager.GetInitializeComponents(_g4183._g3835._g2372).Count > 0))
+			if (_g4564._g3835._g4615(_g4183._g3835._g2372).Count > 0 || (!isWebForm && _g4564._g3835._g4613(_g4183._g3835._g2372).Count > 0))
 			{
 				if (JavaConversionOptions.CurrentProjectOptionsManager.ConstructorCount == 0)
 				{
