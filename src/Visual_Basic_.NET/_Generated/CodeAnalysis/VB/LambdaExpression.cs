@@ -157,11 +157,11 @@ internal sealed class MethodParameter
 				string defaultValue;
 				if (Descriptor.PrimitiveKind != PrimitiveKind.Unspecified)
 				{
-					defaultValue = DefaultValueHelper.GetDefault(Descriptor.PrimitiveKind);
+					defaultValue = _g1012._g1017(Descriptor.PrimitiveKind);
 				}
 				else
 				{
-					defaultValue = DefaultValueHelper.GetDefault(TypeName, TypeSuffix, true);
+					defaultValue = _g1012._g1017(TypeName, TypeSuffix, true);
 				}
 
 				DefaultValue = defaultValue;
@@ -184,8 +184,8 @@ internal sealed class MethodParameter
 				descriptor.ApplyLiteralFormat(ref defaultValue, false);
 			}
 
-			ConstantSubstitution.ReplaceControlChars(ref defaultValue, false, "ControlChars");
-			ConstantSubstitution.ReplaceConstants(ref defaultValue, false, "Constants");
+			_g3470.QualifyModuleMembers(ref defaultValue, false, "ControlChars");
+			_g3470.QualifyModuleMembers(ref defaultValue, false, "Constants");
 		}
 	}
 }
