@@ -55,7 +55,7 @@ internal sealed class MethodParameter
 		get;
 		private set;
 	}
-	public TypeDescriptor Descriptor
+	public TypeConversionAdjuster Descriptor
 	{
 		get;
 		private set;
@@ -68,7 +68,7 @@ internal sealed class MethodParameter
 
 	public MethodParameter(string name, bool isByRef, bool isOut, string defaultValue, string typeName, string typeQualifier, string typeSuffix, LineReference sourceLine, bool isParamArray)
 	{
-		int cachedI = typeSuffix.Length > 0 ? ArrayRankHelper.GetRank(typeSuffix) : 0;
+		int cachedI = typeSuffix.Length > 0 ? _g2059._g2068(typeSuffix) : 0;
 
 		string lambdaState;
 		if (_g4564._g3835.Copyright_LorriVik_g4651(typeName, cachedI, out lambdaState))
@@ -89,8 +89,8 @@ internal sealed class MethodParameter
 		HasDefaultValue = defaultValue.Length > 0;
 		DefaultValue = defaultValue;
 		IsParamArray = isParamArray;
-		ConvertedSuffix = ArrayRankHelper.ConvertSuffix(TypeSuffix);
-		ConvertedQualifier = TypeParser.ConvertQualifier(TypeQualifier);
+		ConvertedSuffix = _g2059._g2073(TypeSuffix);
+		ConvertedQualifier = _g2490._g2563(TypeQualifier);
 		CreateDescriptor();
 
 		if (defaultValue.Length > 0)
@@ -122,7 +122,7 @@ internal sealed class MethodParameter
 
 	private void CreateDescriptor()
 	{
-		Descriptor = new TypeDescriptor(TypeName, TypeSuffix, TypeQualifier);
+		Descriptor = new TypeConversionAdjuster(TypeName, TypeSuffix, TypeQualifier);
 	}
 
 	public void ReloadFromSourceLine()
@@ -141,8 +141,8 @@ internal sealed class MethodParameter
 				TypeName = param;
 				TypeSuffix = paramType;
 				TypeQualifier = body;
-				ConvertedSuffix = ArrayRankHelper.ConvertSuffix(TypeSuffix);
-				ConvertedQualifier = TypeParser.ConvertQualifier(TypeQualifier);
+				ConvertedSuffix = _g2059._g2073(TypeSuffix);
+				ConvertedQualifier = _g2490._g2563(TypeQualifier);
 				CreateDescriptor();
 			}
 		}
@@ -155,9 +155,9 @@ internal sealed class MethodParameter
 			if (!(Descriptor != null && Descriptor.IsNullable))
 			{
 				string defaultValue;
-				if (Descriptor.PrimitiveKind != PrimitiveKind.Unspecified)
+				if (Descriptor.IntrinsicType != PrimitiveKind.Unspecified)
 				{
-					defaultValue = _g1012._g1017(Descriptor.PrimitiveKind);
+					defaultValue = _g1012._g1017(Descriptor.IntrinsicType);
 				}
 				else
 				{
@@ -169,7 +169,7 @@ internal sealed class MethodParameter
 		}
 	}
 
-	public static void ConvertDefaultValue(TypeDescriptor descriptor, string typeName, string typeQualifier, ref string defaultValue)
+	public static void ConvertDefaultValue(TypeConversionAdjuster descriptor, string typeName, string typeQualifier, ref string defaultValue)
 	{
 		if (typeQualifier.Length == 0)
 		{
@@ -181,7 +181,7 @@ internal sealed class MethodParameter
 
 			if (descriptor != null)
 			{
-				descriptor.ApplyLiteralFormat(ref defaultValue, false);
+				descriptor.AdjustValue(ref defaultValue, false);
 			}
 
 			_g3470.QualifyModuleMembers(ref defaultValue, false, "ControlChars");
