@@ -46,7 +46,10 @@ internal static class _g2175
 	public static void _g2190(StringBuilder output)
 	{
 		foreach (string note in queuedNotes)
+		{
 			AppendLine(output, note);
+			ConversionCounts.CountNote(note);
+		}
 
 		queuedNotes.Clear();
 	}
@@ -88,7 +91,10 @@ internal static class _g2175
 	public static void _g2199(ref string code, CommentKind kind)
 	{
 		if (_g2194(kind))
+		{
 			code = (code.Length == 0 ? "" : code + "\r\n") + messages[kind].NoteLine;
+			ConversionCounts.CountNote(messages[kind].NoteLine);
+		}
 	}
 
 	// a line's conversion failed: a nested conversion passes the exception to its line; otherwise the queued notes,
@@ -99,6 +105,7 @@ internal static class _g2175
 			ExceptionDispatchInfo.Capture(exception).Throw();
 
 		InstantCSharpConsole.Logger.Trace(exception.ToString());
+		ConversionCounts.CountException();
 		_g2190(output);
 		_g2199(output, CommentKind.FollowingLineCouldNotBeConverted);
 		AppendLine(output, _g83._g84);
@@ -125,7 +132,10 @@ internal static class _g2175
 	private static void Write(StringBuilder output, CommentInfo note)
 	{
 		if (note.IsWritten)
+		{
 			AppendLine(output, note.NoteLine);
+			ConversionCounts.CountNote(note.NoteLine);
+		}
 	}
 
 	private static void AppendLine(StringBuilder output, string line)

@@ -117,12 +117,12 @@ static class ProjectConversion
 				Console.WriteLine("No " + App.SourceLanguageName + " code files were found for the project (" + Path.GetFileName(projectFilePath) + ").");
 			}
 
-			if (!ProjectConverter.Instance.IsSdkStyleProject && SharedProjectImport.IsNeeded)
+			if (!ProjectConverter.Instance.IsSdkStyleProject && HelperClassManager.AnyUsed)
 			{
 				var importIndex = TextHelper.IndexOfExact(text, "<Compile Include");
 				if (importIndex > -1)
 				{
-					var importText = SharedProjectImport.Text;
+					var importText = HelperClassManager.CompileItems;
 					if (importText.Length > 0)
 					{
 						text = text.Insert(importIndex, importText);

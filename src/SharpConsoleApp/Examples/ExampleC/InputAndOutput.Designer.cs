@@ -1,6 +1,8 @@
+global using CodeConversion = CSharpProject.VBProjectConverter;
+
 namespace CSharpProject
 {
-    public sealed class VBProjectConverter
+    public sealed class VBProjectConverter : IConversionTask
     {
         private global::System.IProgress<string> statusProgress;
         private global::System.IProgress<string> fileProgress;
@@ -49,6 +51,21 @@ namespace CSharpProject
             this.maximumProgress = maximumProgress;
         }
 
+        private global::System.Threading.Tasks.Task conversionTask;
+
+        // converts on a background task, in a new conversion session; Wait() ends when the conversion has ended
+        public void Start(global::System.IProgress<string> statusProgress, global::System.IProgress<string> fileProgress, global::System.IProgress<int> valueProgress, global::System.IProgress<int> maximumProgress)
+        {
+            SetProgressReporters(statusProgress, fileProgress, valueProgress, maximumProgress);
+            ConversionSession.Begin();
+            conversionTask = global::System.Threading.Tasks.Task.Run(Convert);
+        }
+
+        public void Wait()
+        {
+            conversionTask.GetAwaiter().GetResult();
+        }
+
         private void LoadFiles(global::System.Collections.Generic.Dictionary<string, SourceFile> files)
         {
             for (int i = 0; i < sourceFiles.Count; ++i)
@@ -77,7 +94,7 @@ namespace CSharpProject
                 {
                     ++i;
                     int skip;
-                    files[key].SetCode(LineConverter.ConvertLines(files[key].Code, out skip, false, files[key].SourceFileName));
+                    files[key].SetCode(CleanupPass.Cleanup(files[key].Code, out skip, false, files[key].SourceFileName));
                     SkippedCount += skip;
 
                     if (App.CancelRequested)
@@ -87,7 +104,7 @@ namespace CSharpProject
                 }
             }
 
-            SymbolTable.EndCollection();
+            _g4564._g3835._g4584();
 
             statusProgress.Report("Second pass");
             {
@@ -95,7 +112,7 @@ namespace CSharpProject
                 foreach (string key in files.Keys)
                 {
                     ++i;
-                    SymbolCollector.Collect(files[key].Code, SymbolCollectionKind.TypesIndexersStaticsAndAssemblyBaseClassMembers, false, files[key].TargetFileName);
+                    _g3569._g3580(files[key].Code, SymbolCollectionKind.TypesIndexersStaticsAndAssemblyBaseClassMembers, false, files[key].TargetFileName);
                     if (App.CancelRequested)
                     {
                         return;
@@ -109,7 +126,7 @@ namespace CSharpProject
                 foreach (string key in files.Keys)
                 {
                     ++i;
-                    SymbolCollector.Collect(files[key].Code, SymbolCollectionKind.BaseClasses, false, files[key].TargetFileName);
+                    _g3569._g3580(files[key].Code, SymbolCollectionKind.BaseClasses, false, files[key].TargetFileName);
                     if (App.CancelRequested)
                     {
                         return;
@@ -123,7 +140,7 @@ namespace CSharpProject
                 foreach (string key in files.Keys)
                 {
                     ++i;
-                    SymbolCollector.Collect(files[key].Code, SymbolCollectionKind.Members, false, files[key].TargetFileName);
+                    _g3569._g3580(files[key].Code, SymbolCollectionKind.Members, false, files[key].TargetFileName);
                     if (App.CancelRequested)
                     {
                         return;
@@ -137,7 +154,7 @@ namespace CSharpProject
                 foreach (string key in files.Keys)
                 {
                     ++i;
-                    SymbolCollector.Collect(files[key].Code, SymbolCollectionKind.Fields, false, files[key].TargetFileName);
+                    _g3569._g3580(files[key].Code, SymbolCollectionKind.Fields, false, files[key].TargetFileName);
                     if (App.CancelRequested)
                     {
                         return;
@@ -152,8 +169,8 @@ namespace CSharpProject
                 foreach (string key in files.Keys)
                 {
                     ++i;
-                    SymbolCollector.Collect(files[key].Code, SymbolCollectionKind.UserBaseClassMembers, false, files[key].TargetFileName);
-                    if (_g825._g835(files[key].SourceFilePath, "\\" + "Resources.Designer.vb") > -1)
+                    _g3569._g3580(files[key].Code, SymbolCollectionKind.UserBaseClassMembers, false, files[key].TargetFileName);
+                    if (_g825._g835(files[key].SourceFilePath, global::System.IO.Path.DirectorySeparatorChar + "Resources.Designer.vb") > -1)
                     {
                         strResourcesDesignerName = key;
                     }
@@ -176,7 +193,7 @@ namespace CSharpProject
                 foreach (string key in files.Keys)
                 {
                     ++i;
-                    files[key].SetCode(CodeConverter.Convert(files[key].Code, false, false, false, files[key].TargetFileName));
+                    files[key].SetCode(_g4383._g583(files[key].Code, false, false, false, files[key].TargetFileName));
                     if (App.CancelRequested)
                     {
                         return;
@@ -193,7 +210,7 @@ namespace CSharpProject
                 {
                     ++i;
                     int numInlineMethodToTernary;
-                    var convertedCode = CodeFinisher.Finish(files[key].Code, out numInlineMethodToTernary, files[key].TargetFileName, false);
+                    var convertedCode = FinalPass.Execute(files[key].Code, out numInlineMethodToTernary, files[key].TargetFileName, false);
 
                     ConversionSession.Current.PostProcessFile(files[key].TargetFilePath, numInlineMethodToTernary, ref convertedCode);
 
