@@ -34,7 +34,7 @@ internal static class LinkedItems
 	{
 		string projectFolder = Path.TrimEndingDirectorySeparator(Path.GetFullPath(projectDirectory)) + Path.DirectorySeparatorChar;
 		var outside = files.Concat(otherFiles).Concat(linkedItems)
-			.Select(path => Path.GetFullPath(Path.Combine(projectDirectory, path)))
+			.Select(path => Path.GetFullPath(Path.Combine(projectDirectory, path.Replace('\\', Path.DirectorySeparatorChar))))
 			.Where(path => !path.StartsWith(projectFolder, StringComparison.OrdinalIgnoreCase))
 			.Distinct()
 			.ToList();
