@@ -12,7 +12,7 @@ internal static class VariableDeclarationConverter
 		{
 			if (CodeText.IndexOfWord(statement, ") As", 0, true) == -1 || CodeText.IndexOfWord(statement, "() As", 0, true) > -1)
 			{
-				if (VariableHelper.TryFindFirstUsage(linesOfCodeRef, lineIndex, name, out var usageLineIndex, out _, out _) && !BlockStatementParser.IsBlockHeader(linesOfCodeRef[usageLineIndex].TrimEnd(System.Array.Empty<char>()), out _, out _, out _))
+				if (VariableHelper.TryFindFirstUsage(linesOfCodeRef, lineIndex, name, out var usageLineIndex, out _, out _) && !LambdaConverter.IsMultiLineLambdaStart(linesOfCodeRef[usageLineIndex].TrimEnd(System.Array.Empty<char>()), out _, out _, out _))
 				{
 					int assignmentOperatorIndex = statement.IndexOf('=');
 
@@ -75,7 +75,7 @@ internal static class VariableDeclarationConverter
 				isConstant = false;
 			else
 			{
-				CastHelper.RemoveCasts(ref statement);
+				CTypeClass.convertCTypesCSPortion(ref statement);
 
 				if (statement.IndexOf('(') > -1) // It includes a function/method call.
 				{
@@ -130,7 +130,7 @@ internal static class VariableDeclarationConverter
 			assignmentIndex = statement.IndexOf('=');
 		}
 
-		if (ArrayHelper.ExtractArrayBrackets(ref statement, out var arrayType, true, 0, assignmentIndex))
+		if (CreateTestApps.ConvertGenericArguments(ref statement, out var arrayType, true, 0, assignmentIndex))
 			assignmentIndex = statement.IndexOf('=');
 
 		var dimSplit = "";
@@ -186,7 +186,7 @@ internal static class VariableDeclarationConverter
 					if (assignmentOperatorIndex > -1)
 					{
 						typeName = "";
-						if (ConversionSettings.PreferVar)
+						if (VbOptionSettings.OptionInfer)
 						{
 							typeToken = "var";
 							TypeMapper.InferAssignmentTypes(modifiedStatement, assignmentOperatorIndex, out dimSplit, out firstWord, out secondWord);
@@ -215,7 +215,7 @@ internal static class VariableDeclarationConverter
 		string rightString;
 		if (secondWord.Length > 0)
 		{
-			rightString = ExpressionHelper.NormalizeTypeName(secondWord);
+			rightString = _g2490._g2563(secondWord);
 			convertedLine = true;
 		}
 		else
@@ -230,7 +230,7 @@ internal static class VariableDeclarationConverter
 			if (convertedLine)
 				valueText = "null";
 			else
-				valueText = DefaultValues.GetDefaultValue(rightTypeEnum, varTypeName, false);
+				valueText = _g1012._g1017(rightTypeEnum, varTypeName, false);
 		}
 		else if (!canConvertStatement && !appendAssignment)
 		{
@@ -242,7 +242,7 @@ internal static class VariableDeclarationConverter
 					valueText = "null";
 			}
 			else
-				valueText = DefaultValues.GetDefaultValue(varTypeEnum, arrayType, false);
+				valueText = _g1012._g1017(varTypeEnum, arrayType, false);
 		}
 		else
 			valueText = "";
@@ -335,7 +335,7 @@ internal static class VariableDeclarationConverter
 
 
 	// Converts a member variable or constant declaration (also Shared, ReadOnly, Shadows and WithEvents members).
-	public static void ConvertMemberDeclaration(string accessModifier, ref string statement, _g4383 result, bool isInStructure, bool isInModule, out string name, string containingTypeName, bool registerMember, out string typeName, out bool isWithEvents, System.Collections.Generic.List<string> linesOfCodeRef, int lineIndex, ConverterLines converterLines)
+	public static void ConvertMemberDeclaration(string accessModifier, ref string statement, _g4383 result, bool isInStructure, bool isInModule, out string name, string containingTypeName, bool registerMember, out string typeName, out bool isWithEvents, System.Collections.Generic.List<string> linesOfCodeRef, int lineIndex, _g2384 converterLines)
 	{
 		typeName = "";
 		isWithEvents = false;
@@ -351,7 +351,7 @@ internal static class VariableDeclarationConverter
 			var closeParenPos = Brackets.FindClosingBracket(statement, openParenPos);
 			if (closeParenPos > -1)
 			{
-				tupleType = TupleConverter.ConvertTupleType(Brackets.GetInnerText(statement, openParenPos, closeParenPos), out _, out _, false, false, true, linesOfCodeRef, lineIndex);
+				tupleType = ParameterConversion.ConvertParameterList(Brackets.GetInnerText(statement, openParenPos, closeParenPos), out _, out _, false, false, true, linesOfCodeRef, lineIndex);
 				if (tupleType.Length > 0)
 					statement = TextUtility.ReplaceRange(statement, openParenPos, 1 + closeParenPos - openParenPos, "ConverterTuplePlaceholder");
 				else
@@ -362,7 +362,7 @@ internal static class VariableDeclarationConverter
 		try
 		{
 			var isConstant = CodeText.IndexOfWord(statement, Keywords.Const, 0, true) > -1;
-			var convertedAccessModifier = AccessModifiers.ToCSharp(accessModifier);
+			var convertedAccessModifier = _g534._g537(accessModifier);
 
 			if (isConstant)
 			{
@@ -373,7 +373,7 @@ internal static class VariableDeclarationConverter
 					isConstant = false;
 				else
 				{
-					CastHelper.RemoveCasts(ref statement);
+					CTypeClass.convertCTypesCSPortion(ref statement);
 
 					if (statement.IndexOf('(') > -1) // It includes a function/method call.
 					{
@@ -473,7 +473,7 @@ internal static class VariableDeclarationConverter
 				assignmentIndex = statement.IndexOf('=');
 			}
 
-			if (ArrayHelper.ExtractArrayBrackets(ref statement, out var arrayType, true, 0, assignmentIndex))
+			if (CreateTestApps.ConvertGenericArguments(ref statement, out var arrayType, true, 0, assignmentIndex))
 				assignmentIndex = statement.IndexOf('=');
 
 			var typeToken = "";
@@ -541,7 +541,7 @@ internal static class VariableDeclarationConverter
 				if (convertedLine)
 					valueText = "null";
 				else
-					valueText = DefaultValues.GetDefaultValue(varTypeEnum, arrayType, false);
+					valueText = _g1012._g1017(varTypeEnum, arrayType, false);
 
 				if (valuePos == 0)
 					statement += " = " + valueText;
@@ -828,7 +828,7 @@ internal static class VariableDeclarationConverter
 					{
 						typeName = "";
 
-						if (ConversionSettings.PreferVar)
+						if (VbOptionSettings.OptionInfer)
 						{
 							typeToken = "var";
 							TypeMapper.InferAssignmentTypes(statement, assignmentIndex, out dimSplit, out firstWord, out secondWord);

@@ -178,7 +178,7 @@ static class StatementConversion
 
     public static void ConvertOperators(ref string line)
     {
-        line = OperatorConversion.Convert(line);
+        CreateTestApps.ConvertGenericsInExpression(ref line);
     }
 
     // This method processes each assignment.
@@ -214,12 +214,12 @@ static class StatementConversion
                         string arguments = "", extra;
                         int argumentsStart, argumentsEnd;
 
-                        if (callIndex <= -1 || !DelegateCalls.TryGetCallArguments(line, delegateField.Declaration.Name, callIndex, delegateField.Declaration, out arguments, out argumentsStart, out argumentsEnd, out extra))
+                        if (callIndex <= -1 || !_g2142._g2150(line, delegateField.Declaration.Name, callIndex, delegateField.Declaration, out arguments, out argumentsStart, out argumentsEnd, out extra))
                         {
                             continue;
                         }
 
-                        if (!DelegateCalls.IsValidCall(value, delegateField.Declaration.Name, callIndex, Scope.ClassLevel, delegateField.Declaration.IsEvent, delegateField.Access, delegateField.Modifiers, delegateField.TypeParameters, arguments, _g4183._g3835._g2372, delegateField.Declaration, false, CodeOrigin.UserCode, delegateField.Parameters, false, false, false, delegateField.Owner != null && delegateField.Owner.IsInterface))
+                        if (!_g2142._g2154(value, delegateField.Declaration.Name, callIndex, Scope.ClassLevel, delegateField.Declaration.IsEvent, delegateField.Access, delegateField.Modifiers, delegateField.TypeParameters, arguments, _g4183._g3835._g2372, delegateField.Declaration, false, CodeOrigin.UserCode, delegateField.Parameters, false, false, false, delegateField.Owner != null && delegateField.Owner.IsInterface))
                         {
                             continue;
                         }
@@ -280,7 +280,7 @@ static class StatementConversion
             if (usesInstanceData) // instance data
             {
                 initializer = value;
-                string fieldName = DeclarationUtils.GetDeclaredName(line);
+                string fieldName = _g3569._g3583(line);
 
                 if (ClassInfo.Current.TryAddConstructorInitializer(fieldName + " = " + initializer))
                 {
@@ -291,7 +291,7 @@ static class StatementConversion
                     _g2175._g2198(WarningKind.InstanceDataCannotBeInitializedViaOtherInstanceFields);
                 }
             }
-            else if (isShared && Options.ConversionOptions.ShouldConvertHandlesStrictly(DeclarationUtils.GetDeclaredName(line))) // static data
+            else if (isShared && Options.ConversionOptions.ShouldConvertHandlesStrictly(_g3569._g3583(line))) // static data
             {
                 initializer = value;
                 line = line.Substring(0, equalsIndex).TrimEnd(new char[] { });
@@ -383,7 +383,7 @@ static class StatementConversion
                     }
 
                     ValueConverter converter = new ValueConverter(elementType, converterPrefix, "");
-                    converter.ConvertValue(ref value, false);
+                    converter.AdjustValue(ref value, false);
 
                     if (kind == InitializerKind.ListType || kind == InitializerKind.ArrayType)
                     {
@@ -526,7 +526,7 @@ static class StatementConversion
             // Convert parameters to arguments
             if (line[openIndex] == '(')
             {
-                ArgumentConversion.ConvertArguments(ref line, openIndex, 1);
+                ArrayConversion.ConvertToBrackets(ref line, openIndex, 1);
             }
 
             while (closeIndex + 1 < line.Length) // loop through all arrays and/or function calls in the index expression
@@ -567,7 +567,7 @@ static class StatementConversion
                     if (line[nextOpen] == '(')
                     {
                         int argumentSets = 1 + StringUtils.CountOccurrences(indexerInfo, ")(");
-                        ArgumentConversion.ConvertArguments(ref line, nextOpen, argumentSets);
+                        ArrayConversion.ConvertToBrackets(ref line, nextOpen, argumentSets);
                     }
 
                     closeIndex = Brackets.FindClosing(line, nextOpen);
@@ -581,7 +581,7 @@ static class StatementConversion
 
                     if (line[nextOpen] == '(')
                     {
-                        ArgumentConversion.ConvertArguments(ref line, nextOpen, 1);
+                        ArrayConversion.ConvertToBrackets(ref line, nextOpen, 1);
                     }
 
                     closeIndex = Brackets.FindClosing(line, nextOpen);
@@ -693,7 +693,7 @@ static class StatementConversion
                 {
                     int afterClose = closeIndex + 1;
                     ValueConverter converter = new ValueConverter(TypeUtils.GetTypeName(ExpressionType.Char), "", "");
-                    converter.ConvertIndexer(ref line, ref startIndex, ref afterClose);
+                    converter.AdjustAssignment(ref line, ref startIndex, ref afterClose);
 
                     // adjust values
                     endIndex = startIndex + name.Length;
@@ -783,7 +783,7 @@ static class StatementConversion
                         {
                             int otherIndex = TextEdit.IndexOfText(line, other, operatorIndex + op.Length);
                             string convertedOther = other;
-                            if (ValueConverter.TryConvertMemberAccess(ref convertedOther, false))
+                            if (ValueConverter.ConvertToString(ref convertedOther, false))
                             {
                                 line = TextEdit.ReplaceAt(line, otherIndex, other.Length, convertedOther);
                                 return;
@@ -848,7 +848,7 @@ static class StatementConversion
                             if ((assignedEnd >= line.Length || !StringUtils.StartsWithAt(line, assignedEnd, VbKeywords.AsKeyword + " ", true, true)) && (assignedEnd >= line.Length || !StringUtils.StartsWithAt(line, assignedEnd, '?', true)))
                             {
                                 string convertedAssigned = assigned;
-                                if (ValueConverter.TryConvertMemberAccess(ref convertedAssigned, op == "="))
+                                if (ValueConverter.ConvertToString(ref convertedAssigned, op == "="))
                                 {
                                     line = TextEdit.ReplaceAt(line, assignedIndex, assigned.Length, convertedAssigned);
                                     return;
@@ -934,7 +934,7 @@ static class StatementConversion
                     {
                         int otherEnd = TextEdit.IndexOfText(line, other, comparisonIndex) + other.Length;
                         other = other.Trim();
-                        ValueConverter.TryConvertMemberAccess(ref other, false);
+                        ValueConverter.ConvertToString(ref other, false);
 
                         if (CompilerOptions.OptionCompareText) // Option Compare Text
                         {
@@ -1243,7 +1243,7 @@ static class StatementConversion
             }
         }
 
-        fieldName = Converter.GeneratedFieldName;
+        fieldName = _g3194._g3218;
         initialValue = ExpressionUtils.NormalizeInitializer(initialValue);
 
         if (useElementType)
@@ -1262,7 +1262,7 @@ static class StatementConversion
 
     public static void BuildUninitializedFieldDeclaration(string typeName, string arraySuffix, string nameSuffix, out string fieldDeclaration, out string fieldName)
     {
-        fieldName = Converter.GeneratedFieldName;
+        fieldName = _g3194._g3218;
         fieldDeclaration = VbKeywords.PrivateKeyword + " " + fieldName + nameSuffix + " " + VbKeywords.AsKeyword + " " + typeName + arraySuffix;
     }
 
@@ -1270,7 +1270,7 @@ static class StatementConversion
     {
         if (line.Trim() == "}")
         {
-            output.Append("\r\n" + StringUtils.LeadingWhitespace(line) + Converter.Indent + "}");
+            output.Append("\r\n" + StringUtils.LeadingWhitespace(line) + _g3194._g3205 + "}");
         }
         else
         {
@@ -1285,7 +1285,7 @@ static class StatementConversion
             return;
         }
 
-        if (Modules.IsModuleStatement(line))
+        if (_g2490._g2565(ref line))
         {
             return;
         }

@@ -1,3 +1,4 @@
+global using ValueConverter = TypeConversionAdjuster;
 using System;
 using System.Collections.Generic;
 

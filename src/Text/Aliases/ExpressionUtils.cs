@@ -6,4 +6,6 @@ internal static partial class ExpressionUtils
 	public static bool IsCompoundExpression(string expression) => _g2490.Copyright_LorriVik_g2561(expression);
 
 	public static bool IsStringLiteral(string expression) => _g3115._g3148(expression);
+
+	public static string NormalizeInitializer(string value) => _g2490._g2560(value);
 }
