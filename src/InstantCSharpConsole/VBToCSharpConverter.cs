@@ -45,7 +45,7 @@ internal sealed partial class _g4383
 		}
 		else if (access.Length > 0)
 		{
-			csharpAccess = AccessModifiers.ToCSharp(access);
+			csharpAccess = _g534._g537(access);
 			line = StringHelper.ReplaceFirst(line, access + " ", csharpAccess + " ", false, true);
 		}
 		else
@@ -114,8 +114,8 @@ internal sealed partial class _g4383
 			if (implementsEvent && interfaceName.Length > 0)
 			{
 				string baseName, typeArgumentList;
-				CodeParser.SplitGenericName(interfaceName, out baseName, out typeArgumentList);
-				int typeArgumentCount = typeArgumentList.Length > 0 ? TypeSuffixes.CountTypeArguments(typeArgumentList) : 0;
+				_g2490._g2528(interfaceName, out baseName, out typeArgumentList, out _);
+				int typeArgumentCount = typeArgumentList.Length > 0 ? _g2059._g2068(typeArgumentList) : 0;
 				string eventTypeArguments = "";
 				bool resolved;
 				string resolvedType = TypeNameConverter.ResolveEventHandlerType(baseName, typeArgumentCount, eventName, "", out resolved);
@@ -178,8 +178,8 @@ internal sealed partial class _g4383
 			{
 				delegateDeclaration = access + " " + (isShadows ? "new " : "") + VBKeywords.Delegate + " " + VBKeywords.Sub + " " + handlerName + "(" + parameters + ")";
 			}
-			DelegateConverter delegateConverter = new DelegateConverter();
-			delegateConverter.ConvertDeclaration(access, ref delegateDeclaration, inInterface, false, false, false, false, _g4183._g3835._g2363(), true, false, null, null, -1);
+			_g3728 delegateConverter = new _g3728();
+			delegateConverter._g3804(access, ref delegateDeclaration, inInterface, false, false, false, false, _g4183._g3835._g2363(), true, false, null, null, -1);
 			delegateDeclaration = lineIndent + delegateDeclaration + ";";
 			line = lineIndent + eventDeclaration;
 		}
@@ -212,10 +212,10 @@ internal sealed partial class _g4383
 			string asType;
 			DeclarationParser.ParseVariable(line.Substring(nameStart).Trim(), out variableName, out asType);
 			string baseType, arrayPart, suffixPart;
-			CodeParser.SplitTypeName(asType, out baseType, out arrayPart, out suffixPart);
+			_g2490._g2528(asType, out baseType, out arrayPart, out suffixPart);
 			typeName = TypeNameConverter.ConvertTypeName(baseType);
-			arraySuffix = TypeSuffixes.ConvertArraySuffix(arrayPart);
-			typeSuffix = CodeParser.ConvertTypeSuffix(suffixPart);
+			arraySuffix = _g2059._g2073(arrayPart);
+			typeSuffix = _g2490._g2563(suffixPart);
 		}
 		else if (line.Trim().Length > VBKeywords.Catch.Length)
 		{
@@ -315,9 +315,9 @@ internal sealed partial class _g4383
 							RedundantParentheses.Remove(ref line, typeOpenIndex);
 						}
 					}
-					if (Tracking.Enabled)
+					if (AppSettings.CollectUsageData)
 					{
-						TypeUsage.Record(typeName);
+						UsageData.Add(typeName);
 					}
 					line = TextEditor.ReplaceRange(line, operatorIndex, 2, "is");
 					if (directParenthesis)
@@ -353,9 +353,9 @@ internal sealed partial class _g4383
 						if (typeArgument.Length > 0)
 						{
 							line = TextEditor.ReplaceRange(line, getTypeIndex, 1 + closeIndex - getTypeIndex, "typeof(" + typeArgument + ")");
-							if (Tracking.Enabled)
+							if (AppSettings.CollectUsageData)
 							{
-								TypeUsage.Record(typeArgument);
+								UsageData.Add(typeArgument);
 							}
 						}
 					}
@@ -693,16 +693,16 @@ internal sealed partial class _g4383
 				int asIndex = StringHelper.Find(rest, " " + VBKeywords.As + " ", 0, true);
 				asType = rest.Substring(asIndex + (" " + VBKeywords.As + " ").Length).Trim();
 			}
-			CodeParser.SplitTypeName(asType, out baseType, out arrayPart, out suffixPart);
+			_g2490._g2528(asType, out baseType, out arrayPart, out suffixPart);
 			returnType = TypeNameConverter.ConvertTypeName(baseType);
-			arraySuffix = TypeSuffixes.ConvertArraySuffix(arrayPart);
-			typeSuffix = CodeParser.ConvertTypeSuffix(suffixPart);
+			arraySuffix = _g2059._g2073(arrayPart);
+			typeSuffix = _g2490._g2563(suffixPart);
 		}
 		else
 		{
 			returnType = "void";
 		}
-		string csharpAccess = AccessModifiers.ToCSharp(access);
+		string csharpAccess = _g534._g537(access);
 		string[] words = StringHelper.Split(statement.Substring(0, openIndex), ' ', false);
 		bool hasCharSet;
 		string charSet, exactSpelling;

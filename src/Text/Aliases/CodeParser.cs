@@ -4,4 +4,20 @@ internal static partial class CodeParser
 	public static string GetOperandBefore(string line, int index, OperatorPrecedence options) => _g2490._g2549(line, index, options);
 
 	public static string GetOperandAfter(string line, int index, OperatorPrecedence options) => _g2490._g2550(line, index, options);
+
+	// a type name read from an assembly in C# form: no arity marks ("EventHandler`1") and '.' between nested types ("Outer/Inner", "Outer+Inner")
+	public static string SimplifyTypeName(string typeName)
+	{
+		int tick;
+		while ((tick = typeName.IndexOf('`')) > -1)
+		{
+			int end = tick + 1;
+			while (end < typeName.Length && char.IsDigit(typeName[end]))
+			{
+				end++;
+			}
+			typeName = typeName.Remove(tick, end - tick);
+		}
+		return typeName.Replace('/', '.').Replace('+', '.');
+	}
 }

@@ -1,0 +1,20 @@
+/* RedundantParentheses: drops a pair of parentheses that only groups ("x is (Foo)" -> "x is Foo"). */
+internal static class RedundantParentheses
+{
+	// removes the parentheses opened at openIndex and their match, unless they follow a name, ")" or "]"
+	// (then they are a call, an index or type arguments)
+	public static void Remove(ref string line, int openIndex)
+	{
+		int closeIndex = _g315._g323(line, openIndex);
+		if (closeIndex == -1)
+		{
+			return;
+		}
+		char previous = _g3115._g3182(line, openIndex - 1);
+		if (_g2490._g2574(previous) || previous == ')' || previous == ']')
+		{
+			return;
+		}
+		line = line.Remove(closeIndex, 1).Remove(openIndex, 1);
+	}
+}
