@@ -27,7 +27,7 @@ internal static class VariableDeclarationConverter
 			}
 		}
 
-		if (handleUnusedVariable && !(ConverterState.BlockScopeActive & isInsideBlock))
+		if (handleUnusedVariable && !(_g83._g87 & isInsideBlock))
 		{
 			if (Options.ConversionOptions.CommentUnusedLocalVariables || Options.ConversionOptions.RemoveUnusedLocalVariables)
 			{

@@ -6,7 +6,7 @@ internal static class _g3194
 {
 	public const string _g3205 = "\t";
 	public const string _g3210 = "InitializeInstanceData";
-	private const string TempNameBase = "tempVar";
+	private const string TempNameBase = NamingConventions.GeneratedPrefix;
 	private static int tempNameCount;
 	private static readonly HashSet<string> namesInSource = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 	public const string Copyright_LorriVik_g3226 = "DorbevoUnknownClass";

@@ -1,0 +1,6 @@
+/* Names the converter gives to what it generates: the temporary variables (_g3194._g3218: "tempVar", "tempVar2", ...)
+   all start with GeneratedPrefix, so a declaration of one is never taken for an unused local of the source. */
+internal static class NamingConventions
+{
+	public const string GeneratedPrefix = "tempVar";
+}
