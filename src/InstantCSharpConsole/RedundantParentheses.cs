@@ -1,7 +1,7 @@
 /* RedundantParentheses: drops a pair of parentheses that only groups ("x is (Foo)" -> "x is Foo"). */
 internal static class RedundantParentheses
 {
-	// removes the parentheses opened at openIndex and their match, unless they follow a name, ")" or "]"
+	// removes the parentheses opened at openIndex and their match, unless they directly follow a name, ")" or "]"
 	// (then they are a call, an index or type arguments)
 	public static void Remove(ref string line, int openIndex)
 	{
@@ -10,7 +10,7 @@ internal static class RedundantParentheses
 		{
 			return;
 		}
-		char previous = _g3115._g3182(line, openIndex - 1);
+		char previous = openIndex > 0 ? line[openIndex - 1] : ' ';
 		if (_g2490._g2574(previous) || previous == ')' || previous == ']')
 		{
 			return;
