@@ -418,7 +418,7 @@ internal sealed class MemberConversionInfo {
                 if (a >= Signature.RequiredParameterCount) {
                     if (!lastArg) {
                         var paramArrayConverter = new ValueConverter(Parameters[Signature.RequiredParameterCount].TypeName, Parameters[Signature.RequiredParameterCount].GenericArguments, "");
-                        paramArrayConverter.Convert(ref argsArray[a], false);
+                        paramArrayConverter.AdjustValue(ref argsArray[a], false);
                     }
 
                     newInvokeArgs = newInvokeArgs + argsArray[a];
@@ -473,7 +473,7 @@ internal sealed class MemberConversionInfo {
                                     StatementHelper.InsertAfter(ref expression, statementKind, removedStrings, lineIndex, setExprAfterMthd, ref addedTrailingLines, true);
                                     VariableTable.Instance.AddVariable(varName, context.Scopes.CurrentScope, "object", "", "", false, false, false, false, false);
                                 } else {
-                                    if (converter.Convert(ref val, false)) {
+                                    if (converter.AdjustValue(ref val, false)) {
                                         var newArgName = NameGenerator.NextTempName;
                                         var varDeclaration = "Dim " + newArgName + " As " + Parameters[a].TypeName + Parameters[a].GenericSuffix + Parameters[a].ArraySuffix + " = " + val;
                                         argsArray[a] = newArgName;
@@ -505,7 +505,7 @@ internal sealed class MemberConversionInfo {
                         }
                     }
                 } else {
-                    converter.Convert(ref argsArray[a], false);
+                    converter.AdjustValue(ref argsArray[a], false);
                 }
             }
 

@@ -930,7 +930,7 @@ static class StatementConversion
                     int comparisonIndex = TextEdit.IndexOfText(line, comparison, endIndex);
 
                     string other = ExpressionUtils.GetExpressionAfter(line, comparisonIndex + comparison.Length - 1, ExpressionBoundary.None);
-                    if (other.Trim() != Literals.NullLiteral)
+                    if (other.Trim() != _g2099.Copyright_LorriVik_g2141)
                     {
                         int otherEnd = TextEdit.IndexOfText(line, other, comparisonIndex) + other.Length;
                         other = other.Trim();
@@ -1231,7 +1231,7 @@ static class StatementConversion
 
     public static void BuildFieldDeclaration(string typeName, string arraySuffix, string nameSuffix, string initialValue, bool useElementType, DeclarationInfo declaration, out string fieldDeclaration, out string fieldName)
     {
-        if (initialValue == Literals.NullLiteral && nameSuffix.Length == 0)
+        if (initialValue == _g2099.Copyright_LorriVik_g2141 && nameSuffix.Length == 0)
         {
             if (TypeChecks.IsReferenceType(typeName))
             {
