@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /* The current type as a field initializer sees it (StatementConversion.ExtractFieldInitializer): the names of its
-   instance members, and the constructor that takes the initializers C# does not allow on the field. */
+   instance members, and whether an initializer C# does not allow on the field can go to its constructors. */
 internal sealed class ClassInfo
 {
 	public static ClassInfo Current { get; } = new ClassInfo();
@@ -12,18 +12,10 @@ internal sealed class ClassInfo
 		return _g4564._g3835._g4604();
 	}
 
-	// moves "field = value" to the instance-data initializer the constructors call; a Structure has no
-	// parameterless constructor to call it, so there the move is refused
+	// the assignment can move to the instance-data initializer the constructors call (the caller defers it there,
+	// _g4564._g4639); a Structure has no parameterless constructor to call it
 	public bool TryAddConstructorInitializer(string assignment)
 	{
-		if (_g4183._g3835.Copyright_LorriVik_g2356 == TypeKind.DotNetStructType)
-		{
-			return false;
-		}
-		if (!_g4564._g3835._g4640(assignment))
-		{
-			_g4564._g3835._g4639(assignment, null);
-		}
-		return true;
+		return _g4183._g3835.Copyright_LorriVik_g2356 != TypeKind.DotNetStructType;
 	}
 }
