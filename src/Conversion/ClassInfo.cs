@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+
+/* The current type as a field initializer sees it (StatementConversion.ExtractFieldInitializer): the names of its
+   instance members, and whether an initializer C# does not allow on the field can go to its constructors. */
+internal sealed class ClassInfo
+{
+	public static ClassInfo Current { get; } = new ClassInfo();
+
+	// names of the instance methods and properties of the current type (null if none is known)
+	public IReadOnlyList<string> GetInstanceMemberNames()
+	{
+		return _g4564._g3835._g4604();
+	}
+
+	// the assignment can move to the instance-data initializer the constructors call (the caller defers it there,
+	// _g4564._g4639); a Structure has no parameterless constructor to call it
+	public bool TryAddConstructorInitializer(string assignment)
+	{
+		return _g4183._g3835.Copyright_LorriVik_g2356 != TypeKind.DotNetStructType;
+	}
+}
