@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+[Collection("References")]
+public class ReferenceResolutionTests
+{
+	private static List<AssemblyResolution> Resolve(string projectText, string targetFramework, out string message)
+	{
+		string directory = Directory.CreateTempSubdirectory().FullName;
+		if (projectText != null)
+		{
+			File.WriteAllText(Path.Combine(directory, "Sample.vbproj"), projectText);
+		}
+		List<AssemblyResolution> failures = new List<AssemblyResolution>();
+		ReferenceResolver.Resolve(directory, targetFramework, failures, new List<string>(), out message);
+		BackgroundWork.Instance.AssemblyLoader.GetErrors(out string errors);
+		Assert.Equal("", errors);
+		return failures;
+	}
+
+	[Theory]
+	[InlineData("net10.0")]
+	[InlineData("net8.0")]
+	public void DotNetTargetsLoadTheSdkReferenceAssembliesAsTheFramework(string targetFramework)
+	{
+		List<AssemblyResolution> failures = Resolve(null, targetFramework, out string message);
+		Assert.Empty(failures);
+		Assert.Contains(BackgroundWork.Instance.AssemblyLoader.Framework, assembly => assembly.Name.Name == "System.Runtime");
+		Assert.Empty(BackgroundWork.Instance.AssemblyLoader.References);
+	}
+
+	[Theory]
+	[InlineData("net99bogus")]
+	[InlineData("v4.7.2")]
+	public void AFrameworkNotOnThisMachineIsReportedNotThrown(string targetFramework)
+	{
+		List<AssemblyResolution> failures = Resolve(null, targetFramework, out _);
+		Assert.Equal(targetFramework, Assert.Single(failures).Name);
+		Assert.Empty(BackgroundWork.Instance.AssemblyLoader.Framework);
+	}
+
+	[Fact]
+	public void PackagesComeFromTheNuGetFolderAndMissingReferencesAreReported()
+	{
+		string project = "<Project Sdk=\"Microsoft.NET.Sdk\"><ItemGroup>"
+			+ "<PackageReference Include=\"Mono.Cecil\" Version=\"0.11.6\" />"
+			+ "<Reference Include=\"Missing.Library, Version=1.0.0.0\"><HintPath>..\\lib\\Missing.Library.dll</HintPath></Reference>"
+			+ "</ItemGroup></Project>";
+		List<AssemblyResolution> failures = Resolve(project, "net10.0", out _);
+		Assert.Equal("Missing.Library", Assert.Single(failures).Name);
+		Assert.Contains(BackgroundWork.Instance.AssemblyLoader.References, assembly => assembly.Name.Name == "Mono.Cecil");
+		Assert.DoesNotContain(BackgroundWork.Instance.AssemblyLoader.Framework, assembly => assembly.Name.Name == "Mono.Cecil");
+	}
+}
