@@ -82,7 +82,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
         {
             foreach (Identifier identifier in identifiers)
             {
-                if (identifier.Apply(ref PseudoProgram, isVB, accessingTypeFullName, accessingTypeName, accessingTypeLastIndex, isVbCode ? ProjectLanguage.VB : ProjectLanguage.CSharp))
+                if (identifier.TryConvert(ref PseudoProgram, isVB, accessingTypeFullName, accessingTypeName, accessingTypeLastIndex, isVbCode ? CodeOrigin.Framework : CodeOrigin.CustomAssemblyCode))
                 {
                     return true;
                 }
@@ -157,7 +157,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
     {
         if (moduleMethods.Count > 0 || moduleFields.Count > 0)
         {
-            ModuleQualifier.QualifyMembers(moduleMethods, moduleFields, ref PseudoProgram, isVB);
+            Copyright_LorriVik_g3101._g3105(moduleMethods, moduleFields, ref PseudoProgram, isVB);
         }
     }
 
@@ -165,7 +165,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
     {
         if (moduleClassTypes.Count > 0 || moduleStructureTypes.Count > 0 || moduleEnumTypes.Count > 0 || moduleDelegateTypes.Count > 0)
         {
-            ModuleQualifier.QualifyTypes(moduleClassTypes, moduleStructureTypes, moduleEnumTypes, moduleDelegateTypes, ref PseudoProgram, isVB);
+            Copyright_LorriVik_g3101._g3102(moduleClassTypes, moduleStructureTypes, moduleEnumTypes, moduleDelegateTypes, ref PseudoProgram, isVB);
         }
     }
 
@@ -403,7 +403,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
                 }
 
                 string nameEscaped;
-                if (LanguageVariables.IsReservedWord(property.Name) || LanguageVariables.IsContextualKeyword(property.Name))
+                if (_g2099._g2128(property.Name) || _g2099._g2122(property.Name))
                 {
                     nameEscaped = "@" + property.Name;
                 }
@@ -438,7 +438,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
 
                 if (isStatic)
                 {
-                    hintData.AddStaticProperty(nameEscaped, genericArgs, isVbCode ? ProjectLanguage.VB : ProjectLanguage.CSharp);
+                    hintData.AddStaticProperty(nameEscaped, genericArgs, isVbCode ? CodeOrigin.Framework : CodeOrigin.CustomAssemblyCode);
                 }
 
                 if (propertyMembers.TryGetValue(nameEscaped, out List<CodeMember> extensionProperties))
@@ -499,7 +499,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
 
             if (methodIdentifiers != null)
             {
-                Identifier.RemoveUnconstrained(methodIdentifiers, unconstrainedMethodNames);
+                Identifier.MarkListed(methodIdentifiers, unconstrainedMethodNames);
 
                 foreach (string key in methodIdentifiers.Keys)
                 {
@@ -590,7 +590,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
             }
 
             string nameEscaped;
-            if (LanguageVariables.IsReservedWord(fieldDef.Name) || LanguageVariables.IsContextualKeyword(fieldDef.Name))
+            if (_g2099._g2128(fieldDef.Name) || _g2099._g2122(fieldDef.Name))
             {
                 nameEscaped = "@" + fieldDef.Name;
             }
@@ -603,13 +603,13 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
             CecilUtilities.GetTypeNames(fieldDef.FieldType, out string typeFullNameEscaped, out string suffixTypeFullName, out string genericArgs);
             if (isStatic)
             {
-                hintData.AddStaticField(nameEscaped, genericArgs, isVbCode ? ProjectLanguage.VB : ProjectLanguage.CSharp);
+                hintData.AddStaticField(nameEscaped, genericArgs, isVbCode ? CodeOrigin.Framework : CodeOrigin.CustomAssemblyCode);
             }
 
             bool isProtectedMember = fieldDef.IsFamily;
             ArrayDetails arrayDetails = new (CecilUtilities.GetTypeArrayRank(fieldDef.FieldType, definition), -1);
 
-            if (definition.IsEnum && LanguageVariables.IsReservedMemberName(nameEscaped))
+            if (definition.IsEnum && _g2099._g2117(nameEscaped))
             {
                 nameEscaped = "@" + nameEscaped;
             }
@@ -676,7 +676,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
         }
 
         string nameEscaped;
-        if (LanguageVariables.IsReservedWord(method.Name) || LanguageVariables.IsContextualKeyword(method.Name))
+        if (_g2099._g2128(method.Name) || _g2099._g2122(method.Name))
         {
             nameEscaped = "@" + method.Name;
         }
@@ -750,7 +750,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
         ArrayDetails returnArrayDetails;
         if (returns)
         {
-            returnArrayDetails = TypeResolution.ReturnTypeResolver.GetArrayDetails(typeDefGenericParams, methodGenericParams, typeFullName2, suffixTypeFullName2, genericArgs2);
+            returnArrayDetails = CecilUtilities.GetArrayDetails(typeDefGenericParams, methodGenericParams, typeFullName2, suffixTypeFullName2);
         }
         else
         {
@@ -795,7 +795,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
 
             if (!staticMethodHints.ContainsKey(key) && (instanceMethodKeys == null || !instanceMethodKeys.Contains(key)))
             {
-                staticMethodHints.Add(key, new StaticMethodHint(nameEscaped, false, false, returns, methodParamsArity, requiredParamsCount, false, genericArgs2.Length > 0, isVbCode ? ProjectLanguage.VB : ProjectLanguage.CSharp, hasGenericParameters));
+                staticMethodHints.Add(key, new StaticMethodHint(nameEscaped, false, false, returns, methodParamsArity, requiredParamsCount, false, genericArgs2.Length > 0, isVbCode ? CodeOrigin.Framework : CodeOrigin.CustomAssemblyCode, hasGenericParameters));
             }
         }
         else
@@ -857,7 +857,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
         }
         else
         {
-            if (parameters[0].IsConstrainedEnumerator)
+            if (parameters[0].IsOptional)
             {
                 isConstrained = true;
             }
@@ -1099,7 +1099,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
 
         if (methodIdentifiers != null)
         {
-            Identifier.RemoveUnconstrained(methodIdentifiers, unconstrainedMethodNames);
+            Identifier.MarkListed(methodIdentifiers, unconstrainedMethodNames);
 
             foreach (string key in methodIdentifiers.Keys)
             {
@@ -1130,7 +1130,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
         {
             foreach (CodeMember constructor in constructors)
             {
-                int requiredArgCount = CodeText.CountArguments(PseudoProgram, accessingTypeName, accessingTypeLastIndex);
+                int requiredArgCount = _g3115._g3168(PseudoProgram, accessingTypeName, accessingTypeLastIndex, true);
                 if (constructor.ConvertConstructorCall(ref PseudoProgram, requiredArgCount, accessingTypeFullName, accessingTypeLastIndex, declarationPatternMatchBuilder, genericArgList, whitespaceMatchCount, ref isValueTemplateType, isRequestingFullHints, requestingSendFormat))
                 {
                     return true;

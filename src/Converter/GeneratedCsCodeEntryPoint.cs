@@ -18,9 +18,28 @@ internal sealed class ConstructorMethod : MethodContextBase
         get;
     }
 
-    public TypeDefinition CurrentType
+    public TypeDefinition TypeDefinition
     {
         get;
+    }
+
+    // the member's type is hidden from code (EditorBrowsable Never) or may not be used (Obsolete as an error): the rule sets drop its members
+    public bool ShouldRemove
+    {
+        get
+        {
+            foreach (CustomAttribute attribute in TypeDefinition.CustomAttributes)
+            {
+                string attributeName = attribute.AttributeType.FullName;
+                if (attributeName == "System.ComponentModel.EditorBrowsableAttribute" && attribute.ConstructorArguments.Count == 1 && attribute.ConstructorArguments[0].Value is int state && state == 1
+                    || attributeName == "System.ObsoleteAttribute" && attribute.ConstructorArguments.Count == 2 && attribute.ConstructorArguments[1].Value is true)
+                {
+                    return true;
+                }
+            }
+
+            return false;
+        }
     }
 
     public ConstructorMethod(ProjectContext context, string methodData, string accessModifier, bool returnValueUsed,
@@ -37,7 +56,7 @@ internal sealed class ConstructorMethod : MethodContextBase
         _convertedMethodBody = convertedMethodBody;
         _currentNamespace = currentNamespace;
         CreatingNoArgConstructor = createNoArgConstructor;
-        CurrentType = currentType;
+        TypeDefinition = currentType;
     }
 
     public override ClassTranslator Translator

@@ -122,6 +122,11 @@ internal static class TypeNameConverter {
         }
         return handlerPrefix + "EventHandler" + handlerArguments;
     }
+    // a type name of a referenced assembly ("System.Int32") as C# writes it ("int"); other names stay
+    public static string ToCSharpTypeName(string typeName) {
+        _g352 kind = _g2770._g2833(typeName);
+        return kind == _g352.None ? typeName : _g2770._g2837(kind);
+    }
     public static string ConvertTypeName(string vbTypeName) {
         string cached;
         if (ConvertedTypeNames.TryGetValue(vbTypeName, out cached)) {
