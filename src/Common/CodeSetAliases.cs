@@ -17,3 +17,4 @@ global using OverloadMapping = ConstructorMethod;
 global using ArgumentConverter = TypeConversionAdjuster;
 global using ArgumentHelper = ParameterConversion;
 global using VariableConverter = CodeText;
+global using InsertionPoint = BlockKind;

@@ -99,7 +99,7 @@ internal sealed class ConstructorMethod : MethodContextBase
         if (CallParser.FindMethodCall(text, _methodName, pos, _signature, out qualifier, out start, out end, out typeArguments))
         {
             if (CallParser.IsMatchingCall(text, _methodName, pos, Scope.Global, _namespaceName, _typeName, _typeKind, null,
-                    qualifier, callerTypeName, _signature, isStatement, isShared ? AccessKind.Shared : AccessKind.Instance,
+                    qualifier, callerTypeName, _signature, isStatement, isShared ? CodeOrigin.Framework : CodeOrigin.CustomAssemblyCode,
                     _parameters, _isOverloaded, false, false, Translator.UsesTypeParameters))
             {
                 if (!Options.ConversionOptions.SuppressCaseAdjustments && nameAsWritten != _methodName)
@@ -109,7 +109,7 @@ internal sealed class ConstructorMethod : MethodContextBase
 
                 if (_signature.IsGeneric && typeArguments.Length == 0 && _signature.MaxParameterCount > 0)
                 {
-                    typeArguments = GenericTypeResolver.InferTypeArguments(text, pos, end, _parameters);
+                    typeArguments = TypeHelper.InferTypeHint(_g315.Copyright_LorriVik_g321(text, _g2490.Copyright_LorriVik_g2526(text, pos, _methodName, out _)), _parameters);
                 }
 
                 ClassTranslator translator = ResolveReturnType(qualifier, typeArguments);
@@ -139,7 +139,7 @@ internal sealed class ConstructorMethod : MethodContextBase
         if (CallParser.FindMethodCall(text, _methodName, pos, _signature, out qualifier, out start, out end, out typeArguments))
         {
             if (CallParser.IsMatchingCall(text, _methodName, pos, Scope.Global, _namespaceName, _typeName, _typeKind, null,
-                    qualifier, callerTypeName, _signature, isStatement, isShared ? AccessKind.Shared : AccessKind.Instance,
+                    qualifier, callerTypeName, _signature, isStatement, isShared ? CodeOrigin.Framework : CodeOrigin.CustomAssemblyCode,
                     null, false, false, false, Translator.UsesTypeParameters))
             {
                 if (!Options.ConversionOptions.SuppressCaseAdjustments && nameAsWritten != _methodName)
@@ -147,7 +147,7 @@ internal sealed class ConstructorMethod : MethodContextBase
                     text = TextHelper.ReplaceAt(text, pos, _methodName.Length, _methodName);
                 }
 
-                CallRewriter.RewriteInvocation(ref text, _methodName, pos, ref end);
+                StatementConversion.RemoveEmptyParentheses(ref text, _methodName, pos, ref end);
                 ClassTranslator translator = ResolveReturnType(qualifier, typeArguments);
                 int originalStart = start;
                 bool changed;
@@ -169,7 +169,7 @@ internal sealed class ConstructorMethod : MethodContextBase
         if (CallParser.FindMemberAccess(text, _methodName, pos, out qualifier, out start, out end))
         {
             if (CallParser.IsMatchingMemberAccess(text, _methodName, pos, Scope.Global, _namespaceName, _typeName, _typeKind,
-                    null, qualifier, callerTypeName, isStatement, isShared ? AccessKind.Shared : AccessKind.Instance,
+                    null, qualifier, callerTypeName, isStatement, isShared ? CodeOrigin.Framework : CodeOrigin.CustomAssemblyCode,
                     Translator.UsesTypeParameters))
             {
                 if (!Options.ConversionOptions.SuppressCaseAdjustments && nameAsWritten != _methodName)
@@ -192,7 +192,7 @@ internal sealed class ConstructorMethod : MethodContextBase
     public bool ConvertConstructorCall(ref string text, int pos, string typeName, int argumentsPos, StringBuilder declarations,
         List<string> lines, int lineIndex, ref bool insertedLine, bool insideExpression, StatementContext context)
     {
-        if (NameHelper.IsSameType(typeName, _typeName))
+        if (_g2142.SameType(typeName, _typeName))
         {
             string arguments = _g315.Copyright_LorriVik_g321(text, argumentsPos);
 
@@ -222,7 +222,7 @@ internal sealed class ConstructorMethod : MethodContextBase
         if (CallParser.FindMethodCall(text, _methodName, pos, _signature, out qualifier, out start, out end, out typeArguments))
         {
             if (CallParser.IsMatchingCall(text, _methodName, pos, Scope.Global, _namespaceName, _typeName, _typeKind, null,
-                    qualifier, callerTypeName, _signature, isStatement, isShared ? AccessKind.Shared : AccessKind.Instance,
+                    qualifier, callerTypeName, _signature, isStatement, isShared ? CodeOrigin.Framework : CodeOrigin.CustomAssemblyCode,
                     _parameters, _isOverloaded, false, false, _signature.IsGeneric && Translator.UsesTypeParameters))
             {
                 if (qualifier.Length == 0)
@@ -260,7 +260,7 @@ internal sealed class ConstructorMethod : MethodContextBase
         }
 
         string typeArguments;
-        int openParenPos = InvocationHelper.FindArgumentListStart(text, pos, name, out typeArguments);
+        int openParenPos = _g2490.Copyright_LorriVik_g2526(text, pos, name, out typeArguments);
 
         if (openParenPos == -1)
         {
@@ -309,7 +309,7 @@ internal sealed class ConstructorMethod : MethodContextBase
         if (_signature.MaxParameterCount > _signature.RequiredParameterCount)
         {
             bool optionalFailed;
-            ArgumentHelper.AddOptionalArguments(_parameters, argumentList, ref changed, out optionalFailed);
+            ArgumentHelper.FillOmittedArguments(_parameters, argumentList, ref changed, out optionalFailed);
 
             if (optionalFailed)
             {
@@ -347,7 +347,7 @@ internal sealed class ConstructorMethod : MethodContextBase
                     string declaredInitializer;
 
                     if (index == _signature.RequiredParameterCount && index == argumentList.Length - 1 &&
-                        NameHelper.TryParseDeclaration(argumentList[index], out declaredName, out declaredType, out declaredInitializer, false, false) &&
+                        _g2770._g143(argumentList[index], out declaredName, out declaredType, out declaredInitializer, false, false) &&
                         declaredInitializer.Length > 0)
                     {
                         isDeclaration = true;
@@ -358,7 +358,7 @@ internal sealed class ConstructorMethod : MethodContextBase
                         ParameterInfo paramArrayParameter = _parameters[_signature.RequiredParameterCount];
 
                         if (isDeclaration || argumentList[index] == null ||
-                            !new ArgumentConverter(paramArrayParameter.TypeName, paramArrayParameter.TypeSuffix, "").TryConvert(ref argumentList[index], false))
+                            !new ArgumentConverter(paramArrayParameter.TypeName, paramArrayParameter.TypeSuffix, "").AdjustValue(ref argumentList[index], false))
                         {
                             continue;
                         }
@@ -384,7 +384,7 @@ internal sealed class ConstructorMethod : MethodContextBase
                 }
 
                 if (converter != null && argumentList[index] != null && !parameter.IsByRef && !parameter.IsOut &&
-                    converter.TryConvert(ref argumentList[index], false))
+                    converter.AdjustValue(ref argumentList[index], false))
                 {
                     changed = true;
                 }
@@ -398,12 +398,12 @@ internal sealed class ConstructorMethod : MethodContextBase
 
                     if (declaredTemporary)
                     {
-                        context.Declarations.Invalidate();
+                        context._g4417.Increment();
 
-                        if (context.HasLoop)
+                        if (context._g4419)
                         {
-                            context.LoopContext.Reset(true);
-                            context.LoopContext.Invalidate(true);
+                            context._g4420.SwitchBranch(true);
+                            context._g4420.EnterBlock(true);
                         }
                     }
 
@@ -416,7 +416,7 @@ internal sealed class ConstructorMethod : MethodContextBase
                             return false;
                         }
 
-                        openParenPos = InvocationHelper.FindArgumentListStart(text, pos, name);
+                        openParenPos = _g2490.Copyright_LorriVik_g2526(text, pos, name, out _);
                     }
                 }
             }
@@ -492,7 +492,7 @@ internal sealed class ConstructorMethod : MethodContextBase
         movedText = false;
         string originalArgument = argument;
 
-        if (ExpressionHelper.IsVariable(argument))
+        if (_g3569._g3575(argument))
         {
             return;
         }
@@ -502,7 +502,7 @@ internal sealed class ConstructorMethod : MethodContextBase
         bool needsWriteBack;
         bool isProperty;
         InsertionPoint insertionPoint;
-        ExpressionHelper.Analyze(text, originalArgument, out isCall, out needsTemporary, out needsWriteBack, out isProperty,
+        _g3569._g3632(text, originalArgument, out isCall, out needsTemporary, out needsWriteBack, out isProperty,
             out insertionPoint, insideExpression);
 
         if (needsTemporary)
@@ -513,28 +513,28 @@ internal sealed class ConstructorMethod : MethodContextBase
             }
 
             string suffix = GenericTypeResolver.NormalizeSuffix(typeSuffix);
-            string qualifierType = InvocationHelper.GetTypeQualifier(typeQualifier);
+            string qualifierType = _g2490._g2563(typeQualifier);
             string temporaryName;
             string declaration;
 
             if (isByRef)
             {
-                CallRewriter.CreateRefTemporary(typeName, suffix, qualifierType, argument.Trim(), isProperty, typeArguments,
+                StatementConversion.BuildFieldDeclaration(typeName, suffix, qualifierType, argument.Trim(), isProperty, typeArguments,
                     out declaration, out temporaryName);
             }
             else
             {
-                CallRewriter.CreateOutTemporary(typeName, suffix, qualifierType, out declaration, out temporaryName);
+                StatementConversion.BuildUninitializedFieldDeclaration(typeName, suffix, qualifierType, out declaration, out temporaryName);
             }
 
-            string formattedDeclaration = StatementContext.FormatDeclaration(declaration, true, null, false);
+            string formattedDeclaration = _g4383.ConvertFragment(declaration, true, null, false);
             argument = temporaryName;
-            InvocationHelper.InsertDeclaration(ref text, insertionPoint, declarations, formattedDeclaration, lines, lineIndex,
+            StatementHelper.InsertBefore(ref text, insertionPoint, declarations, formattedDeclaration, lines, lineIndex,
                 ref insertedLine, out declaredTemporary, "");
 
             if (needsWriteBack)
             {
-                InvocationHelper.InsertAfter(ref text, insertionPoint, lines, lineIndex, originalArgument + " = " + temporaryName,
+                StatementHelper.InsertAfter(ref text, insertionPoint, lines, lineIndex, originalArgument + " = " + temporaryName,
                     ref movedText, true);
             }
         }

@@ -2,7 +2,7 @@ public static class CsAddMissingImports
 {
 	private static bool _usesWpf = false;
 
-	internal static bool UsesWpf => _g83._g87 ? _usesWpf : ConverterSettings.Instance.TargetWpf;
+	internal static bool UsesWpf => _g83._g87 ? _usesWpf : GlobalData.Instance._g507;
 
 	internal static bool IsWpfWindowBase(string baseTypeName)
 	{

@@ -18,7 +18,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 				bool bFoundMatch = false;
 				foreach (var primarySet in PrimaryRuleSets.All)
 				{
-					if (primarySet.ConvertMemberAccess(ref code, option, sourceName, memberName, memberStart))
+					if (primarySet.ConvertIdentifier(ref code, option, sourceName, memberName, memberStart))
 					{
 						bFoundMatch = true;
 						break;
@@ -26,7 +26,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 				}
 				if (!bFoundMatch)
 					foreach (var secondarySet in SecondaryRuleSets.All)
-						if (secondarySet.ConvertMemberAccess(ref code, option, sourceName, memberName, memberStart))
+						if (secondarySet.ConvertIdentifier(ref code, option, sourceName, memberName, memberStart))
 							break;
 			}
 		}
@@ -44,10 +44,10 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 		string cachedNamespace = null;
 		string cachedMember = null;
 		foreach (var secondarySet in SecondaryRuleSets.All)
-			if (secondarySet.TryGetMemberFlags(code, qualifier, ref cachedType, ref cachedNamespace, ref cachedMember, memberName, isGeneric, out isType, out isStatic, out isMethod, out isProperty, out isField))
+			if (secondarySet.TryGetMemberKind(code, qualifier, ref cachedType, ref cachedNamespace, ref cachedMember, memberName, isGeneric, out isType, out isStatic, out isMethod, out isProperty, out isField))
 				return true;
 		foreach (var primarySet in PrimaryRuleSets.All)
-			if (primarySet.TryGetMemberFlags(code, qualifier, ref cachedType, ref cachedNamespace, ref cachedMember, memberName, isGeneric, out isType, out isStatic, out isMethod, out isProperty, out isField))
+			if (primarySet.TryGetMemberKind(code, qualifier, ref cachedType, ref cachedNamespace, ref cachedMember, memberName, isGeneric, out isType, out isStatic, out isMethod, out isProperty, out isField))
 				return true;
 		return false;
 	}
@@ -55,27 +55,27 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 	internal void ApplyPreReplacements(ref string code, bool option)
 	{
 		foreach (var secondarySet in SecondaryRuleSets.All)
-			secondarySet.ApplyPreReplacements(ref code, option);
+			secondarySet.QualifyModuleTypes(ref code, option);
 		foreach (var primarySet in PrimaryRuleSets.All)
-			primarySet.ApplyPreReplacements(ref code, option);
+			primarySet.QualifyModuleTypes(ref code, option);
 	}
 
 	internal void ApplyPostReplacements(ref string code, bool option)
 	{
 		foreach (var secondarySet in SecondaryRuleSets.All)
-			secondarySet.ApplyPostReplacements(ref code, option);
+			secondarySet.QualifyModuleMembers(ref code, option);
 		foreach (var primarySet in PrimaryRuleSets.All)
-			primarySet.ApplyPostReplacements(ref code, option);
+			primarySet.QualifyModuleMembers(ref code, option);
 	}
 
 	public bool IsKnownMethod(string name, int position)
 	{
-		var simpleName = NameHelper.SimpleName(name);
+		var simpleName = _g2490._g2535(name);
 		foreach (var primarySet in PrimaryRuleSets.All)
-			if (primarySet.IsKnownMethod(name, simpleName, position))
+			if (primarySet.IsEnumerableType(name, simpleName, position))
 				return true;
 		foreach (var secondarySet in SecondaryRuleSets.All)
-			if (secondarySet.IsKnownMethod(name, simpleName, position))
+			if (secondarySet.IsEnumerableType(name, simpleName, position))
 				return true;
 		return false;
 	}
@@ -83,7 +83,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 	internal bool SecondaryContainsType(string name)
 	{
 		foreach (var secondarySet in SecondaryRuleSets.All)
-			if (secondarySet.ContainsType(name))
+			if (secondarySet.IsEnumerableTypeFullName(name))
 				return true;
 		return false;
 	}
@@ -91,19 +91,19 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 	internal bool PrimaryContainsType(string name)
 	{
 		foreach (var primarySet in PrimaryRuleSets.All)
-			if (primarySet.ContainsType(name))
+			if (primarySet.IsEnumerableTypeFullName(name))
 				return true;
 		return false;
 	}
 
 	internal bool IsKnownProperty(string name, int position)
 	{
-		var simpleName = NameHelper.SimpleName(name);
+		var simpleName = _g2490._g2535(name);
 		foreach (var primarySet in PrimaryRuleSets.All)
-			if (primarySet.IsKnownProperty(name, simpleName, position))
+			if (primarySet.IsQueryableType(name, simpleName, position))
 				return true;
 		foreach (var secondarySet in SecondaryRuleSets.All)
-			if (secondarySet.IsKnownProperty(name, simpleName, position))
+			if (secondarySet.IsQueryableType(name, simpleName, position))
 				return true;
 		return false;
 	}
@@ -111,7 +111,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 	internal bool SecondaryContainsNamespace(string name)
 	{
 		foreach (var secondarySet in SecondaryRuleSets.All)
-			if (secondarySet.ContainsNamespace(name))
+			if (secondarySet.IsQueryableTypeFullName(name))
 				return true;
 		return false;
 	}
@@ -119,7 +119,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 	internal bool PrimaryContainsNamespace(string name)
 	{
 		foreach (var primarySet in PrimaryRuleSets.All)
-			if (primarySet.ContainsNamespace(name))
+			if (primarySet.IsQueryableTypeFullName(name))
 				return true;
 		return false;
 	}
@@ -128,13 +128,13 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 	{
 		foreach (var primarySet in PrimaryRuleSets.All)
 		{
-			var mapping = primarySet.FindMember(name, position);
+			var mapping = primarySet.GetDelegate(name, position);
 			if (mapping != null)
 				return mapping;
 		}
 		foreach (var secondarySet in SecondaryRuleSets.All)
 		{
-			var mapping = secondarySet.FindMember(name, position);
+			var mapping = secondarySet.GetDelegate(name, position);
 			if (mapping != null)
 				return mapping;
 		}
@@ -145,7 +145,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 	{
 		foreach (var secondarySet in SecondaryRuleSets.All)
 		{
-			var mapping = secondarySet.FindMember(name, position);
+			var mapping = secondarySet.GetDelegate(name, position);
 			if (mapping != null)
 				return mapping;
 		}
@@ -156,7 +156,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 	{
 		foreach (var primarySet in PrimaryRuleSets.All)
 		{
-			var mapping = primarySet.FindMember(name, position);
+			var mapping = primarySet.GetDelegate(name, position);
 			if (mapping != null)
 				return mapping;
 		}
@@ -249,13 +249,13 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 	{
 		foreach (var primarySet in PrimaryRuleSets.All)
 		{
-			var parameters = primarySet.GetParameters(name, position);
+			var parameters = primarySet.GetDelegateParameters(name, position);
 			if (parameters != null)
 				return parameters;
 		}
 		foreach (var secondarySet in SecondaryRuleSets.All)
 		{
-			var parameters = secondarySet.GetParameters(name, position);
+			var parameters = secondarySet.GetDelegateParameters(name, position);
 			if (parameters != null)
 				return parameters;
 		}
@@ -265,10 +265,10 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 	internal bool IsMappedMember(string typeName, string memberName, int position)
 	{
 		foreach (var primarySet in PrimaryRuleSets.All)
-			if (primarySet.MatchesMember(typeName, memberName, position))
+			if (primarySet.HasAsEnumerableType(typeName, memberName, position))
 				return true;
 		foreach (var secondarySet in SecondaryRuleSets.All)
-			if (secondarySet.MatchesMember(typeName, memberName, position))
+			if (secondarySet.HasAsEnumerableType(typeName, memberName, position))
 				return true;
 		return false;
 	}
@@ -276,10 +276,10 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 	internal bool IsMappedTypeMember(string typeName, string memberName, int position)
 	{
 		foreach (var primarySet in PrimaryRuleSets.All)
-			if (primarySet.MatchesTypeMember(typeName, memberName, position))
+			if (primarySet.HasAsQueryableType(typeName, memberName, position))
 				return true;
 		foreach (var secondarySet in SecondaryRuleSets.All)
-			if (secondarySet.MatchesTypeMember(typeName, memberName, position))
+			if (secondarySet.HasAsQueryableType(typeName, memberName, position))
 				return true;
 		return false;
 	}
@@ -287,7 +287,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 	internal bool SecondaryHasMember(string name, int position)
 	{
 		foreach (var secondarySet in SecondaryRuleSets.All)
-			if (secondarySet.HasMember(name, position))
+			if (secondarySet.HasAsEnumerableTypeFullName(name, position))
 				return true;
 		return false;
 	}
@@ -295,7 +295,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 	internal bool PrimaryHasMember(string name, int position)
 	{
 		foreach (var primarySet in PrimaryRuleSets.All)
-			if (primarySet.HasMember(name, position))
+			if (primarySet.HasAsEnumerableTypeFullName(name, position))
 				return true;
 		return false;
 	}
@@ -303,7 +303,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 	internal bool SecondaryHasTypeMember(string name, int position)
 	{
 		foreach (var secondarySet in SecondaryRuleSets.All)
-			if (secondarySet.HasTypeMember(name, position))
+			if (secondarySet.HasAsQueryableTypeFullName(name, position))
 				return true;
 		return false;
 	}
@@ -311,7 +311,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 	internal bool PrimaryHasTypeMember(string name, int position)
 	{
 		foreach (var primarySet in PrimaryRuleSets.All)
-			if (primarySet.HasTypeMember(name, position))
+			if (primarySet.HasAsQueryableTypeFullName(name, position))
 				return true;
 		return false;
 	}
@@ -384,7 +384,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 					}
 					if (parenIndex + 1 < code.Length && CodeSearch.NextCodeChar(code, parenIndex + 1) == ')')
 						continue;
-					var simpleName = NameHelper.SimpleName(typeName);
+					var simpleName = _g2490._g2535(typeName);
 					bool bFoundMatch = false;
 					foreach (var primarySet in PrimaryRuleSets.All)
 					{
@@ -412,9 +412,9 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 		if (code.IndexOf('.') == -1)
 			return;
 		foreach (var primarySet in PrimaryRuleSets.All)
-			primarySet.ConvertInvocations(ref code, option, sourceName);
+			primarySet.ConvertIndexedProperties(ref code, option, sourceName);
 		foreach (var secondarySet in SecondaryRuleSets.All)
-			secondarySet.ConvertInvocations(ref code, option, sourceName);
+			secondarySet.ConvertIndexedProperties(ref code, option, sourceName);
 	}
 
 	internal void ConvertPropertyAccess(ref string code, bool option, string sourceName)
@@ -431,7 +431,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 				bool bFoundMatch = false;
 				foreach (var primarySet in PrimaryRuleSets.All)
 				{
-					if (primarySet.TryConvertProperty(ref code, option, sourceName, memberName, ref memberStart))
+					if (primarySet.ConvertPropertyAccess(ref code, option, sourceName, memberName, ref memberStart))
 					{
 						if (memberStart > dotIndex)
 							dotIndex = memberStart - 1;
@@ -440,7 +440,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 						bFoundMatch = true;
 						break;
 					}
-					if (primarySet.TryConvertField(ref code, option, sourceName, memberName, ref memberStart))
+					if (primarySet.ConvertFieldAccess(ref code, option, sourceName, memberName, ref memberStart))
 					{
 						if (memberStart > dotIndex)
 							dotIndex = memberStart - 1;
@@ -462,7 +462,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 				if (!bFoundMatch)
 					foreach (var secondarySet in SecondaryRuleSets.All)
 					{
-						if (secondarySet.TryConvertProperty(ref code, option, sourceName, memberName, ref memberStart))
+						if (secondarySet.ConvertPropertyAccess(ref code, option, sourceName, memberName, ref memberStart))
 						{
 							if (memberStart > dotIndex)
 								dotIndex = memberStart - 1;
@@ -470,7 +470,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 								dotIndex = code.Length;
 							break;
 						}
-						if (secondarySet.TryConvertField(ref code, option, sourceName, memberName, ref memberStart))
+						if (secondarySet.ConvertFieldAccess(ref code, option, sourceName, memberName, ref memberStart))
 						{
 							if (memberStart > dotIndex)
 								dotIndex = memberStart - 1;

@@ -269,7 +269,7 @@ internal static class _g2142
 	}
 
 	// the two names are the same type: equal, or one qualifies the other ("Root.Ns.Type" and "Type"); type arguments are left out
-	private static bool SameType(string first, string second)
+	internal static bool SameType(string first, string second)
 	{
 		first = WithoutTypeArguments(first);
 		second = WithoutTypeArguments(second);

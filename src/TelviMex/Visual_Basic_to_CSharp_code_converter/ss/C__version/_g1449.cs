@@ -58,7 +58,7 @@ internal static class TypeNameConverter {
             return handlerType;
         }
         if (typeName.Length > 0) {
-            handlerType = CsInstantConvert.Instance._g225(typeName, eventName);
+            handlerType = CsInstantConvert.Instance.GetReplacement(typeName, eventName);
             if (handlerType.Length > 0) {
                 return handlerType;
             }
