@@ -29,7 +29,7 @@ internal sealed class IndexedProperty
 	public void ConvertAccesses(ref string code, bool isStatement, string ownerName, bool isFramework)
 	{
 		int pos = -1;
-		while ((pos = _g3115.Copyright_LorriVik_g3166(code, name, pos + 1, false)) > -1)
+		while ((pos = _g3115._g3164(code, name, pos + 1, false)) > -1)
 		{
 			if (App.CancelRequested)
 			{
