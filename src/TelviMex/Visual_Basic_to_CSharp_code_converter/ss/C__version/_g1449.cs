@@ -58,7 +58,7 @@ internal static class TypeNameConverter {
             return handlerType;
         }
         if (typeName.Length > 0) {
-            handlerType = CsInstantConvert.Instance._g225(typeName, eventName);
+            handlerType = CsInstantConvert.Instance.GetReplacement(typeName, eventName);
             if (handlerType.Length > 0) {
                 return handlerType;
             }
@@ -121,6 +121,11 @@ internal static class TypeNameConverter {
             return DefaultEventHandlerType;
         }
         return handlerPrefix + "EventHandler" + handlerArguments;
+    }
+    // a type name of a referenced assembly ("System.Int32") as C# writes it ("int"); other names stay
+    public static string ToCSharpTypeName(string typeName) {
+        _g352 kind = _g2770._g2833(typeName);
+        return kind == _g352.None ? typeName : _g2770._g2837(kind);
     }
     public static string ConvertTypeName(string vbTypeName) {
         string cached;
