@@ -5,7 +5,7 @@ a module member and its qualification (Copyright_LorriVik_g3086/g3101), the pare
 the main pass state (_g4383), a library delegate (DelegateType), a library member (ConstructorMethod).
 Outside the build until the classes they name are in it.
 */
-global using ModuleMember = Copyright_LorriVik_g3086;
+global using ModuleMember = DeclaredMember;
 global using Identifier = MemberReferenceConverter;
 global using StaticMethodHint = StaticImportMember;
 global using Parameter = MethodParameter;

@@ -40,7 +40,7 @@ internal static class ProjectFiles
 				Directory.CreateDirectory(folder);
 				if (string.Equals(extension, ".config", StringComparison.OrdinalIgnoreCase) || string.Equals(extension, ".xaml", StringComparison.OrdinalIgnoreCase))
 				{
-					FileHelper.ReadText(sourcePath, out string text, out Encoding encoding);
+					_g1198.Copyright_LorriVik_g1211(sourcePath, out string text, out Encoding encoding);
 					if (string.Equals(extension, ".config", StringComparison.OrdinalIgnoreCase))
 					{
 						GlobalData.Instance.RemoveVbCompilerOptions(ref text);
@@ -51,7 +51,7 @@ internal static class ProjectFiles
 						string projectText = "";
 						GlobalData.Instance.ConvertXamlFile(ref text, ref name, ref projectText);
 					}
-					FileHelper.WriteFile(Path.Combine(folder, name), text, encoding);
+					_g1198._g1212(Path.Combine(folder, name), text, encoding);
 				}
 				else
 				{
