@@ -199,7 +199,19 @@ internal sealed class MethodParameter
 	public string ArraySuffix => ConvertedQualifier;
 	public LineReference Key => SourceLine;
 	public LineReference TypeArguments => SourceLine;
-	public TypeDescriptor Converter => Descriptor;
+	public TypeConversionAdjuster Converter => Descriptor;
 	public bool IsOptional => HasDefaultValue;
 	public void Reset() => ReloadFromSourceLine();
+
+	// VB names ignore case
+	public bool NameEquals(string name) => string.Equals(Name, name, System.StringComparison.OrdinalIgnoreCase);
+
+	// the parameter's type in C# form; hasType: it has a declared type
+	public void GetTypeParts(out string typeName, out bool hasType, out string typeArguments, out string arraySuffix)
+	{
+		typeName = TypeName;
+		hasType = TypeName.Length > 0;
+		typeArguments = ConvertedSuffix;
+		arraySuffix = ConvertedQualifier;
+	}
 }
