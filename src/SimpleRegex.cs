@@ -1,7 +1,7 @@
 /* SimpleRegex: final-pass step for VB escaped identifiers ("[Error]", "[string]") left in a converted line. */
 internal static class SimpleRegex
 {
-	// "[word]" holding a VB keyword, not an index (no name, ')' or ']' before it), outside string literals:
+	// "[word]" holding a VB keyword, not an index (no name, ')' or ']' right before it), outside string literals:
 	// the bare name, or "@word" where the word is a C# keyword
 	public static void FixVariableNamesReservedWords(ref string line)
 	{
@@ -19,10 +19,6 @@ internal static class SimpleRegex
 				continue;
 			}
 			int before = z - 1;
-			while (before >= 0 && line[before] == ' ')
-			{
-				before--;
-			}
 			if (before >= 0 && (char.IsLetterOrDigit(line[before]) || line[before] == '_' || line[before] == ')' || line[before] == ']'))
 			{
 				continue;

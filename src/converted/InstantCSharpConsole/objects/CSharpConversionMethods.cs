@@ -270,7 +270,7 @@ internal static class ParameterConversion
 						defaultValue = parameters[index].Substring(equalsIndex + 1).TrimStart(System.Array.Empty<char>());
 						if (arraySuffix.Length == 0)
 						{
-							ParameterInfo.ConvertDefaultValue(new TypeReference(typeName, typeArguments, arraySuffix), typeName, arraySuffix, ref defaultValue);
+							ParameterInfo.ConvertDefaultValue(new TypeConversionAdjuster(typeName, typeArguments, arraySuffix), typeName, arraySuffix, ref defaultValue);
 						}
 					}
 				}
