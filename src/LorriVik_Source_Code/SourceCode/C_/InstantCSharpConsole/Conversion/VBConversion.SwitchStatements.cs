@@ -104,9 +104,9 @@ internal static class VBConversion_SwitchStatements
 							foreach (string case_condition_item in Strings.Split(case_conditions_s, ',', true))
 							{
 								string case_condition = case_condition_item.Trim();
-								if (General.Is_Numeric(case_condition))
+								if (NumericLiterals.IsNumeric(case_condition))
 								{
-									if (is_string_or_Object && !Numbers.Is_Integer(case_condition))
+									if (is_string_or_Object && !Copyright_LorriVik_g2251.Copyright_LorriVik_g2256(case_condition.TrimStart('-')))
 										all_cases_are_integers = false;
 								}
 								else
