@@ -267,11 +267,9 @@ internal static partial class _g3470
         if (Options.ConversionOptions.ConvertInStrRev)
             ConvertStringsInStrRev(ref code);
 
-        if (Options.OptionsForm.ReplaceFilter)
-            ReplaceFilter(ref code);
+        ReplaceFilter(ref code); // no option holds Filter: always converted, as other Strings functions by default
 
-        if (Options.OptionsForm.ReplaceStrReverse)
-            ConvertStrReverse(ref code);
+        ConvertStrReverse(ref code); // no option holds StrReverse: always converted, as other Strings functions by default
 
         if (Options.ConversionOptions.ConvertJoin)
             ConvertJoin(ref code);

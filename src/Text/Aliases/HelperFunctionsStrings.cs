@@ -8,4 +8,6 @@ internal static class HelperFunctionsStrings
 	internal static char GetCharAtPosition(string text, int index) => _g3115._g3180(text, index);
 	internal static bool StringEndsWith(string text, int end, string find, bool skipWhitespace, bool matchCase) => _g3115._g3144(text, end, find, skipWhitespace, matchCase);
 	internal static string[] SplitStringIntoTokens(string text, char separator, bool trimParts) => _g3115.Copyright_LorriVik_g3161(text, separator, trimParts);
+	// a string or char literal ("a" or "a"c)
+	internal static bool IsString(string text) => _g3115.Copyright_LorriVik_g3146(text);
 }

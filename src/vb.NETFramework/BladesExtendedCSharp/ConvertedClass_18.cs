@@ -165,7 +165,7 @@ private static void ConvertInt(ref string code) {
 				if (innerConversion.Length > 0) {
 					// make the argument a double so we can apply Math.Floor if it is not
 					if (TextEdit.StartsWithChar(innerConversion, '(')) {
-						if (ExpressionSyntax.NeedsParentheses(argument)) {
+						if (OperandFinder.NeedsParentheses(argument)) {
 							code = TextEdit.ReplaceRange(code, openParen + 1, closeParen - openParen - 1, innerConversion + "(" + argument + ")");
 						}
 						else {
@@ -260,7 +260,7 @@ private static void ConvertIIf(ref string code) {
 			}
 
 			if (StringSearch.SplitTopLevel(arguments, ',', false).Length == 3) {
-				code = TextEdit.ReplaceRange(code, position, "Microsoft.VisualBasic.Interaction.IIf".Length, TargetNames.IIfReplacement);
+				code = TextEdit.ReplaceRange(code, position, "Microsoft.VisualBasic.Interaction.IIf".Length, Keywords.If); // VB If operator: the main pass makes it ?:
 			}
 		}
 	}
@@ -866,7 +866,7 @@ private static void ConvertIsNumeric(ref string code) {
 				code = TextEdit.ReplaceRange(code, position, "Microsoft.VisualBasic.Information.IsNumeric".Length, HelperClasses.NumericHelperClassName + ".IsNumeric");
 
 				// write the optional helper class code to the new file
-				HelperClassWriter.Include(HelperClassKind.NumericHelper);
+				HelperClassManager.MarkUsed(HelperClassKind.NumericHelper);
 			}
 		}
 	}
@@ -894,7 +894,7 @@ private static void ConvertIsDate(ref string code) {
 				code = TextEdit.ReplaceRange(code, position, "Microsoft.VisualBasic.Information.IsDate".Length, HelperClasses.DateHelperClassName + ".IsDate");
 
 				// write the optional helper class code to the new file
-				HelperClassWriter.Include(HelperClassKind.DateHelper);
+				HelperClassManager.MarkUsed(HelperClassKind.DateHelper);
 			}
 		}
 	}

@@ -589,7 +589,7 @@ internal static partial class _g3470
             code = _g3115._g3160(code, "Microsoft.VisualBasic.DateAndTime.Today", "System.DateTime.Today", true, false);
 
         ConvertInformationFunctions(ref code);
-        ConvertInteractionFunctions(ref code, _g4192._g3835._g508 ? ProjectKind.WindowsApplication : ProjectKind.Other);
+        ConvertInteractionFunctions(ref code, GlobalData.Instance._g508 ? ProjectKind.WindowsApplication : ProjectKind.Other);
     }
 
     #endregion Entry Points
