@@ -827,7 +827,7 @@ internal static class CTypeClass
 
     public static bool addConversionIfNeeded(ref string line, string operand, ref int startIndex, ref int endIndex)
     {
-        if (ConversionState.SuppressOperandConversions)
+        if (Options.ConversionOptions.SuppressCasting) // no option or state holds "suppress operand conversions": the closest option
             return false;
 
         if (Options.ConversionOptions.SuppressCasting)
