@@ -27,7 +27,7 @@ using SharpenedCommon;
                         if (! type.Equals(ConversionTool.SkipString)) // otherwise, skip
                         {
                             if (type == HelperClasses.ThreadSafeObjectProviderClassName)
-                                HelperClassImporter.ImportHelperClass(HelperClassType.ThreadSafeObjectProvider);
+                                HelperClassManager.MarkUsed(HelperClassType.ThreadSafeObjectProvider);
 
                             int newOpExpressionEnd = newIndex + "new ".Length + type.Length;
                             bool isObjectCreation = (newOpExpressionEnd < statement.Length && statement.NonSpaceCharAtOrAfter(newOpExpressionEnd) == '(');
@@ -59,7 +59,7 @@ using SharpenedCommon;
                             {
                                 compilerMissingAngleBracketType = newOpExpressionEnd < statement.Length && statement.SubstringEquals(newOpExpressionEnd, "(Of ", true, true);
                                 if (compilerMissingAngleBracketType)
-                                    TypeParameterParser.GetTypeParameters(ref statement, out typeParameters, false, newIndex, -1);
+                                    CreateTestApps.ConvertGenericArguments(ref statement, out typeParameters, false, newIndex, -1);
                             }
 
                             int closingParenthesisIndex;
@@ -179,7 +179,7 @@ using SharpenedCommon;
                                 {
                                     string _objectExpression = statement.Substring(newIndex, 1 + closeParenIndex - newIndex);
                                     int lengthMinusCurley = _objectExpression.Length;
-                                    BracketCleanup.SplitArrayBounds(ref _objectExpression, out string arrayBounds, "");
+                                    ArrayConversion.ExtractArrayBounds(ref _objectExpression, out string arrayBounds, "");
                                     _objectExpression += arrayBounds;
 
                                     statement = statement.ReplaceEx(newIndex, lengthMinusCurley, _objectExpression);
