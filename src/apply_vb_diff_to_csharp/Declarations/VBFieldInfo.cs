@@ -110,7 +110,7 @@ internal sealed class VBFieldInfo
 		TypeInfo = new VBTypeDeclaration(typeName, genericArguments, arraySuffix, typeIsNullable, new TypeNameParts(typeName, genericArguments), resolveType);
 		if (TypeInfo.IsDelegate)
 		{
-			int genericCount = genericArguments.Length > 0 ? TypeHelper.CountTypeParameters(genericArguments) : 0;
+			int genericCount = genericArguments.Length > 0 ? GenericTypes.CountArguments(genericArguments) : 0;
 			DelegateDeclaration userDelegate = ConversionLookup.CurrentInstance.FindDelegate(typeName, genericCount);
 			if (userDelegate != null)
 			{
@@ -226,7 +226,7 @@ internal sealed class VBFieldInfo
 				{
 					return;
 				}
-				if (WordParser.GetWordBefore(line, parenIndex - 1) != "new")
+				if (_g2077._g2083(line, parenIndex - 1) != "new")
 				{
 					line = line.Remove(parenIndex + Name.Length, 2);
 				}
@@ -280,7 +280,7 @@ internal sealed class VBFieldInfo
 		string typeName = typeInfo.TypeName;
 		string genericArguments = typeInfo.GenericArguments;
 		string arraySuffix = typeInfo.ArraySuffix;
-		if (TypeHelper.TryResolveGenericType("", typeInfo.GenericInfo, qualifier, ref typeName, ref genericArguments, ref arraySuffix, false))
+		if (GenericTypes.TryResolve("", typeInfo.GenericInfo, qualifier, ref typeName, ref genericArguments, ref arraySuffix, false))
 		{
 			typeInfo = new VBTypeDeclaration(typeName, genericArguments, arraySuffix, false, new TypeNameParts(), false);
 		}
@@ -309,7 +309,7 @@ internal sealed class VBFieldInfo
 			if (genericArgument.Length > 0)
 			{
 				string typeName, genericArguments, arraySuffix;
-				TypeParser.SplitType(genericArgument, out typeName, out genericArguments, out arraySuffix);
+				_g2490._g2528(genericArgument, out typeName, out genericArguments, out arraySuffix);
 				string convertedTypeName = DeclarationHelper.ConvertTypeName(typeName);
 				TypeArgumentHelper.Normalize(ref genericArguments, ref arraySuffix);
 				TypeInfo = new VBTypeDeclaration(convertedTypeName, genericArguments, arraySuffix, false, new TypeNameParts(), false);

@@ -183,6 +183,11 @@ internal sealed class VBMethodInfo : VBMethodSignature
 			}
 		}
 	}
+	// a Shared variable declared in the type, recorded as a field of it (an array when declared with bounds; flag: not Public)
+	public void AddMethod(string declarationType, string name, int rank, int variableCount, bool needsNew, CodeOrigin origin, bool isPublic, TypeKind typeKind)
+	{
+		Copyright_LorriVik_g281(name, rank > 0, origin, !isPublic);
+	}
 	public void AddPageEvents(bool hasSharedNew, bool handlesPageInit, bool containsNew)
 	{
 		if (hasSharedNew)
