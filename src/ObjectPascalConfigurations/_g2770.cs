@@ -239,9 +239,9 @@ internal static partial class _g2770
 				return ns + "." + name;
 			}
 		}
-		if (_g4192._g3835._g4202.Length > 0 && _g4564._g3835._g2424(_g4192._g3835._g4202 + "." + name, arity) != null)
+		if (GlobalData.Instance.RootNamespace.Length > 0 && _g4564._g3835._g2424(GlobalData.Instance.RootNamespace + "." + name, arity) != null)
 		{
-			return _g4192._g3835._g4202 + "." + name;
+			return GlobalData.Instance.RootNamespace + "." + name;
 		}
 		if (_g4564._g3835._g2424(name, arity) == null)
 		{
@@ -257,12 +257,12 @@ internal static partial class _g2770
 	}
 
 	// the declared type (of those sharing the short name) that the reference means
-	public static T _g2869<T>(string reference, int arity, List<T> types) where T : Copyright_LorriVik_g3076
+	public static T _g2869<T>(string reference, int arity, List<T> types) where T : class
 	{
 		_g2490._g2528(reference, out string name, out string _, out string _);
 		foreach (T type in types)
 		{
-			if (_g2873(name, type._g274))
+			if (type is Copyright_LorriVik_g3076 declared && _g2873(name, declared.Text))
 			{
 				return type;
 			}
@@ -282,7 +282,7 @@ internal static partial class _g2770
 		{
 			return false;
 		}
-		if (_g3647._g3668(fullName.Substring(0, fullName.Length - name.Length - 1)))
+		if (AttributeNameSpaces.NameFound(fullName.Substring(0, fullName.Length - name.Length - 1)))
 		{
 			return true;
 		}

@@ -638,7 +638,7 @@ internal static partial class _g2770
 				if (textAfterPos < text.Length)
 				{
 					string textAfter = text.Substring(textAfterPos).TrimStart();
-					if (_g3115._g3143(textAfter, 0, name, false, true) || classTypeInfo.Copyright_LorriVik_g4251.Length > 0 && _g3115._g3143(textAfter, 0, classTypeInfo.Copyright_LorriVik_g4251, false, true))
+					if (_g3115._g3143(textAfter, 0, name, false, true) || classTypeInfo.ReplacementName.Length > 0 && _g3115._g3143(textAfter, 0, classTypeInfo.ReplacementName, false, true))
 					{
 						return false;
 					}

@@ -37,7 +37,10 @@ internal enum CodeOrigin
 	UserCode,
 	CustomAssemblyCode,
 	SystemAssemblyCode,
-	Framework = SystemAssemblyCode
+	Framework = SystemAssemblyCode,
+	// the origins MethodCallReplacement (jobjectpascal.cs) passes for a replaced call; the same algorithm in _g3470 passes CustomAssemblyCode
+	ConstructorCall = CustomAssemblyCode,
+	Copyright_LorriVik_g353 = CustomAssemblyCode
 }
 
 public enum BasicDataType
