@@ -70,4 +70,7 @@ internal sealed class _g370
 	public bool IsExtension => _g380;
 	public int MinTypeArgumentCount => _g377;
 	public int MaxTypeArgumentCount => _g378;
+	// StaticImportMember's signature of an imported member: a nested type in the constructor slot, type arguments within the parentheses in the ParamArray slot
+	public bool IsType => _g373;
+	public bool GenericParameters => _g379;
 }

@@ -143,7 +143,7 @@ internal sealed class StaticImportMember
                         path = code.Substring(qualifierStart, dotIndex - qualifierStart);
                     }
 
-                    if (ConversionState.Current.HasIndeterminateReturnType(path))
+                    if (!_g2770._g143(path, out _, out _, out _, false, false))
                         return false; // the member was not converted generically because it has an indeterminate return type
                 }
             }
