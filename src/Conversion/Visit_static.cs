@@ -817,7 +817,7 @@ static class StatementConversion
                                     }
                                 }
                             }
-                            else if (Options.ConversionOptions.StrictConversionOfStringComparisons && !TypeUtils.IsStringLiteral(name) && !TypeUtils.IsStringLiteral(convertedOther) && convertedOther != "null" && convertedOther != "\"\"")
+                            else if (Options.ConversionOptions.StrictConversionOfStringComparisons && !CodeText.IsStringLiteral(name) && !CodeText.IsStringLiteral(convertedOther) && convertedOther != "null" && convertedOther != "\"\"")
                             {
                                 line = TextEdit.ReplaceAt(line, otherIndex, convertedOther.Length, Options.ConversionOptions.WrapWithNullCoalescing(convertedOther, true));
                                 line = TextEdit.ReplaceAt(line, startIndex, name.Length, Options.ConversionOptions.WrapWithNullCoalescing(name, true));
@@ -1295,7 +1295,7 @@ static class StatementConversion
             int aliasIndex = -1;
             while ((aliasIndex = StringUtils.FindWord(line, alias, aliasIndex + 1, true)) > -1)
             {
-                if (!TypeUtils.IsPartOfLongerName(line, aliasIndex, alias, false))
+                if (!_g2077._g2085(line, aliasIndex))
                 {
                     line = TextEdit.ReplaceAt(line, aliasIndex, alias.Length, aliases[alias]);
                 }
