@@ -1,4 +1,5 @@
 global using ValueConverter = TypeConversionAdjuster;
+global using TypeDescriptor = TypeConversionAdjuster;
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
 /* TypeHelper: descriptive names of the type argument helper _g2059 (a user member's types). */
-internal static class TypeHelper
+internal static partial class TypeHelper
 {
 	public static int CountTypeParameters(string typeArguments) => _g2059._g2068(typeArguments);
 
