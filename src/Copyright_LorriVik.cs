@@ -73,6 +73,10 @@ internal sealed class MemberConversionInfo {
         IsAmbiguous = false;
     }
 
+    public void MarkAmbiguous() {
+        IsAmbiguous = true;
+    }
+
     public static MemberConversionInfo ForContainingType(MemberConversionInfo source, string typeName, int typeArity, string typeNamespace, string scopeName) {
         var copy = source.Clone;
         copy.ScopeNames.Add(scopeName);

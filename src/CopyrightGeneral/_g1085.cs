@@ -128,21 +128,23 @@ internal static class _g1085
 	// code derives from become its members (a user type whose own base is a library class has them already, _g1096)
 	public static void _g1099(_g4270 type)
 	{
-		if (type == null || type.BaseType == null)
+		if (type == null || type.BaseQualifiedName.Length == 0)
 			return;
-		_g388 baseType = type.BaseType;
-		_g4270 userBase = _g4564._g3835._g2424(baseType.Copyright_LorriVik_g391, Arity(baseType));
+		string baseName = type.BaseQualifiedName;
+		string baseArguments = type.BaseTypeArguments;
+		_g4270 userBase = _g4564._g3835._g2424(baseName, Arity(baseArguments));
 		for (int depth = 0; userBase != null && depth < 50; depth++)
 		{
-			if (userBase.BaseType == null)
+			if (userBase.BaseQualifiedName.Length == 0)
 				return;
-			baseType = userBase.BaseType;
-			userBase = _g4564._g3835._g2424(baseType.Copyright_LorriVik_g391, Arity(baseType));
+			baseName = userBase.BaseQualifiedName;
+			baseArguments = userBase.BaseTypeArguments;
+			userBase = _g4564._g3835._g2424(baseName, Arity(baseArguments));
 		}
 		if (userBase != null)
 			return;
-		List<Type> types = Find(baseType.Copyright_LorriVik_g391 + baseType._g392, -1);
-		if (types.Count > 0 && baseType != type.BaseType)
+		List<Type> types = Find(baseName + baseArguments, -1);
+		if (types.Count > 0 && baseName != type.BaseQualifiedName)
 			AddMembers(type, types[0]);
 	}
 
@@ -152,9 +154,9 @@ internal static class _g1085
 		return typeof(object).GetMember(memberName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.IgnoreCase).Length > 0;
 	}
 
-	private static int Arity(_g388 baseType)
+	private static int Arity(string typeArguments)
 	{
-		return baseType._g392.Length > 0 ? _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(baseType._g392, 0), ',').Length : 0;
+		return typeArguments.Length > 0 ? _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(typeArguments, 0), ',').Length : 0;
 	}
 
 	// the methods, properties and fields of the library type a derived type can use (public or protected)

@@ -104,7 +104,7 @@ internal abstract class Copyright_LorriVik_g526
 		{
 			foreach (_g4270 type in types)
 			{
-				if (type.Arity == arity)
+				if (type.TypeParameters.Count == arity)
 				{
 					return type;
 				}
@@ -147,7 +147,7 @@ internal abstract class Copyright_LorriVik_g526
 	public _g388 _g2435(string name, int arity)
 	{
 		_g4270 type = FindType(name, arity);
-		return type == null ? null : type.BaseType;
+		return type == null || type.BaseQualifiedName.Length == 0 ? null : new _g388(type.BaseName, type.BaseName, type.BaseQualifiedName, type.BaseTypeArguments);
 	}
 
 	// a local variable of the member being read
@@ -170,7 +170,7 @@ internal abstract class Copyright_LorriVik_g526
 			{
 				foreach (Copyright_LorriVik_g4291 candidate in fields)
 				{
-					if (string.Equals(candidate.Copyright_LorriVik_g371, name, StringComparison.OrdinalIgnoreCase))
+					if (string.Equals(candidate.Name, name, StringComparison.OrdinalIgnoreCase))
 					{
 						field = candidate;
 						return true;
@@ -236,13 +236,13 @@ internal abstract class Copyright_LorriVik_g526
 	// a field in scope that is renamed: its new name, and why
 	public bool TryGetMember(string name, out string newName, out _g4563 reason)
 	{
-		if (!_g2447(name, out Copyright_LorriVik_g4291 field) || field.Copyright_LorriVik_g4251.Length == 0)
+		if (!_g2447(name, out Copyright_LorriVik_g4291 field) || field.ReplacementName.Length == 0)
 		{
 			newName = "";
 			reason = _g4563.None;
 			return false;
 		}
-		newName = field.Copyright_LorriVik_g4251;
+		newName = field.ReplacementName;
 		reason = RenameReason(name);
 		return true;
 	}
@@ -273,7 +273,7 @@ internal abstract class Copyright_LorriVik_g526
 		typeArguments = "";
 		arraySuffix = "";
 		Copyright_LorriVik_g4291 variable = Copyright_LorriVik_g2486(expression, out bool isDeclaredType, out bool _);
-		return variable != null && isDeclaredType && variable._g4248._g4550(out typeName, out typeArguments, out arraySuffix);
+		return variable != null && isDeclaredType && variable.TypeInfo._g4550(out typeName, out typeArguments, out arraySuffix);
 	}
 
 	// the declared type of a variable or field named by the expression ("" if it is none)
@@ -335,7 +335,7 @@ internal abstract class Copyright_LorriVik_g526
 		Copyright_LorriVik_g4291 variable = Copyright_LorriVik_g2486(identifier, out bool variableHasType, out bool _);
 		if (variable != null)
 		{
-			return variableHasType && variable._g4248._g4550(out typeName, out typeArguments, out arraySuffix) && arraySuffix.Length == 0 && IsEnum(typeName);
+			return variableHasType && variable.TypeInfo._g4550(out typeName, out typeArguments, out arraySuffix) && arraySuffix.Length == 0 && IsEnum(typeName);
 		}
 		_g4240 member = _g2485(identifier, true, out bool memberHasType, out bool _);
 		return member != null && memberHasType && member.DataType != null && member.DataType._g4550(out typeName, out typeArguments, out arraySuffix) && arraySuffix.Length == 0 && IsEnum(typeName);
@@ -366,7 +366,7 @@ internal abstract class Copyright_LorriVik_g526
 		{
 			foreach (_g4270 type in types)
 			{
-				if ((arity == -1 || type.Arity == arity) && _g2770._g2873(name, type._g274))
+				if ((arity == -1 || type.TypeParameters.Count == arity) && _g2770._g2873(name, type._g274))
 				{
 					return type;
 				}
@@ -378,15 +378,14 @@ internal abstract class Copyright_LorriVik_g526
 	// follows the base types recorded for the type, through user types, to the given base type
 	private bool DerivesFrom(_g4270 type, string baseName, int baseArity)
 	{
-		for (int depth = 0; type != null && type.BaseType != null && depth < 50; depth++)
+		for (int depth = 0; type != null && type.BaseQualifiedName.Length > 0 && depth < 50; depth++)
 		{
-			_g388 baseType = type.BaseType;
-			int arity = baseType._g392.Length > 0 ? _g2059._g2068(baseType._g392) : 0;
-			if (arity == baseArity && _g2770._g2873(baseName, baseType.Copyright_LorriVik_g391))
+			int arity = type.BaseTypeArguments.Length > 0 ? _g2059._g2068(type.BaseTypeArguments) : 0;
+			if (arity == baseArity && _g2770._g2873(baseName, type.BaseQualifiedName))
 			{
 				return true;
 			}
-			type = _g2424(baseType.Copyright_LorriVik_g391, arity);
+			type = _g2424(type.BaseQualifiedName, arity);
 		}
 		return false;
 	}
@@ -396,7 +395,7 @@ internal abstract class Copyright_LorriVik_g526
 	{
 		for (int i = _g2407.Count - 1; i >= 0; i--)
 		{
-			if (string.Equals(_g2407[i].Copyright_LorriVik_g371, name, StringComparison.OrdinalIgnoreCase))
+			if (string.Equals(_g2407[i].Name, name, StringComparison.OrdinalIgnoreCase))
 			{
 				return _g2407[i];
 			}

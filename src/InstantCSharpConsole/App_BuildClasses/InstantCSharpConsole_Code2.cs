@@ -96,7 +96,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     {
         for (int i = 0; i < _g2407.Count; i++)
         {
-            if (_g2407[i]._g4299)
+            if (_g2407[i].IsEvent)
             {
                 _g2407.RemoveAt(i);
                 i--;
@@ -108,7 +108,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     {
         for (int i = _g2407.Count - 1; i >= 0; i--)
         {
-            if (_g2407[i]._g4294 >= position)
+            if (_g2407[i].ArrayRank >= position)
             {
                 _g2407.RemoveAt(i);
             }
@@ -119,7 +119,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     {
         for (int i = 0; i < _g2407.Count; i++)
         {
-            if (string.Equals(_g2407[i].Copyright_LorriVik_g371, name, StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(_g2407[i].Name, name, StringComparison.OrdinalIgnoreCase))
             {
                 _g2407.RemoveAt(i);
                 return;
@@ -134,7 +134,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             _g4270 file = Copyright_LorriVik_g2421;
             if (file != null)
             {
-                return file._g4274;
+                return file.NewCount;
             }
 
             return constructorCount;
@@ -165,7 +165,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             _g4270 file = Copyright_LorriVik_g2421;
             if (file != null)
             {
-                return file._g4273;
+                return file.ContainsNew;
             }
 
             return hasParameterlessConstructor;
@@ -534,7 +534,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     {
         for (int i = 0; i < _g2407.Count; i++)
         {
-            if (!_g2407[i]._g4295 && string.Equals(name, _g2407[i].Copyright_LorriVik_g371, StringComparison.OrdinalIgnoreCase))
+            if (!_g2407[i].IsReadOnly && string.Equals(name, _g2407[i].Name, StringComparison.OrdinalIgnoreCase))
             {
                 return true;
             }
@@ -565,7 +565,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             string currentFileName = _g4183._g3835._g2372;
             foreach (Copyright_LorriVik_g4506 member in members)
             {
-                if (!member._g3328)
+                if (!member.FlagB)
                 {
                     string fullName = (
                         (namespaceName.Length > 0 ? (namespaceName + ".") : "") +
@@ -973,7 +973,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public void _g4620(_g4370 declaration, string text, bool flag)
     {
-        var accessor = Copyright_LorriVik_g4291.Copyright_LorriVik_g4301(declaration, text, flag);
+        var accessor = Copyright_LorriVik_g4291.FromMember(declaration, text, flag);
 
         string currentFileName = _g4183._g3835._g2372;
         if (_g2408.TryGetValue(currentFileName, out List<Copyright_LorriVik_g4291> group))
@@ -985,7 +985,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             _g2408.Add(currentFileName, new List<Copyright_LorriVik_g4291>() { accessor });
         }
 
-        if (!accessor.Copyright_LorriVik_g4246)
+        if (!declaration.IsModuleMember)
         {
             if (_g2409.TryGetValue(declaration._g149, out List<Copyright_LorriVik_g4291> containingTypeProcedures))
             {
@@ -1024,14 +1024,14 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     public bool _g4622(string name)
     {
         var fileInfo = Copyright_LorriVik_g2486(name);
-        return (fileInfo != null && fileInfo._g4297);
+        return (fileInfo != null && fileInfo.IsProperty);
     }
 
     public bool _g4623(string name)
     {
         return
             _g2447(name, out Copyright_LorriVik_g4291 fileInfo) && (
-            fileInfo.Copyright_LorriVik_g4296 && fileInfo._g4249.Count == 0);
+            fileInfo.IsProperty && fileInfo.AccessibleTypes.Count == 0);
     }
 
     public bool _g4624
@@ -1041,7 +1041,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             _g4270 file = Copyright_LorriVik_g2421;
             if (file != null)
             {
-                return file._g4277;
+                return file.InvokesInitializeComponent;
             }
 
             return false;
@@ -1053,7 +1053,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         _g4270 file = Copyright_LorriVik_g2421;
         if (file != null)
         {
-            return file._g4287(name);
+            return file.IsClassLevelName(name);
         }
 
         return false;
@@ -1329,12 +1329,12 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
             if (isExtensionMethod)
             {
-                returnType = parameters[0]._g385;
+                returnType = parameters[0].TypeName;
 
-                defaultParam = parameters[0]._g385;
-                defaultParamInOrig = parameters[0]._g387;
+                defaultParam = parameters[0].TypeName;
+                defaultParamInOrig = parameters[0].ArrayBounds;
 
-                nameOrigCase = parameters[0]._g3060;
+                nameOrigCase = parameters[0].GenericArguments;
 
                 isEmpty = false;
 
@@ -1490,9 +1490,9 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         {
             foreach (Copyright_LorriVik_g4291 group in procedures)
             {
-                if (_g825.Copyright_LorriVik_g836(line, group.Copyright_LorriVik_g371) != -1)
+                if (_g825.Copyright_LorriVik_g836(line, group.Name) != -1)
                 {
-                    group._g4303(ref line, context, text, builder, lines, lineIndex, flag);
+                    group.ReplaceClassLevelReferences(ref line, context, text, builder, lines, lineIndex, flag);
                 }
             }
         }
@@ -1517,7 +1517,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             {
                 foreach (Copyright_LorriVik_g4291 group in procedures)
                 {
-                    group._g4304(ref line, context, text, parentFileName, builder, lines, lineIndex, flag);
+                    group.ReplaceExternalReferences(ref line, context, text, parentFileName, builder, lines, lineIndex, flag);
                 }
             }
         }
@@ -1533,9 +1533,9 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
         foreach (Copyright_LorriVik_g4291 element in _g2407)
         {
-            if (_g825.Copyright_LorriVik_g836(line, element.Copyright_LorriVik_g371) != -1)
+            if (_g825.Copyright_LorriVik_g836(line, element.Name) != -1)
             {
-                element._g4305(ref line, context, text, builder, lines, lineIndex, flag);
+                element.ReplaceLocalReferences(ref line, context, text, builder, lines, lineIndex, flag);
             }
         }
     }
@@ -1567,9 +1567,9 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                 {
                     foreach (Copyright_LorriVik_g4291 proc in procedures)
                     {
-                        if (proc._g152 != _g4183._g3835._g2372)
+                        if (proc.ContainingType != _g4183._g3835._g2372)
                         {
-                            if (proc._g4302(ref line, context, text, ref i, builder, lines, lineIndex, flag))
+                            if (proc.ReplaceQualifiedReference(ref line, context, text, ref i, builder, lines, lineIndex, flag))
                             {
                                 start = i;
                                 break;
@@ -1709,12 +1709,12 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         var accessor = Copyright_LorriVik_g2486(name, out bool firstResult, out bool secondResult);
         if (accessor != null)
         {
-            if (firstResult && accessor._g4248._g4550(out firstPart, out secondPart, out thirdPart))
+            if (firstResult && accessor.TypeInfo._g4550(out firstPart, out secondPart, out thirdPart))
             {
                 return true;
             }
 
-            if (accessor._g4248._g4539 && _g790._g792(accessor._g4248, name, secondResult, out firstPart, out secondPart, out thirdPart, false))
+            if (accessor.TypeInfo._g4539 && _g790._g792(accessor.TypeInfo, name, secondResult, out firstPart, out secondPart, out thirdPart, false))
             {
                 return true;
             }
@@ -1747,7 +1747,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             _g4270 file = Copyright_LorriVik_g2421;
             if (file != null)
             {
-                return file._g4279;
+                return file.HasSharedNew;
             }
 
             return hasStaticConstructor;
@@ -2112,7 +2112,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         if (accessor != null)
         {
             isAccessor = true;
-            hasNoOriginalType = secondResult && accessor._g4248._g387.Length == 0;
+            hasNoOriginalType = secondResult && accessor.TypeInfo._g387.Length == 0;
             return true;
         }
 
