@@ -31,7 +31,7 @@ internal static class VariableDeclarationConverter
 		{
 			if (Options.ConversionOptions.CommentUnusedLocalVariables || Options.ConversionOptions.RemoveUnusedLocalVariables)
 			{
-				if (!result.MethodInfo.ReferencedNames.Contains(name) && !TextUtility.ContainsText(name, NamingConventions.GeneratedPrefix))
+				if (!VariableHelper.TryFindFirstUsage(linesOfCodeRef, lineIndex, name, out _, out _, out _) && !TextUtility.ContainsText(name, NamingConventions.GeneratedPrefix))
 				{
 					bool declaresObject = false;
 

@@ -289,7 +289,7 @@ internal sealed partial class _g4383
     private static bool _g4429()
     {
         _g4270 visualStudioProject = _g4564._g3835.Copyright_LorriVik_g2421;
-        return visualStudioProject != null && visualStudioProject.Copyright_LorriVik_g4276 && _g3115._g3144(_g4183._g3835._g795, _g4183._g3835._g795.Length - 1, ".Designer.cs", false, false);
+        return visualStudioProject != null && visualStudioProject.ContainsForEach && _g3115._g3144(_g4183._g3835._g795, _g4183._g3835._g795.Length - 1, ".Designer.cs", false, false);
     }
 
     private static void _g4430(

@@ -527,7 +527,7 @@ internal static class _g3569
                                     _g4270 scopeInformation = _g4564._g3835._g2424(baseClassFullyQualifiedIdentifier, arrayRanks2);
                                     if (scopeInformation != null)
                                     {
-                                        previousScopeLevelInfo.Copyright_LorriVik_g4286(scopeInformation);
+                                        previousScopeLevelInfo.Add(scopeInformation);
                                     }
 
                                     if (previousScopeLevelInfo._g272 == _g350.Framework)
@@ -658,7 +658,7 @@ internal static class _g3569
                                                         variable = variable.Substring("this".Length + 1);
                                                     }
 
-                                                    lastLevel._g4285(variable.ToLower());
+                                                    lastLevel.AddClassLevelName(variable.ToLower());
                                                 }
                                             }
                                         }
@@ -822,7 +822,7 @@ internal static class _g3569
                                             string returnType = Copyright_LorriVik_g3606(plainCode, out isDummy);
                                             if (_g3115.Copyright_LorriVik_g3166(plainCode, _g3229._g3312, 0, true) > -1)
                                             {
-                                                previousScopeLevelInfo._g4282(returnType);
+                                                previousScopeLevelInfo.AddArgument(returnType);
                                             }
                                         }
                                     }
@@ -834,7 +834,7 @@ internal static class _g3569
                                 {
                                     string methodName = _g3604(plainCode);
                                     bool isPropertyField;
-                                    _g4270._g4289(plainCode, methodName, methodAttribute, out isPropertyField, ref inFormInitializeComponentMethod);
+                                    _g4270.CheckForKnownType(plainCode, methodName, methodAttribute, out isPropertyField, ref inFormInitializeComponentMethod);
                                     if (isPropertyField)
                                     {
                                         if (_g4183._g3835._g2372.Length == 0)
@@ -1013,7 +1013,7 @@ internal static class _g3569
                                     _g4270 typeScopeInfo = _g4564._g3835.Copyright_LorriVik_g2421;
                                     if (typeScopeInfo != null)
                                     {
-                                        typeScopeInfo._g4280(isPartialType, methodAttribute);
+                                        typeScopeInfo.AddForEach(isPartialType, methodAttribute);
                                     }
                                     else
                                     {
@@ -1134,7 +1134,7 @@ internal static class _g3569
                                     _g4270 typeScopeInfo = _g4564._g3835.Copyright_LorriVik_g2421;
                                     if (typeScopeInfo != null)
                                     {
-                                        typeScopeInfo._g4280(isPartialType, methodAttribute);
+                                        typeScopeInfo.AddForEach(isPartialType, methodAttribute);
                                     }
                                     else
                                     {
@@ -1212,7 +1212,7 @@ internal static class _g3569
                                     _g4270 typeScopeInfo = _g4564._g3835._g2424(dottedName, genericsCount);
                                     if (typeScopeInfo != null)
                                     {
-                                        typeScopeInfo._g4280(isPartialType, methodAttribute);
+                                        typeScopeInfo.AddForEach(isPartialType, methodAttribute);
                                     }
                                     else
                                     {
@@ -2887,15 +2887,15 @@ internal static class _g3569
                     Copyright_LorriVik_g4291 scopeInformation = _g4564._g3835.Copyright_LorriVik_g2486(argument);
                     if (scopeInformation != null)
                     {
-                        if (scopeInformation._g4298)
+                        if (scopeInformation.IsInterfaceProperty)
                         {
                             passingProperty = true;
                         }
-                        else if (scopeInformation.Copyright_LorriVik_g3331)
+                        else if (scopeInformation.IsProtected)
                         {
                             passingConstant = true;
                         }
-                        else if (scopeInformation.Copyright_LorriVik_g4296 && Options.ConversionOptions.ShouldConvertHandlesStrictly(argument))
+                        else if (scopeInformation.IsProperty && Options.ConversionOptions.ShouldConvertHandlesStrictly(argument))
                         {
                             isPropertyArgument = true;
                         }

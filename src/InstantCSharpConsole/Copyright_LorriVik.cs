@@ -169,7 +169,7 @@ using System.Diagnostics;
 
 						if (GlobalData.Instance._g510
 							&& ModuleContext.Current.ConstructorCount > 0
-							&& obj._g4418.IsConstructor
+							&& obj._g4418._g3753.Length > 0 && obj._g4418._g3753 == _g4183._g3835._g2363()
 							&& CsAddMissingImports.IsWpfWindowBase(_g4183._g3835._g808)
 							&& TextSearch.IndexOfWord(output.ToString(), "InitializeComponent") == -1)
 						{

@@ -586,7 +586,7 @@ internal sealed partial class _g4383
 			if (ampersand < line.Length - 1 && char.IsDigit(StringHelper.NextChar(line, ampersand + 1)))
 			{
 				string number = CodeParser.GetOperandAfter(line, ampersand, OperandOptions.None).Trim();
-				if (number.Length > 0 && NumericLiterals.IsLiteral(number))
+				if (number.Length > 0 && Copyright_LorriVik_g2251._g2254(number))
 				{
 					int numberIndex = TextEditor.IndexOfText(line, number, ampersand + 1);
 					if (numberIndex == ampersand + 2)
@@ -617,7 +617,7 @@ internal sealed partial class _g4383
 					if (digitIndex == ampersand - 2)
 					{
 						string number = CodeParser.GetOperandBefore(line, ampersand, OperandOptions.None).Trim();
-						if (number.Length > 0 && NumericLiterals.IsLiteral(number))
+						if (number.Length > 0 && Copyright_LorriVik_g2251._g2254(number))
 						{
 							int numberStart = TextEditor.LastIndexOfText(line, number, ampersand);
 							if (numberStart > 0)

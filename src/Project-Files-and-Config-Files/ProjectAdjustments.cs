@@ -316,7 +316,7 @@ internal static class EventWireups
 				builder.Append("\r\n" + pageInitCallIndent + PageInitSubscribeMethodName + "();");
 			}
 			_g4270 classInfo = _g4564._g3835._g2424(constructorClassName);
-			if (classInfo == null || !classInfo._g4278)
+			if (classInfo == null || !classInfo.HandlesPageInit)
 			{
 				if (_g4564._g3835._g4613(constructorClassName).Count > 0)
 				{
@@ -376,7 +376,7 @@ internal static class EventWireups
 				string pageInitMethod = "\r\n" + memberIndent + "private bool pageInitEventSubscribed = false;\r\n" + memberIndent + "private void " + PageInitSubscribeMethodName + "()\r\n" + memberIndent + "{\r\n" + bodyIndent + "if (pageInitEventSubscribed)\r\n" + bodyIndent + "\treturn;\r\n" + bodyIndent + "else\r\n" + bodyIndent + "\tpageInitEventSubscribed = true;\r\n\r\n" + pageInitText + "\r\n" + memberIndent + "}";
 				builder.Append(pageInitMethod + "\r\n");
 			}
-			if (classInfo == null || !classInfo._g4278)
+			if (classInfo == null || !classInfo.HandlesPageInit)
 			{
 				System.Collections.Generic.List<ConditionalWireup> wireups = _g4564._g3835._g4613(className);
 				if (wireups.Count > 0)

@@ -15,6 +15,16 @@ internal sealed class _g3053
 		_g3056 = typeKind;
 	}
 
+	// the type the symbol table gave for the Catch variable, when name is that variable (names ignore case)
+	public bool TryTranslate(string name, out string typeName, out string typeArguments, out string arraySuffix)
+	{
+		bool isVariable = string.Equals(name, Copyright_LorriVik_g371, System.StringComparison.OrdinalIgnoreCase);
+		typeName = isVariable ? _g3054 : "";
+		typeArguments = isVariable ? _g3055 : "";
+		arraySuffix = isVariable ? _g3056 : "";
+		return isVariable;
+	}
+
 	// a copy (the member context is copied at #If branches)
 	public _g3053 _g717 => (_g3053)MemberwiseClone();
 }

@@ -942,28 +942,28 @@ internal sealed class _g3728
 					declArguments += ", ";
 				}
 				declParameters += parameters[x].Trim();
-				if (m.Parameters[x]._g3235)
+				if (m.Parameters[x].IsByRef)
 				{
-					declArguments = declArguments + "ref " + m.Parameters[x].Copyright_LorriVik_g371;
+					declArguments = declArguments + "ref " + m.Parameters[x].Name;
 				}
 				else
 				{
-					declArguments += m.Parameters[x].Copyright_LorriVik_g371;
+					declArguments += m.Parameters[x].Name;
 				}
 			}
 			for (int x = g; x < parameters.Length; x++)
 			{
-				m.Parameters[x].Copyright_LorriVik_g4181();
+				m.Parameters[x].ResolveNullDefault();
 				if (x > 0)
 				{
 					declArguments += ", ";
 				}
-				if (m.Parameters[x]._g3235)
+				if (m.Parameters[x].IsByRef)
 				{
 					string tempName = _g3194._g3218;
 					if (! (isInterfaceMember || isAbstract))
 					{
-						declBlock = declBlock + "\r\n" + indentation + _g3194._g3205 + m.Parameters[x]._g385 + m.Parameters[x]._g3060 + m.Parameters[x]._g387 + " " + tempName + " = " + m.Parameters[x]._g4173 + ";";
+						declBlock = declBlock + "\r\n" + indentation + _g3194._g3205 + m.Parameters[x].TypeName + m.Parameters[x].GenericArguments + m.Parameters[x].ArrayBounds + " " + tempName + " = " + m.Parameters[x].DefaultValue + ";";
 						_g3470._g3498(ref declBlock);
 						StatementConversion.ConvertOperators(ref declBlock);
 					}
@@ -971,7 +971,7 @@ internal sealed class _g3728
 				}
 				else
 				{
-					declArguments += m.Parameters[x]._g4173;
+					declArguments += m.Parameters[x].DefaultValue;
 				}
 			}
 
@@ -1820,7 +1820,7 @@ internal sealed class _g3728
 			else
 			{
 				_g4270 page = _g4564._g3835.Copyright_LorriVik_g2421;
-				if (page != null && page._g4278)
+				if (page != null && page.HandlesPageInit)
 				{
 					if (string.Equals(_g3753, "Page_Init", System.StringComparison.OrdinalIgnoreCase) || string.Equals(_g3753, "OnInit", System.StringComparison.OrdinalIgnoreCase))
 					{

@@ -50,7 +50,7 @@ sealed partial class _g4383
         bool logging = _g1057._g1073;
         bool extraChecks = Options.ConversionOptions.ConvertVBNumericCastsStrictly;
         bool indexOption = Options.ConversionOptions.SuppressCaseAdjustments;
-        bool fieldOption = Options.Copyright_LorriVik_g401._g403;
+        bool fieldOption = true; // no option holds it: by default the product gives converted local declarations their default initializer (_g1012._g1014)
         string line = "";
         int lineIndex = -1;
         while(lineIndex < lines.Count - 1)
@@ -317,7 +317,7 @@ sealed partial class _g4383
                                             if (!_g83._g87)
                                             {
                                                 _g4270 typeInfo = _g4564._g3835.Copyright_LorriVik_g2421;
-                                                if (typeInfo != null && typeInfo.Copyright_LorriVik_g4276 && _g4564._g3835._g4624)
+                                                if (typeInfo != null && typeInfo.ContainsForEach && _g4564._g3835._g4624)
                                                 {
                                                     GlobalData.Instance.SetDefaultNamespace(typeName);
                                                 }
