@@ -1,16 +1,9 @@
 using System.Collections.Generic;
 
-/* TypeHelper: generic types at a reference to a user member (_g2059's descriptive names), and the type arguments a call
-   of a generic method implies from the arguments passed. */
-internal static class TypeHelper
+/* TypeHelper (the part outside the build): the type arguments a call of a user generic method infers from its arguments.
+   The rest of TypeHelper is in src/Text/Aliases/TypeHelper.cs. */
+internal static partial class TypeHelper
 {
-	public static int CountTypeParameters(string typeArguments) => _g2059._g2068(typeArguments);
-
-	public static string GetGenericSuffix(string typeArguments) => _g2059._g2073(typeArguments);
-
-	public static bool TryResolveGenericType(string typeHint, TypeKey key, string qualifier, ref string typeName, ref string typeArguments, ref string arraySuffix, bool keepSourceNames) =>
-		_g2059.TryResolve(typeHint, key, qualifier, ref typeName, ref typeArguments, ref arraySuffix, !keepSourceNames);
-
 	// the type arguments of a call of a generic method written without them ("<int>"), from the types of the arguments given for
 	// parameters whose type is a method type parameter; "" if one of them stays unknown
 	public static string InferTypeHint(string arguments, IReadOnlyList<ParameterDescriptor> parameters)
