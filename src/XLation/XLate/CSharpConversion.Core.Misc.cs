@@ -44,8 +44,8 @@ using SharpenedCommon;
 
                             if (isCompleteCreation)
                             {
-                                if (type.Length > 0 && Features.HasFNR)
-                                    TypeConversion.ConvertType(type);
+                                if (type.Length > 0 && _g83._g87)
+                                    TypeNameConverter.ConvertTypeName(type);
 
                                 continue;
                             }
@@ -83,7 +83,7 @@ using SharpenedCommon;
                                 closingParenthesisIndex = newOpExpressionEnd;
                                 characterAfter = statement.NonSpaceCharAtOrAfter(closingParenthesisIndex);
                             }
-                            string convertedType = TypeConversion.ConvertType(type);
+                            string convertedType = TypeNameConverter.ConvertTypeName(type);
                             switch (characterAfter)
                             {
                                 case '(':
@@ -167,10 +167,10 @@ using SharpenedCommon;
                                                 IReadOnlyList<string> stringList = typeParameters.GetGenericParameterList();
 
                                                 if (stringList.Count == 1)
-                                                    VariableExtensionsConversion.TryConvertModernInitializer(ref statement, stringList[0], InitializerType.ListType, curlyIndex, ref closeCurlyIndex);
+                                                    StatementConversion.ConvertInitializerElements(ref statement, stringList[0], InitializerType.ListType, curlyIndex, ref closeCurlyIndex);
 
                                                 else if (stringList.Count == 2)
-                                                    VariableExtensionsConversion.TryConvertModernInitializer(ref statement, stringList[1], InitializerType.DictionaryType, curlyIndex, ref closeCurlyIndex);
+                                                    StatementConversion.ConvertInitializerElements(ref statement, stringList[1], InitializerType.DictionaryType, curlyIndex, ref closeCurlyIndex);
                                             }
                                         }
                                     }
@@ -190,7 +190,7 @@ using SharpenedCommon;
                                         arrayBounds.IndexOfEx("][") == -1)   // exclude array creation statement
                                     {
                                         int closeCurlyIndex = statement.ExpressionEndIndex(curlyIndex);
-                                        VariableExtensionsConversion.TryConvertModernInitializer(ref statement, convertedType, InitializerType.ArrayType, curlyIndex, ref closeCurlyIndex);
+                                        StatementConversion.ConvertInitializerElements(ref statement, convertedType, InitializerType.ArrayType, curlyIndex, ref closeCurlyIndex);
                                     }
 
                                     BracketCleanup.RemoveCurlies(ref statement, curlyIndex);
@@ -288,7 +288,7 @@ using SharpenedCommon;
 
                 if (ExpressionExtraction.GetInvocationBounds(ref statement, ref keywordIndex, ref argumentsOpenIndex, out int expressionStart, out int argumentsCloseIndex))
                 {
-                    GenericInvocation invocation = new GenericInvocation(TypeConversion.ConvertType(typeName), typeArguments, "", false, new ConversionScope(), false);
+                    GenericInvocation invocation = new GenericInvocation(TypeNameConverter.ConvertTypeName(typeName), typeArguments);
                     int expressionEnd = argumentsCloseIndex + 1;
                     GenericInvocation.Apply(invocation, ref statement, ref expressionStart, ref expressionEnd, out _);
                 }
@@ -624,7 +624,7 @@ using SharpenedCommon;
                     }
                     else if (eventNameStr.Equals("Shutdown", StringComparison.OrdinalIgnoreCase) &&
                         token2.SubstringEqualsReverse(token2.Length - 1, "AutoSaveSettings", false, false) &&
-                        string.Equals(ProjectInfo.Instance.GetMyClassName(), "Settings", StringComparison.OrdinalIgnoreCase))
+                        string.Equals(_g4183._g3835._g2363(), "Settings", StringComparison.OrdinalIgnoreCase))
                     {
                         missingEventHandlerCast = "Microsoft.VisualBasic.ApplicationServices.ShutdownEventHandler";
                     }
@@ -669,8 +669,8 @@ using SharpenedCommon;
                     {
                         string argument = _statement.ExpressionBetween(openIndex, closeIndex);
 
-                        if (argument.Length > 0 && argument.SplitEx(',', false).Length == 1 && !KeywordsLib.Instance.IsMemberProperty("NameOf") &&
-                           !KeywordsLib.Instance.IsField("NameOf") && !KeywordsLib.Instance.IsMethod("NameOf"))
+                        if (argument.Length > 0 && argument.SplitEx(',', false).Length == 1 && !_g4564._g3835._g2459("NameOf") &&
+                           !_g4564._g3835._g2447("NameOf") && !_g4564._g3835._g2459("NameOf"))
                             _statement = _statement.ReplaceEx(sourceofDotIndex, "NameOf".Length, "nameof");
                     }
                 }
