@@ -29,6 +29,13 @@ internal abstract class LanguageCodeSet
 	// the assembly's types by simple name, with their full names and numbers of type parameters
 	private readonly Dictionary<string, List<LinqConversionType>> types = new Dictionary<string, List<LinqConversionType>>(StringComparer.OrdinalIgnoreCase);
 
+	// a user type of the converted code with this simple name and number of type parameters hides the assembly's type of that name
+	public void HideType(string typeName, int arity)
+	{
+		if (types.TryGetValue(typeName, out List<LinqConversionType> declared))
+			declared.RemoveAll(type => type.Arity == arity);
+	}
+
 	// the framework assembly of this full name, as BackgroundWork's assembly loader read it
 	protected LanguageCodeSet(string fullName)
 	{

@@ -492,4 +492,13 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 	}
 
 	public static CsInstantConvert Instance { get; } = new CsInstantConvert();
+
+	// a user type the symbol pass found (qualified name, simple name, namespace, number of type parameters): library types of that name no longer match
+	internal void _g142(string typeName, string shortName, string namespaceName, int arity)
+	{
+		foreach (var primarySet in PrimaryRuleSets.All)
+			primarySet.HideType(shortName, arity);
+		foreach (var secondarySet in SecondaryRuleSets.All)
+			secondarySet.HideType(shortName, arity);
+	}
 }
