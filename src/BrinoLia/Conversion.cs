@@ -3023,7 +3023,7 @@ internal static class CleanupPass
 			}
 		}
 	}
-	private static void ConvertExponentiation(ref string line)
+	internal static void ConvertExponentiation(ref string line)
 	{
 		int index = -1;
 		while (line.Length > index + 1 && (index = _g3115._g3164(line, "^", index + 1, true)) > -1)
@@ -3056,7 +3056,7 @@ internal static class CleanupPass
 			}
 		}
 	}
-	private static void ConvertModOperator(ref string line)
+	internal static void ConvertModOperator(ref string line)
 	{
 		int index = -1;
 		while ((index = _g3115.Copyright_LorriVik_g3166(line, " Mod ", index + 1, true)) > -1)

@@ -260,7 +260,7 @@ internal sealed partial class _g4383
             return;
         }
 
-        foreach (string propertyName in MemberModifier.PropertyNames)
+        foreach (string propertyName in LinqTypeData.PseudoLinqMethods)
         {
             int memberIndex = -1;
             while ((memberIndex = 1 + StringHelper.IndexOfIgnoreCase(line, "." + propertyName, memberIndex + 1, false)) > 0)
@@ -473,7 +473,7 @@ internal sealed partial class _g4383
         {
             ConvertLogicalOperators(ref line);
 
-            ExpressionCorrector.ConvertExponentiation(ref line);
+            CleanupPass.ConvertExponentiation(ref line);
 
             ConvertIntegerDivision(ref line);
 
@@ -522,7 +522,7 @@ internal sealed partial class _g4383
                 }
             }
 
-            ExpressionCorrector.ConvertModOperator(ref line);
+            CleanupPass.ConvertModOperator(ref line);
 
             _g3470._g3498(ref line);
 
