@@ -12,6 +12,22 @@ internal sealed class ClassInfo
 		return _g4564._g3835._g4604();
 	}
 
+	// the methods and properties of the current type (null if none is known)
+	public IReadOnlyList<DelegateField> GetDelegateFields()
+	{
+		IReadOnlyList<_g4240> members = _g4564._g3835._g4605();
+		if (members == null)
+		{
+			return null;
+		}
+		List<DelegateField> fields = new List<DelegateField>();
+		foreach (_g4240 member in members)
+		{
+			fields.Add(new DelegateField(member));
+		}
+		return fields;
+	}
+
 	// the assignment can move to the instance-data initializer the constructors call (the caller defers it there,
 	// _g4564._g4639); a Structure has no parameterless constructor to call it
 	public bool TryAddConstructorInitializer(string assignment)

@@ -203,7 +203,7 @@ static class StatementConversion
                 }
                 if (StringUtils.FindWord(value, delegateField.Declaration.Name, 0, false) > -1 || StringUtils.FindWord(value, "this." + delegateField.Declaration.Name, 0, false) > -1)
                 {
-                    if (delegateField.Declaration.IsEvent) // event
+                    if (delegateField.Declaration.IsShared) // Shared member
                     {
                         if (delegateField.Declaration.ParameterCount <= 0) // event with no parameters
                         {
@@ -219,7 +219,7 @@ static class StatementConversion
                             continue;
                         }
 
-                        if (!_g2142._g2154(value, delegateField.Declaration.Name, callIndex, Scope.ClassLevel, delegateField.Declaration.IsEvent, delegateField.Access, delegateField.Modifiers, delegateField.TypeParameters, arguments, _g4183._g3835._g2372, delegateField.Declaration, false, CodeOrigin.UserCode, delegateField.Parameters, false, false, false, delegateField.Owner != null && delegateField.Owner.IsInterface))
+                        if (!_g2142._g2154(value, delegateField.Declaration.Name, callIndex, Scope.ClassLevel, delegateField.Declaration.IsShared, delegateField.Access, delegateField.Modifiers, delegateField.TypeParameters, arguments, _g4183._g3835._g2372, delegateField.Declaration, false, CodeOrigin.UserCode, delegateField.Parameters, false, false, false, delegateField.Owner != null && delegateField.Owner.IsStructure))
                         {
                             continue;
                         }
@@ -437,7 +437,7 @@ static class StatementConversion
 
     public static void AdjustCallSuffix(ref string line, string name, ref int startIndex, ref int endIndex, int maxArguments, int minArguments, string memberName, bool allowDefault, bool keepCasing, bool unusedOption, bool allowExtraArguments, bool addMember)
     {
-        if (name == Literals.Minus && endIndex < line.Length && StringUtils.NextNonSpaceChar(line, endIndex) == '(')
+        if (name == Keywords.This && endIndex < line.Length && StringUtils.NextNonSpaceChar(line, endIndex) == '(')
         {
             return;
         }
@@ -574,7 +574,7 @@ static class StatementConversion
                 }
                 else
                 {
-                    if (!TypeChecks.IsCallable(typeName, TypeArguments.Parse(typeArguments)))
+                    if (!ClassAndProcedureLookup.hasDefaultIndexer(typeName, TypeArguments.Parse(typeArguments).Count))
                     {
                         break;
                     }
@@ -1233,7 +1233,7 @@ static class StatementConversion
     {
         if (initialValue == _g2099.Copyright_LorriVik_g2141 && nameSuffix.Length == 0)
         {
-            if (TypeChecks.IsReferenceType(typeName))
+            if (!_g2770._g2828(typeName) && (_g1085._g133(typeName) || _g4564._g3835._g2425(typeName, out _g4270 userType) && userType.Kind == TypeKind.DotNetStructType))
             {
                 initialValue = "new " + typeName + arraySuffix + nameSuffix + "()";
             }
@@ -1248,7 +1248,7 @@ static class StatementConversion
 
         if (useElementType)
         {
-            fieldDeclaration = VbKeywords.PrivateKeyword + " " + fieldName + nameSuffix + " " + VbKeywords.AsKeyword + " " + TypeUtils.GetElementTypeName(typeName, 0) + arraySuffix + " = " + initialValue;
+            fieldDeclaration = VbKeywords.PrivateKeyword + " " + fieldName + nameSuffix + " " + VbKeywords.AsKeyword + " " + _g2077._g2087(typeName, 0) + arraySuffix + " = " + initialValue;
         }
         else if (arraySuffix.Length > 0 || declaration.HasArrayBounds || declaration.HasInitializer) // if array initializer below
         {
