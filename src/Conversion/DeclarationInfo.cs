@@ -1,17 +1,17 @@
-/* What a VB field declaration holds besides its type: array bounds on the name ("a(5) As Integer") and an
-   array or collection initializer ("= {1, 2}"); StatementConversion.BuildFieldDeclaration asks for both. */
+/* What StatementConversion.BuildFieldDeclaration needs to know of a temporary's declared type besides its name: whether
+   it must take the type of its initial value (HasInitializer) instead of being declared with the type. The callers hand
+   over the type's TypeKey (_g765): a type parameter of the called method cannot be named at class level. A TypeKey
+   carries no array bounds (HasArrayBounds), those come with the array suffix. */
 internal sealed class DeclarationInfo
 {
 	public bool HasArrayBounds { get; }
 
 	public bool HasInitializer { get; }
 
-	public DeclarationInfo(string declaration)
+	private DeclarationInfo(bool takesInitializerType)
 	{
-		int asIndex = _g3115.Copyright_LorriVik_g3166(declaration, "As", 0, true);
-		int equalsIndex = _g3115._g3164(declaration, '=', 0);
-		int headEnd = asIndex > -1 && (equalsIndex == -1 || asIndex < equalsIndex) ? asIndex : equalsIndex > -1 ? equalsIndex : declaration.Length;
-		HasArrayBounds = _g825._g832(declaration.Substring(0, headEnd).TrimEnd(), ')');
-		HasInitializer = equalsIndex > -1 && _g825._g832(declaration.TrimEnd(), '}');
+		HasInitializer = takesInitializerType;
 	}
+
+	public static implicit operator DeclarationInfo(_g765 key) => new DeclarationInfo(key != null && key.Copyright_LorriVik_g766 > -1);
 }

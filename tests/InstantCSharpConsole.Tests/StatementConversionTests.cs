@@ -20,16 +20,4 @@ public class StatementConversionTests
 	{
 		Assert.Equal(expected, CodeParser.SimplifyTypeName(typeName));
 	}
-
-	[Theory]
-	[InlineData("Private a(5) As Integer", true, false)]
-	[InlineData("Private a As Integer() = {1, 2}", false, true)]
-	[InlineData("Private f As Foo = Bar(1)", false, false)]
-	[InlineData("Private s = \"As (x)\"", false, false)]
-	public void FieldDeclarationBoundsAreOnTheNameAndInitializersInBraces(string declaration, bool hasBounds, bool hasInitializer)
-	{
-		var info = new DeclarationInfo(declaration);
-		Assert.Equal(hasBounds, info.HasArrayBounds);
-		Assert.Equal(hasInitializer, info.HasInitializer);
-	}
 }
