@@ -101,7 +101,7 @@ internal sealed partial class _g4383
 				propertyDeclaration = originalLine.TrimEnd(';');
 			}
 
-			bool useBraces = handlers.Count > 1 || !Options.Current.OmitBracesForSingleStatements;
+			bool useBraces = true; // no ConversionOptions member omits braces: the product's default braces the handler lines even for one handler
 
 			convertedLinesData.Append("\r\n" + propertyDeclaration);
 			convertedLinesData.Append("\r\n" + leadIndent + "{");
@@ -285,7 +285,7 @@ internal sealed partial class _g4383
 							{
 								typeName = parameter.TypeName;
 							}
-							parameterList = parameterList + typeName + parameter.GenericArguments + parameter.ArraySuffix + " " + parameter.Name;
+							parameterList = parameterList + typeName + parameter.TypeQualifier + parameter.TypeSuffix + " " + parameter.Name;
 						}
 						tempData = tempData.Insert(openIndex + 1, parameterList);
 						return;
@@ -453,7 +453,7 @@ internal sealed partial class _g4383
 		string currentFileName = _g4183._g3835._g795;
 		if (!JavaTokenParser.EndsWithAt(currentFileName, currentFileName.Length - 1, ".Designer.cs", false, false)) //if not a designer file
 		{
-			bool isWebForm = _g4183._g3835._g2355 > 0 && _g4564._g3835.Copyright_LorriVik_g2421 != null && _g4564._g3835.Copyright_LorriVik_g2421._g4278;
+			bool isWebForm = _g4183._g3835._g2355 > 0 && _g4564._g3835.Copyright_LorriVik_g2421 != null && _g4564._g3835.Copyright_LorriVik_g2421.HandlesPageInit;
 
 			if (isWebForm && _g4564._g3835._g4613(_g4183._g3835._g2372).Count > 0)
 			{
