@@ -123,6 +123,21 @@ internal static class _g2175
 		queuedNotes.RemoveAt(queuedNotes.Count - 1);
 	}
 
+	// takes the notes queued for the current line out of the queue (a nested conversion is about to run)
+	public static List<string> TakeQueued()
+	{
+		List<string> notes = new List<string>(queuedNotes);
+		queuedNotes.Clear();
+		return notes;
+	}
+
+	// puts back notes taken by TakeQueued; notes a nested conversion left queued are dropped
+	public static void RestoreQueued(List<string> notes)
+	{
+		queuedNotes.Clear();
+		queuedNotes.AddRange(notes);
+	}
+
 	private static void Queue(CommentInfo note)
 	{
 		if (note.IsWritten && !queuedNotes.Contains(note.NoteLine))

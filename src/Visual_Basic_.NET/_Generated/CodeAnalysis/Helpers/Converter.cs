@@ -275,7 +275,7 @@ internal static class LambdaConverter
 				}
 				source += lineText;
 			}
-			ConversionCache.Clear();
+			_g3470.Initialize();
 			source = _g4383.ConvertFragment(source, converter._g4413, converter, true);
 			if (converter.Copyright_LorriVik_g4416.Count > 0)
 			{
