@@ -139,7 +139,7 @@ internal sealed class MethodParameter
 				SourceLine.Reset();
 
 				string param, paramType, body;
-				TypeParser.SplitParameterLine(lineText, out param, out paramType, out body);
+				_g2490._g2528(lineText, out param, out paramType, out body);
 
 				TypeName = param;
 				TypeSuffix = paramType;
