@@ -12,7 +12,7 @@ public static class ConsoleCommon
 		linuxLineEnding = Environment.NewLine == "\n";
 		Console.CancelKeyPress += OnCancelKeyPress;
 
-		if (args.Length < 2 || args.Length > 3)
+		if (args.Length > 3)
 		{
 			Console.WriteLine("Specify the source and the target, and optionally an options file (see --help).");
 			isConsoleApp = true;

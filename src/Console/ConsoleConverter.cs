@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Text;
 
 /*
-This class runs the conversion that the command line asks for: a VB project, a single file or a folder.
+This class runs the conversion that the command line asks for: a VB project, a project group, a single file or a folder.
 */
 public static class ConsoleConverter
 {
@@ -13,20 +15,115 @@ public static class ConsoleConverter
 		// only a project supplies Option Strict/Infer; files and folders take the options' defaults
 		ConsoleSettings.UseDefaultOptions = extension != ".vbproj" && extension != ".vbdproj";
 
-		if (extension == ".vbproj" || extension == ".vbdproj")
-		{
-			if (!File.Exists(sourcePath))
-			{
-				Console.WriteLine("The VB project specified does not exist.");
-				return;
-			}
-			Console.WriteLine("Project conversion is not joined in this build yet.");
-		}
+		if (args.Length == 1)
+			ConsoleConversion.ConvertProjectGroup(sourcePath);
+		else if (!ConsoleSettings.UseDefaultOptions)
+			ConsoleConversion.ConvertProject(sourcePath, args[1], false);
 		else if (Directory.Exists(sourcePath))
-			Console.WriteLine("Folder conversion is not joined in this build yet.");
+			ConvertFolder(sourcePath, args[1], linuxLineEnding);
 		else if (File.Exists(sourcePath))
-			Console.WriteLine("File conversion is not joined in this build yet.");
+			ConvertFile(sourcePath, args[1], linuxLineEnding);
 		else
 			Console.WriteLine("The source file or folder specified does not exist.");
+	}
+
+	// one .vb file into one .cs file, with the helper classes it needs appended
+	private static void ConvertFile(string sourceFile, string targetFile, bool linuxLineEnding)
+	{
+		if (!string.Equals(Path.GetExtension(sourceFile), App._g77, StringComparison.OrdinalIgnoreCase))
+		{
+			Console.WriteLine("The source file specified is not a " + App.SourceLanguageName + " file (" + App._g77 + ").");
+			return;
+		}
+
+		string code;
+		Encoding encoding;
+		try
+		{
+			_g1198.Copyright_LorriVik_g1211(sourceFile, out code, out encoding);
+		}
+		catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+		{
+			Console.WriteLine("The source file could not be read: " + e.Message);
+			return;
+		}
+
+		ResetForFile();
+		var converter = new CsFormattedCode(ToCrLf(code), false, Path.GetFileName(targetFile));
+		converter.Convert();
+		if (App.Cancelled)
+		{
+			Console.WriteLine("The file conversion was cancelled.");
+			return;
+		}
+
+		string converted = converter.ConvertedCode;
+		HelperClassManager.AppendUsedHelperClasses(ref converted);
+		var targetFolder = Path.GetDirectoryName(Path.GetFullPath(targetFile));
+		Directory.CreateDirectory(targetFolder);
+		_g1198._g1212(targetFile, WithLineEnding(converted + "\r\n", linuxLineEnding), encoding);
+		Console.WriteLine(ConversionCounts.Summary);
+	}
+
+	// every .vb file below the folder, into the same layout below the target folder
+	private static void ConvertFolder(string sourceFolder, string targetFolder, bool linuxLineEnding)
+	{
+		if (!FileHelper.ValidateTargetFolder(targetFolder, sourceFolder, out var errorMessage))
+		{
+			Console.WriteLine(errorMessage);
+			return;
+		}
+
+		var files = new List<string>();
+		var relativeFolders = new List<string>();
+		var options = new EnumerationOptions { MatchCasing = MatchCasing.CaseInsensitive, RecurseSubdirectories = true };
+		foreach (var file in Directory.EnumerateFiles(sourceFolder, "*" + App._g77, options))
+		{
+			files.Add(file);
+			relativeFolders.Add(Path.GetRelativePath(sourceFolder, Path.GetDirectoryName(file)));
+		}
+		if (files.Count == 0)
+		{
+			Console.WriteLine("No " + App.SourceLanguageName + " code files were found in the folder specified.");
+			return;
+		}
+
+		ResetForFile();
+		var conversion = new CodeConversion(false, files, targetFolder, relativeFolders);
+		conversion.Start(new SynchronousProgress(), null, null, null);
+		conversion.Wait();
+		if (App.Cancelled)
+		{
+			Console.WriteLine("The folder conversion was cancelled.");
+			return;
+		}
+		if (linuxLineEnding)
+		{
+			foreach (var file in Directory.EnumerateFiles(targetFolder, "*" + App._g78, SearchOption.AllDirectories))
+			{
+				_g1198.Copyright_LorriVik_g1211(file, out var text, out var encoding);
+				_g1198._g1212(file, WithLineEnding(text, true), encoding);
+			}
+		}
+		Console.WriteLine(ConversionCounts.Summary);
+	}
+
+	private static void ResetForFile()
+	{
+		ConversionCounts.Reset();
+		VbOptionSettings.ResetFileOptions();
+		VbOptionSettings.ResetUserOptions();
+		HelperClassManager.ResetAll();
+		EventWireups.Reset();
+	}
+
+	private static string ToCrLf(string text) => text.Replace("\r\n", "\n").Replace("\n", "\r\n");
+
+	private static string WithLineEnding(string text, bool linuxLineEnding) => linuxLineEnding ? text.Replace("\r\n", "\n") : text;
+
+	// the stage texts in the order the conversion reaches them (System.Progress<T> would post them to the thread pool)
+	private sealed class SynchronousProgress : IProgress<string>
+	{
+		public void Report(string value) => ConsoleCommon.ShowProgress(value);
 	}
 }

@@ -41,7 +41,8 @@ namespace InstantCSharpConsole
 			}
 			
 			Logger.Trace("- Main method");
-			Console.ReadKey();
+			if (!Console.IsInputRedirected)
+				Console.ReadKey();
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using Xunit;
 
 [CollectionDefinition("Console", DisableParallelization = true)]
@@ -29,16 +28,6 @@ public static class ConsoleOutput
 		return writer.ToString();
 	}
 
-	// Main ends with Console.ReadKey(), which throws when input is redirected, as it is under the test host.
-	public static string OfMain(params string[] args) => Of(() =>
-	{
-		var main = typeof(ConsoleCommon).Assembly.EntryPoint;
-		try
-		{
-			main.Invoke(null, new object[] { args });
-		}
-		catch (TargetInvocationException e) when (e.InnerException is InvalidOperationException)
-		{
-		}
-	});
+	// Main waits for a key only when its input is not redirected, as it is under the test host
+	public static string OfMain(params string[] args) => Of(() => typeof(ConsoleCommon).Assembly.EntryPoint.Invoke(null, new object[] { args }));
 }
