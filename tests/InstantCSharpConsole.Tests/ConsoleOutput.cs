@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using Xunit;
 
+// the converter keeps its state in static classes, so tests run one at a time
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 [CollectionDefinition("Console", DisableParallelization = true)]
 public class ConsoleCollection
 {

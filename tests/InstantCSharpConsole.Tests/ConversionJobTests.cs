@@ -1,0 +1,49 @@
+using System.IO;
+using Xunit;
+
+/*
+The jobs of the command line, run through ConsoleConverter.Run as Main runs them: one file, and a folder.
+*/
+[Collection("Console")]
+public class ConversionJobTests
+{
+	private static string NewFolder()
+	{
+		string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		Directory.CreateDirectory(folder);
+		return folder;
+	}
+
+	[Fact]
+	public void FileIsConvertedToCSharp()
+	{
+		string folder = NewFolder();
+		string source = Path.Combine(folder, "a.vb");
+		string target = Path.Combine(folder, "out", "a.cs");
+		File.WriteAllText(source, "Module M\n    Sub Main()\n        Dim total As Integer = 0\n        For i As Integer = 1 To 3\n            total += i\n        Next\n        Console.WriteLine(Left(\"abc\", 2) & total)\n    End Sub\nEnd Module\n");
+
+		string output = ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { source, target }, true));
+
+		Assert.Contains("Conversion complete", output);
+		string converted = File.ReadAllText(target);
+		Assert.Contains("internal static class M", converted);
+		Assert.Contains("for (int i = 1; i <= 3; i++)", converted);
+		Assert.Contains("Console.WriteLine(\"abc\".Substring(0, 2) + total);", converted);
+		Assert.DoesNotContain("\r\n", converted);
+	}
+
+	[Fact]
+	public void FolderKeepsItsLayoutAndQualifiesModuleMembersAcrossFiles()
+	{
+		string source = NewFolder();
+		string target = Path.Combine(NewFolder(), "out");
+		Directory.CreateDirectory(Path.Combine(source, "sub"));
+		File.WriteAllText(Path.Combine(source, "Main.vb"), "Module Program\n    Sub Main()\n        Console.WriteLine(Twice(2))\n    End Sub\nEnd Module\n");
+		File.WriteAllText(Path.Combine(source, "sub", "Helpers.vb"), "Module Helpers\n    Function Twice(ByVal x As Integer) As Integer\n        Return x * 2\n    End Function\nEnd Module\n");
+
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { source, target }, false));
+
+		Assert.Contains("Helpers.Twice(2)", File.ReadAllText(Path.Combine(target, "Main.cs")));
+		Assert.Contains("public static int Twice(int x)", File.ReadAllText(Path.Combine(target, "sub", "Helpers.cs")));
+	}
+}
