@@ -108,12 +108,12 @@ public static class ConsoleConverter
 		Console.WriteLine(ConversionCounts.Summary);
 	}
 
+	// a file or folder run keeps nothing of an earlier project (root namespace, imports, Option settings, helper classes)
 	private static void ResetForFile()
 	{
 		ConversionCounts.Reset();
-		VbOptionSettings.ResetFileOptions();
-		VbOptionSettings.ResetUserOptions();
-		HelperClassManager.ResetAll();
+		ProjectConverter.Instance.Reset();
+		ProjectConverter.Instance.ResetOptions();
 		EventWireups.Reset();
 	}
 

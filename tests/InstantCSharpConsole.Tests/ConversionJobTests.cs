@@ -46,4 +46,37 @@ public class ConversionJobTests
 		Assert.Contains("Helpers.Twice(2)", File.ReadAllText(Path.Combine(target, "Main.cs")));
 		Assert.Contains("public static int Twice(int x)", File.ReadAllText(Path.Combine(target, "sub", "Helpers.cs")));
 	}
+
+	private static string NewProject(string name)
+	{
+		string folder = NewFolder();
+		File.WriteAllText(Path.Combine(folder, name + ".vbproj"), "<Project Sdk=\"Microsoft.NET.Sdk\">\n\n  <PropertyGroup>\n    <OutputType>Exe</OutputType>\n    <TargetFramework>net10.0</TargetFramework>\n  </PropertyGroup>\n\n</Project>\n");
+		File.WriteAllText(Path.Combine(folder, "Program.vb"), "Module Program\n    Sub Main()\n        Console.WriteLine(\"" + name + "\")\n    End Sub\nEnd Module\n");
+		return Path.Combine(folder, name + ".vbproj");
+	}
+
+	[Fact]
+	public void ProjectBecomesACSharpProject()
+	{
+		string target = Path.Combine(NewFolder(), "out");
+
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { NewProject("app"), target }, false));
+
+		string project = File.ReadAllText(Path.Combine(target, "app.csproj"));
+		Assert.Contains("<TargetFramework>net10.0</TargetFramework>", project);
+		Assert.Contains("Console.WriteLine(\"app\");", File.ReadAllText(Path.Combine(target, "Program.cs")));
+	}
+
+	[Fact]
+	public void GroupFileConvertsEachProjectIntoItsTarget()
+	{
+		string folder = NewFolder();
+		string group = Path.Combine(folder, "group.txt");
+		File.WriteAllText(group, "\"" + NewProject("one") + "\" one\n\"" + NewProject("two") + "\" two\n");
+
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { group }, false));
+
+		Assert.True(File.Exists(Path.Combine(folder, "one", "one.csproj")));
+		Assert.True(File.Exists(Path.Combine(folder, "two", "two.csproj")));
+	}
 }
