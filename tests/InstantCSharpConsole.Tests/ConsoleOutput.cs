@@ -33,4 +33,8 @@ public static class ConsoleOutput
 
 	// Main waits for a key only when its input is not redirected, as it is under the test host
 	public static string OfMain(params string[] args) => Of(() => typeof(ConsoleCommon).Assembly.EntryPoint.Invoke(null, new object[] { args }));
+
+	// options a test loaded stay for the whole run: a test that loads some clears them after itself
+	public static void ClearOptions() =>
+		((System.Collections.IDictionary)typeof(OptionsStore).GetField("values", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
 }

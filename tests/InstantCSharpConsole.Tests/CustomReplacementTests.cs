@@ -3,8 +3,10 @@ using Xunit;
 
 // The custom replacements and the snippet imports come from the options file (_g2637).
 [Collection("Options")]
-public class CustomReplacementTests
+public class CustomReplacementTests : System.IDisposable
 {
+	public void Dispose() => ConsoleOutput.ClearOptions();
+
 	private static void LoadOptions(params string[] lines)
 	{
 		string path = Path.GetTempFileName();

@@ -45,7 +45,14 @@ public class StartTests
 		ConsoleCommon.InitializeConsoleApp(new[] { Path.GetTempPath(), Path.GetTempPath(), optionsFile }, out bool isConsoleApp, out _);
 
 		Assert.False(isConsoleApp);
-		Assert.False(OptionsStore.GetBool("convert_handles_strictly", defaultValue: true));
-		Assert.Equal(2, OptionsStore.GetInt("warning_level", defaultValue: 4));
+		try
+		{
+			Assert.False(Options.ConversionOptions.ConvertHandlesStrictly);
+			Assert.Equal(2, Options.ConversionOptions.WarningLevel);
+		}
+		finally
+		{
+			ConsoleOutput.ClearOptions();
+		}
 	}
 }
