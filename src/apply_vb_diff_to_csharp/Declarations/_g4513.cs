@@ -100,14 +100,26 @@ internal sealed class _g4513
 		return false;
 	}
 
-	// the conversion a reference of this type needs at [start, end): an argument list after it is an index when the type is an
-	// array or has an indexer as its default property ("arr(i)" -> "arr[i]"); end moves past the index, changed tells a change
+	// the conversion a reference of this type needs at [start, end): the array a ReDim statement sizes makes the whole statement
+	// an array creation or an Array.Resize ("ReDim Preserve arr(4)" -> "System.Array.Resize(ref arr, 5)"); otherwise an argument
+	// list after it is an index when the type is an array or has an indexer as its default property ("arr(i)" -> "arr[i]"); end
+	// moves past the index, changed tells a change
 	public static void ApplyConversion(_g4513 type, ref string text, ref int start, ref int end, out bool changed)
 	{
 		changed = false;
 		if (type == null || !type.isIndexed || end >= text.Length || _g3115._g3180(text, end) != '(')
 		{
 			return;
+		}
+		if (type.IsArray && _g3115._g3143(text, 0, _g3229._g3332))
+		{
+			string name = text.Substring(start, end - start);
+			if (ArrayConversion.ConvertReDim(ref text, name.Substring(name.LastIndexOf('.') + 1), start, type._g385, type._g3060))
+			{
+				end = text.Length;
+				changed = true;
+				return;
+			}
 		}
 		int open = text.IndexOf('(', end);
 		int close = _g315._g323(text, open);
