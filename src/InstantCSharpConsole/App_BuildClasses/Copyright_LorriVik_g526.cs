@@ -253,6 +253,12 @@ internal abstract class Copyright_LorriVik_g526
 		return Copyright_LorriVik_g531(name, out _g4240 _);
 	}
 
+	// a method or property of this name is declared in a user type (not a module)
+	public bool IsUserMember(string name)
+	{
+		return Copyright_LorriVik_g2411.ContainsKey(name);
+	}
+
 	// the default properties of a type
 	public IReadOnlyList<string> _g2464(string key)
 	{

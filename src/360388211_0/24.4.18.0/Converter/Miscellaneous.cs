@@ -2,10 +2,16 @@
    "list.Count()"), used by ProjectConverter.ConvertSpecialMembers. */
 internal static class Miscellaneous
 {
-	// appends "()" to the segment at start..end of line unless it is already a call; end follows the new text
+	// appends "()" to the segment at start..end of line unless it is already a call, names a member of a user type
+	// (user members win over the LINQ names) or is the target of an assignment; end follows the new text
 	public static void ReplaceSegment(ref string line, string segment, ref int start, ref int end)
 	{
-		if (segment.EndsWith(")", System.StringComparison.Ordinal))
+		if (segment.EndsWith(")", System.StringComparison.Ordinal) || _g4564._g3835.IsUserMember(segment.Substring(segment.LastIndexOf('.') + 1)))
+		{
+			return;
+		}
+		string after = line.Substring(end).TrimStart();
+		if (after.StartsWith("=", System.StringComparison.Ordinal) && !after.StartsWith("==", System.StringComparison.Ordinal) || after.Length > 1 && after[1] == '=' && "+-*/%&|^".IndexOf(after[0]) > -1)
 		{
 			return;
 		}
