@@ -388,7 +388,7 @@ internal sealed partial class _g4383
 			{
 				string nextOperand = CodeParser.GetOperandAfter(line, operatorIndex + 1, OperandOptions.None).Trim();
 				int nextOperandIndex = TextEditor.IndexOfText(line, nextOperand, operatorIndex + 1);
-				bool nextIsNumeric = nextOperand.Length > 0 && _g2770._g2828(_g2770.Copyright_LorriVik_g2841(nextOperand));
+				bool nextIsNumeric = nextOperand.Length > 0 && _g2770._g2810(nextOperand);
 				if (nextIsNumeric && StringHelper.NextChar(line, operatorIndex + 1) == '=')
 				{
 					if (StringHelper.IsCharLiteral(nextOperand))
@@ -422,7 +422,7 @@ internal sealed partial class _g4383
 							line = TextEditor.ReplaceChar(line, operatorIndex, '&');
 							continue;
 						}
-						previousIsNumeric = previousOperand.Length > 0 && _g2770._g2828(_g2770.Copyright_LorriVik_g2841(previousOperand));
+						previousIsNumeric = previousOperand.Length > 0 && _g2770._g2810(previousOperand);
 					}
 					else
 					{
