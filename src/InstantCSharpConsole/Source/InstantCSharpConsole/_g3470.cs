@@ -295,7 +295,7 @@ internal static partial class _g3470
             fullScopeName = "Microsoft.VisualBasic." + scopeName; 
             ScopeName = scopeName;
             this.matchCase = matchCase;
-            signature = new _g370(name, returnsValue, false, isProperty, minParameters, maxParameters, false, true, false);
+            signature = new _g370(name, returnsValue, false, isProperty, maxParameters, minParameters, false, true, false);
             if (isProperty)
                 memberKind = Copyright_LorriVik_g351.Properties;
             else
