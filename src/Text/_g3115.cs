@@ -174,10 +174,11 @@ internal static class _g3115
 		return parts.ToArray();
 	}
 
-	// index of 'find' at or after 'start', outside string literals
+	// index of 'find' at or after 'start', outside string literals; an end of 'find' that is a letter, digit or '_'
+	// must be a word edge ("." + "to" is not found in ".ToString")
 	internal static int _g3164(string text, string find, int start, bool matchCase = true)
 	{
-		return Find(text, find, start, matchCase, AnyPlace);
+		return Find(text, find, start, matchCase, WholeWord);
 	}
 
 	internal static int _g3164(string text, char find, int start)
@@ -185,7 +186,7 @@ internal static class _g3115
 		return Find(text, find.ToString(), start, true, AnyPlace);
 	}
 
-	// as _g3164, but a match that begins with a letter must begin a word
+	// index of 'find' outside string literals where a match that begins with a letter must begin a word (its end may run on)
 	internal static int _g3165(string text, string find, int start, bool matchCase)
 	{
 		return Find(text, find, start, matchCase, WordStart);

@@ -1,0 +1,39 @@
+using Xunit;
+
+/* Keyword escapes: the pre-pass escapes a member name after '.' only when the whole name is a keyword. */
+[Collection("Console")]
+public class KeywordEscapeWholeWordTests
+{
+	private static string Convert(string body)
+	{
+		// custom replacements other tests left in the options are switched off
+		string path = System.IO.Path.GetTempFileName();
+		for (int n = 1; OptionsStore.GetString("custom_replacement_" + n, null) != null; n++)
+		{
+			System.IO.File.AppendAllText(path, "custom_replacement_" + n + "_options = disabled\n");
+		}
+		OptionsStore.Load(path);
+		System.IO.File.Delete(path);
+		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Sub Main()\r\n" + body + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		return code.ConvertedCode;
+	}
+
+	[Theory]
+	[InlineData("        Dim sb As New System.Text.StringBuilder()", "System.Text.StringBuilder sb = new System.Text.StringBuilder();")] // ".String" starts ".StringBuilder"
+	[InlineData("        Dim s As String = sb.ToString()", "sb.ToString()")]       // ".To" starts ".ToString"
+	[InlineData("        Dim n As String = ex.GetType().Name", "ex.GetType().Name")] // ".Get" starts ".GetType"
+	public void KeywordPrefixOfAMemberNameIsNotEscaped(string vb, string expected)
+	{
+		string cs = Convert(vb);
+		Assert.Contains(expected, cs);
+		Assert.DoesNotContain(".@", cs);
+	}
+
+	[Fact]
+	public void WholeMemberNameThatIsAKeywordIsStillFound()
+	{
+		Assert.Equal(1, _g3115._g3164("x.Class + y.Classes", ".class", 0, false));
+		Assert.Equal(-1, _g3115._g3164("x.Classes", ".class", 0, false));
+	}
+}
