@@ -11,7 +11,7 @@ internal static class RedundantParentheses
 			return;
 		}
 		char previous = openIndex > 0 ? line[openIndex - 1] : ' ';
-		if (_g2490._g2574(previous) || previous == ')' || previous == ']')
+		if (char.IsLetterOrDigit(previous) || previous == '_' || previous == ')' || previous == ']')
 		{
 			return;
 		}

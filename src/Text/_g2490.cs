@@ -571,7 +571,10 @@ internal static class _g2490
 		return dot > 0 ? qualifiedName.Substring(0, dot) : "";
 	}
 
-	public static bool _g2574(char c) => char.IsLetterOrDigit(c) || c == '_';
+	// true for an operator character: a word followed by one is an operand, not a query keyword
+	public static bool _g2574(char c) => "=<>+-*/\\^&".IndexOf(c) > -1;
+
+	private static bool IsWordChar(char c) => char.IsLetterOrDigit(c) || c == '_';
 
 	private static int SkipSpaces(string s, int i)
 	{
@@ -585,7 +588,7 @@ internal static class _g2490
 	private static string WordAt(string s, int i)
 	{
 		int end = i;
-		while (end < s.Length && _g2574(s[end]))
+		while (end < s.Length && IsWordChar(s[end]))
 		{
 			end++;
 		}
@@ -595,7 +598,7 @@ internal static class _g2490
 	private static string WordEndingAt(string s, int k)
 	{
 		int start = k;
-		while (start >= 0 && _g2574(s[start]))
+		while (start >= 0 && IsWordChar(s[start]))
 		{
 			start--;
 		}
@@ -644,7 +647,7 @@ internal static class _g2490
 		{
 			return WordOperators.ContainsKey(word) || PrefixWords.Contains(word);
 		}
-		return !(_g2574(s[k]) || s[k] == ')' || s[k] == ']' || s[k] == '}' || s[k] == '"');
+		return !(IsWordChar(s[k]) || s[k] == ')' || s[k] == ']' || s[k] == '}' || s[k] == '"');
 	}
 
 	private static int SkipPrefixes(string s, int p)
@@ -687,7 +690,7 @@ internal static class _g2490
 					return s.Length;
 				}
 				i = end + 1;
-				if (i < s.Length && (s[i] == 'c' || s[i] == 'C') && (i + 1 >= s.Length || !_g2574(s[i + 1])))
+				if (i < s.Length && (s[i] == 'c' || s[i] == 'C') && (i + 1 >= s.Length || !IsWordChar(s[i + 1])))
 				{
 					i++;
 				}
@@ -699,17 +702,17 @@ internal static class _g2490
 				{
 					return s.Length;
 				}
-				bool cast = c == '(' && i == p && close + 1 < s.Length && (_g2574(s[close + 1]) || s[close + 1] == '(');
+				bool cast = c == '(' && i == p && close + 1 < s.Length && (IsWordChar(s[close + 1]) || s[close + 1] == '(');
 				i = close + 1;
 				if (cast)
 				{
 					continue;
 				}
 			}
-			else if (_g2574(c) || c == '.' || c == '$' || c == '#')
+			else if (IsWordChar(c) || c == '.' || c == '$' || c == '#')
 			{
 				string word = WordAt(s, i);
-				if (i > p && word.Length > 0 && !_g2574(s[i - 1]) && s[i - 1] != '.')
+				if (i > p && word.Length > 0 && !IsWordChar(s[i - 1]) && s[i - 1] != '.')
 				{
 					break;
 				}
@@ -723,7 +726,7 @@ internal static class _g2490
 			{
 				i++;
 			}
-			else if (c == '<' && i > p && _g2574(s[i - 1]) && IsGenericArgumentList(s, i, out int close))
+			else if (c == '<' && i > p && IsWordChar(s[i - 1]) && IsGenericArgumentList(s, i, out int close))
 			{
 				i = close + 1;
 			}
@@ -762,7 +765,7 @@ internal static class _g2490
 				}
 				i = open - 1;
 			}
-			else if (_g2574(c) || c == '.' || c == '$' || c == '#')
+			else if (IsWordChar(c) || c == '.' || c == '$' || c == '#')
 			{
 				string word = WordEndingAt(s, i);
 				if (i < k && word.Length > 0 && !(s[i + 1] == '.' || s[i + 1] == '(' || s[i + 1] == '[' || s[i + 1] == '!' || s[i + 1] == '?' || s[i + 1] == '<'))
@@ -775,14 +778,14 @@ internal static class _g2490
 				}
 				i -= word.Length > 0 ? word.Length : 1;
 			}
-			else if ((c == '?' || c == '!') && i < k && (s[i + 1] == '.' || s[i + 1] == '[' || char.IsLetter(s[i + 1])) && i > 0 && (_g2574(s[i - 1]) || s[i - 1] == ')'))
+			else if ((c == '?' || c == '!') && i < k && (s[i + 1] == '.' || s[i + 1] == '[' || char.IsLetter(s[i + 1])) && i > 0 && (IsWordChar(s[i - 1]) || s[i - 1] == ')'))
 			{
 				i--;
 			}
 			else if (c == '>' && i < k)
 			{
 				int open = s.LastIndexOf('<', i);
-				if (open > 0 && _g2574(s[open - 1]) && IsGenericArgumentList(s, open, out int close) && close == i)
+				if (open > 0 && IsWordChar(s[open - 1]) && IsGenericArgumentList(s, open, out int close) && close == i)
 				{
 					i = open - 1;
 				}
@@ -844,7 +847,7 @@ internal static class _g2490
 			{
 				return true;
 			}
-			else if (!(_g2574(c) || c == '.' || c == ',' || c == ' ' || c == '[' || c == ']' || c == '?'))
+			else if (!(IsWordChar(c) || c == '.' || c == ',' || c == ' ' || c == '[' || c == ']' || c == '?'))
 			{
 				return false;
 			}
