@@ -859,6 +859,7 @@ sealed partial class _g4383
                                 if(!lineDone)
                                 {
                                     StatementConversion.ConvertOperators(ref line);
+                                    ConvertComparisonOperators(ref line);
                                     if(kind == _g3567.Other && _g3115._g3143(line, 0, "return ", true, true))
                                     {
                                         if(state._g4419) { state._g4420.IsActive = false; }
