@@ -64,7 +64,7 @@ static class StatementConversion
         // Handle imported types
         bool removeImport, isTypeImport;
         string importDetails;
-        AttributeNameSpaces.PopulateAreas(ref importedName, hasAlias, out removeImport, out isTypeImport, out isStaticImport, out importDetails);
+        TypeImports.Resolve(ref importedName, hasAlias, out removeImport, out isTypeImport, out isStaticImport, out importDetails);
 
         if (isStaticImport)
         {
