@@ -701,9 +701,7 @@ internal static partial class _g3470
 		switch (previous)
 		{
 			case '(':
-			case '+':
 			case ',':
-			case '-':
 			case '<':
 			case '=':
 			case '>':
@@ -728,6 +726,8 @@ internal static partial class _g3470
 			case ')':
 				break;
 			case '*':
+			case '+': // '&' is already '+' here: "a" + (s.IndexOf(b) + 1), x - (s.IndexOf(b) + 1)
+			case '-':
 				break;
 		}
 
