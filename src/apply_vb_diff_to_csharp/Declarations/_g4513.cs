@@ -78,26 +78,13 @@ internal sealed class _g4513
 	// the type is Object (late bound)
 	public bool _g4539 { get; }
 
-	// the element type of an array ("Integer()" -> "Integer") or of a collection of one type argument ("List(Of String)" -> "String")
+	// the parts of the declared type: name, type arguments and array suffix ("Integer", "", "()"); false if no type is known
 	public bool _g4550(out string typeName, out string typeArguments, out string arraySuffix)
 	{
-		typeName = "";
-		typeArguments = "";
-		arraySuffix = "";
-		if (_g387.Length > 0)
-		{
-			typeName = _g385;
-			typeArguments = _g3060;
-			int close = _g315._g323(_g387, 0);
-			arraySuffix = close > -1 ? _g387.Substring(close + 1) : "";
-			return true;
-		}
-		if (_g3060.Length > 0 && _g2059._g2068(_g3060) == 1)
-		{
-			_g2490._g2528(_g2059._g2065(_g3060, 0), out typeName, out typeArguments, out arraySuffix);
-			return true;
-		}
-		return false;
+		typeName = _g385;
+		typeArguments = _g3060;
+		arraySuffix = _g387;
+		return typeName.Length > 0;
 	}
 
 	// the conversion a reference of this type needs at [start, end): an argument list after it is an index when the type is an

@@ -790,7 +790,6 @@ sealed partial class _g4383
                                                     ArrayConversion.RemoveZeroLowerBounds(ref line);
                                                     ConvertLargeHexLiterals(ref line);
                                                 }
-                                                ConvertIntegerDivision(ref line);
                                                 ConvertLogicalOperators(ref line);
                                             }
                                             AttributeNameSpaces.FixText(ref line, isStatement);
@@ -901,6 +900,7 @@ sealed partial class _g4383
                                         if(line.IndexOf('.') > -1) { XmlLiteralConverter.UseXDocumentParse(ref line, state._g4418._g3760); }
                                         Function_InjectNamespacesIntoLine(ref line);
                                         if(line.IndexOf('/') > -1) { Function_ConvertShortHandInitializationToCSDefinitiveAssignment(ref line, isStatement); }
+                                        ConvertIntegerDivision(ref line);
                                         ConvertAwaitKeyword(ref line);
                                         if(line.IndexOf('.') > -1) { line = _g3115._g3160(line, "Date.", "System.Convert.DateTime.", false, false); }
                                         if(VbOptionSettings.OptionCompareText) { Function_NormalizeStringComparisons(ref line); }

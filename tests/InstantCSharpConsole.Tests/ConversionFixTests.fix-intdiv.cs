@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+/* Rule: VB integer division "\" stays an integer division in C# ("a / b" on ints, non-integral operands
+   through Convert.ToInt32), while VB "/" on ints still becomes a floating point division. */
+[Collection("Console")]
+public class IntegerDivisionStaysIntegralTests
+{
+	[Theory]
+	[InlineData("Console.WriteLine(10 \\ zero)", "Console.WriteLine(10 / zero);")]
+	[InlineData("Console.WriteLine(d \\ zero)", "Console.WriteLine(Convert.ToInt32(d) / zero);")]
+	[InlineData("Console.WriteLine(10 / zero)", "Console.WriteLine(10 / (double)zero);")]
+	public void IntegerDivisionIsNotMadeFloatingPoint(string statement, string expected)
+	{
+		DisableCustomReplacements();
+		string vb = "Module M\r\n    Sub Main()\r\n        Dim zero As Integer = 0\r\n        Dim d As Double = 2.5\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
+		var converter = new CsFormattedCode(vb, false, "t.vb");
+		converter.Convert();
+		Assert.Contains(expected, converter.ConvertedCode);
+	}
+
+	// custom replacements another test loaded into the shared options would rewrite the sample
+	private static void DisableCustomReplacements()
+	{
+		var lines = new List<string>();
+		for (int n = 1; OptionsStore.GetString("custom_replacement_" + n, null) != null; n++)
+			lines.Add("custom_replacement_" + n + "_options = Disabled");
+		string path = Path.GetTempFileName();
+		File.WriteAllLines(path, lines);
+		OptionsStore.Load(path);
+		File.Delete(path);
+	}
+}
