@@ -80,3 +80,24 @@ public class ConversionJobTests
 		Assert.True(File.Exists(Path.Combine(folder, "two", "two.csproj")));
 	}
 }
+
+/*
+Samples/Features.vb uses loops, Select Case, If/ElseIf, string functions, a class with a property and an event
+(Handles and AddHandler), a lambda, a LINQ query, a With block, ReDim Preserve and Try/Catch. Its conversion,
+Samples/Features.expected.txt, builds as a C# console program and prints Samples/Features.output.txt, as the VB
+program does.
+*/
+[Collection("Console")]
+public class SampleConversionTests
+{
+	[Fact]
+	public void FeatureSampleConvertsToItsCheckedCSharp()
+	{
+		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
+		string target = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Features.cs");
+
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { Path.Combine(samples, "Features.vb"), target }, true));
+
+		Assert.Equal(File.ReadAllText(Path.Combine(samples, "Features.expected.txt")), File.ReadAllText(target));
+	}
+}
