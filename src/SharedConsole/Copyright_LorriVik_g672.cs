@@ -38,7 +38,7 @@ static class ConsoleConversion
 
 		ConversionCounts.Reset();
 
-		ProjectConversion.ConvertProject(projectDirectory, projectFilePath, targetFolder, targetFilePath, false, false, out var _, out var _, true, out var isLegacyProject);
+		ProjectConversion.ConvertProject(projectDirectory, projectFilePath, targetFolder, targetFilePath, false, isGroupMember, out var _, out var _, true, out var isLegacyProject);
 		if (isLegacyProject)
 		{
 			Console.WriteLine(LegacyProjectMessage);

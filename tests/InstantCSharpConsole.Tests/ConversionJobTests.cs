@@ -72,12 +72,15 @@ public class ConversionJobTests
 	{
 		string folder = NewFolder();
 		string group = Path.Combine(folder, "group.txt");
-		File.WriteAllText(group, "\"" + NewProject("one") + "\" one\n\"" + NewProject("two") + "\" two\n");
+		string one = NewProject("one");
+		string two = NewProject("two");
+		File.WriteAllText(two, File.ReadAllText(two).Replace("</Project>", "  <ItemGroup>\n    <ProjectReference Include=\"" + one + "\" />\n  </ItemGroup>\n</Project>"));
+		File.WriteAllText(group, "\"" + one + "\" one\n\"" + two + "\" two\n");
 
 		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { group }, false));
 
 		Assert.True(File.Exists(Path.Combine(folder, "one", "one.csproj")));
-		Assert.True(File.Exists(Path.Combine(folder, "two", "two.csproj")));
+		Assert.Contains("one.csproj\" />", File.ReadAllText(Path.Combine(folder, "two", "two.csproj")));
 	}
 }
 
