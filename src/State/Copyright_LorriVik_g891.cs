@@ -2,16 +2,17 @@
 Reset hooks the passes call at the start of each file, each type and each line: the single place that clears the state kept per scope.
 The built classes keep nothing yet that _g105 and Copyright_LorriVik_g106 must clear: the type context _g4183 drops its member
 header when a type is entered or left, and the pass loops clear the notes queue (_g2175._g2189) themselves, except in nested
-passes, which a per-line reset here would break. The per-file VB module usage flags (_g3470.ClearUsageFlags) belong in _g892
-once _g3470 is in the build.
+passes, which a per-line reset here would break. Nothing found so far
+in the converter holds state per type or per line that these two hooks must clear.
 */
 internal static class Copyright_LorriVik_g891
 {
-	// per file: no current line is carried over from the previous file
+	// per file: no current line is carried over from the previous file, nor the Imports of its VB modules
 	public static void _g892()
 	{
 		_g83._g84 = "";
 		_g83._g85 = "";
+		_g3470.ClearUsageFlags();
 	}
 
 	// per type
