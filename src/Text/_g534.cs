@@ -50,7 +50,7 @@ internal static class _g534
 		declaration = declaration.Insert(indent, outsideType ? "internal " : "public ");
 	}
 
-	// removes the access modifier(s), VB or C#, leading a declaration (explicit interface implementations have none)
+	// an implicit interface implementation must be public: the access modifier(s), VB or C#, leading the declaration become "public"
 	public static void _g539(ref string declaration)
 	{
 		int indent = declaration.Length - declaration.TrimStart(' ', '\t').Length;
@@ -68,7 +68,7 @@ internal static class _g534
 				}
 			}
 		}
-		declaration = declaration.Substring(0, indent) + rest;
+		declaration = declaration.Substring(0, indent) + "public " + rest;
 	}
 
 	// a type-level field declared without access gets VB's default: "Dim" becomes, or the modifiers get,

@@ -32,11 +32,11 @@ public class TypeContextTests
 	}
 
 	[Fact]
-	public void AccessIsRemovedForExplicitImplementation()
+	public void ImplicitImplementationIsMadePublic()
 	{
-		string declaration = "\tpublic virtual void Foo()";
+		string declaration = "\tinternal virtual void Foo()";
 		_g534._g539(ref declaration);
-		Assert.Equal("\tvirtual void Foo()", declaration);
+		Assert.Equal("\tpublic virtual void Foo()", declaration);
 	}
 
 	[Theory]
