@@ -75,7 +75,7 @@ internal sealed partial class _g4383
 					if (firstAssignment == -1 && !_g315._g334(line, index, _g313.Curly) && !_g315._g334(line, index, _g313.Round))
 						firstAssignment = index;
 
-					if (_g3569._g3630(line, index, firstAssignment))
+					if (!IsInitializerMemberAssignment(line, index) && _g3569._g3630(line, index, firstAssignment))
 						line = _g825._g828(line, index, "==");
 				}
 
@@ -97,6 +97,25 @@ internal sealed partial class _g4383
 			line = _g3115._g3158(line, " ><", " !=", true, true);
 			line = _g3115._g3158(line, "><", " !=", true, true);
 		}
+	}
+
+	// "new T {Name = value, Name = value}": the '=' after a name opening an element of the innermost braces, which follow a type or constructor call (not a From list), assigns a member
+	private static bool IsInitializerMemberAssignment(string line, int index)
+	{
+		int open = _g315._g322(line, index, _g313.Curly);
+		if (open < 1 || _g315._g322(line, index, _g313.Round) > open || _g315._g322(line, index, _g313.Square) > open)
+			return false;
+
+		char beforeOpen = _g3115._g3182(line, open - 1);
+		if ((!_g2077._g2079(beforeOpen) && beforeOpen != ')' && beforeOpen != '>') || string.Equals(_g2077._g2083(line, open - 1), "From", StringComparison.OrdinalIgnoreCase))
+			return false;
+
+		string name = _g2077._g2083(line, index - 1);
+		if (name.Length == 0)
+			return false;
+
+		char beforeName = _g3115._g3182(line, _g825._g838(line, name, index - 1) - 1);
+		return beforeName == '{' || beforeName == ',';
 	}
 
 	private static readonly IReadOnlyList<string> NothingComparisonOperators = new List<string> {"==", "<>"};

@@ -1,0 +1,19 @@
+using Xunit;
+
+/* Rule: the '=' of an object initializer member ("New T With {.W = 2}") stays an assignment in C# ("new T {W = 2}"),
+   while an '=' inside the member's value, or in an If condition, still becomes the comparison "==". */
+[Collection("Console")]
+public class ObjectInitializerAssignmentTests
+{
+	[Theory]
+	[InlineData("list.Add(New Rect With {.W = 2, .Flag = x = 0})", "list.Add(new Rect {W = 2, Flag = x == 0});")]
+	[InlineData("Dim a = New With {.Name = \"n\", Key .Id = 3}", "var a = new {Name = \"n\", Id = 3};")]
+	[InlineData("If x = 0 Then list.Clear()", "if (x == 0)")]
+	public void InitializerMemberEqualsStaysAssignment(string statement, string expected)
+	{
+		string vb = "Module M\r\n    Sub Main()\r\n        Dim x As Integer = 0\r\n        Dim list As New List(Of Rect)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
+		CsFormattedCode code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
+}
