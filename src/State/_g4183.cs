@@ -199,6 +199,9 @@ internal sealed class _g4183
 	// a type encloses the next declaration
 	public bool _g2375 => types.Count > 0;
 
+	// the header line of the member being read ("" outside members)
+	public string MemberHeader => member;
+
 	// begins a member with its header line
 	public void Copyright_LorriVik_g2376(string header)
 	{

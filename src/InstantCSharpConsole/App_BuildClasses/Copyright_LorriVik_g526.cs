@@ -182,40 +182,53 @@ internal abstract class Copyright_LorriVik_g526
 		return false;
 	}
 
-	// the method or property whose header is the current line
-	public _g4240 _g2453
+	// the current member: the method or property whose header is the current line, else the one whose body is being read
+	public _g4240 _g2453 => MemberOfHeader(IsMemberHeader(_g83._g84) ? _g83._g84 : _g4183._g3835.MemberHeader);
+
+	// a Sub, Function, Property or Operator keyword comes before the parameter list (not a lambda inside a statement)
+	private static bool IsMemberHeader(string line)
 	{
-		get
+		int openPosition = line.IndexOf('(');
+		foreach (string keyword in new[] { "Sub", "Function", "Property", "Operator" })
 		{
-			string header = _g83._g84;
-			string name = _g3569._g3604(header);
-			if (name.Length == 0 || !_g2410.TryGetValue(_g4183._g3835._g2372, out List<_g4240> members))
+			int position = StringUtilities.IndexOfWholeWord(line, keyword, 0, true);
+			if (position > -1 && (openPosition == -1 || position < openPosition))
 			{
-				return null;
+				return true;
 			}
-			int parameterCount = CountParameters(header, name);
-			if (name == "new")
+		}
+		return false;
+	}
+
+	private _g4240 MemberOfHeader(string header)
+	{
+		string name = _g3569._g3604(header);
+		if (name.Length == 0 || !_g2410.TryGetValue(_g4183._g3835._g2372, out List<_g4240> members))
+		{
+			return null;
+		}
+		int parameterCount = CountParameters(header, name);
+		if (name == "new")
+		{
+			// constructors are registered under the name of their type
+			name = _g4183._g3835._g2363();
+		}
+		_g4240 found = null;
+		foreach (_g4240 member in members)
+		{
+			if (member.Signature.Copyright_LorriVik_g371 == name)
 			{
-				// constructors are registered under the name of their type
-				name = _g4183._g3835._g2363();
-			}
-			_g4240 found = null;
-			foreach (_g4240 member in members)
-			{
-				if (member.Signature.Copyright_LorriVik_g371 == name)
+				if (member.Signature._g377 == parameterCount)
 				{
-					if (member.Signature._g377 == parameterCount)
-					{
-						return member;
-					}
-					if (found == null)
-					{
-						found = member;
-					}
+					return member;
+				}
+				if (found == null)
+				{
+					found = member;
 				}
 			}
-			return found;
 		}
+		return found;
 	}
 
 	// the current member is renamed: its new name, and why

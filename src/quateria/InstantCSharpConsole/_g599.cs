@@ -56,7 +56,7 @@ internal static class LoopConverter
             }
             else
             {
-                for (int parameterIndex = 0; parameterIndex < _g4564._g3835._g2453.Parameters.Count; parameterIndex++)
+                for (int parameterIndex = 0; parameterIndex < (_g4564._g3835._g2453?.Parameters?.Count ?? 0); parameterIndex++)
                 {
                     if (_g4564._g3835._g2453.Parameters[parameterIndex].NameEquals(loopVariable))
                     {

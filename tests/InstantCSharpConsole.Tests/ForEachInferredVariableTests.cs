@@ -1,0 +1,19 @@
+using Xunit;
+
+/* A For Each loop variable without As (inferred under Option Infer) is declared by the foreach itself; one named like a
+   parameter of the enclosing method is renamed, the parameter being read from the method whose body holds the loop. */
+[Collection("Console")]
+public class ForEachInferredVariableTests
+{
+	[Theory]
+	[InlineData("Sub Main()", "foreach (var s in items)")]
+	[InlineData("Sub Main(ByVal s As Integer)", "foreach (int sWithinLoop in items)")]
+	public void ForEachWithoutAsIsConverted(string header, string expected)
+	{
+		string vb = "Module M\r\n    " + header + "\r\n        Dim items As New List(Of Integer)\r\n        For Each s In items\r\n            Console.WriteLine(s)\r\n        Next\r\n    End Sub\r\nEnd Module\r\n";
+		var code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+		Assert.DoesNotContain("could not be converted", code.ConvertedCode);
+	}
+}
