@@ -66,7 +66,8 @@ internal sealed class _g4513
 	// the type is an array by its name ("Array", "Integer()")
 	public bool IsArrayType => _g385 == "Array" || _g385 == "System.Array" || _g385.EndsWith("()") || _g385.EndsWith("[]");
 
-	public bool IsArray => _g387.Length > 0 || IsArrayType;
+	// an argument list after a reference is an index: the type is an array or its default property is an indexer ("dict(k)" -> "dict[k]")
+	public bool IsArray => isIndexed;
 
 	public bool IsDelegate { get; }
 
@@ -98,7 +99,7 @@ internal sealed class _g4513
 		{
 			return;
 		}
-		if (type.IsArray && _g3115._g3143(text, 0, _g3229._g3332))
+		if ((type._g387.Length > 0 || type.IsArrayType) && _g3115._g3143(text, 0, _g3229._g3332))
 		{
 			string name = text.Substring(start, end - start);
 			if (ArrayConversion.ConvertReDim(ref text, name.Substring(name.LastIndexOf('.') + 1), start, type._g385, type._g3060))
