@@ -838,6 +838,7 @@ sealed partial class _g4383
                                                     if(line.IndexOf('(') > -1) { CsInstantConvert.Instance.ConvertInvocations(ref line, isStatement, currentMethod); }
                                                     CsInstantConvert.Instance.ConvertMemberAccess(ref line, isStatement, currentMethod);
                                                 }
+                                                ConvertComparisonOperators(ref line);
                                                 ConvertTypeOfExpressions(ref line);
                                                 if(line.IndexOf('.') > -1)
                                                 {
@@ -858,7 +859,6 @@ sealed partial class _g4383
                                 if(!lineDone)
                                 {
                                     StatementConversion.ConvertOperators(ref line);
-                                    ConvertComparisonOperators(ref line);
                                     if(kind == _g3567.Other && _g3115._g3143(line, 0, "return ", true, true))
                                     {
                                         if(state._g4419) { state._g4420.IsActive = false; }
