@@ -85,22 +85,25 @@ public class ConversionJobTests
 }
 
 /*
-Samples/Features.vb uses loops, Select Case, If/ElseIf, string functions, a class with a property and an event
-(Handles and AddHandler), a lambda, a LINQ query, a With block, ReDim Preserve and Try/Catch. Its conversion,
-Samples/Features.expected.txt, builds as a C# console program and prints Samples/Features.output.txt, as the VB
-program does.
+Each sample converts to its checked C#, which builds as a C# console program and prints Samples/<name>.output.txt,
+as the VB program does. Features.vb: loops, Select Case, If/ElseIf, string functions, a class with a property and an
+event (Handles and AddHandler), a lambda, a LINQ query, a With block, ReDim Preserve, Try/Catch. Types.vb: an
+interface, MustInherit/MustOverride, inheritance, an object initializer, an enum, ByRef, a Dictionary, For Each
+with an inferred variable, Do...Loop Until, IIf/If(), TypeOf...Is.
 */
 [Collection("Console")]
 public class SampleConversionTests
 {
-	[Fact]
-	public void FeatureSampleConvertsToItsCheckedCSharp()
+	[Theory]
+	[InlineData("Features")]
+	[InlineData("Types")]
+	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
-		string target = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Features.cs");
+		string target = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), name + ".cs");
 
-		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { Path.Combine(samples, "Features.vb"), target }, true));
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { Path.Combine(samples, name + ".vb"), target }, true));
 
-		Assert.Equal(File.ReadAllText(Path.Combine(samples, "Features.expected.txt")), File.ReadAllText(target));
+		Assert.Equal(File.ReadAllText(Path.Combine(samples, name + ".expected.txt")), File.ReadAllText(target));
 	}
 }
