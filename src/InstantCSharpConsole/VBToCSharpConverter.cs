@@ -319,6 +319,12 @@ internal sealed partial class _g4383
 					{
 						Copyright_LorriVik_g291._g294(typeName);
 					}
+					string vbTypeName = typeName.Trim();
+					int typeIndex = TextEditor.IndexOfText(line, vbTypeName, operatorIndex + 2);
+					if (typeIndex > -1)
+					{
+						line = TextEditor.ReplaceRange(line, typeIndex, vbTypeName.Length, ConvertLeadingTypeName(vbTypeName));
+					}
 					line = TextEditor.ReplaceRange(line, operatorIndex, 2, "is");
 					if (directParenthesis)
 					{
@@ -352,7 +358,7 @@ internal sealed partial class _g4383
 						typeArgument = StringHelper.ReplaceAll(typeArgument, ",)", ",]", true, true);
 						if (typeArgument.Length > 0)
 						{
-							line = TextEditor.ReplaceRange(line, getTypeIndex, 1 + closeIndex - getTypeIndex, "typeof(" + typeArgument + ")");
+							line = TextEditor.ReplaceRange(line, getTypeIndex, 1 + closeIndex - getTypeIndex, "typeof(" + ConvertLeadingTypeName(typeArgument) + ")");
 							if (_g83._g87)
 							{
 								Copyright_LorriVik_g291._g294(typeArgument);
@@ -362,6 +368,17 @@ internal sealed partial class _g4383
 				}
 			}
 		}
+	}
+
+	// the C# name of the type name before its array or type-argument brackets ("Integer[]" -> "int[]")
+	private static string ConvertLeadingTypeName(string typeName)
+	{
+		int nameEnd = typeName.IndexOfAny(new[] { '(', '[' });
+		if (nameEnd == -1)
+		{
+			return TypeNameConverter.ConvertTypeName(typeName);
+		}
+		return TypeNameConverter.ConvertTypeName(typeName.Substring(0, nameEnd)) + typeName.Substring(nameEnd);
 	}
 
 	private static void NegateTypeOfComparison(ref string line, ref int typeOfIndex, ref int operatorIndex)

@@ -10,7 +10,7 @@ public class IndexerAndTypeOfTests
 	[InlineData("Dim dict As New Dictionary(Of String, Integer)", "dict(\"a\") = 1", "dict[\"a\"] = 1;")]
 	[InlineData("Dim s As String = \"abc\"", "Console.WriteLine(s(1))", "Console.WriteLine(s[1]);")]
 	[InlineData("Dim f As Func(Of Integer, Integer) = Function(n) n", "Console.WriteLine(f(1))", "Console.WriteLine(f(1));")]
-	[InlineData("Dim obj As Object = \"x\"", "Dim b As Boolean = TypeOf obj Is Integer", "bool b = obj is Integer;")]
+	[InlineData("Dim obj As Object = \"x\"", "Dim b As Boolean = TypeOf obj Is Integer", "bool b = obj is int;")]
 	public void IndexOrTypeTestIsConverted(string declaration, string statement, string expected)
 	{
 		string vb = "Imports System.Collections.Generic\r\nModule M\r\n    Sub Main()\r\n        " + declaration + "\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
