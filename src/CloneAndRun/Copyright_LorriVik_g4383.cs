@@ -627,7 +627,7 @@ internal sealed partial class _g4383
 
                     if (indentLine)
                     {
-                        line = _g3194._g3205 + line;
+                        line = _g3194.RootNamespaceIndent + line;
                     }
                 }
             }

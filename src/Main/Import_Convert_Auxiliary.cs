@@ -176,7 +176,7 @@ public sealed class GlobalData : _g502
             foreach (string namespace_ in projectImports)
             {
                 string statement = "Imports " + namespace_;
-                if (_g825._g835(source, statement + '\r') == -1)
+                if (_g825._g835(source.Replace("\r", "") + '\n', statement + '\n') == -1)
                 {
                     if (!importsAdded)
                     {

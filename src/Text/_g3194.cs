@@ -5,6 +5,8 @@ using System.Collections.Generic;
 internal static class _g3194
 {
 	public const string _g3205 = "\t";
+	// what a line gains inside the root namespace added to each file: one level of the converted lines' own unit (4 spaces, as they keep the VB indentation)
+	public const string RootNamespaceIndent = "    ";
 	public const string _g3210 = "InitializeInstanceData";
 	private const string TempNameBase = NamingConventions.GeneratedPrefix;
 	private static int tempNameCount;

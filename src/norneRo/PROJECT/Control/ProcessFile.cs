@@ -103,13 +103,13 @@ sealed partial class _g4383
                 {
                     if(_g825._g830(line, _g299.Copyright_LorriVik_g301))
                     {
-                        if(!_g825._g830(line.TrimStart(new char[] { }), "//#") && !_g2175._g2184(line)) { line = _g3194._g3205 + line; }
+                        if(!_g825._g830(line.TrimStart(new char[] { }), "//#") && !_g2175._g2184(line)) { line = _g3194.RootNamespaceIndent + line; }
                     }
                     else if(line.Length >= "Namespace Global".Length && _g825.Copyright_LorriVik_g836(line, "Namespace Global") > -1)
                     {
-                        if(!String.Equals(line.TrimStart(new char[] { }), "Namespace Global", StringComparison.OrdinalIgnoreCase) && !_g3115._g3143(line, 0, "Namespace Global.", true, false)) { line = _g3194._g3205 + line; }
+                        if(!String.Equals(line.TrimStart(new char[] { }), "Namespace Global", StringComparison.OrdinalIgnoreCase) && !_g3115._g3143(line, 0, "Namespace Global.", true, false)) { line = _g3194.RootNamespaceIndent + line; }
                     }
-                    else { line = _g3194._g3205 + line; }
+                    else { line = _g3194.RootNamespaceIndent + line; }
                 }
             }
             if(!isNested)
