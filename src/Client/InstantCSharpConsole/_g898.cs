@@ -7,17 +7,11 @@ the original's: each item is kept as it is, or copied by the function given. A m
 */
 internal static class _g898
 {
-	public static List<T> _g717<T>(List<T> items, Func<T, T> copyItem = null)
-	{
-		if (items == null)
-			return null;
-		List<T> copy = new List<T>(items.Count);
-		foreach (T item in items)
-			copy.Add(copyItem == null ? item : copyItem(item));
-		return copy;
-	}
+	public static List<T> _g717<T>(List<T> items, Func<T, T> copyItem = null) => CopyOf(items, copyItem);
 
-	public static IReadOnlyList<T> _g717<T>(IReadOnlyList<T> items, Func<T, T> copyItem = null)
+	public static IReadOnlyList<T> _g717<T>(IReadOnlyList<T> items, Func<T, T> copyItem = null) => CopyOf(items, copyItem);
+
+	private static List<T> CopyOf<T>(IReadOnlyList<T> items, Func<T, T> copyItem)
 	{
 		if (items == null)
 			return null;
