@@ -207,7 +207,7 @@ public static class Copyright_LorriVik_g2681
 			}
 			else
 			{
-				builder.Append("\r\n" + line);
+				builder.Append(System.Environment.NewLine + line);
 			}
 		}
 

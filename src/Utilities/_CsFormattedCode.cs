@@ -49,6 +49,7 @@ public sealed class CsFormattedCode
 			if (App.CancelRequested)
 				return;
 			XmlLiteralConverter.RestoreVerbatimSections(ref formatted);
+			Copyright_LorriVik_g2681.Copyright_LorriVik_g3111(ref formatted);
 			ConvertedCode = formatted;
 		}
 	}

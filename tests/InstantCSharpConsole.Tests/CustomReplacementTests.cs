@@ -40,6 +40,21 @@ public class CustomReplacementTests : System.IDisposable
 		Assert.Equal((enabled, afterConversion, regex, false), (replacement._g363, replacement._g364, replacement._g369, replacement._g365));
 	}
 
+	[Fact]
+	public void FolderWithAnOptionsFileAppliesReplacementsBeforeAndAfterConversion()
+	{
+		string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		Directory.CreateDirectory(source);
+		File.WriteAllText(Path.Combine(source, "a.vb"), "Module M\n    Sub Main()\n        Console.WriteLine(\"Hello, World\")\n    End Sub\nEnd Module\n");
+		string options = Path.Combine(source, "options.opt");
+		File.WriteAllLines(options, new[] { "custom_replacement_1 = Console.WriteLine => Console.Out.WriteLine", "custom_replacement_1_options = after_conversion", "custom_replacement_2 = \"Hello, World\" => \"Howdy\"", "custom_replacement_2_options = include_strings" });
+		string target = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+		ConsoleOutput.OfMain(source, target, options);
+
+		Assert.Contains("Console.Out.WriteLine(\"Howdy\");", File.ReadAllText(Path.Combine(target, "a.cs")));
+	}
+
 	[Theory]
 	[InlineData("system.windows.forms", true)]
 	[InlineData("System.Windows", false)]

@@ -225,6 +225,7 @@ namespace CSharpProject
                             convertedCode = "using System;\r\n\r\n" + convertedCode;
                         }
                     }
+                    Copyright_LorriVik_g2681.Copyright_LorriVik_g3111(ref convertedCode);
 
                     if (App.CancelRequested)
                     {
