@@ -5,7 +5,8 @@ using System.Collections.Generic;
    "(Of T As ...)" to "<T>" with the constraints given back as " where T : ..." for after the base list. */
 internal static class _g625
 {
-	// class or module header; nested = a type encloses it (VB's default access there is Public)
+	// class or module header; nested = a type encloses it (VB's default access there is Public). A class one of whose parts
+	// says Partial (the symbol pass records it, with the access a part declares) is partial in each part, with that access.
 	public static void Copyright_LorriVik_g626(StatementKind kind, string modifiers, ref string line, bool nested, out string constraints)
 	{
 		if (kind == StatementKind.ModuleHeader)
@@ -14,7 +15,9 @@ internal static class _g625
 		}
 		else
 		{
-			line = ConvertHeader(line, modifiers, "Class", "class", nested, out constraints);
+			_g4270 parts = _g4564._g3835.Copyright_LorriVik_g2421;
+			bool partial = parts != null && parts.ContainsForEach;
+			line = ConvertHeader(line, partial && modifiers.Length == 0 ? parts.WithEventsVarType : modifiers, "Class", "class", nested, out constraints, partial);
 		}
 	}
 
@@ -55,13 +58,13 @@ internal static class _g625
 		line = ConvertHeader(line, modifiers, "Interface", "interface", _g4183._g3835._g2355 > 0, out constraints);
 	}
 
-	private static string ConvertHeader(string line, string modifiers, string vbKeyword, string csKeyword, bool nested, out string constraints)
+	private static string ConvertHeader(string line, string modifiers, string vbKeyword, string csKeyword, bool nested, out string constraints, bool partial = false)
 	{
 		constraints = "";
 		string indent = line.Substring(0, line.Length - line.TrimStart(' ', '\t').Length);
 		string rest = line.Trim();
 		string access = modifiers.Length > 0 ? _g534._g537(modifiers) : (nested ? "public" : "internal");
-		bool isPartial = false, isShadows = false;
+		bool isPartial = partial, isShadows = false;
 		string inheritance = "";
 		int pos = 0;
 		while (pos < rest.Length)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Xunit;
 
 [Collection("TypeContext")]
@@ -48,6 +49,15 @@ public class TypeContextTests
 		_g625.Copyright_LorriVik_g626(isModule ? StatementKind.ModuleHeader : StatementKind.ClassHeader, modifiers, ref line, nested, out string where);
 		Assert.Equal(expected, line);
 		Assert.Equal(constraints, where);
+	}
+
+	// the symbol pass records that a part says Partial and the access a part declares: each part of the class takes both
+	[Fact]
+	public void EachPartOfAPartialClassIsPartialWithTheDeclaredAccess()
+	{
+		var code = new CsFormattedCode("Partial Class Part\r\n    Inherits Base\r\nEnd Class\r\n\r\nPublic Class Part\r\nEnd Class\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Equal(new[] { "public partial class Part : Base", "public partial class Part" }, System.Array.FindAll(code.ConvertedCode.Split('\n'), line => line.Contains(" class ")).Select(line => line.Trim()));
 	}
 
 	[Fact]
