@@ -1157,7 +1157,7 @@ public sealed class GlobalData : _g502
             {
                 // See if My.Application defined a MainForm object.
                 string assignedMainForm = "";
-                string filename = sourceFolder + "\\My Project\\Application.Designer.vb";
+                string filename = Path.Combine(sourceFolder, "My Project", "Application.Designer.vb");
                 if (File.Exists(filename))
                 {
                     _g1198.Copyright_LorriVik_g1211(filename, out string fileContents);
@@ -1176,7 +1176,7 @@ public sealed class GlobalData : _g502
                     }
                 }
 
-                string appMyApp = sourceFolder + "\\My Project\\Application.myapp";
+                string appMyApp = Path.Combine(sourceFolder, "My Project", "Application.myapp");
                 bool enableVisualStyles = false;
                 string startupForm = "";
                 if (File.Exists(appMyApp))
@@ -1258,7 +1258,7 @@ public sealed class GlobalData : _g502
                         contents += "\r\n}";
                     }
 
-                    _g1198._g1212(targetFolder + "\\MainMethodEntry.cs", contents, System.Text.Encoding.UTF8);
+                    _g1198._g1212(Path.Combine(targetFolder, "MainMethodEntry.cs"), contents, System.Text.Encoding.UTF8);
                     if (!Copyright_LorriVik_g506)
                     {
                         int xp = _g825.Copyright_LorriVik_g836(projectContents, "<Compile Include");

@@ -63,6 +63,30 @@ public class ProjectDriverTests : IDisposable
 		Assert.Equal(inCommon, FileHelper.HavePathInCommon(Path.Combine(root, first), Path.Combine(root, second)));
 	}
 
+	// Samples/WinForms/Old starts My.MyApplication, whose main form MainMethodEntry.cs runs; a form named as the startup
+	// object gets Main in its own file, not in its .Designer file
+	[Theory]
+	[InlineData("WinApp.My.MyApplication", "MainMethodEntry.cs")]
+	[InlineData("WinApp.Form1", "Form1.cs")]
+	public void WindowsFormsProjectRunsItsStartupForm(string startupObject, string fileWithMain)
+	{
+		string sample = Path.Combine(AppContext.BaseDirectory, "Samples", "WinForms", "Old");
+		foreach (string path in Directory.GetFiles(sample, "*", SearchOption.AllDirectories))
+		{
+			string copy = Path.Combine(folder, "vb", Path.GetRelativePath(sample, path));
+			Directory.CreateDirectory(Path.GetDirectoryName(copy));
+			File.WriteAllText(copy, File.ReadAllText(path).Replace("WinApp.My.MyApplication", startupObject));
+		}
+		string target = Path.Combine(folder, "cs");
+
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { Path.Combine(folder, "vb", "WinApp.vbproj"), target }, false));
+
+		Assert.Contains("Application.Run(new Form1());", File.ReadAllText(Path.Combine(target, fileWithMain)));
+		Assert.Equal(fileWithMain == "MainMethodEntry.cs", File.Exists(Path.Combine(target, "MainMethodEntry.cs")));
+		Assert.DoesNotContain("Main(", File.ReadAllText(Path.Combine(target, "Form1.Designer.cs")));
+		Assert.Contains("<Compile Include=\"" + fileWithMain + "\"", File.ReadAllText(Path.Combine(target, "WinApp.csproj")));
+	}
+
 	[Fact]
 	public void OnlyNotesWrittenIntoTheCodeAreCounted()
 	{

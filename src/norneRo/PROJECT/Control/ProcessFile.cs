@@ -1030,6 +1030,7 @@ sealed partial class _g4383
                 if(endsType)
                 {
                     ProcessClassKeyword(line, output, ref comment);
+                    GlobalData.Instance.AppendMainMethod(output, _g3115.Copyright_LorriVik_g3136(line));
                 }
                 output.Append("\r\n" + _g3115.Copyright_LorriVik_g3136(line) + "}");
                 if(comment.Length > 0) { output.Append(" " + _g299.Copyright_LorriVik_g301 + comment); }
