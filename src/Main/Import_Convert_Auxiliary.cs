@@ -1136,6 +1136,15 @@ public sealed class GlobalData : _g502
         }
     }
 
+    // My Project's files generated for VB's application framework and settings stay out of an SDK-style project, which takes
+    // every file under its folder, as ConvertProjectFileContents leaves their items out of an old-style project
+    public bool StaysOutOfProject(string sourcePath)
+    {
+        string name = Path.GetFileName(sourcePath);
+        return Copyright_LorriVik_g506 && string.Equals(Path.GetFileName(Path.GetDirectoryName(sourcePath)), "My Project", System.StringComparison.OrdinalIgnoreCase)
+            && (string.Equals(name, "Application.Designer.vb", System.StringComparison.OrdinalIgnoreCase) || string.Equals(name, "Settings.Designer.vb", System.StringComparison.OrdinalIgnoreCase) || string.Equals(name, "Application.myapp", System.StringComparison.OrdinalIgnoreCase));
+    }
+
     public void AppendMainMethod(StringBuilder output, string indent)
     {
         if (startupFormName.Length > 0 && _g4183._g3835._g2355 > 0 && startupFormName == _g4183._g3835._g2363() && !mainMethodAdded && _g825.Copyright_LorriVik_g836(_g4183._g3835._g795, ".Designer.") == -1 && !string.Equals(_g4183._g3835._g795, "ApplicationEvents.cs", System.StringComparison.OrdinalIgnoreCase))

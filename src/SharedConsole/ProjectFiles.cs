@@ -32,6 +32,10 @@ internal static class ProjectFiles
 		for (int i = 0; i < files.Count; i++)
 		{
 			string sourcePath = Path.Combine(projectDirectory, files[i].Replace('\\', Path.DirectorySeparatorChar));
+			if (GlobalData.Instance.StaysOutOfProject(sourcePath))
+			{
+				continue;
+			}
 			string name = Path.GetFileName(sourcePath).Replace(App.SourceProjectExtension + ".", App.TargetProjectExtension + ".", StringComparison.OrdinalIgnoreCase);
 			string folder = Path.Combine(targetFolder, relativeTargetFolders[i].Replace('\\', Path.DirectorySeparatorChar));
 			string extension = Path.GetExtension(name);

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Xunit;
 
 /*
@@ -65,6 +66,21 @@ public class ConversionJobTests
 		string project = File.ReadAllText(Path.Combine(target, "app.csproj"));
 		Assert.Contains("<TargetFramework>net10.0</TargetFramework>", project);
 		Assert.Contains("Console.WriteLine(\"app\");", File.ReadAllText(Path.Combine(target, "Program.cs")));
+	}
+
+	// Samples/WinForms/Sdk builds with the SDK's VB compiler, and its conversion with dotnet build
+	[Fact]
+	public void WindowsFormsProjectGetsAnEntryPointAndLeavesOutMyProjectFiles()
+	{
+		string target = Path.Combine(NewFolder(), "out");
+
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { Path.Combine(System.AppContext.BaseDirectory, "Samples", "WinForms", "Sdk", "WinApp.vbproj"), target }, false));
+
+		Assert.Contains("Application.Run(new Form1());", File.ReadAllText(Path.Combine(target, "MainMethodEntry.cs")));
+		Assert.Contains("public partial class Form1", File.ReadAllText(Path.Combine(target, "Form1.cs")));
+		Assert.Contains("public partial class Form1 : System.Windows.Forms.Form", File.ReadAllText(Path.Combine(target, "Form1.Designer.cs")));
+		// an SDK-style project compiles every .cs file under its folder
+		Assert.Equal(new[] { "Form1.Designer.cs", "Form1.cs", "MainMethodEntry.cs" }, Directory.GetFiles(target, "*", SearchOption.AllDirectories).Select(Path.GetFileName).Where(name => !name.EndsWith("proj")).OrderBy(name => name, System.StringComparer.Ordinal));
 	}
 
 	[Fact]

@@ -237,6 +237,10 @@ namespace CSharpProject
 
             foreach (string key in files.Keys)
             {
+                if (GlobalData.Instance.StaysOutOfProject(files[key].SourceFilePath))
+                {
+                    continue;
+                }
                 _g1198._g1212(files[key].TargetFilePath, files[key].Code.TrimStart(new char[] { '\n', '\r' }), files[key].FileEncoding);
             }
 
