@@ -1136,6 +1136,15 @@ public sealed class GlobalData : _g502
         }
     }
 
+    // My Project's files generated for VB's application framework and settings stay out of an SDK-style project, which takes
+    // every file under its folder, as ConvertProjectFileContents leaves their items out of an old-style project
+    public bool StaysOutOfProject(string sourcePath)
+    {
+        string name = Path.GetFileName(sourcePath);
+        return Copyright_LorriVik_g506 && string.Equals(Path.GetFileName(Path.GetDirectoryName(sourcePath)), "My Project", System.StringComparison.OrdinalIgnoreCase)
+            && (string.Equals(name, "Application.Designer.vb", System.StringComparison.OrdinalIgnoreCase) || string.Equals(name, "Settings.Designer.vb", System.StringComparison.OrdinalIgnoreCase) || string.Equals(name, "Application.myapp", System.StringComparison.OrdinalIgnoreCase));
+    }
+
     public void AppendMainMethod(StringBuilder output, string indent)
     {
         if (startupFormName.Length > 0 && _g4183._g3835._g2355 > 0 && startupFormName == _g4183._g3835._g2363() && !mainMethodAdded && _g825.Copyright_LorriVik_g836(_g4183._g3835._g795, ".Designer.") == -1 && !string.Equals(_g4183._g3835._g795, "ApplicationEvents.cs", System.StringComparison.OrdinalIgnoreCase))
@@ -1157,7 +1166,7 @@ public sealed class GlobalData : _g502
             {
                 // See if My.Application defined a MainForm object.
                 string assignedMainForm = "";
-                string filename = sourceFolder + "\\My Project\\Application.Designer.vb";
+                string filename = Path.Combine(sourceFolder, "My Project", "Application.Designer.vb");
                 if (File.Exists(filename))
                 {
                     _g1198.Copyright_LorriVik_g1211(filename, out string fileContents);
@@ -1176,7 +1185,7 @@ public sealed class GlobalData : _g502
                     }
                 }
 
-                string appMyApp = sourceFolder + "\\My Project\\Application.myapp";
+                string appMyApp = Path.Combine(sourceFolder, "My Project", "Application.myapp");
                 bool enableVisualStyles = false;
                 string startupForm = "";
                 if (File.Exists(appMyApp))
@@ -1258,7 +1267,7 @@ public sealed class GlobalData : _g502
                         contents += "\r\n}";
                     }
 
-                    _g1198._g1212(targetFolder + "\\MainMethodEntry.cs", contents, System.Text.Encoding.UTF8);
+                    _g1198._g1212(Path.Combine(targetFolder, "MainMethodEntry.cs"), contents, System.Text.Encoding.UTF8);
                     if (!Copyright_LorriVik_g506)
                     {
                         int xp = _g825.Copyright_LorriVik_g836(projectContents, "<Compile Include");
