@@ -15,3 +15,17 @@ public class OptionalArgumentVBFunctionTests
 		Assert.Contains(expected, code.ConvertedCode);
 	}
 }
+
+/* A VB runtime function whose name in lower case is a C# keyword (Interaction.Switch) is found in its own case only: the "switch" written for Select Case stays. */
+[Collection("Console")]
+public class VBFunctionNamedAsCSharpKeywordTests
+{
+	[Fact]
+	public void SelectCaseSwitchIsNotQualifiedAsInteractionSwitch()
+	{
+		string vb = "Module M\r\n    Sub Main()\r\n        Dim day As Integer = 2\r\n        Select Case day\r\n            Case 1\r\n                Console.WriteLine(1)\r\n        End Select\r\n    End Sub\r\nEnd Module\r\n";
+		var code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Contains("        switch (day)", code.ConvertedCode);
+	}
+}

@@ -469,7 +469,7 @@ internal static partial class _g3470
         foreach (string method in methods)
         {
             string[] parts = method.Split(' ');
-            _memberReferences.Add(new VisualBasicMember(parts[0], scopeName, int.Parse(parts[1]), int.Parse(parts[2]), parts.Length == 3, false));
+            _memberReferences.Add(new VisualBasicMember(parts[0], scopeName, int.Parse(parts[1]), int.Parse(parts[2]), parts.Length == 3, false, NameRules.RequiresExactMatch(parts[0])));
         }
     }
 
