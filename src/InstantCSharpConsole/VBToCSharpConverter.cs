@@ -370,7 +370,7 @@ internal sealed partial class _g4383
 		}
 	}
 
-	// the C# name of the type name before its array or type-argument brackets ("Integer[]" -> "int[]")
+	// the C# name of the type name before its array or type-argument brackets, VB array parentheses made brackets ("Integer()" -> "int[]")
 	private static string ConvertLeadingTypeName(string typeName)
 	{
 		int nameEnd = typeName.IndexOfAny(new[] { '(', '[' });
@@ -378,7 +378,12 @@ internal sealed partial class _g4383
 		{
 			return TypeNameConverter.ConvertTypeName(typeName);
 		}
-		return TypeNameConverter.ConvertTypeName(typeName.Substring(0, nameEnd)) + typeName.Substring(nameEnd);
+		string suffix = typeName.Substring(nameEnd);
+		if (StringHelper.ContainsOnly(suffix, "() ,"))
+		{
+			ArrayConversion.ConvertToBrackets(ref suffix, 0);
+		}
+		return TypeNameConverter.ConvertTypeName(typeName.Substring(0, nameEnd)) + suffix;
 	}
 
 	private static void NegateTypeOfComparison(ref string line, ref int typeOfIndex, ref int operatorIndex)
