@@ -133,6 +133,19 @@ internal static partial class _g2770
 		return false;
 	}
 
+	// a VB type keyword qualifying a member, an unqualified word outside string literals, becomes its C# name ("Integer.MaxValue" -> "int.MaxValue")
+	public static string ReplaceTypeKeywordQualifiers(string line)
+	{
+		foreach (var entry in TypeTable)
+		{
+			if (entry.Vb.Length > 0 && line.IndexOf(entry.Vb + ".", StringComparison.Ordinal) > -1)
+			{
+				line = _g3115._g3160(line, entry.Vb + ".", _g2837(entry.Type) + ".", true, true);
+			}
+		}
+		return line;
+	}
+
 	// the built-in type a type name stands for: VB or C# keyword, .NET name plain or qualified ("System.Int32"); None otherwise
 	public static _g352 _g2833(string typeName)
 	{

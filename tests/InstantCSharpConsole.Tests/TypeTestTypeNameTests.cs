@@ -17,3 +17,20 @@ public class TypeTestTypeNameIsCSharpTests
 		Assert.Contains(expected, converter.ConvertedCode);
 	}
 }
+
+/* Rule: a VB type keyword qualifying a member (as written, or as CInt/CLng and the pre-pass write it) becomes its C# name from
+   _g2770's type table ("Integer.MaxValue" -> "int.MaxValue", "Date.MinValue" -> "DateTime.MinValue"). */
+[Collection("Console")]
+public class TypeKeywordIsCSharpTests
+{
+	[Theory]
+	[InlineData("Console.WriteLine(Integer.MaxValue)", "Console.WriteLine(int.MaxValue);")]
+	[InlineData("Console.WriteLine(CLng(\"5\"))", "Console.WriteLine(long.Parse(\"5\"));")]
+	[InlineData("Console.WriteLine(Date.MinValue)", "Console.WriteLine(DateTime.MinValue);")]
+	public void TypeKeywordIsConverted(string statement, string expected)
+	{
+		var converter = new CsFormattedCode("Module M\r\n    Sub Main()\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		converter.Convert();
+		Assert.Contains(expected, converter.ConvertedCode);
+	}
+}

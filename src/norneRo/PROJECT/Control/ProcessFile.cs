@@ -903,7 +903,7 @@ sealed partial class _g4383
                                         if(line.IndexOf('/') > -1) { Function_ConvertShortHandInitializationToCSDefinitiveAssignment(ref line, isStatement); }
                                         ConvertIntegerDivision(ref line);
                                         ConvertAwaitKeyword(ref line);
-                                        if(line.IndexOf('.') > -1) { line = _g3115._g3160(line, "Date.", "System.Convert.DateTime.", false, false); }
+                                        if(line.IndexOf('.') > -1) { line = _g3115._g3160(line, "Date.", "System.DateTime.", false, false); }
                                         if(VbOptionSettings.OptionCompareText) { Function_NormalizeStringComparisons(ref line); }
                                         if(line.IndexOf('{') > -1) { Function_ConvertVbObjectInitializerwithListsAfterNew(ref line, lines, ref currentIndex, state._g4404, fieldType); }
                                         if(line.IndexOf('(') > -1) { ConvertIndexerCalls(ref line); }
