@@ -731,6 +731,8 @@ internal static class FinalPass
             if (typeStatement.Length <= 0)
                 continue;
 
+            if (Strings.EndsWithAt(myLine, z - 1, "System.", false, true))
+                z -= "System.".Length;
             myLine = StringExtensions.ReplaceAllStringFromPositionCaseSensitive(myLine, z, 1 + end1 - z, typeStatement + '?');
         }
     }

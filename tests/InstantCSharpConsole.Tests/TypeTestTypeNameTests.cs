@@ -19,7 +19,7 @@ public class TypeTestTypeNameIsCSharpTests
 }
 
 /* Rule: a VB type keyword qualifying a member (as written, or as CInt/CLng and the pre-pass write it) becomes its C# name from
-   _g2770's type table ("Integer.MaxValue" -> "int.MaxValue", "Date.MinValue" -> "DateTime.MinValue"). */
+   _g2770's type table ("Integer.MaxValue" -> "int.MaxValue", "Date.MinValue" -> "DateTime.MinValue"); a nullable type becomes "T?". */
 [Collection("Console")]
 public class TypeKeywordIsCSharpTests
 {
@@ -27,6 +27,7 @@ public class TypeKeywordIsCSharpTests
 	[InlineData("Console.WriteLine(Integer.MaxValue)", "Console.WriteLine(int.MaxValue);")]
 	[InlineData("Console.WriteLine(CLng(\"5\"))", "Console.WriteLine(long.Parse(\"5\"));")]
 	[InlineData("Console.WriteLine(Date.MinValue)", "Console.WriteLine(DateTime.MinValue);")]
+	[InlineData("Dim n As Integer? = Nothing", "        int? n = null;")]
 	public void TypeKeywordIsConverted(string statement, string expected)
 	{
 		var converter = new CsFormattedCode("Module M\r\n    Sub Main()\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
