@@ -500,7 +500,6 @@ using System.Diagnostics;
 						if (count > 0)
 						{//note that there won't always be something to pop off the stack (ex. if there is no code in the block (with Exit Selects also))
 
-							if (!obj._selectBlocks.Peek().ConvertedToIf)
 							{
 								obj._g4417.Decrement();
 

@@ -142,20 +142,10 @@ internal static class Copyright_LorriVik_g3671
 		return target.Length == code.Length ? code.EndsWith(")", StringComparison.Ordinal) : _g2490._g2547(code, target.Length, out bool isComparison).Length > 0 && !isComparison;
 	}
 
-	// true if the name at index is the target of an assignment (only "Me." before it, "=" after it)
+	// true if the name at index belongs to another object (a '.' right before it), so it is not the method's own name
 	public static bool _g3703(string code, string name, int index)
 	{
-		string before = code.Substring(0, index).Trim();
-		if (before.Length > 0 && !before.Equals("Me.", StringComparison.OrdinalIgnoreCase))
-		{
-			return false;
-		}
-		int after = index + name.Length;
-		while (after < code.Length && code[after] == ' ')
-		{
-			after++;
-		}
-		return after < code.Length && code[after] == '=' && (after + 1 == code.Length || (code[after + 1] != '=' && code[after + 1] != '>'));
+		return _g2077._g2085(code, index);
 	}
 
 	// keeps the stack of open multi-line lambdas ("Sub(...)"/"Function(...)" ending a line, closed by "End Sub"/"End Function"); the stack is null when none is open
