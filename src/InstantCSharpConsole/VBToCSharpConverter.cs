@@ -392,6 +392,13 @@ internal sealed partial class _g4383
 		operatorIndex = operatorIndex + "! (".Length;
 	}
 
+	// the operand must be turned into text to be joined: VB's '&' joins a number, Boolean or Char as text, VB's '+' only a Char
+	private static bool IsJoinedAsText(string operand, char concatenationOperator)
+	{
+		_g352 type = _g2770.Copyright_LorriVik_g2841(operand);
+		return type == _g352.Char || (concatenationOperator == '&' && (_g2770._g2828(type) || type == _g352.Boolean));
+	}
+
 	private static void ConvertConcatenation(ref string line)
 	{
 		int operatorIndex = -1;
@@ -403,9 +410,9 @@ internal sealed partial class _g4383
 			}
 			if (!StringHelper.IsInsideString(line, operatorIndex) && operatorIndex > 0 && operatorIndex < line.Length - 1)
 			{
-				string nextOperand = CodeParser.GetOperandAfter(line, operatorIndex + 1, OperandOptions.None).Trim();
+				string nextOperand = CodeParser.GetOperandAfter(line, operatorIndex + 1, OperandOptions.UnaryOps).Trim();
 				int nextOperandIndex = TextEditor.IndexOfText(line, nextOperand, operatorIndex + 1);
-				bool nextIsNumeric = nextOperand.Length > 0 && _g2770._g2810(nextOperand);
+				bool nextIsNumeric = nextOperand.Length > 0 && IsJoinedAsText(nextOperand, line[operatorIndex]);
 				if (nextIsNumeric && StringHelper.NextChar(line, operatorIndex + 1) == '=')
 				{
 					if (StringHelper.IsCharLiteral(nextOperand))
@@ -428,7 +435,7 @@ internal sealed partial class _g4383
 					bool previousIsNumeric;
 					if (nextIsNumeric)
 					{
-						previousOperand = CodeParser.GetOperandBefore(line, operatorIndex, OperandOptions.None).Trim();
+						previousOperand = CodeParser.GetOperandBefore(line, operatorIndex, OperandOptions.UnaryOps).Trim();
 						previousOperandIndex = TextEditor.LastIndexOfText(line, previousOperand, operatorIndex - 1);
 						if (previousOperandIndex > 0 && StringHelper.PreviousChar(line, previousOperandIndex - 1) == '&')
 						{
@@ -439,7 +446,7 @@ internal sealed partial class _g4383
 							line = TextEditor.ReplaceChar(line, operatorIndex, '&');
 							continue;
 						}
-						previousIsNumeric = previousOperand.Length > 0 && _g2770._g2810(previousOperand);
+						previousIsNumeric = previousOperand.Length > 0 && IsJoinedAsText(previousOperand, line[operatorIndex]);
 					}
 					else
 					{
@@ -506,7 +513,7 @@ internal sealed partial class _g4383
 						int scanBack = ampersandIndex;
 						while (true)
 						{
-							string operand = CodeParser.GetOperandBefore(line, scanBack - 1, OperandOptions.None).Trim();
+							string operand = CodeParser.GetOperandBefore(line, scanBack - 1, OperandOptions.UnaryOps).Trim();
 							if (operand.Length == 0)
 							{
 								break;
@@ -552,7 +559,7 @@ internal sealed partial class _g4383
 						int scanForward = ampersandIndex;
 						while (true)
 						{
-							string operand = CodeParser.GetOperandAfter(line.Substring(scanForward + 1), -1, OperandOptions.None).Trim();
+							string operand = CodeParser.GetOperandAfter(line.Substring(scanForward + 1), -1, OperandOptions.UnaryOps).Trim();
 							if (operand.Length == 0)
 							{
 								break;

@@ -15,3 +15,18 @@ public class PlusConcatenatesOnlyCharOperandsTests
 		Assert.Contains(expected, code.ConvertedCode);
 	}
 }
+
+/* VB '&' always joins text: a number or Boolean joined to another is turned into a string, and an arithmetic operand keeps its grouping ('&' binds looser than '+'). */
+[Collection("Console")]
+public class AmpersandJoinsTextTests
+{
+	[Theory]
+	[InlineData("Console.WriteLine(s & u & bo & l)", "Console.WriteLine(s.ToString() + u.ToString() + bo + l);")]
+	[InlineData("Console.WriteLine(\"x\" & s + l)", "Console.WriteLine(\"x\" + (s + l));")]
+	public void OperandsAreJoinedAsText(string statement, string expected)
+	{
+		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Sub T(s As Short, u As UInteger, bo As Boolean, l As Long)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
+}
