@@ -532,7 +532,8 @@ internal static partial class _g2770
 				result = _g2824(leftType) ? leftType : _g352.None;
 				break;
 			case "^":
-				result = _g352.Double;
+				// VB's power is a Double; between two Booleans it is C#'s Xor (VB's Xor converted)
+				result = leftType == _g352.Boolean && rightType == _g352.Boolean ? _g352.Boolean : _g352.Double;
 				break;
 			case "And":
 			case "Or":
