@@ -107,7 +107,7 @@ internal sealed partial class _g4383
 			return false;
 
 		char beforeOpen = _g3115._g3182(line, open - 1);
-		if ((!_g2077._g2079(beforeOpen) && beforeOpen != ')' && beforeOpen != '>') || string.Equals(_g2077._g2083(line, open - 1), "From", StringComparison.OrdinalIgnoreCase))
+		if ((!_g2077._g2079(beforeOpen) && beforeOpen != ')' && beforeOpen != '>') || _g3569.IsInFromList(line, index))
 			return false;
 
 		string name = _g2077._g2083(line, index - 1);

@@ -2712,7 +2712,7 @@ internal static class _g3569
             return true;
         }
 
-        if (_g3115.Copyright_LorriVik_g3166(code, "from", 0, false) > -1 || _g3115.Copyright_LorriVik_g3166(code, "aggregate", 0, false) > -1)
+        if ((_g3115.Copyright_LorriVik_g3166(code, "from", 0, false) > -1 || _g3115.Copyright_LorriVik_g3166(code, "aggregate", 0, false) > -1) && !IsInFromList(code, index))
         {
             if (_g2077._g2087(code, index + 1) == "Group")
             {
@@ -2808,6 +2808,13 @@ internal static class _g3569
         }
 
         return false;
+    }
+
+    // the index is in the braces of a collection initializer ("New List(Of Boolean) From {x = 1}"), whose elements are values, not a query's
+    internal static bool IsInFromList(string code, int index)
+    {
+        int open = _g315._g322(code, index, _g313.Curly);
+        return open > 0 && string.Equals(_g2077._g2083(code, open - 1), "From", StringComparison.OrdinalIgnoreCase);
     }
 
     public static bool Copyright_LorriVik_g3631(string code, out int globalIndex, out int thisIndex, out int myClassIndex)

@@ -1,13 +1,14 @@
 using Xunit;
 
 /* Rule: the '=' of an object initializer member ("New T With {.W = 2}") stays an assignment in C# ("new T {W = 2}"),
-   while an '=' inside the member's value, or in an If condition, still becomes the comparison "==". */
+   while an '=' inside the member's value, in an element of a From list, or in an If condition, still becomes the comparison "==". */
 [Collection("Console")]
 public class ObjectInitializerAssignmentTests
 {
 	[Theory]
 	[InlineData("list.Add(New Rect With {.W = 2, .Flag = x = 0})", "list.Add(new Rect {W = 2, Flag = x == 0});")]
 	[InlineData("Dim a = New With {.Name = \"n\", Key .Id = 3}", "var a = new {Name = \"n\", Id = 3};")]
+	[InlineData("Dim flags As New List(Of Boolean) From {x = 1, x = 2}", "new List<bool>() {x == 1, x == 2};")]
 	[InlineData("If x = 0 Then list.Clear()", "if (x == 0)")]
 	public void InitializerMemberEqualsStaysAssignment(string statement, string expected)
 	{
