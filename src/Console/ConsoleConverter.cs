@@ -108,9 +108,10 @@ public static class ConsoleConverter
 		Console.WriteLine(ConversionCounts.Summary);
 	}
 
-	// a file or folder run keeps nothing of an earlier project (root namespace, imports, Option settings, helper classes)
+	// a file or folder run keeps nothing of an earlier project (root namespace, imports, Option settings, helper classes, symbols)
 	private static void ResetForFile()
 	{
+		_g4564._g3835._g53();
 		ConversionCounts.Reset();
 		ProjectConverter.Instance.Reset();
 		ProjectConverter.Instance.ResetOptions();

@@ -571,7 +571,7 @@ internal static partial class _g2770
 		typeArguments = "";
 		arraySuffix = "";
 		int i = 0;
-		while (i < text.Length && (_g2490._g2574(text[i]) || text[i] == '.'))
+		while (i < text.Length && (_g2077._g2079(text[i]) || text[i] == '.'))
 		{
 			i++;
 		}

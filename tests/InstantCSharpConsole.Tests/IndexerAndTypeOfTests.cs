@@ -1,8 +1,9 @@
 using Xunit;
 
-/* Rules: an argument list after a local of a type whose default property is an indexer (Dictionary, List, String) is an index
-   ("dict(k)" -> "dict[k]"), while a call on a local of another type keeps its parentheses; "TypeOf x Is T" becomes
-   "x is T" (Is turns into == before the TypeOf conversion, which looks for it). */
+/* Rules: an argument list after a local of a type whose default property is an indexer (Dictionary, List, String, a user
+   class with a Default property) or of an array type (also inferred from "New T() {...}") is an index ("dict(k)" -> "dict[k]"),
+   while a call on a local of another type keeps its parentheses;
+   "TypeOf x Is T" becomes "x is T" (Is turns into == before the TypeOf conversion, which looks for it). */
 [Collection("Console")]
 public class IndexerAndTypeOfTests
 {
@@ -14,8 +15,28 @@ public class IndexerAndTypeOfTests
 	public void IndexOrTypeTestIsConverted(string declaration, string statement, string expected)
 	{
 		string vb = "Imports System.Collections.Generic\r\nModule M\r\n    Sub Main()\r\n        " + declaration + "\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
+		Assert.Contains(expected, Converted(vb));
+	}
+
+	[Fact]
+	public void LocalInferredFromArrayCreationIsIndexed()
+	{
+		string vb = "Option Infer On\r\nModule M\r\n    Sub Main()\r\n        Dim words = New String() {\"b\", \"a\"}\r\n        words(1) = words(0) & \"!\"\r\n    End Sub\r\nEnd Module\r\n";
+		Assert.Contains("words[1] = words[0] + \"!\";", Converted(vb));
+	}
+
+	[Fact]
+	public void DefaultPropertyOfUserTypeIsIndexer()
+	{
+		string vb = "Namespace N\r\nPublic Class Box\r\n    Default Public ReadOnly Property Item(ByVal i As Integer) As String\r\n        Get\r\n            Return i.ToString()\r\n        End Get\r\n    End Property\r\nEnd Class\r\nEnd Namespace\r\n"
+			+ "Module M\r\n    Sub Main()\r\n        Dim b As New N.Box()\r\n        Console.WriteLine(b(1))\r\n    End Sub\r\nEnd Module\r\n";
+		Assert.Contains("Console.WriteLine(b[1]);", Converted(vb));
+	}
+
+	private static string Converted(string vb)
+	{
 		var converter = new CsFormattedCode(vb, false, "t.vb");
 		converter.Convert();
-		Assert.Contains(expected, converter.ConvertedCode);
+		return converter.ConvertedCode;
 	}
 }

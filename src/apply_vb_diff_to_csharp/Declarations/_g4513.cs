@@ -21,13 +21,6 @@ internal sealed class _g4513
 		"TimeSpan", "Guid", "DateTimeOffset", "KeyValuePair", "Nullable", "CancellationToken"
 	};
 
-	// the types whose default property is an indexer: a reference "x(i)" of them is "x[i]" in C#
-	private static readonly HashSet<string> IndexedNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
-	{
-		"String", "List", "IList", "Dictionary", "IDictionary", "SortedList", "SortedDictionary", "Collection", "ObservableCollection",
-		"ReadOnlyCollection", "IReadOnlyList", "IReadOnlyDictionary", "ArrayList", "Hashtable", "NameValueCollection", "ConcurrentDictionary"
-	};
-
 	public _g4513(string typeName, string typeArguments, string arraySuffix, bool isNullable, _g765 key, bool classify)
 	{
 		_g385 = typeName;
@@ -45,7 +38,8 @@ internal sealed class _g4513
 		IsDelegate = classify && plain && (DelegateNames.Contains(name) || name.EndsWith("EventHandler", StringComparison.Ordinal) || name.EndsWith("Callback", StringComparison.Ordinal));
 		IsStructure = classify && plain && (StructureNames.Contains(name) || (kind != BasicDataType.None && kind != BasicDataType.String && kind != BasicDataType.Object));
 		_g4539 = plain && typeArguments.Length == 0 && !isNullable && kind == BasicDataType.Object;
-		isIndexed = !plain || (IndexedNames.Contains(name) && !isNullable);
+		// a user type's default property or a library type's DefaultMember (String, List, Dictionary...) is an indexer: "x(i)" is "x[i]"
+		isIndexed = !plain || (!isNullable && ClassAndProcedureLookup.hasDefaultIndexer(name, typeArguments.Length > 0 ? _g2059._g2068(typeArguments) : 0));
 	}
 
 	private readonly bool isIndexed;

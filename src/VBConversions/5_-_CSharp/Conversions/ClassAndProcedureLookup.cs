@@ -7,7 +7,7 @@ internal static class ClassAndProcedureLookup
 	// the user type has a default property, or the library type a DefaultMember (such as List's Item), so "(x)" after it indexes
 	public static bool hasDefaultIndexer(string typeName, int typeArgCount)
 	{
-		if (_g4564._g3835._g2464(typeName) != null)
+		if (_g4564._g3835._g2464(_g4564._g3835._g2425(typeName, out _g4270 userType) ? userType._g274 : typeName) != null)
 			return true;
 		System.Collections.Generic.IReadOnlyList<_g687> members = _g1085._g124(typeName, typeArgCount);
 		return members != null && members.Count > 0;

@@ -1,0 +1,52 @@
+Imports System
+Imports System.Collections.Generic
+
+Public Class Box(Of T)
+    Private ReadOnly _items As New List(Of T)
+    Default Public ReadOnly Property Item(ByVal index As Integer) As T
+        Get
+            Return _items(index)
+        End Get
+    End Property
+    Public Sub Add(ByVal value As T)
+        _items.Add(value)
+    End Sub
+End Class
+
+Public Class Person
+    Public ReadOnly Name As String
+    Public ReadOnly Age As Integer
+    Public Sub New(ByVal name As String, ByVal age As Integer)
+        Me.Name = name
+        Me.Age = age
+    End Sub
+End Class
+
+Module Program
+    Function Squares(ByVal n As Integer) As Integer()
+        Dim result(n - 1) As Integer
+        For i As Integer = 0 To n - 1
+            result(i) = i * i
+        Next
+        Return result
+    End Function
+
+    Sub Main()
+        Dim words = New String() {"pear", "apple", "fig"}
+        Array.Sort(words)
+        Console.WriteLine("first " & words(0))
+        Dim arr = New Integer() {1, 2, 3}
+        arr(2) = arr(0) + arr(1) * 10
+        Console.WriteLine("sum " & (arr(2) + arr(1)))
+        Dim people = New Person() {New Person("Ada", 36), New Person("Alan", 41)}
+        Dim oldest = people(0)
+        If people(1).Age > oldest.Age Then oldest = people(1)
+        Console.WriteLine("oldest " & oldest.Name)
+        Dim sq = Squares(4)
+        Console.WriteLine("square " & sq(3))
+        Dim b As New Box(Of String)()
+        b.Add("x")
+        b.Add("y")
+        Console.WriteLine("box " & b(1) & b(0))
+    End Sub
+End Module
