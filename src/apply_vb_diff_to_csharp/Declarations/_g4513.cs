@@ -85,7 +85,7 @@ internal sealed class _g4513
 	// the conversion a reference of this type needs at [start, end): the array a ReDim statement sizes makes the whole statement
 	// an array creation or an Array.Resize ("ReDim Preserve arr(4)" -> "System.Array.Resize(ref arr, 5)"); otherwise an argument
 	// list after it is an index when the type is an array or has an indexer as its default property ("arr(i)" -> "arr[i]"); end
-	// moves past the index, changed tells a change
+	// moves past the index (an array's indexes are made Integer), changed tells a change
 	public static void ApplyConversion(_g4513 type, ref string text, ref int start, ref int end, out bool changed)
 	{
 		changed = false;
@@ -110,6 +110,11 @@ internal sealed class _g4513
 			return;
 		}
 		text = text.Substring(0, open) + "[" + text.Substring(open + 1, close - open - 1) + "]" + text.Substring(close + 1);
+		if (type._g387.Length > 0 || type.IsArrayType)
+		{
+			// an array index is an Integer: VB narrows a Double, String or Object index implicitly ("arr(d)" -> "arr[Convert.ToInt32(d)]")
+			ArrayConversion.CastIndexesToInt(ref text, 1, open, ref close);
+		}
 		end = close + 1;
 		changed = true;
 	}
