@@ -1,7 +1,8 @@
 using Xunit;
 
 /* Rules: an argument list after a local of a type whose default property is an indexer (Dictionary, List, String, a user
-   class with a Default property) or of an array type (also inferred from "New T() {...}") is an index ("dict(k)" -> "dict[k]"),
+   class with a Default property) or of an array type (also inferred from "New T() {...}"), or after the "()" of a call whose
+   result is such a type, is an index ("dict(k)" -> "dict[k]", "F()(1)" -> "F()[1]"),
    an array index of another type than Integer is converted to int; a call on a local of another type keeps its parentheses;
    "TypeOf x Is T" becomes "x is T" (Is turns into == before the TypeOf conversion, which looks for it). */
 [Collection("Console")]
@@ -32,6 +33,14 @@ public class IndexerAndTypeOfTests
 		string vb = "Namespace N\r\nPublic Class Box\r\n    Default Public ReadOnly Property Item(ByVal i As Integer) As String\r\n        Get\r\n            Return i.ToString()\r\n        End Get\r\n    End Property\r\nEnd Class\r\nEnd Namespace\r\n"
 			+ "Module M\r\n    Sub Main()\r\n        Dim b As New N.Box()\r\n        Console.WriteLine(b(1))\r\n    End Sub\r\nEnd Module\r\n";
 		Assert.Contains("Console.WriteLine(b[1]);", Converted(vb));
+	}
+
+	[Fact]
+	public void ResultOfParameterlessArrayFunctionIsIndexed()
+	{
+		string vb = "Module M\r\n    Function Primes() As Integer()\r\n        Return New Integer() {2, 3, 5}\r\n    End Function\r\n"
+			+ "    Sub Main()\r\n        Console.WriteLine(Primes()(2))\r\n    End Sub\r\nEnd Module\r\n";
+		Assert.Contains("Console.WriteLine(Primes()[2]);", Converted(vb));
 	}
 
 	private static string Converted(string vb)

@@ -105,6 +105,12 @@ internal sealed class _g4513
 		}
 		int open = text.IndexOf('(', end);
 		int close = _g315._g323(text, open);
+		if (close == open + 1 && _g3115._g3180(text, close + 1) == '(')
+		{
+			// the empty argument list of a call: the index follows it ("MakeNumbers()(1)" -> "MakeNumbers()[1]")
+			open = text.IndexOf('(', close + 1);
+			close = _g315._g323(text, open);
+		}
 		if (close == -1 || close == open + 1)
 		{
 			return;
