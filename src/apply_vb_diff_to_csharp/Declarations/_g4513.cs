@@ -21,13 +21,6 @@ internal sealed class _g4513
 		"TimeSpan", "Guid", "DateTimeOffset", "KeyValuePair", "Nullable", "CancellationToken"
 	};
 
-	// the types whose default property is an indexer: a reference "x(i)" of them is "x[i]" in C#
-	private static readonly HashSet<string> IndexedNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
-	{
-		"String", "List", "IList", "Dictionary", "IDictionary", "SortedList", "SortedDictionary", "Collection", "ObservableCollection",
-		"ReadOnlyCollection", "IReadOnlyList", "IReadOnlyDictionary", "ArrayList", "Hashtable", "NameValueCollection", "ConcurrentDictionary"
-	};
-
 	public _g4513(string typeName, string typeArguments, string arraySuffix, bool isNullable, _g765 key, bool classify)
 	{
 		_g385 = typeName;
@@ -45,7 +38,8 @@ internal sealed class _g4513
 		IsDelegate = classify && plain && (DelegateNames.Contains(name) || name.EndsWith("EventHandler", StringComparison.Ordinal) || name.EndsWith("Callback", StringComparison.Ordinal));
 		IsStructure = classify && plain && (StructureNames.Contains(name) || (kind != BasicDataType.None && kind != BasicDataType.String && kind != BasicDataType.Object));
 		_g4539 = plain && typeArguments.Length == 0 && !isNullable && kind == BasicDataType.Object;
-		isIndexed = !plain || (IndexedNames.Contains(name) && !isNullable);
+		// a user type's default property or a library type's DefaultMember (String, List, Dictionary...) is an indexer: "x(i)" is "x[i]"
+		isIndexed = !plain || (!isNullable && ClassAndProcedureLookup.hasDefaultIndexer(name, typeArguments.Length > 0 ? _g2059._g2068(typeArguments) : 0));
 	}
 
 	private readonly bool isIndexed;
@@ -91,7 +85,7 @@ internal sealed class _g4513
 	// the conversion a reference of this type needs at [start, end): the array a ReDim statement sizes makes the whole statement
 	// an array creation or an Array.Resize ("ReDim Preserve arr(4)" -> "System.Array.Resize(ref arr, 5)"); otherwise an argument
 	// list after it is an index when the type is an array or has an indexer as its default property ("arr(i)" -> "arr[i]"); end
-	// moves past the index, changed tells a change
+	// moves past the index (an array's indexes are made Integer), changed tells a change
 	public static void ApplyConversion(_g4513 type, ref string text, ref int start, ref int end, out bool changed)
 	{
 		changed = false;
@@ -111,11 +105,22 @@ internal sealed class _g4513
 		}
 		int open = text.IndexOf('(', end);
 		int close = _g315._g323(text, open);
+		if (close == open + 1 && _g3115._g3180(text, close + 1) == '(')
+		{
+			// the empty argument list of a call: the index follows it ("MakeNumbers()(1)" -> "MakeNumbers()[1]")
+			open = text.IndexOf('(', close + 1);
+			close = _g315._g323(text, open);
+		}
 		if (close == -1 || close == open + 1)
 		{
 			return;
 		}
 		text = text.Substring(0, open) + "[" + text.Substring(open + 1, close - open - 1) + "]" + text.Substring(close + 1);
+		if (type._g387.Length > 0 || type.IsArrayType)
+		{
+			// an array index is an Integer: VB narrows a Double, String or Object index implicitly ("arr(d)" -> "arr[Convert.ToInt32(d)]")
+			ArrayConversion.CastIndexesToInt(ref text, 1, open, ref close);
+		}
 		end = close + 1;
 		changed = true;
 	}
