@@ -43,8 +43,10 @@ public class IndexerAndTypeOfTests
 		Assert.Contains("Console.WriteLine(Primes()[2]);", Converted(vb));
 	}
 
+	// as a file run starts: no Option settings of a project converted before
 	private static string Converted(string vb)
 	{
+		GlobalData.Instance.ResetOptions();
 		var converter = new CsFormattedCode(vb, false, "t.vb");
 		converter.Convert();
 		return converter.ConvertedCode;
