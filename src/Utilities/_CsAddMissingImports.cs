@@ -2,7 +2,7 @@ public static class CsAddMissingImports
 {
 	private static bool _usesWpf = false;
 
-	internal static bool UsesWpf => _g83._g87 ? _usesWpf : GlobalData.Instance._g507;
+	internal static bool UsesWpf => !GlobalData.Instance._g510 ? _usesWpf : GlobalData.Instance._g507;
 
 	internal static bool IsWpfWindowBase(string baseTypeName)
 	{

@@ -32,6 +32,21 @@ public class ConversionJobTests
 		Assert.DoesNotContain("\r\n", converted);
 	}
 
+	// without a project, a file that uses WPF (not Windows Forms) takes WPF's clipboard, as a UseWPF project does
+	[Theory]
+	[InlineData("System.Windows", "System.Windows.Clipboard.SetText(\"x\");")]
+	[InlineData("System.Windows.Forms", "System.Windows.Forms.Clipboard.SetText(\"x\");")]
+	public void FileUsingWpfTakesWpfClipboard(string import, string expected)
+	{
+		string folder = NewFolder();
+		string source = Path.Combine(folder, "w.vb");
+		File.WriteAllText(source, "Imports " + import + "\nClass W\n    Sub Copy()\n        My.Computer.Clipboard.SetText(\"x\")\n    End Sub\nEnd Class\n");
+
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { source, Path.Combine(folder, "w.cs") }, false));
+
+		Assert.Contains(expected, File.ReadAllText(Path.Combine(folder, "w.cs")));
+	}
+
 	[Fact]
 	public void FolderKeepsItsLayoutAndQualifiesModuleMembersAcrossFiles()
 	{

@@ -30,6 +30,7 @@ sealed partial class _g4383
             Copyright_LorriVik_g891._g892();
             Copyright_LorriVik_g891._g105();
             Copyright_LorriVik_g891._g895();
+            CsAddMissingImports.DetectWpfUsage(code);
             if(_g83._g87)
             {
                 _g3569._g3579();
