@@ -15,3 +15,17 @@ public class OptionalArgumentVBFunctionTests
 		Assert.Contains(expected, code.ConvertedCode);
 	}
 }
+
+/* The events a class inherits from a user base class are its own names too: one named like a VB runtime function (Beep) is not qualified as it. */
+[Collection("Console")]
+public class InheritedEventNotVBFunctionTests
+{
+	[Fact]
+	public void InheritedEventKeepsItsName()
+	{
+		string vb = "Public Class Base\r\n    Public Event Beep As System.EventHandler\r\nEnd Class\r\n\r\nPublic Class Derived\r\n    Inherits Base\r\n    Sub Listen()\r\n        AddHandler Beep, AddressOf Heard\r\n    End Sub\r\n    Sub Heard(sender As Object, e As System.EventArgs)\r\n    End Sub\r\nEnd Class\r\n";
+		var code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Contains("Beep += Heard;", code.ConvertedCode);
+	}
+}
