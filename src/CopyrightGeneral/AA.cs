@@ -938,6 +938,13 @@ internal static class _g3569
                                         _g4564._g3835._g4654(plainCode, methodName, currentNamespace);
                                     }
                                 }
+                                else if (passType == Copyright_LorriVik_g3566.Fields && statementType == _g3567.AutomaticProperty && _g3115._g3164(plainCode, '=', 0) > -1 && !_g4564._g3835._g4640(_g3604(plainCode) + " ="))
+                                {
+                                    // all members are known now: an initializer using one declared after the property moves as the main pass expects
+                                    string declaration = plainCode;
+                                    if (StatementConversion.ExtractFieldInitializer(ref declaration, false, out string initializer))
+                                        _g4564._g3835._g4639(_g3604(plainCode) + " = " + initializer, preprocessorLines);
+                                }
 
                                 _g4183._g3835._g2340();
                                 break;
