@@ -546,7 +546,6 @@ internal static class _g3569
                         }
                         else if (passType == Copyright_LorriVik_g3566.UserBaseClassMembers)
                         {
-                            _g4564._g3835.Copyright_LorriVik_g4606(_g2770._g2868(className, arrayRanks), _g4183._g3835._g2369, _g4183._g3835.Copyright_LorriVik_g2366, _g4183._g3835._g2363());
                             try
                             {
                                 _g1085._g1099(_g4564._g3835.Copyright_LorriVik_g2421);
@@ -554,6 +553,7 @@ internal static class _g3569
                             catch
                             {
                             }
+                            _g4564._g3835.Copyright_LorriVik_g4606(_g2770._g2868(className, arrayRanks), _g4183._g3835._g2369, _g4183._g3835.Copyright_LorriVik_g2366, _g4183._g3835._g2363());
                         }
                         continue;
                     }
