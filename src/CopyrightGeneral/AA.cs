@@ -546,6 +546,7 @@ internal static class _g3569
                         }
                         else if (passType == Copyright_LorriVik_g3566.UserBaseClassMembers)
                         {
+                            _g4564._g3835.AddBaseMembers(_g2770._g2868(className, arrayRanks));
                             try
                             {
                                 _g1085._g1099(_g4564._g3835.Copyright_LorriVik_g2421);

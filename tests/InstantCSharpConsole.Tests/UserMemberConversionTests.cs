@@ -24,3 +24,24 @@ public class UserMemberBeatsLinqNameTests
 		Assert.Contains(expected, code.ConvertedCode);
 	}
 }
+
+// a derived type's references to the methods, properties and fields of its user base type convert as the base type's own
+// do (the symbol pass for user base class members copies them for it); one typed by a type parameter of the base takes
+// the type argument of the Inherits line
+[Collection("Options")]
+public class InheritedMemberTests
+{
+	[Theory]
+	[InlineData("    Public Sub Bump()\r\n    End Sub\r\n", "Integer", "bump", "        Bump();")]
+	[InlineData("    Public Count As Integer\r\n", "Integer", "count = 1", "        Count = 1;")]
+	[InlineData("    Public Function GetAll() As T\r\n        Return Nothing\r\n    End Function\r\n", "String()", "Dim s = GetAll(1)", "GetAll()[1];")]
+	[InlineData("    Public Data As T\r\n", "List(Of String)", "Dim s = Data(1)", "Data[1];")]
+	[InlineData("    Public Sub Put(v As T)\r\n    End Sub\r\n", "Integer", "Put(Color.Red)", "Put((int)Color.Red);")]
+	public void BaseMembersConvertInTheDerivedType(string baseMember, string typeArgument, string statement, string expected)
+	{
+		string vb = "Enum Color\r\n    Red\r\nEnd Enum\r\nClass B(Of T)\r\n" + baseMember + "End Class\r\nClass D\r\n    Inherits B(Of " + typeArgument + ")\r\n    Sub Run()\r\n        " + statement + "\r\n    End Sub\r\nEnd Class\r\n";
+		CsFormattedCode code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
+}

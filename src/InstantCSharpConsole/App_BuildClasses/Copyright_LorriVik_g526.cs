@@ -143,6 +143,56 @@ internal abstract class Copyright_LorriVik_g526
 		return DerivesFrom(_g2424(key, arity), baseName, baseArity);
 	}
 
+	// the methods, properties and fields of the user base types (the base by its key, then its bases), copied for the type
+	// being read (its Inherits line in the symbol pass for user base class members), so that the derived type's references to
+	// them are converted as in the types that declare them; a member of the base typed by one of its type parameters takes the
+	// type argument of the Inherits line. Private ones are not inherited (IsPublic holds Private here, as the members and
+	// fields are registered), and copies made for a base are not copied again (its bases are read instead).
+	public void AddBaseMembers(string baseKey)
+	{
+		string key = _g4183._g3835._g2372;
+		int arity = _g4183._g3835.Copyright_LorriVik_g2346;
+		for (int depth = 0; baseKey.Length > 0 && baseKey != key && depth < 50; depth++)
+		{
+			if (_g2410.TryGetValue(baseKey, out List<_g4240> members))
+			{
+				foreach (_g4240 member in members.ToArray())
+				{
+					if (!member.Signature._g373 && !member.IsPublic && member.ScopeNames.Count == 0)
+					{
+						_g4240 copy = _g4240.ForContainingType(member, _g4183._g3835._g2363(), arity, key, baseKey);
+						if (depth == 0)
+						{
+							if (copy.HasDataType)
+							{
+								copy.RefreshDataType();
+							}
+							copy.ResetParameters();
+						}
+						Add(_g2410, key, copy);
+					}
+				}
+			}
+			if (_g2408.TryGetValue(baseKey, out List<Copyright_LorriVik_g4291> fields))
+			{
+				foreach (Copyright_LorriVik_g4291 field in fields.ToArray())
+				{
+					if (!field.IsPublic && field.AccessibleTypes.Count == 0)
+					{
+						Copyright_LorriVik_g4291 copy = Copyright_LorriVik_g4291.CreateForType(field, _g4183._g3835._g2363(), arity, key, baseKey);
+						if (depth == 0)
+						{
+							copy.ResolveGenericType();
+						}
+						Add(_g2408, key, copy);
+					}
+				}
+			}
+			_g4270 type = _g2424(baseKey);
+			baseKey = type == null ? "" : type.BaseQualifiedName;
+		}
+	}
+
 	// the base type of a user type (null if none is known)
 	public _g388 _g2435(string name, int arity)
 	{

@@ -132,7 +132,7 @@ internal sealed class MethodParameter
 	{
 		if (SourceLine.LineIndex > -1)
 		{
-			string lineText = StatementSyntaxProcessor.Current.GetLineText(SourceLine.LineIndex);
+			string lineText = _g4183._g3835.GetGenericArgument(SourceLine.LineIndex);
 
 			if (lineText.Length > 0)
 			{
@@ -141,7 +141,7 @@ internal sealed class MethodParameter
 				string param, paramType, body;
 				_g2490._g2528(lineText, out param, out paramType, out body);
 
-				TypeName = param;
+				TypeName = TypeNameConverter.ConvertTypeName(param);
 				TypeSuffix = paramType;
 				TypeQualifier = body;
 				ConvertedSuffix = _g2059._g2073(TypeSuffix);
