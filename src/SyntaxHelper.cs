@@ -3,8 +3,9 @@ using System.Collections.Generic;
 /* SyntaxHelper: final-pass steps on a converted line: comments of lines joined into a statement, and parameterless calls VB wrote without parentheses. */
 internal static class SyntaxHelper
 {
-	// the framework methods without parameters that VB lets a caller name without "()"
-	private static readonly string[] ParameterlessMethods = { ".ToString", ".ToUpper", ".ToLower", ".Trim", ".TrimStart", ".TrimEnd", ".GetType", ".ToArray", ".ToList", ".ToCharArray", ".ToUpperInvariant", ".ToLowerInvariant", ".Clone", ".Dispose", ".Close", ".Clear", ".GetHashCode" };
+	// the framework methods without parameters that VB lets a caller name without "()", besides the symbol pass's own
+	// (_g3569._g3582: GetEnumerator, GetHashCode, MemberwiseClone, GetType, GetTypeCode, ToString, ToList; Copyright_LorriVik_g3581: Clear, Finalize)
+	private static readonly string[] ParameterlessMethods = { "ToUpper", "ToLower", "Trim", "TrimStart", "TrimEnd", "ToArray", "ToCharArray", "ToUpperInvariant", "ToLowerInvariant", "Clone", "Dispose", "Close" };
 
 	// a line left with no code, only a comment (the comment of a line joined into a statement): the comment moves onto the
 	// next code line as its trailing comment and this line is dropped (true); lineIndex becomes that line
@@ -31,21 +32,19 @@ internal static class SyntaxHelper
 		{
 			return;
 		}
-		foreach (string method in ParameterlessMethods)
+		int z = -1;
+		while ((z = _g3115._g3164(line, '.', z + 1)) > -1)
 		{
-			int z = -1;
-			while ((z = _g3115._g3164(line, method, z + 1)) > -1)
+			string method = _g2077.Copyright_LorriVik_g2086(line, z + 1);
+			if (method.Length == 0 || !(System.Array.IndexOf(ParameterlessMethods, method) > -1 || _g3569._g3582(method) || _g3569.Copyright_LorriVik_g3581(method)))
 			{
-				int end = z + method.Length;
-				char nextChar = _g3115._g3180(line, end);
-				if (end < line.Length && (char.IsLetterOrDigit(line[end]) || line[end] == '_'))
-				{
-					continue;
-				}
-				if (nextChar != '(' && nextChar != '<')
-				{
-					line = line.Insert(end, "()");
-				}
+				continue;
+			}
+			int end = z + 1 + method.Length;
+			char nextChar = _g3115._g3180(line, end);
+			if (nextChar != '(' && nextChar != '<')
+			{
+				line = line.Insert(end, "()");
 			}
 		}
 	}

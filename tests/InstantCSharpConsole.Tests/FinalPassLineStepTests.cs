@@ -31,6 +31,8 @@ public class FinalPassLineStepTests
 	[InlineData("s = x.ToString(\"N\") + y.Trim;", "s = x.ToString(\"N\") + y.Trim();")]
 	[InlineData("s = x.ToStringValue;", "s = x.ToStringValue;")] // a longer name
 	[InlineData("s = \"a.Trim\";", "s = \"a.Trim\";")] // inside a string literal
+	[InlineData("e = l.GetEnumerator;", "e = l.GetEnumerator();")] // a function of the symbol pass's list (_g3569._g3582)
+	[InlineData("l.Clear;", "l.Clear();")] // a sub of the symbol pass's list (_g3569.Copyright_LorriVik_g3581)
 	public void ParameterlessCallsGetParentheses(string line, string expected)
 	{
 		SyntaxHelper.FunctionChecks(ref line);
