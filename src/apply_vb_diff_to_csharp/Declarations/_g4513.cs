@@ -109,13 +109,23 @@ internal sealed class _g4513
 				return;
 			}
 		}
+		// "jag(0)(1)": an argument list of the chain indexes the element the one before gave, for as many as the array suffix has
+		// ranks ("[][]"); after those the element is no array ("fs(0)(5)" calls the delegate fs(0))
 		int open = text.IndexOf('(', end);
 		int close = _g315._g323(text, open);
 		if (close == -1 || close == open + 1)
 		{
 			return;
 		}
-		text = text.Substring(0, open) + "[" + text.Substring(open + 1, close - open - 1) + "]" + text.Substring(close + 1);
+		close = _g3569._g3633(text, open);
+		string indexes = "";
+		int ranks = Math.Max(1, type._g387.Split('(', '[').Length - 1);
+		for (int group = open; group < close && ranks > 0; group = _g315._g323(text, group) + 1, ranks--)
+		{
+			indexes += "[" + text.Substring(group + 1, _g315._g323(text, group) - group - 1) + "]";
+		}
+		close = open + indexes.Length - 1;
+		text = text.Substring(0, open) + indexes + text.Substring(close + 1);
 		end = close + 1;
 		changed = true;
 	}
