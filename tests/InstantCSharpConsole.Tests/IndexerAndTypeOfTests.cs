@@ -2,7 +2,7 @@ using Xunit;
 
 /* Rules: an argument list after a local of a type whose default property is an indexer (Dictionary, List, String, a user
    class with a Default property) or of an array type (also inferred from "New T() {...}"), or after the "()" of a call whose
-   result is such a type, is an index ("dict(k)" -> "dict[k]", "F()(1)" -> "F()[1]"),
+   result is such a type, is an index ("dict(k)" -> "dict[k]", "F()(1)" -> "F()[1]", "jag(i)(j)" -> "jag[i][j]" for a jagged array),
    an array index of another type than Integer is converted to int; a call on a local of another type keeps its parentheses;
    "TypeOf x Is T" becomes "x is T" (Is turns into == before the TypeOf conversion, which looks for it). */
 [Collection("Console")]
@@ -12,6 +12,8 @@ public class IndexerAndTypeOfTests
 	[InlineData("Dim dict As New Dictionary(Of String, Integer)", "dict(\"a\") = 1", "dict[\"a\"] = 1;")]
 	[InlineData("Dim s As String = \"abc\"", "Console.WriteLine(s(1))", "Console.WriteLine(s[1]);")]
 	[InlineData("Dim f As Func(Of Integer, Integer) = Function(n) n", "Console.WriteLine(f(1))", "Console.WriteLine(f(1));")]
+	[InlineData("Dim jag()() As Integer = {New Integer() {1}}", "jag(0)(0) = 9", "jag[0][0] = 9;")] // one index for each rank of the array suffix (_g3569._g3633)
+	[InlineData("Dim fs() As Func(Of Integer, Integer) = {Function(n) n}", "Console.WriteLine(fs(0)(5))", "Console.WriteLine(fs[0](5));")] // then a call of the element
 	[InlineData("Dim obj As Object = \"x\"", "Dim b As Boolean = TypeOf obj Is Integer", "bool b = obj is int;")]
 	[InlineData("Dim arr() As Integer = {1, 2}\r\n        Dim d As Double = 0.6", "Console.WriteLine(arr(d))", "Console.WriteLine(arr[Convert.ToInt32(d)]);")]
 	public void IndexOrTypeTestIsConverted(string declaration, string statement, string expected)
