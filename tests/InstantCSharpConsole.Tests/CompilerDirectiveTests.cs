@@ -6,6 +6,8 @@ public class CompilerDirectiveTests
 	[Theory]
 	[InlineData("#If DEBUG Then", "#if DEBUG")]
 	[InlineData("#ElseIf TRACE = False Then", "#elif ! TRACE")]
+	[InlineData("#If _MyType = \"WindowsForms\" Then", "#if WindowsForms")]
+	[InlineData("#If _MyType <> \"Console\" Then", "#if !Console")]
 	[InlineData("#Const LOGGING = True", "#define LOGGING")]
 	[InlineData("#Const LOGGING = \"FALSE\"", "#undef LOGGING")]
 	[InlineData("#Disable Warning BC42024, \"BC40000\"", "#pragma warning disable 42024, 40000")]

@@ -53,6 +53,7 @@ internal static class VBConversion_ControlStructures
 				if (space_position > 0)
 					line = line.Remove(space_position, (" " + Constants.VBThenKeyword).Length);
 
+				Handle_Simple_Conditional_Compilation_Cases(ref line);
 				Compiler_Constant_Simple_Case_Handler(ref line);
 				Compiler_Constant_Opposite_Simple_Case_Handler(ref line);
 
@@ -131,9 +132,9 @@ internal static class VBConversion_ControlStructures
 			string value = line.Substring(pre_value_pos + 1, post_value_pos - pre_value_pos - 1);
 			int myType_position = StringUtils.IndexOf(line, "_MyType");
 			if (simple_case_1)
-				line = line.Substring(0, myType_position).TrimEnd() + " " + value.ToUpper();
+				line = line.Substring(0, myType_position).TrimEnd() + " " + value;
 			else if (simple_case_2)
-				line = line.Substring(0, myType_position).TrimEnd() + " !" + value.ToUpper();
+				line = line.Substring(0, myType_position).TrimEnd() + " !" + value;
 			return true;
 		}
 		else
