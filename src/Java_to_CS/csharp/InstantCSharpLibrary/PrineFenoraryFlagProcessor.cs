@@ -453,7 +453,7 @@ internal sealed partial class _g4383
 		string currentFileName = _g4183._g3835._g795;
 		if (!JavaTokenParser.EndsWithAt(currentFileName, currentFileName.Length - 1, ".Designer.cs", false, false)) //if not a designer file
 		{
-			bool isWebForm = _g4183._g3835._g2355 > 0 && _g4564._g3835.Copyright_LorriVik_g2421 != null && _g4564._g3835.Copyright_LorriVik_g2421.HandlesPageInit;
+			bool isWebForm = _g4183._g3835._g2355 > 0 && TypeNameConverter.IsWebFormType(_g4183._g3835._g808);
 
 			if (isWebForm && _g4564._g3835._g4613(_g4183._g3835._g2372).Count > 0)
 			{
