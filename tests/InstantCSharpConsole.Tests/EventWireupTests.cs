@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Xunit;
 
 /* Handles clauses become event subscriptions in the converted class, where the VB events would be wired. */
@@ -22,4 +23,25 @@ public class EventWireupTests
 		Assert.True(cs.IndexOf("Button1.Click += Button1_Click;") > onInit, cs);
 		Assert.DoesNotContain("SubscribeToEvents();", cs);
 	}
+
+	// a handler written without parameters takes those of the event's delegate, here a delegate of a referenced assembly
+	[Fact]
+	public void HandlerWithoutParametersTakesThoseOfAReferencedDelegate()
+	{
+		string errors = "";
+		BackgroundWork.Instance.AssemblyLoader.Start(new List<string>(), new List<string> { typeof(TickHandler).Assembly.Location });
+		BackgroundWork.Instance.AssemblyLoader.GetErrors(out _);
+		SecondaryRuleSets.All = new List<InstantCSharpConsole.CSharpCodeSet> { new InstantCSharpConsole.CSharpCodeSet(typeof(TickHandler).Assembly.FullName, false, out _, ref errors) };
+		try
+		{
+			string cs = Convert("Public Class Src\r\n    Public Event Ticked As TickHandler\r\n    Private Sub OnTicked() Handles Me.Ticked\r\n    End Sub\r\nEnd Class\r\n");
+			Assert.Contains("private void OnTicked(object sender, int count)", cs);
+		}
+		finally
+		{
+			SecondaryRuleSets.All = new List<InstantCSharpConsole.CSharpCodeSet>();
+		}
+	}
 }
+
+public delegate void TickHandler(object sender, int count);

@@ -3,7 +3,7 @@ global using DelegateParameter = MethodParameter;
 using System.Collections.Generic;
 
 /* TypeInfoProvider: events and delegate parameters of the project's own types (symbol table _g4564): the delegate type
-   of an event, and the parameters of a delegate type. */
+   of an event, and the parameters of a delegate type (TypeNameConverter.FindTypeMembers: the project's, then the references'). */
 internal static class TypeInfoProvider
 {
 	// the delegate type of the event eventName of typeName ("" when unknown; found tells which)
@@ -14,9 +14,9 @@ internal static class TypeInfoProvider
 		return delegateType;
 	}
 
-	// the parameters of the project delegate type (null when unknown)
+	// the parameters of the delegate type, a project's or a referenced one (null when unknown)
 	public static IReadOnlyList<DelegateParameter> GetDelegateParameters(string delegateType, int arity)
 	{
-		return delegateType.Length == 0 ? null : _g4564._g3835._g3848(delegateType, arity);
+		return delegateType.Length == 0 ? null : TypeNameConverter.FindTypeMembers(delegateType, arity);
 	}
 }
