@@ -108,11 +108,13 @@ public static class ConsoleConverter
 		Console.WriteLine(ConversionCounts.Summary);
 	}
 
-	// a file or folder run keeps nothing of an earlier project (root namespace, imports, Option settings, helper classes)
+	// a file or folder run keeps nothing of an earlier project (root namespace, imports, Option settings, helper classes);
+	// the files of a folder, VB code out of its project, take the imports of VB's project templates
 	private static void ResetForFile()
 	{
 		ConversionCounts.Reset();
 		ProjectConverter.Instance.Reset();
+		ProjectConverter.Instance.AddDefaultImports();
 		ProjectConverter.Instance.ResetOptions();
 		EventWireups.Reset();
 	}

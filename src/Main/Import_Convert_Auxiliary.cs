@@ -621,7 +621,7 @@ public sealed class GlobalData : _g502
             if (!projectImports.Contains(namespace_))
             {
                 string statement = "Imports " + namespace_;
-                if (_g825._g835(source, statement + '\r') == -1)
+                if (_g825._g835(source.Replace("\r", "") + '\n', statement + '\n') == -1)
                 {
                     if (!importsAdded)
                     {

@@ -47,6 +47,22 @@ public class ConversionJobTests
 		Assert.Contains("public static int Twice(int x)", File.ReadAllText(Path.Combine(target, "sub", "Helpers.cs")));
 	}
 
+	// the files of a folder are VB code out of its project: they keep the imports of VB's project templates, each once
+	[Fact]
+	public void FolderFilesKeepTheProjectTemplateImports()
+	{
+		string source = NewFolder();
+		string target = Path.Combine(NewFolder(), "out");
+		File.WriteAllText(Path.Combine(source, "Main.vb"), "Imports System.Linq\nImports System.Collections.Generic\n\nModule Program\n    Sub Main()\n        Debug.WriteLine(New List(Of Integer)().Sum())\n    End Sub\nEnd Module\n");
+
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { source, target }, false));
+
+		string converted = File.ReadAllText(Path.Combine(target, "Main.cs"));
+		Assert.Contains("using System.Diagnostics;", converted);
+		Assert.Single(converted.Split('\n'), line => line.Trim() == "using System.Linq;");
+		Assert.DoesNotContain("\n\n\n", converted.Replace("\r", ""));
+	}
+
 	private static string NewProject(string name)
 	{
 		string folder = NewFolder();
