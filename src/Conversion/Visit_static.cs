@@ -788,7 +788,7 @@ static class StatementConversion
                                 line = TextEdit.ReplaceAt(line, otherIndex, other.Length, convertedOther);
                                 return;
                             }
-                            else if (CompilerOptions.OptionCompareText) // Option Compare Text
+                            else if (CompilerOptions.OptionCompareText && convertedOther != "null") // Option Compare Text
                             {
                                 int otherEnd = otherIndex + other.Length;
                                 if (Options.ConversionOptions.StrictConversionOfStringComparisons)

@@ -286,6 +286,10 @@ internal sealed class VBFieldInfo
 		}
 		int originalStart = start;
 		bool skip;
+		if (typeInfo.ArraySuffix.Length == 0 && _g2770._g2833(typeInfo.TypeName) == BasicDataType.String)
+		{
+			StatementConversion.ConvertStringUsage(ref line, line.Substring(start, end - start), ref start, ref end);
+		}
 		VBTypeDeclaration.ApplyConversion(typeInfo, ref line, ref start, ref end, out skip);
 		if (skip)
 		{
