@@ -108,12 +108,14 @@ public static class ConsoleConverter
 		Console.WriteLine(ConversionCounts.Summary);
 	}
 
-	// a file or folder run keeps nothing of an earlier project (root namespace, imports, Option settings, helper classes, symbols)
+	// a file or folder run keeps nothing of an earlier project (root namespace, imports, Option settings, helper classes, symbols);
+	// the files of a folder, VB code out of its project, take the imports of VB's project templates
 	private static void ResetForFile()
 	{
 		_g4564._g3835._g53();
 		ConversionCounts.Reset();
 		ProjectConverter.Instance.Reset();
+		ProjectConverter.Instance.AddDefaultImports();
 		ProjectConverter.Instance.ResetOptions();
 		EventWireups.Reset();
 	}

@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using Xunit;
+
+/* Handles clauses become event subscriptions in the converted class, where the VB events would be wired. */
+[Collection("Console")]
+public class EventWireupTests
+{
+	private static string Convert(string vb)
+	{
+		var code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		return code.ConvertedCode;
+	}
+
+	// a web page's controls exist only from OnInit on: its handlers are subscribed there, not in a constructor
+	[Fact]
+	public void WebPageSubscribesItsHandlersInOnInit()
+	{
+		string cs = Convert("Partial Class _Default\r\n    Inherits System.Web.UI.Page\r\n    Protected WithEvents Button1 As System.Web.UI.WebControls.Button\r\n"
+			+ "    Protected Sub Button1_Click(ByVal sender As Object, ByVal e As System.EventArgs) Handles Button1.Click\r\n    End Sub\r\nEnd Class\r\n");
+		int onInit = cs.IndexOf("override protected void OnInit(EventArgs e)");
+		Assert.True(onInit > -1, cs);
+		Assert.True(cs.IndexOf("Button1.Click += Button1_Click;") > onInit, cs);
+		Assert.DoesNotContain("SubscribeToEvents();", cs);
+	}
+
+	// a handler written without parameters takes those of the event's delegate, here a delegate of a referenced assembly
+	[Fact]
+	public void HandlerWithoutParametersTakesThoseOfAReferencedDelegate()
+	{
+		string errors = "";
+		BackgroundWork.Instance.AssemblyLoader.Start(new List<string>(), new List<string> { typeof(TickHandler).Assembly.Location });
+		BackgroundWork.Instance.AssemblyLoader.GetErrors(out _);
+		SecondaryRuleSets.All = new List<InstantCSharpConsole.CSharpCodeSet> { new InstantCSharpConsole.CSharpCodeSet(typeof(TickHandler).Assembly.FullName, false, out _, ref errors) };
+		try
+		{
+			string cs = Convert("Public Class Src\r\n    Public Event Ticked As TickHandler\r\n    Private Sub OnTicked() Handles Me.Ticked\r\n    End Sub\r\nEnd Class\r\n");
+			Assert.Contains("private void OnTicked(object sender, int count)", cs);
+		}
+		finally
+		{
+			SecondaryRuleSets.All = new List<InstantCSharpConsole.CSharpCodeSet>();
+		}
+	}
+}
+
+public delegate void TickHandler(object sender, int count);
