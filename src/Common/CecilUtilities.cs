@@ -150,9 +150,9 @@ internal static class CecilUtilities
 				arraySuffix += "(" + new string(',', array.Rank - 1) + ")";
 				type = array.ElementType;
 			}
-			else if (type is TypeSpecification specification && !(type is GenericInstanceType))
+			else if (type is TypeSpecification specification && !(type is GenericInstanceType) && specification.ElementType != null)
 			{
-				// by reference, pointer, modifiers
+				// by reference, pointer, modifiers (a function pointer has no element type: it keeps its own name)
 				type = specification.ElementType;
 			}
 			else

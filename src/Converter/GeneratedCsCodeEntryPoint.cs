@@ -223,7 +223,7 @@ internal sealed class ConstructorMethod : MethodContextBase
         {
             if (CallParser.IsMatchingCall(text, _methodName, pos, Scope.Global, _namespaceName, _typeName, _typeKind, null,
                     qualifier, callerTypeName, _signature, isStatement, isShared ? CodeOrigin.Framework : CodeOrigin.CustomAssemblyCode,
-                    _parameters, _isOverloaded, false, false, _signature.IsGeneric && Translator.UsesTypeParameters))
+                    _parameters, _isOverloaded, false, false, _signature.IsGeneric && Translator != null && Translator.UsesTypeParameters))
             {
                 if (qualifier.Length == 0)
                 {
@@ -296,7 +296,7 @@ internal sealed class ConstructorMethod : MethodContextBase
             argumentList = null;
         }
 
-        if (isConstructorCall && _isOverloaded && _signature.MaxParameterCount > 0 && argumentList != null &&
+        if (_isOverloaded && _signature.MaxParameterCount > 0 && argumentList != null &&
             OverloadHelper.IsAmbiguous(argumentList, _signature, _parameters))
         {
             text = originalText;

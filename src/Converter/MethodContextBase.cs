@@ -39,7 +39,8 @@ internal abstract class MethodContextBase
 		IsWritable = hasSetter;
 		_parameters = parameters;
 		_converter = returnTypeKey ?? new _g765();
-		_hasReturnType = hasReturnType;
+		// a field or property has a type (its return type in the derived class), a method one when it returns a value
+		_hasReturnType = hasReturnType || category != MemberCategory.Methods;
 		IsAbstract = isAbstract;
 		int parameterCount = parameters == null ? 0 : parameters.Count;
 		bool hasParamArray = parameterCount > 0 && parameters[parameterCount - 1].IsParamArray;

@@ -53,4 +53,23 @@ public class ReferenceResolutionTests
 		Assert.Contains(BackgroundWork.Instance.AssemblyLoader.References, assembly => assembly.Name.Name == "Mono.Cecil");
 		Assert.DoesNotContain(BackgroundWork.Instance.AssemblyLoader.Framework, assembly => assembly.Name.Name == "Mono.Cecil");
 	}
+
+	// a project run reads its framework into the rule sets, and only they know a library method's parameters: a ByRef one takes
+	// 'ref', an overloaded method keeps arguments that show no overload (Console.WriteLine(Boolean) is declared first)
+	[Fact]
+	public void AProjectsLibraryCallsConvertByTheLoadedRuleSets()
+	{
+		string directory = Directory.CreateTempSubdirectory().FullName;
+		File.WriteAllText(Path.Combine(directory, "App.vbproj"), "<Project Sdk=\"Microsoft.NET.Sdk\"><PropertyGroup><OutputType>Exe</OutputType><TargetFramework>net10.0</TargetFramework></PropertyGroup></Project>");
+		File.WriteAllText(Path.Combine(directory, "Program.vb"), "Imports System.Threading\nModule Program\n    Sub Main()\n        Dim count As Integer = 1\n        Interlocked.Increment(count)\n        Console.WriteLine(count)\n        Console.WriteLine(Math.Max(3, 4))\n    End Sub\nEnd Module\n");
+
+		string target = Path.Combine(Directory.CreateTempSubdirectory().FullName, "out");
+
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { Path.Combine(directory, "App.vbproj"), target }, false));
+
+		string converted = File.ReadAllText(Path.Combine(target, "Program.cs"));
+		Assert.Contains("Interlocked.Increment(ref count);", converted);
+		Assert.Contains("Console.WriteLine(count);", converted);
+		Assert.Contains("Console.WriteLine(Math.Max(3, 4));", converted);
+	}
 }

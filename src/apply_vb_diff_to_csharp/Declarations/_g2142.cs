@@ -129,7 +129,7 @@ internal static class _g2142
 		{
 			return false;
 		}
-		if (!QualifierFits(qualifier, scope, containingType, typeArity, scopeNames, ownerName, origin))
+		if (!QualifierFits(qualifier, scope, containingType, typeArity, scopeNames, ownerName, origin) || IsUnreadLibraryQualifier(text, pos, qualifier, origin))
 		{
 			return false;
 		}
@@ -141,7 +141,13 @@ internal static class _g2142
 		string qualifier, string ownerName, bool isDeclaration, CodeOrigin origin, bool isArray)
 	{
 		return IsReference(text, name, pos, isDeclaration, false) && QualifierFits(qualifier, scope, containingType, typeArity, scopeNames, ownerName, origin)
-			&& (isArray || NextChar(text, pos + name.Length) != '(');
+			&& !IsUnreadLibraryQualifier(text, pos, qualifier, origin) && (isArray || NextChar(text, pos + name.Length) != '(');
+	}
+
+	// a library member after a '.' whose qualifier is no name ("\"abc\".Length", ".Count" in a With block): its type is not known, so it is not taken as unqualified
+	private static bool IsUnreadLibraryQualifier(string text, int pos, string qualifier, CodeOrigin origin)
+	{
+		return qualifier.Length == 0 && pos > 0 && text[pos - 1] == '.' && origin != CodeOrigin.UserCode;
 	}
 
 	// true when the name at pos must be left alone: it is no reference to the member (a declaration, a named argument, another
