@@ -112,6 +112,12 @@ internal sealed class ConstructorMethod : MethodContextBase
                     typeArguments = TypeHelper.InferTypeHint(_g315.Copyright_LorriVik_g321(text, _g2490.Copyright_LorriVik_g2526(text, pos, _methodName, out _)), _parameters);
                 }
 
+                // the arguments of a method with parameters come before an index into its result ("Path.GetFileName(p)(0)")
+                if (_signature.MaxParameterCount > 0 && _g3115._g3180(text, end) == '(' && _g315._g323(text, end) > -1)
+                {
+                    end = _g315._g323(text, end) + 1;
+                }
+
                 ClassTranslator translator = ResolveReturnType(qualifier, typeArguments);
                 int originalStart = start;
                 bool changed;
@@ -170,7 +176,7 @@ internal sealed class ConstructorMethod : MethodContextBase
         {
             if (CallParser.IsMatchingMemberAccess(text, _methodName, pos, Scope.Global, _namespaceName, _typeName, _typeKind,
                     null, qualifier, callerTypeName, isStatement, isShared ? CodeOrigin.Framework : CodeOrigin.CustomAssemblyCode,
-                    Translator.UsesTypeParameters))
+                    Translator.IsArray))
             {
                 if (!Options.ConversionOptions.SuppressCaseAdjustments && nameAsWritten != _methodName)
                 {

@@ -431,6 +431,15 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 				bool bFoundMatch = false;
 				foreach (var primarySet in PrimaryRuleSets.All)
 				{
+					if (primarySet.ConvertMethodAccess(ref code, option, sourceName, memberName, ref memberStart))
+					{
+						if (memberStart > dotIndex)
+							dotIndex = memberStart - 1;
+						else
+							dotIndex = code.Length;
+						bFoundMatch = true;
+						break;
+					}
 					if (primarySet.ConvertPropertyAccess(ref code, option, sourceName, memberName, ref memberStart))
 					{
 						if (memberStart > dotIndex)
@@ -462,6 +471,14 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 				if (!bFoundMatch)
 					foreach (var secondarySet in SecondaryRuleSets.All)
 					{
+						if (secondarySet.ConvertMethodAccess(ref code, option, sourceName, memberName, ref memberStart))
+						{
+							if (memberStart > dotIndex)
+								dotIndex = memberStart - 1;
+							else
+								dotIndex = code.Length;
+							break;
+						}
 						if (secondarySet.ConvertPropertyAccess(ref code, option, sourceName, memberName, ref memberStart))
 						{
 							if (memberStart > dotIndex)

@@ -55,13 +55,14 @@ public class ReferenceResolutionTests
 	}
 
 	// a project run reads its framework into the rule sets, and only they know a library method's parameters: a ByRef one takes
-	// 'ref', an overloaded method keeps arguments that show no overload (Console.WriteLine(Boolean) is declared first)
+	// 'ref', an overloaded method keeps arguments that show no overload (Console.WriteLine(Boolean) is declared first); a method
+	// takes its declared case and an index into its result follows its arguments
 	[Fact]
 	public void AProjectsLibraryCallsConvertByTheLoadedRuleSets()
 	{
 		string directory = Directory.CreateTempSubdirectory().FullName;
 		File.WriteAllText(Path.Combine(directory, "App.vbproj"), "<Project Sdk=\"Microsoft.NET.Sdk\"><PropertyGroup><OutputType>Exe</OutputType><TargetFramework>net10.0</TargetFramework></PropertyGroup></Project>");
-		File.WriteAllText(Path.Combine(directory, "Program.vb"), "Imports System.Threading\nModule Program\n    Sub Main()\n        Dim count As Integer = 1\n        Interlocked.Increment(count)\n        Console.WriteLine(count)\n        Console.WriteLine(Math.Max(3, 4))\n    End Sub\nEnd Module\n");
+		File.WriteAllText(Path.Combine(directory, "Program.vb"), "Imports System.IO\nImports System.Threading\nModule Program\n    Sub Main()\n        Dim count As Integer = 1\n        Interlocked.Increment(count)\n        Console.WriteLine(count)\n        Console.WriteLine(Math.Max(3, 4))\n        Console.WriteLine(Path.getfilename(\"a/b.txt\")(0))\n    End Sub\nEnd Module\n");
 
 		string target = Path.Combine(Directory.CreateTempSubdirectory().FullName, "out");
 
@@ -71,5 +72,6 @@ public class ReferenceResolutionTests
 		Assert.Contains("Interlocked.Increment(ref count);", converted);
 		Assert.Contains("Console.WriteLine(count);", converted);
 		Assert.Contains("Console.WriteLine(Math.Max(3, 4));", converted);
+		Assert.Contains("Console.WriteLine(Path.GetFileName(\"a/b.txt\")[0]);", converted);
 	}
 }
