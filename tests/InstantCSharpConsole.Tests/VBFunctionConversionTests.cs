@@ -43,3 +43,16 @@ public class InheritedEventNotVBFunctionTests
 		Assert.Contains("Beep += Heard;", code.ConvertedCode);
 	}
 }
+
+/* A method called on a string literal ("a,b,c".Split) is the String's own: a qualifier that is no name is not the VB runtime function's missing one. */
+[Collection("Console")]
+public class VBFunctionAfterLiteralTests
+{
+	[Fact]
+	public void LiteralsSplitIsNotQualifiedAsStringsSplit()
+	{
+		var code = new CsFormattedCode("Module M\r\n    Sub Main()\r\n        Dim parts = \"a,b,c\".Split(\",\"c)\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(" parts = \"a,b,c\".Split(',');", code.ConvertedCode);
+	}
+}

@@ -161,7 +161,7 @@ internal static class _g2142
 			return true;
 		}
 		string qualifier = _g2153(text, pos);
-		if (qualifier.Length > 0 && (scope == Scope.Local || (!IsSelf(qualifier) && !SameType(qualifier, expected) && !Contains(scopeNames, qualifier))))
+		if ((qualifier.Length > 0 && (scope == Scope.Local || (!IsSelf(qualifier) && !SameType(qualifier, expected) && !Contains(scopeNames, qualifier)))) || IsUnreadLibraryQualifier(text, pos, qualifier, origin))
 		{
 			return true;
 		}
