@@ -60,18 +60,29 @@ public class ReferenceResolutionTests
 	[Fact]
 	public void AProjectsLibraryCallsConvertByTheLoadedRuleSets()
 	{
-		string directory = Directory.CreateTempSubdirectory().FullName;
-		File.WriteAllText(Path.Combine(directory, "App.vbproj"), "<Project Sdk=\"Microsoft.NET.Sdk\"><PropertyGroup><OutputType>Exe</OutputType><TargetFramework>net10.0</TargetFramework></PropertyGroup></Project>");
-		File.WriteAllText(Path.Combine(directory, "Program.vb"), "Imports System.IO\nImports System.Threading\nModule Program\n    Sub Main()\n        Dim count As Integer = 1\n        Interlocked.Increment(count)\n        Console.WriteLine(count)\n        Console.WriteLine(Math.Max(3, 4))\n        Console.WriteLine(Path.getfilename(\"a/b.txt\")(0))\n    End Sub\nEnd Module\n");
-
-		string target = Path.Combine(Directory.CreateTempSubdirectory().FullName, "out");
-
-		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { Path.Combine(directory, "App.vbproj"), target }, false));
-
-		string converted = File.ReadAllText(Path.Combine(target, "Program.cs"));
+		string converted = ConvertProject("Imports System.IO\nImports System.Threading\nModule Program\n    Sub Main()\n        Dim count As Integer = 1\n        Interlocked.Increment(count)\n        Console.WriteLine(count)\n        Console.WriteLine(Math.Max(3, 4))\n        Console.WriteLine(Path.getfilename(\"a/b.txt\")(0))\n    End Sub\nEnd Module\n");
 		Assert.Contains("Interlocked.Increment(ref count);", converted);
 		Assert.Contains("Console.WriteLine(count);", converted);
 		Assert.Contains("Console.WriteLine(Math.Max(3, 4));", converted);
 		Assert.Contains("Console.WriteLine(Path.GetFileName(\"a/b.txt\")[0]);", converted);
+	}
+
+	// a property the qualifier's library type declares (List.Count) is no LINQ method to call; a LINQ one (IEnumerable.Count) still is
+	[Fact]
+	public void ALibraryTypesOwnPropertyIsNoLinqCall()
+	{
+		string converted = ConvertProject("Imports System.Collections.Generic\nImports System.Linq\nModule Program\n    Sub Main()\n        Dim names As New List(Of String)\n        Dim items As IEnumerable(Of String) = names\n        Console.WriteLine(names.Count + items.Count)\n    End Sub\nEnd Module\n");
+		Assert.Contains("Console.WriteLine(names.Count + items.Count());", converted);
+	}
+
+	// Program.vb of a net10.0 console project, converted as a project: its Program.cs
+	private static string ConvertProject(string program)
+	{
+		string directory = Directory.CreateTempSubdirectory().FullName;
+		File.WriteAllText(Path.Combine(directory, "App.vbproj"), "<Project Sdk=\"Microsoft.NET.Sdk\"><PropertyGroup><OutputType>Exe</OutputType><TargetFramework>net10.0</TargetFramework></PropertyGroup></Project>");
+		File.WriteAllText(Path.Combine(directory, "Program.vb"), program);
+		string target = Path.Combine(Directory.CreateTempSubdirectory().FullName, "out");
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { Path.Combine(directory, "App.vbproj"), target }, false));
+		return File.ReadAllText(Path.Combine(target, "Program.cs"));
 	}
 }

@@ -2,11 +2,14 @@
    "list.Count()"), used by ProjectConverter.ConvertSpecialMembers. */
 internal static class Miscellaneous
 {
-	// appends "()" to the segment at start..end of line unless it is already a call, names a member of a user type
-	// (user members win over the LINQ names) or is the target of an assignment; end follows the new text
+	// appends "()" to the segment at start..end of line unless it is already a call, names a member of a user type or a
+	// property the qualifier's library type declares (a type's own members win over the LINQ names: List.Count) or is the
+	// target of an assignment; end follows the new text. TryGetMemberFlags hands on the rule sets' flags in their order
+	// (CSharpCodeSet.TryGetMemberKind: field, method, property, ...), so its third is the property flag
 	public static void ReplaceSegment(ref string line, string segment, ref int start, ref int end)
 	{
-		if (segment.EndsWith(")", System.StringComparison.Ordinal) || _g4564._g3835.IsUserMember(segment.Substring(segment.LastIndexOf('.') + 1)))
+		if (segment.EndsWith(")", System.StringComparison.Ordinal) || _g4564._g3835.IsUserMember(segment.Substring(segment.LastIndexOf('.') + 1))
+			|| CsInstantConvert.Instance.TryGetMemberFlags(segment, out _, out _, out bool isProperty, out _, out _) && isProperty)
 		{
 			return;
 		}
