@@ -125,7 +125,7 @@ internal static class _g3115
 		return Replace(text, find, replacement, all, matchCase, AnyPlace);
 	}
 
-	// replace whole unqualified words (not after '.') outside string literals
+	// replace whole unqualified words (not after '.', nor after '.@': an escaped member name) outside string literals
 	internal static string _g3160(string text, string find, string replacement, bool all, bool matchCase)
 	{
 		return Replace(text, find, replacement, all, matchCase, UnqualifiedWord);
@@ -391,7 +391,7 @@ internal static class _g3115
 		{
 			return true;
 		}
-		if (IsWordChar(text[index]) && index > 0 && (IsWordChar(text[index - 1]) || (rule == UnqualifiedWord && text[index - 1] == '.')))
+		if (IsWordChar(text[index]) && index > 0 && (IsWordChar(text[index - 1]) || (rule == UnqualifiedWord && (text[index - 1] == '.' || text[index - 1] == '@' && index > 1 && text[index - 2] == '.'))))
 		{
 			return false;
 		}

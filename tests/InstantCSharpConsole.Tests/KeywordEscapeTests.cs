@@ -30,6 +30,13 @@ public class KeywordEscapeWholeWordTests
 		Assert.DoesNotContain(".@", cs);
 	}
 
+	// the escaped member keeps its name: the later keyword conversions (True -> true) leave a word after ".@" alone as after "."
+	[Fact]
+	public void EscapedMemberNameIsNoKeywordToConvert()
+	{
+		Assert.Contains("TriState t = TriState.@True;", Convert("        Dim t As TriState = TriState.True"));
+	}
+
 	[Fact]
 	public void WholeMemberNameThatIsAKeywordIsStillFound()
 	{
