@@ -89,8 +89,8 @@ internal abstract class LanguageCodeSet
 			int arity = definition.GenericParameters.Count;
 			Add(types, typeName, new LinqConversionType(typeFullName, arity));
 			GatherTypeInfo(definition, typeName, typeFullName, arity);
-			// an enum's members (the derived class records the enum itself)
-			if (definition.IsEnum)
+			// an enum's or a primitive type's members (the derived class records the enum itself, a primitive type not as a structure)
+			if (definition.IsEnum || definition.IsPrimitive)
 			{
 				AddTypeMembers(definition, typeName, typeFullName);
 			}

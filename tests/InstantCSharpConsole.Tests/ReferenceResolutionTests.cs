@@ -60,18 +60,28 @@ public class ReferenceResolutionTests
 	[Fact]
 	public void AProjectsLibraryCallsConvertByTheLoadedRuleSets()
 	{
-		string directory = Directory.CreateTempSubdirectory().FullName;
-		File.WriteAllText(Path.Combine(directory, "App.vbproj"), "<Project Sdk=\"Microsoft.NET.Sdk\"><PropertyGroup><OutputType>Exe</OutputType><TargetFramework>net10.0</TargetFramework></PropertyGroup></Project>");
-		File.WriteAllText(Path.Combine(directory, "Program.vb"), "Imports System.IO\nImports System.Threading\nModule Program\n    Sub Main()\n        Dim count As Integer = 1\n        Interlocked.Increment(count)\n        Console.WriteLine(count)\n        Console.WriteLine(Math.Max(3, 4))\n        Console.WriteLine(Path.getfilename(\"a/b.txt\")(0))\n    End Sub\nEnd Module\n");
-
-		string target = Path.Combine(Directory.CreateTempSubdirectory().FullName, "out");
-
-		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { Path.Combine(directory, "App.vbproj"), target }, false));
-
-		string converted = File.ReadAllText(Path.Combine(target, "Program.cs"));
+		string converted = ConvertedProgram("Imports System.IO\nImports System.Threading\nModule Program\n    Sub Main()\n        Dim count As Integer = 1\n        Interlocked.Increment(count)\n        Console.WriteLine(count)\n        Console.WriteLine(Math.Max(3, 4))\n        Console.WriteLine(Path.getfilename(\"a/b.txt\")(0))\n    End Sub\nEnd Module\n");
 		Assert.Contains("Interlocked.Increment(ref count);", converted);
 		Assert.Contains("Console.WriteLine(count);", converted);
 		Assert.Contains("Console.WriteLine(Math.Max(3, 4));", converted);
 		Assert.Contains("Console.WriteLine(Path.GetFileName(\"a/b.txt\")[0]);", converted);
+	}
+
+	// a primitive type's members are in the rule sets too, and a type keyword names its type: a library out parameter takes 'out'
+	[Fact]
+	public void APrimitiveTypesMethodWrittenWithItsKeywordTakesOut()
+	{
+		Assert.Contains("if (int.TryParse(\"12\", out n))", ConvertedProgram("Module Program\n    Sub Main()\n        Dim n As Integer\n        If Integer.TryParse(\"12\", n) Then Console.WriteLine(n)\n    End Sub\nEnd Module\n"));
+	}
+
+	// the Program.cs an SDK-style console project with this Program.vb converts to
+	private static string ConvertedProgram(string program)
+	{
+		string directory = Directory.CreateTempSubdirectory().FullName;
+		File.WriteAllText(Path.Combine(directory, "App.vbproj"), "<Project Sdk=\"Microsoft.NET.Sdk\"><PropertyGroup><OutputType>Exe</OutputType><TargetFramework>net10.0</TargetFramework></PropertyGroup></Project>");
+		File.WriteAllText(Path.Combine(directory, "Program.vb"), program);
+		string target = Path.Combine(Directory.CreateTempSubdirectory().FullName, "out");
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { Path.Combine(directory, "App.vbproj"), target }, false));
+		return File.ReadAllText(Path.Combine(target, "Program.cs"));
 	}
 }

@@ -229,7 +229,8 @@ internal static class _g2142
 		{
 			return false;
 		}
-		return SameType(qualifier, containingType) || Contains(scopeNames, qualifier);
+		// a type keyword names its framework type ("Integer.TryParse" is a member of Int32)
+		return SameType(qualifier, containingType) || Contains(scopeNames, qualifier) || _g2770._g2833(qualifier) != _g352.None && _g2770._g2833(qualifier) == _g2770._g2833(containingType);
 	}
 
 	// the call's arguments fit the signature: a required argument list is there, and the argument count fits an overload
