@@ -18,6 +18,15 @@ public class StringVariableTests
 		Assert.Contains(expected, code.ConvertedCode);
 	}
 
+	// a String indexed is one of its Chars: returned from a Char function it is not converted again
+	[Fact]
+	public void IndexedStringIsAChar()
+	{
+		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Function F(s As String) As Char\r\n        Return s(0)\r\n    End Function\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains("return s[0];", code.ConvertedCode);
+	}
+
 	// Option Compare Text: comparing two strings ignores case, a test for Nothing stays a reference test
 	[Fact]
 	public void OptionCompareTextComparesStringsIgnoringCase()
