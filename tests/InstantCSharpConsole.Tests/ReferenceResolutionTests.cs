@@ -75,6 +75,13 @@ public class ReferenceResolutionTests
 		Assert.Contains("Console.WriteLine(names.Count + items.Count());", converted);
 	}
 
+	// a primitive type's members are in the rule sets too, and a type keyword names its type: a library out parameter takes 'out'
+	[Fact]
+	public void APrimitiveTypesMethodWrittenWithItsKeywordTakesOut()
+	{
+		Assert.Contains("if (int.TryParse(\"12\", out n))", ConvertProject("Module Program\n    Sub Main()\n        Dim n As Integer\n        If Integer.TryParse(\"12\", n) Then Console.WriteLine(n)\n    End Sub\nEnd Module\n"));
+	}
+
 	// Program.vb of a net10.0 console project, converted as a project: its Program.cs
 	private static string ConvertProject(string program)
 	{
