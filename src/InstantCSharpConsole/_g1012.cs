@@ -97,7 +97,7 @@ internal static class _g1012
 			case BasicDataType.Double: return "0.0";
 			case BasicDataType.Float: return "0.0F";
 			case BasicDataType.Decimal: return "0M";
-			case BasicDataType.Char: return "'\\0'";
+			case BasicDataType.Char: return "\"\\0\"c";
 			case BasicDataType.Boolean: return "false";
 			case BasicDataType.IntPtr: return "IntPtr.Zero";
 			case BasicDataType.UIntPtr: return "UIntPtr.Zero";

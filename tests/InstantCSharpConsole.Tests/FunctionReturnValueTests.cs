@@ -25,6 +25,15 @@ public class FunctionReturnValueTests
 		Assert.Contains("return 0;", cs);
 	}
 
+	// the default of a Char is written as the main pass writes char literals ("\0"c), so no later step reads its backslash as VB's integer division
+	[Fact]
+	public void CharDefaultIsTheNullChar()
+	{
+		string cs = Convert("Function F() As Char\r\n        Dim ch As Char\r\n    End Function");
+		Assert.Contains("char ch = '\\0';", cs);
+		Assert.Contains("return '\\0';", cs);
+	}
+
 	private static string Convert(string function)
 	{
 		CsFormattedCode code = new CsFormattedCode("Module M\r\n    " + function + "\r\nEnd Module\r\n", false, "t.vb");
