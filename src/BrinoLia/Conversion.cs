@@ -979,7 +979,6 @@ internal static class CleanupPass
 							}
 						}
 	
-						Copyright_LorriVik_g2251._g2304(ref line);
 						if (_g825.Copyright_LorriVik_g836(line, "&B") > -1)
 						{
 							line = _g3115._g3159(line, "&B0", "0b0", true, false);
@@ -1021,6 +1020,7 @@ internal static class CleanupPass
 					}
 	
 					ConvertDateLiteralsAndTypeCharacters(ref line);
+					Copyright_LorriVik_g2251._g2304(ref line);
 					if (line.IndexOf('^') > -1)
 					{
 						bool isOperatorOverload = _g3115._g3164(line, "Operator ^", 0, true) > -1 || _g3115._g3164(line, "Operator^", 0, true) > -1;

@@ -63,3 +63,16 @@ public class NumericTextTests
 		Assert.Equal(length, Copyright_LorriVik_g2251._g2313(text));
 	}
 }
+
+/* The pre-pass gives the number literals of every line their C# type suffix, not only those of a line with '&': VB's Decimal D is C#'s M. */
+[Collection("Console")]
+public class LiteralSuffixConversionTests
+{
+	[Fact]
+	public void DecimalLiteralTakesTheCSharpSuffix()
+	{
+		var code = new CsFormattedCode("Module M\r\n    Sub Main()\r\n        Dim d = 3D\r\n        Console.WriteLine(d)\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(" d = 3M;", code.ConvertedCode);
+	}
+}
