@@ -32,7 +32,7 @@ internal sealed partial class _g4383
 			interfaceEventName = "";
 			implementsEvent = false;
 		}
-		bool isShared = StringHelper.FindWord(line, VBKeywords.Shared, 0, true) > -1;
+		bool isShared = StringHelper.FindWord(line, VBKeywords.Shared, 0, true) > -1 || _g4183._g3835._g804;
 		if (isShared)
 		{
 			line = StringHelper.ReplaceFirst(line, VBKeywords.Shared + " ", "static ", false, true);
@@ -57,7 +57,7 @@ internal sealed partial class _g4383
 		}
 		string handlerName, asType, typeArguments;
 		DeclarationParser.ParseEvent(line, out eventName, out handlerName, out asType, out typeArguments);
-		line = StringHelper.ReplaceFirst(line, VBKeywords.Event + " ", "event ", false, true);
+		line = StringHelper.ReplaceFirst(line, VBKeywords.Event + " ", (_g4183._g3835._g804 ? "static " : "") + "event ", false, true);
 		if (asType.Length > 0)
 		{
 			if (typeArguments.Length > 0)

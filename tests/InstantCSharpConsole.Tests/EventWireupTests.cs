@@ -12,6 +12,15 @@ public class EventWireupTests
 		return code.ConvertedCode;
 	}
 
+	// a module's events are static like its fields and methods, declared with a type or with parameters
+	[Fact]
+	public void ModuleEventIsStatic()
+	{
+		string cs = Convert("Module M\r\n    Public Event Ticked As System.EventHandler\r\n    Public Event Beeped(code As Integer)\r\nEnd Module\r\n");
+		Assert.Contains("public static event System.EventHandler Ticked;", cs);
+		Assert.Contains("public static event BeepedEventHandler Beeped;", cs);
+	}
+
 	// a web page's controls exist only from OnInit on: its handlers are subscribed there, not in a constructor
 	[Fact]
 	public void WebPageSubscribesItsHandlersInOnInit()
