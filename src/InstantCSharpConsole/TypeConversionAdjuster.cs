@@ -413,7 +413,7 @@ internal sealed class TypeConversionAdjuster
 
         if (Copyright_LorriVik_g2251._g2253(value.Trim()))
         {
-            value = value.Trim() + "D";
+            value = value.Trim() + "M";
             return true;
         }
 

@@ -114,3 +114,18 @@ public class DeclarationTests
 		Assert.Equal(("", "Outer"), (copy.GetLineText(1), copy.ScopeText));
 	}
 }
+
+/* Option Strict Off: a value assigned to a typed variable or field takes the conversion VB makes implicitly to its type (TypeConversionAdjuster). */
+[Collection("Console")]
+public class ImplicitConversionTests
+{
+	[Theory]
+	[InlineData("Dim a As DayOfWeek = 1", "DayOfWeek a = (DayOfWeek)1;")]
+	[InlineData("Dim m As Decimal = 5.5", "decimal m = 5.5M;")]
+	public void AssignedValueTakesTheVariablesType(string declaration, string expected)
+	{
+		var code = new CsFormattedCode("Module M\r\n    Sub Main()\r\n        " + declaration + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
+}

@@ -91,6 +91,9 @@ internal sealed class _g4513
 		changed = false;
 		if (type == null || !type.isIndexed || end >= text.Length || _g3115._g3180(text, end) != '(')
 		{
+			// a value assigned to or compared with the reference takes the conversion VB makes implicitly to its type
+			// ("DayOfWeek d = 1" -> "DayOfWeek d = (DayOfWeek)1", a Double x: "int r = x" -> "int r = Convert.ToInt32(x)")
+			type?.Converter.AdjustAssignment(ref text, ref start, ref end);
 			return;
 		}
 		if ((type._g387.Length > 0 || type.IsArrayType) && _g3115._g3143(text, 0, _g3229._g3332))
@@ -145,6 +148,7 @@ internal sealed class _g4513
 	public _g765 GenericInfo => Key;
 	public _g765 TypeArguments => Key;
 	public bool IsObjectType => _g4539;
+	public TypeConversionAdjuster Converter => new TypeConversionAdjuster(_g385, _g3060, _g387);
 
 	public static void ApplyReturnConversion(_g4513 type, ref string text, ref int start, ref int end, out bool changed) => ApplyConversion(type, ref text, ref start, ref end, out changed);
 
