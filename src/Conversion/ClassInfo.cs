@@ -6,10 +6,13 @@ internal sealed class ClassInfo
 {
 	public static ClassInfo Current { get; } = new ClassInfo();
 
-	// names of the instance methods and properties of the current type (null if none is known)
-	public IReadOnlyList<string> GetInstanceMemberNames()
+	// names of the instance methods and properties of the current type, and of its instance fields declared before the
+	// field being initialized: those the Fields pass knows when it defers the initializer (null if none is known)
+	public IReadOnlyList<string> GetInstanceMemberNames(string fieldName)
 	{
-		return _g4564._g3835._g4604();
+		List<string> names = new List<string>(_g4564._g3835._g4604() ?? new List<string>());
+		names.AddRange(_g4564._g3835.InstanceFieldsBefore(fieldName));
+		return names.Count > 0 ? names : null;
 	}
 
 	// the methods and properties of the current type (null if none is known)

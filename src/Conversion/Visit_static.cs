@@ -263,7 +263,7 @@ static class StatementConversion
             }
             else
             {
-                System.Collections.Generic.IReadOnlyList<string> instanceMembers = ClassInfo.Current.GetInstanceMemberNames();
+                System.Collections.Generic.IReadOnlyList<string> instanceMembers = ClassInfo.Current.GetInstanceMemberNames(_g3569._g3583(line));
                 if (instanceMembers != null)
                 {
                     foreach (string memberName in instanceMembers)

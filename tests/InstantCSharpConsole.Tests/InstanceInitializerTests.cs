@@ -1,7 +1,7 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
-/* An auto-property initializer that uses an instance member moves to InitializeInstanceData once, whether the member is declared before or after the property. */
+/* An auto-property initializer that uses an instance member moves to InitializeInstanceData once, whether the member is declared before or after the property; so does a field initializer using an earlier instance field. */
 [Collection("Console")]
 public class InstanceInitializerTests
 {
@@ -17,5 +17,15 @@ public class InstanceInitializerTests
 		code.Convert();
 		Assert.Single(Regex.Matches(code.ConvertedCode, @"P = Twice\(a\);"));
 		Assert.Contains("public int P {get; set;}", code.ConvertedCode);
+	}
+
+	// a field initializer using an instance field declared before it moves too: C# allows none there
+	[Fact]
+	public void FieldInitializerUsingAnEarlierFieldMoves()
+	{
+		var code = new CsFormattedCode("Public Class F\r\n    Private a As Integer = 1\r\n    Private b As Integer = a + 1\r\nEnd Class\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains("b = a + 1;", code.ConvertedCode);
+		Assert.Contains("private int b;", code.ConvertedCode);
 	}
 }

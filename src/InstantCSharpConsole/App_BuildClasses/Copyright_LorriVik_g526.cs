@@ -206,6 +206,27 @@ internal abstract class Copyright_LorriVik_g526
 		return FindLocal(name) != null;
 	}
 
+	// the names of the instance fields of the current type declared before the named field (all read so far before it is read)
+	public List<string> InstanceFieldsBefore(string name)
+	{
+		List<string> names = new List<string>();
+		if (_g2408.TryGetValue(_g4183._g3835._g2372, out List<Copyright_LorriVik_g4291> fields))
+		{
+			foreach (Copyright_LorriVik_g4291 field in fields)
+			{
+				if (string.Equals(field.Name, name, StringComparison.OrdinalIgnoreCase))
+				{
+					break;
+				}
+				if (!field.IsShared && !field.IsConst)
+				{
+					names.Add(field.Name);
+				}
+			}
+		}
+		return names;
+	}
+
 	// a field of the current type or of an enclosing type
 	public bool _g2447(string name)
 	{
