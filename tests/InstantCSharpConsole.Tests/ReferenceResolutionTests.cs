@@ -82,6 +82,13 @@ public class ReferenceResolutionTests
 		Assert.Contains("if (int.TryParse(\"12\", out n))", ConvertProject("Module Program\n    Sub Main()\n        Dim n As Integer\n        If Integer.TryParse(\"12\", n) Then Console.WriteLine(n)\n    End Sub\nEnd Module\n"));
 	}
 
+	// a library member is no member of a type that inherits none: "Me.Age" is the class's field, not HttpResponseHeader.Age
+	[Fact]
+	public void ALibraryMemberIsNoMemberOfAUserTypeThroughMe()
+	{
+		Assert.Contains("this.Age = age;", ConvertProject("Public Class Person\n    Public ReadOnly Age As Integer\n    Public Sub New(ByVal age As Integer)\n        Me.Age = age\n    End Sub\nEnd Class\n"));
+	}
+
 	// Program.vb of a net10.0 console project, converted as a project: its Program.cs
 	private static string ConvertProject(string program)
 	{

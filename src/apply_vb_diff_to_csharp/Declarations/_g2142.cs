@@ -218,7 +218,8 @@ internal static class _g2142
 		}
 		if (IsSelf(qualifier))
 		{
-			return scope != Scope.Local;
+			// a library member is the current type's own only when the type inherits one (HttpResponseHeader.Age is no "Me.Age")
+			return scope != Scope.Local && (origin == CodeOrigin.UserCode || _g4564._g3835.Copyright_LorriVik_g2421?.BaseQualifiedName.Length > 0);
 		}
 		if (qualifier.StartsWith("Global.", StringComparison.OrdinalIgnoreCase))
 		{
