@@ -431,16 +431,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 				bool bFoundMatch = false;
 				foreach (var primarySet in PrimaryRuleSets.All)
 				{
-					if (primarySet.ConvertMethodAccess(ref code, option, sourceName, memberName, ref memberStart))
-					{
-						if (memberStart > dotIndex)
-							dotIndex = memberStart - 1;
-						else
-							dotIndex = code.Length;
-						bFoundMatch = true;
-						break;
-					}
-					if (primarySet.ConvertPropertyAccess(ref code, option, sourceName, memberName, ref memberStart))
+					if (primarySet.ConvertMethodAccess(ref code, option, sourceName, memberName, ref memberStart) || primarySet.ConvertPropertyAccess(ref code, option, sourceName, memberName, ref memberStart))
 					{
 						if (memberStart > dotIndex)
 							dotIndex = memberStart - 1;
@@ -471,15 +462,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 				if (!bFoundMatch)
 					foreach (var secondarySet in SecondaryRuleSets.All)
 					{
-						if (secondarySet.ConvertMethodAccess(ref code, option, sourceName, memberName, ref memberStart))
-						{
-							if (memberStart > dotIndex)
-								dotIndex = memberStart - 1;
-							else
-								dotIndex = code.Length;
-							break;
-						}
-						if (secondarySet.ConvertPropertyAccess(ref code, option, sourceName, memberName, ref memberStart))
+						if (secondarySet.ConvertMethodAccess(ref code, option, sourceName, memberName, ref memberStart) || secondarySet.ConvertPropertyAccess(ref code, option, sourceName, memberName, ref memberStart))
 						{
 							if (memberStart > dotIndex)
 								dotIndex = memberStart - 1;

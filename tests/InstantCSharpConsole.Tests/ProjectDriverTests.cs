@@ -63,20 +63,21 @@ public class ProjectDriverTests : IDisposable
 		Assert.Equal(inCommon, FileHelper.HavePathInCommon(Path.Combine(root, first), Path.Combine(root, second)));
 	}
 
-	// Samples/WinForms/Old starts My.MyApplication, whose main form MainMethodEntry.cs runs; a form named as the startup
-	// object gets Main in its own file, not in its .Designer file
+	// Samples/WinForms/Old/WinApp.vbproj, an old-style project of Samples/WinForms/Sdk's files, starts My.MyApplication, whose
+	// main form MainMethodEntry.cs runs; a form named as the startup object gets Main in its own file, not in its .Designer file
 	[Theory]
 	[InlineData("WinApp.My.MyApplication", "MainMethodEntry.cs")]
 	[InlineData("WinApp.Form1", "Form1.cs")]
 	public void WindowsFormsProjectRunsItsStartupForm(string startupObject, string fileWithMain)
 	{
-		string sample = Path.Combine(AppContext.BaseDirectory, "Samples", "WinForms", "Old");
-		foreach (string path in Directory.GetFiles(sample, "*", SearchOption.AllDirectories))
+		string sample = Path.Combine(AppContext.BaseDirectory, "Samples", "WinForms");
+		foreach (string path in Directory.GetFiles(Path.Combine(sample, "Sdk"), "*", SearchOption.AllDirectories))
 		{
-			string copy = Path.Combine(folder, "vb", Path.GetRelativePath(sample, path));
+			string copy = Path.Combine(folder, "vb", Path.GetRelativePath(Path.Combine(sample, "Sdk"), path));
 			Directory.CreateDirectory(Path.GetDirectoryName(copy));
-			File.WriteAllText(copy, File.ReadAllText(path).Replace("WinApp.My.MyApplication", startupObject));
+			File.Copy(path, copy);
 		}
+		File.WriteAllText(Path.Combine(folder, "vb", "WinApp.vbproj"), File.ReadAllText(Path.Combine(sample, "Old", "WinApp.vbproj")).Replace("WinApp.My.MyApplication", startupObject));
 		string target = Path.Combine(folder, "cs");
 
 		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { Path.Combine(folder, "vb", "WinApp.vbproj"), target }, false));
