@@ -1,7 +1,9 @@
+using System.IO;
 using Xunit;
 
 /* Rules of a Function's return value: its name assigned before the end is a temporary the function returns,
-   and a Select Case turned into if/else closes its branches, so a Function whose end is reachable gets a closing return. */
+   and a Select Case turned into if/else closes its branches, so a Function whose end is reachable gets a closing return;
+   an Iterator Function's end is its last value, so it gets none. */
 [Collection("Console")]
 public class FunctionReturnValueTests
 {
@@ -32,6 +34,23 @@ public class FunctionReturnValueTests
 		string cs = Convert("Function F() As Char\r\n        Dim ch As Char\r\n    End Function");
 		Assert.Contains("char ch = '\\0';", cs);
 		Assert.Contains("return '\\0';", cs);
+	}
+
+	// through the file route: a return value inserted after the yields would not build (CS1622)
+	[Fact]
+	public void IteratorFunctionEndGetsNoReturn()
+	{
+		string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		Directory.CreateDirectory(folder);
+		string source = Path.Combine(folder, "i.vb");
+		File.WriteAllText(source, "Module M\n    Iterator Function Evens(max As Integer) As IEnumerable(Of Integer)\n        For i = 0 To max Step 2\n            Yield i\n        Next\n    End Function\nEnd Module\n");
+
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { source, Path.Combine(folder, "i.cs") }, false));
+
+		string cs = File.ReadAllText(Path.Combine(folder, "i.cs"));
+		Assert.Contains("yield return i;", cs);
+		Assert.DoesNotContain("return null;", cs);
+		Assert.DoesNotContain("Inserted the following 'return'", cs);
 	}
 
 	private static string Convert(string function)

@@ -188,7 +188,7 @@ internal sealed class _g3728
 
 		if (block._g4419 && block._g4420.IsActive)
 		{
-			if (! isAsync || ! (_g3760 == "Task" || _g3760 == "System.Threading.Tasks.Task"))
+			if (! isIterator && (! isAsync || ! (_g3760 == "Task" || _g3760 == "System.Threading.Tasks.Task")))
 			{
 				_g2175._g2199(output, _g394.InsertedReturnStatement);
 				output.Append("\r\n" + indentation + _g3194._g3205 + "return " + defaultReturnValue + ";");

@@ -106,5 +106,12 @@ Module Program
         Catch ex As DivideByZeroException
             Console.WriteLine("caught " & ex.GetType().Name)
         End Try
+        Console.WriteLine(String.Join(",", EvenNumbers(6)))
     End Sub
+
+    Iterator Function EvenNumbers(max As Integer) As IEnumerable(Of Integer)
+        For i = 0 To max Step 2
+            Yield i
+        Next
+    End Function
 End Module
