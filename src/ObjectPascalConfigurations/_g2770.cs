@@ -29,12 +29,13 @@ internal static partial class _g2770
 		("Object", "object", "Object", _g352.Object)
 	};
 
-	// VB conversion functions and the type each returns
+	// VB conversion functions, and the VB runtime functions of a fixed result type, and the type each returns
 	private static readonly Dictionary<string, string> ConversionFunctions = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
 	{
 		{ "CBool", "Boolean" }, { "CByte", "Byte" }, { "CChar", "Char" }, { "CDate", "Date" }, { "CDbl", "Double" }, { "CDec", "Decimal" },
 		{ "CInt", "Integer" }, { "CLng", "Long" }, { "CObj", "Object" }, { "CSByte", "SByte" }, { "CShort", "Short" }, { "CSng", "Single" },
-		{ "CStr", "String" }, { "CUInt", "UInteger" }, { "CULng", "ULong" }, { "CUShort", "UShort" }
+		{ "CStr", "String" }, { "CUInt", "UInteger" }, { "CULng", "ULong" }, { "CUShort", "UShort" },
+		{ "Len", "Integer" }, { "Asc", "Integer" }, { "AscW", "Integer" }, { "InStr", "Integer" }, { "InStrRev", "Integer" }, { "Chr", "Char" }, { "ChrW", "Char" }
 	};
 
 	// VB type characters ending an identifier

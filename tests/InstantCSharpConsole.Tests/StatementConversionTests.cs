@@ -21,3 +21,19 @@ public class StatementConversionTests
 		Assert.Equal(expected, CodeParser.SimplifyTypeName(typeName));
 	}
 }
+
+/* VB's Not binds more loosely than a comparison: Not n = 0 is !(n == 0) (Do Until's condition too); an Integer operand alone keeps '~'. */
+[Collection("Console")]
+public class NotAroundComparisonTests
+{
+	[Theory]
+	[InlineData("If Not n = 1 Then n = 0", "if (!(n == 1))")]
+	[InlineData("Do Until n = 0\r\n            n -= 1\r\n        Loop", "while ( !(n == 0))")]
+	[InlineData("n = Not n", "n = ~ n;")]
+	public void NotOfAComparisonIsBoolean(string statement, string expected)
+	{
+		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Sub T(n As Integer)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
+}

@@ -416,6 +416,10 @@ internal static class LoopConverter
                 line = StringUtilities.ReplaceFirst(line, Keywords.DoUntil + "(", "while ( " + Keywords.Not + " (", false, true);
                 line += ")";
             }
+            else if (ExpressionUtilities.IsCompound(line.Trim().Substring(Keywords.DoUntil.Length).TrimStart()))
+            {
+                line = StringUtilities.ReplaceFirst(line, Keywords.DoUntil + " ", "while ( " + Keywords.Not + " (", false, true) + "))";
+            }
             else
             {
                 line = StringUtilities.ReplaceFirst(line, Keywords.DoUntil + " ", "while ( " + Keywords.Not + " ", false, true) + ")";

@@ -86,5 +86,17 @@ Module Program
         Dim obj As Object = "str"
         If TypeOf obj Is String Then Console.WriteLine("is string " & CStr(obj).Length)
         Console.WriteLine(Right("hello", 3) & Trim("  x  ") & "|")
+        Dim n As Integer = 3
+        Do Until n = 0
+            n -= 1
+        Loop
+        Console.WriteLine(n)
+        n = 2
+        Do While Not n = 0
+            n -= 1
+        Loop
+        If Not n = 1 Then Console.WriteLine("not one")
+        Console.WriteLine(Len("abc") & Chr(66))
+        Console.WriteLine(Asc("A") & Chr(67))
     End Sub
 End Module

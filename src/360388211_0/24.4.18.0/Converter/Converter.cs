@@ -744,6 +744,14 @@ internal sealed partial class _g4383
                 if (operand.Length > 0)
                 {
                     int operandStart = TextUtility.IndexOfFrom(line, operand, notIndex + HardCodedText.Not.Length);
+                    int equalsIndex = operandStart + operand.Length;
+                    if (StringHelper.FirstNonSpaceChar(line, equalsIndex) == '=')
+                    {
+                        // VB's '=' after the operand compares, and Not takes in the comparison: Not n = 0 is Not (n = 0)
+                        equalsIndex = line.IndexOf('=', equalsIndex);
+                        string compared = OperandFinder.RightOperand(line, equalsIndex, OperatorPrecedence.EqualityOrHigher);
+                        operand = line.Substring(operandStart, TextUtility.IndexOfFrom(line, compared, equalsIndex) + compared.Length - operandStart);
+                    }
                     if (NumericTypeHelper.IsIntegerLiteral(operand))
                     {
                         isBitwise = true;
