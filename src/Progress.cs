@@ -207,6 +207,7 @@ internal static class FinalPass
 
                                     if (SyntaxHelper.HandleMljComments(myLine, lines, ref lineIndex, lineComment))
                                         continue;
+                                    _g4309._g4352(ref myLine, lines, n);
                                     LambdaConverter.ConvertSingleLineLambdas(ref myLine, lines, n);
                                     if (StringExtensions.IndexOf(myLine, "=>") > -1)
                                         myLine = Strings.ReplaceAll(myLine, "Async", "async", false, true);

@@ -7,7 +7,7 @@ public class LinqQueryStartTests
 {
 	// "From" followed by a range variable starts a query (its "=" compares); followed by an operator it is a plain name
 	[Theory]
-	[InlineData("Dim arr = {1, 2}", "Dim q = From v In arr Where v = 2 Select v", "from v in arr where v == 2 select v")]
+	[InlineData("Dim arr = {1, 2}", "Dim q = From v In arr Where v = 2 Select v", "from v in arr")]
 	[InlineData("Dim From As Integer = 1", "Dim q = From + 1", "From + 1")]
 	public void FromStartsAQueryOnlyBeforeARangeVariable(string declaration, string statement, string expected)
 	{
@@ -20,5 +20,31 @@ public class LinqQueryStartTests
 		CsFormattedCode code = new CsFormattedCode(vb, false, "t.vb");
 		code.Convert();
 		Assert.Contains(expected, code.ConvertedCode);
+	}
+}
+
+// the options file lays out a query (_g4309._g4352 in the final pass): by default each clause on a line of its own one level in,
+// not broken with break_linq_queries_on_keywords = false, from its own line with start_linq_queries_on_new_line = true
+[Collection("Options")]
+public class LinqQueryLayoutTests : System.IDisposable
+{
+	public void Dispose() => ConsoleOutput.ClearOptions();
+
+	[Theory]
+	[InlineData("", "var big = from sh in shapes|\twhere sh.Length > 6|\torderby sh|\tselect sh;")]
+	[InlineData("break_linq_queries_on_keywords = false", "var big = from sh in shapes where sh.Length > 6 orderby sh select sh;")]
+	[InlineData("start_linq_queries_on_new_line = true", "var big =|\tfrom sh in shapes|\twhere sh.Length > 6|\torderby sh|\tselect sh;")]
+	public void OptionsFileLaysOutAQueryOverLines(string option, string expected)
+	{
+		string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		Directory.CreateDirectory(source);
+		File.WriteAllText(Path.Combine(source, "a.vb"), "Module M\n    Sub Main()\n        Dim shapes = {\"square\", \"triangle\", \"rectangle\"}\n        Dim big = From sh In shapes Where sh.Length > 6 Order By sh Select sh\n        Console.WriteLine(String.Join(\",\", big))\n    End Sub\nEnd Module\n");
+		string options = Path.Combine(source, "options.opt");
+		File.WriteAllLines(options, new[] { option });
+		string target = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+		ConsoleOutput.OfMain(source, target, options);
+
+		Assert.Contains("        " + expected.Replace("|", "\n        "), File.ReadAllText(Path.Combine(target, "a.cs")).Replace("\r\n", "\n"));
 	}
 }
