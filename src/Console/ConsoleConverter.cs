@@ -109,7 +109,7 @@ public static class ConsoleConverter
 	}
 
 	// a file or folder run keeps nothing of an earlier project (root namespace, imports, Option settings, helper classes, symbols);
-	// the files of a folder, VB code out of its project, take the imports of VB's project templates
+	// a file, as the files of a folder, is VB code out of its project: it takes the imports of VB's project templates
 	private static void ResetForFile()
 	{
 		_g4564._g3835._g53();

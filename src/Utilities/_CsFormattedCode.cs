@@ -17,7 +17,7 @@ public sealed class CsFormattedCode
 		Progress.BeginStage();
 		string code;
 		int preprocessValue;
-		code = CleanupPass.Cleanup(SourceCode, out preprocessValue, true, _sourceName);
+		code = CleanupPass.Cleanup(SourceCode, out preprocessValue, false, _sourceName);
 		if (App.CancelRequested)
 			return;
 		Progress.EndStage();

@@ -79,6 +79,22 @@ public class ConversionJobTests
 		Assert.DoesNotContain("\n\n\n", converted.Replace("\r", ""));
 	}
 
+	// one file with no Imports is VB code out of its project too: it converts as it does in a folder, with the templates' imports
+	[Fact]
+	public void FileTakesTheProjectTemplateImportsAsInAFolder()
+	{
+		string source = NewFolder();
+		string target = NewFolder();
+		File.WriteAllText(Path.Combine(source, "Loops2.vb"), "Module Loops2Program\n    Sub Main()\n        Dim n As Integer = 3\n        Console.WriteLine(n)\n    End Sub\nEnd Module\n");
+
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { Path.Combine(source, "Loops2.vb"), Path.Combine(target, "Loops2.cs") }, true));
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { source, Path.Combine(target, "folder") }, true));
+
+		string converted = File.ReadAllText(Path.Combine(target, "Loops2.cs"));
+		Assert.StartsWith("using System;", converted);
+		Assert.Equal(File.ReadAllText(Path.Combine(target, "folder", "Loops2.cs")), converted);
+	}
+
 	private static string NewProject(string name)
 	{
 		string folder = NewFolder();
