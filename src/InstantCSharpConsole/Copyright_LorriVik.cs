@@ -672,12 +672,15 @@ using System.Diagnostics;
 		}//end method HandleNamespaceLevelStatements()
 
 
-		/// <summary>Gets a property name from its modified header.</summary>
+		/// <summary>Gets the name of the value parameter from an accessor's modified header ("Set(ByVal v As Double)": v).</summary>
 		static string GetPropertyName(string header)
 		{
 			int index = header.IndexOf('(');
 			if (index > -1)
-				return _g2077._g2083(CharacterHandling.GetTextBefore(header, index), -1);
+			{
+				int end = StringHelperClass.IndexOfWord(header, VBKeywords.As, index, true);
+				return _g2077._g2083(CharacterHandling.GetTextBefore(header, end > -1 ? end : Math.Max(header.LastIndexOf(')'), index)), -1);
+			}
 
 			return "";
 		}

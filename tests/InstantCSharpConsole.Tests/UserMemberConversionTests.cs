@@ -45,3 +45,39 @@ public class InheritedMemberTests
 		Assert.Contains(expected, code.ConvertedCode);
 	}
 }
+
+// a property's Set parameter named other than "value" is C#'s "value"; a property with parameters (not Default) becomes
+// get_/set_ methods, and its callers through a variable of the type call them
+[Collection("Console")]
+public class PropertyAccessorTests
+{
+	private const string Grid = "Public Class Grid\n    Private _c As Double\n    Private _cells(2) As String\n    Public Property Celsius As Double\n        Get\n            Return _c\n        End Get\n        Set(v As Double)\n            _c = v\n        End Set\n    End Property\n"
+		+ "    Public Property Cell(ByVal index As Integer) As String\n        Get\n            Return _cells(index)\n        End Get\n        Set(ByVal value As String)\n            _cells(index) = value\n        End Set\n    End Property\n"
+		+ "    Public ReadOnly Property Upper(ByVal index As Integer) As String\n        Get\n            Return _cells(index).ToUpper()\n        End Get\n    End Property\nEnd Class\n";
+
+	private static string Convert(string statement)
+	{
+		string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+		System.IO.Directory.CreateDirectory(folder);
+		string source = System.IO.Path.Combine(folder, "g.vb");
+		System.IO.File.WriteAllText(source, Grid + "Module M\n    Sub S(g As Grid, s As String)\n        " + statement + "\n    End Sub\nEnd Module\n");
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { source, System.IO.Path.Combine(folder, "g.cs") }, false));
+		return System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "g.cs"));
+	}
+
+	[Theory]
+	[InlineData("_c = value;")]
+	[InlineData("public void set_Cell(int index, string value)")]
+	public void SetParameterIsValue(string expected)
+	{
+		Assert.Contains(expected, Convert(""));
+	}
+
+	[Theory]
+	[InlineData("g.Cell(1) = g.Cell(0) & \"b\"", "g.set_Cell(1, g.get_Cell(0) + \"b\");")]
+	[InlineData("s = g.Upper(1)", "s = g.get_Upper(1);")]
+	public void CallersThroughAVariableUseTheAccessorMethods(string statement, string expected)
+	{
+		Assert.Contains(expected, Convert(statement));
+	}
+}

@@ -231,7 +231,9 @@ internal static class _g2142
 			return false;
 		}
 		// a type keyword names its framework type ("Integer.TryParse" is a member of Int32)
-		return SameType(qualifier, containingType) || Contains(scopeNames, qualifier) || _g2770._g2833(qualifier) != _g352.None && _g2770._g2833(qualifier) == _g2770._g2833(containingType);
+		// a user type's member is also reached through a variable or expression of that type ("g.Cell(0)" with g As Grid)
+		return SameType(qualifier, containingType) || Contains(scopeNames, qualifier) || _g2770._g2833(qualifier) != _g352.None && _g2770._g2833(qualifier) == _g2770._g2833(containingType)
+			|| origin == CodeOrigin.UserCode && _g2770._g143(qualifier, out string qualifierType, out _, out _, false, false) && SameType(qualifierType, containingType);
 	}
 
 	// the call's arguments fit the signature: a required argument list is there, and the argument count fits an overload

@@ -38,6 +38,32 @@ Public Enum Color
     Green = 5
 End Enum
 
+Public Class Grid
+    Private _c As Double
+    Private ReadOnly _cells(2) As String
+    Public Property Celsius As Double
+        Get
+            Return _c
+        End Get
+        Set(v As Double)
+            _c = v
+        End Set
+    End Property
+    Public Property Cell(ByVal index As Integer) As String
+        Get
+            Return _cells(index)
+        End Get
+        Set(ByVal value As String)
+            _cells(index) = value
+        End Set
+    End Property
+    Public ReadOnly Property Upper(ByVal index As Integer) As String
+        Get
+            Return _cells(index).ToUpper()
+        End Get
+    End Property
+End Class
+
 Module Program
     Private counter As Integer
 
@@ -86,5 +112,16 @@ Module Program
         Dim obj As Object = "str"
         If TypeOf obj Is String Then Console.WriteLine("is string " & CStr(obj).Length)
         Console.WriteLine(Right("hello", 3) & Trim("  x  ") & "|")
+        ShowProperties()
+    End Sub
+
+    Sub ShowProperties()
+        Dim g As New Grid()
+        g.Celsius = 21.5
+        Console.WriteLine("celsius " & g.Celsius)
+        g.Cell(0) = "a"
+        g.Cell(1) = g.Cell(0) & "b"
+        Console.WriteLine(g.Cell(1))
+        Console.WriteLine(g.Upper(1))
     End Sub
 End Module
