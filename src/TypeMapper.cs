@@ -6,11 +6,13 @@ internal static class TypeMapper
 	// type, type arguments and array suffix of the value after the '=' at equalsIndex ("" each when unknown)
 	public static void InferAssignmentTypes(string statement, int equalsIndex, out string typeName, out string typeArguments, out string arraySuffix)
 	{
-		if (!_g2770._g143(statement.Substring(equalsIndex + 1).Trim(), out typeName, out typeArguments, out arraySuffix, false, false))
+		string value = statement.Substring(equalsIndex + 1).Trim();
+		if (!_g2770._g143(value, out typeName, out typeArguments, out arraySuffix, false, false))
 		{
 			typeName = "";
 			typeArguments = "";
-			arraySuffix = "";
+			// a library call whose result is an array ("s.Split(","c)"): the element type stays unknown, the local is indexed
+			arraySuffix = _g2770.IsArrayCall(value) ? "()" : "";
 		}
 	}
 }

@@ -50,6 +50,20 @@ internal static partial class _g2770
 	// methods called with arguments whose result is indexed: "s.Split(","c)(0)" becomes "s.Split(","c)[0]"
 	public static readonly IReadOnlyList<string> _g2809 = new List<string> { "Split", "GetFiles", "GetDirectories", "GetFileSystemEntries", "ReadAllLines", "ReadAllBytes", "GetBytes", "GetChars", "GetValues", "GetNames", "GetCustomAttributes", "GetProcessesByName", "ToCharArray", "Substring" };
 
+	// the expression ends in a call of one of the methods above ("s.Split(","c)", "File.ReadAllLines(path)"): its result is indexed as an array
+	public static bool IsArrayCall(string expression)
+	{
+		int open = _g315._g328(expression, expression.Length - 1);
+		int dot = open > 0 ? expression.LastIndexOf('.', open - 1) : -1;
+		if (dot == -1)
+		{
+			return false;
+		}
+		string method = expression.Substring(dot + 1, open - dot - 1).Trim();
+		IReadOnlyList<string> methods = _g315._g320(expression, open).Length == 0 ? _g2808 : _g2809;
+		return System.Linq.Enumerable.Any(methods, name => SameName(name, method));
+	}
+
 	// the expression is a Char
 	public static bool _g2810(string expression)
 	{
@@ -405,6 +419,10 @@ internal static partial class _g2770
 		{
 			return InferNew(expr.Substring(4).Trim(), out typeName, out typeArguments, out arraySuffix);
 		}
+		if (expr[0] == '{' && _g315._g323(expr, 0) == expr.Length - 1)
+		{
+			return InferArrayLiteral(expr, out typeName, out typeArguments, out arraySuffix);
+		}
 		if (InferCall(expr, out typeName, out typeArguments, out arraySuffix))
 		{
 			return true;
@@ -627,6 +645,31 @@ internal static partial class _g2770
 			arraySuffix += "(" + new string(',', _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(text, open, close), ',', false).Length - 1) + ")";
 			i = close + 1;
 		}
+		return true;
+	}
+
+	// an array literal "{5, 3, 8, 1}": an array of its elements' dominant type (the wider of numeric ones); a nested literal
+	// adds a rank ("{{1, 2}, {3, 4}}" is Integer(,)); false if an element's type is not known or the types do not agree
+	private static bool InferArrayLiteral(string expr, out string typeName, out string typeArguments, out string arraySuffix)
+	{
+		typeName = "";
+		typeArguments = "";
+		arraySuffix = "";
+		foreach (string element in _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(expr, 0), ',', true))
+		{
+			if (!InferType(element, out string type, out string arguments, out string suffix) || typeName.Length > 0 && (arguments != typeArguments || suffix != arraySuffix))
+			{
+				return false;
+			}
+			typeName = typeName.Length == 0 || SameName(type, typeName) ? type : VbName(Wider(_g2833(typeName), _g2833(type)));
+			typeArguments = arguments;
+			arraySuffix = suffix;
+			if (typeName.Length == 0)
+			{
+				return false;
+			}
+		}
+		arraySuffix = _g825._g830(expr.Substring(1).TrimStart(), "{") ? "(," + arraySuffix.Substring(1) : "()" + arraySuffix;
 		return true;
 	}
 

@@ -1,7 +1,8 @@
 using Xunit;
 
 /* Rules: an argument list after a local of a type whose default property is an indexer (Dictionary, List, String, a user
-   class with a Default property) or of an array type (also inferred from "New T() {...}"), or after the "()" of a call whose
+   class with a Default property) or of an array type (also inferred from "New T() {...}", from a literal "{...}" or from a
+   library call listed as returning an array, such as Split), or after the "()" of a call whose
    result is such a type, is an index ("dict(k)" -> "dict[k]", "F()(1)" -> "F()[1]", "jag(i)(j)" -> "jag[i][j]" for a jagged array),
    an array index of another type than Integer is converted to int; a call on a local of another type keeps its parentheses;
    "TypeOf x Is T" becomes "x is T" (Is turns into == before the TypeOf conversion, which looks for it). */
@@ -27,6 +28,22 @@ public class IndexerAndTypeOfTests
 	{
 		string vb = "Option Infer On\r\nModule M\r\n    Sub Main()\r\n        Dim words = New String() {\"b\", \"a\"}\r\n        words(1) = words(0) & \"!\"\r\n    End Sub\r\nEnd Module\r\n";
 		Assert.Contains("words[1] = words[0] + \"!\";", Converted(vb));
+	}
+
+	[Fact]
+	public void LocalInferredFromArrayLiteralIsIndexedAndResized()
+	{
+		string vb = "Option Infer On\r\nModule M\r\n    Sub Main()\r\n        Dim nums = {5, 3, 8, 1}\r\n        ReDim Preserve nums(5)\r\n        nums(5) = nums(0) + nums(3)\r\n    End Sub\r\nEnd Module\r\n";
+		string converted = Converted(vb);
+		Assert.Contains("Array.Resize(ref nums, 6);", converted);
+		Assert.Contains("nums[5] = nums[0] + nums[3];", converted);
+	}
+
+	[Fact]
+	public void LocalInferredFromArrayReturningCallIsIndexed()
+	{
+		string vb = "Option Infer On\r\nModule M\r\n    Sub Main()\r\n        Dim parts = \"a,b\".Split(\",\"c)\r\n        Console.WriteLine(parts(1))\r\n    End Sub\r\nEnd Module\r\n";
+		Assert.Contains("Console.WriteLine(parts[1]);", Converted(vb));
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 Imports System
 Imports System.Collections.Generic
+Imports System.IO
 
 Public Class Box(Of T)
     Private ReadOnly _items As New List(Of T)
@@ -48,5 +49,16 @@ Module Program
         b.Add("x")
         b.Add("y")
         Console.WriteLine("box " & b(1) & b(0))
+        Dim nums = {5, 3, 8, 1}
+        Console.WriteLine(nums(0) + nums(3))
+        ReDim Preserve nums(5)
+        Console.WriteLine(nums.Length)
+        Dim parts = "a,b".Split(","c)
+        Console.WriteLine(parts(1))
+        Dim tempFile = Path.GetTempFileName()
+        File.WriteAllLines(tempFile, New String() {"first line", "second line"})
+        Dim lines = File.ReadAllLines(tempFile)
+        Console.WriteLine(lines(0))
+        File.Delete(tempFile)
     End Sub
 End Module
