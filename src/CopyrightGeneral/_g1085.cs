@@ -128,24 +128,39 @@ internal static class _g1085
 	// code derives from become its members (a user type whose own base is a library class has them already, _g1096)
 	public static void _g1099(_g4270 type)
 	{
-		if (type == null || type.BaseQualifiedName.Length == 0)
-			return;
-		string baseName = type.BaseQualifiedName;
-		string baseArguments = type.BaseTypeArguments;
-		_g4270 userBase = _g4564._g3835._g2424(baseName, Arity(baseArguments));
-		for (int depth = 0; userBase != null && depth < 50; depth++)
+		if (LibraryBase(type, out Type library) && library != null && _g4564._g3835._g2424(type.BaseQualifiedName, Arity(type.BaseTypeArguments)) != null)
+			AddMembers(type, library);
+	}
+
+	// the first base class of the user type that the code does not declare (false when there is none), and the library class of
+	// that name (null when the converter cannot read it: Form where no Windows Forms assembly is loaded)
+	private static bool LibraryBase(_g4270 type, out Type library)
+	{
+		library = null;
+		for (int depth = 0; type != null && type.BaseQualifiedName.Length > 0 && depth < 50; depth++)
 		{
-			if (userBase.BaseQualifiedName.Length == 0)
-				return;
-			baseName = userBase.BaseQualifiedName;
-			baseArguments = userBase.BaseTypeArguments;
-			userBase = _g4564._g3835._g2424(baseName, Arity(baseArguments));
+			_g4270 userBase = _g4564._g3835._g2424(type.BaseQualifiedName, Arity(type.BaseTypeArguments));
+			if (userBase == null)
+			{
+				List<Type> types = Find(type.BaseQualifiedName + type.BaseTypeArguments, -1);
+				library = types.Count > 0 ? types[0] : null;
+				return true;
+			}
+			type = userBase;
 		}
-		if (userBase != null)
-			return;
-		List<Type> types = Find(baseName + baseArguments, -1);
-		if (types.Count > 0 && baseName != type.BaseQualifiedName)
-			AddMembers(type, types[0]);
+		return false;
+	}
+
+	// the user type derives, through its user base types, from a library class that is typeName or derives from it
+	public static bool InheritsLibraryType(_g4270 type, string typeName)
+	{
+		LibraryBase(type, out Type library);
+		for (; library != null; library = library.BaseType)
+		{
+			if (_g2142.SameType(FullName(library), typeName))
+				return true;
+		}
+		return false;
 	}
 
 	// a member every object has (the public members of System.Object: ToString, Equals, GetHashCode, GetType...)

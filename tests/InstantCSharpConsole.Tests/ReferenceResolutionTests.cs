@@ -89,6 +89,16 @@ public class ReferenceResolutionTests
 		Assert.Contains("this.Age = age;", ConvertProject("Public Class Person\n    Public ReadOnly Age As Integer\n    Public Sub New(ByVal age As Integer)\n        Me.Age = age\n    End Sub\nEnd Class\n"));
 	}
 
+	// a library member through Me/MyBase is one of the library base type's own: Exception.Source and Exception.HResult, not the
+	// enum members SchemaType.Source and EventFieldFormat.HResult with the value cast to them
+	[Fact]
+	public void AMemberThroughMeOfALibraryBaseTypeIsItsOwn()
+	{
+		string converted = ConvertProject("Public Class AppError\n    Inherits Exception\n    Public Sub Mark()\n        Me.Source = \"app\"\n        MyBase.HResult = 5\n    End Sub\nEnd Class\n");
+		Assert.Contains("this.Source = \"app\";", converted);
+		Assert.Contains("base.HResult = 5;", converted);
+	}
+
 	// Program.vb of a net10.0 console project, converted as a project: its Program.cs
 	private static string ConvertProject(string program)
 	{

@@ -218,8 +218,9 @@ internal static class _g2142
 		}
 		if (IsSelf(qualifier))
 		{
-			// a library member is the current type's own only when the type inherits one (HttpResponseHeader.Age is no "Me.Age")
-			return scope != Scope.Local && (origin == CodeOrigin.UserCode || _g4564._g3835.Copyright_LorriVik_g2421?.BaseQualifiedName.Length > 0);
+			// a library member is the current type's own only when its type is a base of the current type (HttpResponseHeader.Age is
+			// no "Me.Age", CommandType.Text no "Me.Text" of a Form)
+			return scope != Scope.Local && (origin == CodeOrigin.UserCode || _g1085.InheritsLibraryType(_g4564._g3835.Copyright_LorriVik_g2421, containingType));
 		}
 		if (qualifier.StartsWith("Global.", StringComparison.OrdinalIgnoreCase))
 		{
