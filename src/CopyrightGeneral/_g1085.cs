@@ -163,6 +163,30 @@ internal static class _g1085
 		return false;
 	}
 
+	// "qualifier.name" reads the qualifier's own property (List.Count, Dictionary.Keys), no LINQ method: the library type of the
+	// qualifier (a variable, field or property, the current type's library base through this/base, or a property the current type
+	// inherits from it) declares it; an array or a plain IEnumerable(Of T) has none. Where the converter cannot read the library
+	// base (Form), a property inherited from it (Controls) is taken as one of its collections, which have their own.
+	public static bool IsOwnProperty(string qualifier, string name)
+	{
+		string inherited = Regex.Replace(qualifier, "^(this|base)(\\.|$)", "");
+		List<Type> types = new List<Type>();
+		if (inherited.Length > 0 && _g2770._g143(qualifier, out string typeName, out string typeArguments, out string arraySuffix, false, false))
+		{
+			types = arraySuffix.Length > 0 ? types : Find(typeName + typeArguments, -1);
+		}
+		else if ((inherited.Length == 0 || _g2077._g2082(inherited) && _g4564._g3835.Copyright_LorriVik_g2486(inherited) == null && !_g4564._g3835._g2459(inherited))
+			&& LibraryBase(_g4564._g3835.Copyright_LorriVik_g2421, out Type library))
+		{
+			if (library == null)
+				return true;
+			PropertyInfo property = inherited.Length > 0 ? FindProperty(library, inherited, false) : null;
+			if (inherited.Length == 0 || property != null)
+				types.Add(property == null ? library : property.PropertyType);
+		}
+		return types.Exists(type => FindProperty(type, name, false) != null);
+	}
+
 	// a member every object has (the public members of System.Object: ToString, Equals, GetHashCode, GetType...)
 	public static bool _g1094(string memberName)
 	{

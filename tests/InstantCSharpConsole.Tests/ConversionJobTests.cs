@@ -99,7 +99,8 @@ public class ConversionJobTests
 		Assert.Contains("Console.WriteLine(\"app\");", File.ReadAllText(Path.Combine(target, "Program.cs")));
 	}
 
-	// Samples/WinForms/Sdk builds with the SDK's VB compiler, and its conversion with dotnet build
+	// Samples/WinForms/Sdk builds with the SDK's VB compiler, and its conversion with dotnet build: the Form's own Text and
+	// Controls (no Windows Forms assembly is read here) are no library members of other types and no LINQ calls
 	[Fact]
 	public void WindowsFormsProjectGetsAnEntryPointAndLeavesOutMyProjectFiles()
 	{
@@ -109,6 +110,7 @@ public class ConversionJobTests
 
 		Assert.Contains("Application.Run(new Form1());", File.ReadAllText(Path.Combine(target, "MainMethodEntry.cs")));
 		Assert.Contains("public partial class Form1", File.ReadAllText(Path.Combine(target, "Form1.cs")));
+		Assert.Contains("this.Text = \"Demo\";\n            int c2 = this.Controls.Count;", File.ReadAllText(Path.Combine(target, "Form1.cs")).Replace("\r", ""));
 		Assert.Contains("public partial class Form1 : System.Windows.Forms.Form", File.ReadAllText(Path.Combine(target, "Form1.Designer.cs")));
 		// an SDK-style project compiles every .cs file under its folder
 		Assert.Equal(new[] { "Form1.Designer.cs", "Form1.cs", "MainMethodEntry.cs" }, Directory.GetFiles(target, "*", SearchOption.AllDirectories).Select(Path.GetFileName).Where(name => !name.EndsWith("proj")).OrderBy(name => name, System.StringComparer.Ordinal));

@@ -23,6 +23,28 @@ public class UserMemberBeatsLinqNameTests
 		code.Convert();
 		Assert.Contains(expected, code.ConvertedCode);
 	}
+
+	// a library type's own property of a LINQ method's name is kept (a List field's Count), also where no project's rule sets
+	// are read (a file run; a project run of another test may have left them); an array has none, so it takes the LINQ call
+	[Theory]
+	[InlineData("items", "n = items.Count;")]
+	[InlineData("words", "n = words.Count();")]
+	public void AFieldsOwnCountIsNoLinqCall(string field, string expected)
+	{
+		string vb = "Class Bag\r\n    Private items As New List(Of String)\r\n    Private words As String() = {\"a\"}\r\n    Sub S(n As Integer)\r\n        n = " + field + ".Count\r\n    End Sub\r\nEnd Class\r\n";
+		var loaded = PrimaryRuleSets.All;
+		PrimaryRuleSets.All = new System.Collections.Generic.List<InstantCSharpConsole.CSharpCodeSet>();
+		try
+		{
+			CsFormattedCode code = new CsFormattedCode(vb, false, "t.vb");
+			code.Convert();
+			Assert.Contains(expected, code.ConvertedCode);
+		}
+		finally
+		{
+			PrimaryRuleSets.All = loaded;
+		}
+	}
 }
 
 // a derived type's references to the methods, properties and fields of its user base type convert as the base type's own

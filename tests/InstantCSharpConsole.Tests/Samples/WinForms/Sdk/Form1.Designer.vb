@@ -10,6 +10,7 @@ Partial Class Form1
         Me.Button1.Text = "Button1"
         Me.Controls.Add(Me.Button1)
         Me.Name = "Form1"
+        Me.Text = "Form1"
         Me.ResumeLayout(False)
     End Sub
 

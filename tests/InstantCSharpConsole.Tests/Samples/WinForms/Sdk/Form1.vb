@@ -1,6 +1,11 @@
 Public Class Form1
 
     Private Sub Form1_Load(sender As Object, e As EventArgs) Handles MyBase.Load
+        Text = "Plain"
+        Dim c1 As Integer = Controls.Count
+        Me.Text = "Demo"
+        Dim c2 As Integer = Me.Controls.Count
+        MyBase.Text = "Base"
         Text = "Hello"
     End Sub
 
