@@ -763,7 +763,7 @@ static class StatementConversion
 
                 if (op == "==" || op == "!=") // '==' or '!=' comparison
                 {
-                    string other = ExpressionUtils.GetExpressionAfter(line, operatorIndex + op.Length - 1, ExpressionBoundary.None);
+                    string other = ExpressionUtils.GetExpressionAfter(line, operatorIndex + op.Length - 1, ExpressionBoundary.RelationalOrHigher);
                     other = other.Trim();
                     if (other.Length > 0)
                     {

@@ -1439,7 +1439,7 @@ internal sealed class TypeConversionAdjuster
             if (assignmentOperator.Length > 0)
             {
                 int valueStart = _g825._g835(line, assignmentOperator, targetEnd) + assignmentOperator.Length;
-                string value = _g2490._g2550(line, valueStart - 1, _g2488.None).Trim();
+                string value = _g2490._g2550(line, valueStart - 1, isComparison ? _g2488.RelationalOrHigher : _g2488.None).Trim();
                 if (value == "{}" && assignmentOperator == "=" && _g3115._g3182(line, targetStart - 1) == ']')
                     return;
 

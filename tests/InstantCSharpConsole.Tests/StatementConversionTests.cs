@@ -22,7 +22,7 @@ public class StatementConversionTests
 	}
 }
 
-/* VB's Not binds more loosely than a comparison: Not n = 0 is !(n == 0) (Do Until's condition too); an Integer operand alone keeps '~'. */
+/* VB's Not binds more loosely than a comparison: Not n = 0 is !(n == 0) (Do Until's condition too); an Integer operand alone keeps '~' */
 [Collection("Console")]
 public class NotAroundComparisonTests
 {
@@ -33,6 +33,21 @@ public class NotAroundComparisonTests
 	public void NotOfAComparisonIsBoolean(string statement, string expected)
 	{
 		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Sub T(n As Integer)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
+}
+
+/* A comparison before a logical operator compares its own operands only (Option Strict Off): the value compared is not the rest of the line. */
+[Collection("Console")]
+public class ComparisonBeforeLogicalOperatorTests
+{
+	[Theory]
+	[InlineData("If n = 3 Or done Then n = 0", "if (n == 3 || done)")]
+	[InlineData("If s = \"x\" AndAlso done Then n = 0", "if (s == \"x\" && done)")]
+	public void ComparisonStopsAtTheLogicalOperator(string statement, string expected)
+	{
+		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Sub T(n As Integer, s As String, done As Boolean)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
 		code.Convert();
 		Assert.Contains(expected, code.ConvertedCode);
 	}
