@@ -22,7 +22,7 @@ public class StatementConversionTests
 	}
 }
 
-/* VB's Not binds more loosely than a comparison: Not n = 0 is !(n == 0) (Do Until's condition too); an Integer operand alone keeps '~' */
+/* VB's Not binds more loosely than a comparison: Not n = 0 is !(n == 0) (Do Until's condition too); an Integer operand alone keeps '~'; an And after it is not taken in. */
 [Collection("Console")]
 public class NotAroundComparisonTests
 {
@@ -30,6 +30,7 @@ public class NotAroundComparisonTests
 	[InlineData("If Not n = 1 Then n = 0", "if (!(n == 1))")]
 	[InlineData("Do Until n = 0\r\n            n -= 1\r\n        Loop", "while ( !(n == 0))")]
 	[InlineData("n = Not n", "n = ~ n;")]
+	[InlineData("Console.WriteLine(Not n And 3)", "Console.WriteLine(~ n & 3);")]
 	public void NotOfAComparisonIsBoolean(string statement, string expected)
 	{
 		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Sub T(n As Integer)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");

@@ -752,6 +752,8 @@ internal sealed partial class _g4383
                         string compared = OperandFinder.RightOperand(line, equalsIndex, OperatorPrecedence.EqualityOrHigher);
                         operand = line.Substring(operandStart, TextUtility.IndexOfFrom(line, compared, equalsIndex) + compared.Length - operandStart);
                     }
+                    // VB's And, made '&' above, binds more loosely than Not: Not flags And 3 is (Not flags) And 3
+                    operand = _g3115.Copyright_LorriVik_g3161(operand, '&')[0].TrimEnd();
                     if (NumericTypeHelper.IsIntegerLiteral(operand))
                     {
                         isBitwise = true;
