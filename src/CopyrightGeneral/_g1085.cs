@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
@@ -185,6 +186,15 @@ internal static class _g1085
 				types.Add(property == null ? library : property.PropertyType);
 		}
 		return types.Exists(type => FindProperty(type, name, false) != null);
+	}
+
+	// the built-in type a static library method "Type.Name" returns (Char.IsDigit: Boolean); None if unknown or if its overloads differ
+	public static _g352 ReturnType(string method)
+	{
+		int dot = method.LastIndexOf('.');
+		List<Type> returns = dot <= 0 ? new List<Type>() : Find(method.Substring(0, dot), 0).SelectMany(type => type.GetMethods(BindingFlags.Public | BindingFlags.Static))
+			.Where(candidate => string.Equals(candidate.Name, method.Substring(dot + 1).Trim(), StringComparison.OrdinalIgnoreCase)).Select(candidate => candidate.ReturnType).Distinct().ToList();
+		return returns.Count == 1 ? _g2770._g2833(returns[0].FullName) : _g352.None;
 	}
 
 	// a member every object has (the public members of System.Object: ToString, Equals, GetHashCode, GetType...)

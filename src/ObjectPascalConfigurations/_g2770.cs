@@ -464,6 +464,13 @@ internal static partial class _g2770
 				}
 				return true;
 			}
+			// a static library method's result (Char.IsDigit("5"c))
+			_g352 returned = open > 0 ? _g1085.ReturnType(target.Substring(0, open)) : _g352.None;
+			if (returned != _g352.None)
+			{
+				typeName = VbName(returned);
+				return true;
+			}
 		}
 		// a type name: a built-in type, a generic or array type, or a user type
 		_g2490._g2528(expr, out typeName, out typeArguments, out arraySuffix);

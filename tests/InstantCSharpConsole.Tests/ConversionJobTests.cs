@@ -152,7 +152,8 @@ public class ConversionJobTests
 /*
 Each sample converts to its checked C#, which builds as a C# console program and prints Samples/<name>.output.txt,
 as the VB program does. Features.vb: loops, Select Case, If/ElseIf, string functions, a class with a property and an
-event (Handles and AddHandler), a lambda, a LINQ query, a With block, ReDim Preserve, Try/Catch. Types.vb: an
+event (Handles and AddHandler), a lambda, a LINQ query, a With block, ReDim Preserve, Try/Catch, comparisons before Or/AndAlso
+and Not before And (Option Strict Off). Types.vb: an
 interface, MustInherit/MustOverride, inheritance, an object initializer, an enum, ByRef, a Dictionary, For Each
 with an inferred variable, Do...Loop Until, IIf/If(), TypeOf...Is. Indexes.vb: elements of arrays inferred from New T() {...}
 and from a call, read and assigned; a user class's Default property indexed.

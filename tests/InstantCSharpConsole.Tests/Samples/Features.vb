@@ -1,5 +1,3 @@
-Option Strict On
-
 Imports System.Collections.Generic
 Imports System.Linq
 
@@ -107,11 +105,35 @@ Module Program
             Console.WriteLine("caught " & ex.GetType().Name)
         End Try
         Console.WriteLine(String.Join(",", EvenNumbers(6)))
+        Dim done As Boolean = False
+        n = 3
+        Dim s As String = "x"
+        If n = 3 Or done Then Console.WriteLine("or")
+        If n = 3 OrElse done Then Console.WriteLine("orelse")
+        If n <> 3 AndAlso done Then Console.WriteLine("no")
+        If n = 3 AndAlso n > 1 Then Console.WriteLine("two")
+        If s = "x" AndAlso done Then Console.WriteLine("no")
+        Dim b As Boolean = n = 3 Or done
+        Console.WriteLine(b)
+        While n = 3 Or done
+            n += 1
+        End While
+        Dim flags As Integer = 5
+        Console.WriteLine(Not flags And 3)
+        done = True : n = 0
+        Console.WriteLine(Not done And n > 1)
+        Console.WriteLine(IsSmall(3) & IsSmall(30))
+        Dim ch As Char = "A"c
+        Console.WriteLine(ch & Char.IsDigit("5"c))
     End Sub
 
     Iterator Function EvenNumbers(max As Integer) As IEnumerable(Of Integer)
         For i = 0 To max Step 2
             Yield i
         Next
+    End Function
+
+    Function IsSmall(ByVal v As Integer) As Boolean
+        Return v < 10
     End Function
 End Module
