@@ -750,8 +750,9 @@ internal static class FinalPass
             {
                 return;
             }
+            // the "" at z is an escaped quote when, read from the literal's opening quote, the text cut after z ends outside a literal
             if ((z + 2 < myLine.Length && myLine[z - 1] == '\'' && myLine[z + 2] == '\'') ||
-                (! Options.ConversionOptions.UseVerbatimStringsInsteadOfEscapedChars && Strings.CharAtPositionIsInAStringExpressionResult(myLine, z)))
+                (! Options.ConversionOptions.UseVerbatimStringsInsteadOfEscapedChars && ! Strings.CharAtPositionIsInAStringExpressionResult(myLine.Remove(z + 1), z + 1)))
             {
                 myLine = StringExtensions.ReplaceAllStringFromPositionCaseSensitive(myLine, z, 2, "\\\"");
             }

@@ -124,6 +124,13 @@ Module Program
         If Not n = 1 Then Console.WriteLine("not one")
         Console.WriteLine(Len("abc") & Chr(66))
         Console.WriteLine(Asc("A") & Chr(67))
+        Console.WriteLine("say ""hi"" now")
+        Console.WriteLine("say ""hi""")
+        Console.WriteLine("""quoted""")
+        Dim ab As String = "a""b"
+        Console.WriteLine(ab & """" & ab.Length)
+        Console.WriteLine("<tag attr=""" & ab & """/>")
+        Console.WriteLine("""""")
         ShowProperties()
     End Sub
 
