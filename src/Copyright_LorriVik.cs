@@ -30,7 +30,7 @@ internal sealed class MemberConversionInfo {
         string newName, MemberConversionKind conversionKind, bool isShadows, bool isOverrides, bool isImplementation, bool hasGetter, bool hasSetter, bool convertToAccessorMethods, bool suppressReferenceUpdates, bool matchUnderscoreName, int parameterCount, int requiredParameterCount, IReadOnlyList<ParameterDescriptor> parameters, bool isShared, bool typeIsResolvable, bool isNested, bool isGenerated, bool ignoreRootNamespace, bool isExtension) {
         var hidesBase = isShadows || isOverrides || isOverloads;
         Parameters = parameters;
-        Signature = new MemberSignature(memberName, isFunction, isConstructor, isProperty, parameterCount, requiredParameterCount, isShared, hidesBase, isExtension);
+        Signature = new MemberSignature(memberName, isFunction, isConstructor, isProperty, parameterCount, requiredParameterCount, hidesBase, isShared, isExtension);
         RootNamespace = ignoreRootNamespace ? "" : GlobalData.Instance.RootNamespace.Trim();
         IsPublic = isPublic;
         IsModuleMember = isModuleMember;

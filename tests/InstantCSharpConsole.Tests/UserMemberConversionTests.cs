@@ -103,3 +103,25 @@ public class PropertyAccessorTests
 		Assert.Contains(expected, Convert(statement));
 	}
 }
+
+// each argument of a call to a user method converts against its own parameter's type, whatever parameters come before
+// it (an Optional String first took the later ones as Strings); those of a ParamArray against its element type
+[Collection("Console")]
+public class ArgumentAgainstItsParameterTests
+{
+	private const string Members = "Public Class Joiner\r\n    Public Function Join(sep As String, ParamArray parts() As String) As String\r\n        Return sep\r\n    End Function\r\nEnd Class\r\n"
+		+ "Module M\r\n    Function Describe(Optional name As String = \"n\", Optional times As Integer = 1) As String\r\n        Return name\r\n    End Function\r\n";
+
+	[Theory]
+	[InlineData("s = Describe(\"ab\", 2)", "s = Describe(\"ab\", 2);")]
+	[InlineData("s = Describe(times:=3)", "s = Describe(times: 3);")]
+	[InlineData("s = j.Join(\"-\", \"a\", 1)", "s = j.Join(\"-\", \"a\", \"1\");")]
+	public void EachArgumentTakesItsParametersType(string statement, string expected)
+	{
+		string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+		System.IO.Directory.CreateDirectory(folder);
+		System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "a.vb"), Members + "    Sub S(j As Joiner, s As String)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n");
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { System.IO.Path.Combine(folder, "a.vb"), System.IO.Path.Combine(folder, "a.cs") }, false));
+		Assert.Contains(expected, System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "a.cs")));
+	}
+}
