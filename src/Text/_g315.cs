@@ -132,10 +132,11 @@ internal static class _g315
 		return open;
 	}
 
-	// true if index lies inside a bracket of the kind
+	// true if index lies inside a bracket of the kind (a '<' that does not close after index is the less-than operator)
 	public static bool _g334(string text, int index, BracketKind kind)
 	{
-		return _g322(text, index, kind) > -1;
+		int open = _g322(text, index, kind);
+		return open > -1 && (kind != BracketKind.Angle || _g323(text, open) > index);
 	}
 
 	// the top-level groups of the kind, e.g. "[1][2, 3]" gives "[1]" and "[2, 3]"

@@ -32,6 +32,22 @@ Module Program
         Return result
     End Function
 
+    Function Describe(Optional name As String = "nobody", Optional times As Integer = 1) As String
+        Return String.Concat(Enumerable.Repeat(name, times))
+    End Function
+    Function Label(Optional prefix As String = "#", Optional n As Integer = 0, Optional rate As Double = 1.5) As String
+        Return prefix & n & "@" & rate
+    End Function
+    Function Grade(score As Integer) As String
+        Select Case score
+            Case 90 To 100 : Return "A"
+            Case 80, 85 : Return "B"
+            Case Is < 50 : Return "F"
+            Case Is >= 70 : Return "C"
+        End Select
+        Return "D"
+    End Function
+
     Sub Main()
         Dim words = New String() {"pear", "apple", "fig"}
         Array.Sort(words)
@@ -60,5 +76,8 @@ Module Program
         Dim lines = File.ReadAllLines(tempFile)
         Console.WriteLine(lines(0))
         File.Delete(tempFile)
+        Console.WriteLine(Describe() & "|" & Describe("ab", 2) & "|" & Describe(times:=3))
+        Console.WriteLine(Label("x", 4, 2.5) & Label(n:=7))
+        Console.WriteLine(Grade(95) & Grade(85) & Grade(10) & Grade(72) & Grade(60))
     End Sub
 End Module
