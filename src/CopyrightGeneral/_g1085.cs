@@ -245,6 +245,9 @@ internal static class _g1085
 		name = name.Trim();
 		if (name.StartsWith("Global.", StringComparison.OrdinalIgnoreCase))
 			name = name.Substring("Global.".Length);
+		// the helper class convert_vb_collection writes in place of VB's Collection has its members (Count, the indexers)
+		if (Options.ConversionOptions.ConvertVBCollection && name == HelperClasses.VBCollectionClassName)
+			name = "Microsoft.VisualBasic.Collection";
 		int typeArguments = name.IndexOfAny(new[] { '(', '<' });
 		if (typeArguments > 0)
 		{

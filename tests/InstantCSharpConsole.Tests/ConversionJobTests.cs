@@ -155,7 +155,8 @@ as the VB program does. Features.vb: loops, Select Case, If/ElseIf, string funct
 event (Handles and AddHandler), a lambda, a LINQ query, a With block, ReDim Preserve, Try/Catch. Types.vb: an
 interface, MustInherit/MustOverride, inheritance, an object initializer, an enum, ByRef, a Dictionary, For Each
 with an inferred variable, Do...Loop Until, IIf/If(), TypeOf...Is. Indexes.vb: elements of arrays inferred from New T() {...}
-and from a call, read and assigned; a user class's Default property indexed.
+and from a call, read and assigned; a user class's Default property indexed. Members.vb: a user class's field named Count
+(no LINQ call) through a variable and a list element, and a property with parameters called through Me inside its class.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -164,6 +165,7 @@ public class SampleConversionTests
 	[InlineData("Features")]
 	[InlineData("Types")]
 	[InlineData("Indexes")]
+	[InlineData("Members")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

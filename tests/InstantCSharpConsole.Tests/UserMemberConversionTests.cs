@@ -1,19 +1,27 @@
+using System.Diagnostics;
+using System.IO;
 using System.Reflection;
 using Xunit;
 
 // a VB member read without parentheses becomes a LINQ call ("q.Count" -> "q.Count()") unless a user type declares
-// a member of that name or the member is the target of an assignment
+// a member (property or field) of that name or the member is the target of an assignment
 [Collection("Options")]
 public class UserMemberBeatsLinqNameTests
 {
 	private const string Counter = "Public Class Counter\r\n    Public Property Count As Integer\r\nEnd Class\r\n";
+	private const string CounterField = "Public Class Counter\r\n    Public Count As Integer\r\nEnd Class\r\n";
 
-	// no custom replacements or other options left by other tests
-	public UserMemberBeatsLinqNameTests() => ((System.Collections.IDictionary)typeof(OptionsStore).GetField("values", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+	// no custom replacements or other options, and no user types, left by other tests (a file run starts with no symbols)
+	public UserMemberBeatsLinqNameTests()
+	{
+		((System.Collections.IDictionary)typeof(OptionsStore).GetField("values", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+		_g4564._g3835._g53();
+	}
 
 	[Theory]
 	[InlineData(Counter, "c.Count = 7", "c.Count = 7;")]
 	[InlineData(Counter, "n = c.Count", "n = c.Count;")]
+	[InlineData(CounterField, "n = c.Count", "n = c.Count;")]
 	[InlineData("", "n = q.Count", "n = q.Count();")]
 	[InlineData("", "q.First = 7", "q.First = 7;")]
 	public void LinqCallFormOnlyForNonUserNonAssignedMembers(string types, string statement, string expected)
@@ -44,6 +52,33 @@ public class UserMemberBeatsLinqNameTests
 		{
 			PrimaryRuleSets.All = loaded;
 		}
+	}
+}
+
+// with convert_vb_collection the helper class written for VB's Collection has its members: its Count is no LINQ call,
+// "(x)" after it indexes, and the converted folder builds with the helper's file
+[Collection("Options")]
+public class VBCollectionHelperTests : System.IDisposable
+{
+	public void Dispose() => ConsoleOutput.ClearOptions();
+
+	[Fact]
+	public void CollectionMembersAreTheHelperClassOnes()
+	{
+		string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		string target = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		Directory.CreateDirectory(source);
+		File.WriteAllText(Path.Combine(source, "a.vb"), "Module M\n    Sub Main()\n        Dim c As New Collection\n        c.Add(\"x\", \"a\")\n        c.Add(\"y\", \"b\")\n        Console.WriteLine(\"{0} {1} {2}\", c.Count, c(1), c(\"b\"))\n    End Sub\nEnd Module\n");
+		File.WriteAllText(Path.Combine(source, "options.opt"), "convert_vb_collection = true\n");
+
+		ConsoleOutput.OfMain(source, target, Path.Combine(source, "options.opt"));
+
+		Assert.Contains("Console.WriteLine(\"{0} {1} {2}\", c.Count, c[1], c[\"b\"]);", File.ReadAllText(Path.Combine(target, "a.cs")));
+		File.WriteAllText(Path.Combine(target, "p.csproj"), "<Project Sdk=\"Microsoft.NET.Sdk\"><PropertyGroup><OutputType>Exe</OutputType><TargetFramework>net10.0</TargetFramework><Nullable>disable</Nullable><ImplicitUsings>disable</ImplicitUsings></PropertyGroup></Project>");
+		var build = Process.Start(new ProcessStartInfo("dotnet", "build") { WorkingDirectory = target, RedirectStandardOutput = true });
+		build.StandardOutput.ReadToEnd();
+		build.WaitForExit();
+		Assert.Equal(0, build.ExitCode);
 	}
 }
 

@@ -337,10 +337,10 @@ internal abstract class Copyright_LorriVik_g526
 		return Copyright_LorriVik_g531(name, out _g4240 _);
 	}
 
-	// a method or property of this name is declared in a user type (not a module)
+	// a method, property or field of this name is declared in a user type (not a module)
 	public bool IsUserMember(string name)
 	{
-		return Copyright_LorriVik_g2411.ContainsKey(name);
+		return Copyright_LorriVik_g2411.ContainsKey(name) || _g2409.ContainsKey(name);
 	}
 
 	// the default properties of a type

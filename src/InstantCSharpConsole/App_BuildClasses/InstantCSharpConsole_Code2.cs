@@ -793,15 +793,13 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             {
                 if (Copyright_LorriVik_g2411.TryGetValue(outerRef, out List<_g4240> members))
                 {
+                    // the current type's members too: the class-level step (_g4260) finds only unqualified names, not this.Cell(3)
                     foreach (_g4240 member in members)
                     {
-                        if (member.ContainingTypeName != _g4183._g3835._g2372)
+                        if (member.TryConvertAt(ref line, ref i, context, firstFlag, builder, text, lines, lineIndex, secondFlag, ref changed, thirdFlag))
                         {
-                            if (member.TryConvertAt(ref line, ref i, context, firstFlag, builder, text, lines, lineIndex, secondFlag, ref changed, thirdFlag))
-                            {
-                                start = i;
-                                break;
-                            }
+                            start = i;
+                            break;
                         }
                     }
                 }
