@@ -157,7 +157,8 @@ and Not before And (Option Strict Off). Types.vb: an
 interface, MustInherit/MustOverride, inheritance, an object initializer, an enum, ByRef, a Dictionary, For Each
 with an inferred variable, Do...Loop Until, IIf/If(), TypeOf...Is. Indexes.vb: elements of arrays inferred from New T() {...}
 and from a call, read and assigned; a user class's Default property indexed; calls to Optional parameters after an
-Optional String, positional and named; Case lines with a statement after ':'.
+Optional String, positional and named; Case lines with a statement after ':'. Members.vb: a user class's field named Count
+(no LINQ call) through a variable and a list element, and a property with parameters called through Me inside its class.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -166,6 +167,7 @@ public class SampleConversionTests
 	[InlineData("Features")]
 	[InlineData("Types")]
 	[InlineData("Indexes")]
+	[InlineData("Members")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
