@@ -232,9 +232,11 @@ internal static class _g2142
 			return false;
 		}
 		// a type keyword names its framework type ("Integer.TryParse" is a member of Int32)
-		// a user type's member is also reached through a variable or expression of that type ("g.Cell(0)" with g As Grid)
+		// a member is also reached through a variable or expression of its type ("g.Cell(0)" with g As Grid); a library type's only
+		// through one of its arity, not an array ("dict.TryGetValue" with dict As Dictionary(Of String, Integer))
 		return SameType(qualifier, containingType) || Contains(scopeNames, qualifier) || _g2770._g2833(qualifier) != _g352.None && _g2770._g2833(qualifier) == _g2770._g2833(containingType)
-			|| origin == CodeOrigin.UserCode && _g2770._g143(qualifier, out string qualifierType, out _, out _, false, false) && SameType(qualifierType, containingType);
+			|| _g2770._g143(qualifier, out string qualifierType, out string qualifierTypeArguments, out string arraySuffix, false, false) && SameType(qualifierType, containingType)
+			&& (origin == CodeOrigin.UserCode || arraySuffix.Length == 0 && _g2059._g2068(qualifierTypeArguments) == typeArity);
 	}
 
 	// the call's arguments fit the signature: a required argument list is there, and the argument count fits an overload
