@@ -82,15 +82,16 @@ public class ReferenceResolutionTests
 		Assert.Contains("if (int.TryParse(\"12\", out n))", ConvertProject("Module Program\n    Sub Main()\n        Dim n As Integer\n        If Integer.TryParse(\"12\", n) Then Console.WriteLine(n)\n    End Sub\nEnd Module\n"));
 	}
 
-	// a generic library type's member through a variable or field of a constructed type is looked up in the rule sets too: its
-	// out parameters take 'out' (Dictionary(Of K, V).TryGetValue, Queue(Of T).TryDequeue)
+	// a generic library type's member through a variable, field or property of a constructed type is looked up in the rule sets
+	// too: its out parameters take 'out' (Dictionary(Of K, V).TryGetValue, Queue(Of T).TryDequeue)
 	[Fact]
-	public void AGenericLibraryTypesMethodThroughAVariableOrFieldTakesOut()
+	public void AGenericLibraryTypesMethodThroughAVariableFieldOrPropertyTakesOut()
 	{
-		string converted = ConvertProject("Imports System.Collections.Generic\nModule Program\n    Private ReadOnly _names As New Dictionary(Of Integer, String)\n    Sub Main()\n        Dim dict As New Dictionary(Of String, Integer)\n        Dim v As Integer\n        If dict.TryGetValue(\"a\", v) Then Console.WriteLine(v)\n        Dim name As String = Nothing\n        If _names.TryGetValue(1, name) Then Console.WriteLine(name)\n        Dim q As New Queue(Of String)\n        If q.TryDequeue(name) Then Console.WriteLine(name)\n    End Sub\nEnd Module\n");
+		string converted = ConvertProject("Imports System.Collections.Generic\nModule Program\n    Private ReadOnly _names As New Dictionary(Of Integer, String)\n    Public Property Cache As New Dictionary(Of String, Integer)\n    Sub Main()\n        Dim dict As New Dictionary(Of String, Integer)\n        Dim v As Integer\n        If dict.TryGetValue(\"a\", v) Then Console.WriteLine(v)\n        Dim name As String = Nothing\n        If _names.TryGetValue(1, name) Then Console.WriteLine(name)\n        If Cache.TryGetValue(\"a\", v) Then Console.WriteLine(v)\n        Dim q As New Queue(Of String)\n        If q.TryDequeue(name) Then Console.WriteLine(name)\n    End Sub\nEnd Module\n");
 		Assert.Contains("if (dict.TryGetValue(\"a\", out v))", converted);
 		Assert.Contains("if (_names.TryGetValue(1, out name))", converted);
 		Assert.Contains("if (q.TryDequeue(out name))", converted);
+		Assert.Contains("if (Cache.TryGetValue(\"a\", out v))", converted);
 	}
 
 	// a library member is no member of a type that inherits none: "Me.Age" is the class's field, not HttpResponseHeader.Age

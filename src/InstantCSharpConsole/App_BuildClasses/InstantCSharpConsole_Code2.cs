@@ -1232,7 +1232,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                 int asNewIndex = _g3115.Copyright_LorriVik_g3166(declaration, "As new", 0, true);
                 if (asNewIndex > -1)
                 {
-                    declaration = declaration.Substring(0, asNewIndex).TrimEnd() + " = new" + declaration.Substring(asNewIndex + "As new".Length);
+                    declaration = declaration.Substring(0, asNewIndex) + "As " + _g3569.Copyright_LorriVik_g3606(declaration, out _) + " = new" + declaration.Substring(asNewIndex + "As new".Length);
                     equalsIndex = _g3115._g3164(declaration, '=', 0);
                 }
             }
