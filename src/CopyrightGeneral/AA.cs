@@ -650,7 +650,7 @@ internal static class _g3569
                                         if (!isWinFormsClass)
                                         {
                                             string variable = plainCode.Substring(0, indexOf).Trim();
-                                            if (_g2077._g2082(variable))
+                                            if (_g2077._g2082(_g825._g830(variable, "this.") ? variable.Substring("this".Length + 1) : variable))
                                             {
                                                 _g4270 lastLevel = _g4564._g3835.Copyright_LorriVik_g2421;
                                                 if (lastLevel != null)
@@ -2907,11 +2907,11 @@ internal static class _g3569
                         {
                             passingProperty = true;
                         }
-                        else if (scopeInformation.IsProtected)
+                        else if (scopeInformation.IsReadOnly)
                         {
                             passingConstant = true;
                         }
-                        else if (scopeInformation.IsProperty && Options.ConversionOptions.ShouldConvertHandlesStrictly(argument))
+                        else if (scopeInformation.IsWithEvents && Options.ConversionOptions.ShouldConvertHandlesStrictly(argument))
                         {
                             isPropertyArgument = true;
                         }

@@ -128,6 +128,8 @@ public class ConversionJobTests
 		Assert.Contains("public partial class Form1", File.ReadAllText(Path.Combine(target, "Form1.cs")));
 		Assert.Contains("this.Text = \"Demo\";\n            int c2 = this.Controls.Count;", File.ReadAllText(Path.Combine(target, "Form1.cs")).Replace("\r", ""));
 		Assert.Contains("public partial class Form1 : System.Windows.Forms.Form", File.ReadAllText(Path.Combine(target, "Form1.Designer.cs")));
+		// the designer's Button1 is created in InitializeComponent: its Handles method is wired there, the field stays a field
+		Assert.Contains("Button1.Click += new System.EventHandler(Button1_Click);", File.ReadAllText(Path.Combine(target, "Form1.Designer.cs")));
 		// an SDK-style project compiles every .cs file under its folder
 		Assert.Equal(new[] { "Form1.Designer.cs", "Form1.cs", "MainMethodEntry.cs" }, Directory.GetFiles(target, "*", SearchOption.AllDirectories).Select(Path.GetFileName).Where(name => !name.EndsWith("proj")).OrderBy(name => name, System.StringComparer.Ordinal));
 	}
@@ -156,6 +158,7 @@ event (Handles and AddHandler), a lambda, a LINQ query, a With block, ReDim Pres
 interface, MustInherit/MustOverride, inheritance, an object initializer, an enum, ByRef, a Dictionary, For Each
 with an inferred variable, Do...Loop Until, IIf/If(), TypeOf...Is. Indexes.vb: elements of arrays inferred from New T() {...}
 and from a call, read and assigned; a user class's Default property indexed.
+Events.vb: a WithEvents field with a Handles method, reassigned: the handler follows the field to its new object.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -164,6 +167,7 @@ public class SampleConversionTests
 	[InlineData("Features")]
 	[InlineData("Types")]
 	[InlineData("Indexes")]
+	[InlineData("Events")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

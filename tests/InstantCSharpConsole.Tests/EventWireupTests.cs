@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using Xunit;
 
 /* Handles clauses become event subscriptions in the converted class, where the VB events would be wired. */
@@ -21,16 +22,50 @@ public class EventWireupTests
 		Assert.Contains("public static event BeepedEventHandler Beeped;", cs);
 	}
 
-	// a web page's controls exist only from OnInit on: its handlers are subscribed there, not in a constructor
+	// a web page's controls exist only from OnInit on: its handlers, not converted strictly, are subscribed there, not in a constructor
 	[Fact]
 	public void WebPageSubscribesItsHandlersInOnInit()
 	{
-		string cs = Convert("Partial Class _Default\r\n    Inherits System.Web.UI.Page\r\n    Protected WithEvents Button1 As System.Web.UI.WebControls.Button\r\n"
-			+ "    Protected Sub Button1_Click(ByVal sender As Object, ByVal e As System.EventArgs) Handles Button1.Click\r\n    End Sub\r\nEnd Class\r\n");
+		Options.ConversionOptions.ConvertHandlesStrictly = false;
+		string cs;
+		try
+		{
+			cs = Convert("Partial Class _Default\r\n    Inherits System.Web.UI.Page\r\n    Protected WithEvents Button1 As System.Web.UI.WebControls.Button\r\n"
+				+ "    Protected Sub Button1_Click(ByVal sender As Object, ByVal e As System.EventArgs) Handles Button1.Click\r\n    End Sub\r\nEnd Class\r\n");
+		}
+		finally
+		{
+			ConsoleOutput.ClearOptions();
+		}
 		int onInit = cs.IndexOf("override protected void OnInit(EventArgs e)");
 		Assert.True(onInit > -1, cs);
 		Assert.True(cs.IndexOf("Button1.Click += Button1_Click;") > onInit, cs);
 		Assert.DoesNotContain("SubscribeToEvents();", cs);
+	}
+
+	// by default a WithEvents field is converted strictly, to a property whose setter moves its handlers to each new value;
+	// convert_handles_strictly = false in the options file of a folder keeps the field and subscribes the handlers once
+	[Theory]
+	[InlineData("", "private Source _src;")]
+	[InlineData("convert_handles_strictly = false", "private Source src;")]
+	public void OptionsFileSetsWhetherHandlesAreConvertedStrictly(string options, string field)
+	{
+		string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		Directory.CreateDirectory(source);
+		File.WriteAllText(Path.Combine(source, "a.vb"), "Class Source\n    Public Event Fired()\nEnd Class\nClass Listener\n    Private WithEvents src As Source\n"
+			+ "    Private Sub OnFired() Handles src.Fired\n    End Sub\nEnd Class\n");
+		string optionsFile = Path.GetTempFileName();
+		File.WriteAllText(optionsFile, options + "\n");
+		string target = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		try
+		{
+			ConsoleOutput.OfMain(source, target, optionsFile);
+		}
+		finally
+		{
+			ConsoleOutput.ClearOptions();
+		}
+		Assert.Contains(field, File.ReadAllText(Path.Combine(target, "a.cs")));
 	}
 
 	// a handler written without parameters takes those of the event's delegate, here a delegate of a referenced assembly

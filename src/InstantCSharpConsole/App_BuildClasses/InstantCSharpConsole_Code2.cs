@@ -1024,14 +1024,14 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     public bool _g4622(string name)
     {
         var fileInfo = Copyright_LorriVik_g2486(name);
-        return (fileInfo != null && fileInfo.IsProperty);
+        return (fileInfo != null && _g4625(name));
     }
 
     public bool _g4623(string name)
     {
         return
             _g2447(name, out Copyright_LorriVik_g4291 fileInfo) && (
-            fileInfo.IsProperty && fileInfo.AccessibleTypes.Count == 0);
+            fileInfo.IsWithEvents && fileInfo.AccessibleTypes.Count == 0);
     }
 
     public bool _g4624
@@ -1130,9 +1130,9 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         }
 
         var accessor = new Copyright_LorriVik_g4291(name, true, typeName,
-            _g4183._g3835._g2372, isPrivate, firstText, secondText, thirdText, firstFlag, secondFlag,
-            false, seventhFlag, thirdFlag, fourthFlag, fifthFlag, false, sixthFlag,
-            comments, reason, false, 0);
+            _g4183._g3835._g2372, isPrivate, firstText, secondText, thirdText, false, secondFlag,
+            firstFlag, thirdFlag, thirdFlag, fourthFlag, fifthFlag, false, sixthFlag,
+            comments, reason, seventhFlag, 0);
 
         string currentFileName;
         if (useTypeNameAsFileKey)
