@@ -156,7 +156,7 @@ Each sample converts to its checked C#, which builds as a C# console program and
 as the VB program does. Features.vb: loops, Select Case, If/ElseIf, string functions, a class with a property and an
 event (Handles and AddHandler), a lambda, a LINQ query, a With block, ReDim Preserve, Try/Catch, comparisons before Or/AndAlso
 and Not before And (Option Strict Off). Types.vb: an
-interface, MustInherit/MustOverride, inheritance, an object initializer, an enum, ByRef, a Dictionary, For Each
+interface, MustInherit/MustOverride, inheritance, an object initializer, an enum, ByRef (an expression through a temporary), a Dictionary, For Each
 with an inferred variable, Do...Loop Until, IIf/If(), TypeOf...Is. Indexes.vb: elements of arrays inferred from New T() {...}
 and from a call, read and assigned; a user class's Default property indexed; calls to Optional parameters after an
 Optional String, positional and named; Case lines with a statement after ':'. Members.vb: a user class's field named Count

@@ -160,3 +160,22 @@ public class ArgumentAgainstItsParameterTests
 		Assert.Contains(expected, System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "a.cs")));
 	}
 }
+
+// an argument for a user method's ByRef parameter that is no variable (a function's result, an expression) goes through a
+// temporary declared as a C# local before the call
+[Collection("Options")]
+public class ByRefTemporaryTests
+{
+	public ByRefTemporaryTests() => _g4564._g3835._g53(); // no user members left by another conversion
+
+	[Theory]
+	[InlineData("Bump(Make())", @"int tempVar\d* = Make\(\);")]
+	[InlineData("Bump(3 + 4)", @"int tempVar\d* = 3 \+ 4;")]
+	public void TheTemporaryIsALocal(string statement, string expected)
+	{
+		string vb = "Module M\r\n    Function Make() As Integer\r\n        Return 4\r\n    End Function\r\n    Sub Bump(ByRef s As Integer)\r\n    End Sub\r\n    Sub S()\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
+		CsFormattedCode code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Matches(expected, code.ConvertedCode);
+	}
+}

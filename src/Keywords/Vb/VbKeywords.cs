@@ -16,7 +16,8 @@ internal static class VbKeywords
 	internal const string IteratorFunction = "Iterator " + _g3229._g372;
 	internal const string LetKeyword = "Let";
 	internal const string NewKeyword = "New";
-	internal const string PrivateKeyword = _g3229._g3328;
+	// the keyword StatementConversion declares a ByRef/out temporary with: a local of the method ("Dim"), which ConvertFragment converts
+	internal const string PrivateKeyword = _g3229._g3249;
 	internal const string SelectKeyword = "Select";
 	internal const string SetKeyword = _g3229._g3337;
 	internal const string Sub = _g3229._g3342;

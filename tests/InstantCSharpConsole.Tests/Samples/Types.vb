@@ -86,6 +86,7 @@ Module Program
         Console.WriteLine("fact " & Fact(10))
         Dim v As Integer = 5
         Bump(v)
+        Bump(v + 1)
         Console.WriteLine("bumped " & v)
         Dim c As Color = Color.Green
         Console.WriteLine("color " & CInt(c) & " " & c.ToString())
