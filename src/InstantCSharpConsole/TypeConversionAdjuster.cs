@@ -1439,7 +1439,10 @@ internal sealed class TypeConversionAdjuster
             if (assignmentOperator.Length > 0)
             {
                 int valueStart = _g825._g835(line, assignmentOperator, targetEnd) + assignmentOperator.Length;
+                isComparison |= assignmentOperator == "=" && _g3569._g3630(line, valueStart - 1, _g3115._g3164(line, '=', 0)); // a '=' after the statement's assignment, or in a condition, compares
                 string value = _g2490._g2550(line, valueStart - 1, isComparison ? _g2488.RelationalOrHigher : _g2488.None).Trim();
+                if (isComparison) // VB's And, made '&' before this step, binds more loosely than the comparison: a == 1 & b == 1
+                    value = _g3115.Copyright_LorriVik_g3161(value, '&')[0].Trim();
                 if (value == "{}" && assignmentOperator == "=" && _g3115._g3182(line, targetStart - 1) == ']')
                     return;
 
@@ -1485,7 +1488,7 @@ internal sealed class TypeConversionAdjuster
             if (comparisonOperator.Length > 0)
             {
                 int operatorPos = _g825._g838(line, comparisonOperator, targetStart - 1);
-                string leftValue = _g2490._g2549(line, operatorPos, _g2488.None).Trim();
+                string leftValue = _g3115.Copyright_LorriVik_g3161(_g2490._g2549(line, operatorPos, _g2488.RelationalOrHigher), '&')[^1].Trim();
                 int originalLength = leftValue.Length;
                 if (originalLength == 0)
                     return;

@@ -39,18 +39,22 @@ public class NotAroundComparisonTests
 	}
 }
 
-/* A comparison before a logical operator compares its own operands only (Option Strict Off): the value compared is not the rest of the line. */
+/* A comparison before or after a logical operator compares its own operands only (Option Strict Off): the value compared is not the rest of the line, nor all before it; And, already '&', is no text join; a property's '=' in a condition compares. */
 [Collection("Console")]
 public class ComparisonBeforeLogicalOperatorTests
 {
 	[Theory]
 	[InlineData("If n = 3 Or done Then n = 0", "if (n == 3 || done)")]
 	[InlineData("If s = \"x\" AndAlso done Then n = 0", "if (s == \"x\" && done)")]
+	[InlineData("Console.WriteLine(done OrElse s.Length = n)", "Console.WriteLine(done || s.Length == n);")]
+	[InlineData("Console.WriteLine(n = 1 And n = n)", "Console.WriteLine(n == 1 & n == n);")]
+	[InlineData("If b.Size = 1 AndAlso done Then n = 0", "if (b.Size == 1 && done)")]
 	public void ComparisonStopsAtTheLogicalOperator(string statement, string expected)
 	{
-		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Sub T(n As Integer, s As String, done As Boolean)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
-		code.Convert();
-		Assert.Contains(expected, code.ConvertedCode);
+		string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
+		System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "t.vb"), "Class B\r\n    Public Property Size As Integer\r\nEnd Class\r\nModule M\r\n    Sub T(n As Integer, s As String, done As Boolean, b As B)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n");
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { System.IO.Path.Combine(folder, "t.vb"), System.IO.Path.Combine(folder, "t.cs") }, false));
+		Assert.Contains(expected, System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "t.cs")));
 	}
 }
 

@@ -125,7 +125,24 @@ Module Program
         Console.WriteLine(IsSmall(3) & IsSmall(30))
         Dim ch As Char = "A"c
         Console.WriteLine(ch & Char.IsDigit("5"c))
+        Dim ia As Integer = 1, ib As Integer = 1, ic As Integer = 1
+        Console.WriteLine(ia = ib AndAlso ic = ib)
+        If ia = 1 And ib = 1 Then Console.WriteLine("both")
+        If ia = ib Or ic = 2 Then Console.WriteLine("or")
+        Dim ok As Boolean = ia = 1 AndAlso ic = ib
+        Console.WriteLine(ok)
+        Console.WriteLine(Check(New P With {.PX = 1, .PY = 2}))
+        If ia <> 2 AndAlso ib = ic Then Console.WriteLine("ne")
     End Sub
+
+    Public Class P
+        Public Property PX As Integer
+        Public Property PY As Integer
+    End Class
+
+    Function Check(p As P) As Boolean
+        Return p.PX = 1 AndAlso p.PY = 2
+    End Function
 
     Iterator Function EvenNumbers(max As Integer) As IEnumerable(Of Integer)
         For i = 0 To max Step 2
