@@ -604,9 +604,9 @@ internal static class FinalPass
                 if (atPos3 == '"')
                     continue;
 
-                var constFound = _g2490._g2550(myLine, findExprToCompareNonStringToConstantSyntaxPos + symbol.Length - 1, ExpressionState.None);
+                var constFound = _g2490._g2550(myLine, findExprToCompareNonStringToConstantSyntaxPos + symbol.Length - 1, ExpressionState.RelationalOrHigher);
                 var pos = StringExtensions.IndexOf(myLine, constFound, findExprToCompareNonStringToConstantSyntaxPos) + constFound.Length;
-                var prev = _g2490._g2549(myLine, findExprToCompareNonStringToConstantSyntaxPos, ExpressionState.None).Trim();
+                var prev = _g2490._g2549(myLine, findExprToCompareNonStringToConstantSyntaxPos, ExpressionState.RelationalOrHigher).Trim();
                 var p = StringExtensions.LastIndexOf(myLine, prev, findExprToCompareNonStringToConstantSyntaxPos);
                 myLine = StringExtensions.ReplaceAllStringFromPositionCaseSensitive(myLine, p, pos - p, prev + ".CompareTo(" + constFound + ") " + symbol + " 0");
             }

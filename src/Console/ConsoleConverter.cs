@@ -118,6 +118,7 @@ public static class ConsoleConverter
 		ProjectConverter.Instance.AddDefaultImports();
 		ProjectConverter.Instance.ResetOptions();
 		EventWireups.Reset();
+		_g3194._g3219();
 	}
 
 	private static string ToCrLf(string text) => text.Replace("\r\n", "\n").Replace("\n", "\r\n");

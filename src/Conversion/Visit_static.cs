@@ -929,7 +929,8 @@ static class StatementConversion
 
                     int comparisonIndex = TextEdit.IndexOfText(line, comparison, endIndex);
 
-                    string other = ExpressionUtils.GetExpressionAfter(line, comparisonIndex + comparison.Length - 1, ExpressionBoundary.None);
+                    string other = ExpressionUtils.GetExpressionAfter(line, comparisonIndex + comparison.Length - 1, ExpressionBoundary.RelationalOrHigher);
+                    other = _g3115.Copyright_LorriVik_g3161(other, '&')[0].TrimEnd(); // VB's And, made '&', binds more loosely than a comparison
                     if (other.Trim() != _g2099.Copyright_LorriVik_g2141)
                     {
                         int otherEnd = TextEdit.IndexOfText(line, other, comparisonIndex) + other.Length;
