@@ -49,10 +49,12 @@ public class ComparisonBeforeLogicalOperatorTests
 	[InlineData("Console.WriteLine(done OrElse s.Length = n)", "Console.WriteLine(done || s.Length == n);")]
 	[InlineData("Console.WriteLine(n = 1 And n = n)", "Console.WriteLine(n == 1 & n == n);")]
 	[InlineData("If b.Size = 1 AndAlso done Then n = 0", "if (b.Size == 1 && done)")]
+	[InlineData("Console.WriteLine(s >= \"a\" And s <= \"c\")", "Console.WriteLine(string.CompareOrdinal(s, \"a\") >= 0 & string.CompareOrdinal(s, \"c\") <= 0);")]
+	[InlineData("Console.WriteLine(done AndAlso ch >= \"a\"c AndAlso ch <= \"m\"c)", "Console.WriteLine(done && ch.CompareTo('a') >= 0 && ch.CompareTo('m') <= 0);")]
 	public void ComparisonStopsAtTheLogicalOperator(string statement, string expected)
 	{
 		string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
-		System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "t.vb"), "Class B\r\n    Public Property Size As Integer\r\nEnd Class\r\nModule M\r\n    Sub T(n As Integer, s As String, done As Boolean, b As B)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n");
+		System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "t.vb"), "Class B\r\n    Public Property Size As Integer\r\nEnd Class\r\nModule M\r\n    Sub T(n As Integer, s As String, done As Boolean, b As B, ch As Char)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n");
 		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { System.IO.Path.Combine(folder, "t.vb"), System.IO.Path.Combine(folder, "t.cs") }, false));
 		Assert.Contains(expected, System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "t.cs")));
 	}
