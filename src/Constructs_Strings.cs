@@ -569,7 +569,7 @@ internal static partial class _g3470
 
                                 if ((_g2770._g2828(variableDataType) && variableDataType != DataType.Decimal) || variableDataType == DataType.Char)
                                 {
-                                    code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, "sizeof(" + variableType + ")");
+                                    code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, "sizeof(" + _g2770._g2837(variableDataType) + ")");
                                     changed = true;
                                     continue;
                                 }
@@ -672,7 +672,10 @@ internal static partial class _g3470
                     string[] args = HelperFunctionsStrings.SplitStringIntoTokens(argString, ',', false);
                     if (args.Length == 2)
                     {
-                        string newArg = args[1].Trim() + ", " + args[0].Trim();
+                        string character = args[1].Trim();
+                        if (character == "\"\"\"\"" || character.Length == 3 && character[0] == '"')
+                            character += "c";
+                        string newArg = character + ", " + args[0].Trim();
                         code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, "new string(" + newArg + ")");
 
                         changed = true;

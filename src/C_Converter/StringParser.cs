@@ -71,7 +71,7 @@ static class InterpolatedStrings
 				}
 				else
 				{
-					expression = colonParts[0].Trim();
+					expression = CodeText.SplitTopLevel(colonParts[0], ',', false)[0].Trim();
 					replacement = argumentIndex.ToString() + expressionText.Substring(expression.Length).TrimStart();
 				}
 				line = TextHelper.ReplaceRange(line, curlyIndex + 1, closingCurlyIndex - curlyIndex - 1, replacement);
@@ -240,8 +240,8 @@ static class InterpolatedStrings
 				}
 				else
 				{
-					index = tokens[0].Trim();
-					indexOfColonDesignator = expressionText.IndexOf(':');
+					index = CodeText.SplitTopLevel(tokens[0], ',', false)[0].Trim();
+					indexOfColonDesignator = expressionText.IndexOfAny(new char[] { ',', ':' });
 				}
 				try
 				{

@@ -9,6 +9,7 @@ public class InterpolatedStringTests
 	[Theory]
 	[InlineData("x = $\"a {b} c {d:N2}\"", "x = String.Format(\"a {0} c {1:N2}\", b, d, " + Marker + ")")]
 	[InlineData("x = $\"{{a}} {b,5}\"", "x = String.Format(\"{{a}} {0,5}\", b, " + Marker + ")")]
+	[InlineData("x = $\"{n,-4:D2}\"", "x = String.Format(\"{0,-4:D2}\", n, " + Marker + ")")]
 	public void InterpolationBecomesMarkedFormatCall(string line, string expected)
 	{
 		InterpolatedStrings.ConvertToStringFormat(ref line, new List<string> { line }, 0);
@@ -17,6 +18,7 @@ public class InterpolatedStringTests
 
 	[Theory]
 	[InlineData("x = string.Format(\"a {1} c {0:N2}\", b, d, " + Marker + ");", "x = $\"a {d} c {b:N2}\";")]
+	[InlineData("x = string.Format(\"{0,-4:D2}\", n, " + Marker + ");", "x = $\"{n,-4:D2}\";")]
 	[InlineData("x = string.Format(\"a {0}\", b);", "x = string.Format(\"a {0}\", b);")]
 	[InlineData("x = string.Format(\"{k} {0}\", b, " + Marker + ");", "x = $\"{k} {0}\";")]
 	public void MarkedFormatCallIsRestoredByPlaceholderNumber(string text, string expected)

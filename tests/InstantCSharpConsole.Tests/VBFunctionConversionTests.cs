@@ -56,3 +56,20 @@ public class VBFunctionAfterLiteralTests
 		Assert.Contains(" parts = \"a,b,c\".Split(',');", code.ConvertedCode);
 	}
 }
+
+/* VB runtime functions whose C# form needs its argument fixed: StrDup's one-character string is a char, Oct gives base 8, Len of a number is the size of its C# type, CChar of a string literal is its first character. */
+[Collection("Console")]
+public class VBFunctionArgumentFormTests
+{
+	[Theory]
+	[InlineData("Console.WriteLine(StrDup(3, \"-\"))", "Console.WriteLine(new string('-', 3));")]
+	[InlineData("Console.WriteLine(Oct(8))", "Console.WriteLine(Convert.ToString(8, 8));")]
+	[InlineData("Console.WriteLine(Len(123))", "Console.WriteLine(sizeof(int));")]
+	[InlineData("Console.WriteLine(CChar(\"xyz\"))", "Console.WriteLine('x');")]
+	public void ArgumentTakesItsCSharpForm(string vbLine, string expected)
+	{
+		var code = new CsFormattedCode("Module M\r\n    Sub Main()\r\n        " + vbLine + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
+}

@@ -49,9 +49,11 @@ private static void ConvertOct(ref string code) {
 
 		if (StringSearch.NextNonSpaceChar(code, position + "Microsoft.VisualBasic.Conversion.Oct".Length) == '(') {
 			int openParen = position + "Microsoft.VisualBasic.Conversion.Oct".Length;
-			if (Parentheses.FindClosing(code, openParen) == -1) {
+			int closeParen = Parentheses.FindClosing(code, openParen);
+			if (closeParen == -1) {
 				return;
 			}
+			code = code.Insert(closeParen, ", 8");
 
 			// add the Convert.ToString call
 			code = TextEdit.ReplaceRange(code, position, "Microsoft.VisualBasic.Conversion.Oct".Length, "System.Convert.ToString");

@@ -563,7 +563,7 @@ internal static class CTypeClass
                                 if (StringHelper.endsWithCaseIns(expression, "c"))
                                     line = StringHelper.replaceAt(line, index, closeIndex + 1 - index, expression);
                                 else
-                                    line = StringHelper.replaceAt(line, index, closeIndex + 1 - index, expression + "c");
+                                    line = StringHelper.replaceAt(line, index, closeIndex + 1 - index, (expression.Length > 3 ? expression.Substring(0, expression[1] == '"' ? 3 : 2) + "\"" : expression) + "c");
                             }
                             else
                             {
