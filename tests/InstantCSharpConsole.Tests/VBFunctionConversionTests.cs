@@ -56,3 +56,20 @@ public class VBFunctionAfterLiteralTests
 		Assert.Contains(" parts = \"a,b,c\".Split(',');", code.ConvertedCode);
 	}
 }
+
+/* IsNothing(o) becomes o == null, enclosed when an operator beside the call binds more tightly than the comparison. */
+[Collection("Console")]
+public class IsNothingComparisonTests
+{
+	[Theory]
+	[InlineData("Console.WriteLine(\"is nothing: \" & IsNothing(o))", "Console.WriteLine(\"is nothing: \" + (o == null));")]
+	[InlineData("Console.WriteLine(IsNothing(o) & \" done\")", "Console.WriteLine((o == null) + \" done\");")]
+	[InlineData("Console.WriteLine(IsNothing(o))", "Console.WriteLine(o == null);")]
+	[InlineData("Console.WriteLine(\"x\" & Not IsNothing(o))", "Console.WriteLine(\"x\" + (o != null));")]
+	public void ComparisonTakesOnlyTheArgument(string statement, string expected)
+	{
+		var code = new CsFormattedCode("Module M\r\n    Sub Main()\r\n        Dim o As Object = Nothing\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
+}

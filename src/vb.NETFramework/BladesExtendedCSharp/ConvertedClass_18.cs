@@ -450,10 +450,16 @@ private static void ConvertIsNothing(ref string code) {
 					comparison = argument + " != " + CSharpKeywords.Null;
 					int notPosition = code.LastIndexOf('!', position - 1);
 					code = TextEdit.ReplaceRange(code, notPosition, 1 + closeParen - notPosition, comparison);
+					position = notPosition;
 				}
 				else {
 					comparison = argument + " == " + CSharpKeywords.Null;
 					code = TextEdit.ReplaceRange(code, position, 1 + closeParen - position, comparison);
+				}
+				// the comparison binds more loosely than an operator beside the call: "a" + IsNothing(o) is "a" + (o == null)
+				string enclosed = TextEdit.ReplaceRange(code, position, comparison.Length, "(" + comparison + ")");
+				if (OperandFinder.LeftOperand(enclosed, position + comparison.Length + 2, OperatorPrecedence.RelationalOrHigher).Length > comparison.Length + 2 || OperandFinder.RightOperand(enclosed, position - 1, OperatorPrecedence.RelationalOrHigher).Length > comparison.Length + 2) {
+					code = enclosed;
 				}
 			}
 		}
