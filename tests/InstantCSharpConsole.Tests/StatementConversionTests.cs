@@ -54,6 +54,22 @@ public class ComparisonBeforeLogicalOperatorTests
 	}
 }
 
+/* A comparison with "" is string.IsNullOrEmpty only when "" is the whole value compared: s = "" & x compares s with the joined text. */
+[Collection("Console")]
+public class EmptyStringComparisonTests
+{
+	[Theory]
+	[InlineData("Console.WriteLine(s = \"\")", "Console.WriteLine(string.IsNullOrEmpty(s));")]
+	[InlineData("Console.WriteLine(s = \"\" & \" \" & n)", "Console.WriteLine(s == \"\" + \" \" + n);")]
+	[InlineData("If s <> \"\" & \"a\" Then n = 0", "if (s != \"\" + \"a\")")]
+	public void EmptyStringIsTheWholeValueCompared(string statement, string expected)
+	{
+		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Sub T(n As Integer, s As String)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
+}
+
 /* A statement after ':' on a Case line is the first statement of that case, after a Case Is condition with '<' too. */
 [Collection("Console")]
 public class CaseLineColonTests

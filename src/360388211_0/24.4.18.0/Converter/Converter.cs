@@ -868,7 +868,7 @@ internal sealed partial class _g4383
                 return;
             }
 
-            if (TextUtility.IndexOfFrom(line, "== \"\"\"", to) <= -1)
+            if (TextUtility.IndexOfFrom(line, "== \"\"\"", to) <= -1 && OperandFinder.RightOperand(line, to + 1, OperatorPrecedence.RelationalOrHigher) == "\"\"")
             {
                 string operand = OperandFinder.LeftOperand(line, to, OperatorPrecedence.None).Trim();
 
@@ -902,7 +902,7 @@ internal sealed partial class _g4383
                 return;
             }
 
-            if (TextUtility.IndexOfFrom(line, "!= \"\"\"", start) <= -1)
+            if (TextUtility.IndexOfFrom(line, "!= \"\"\"", start) <= -1 && OperandFinder.RightOperand(line, start + 1, OperatorPrecedence.RelationalOrHigher) == "\"\"")
             {
                 string operand = OperandFinder.LeftOperand(line, start, OperatorPrecedence.None).Trim();
 
