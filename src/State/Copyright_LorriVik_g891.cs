@@ -7,12 +7,13 @@ in the converter holds state per type or per line that these two hooks must clea
 */
 internal static class Copyright_LorriVik_g891
 {
-	// per file: no current line is carried over from the previous file, nor the Imports of its VB modules
+	// per file: no current line is carried over from the previous file, nor the Imports of its VB modules, nor the count of its temporary names
 	public static void _g892()
 	{
 		_g83._g84 = "";
 		_g83._g85 = "";
 		_g3470.ClearUsageFlags();
+		_g3194._g3219();
 	}
 
 	// per type
