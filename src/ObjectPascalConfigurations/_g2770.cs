@@ -457,9 +457,9 @@ internal static partial class _g2770
 					int rankOpen = _g315._g328(arraySuffix, arraySuffix.Length - 1);
 					arraySuffix = arraySuffix.Substring(0, Math.Max(rankOpen, 0));
 				}
-				else if (_g2833(typeName) == _g352.String && _g4564._g3835.Copyright_LorriVik_g2486(target.Substring(0, open).TrimEnd()) != null)
+				else if (_g2833(typeName) == _g352.String && (_g825._g832(target, ']') || _g4564._g3835.Copyright_LorriVik_g2486(target.Substring(0, open).TrimEnd()) != null))
 				{
-					// a String variable or field indexed is one of its Chars
+					// a String variable or field indexed, or any String already indexed in brackets (a property, a call's result), is one of its Chars
 					typeName = "Char";
 				}
 				return true;

@@ -18,13 +18,16 @@ public class StringVariableTests
 		Assert.Contains(expected, code.ConvertedCode);
 	}
 
-	// a String indexed is one of its Chars: returned from a Char function it is not converted again
-	[Fact]
-	public void IndexedStringIsAChar()
+	// a String indexed (a parameter, a property, a call's result) is one of its Chars: returned from a Char function it is not converted again
+	[Theory]
+	[InlineData("Function F(s As String) As Char\r\n        Return s(0)", "return s[0];")]
+	[InlineData("Property Name As String\r\n    Function F() As Char\r\n        Return Name(0)", "return Name[0];")]
+	[InlineData("Function G() As String\r\n        Return \"xy\"\r\n    End Function\r\n    Function F() As Char\r\n        Return G()(0)", "return G()[0];")]
+	public void IndexedStringIsAChar(string members, string expected)
 	{
-		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Function F(s As String) As Char\r\n        Return s(0)\r\n    End Function\r\nEnd Module\r\n", false, "t.vb");
+		CsFormattedCode code = new CsFormattedCode("Class C\r\n    " + members + "\r\n    End Function\r\nEnd Class\r\n", false, "t.vb");
 		code.Convert();
-		Assert.Contains("return s[0];", code.ConvertedCode);
+		Assert.Contains(expected, code.ConvertedCode);
 	}
 
 	// Option Compare Text: comparing two strings ignores case, a test for Nothing stays a reference test
