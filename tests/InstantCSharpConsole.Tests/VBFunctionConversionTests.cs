@@ -56,3 +56,19 @@ public class VBFunctionAfterLiteralTests
 		Assert.Contains(" parts = \"a,b,c\".Split(',');", code.ConvertedCode);
 	}
 }
+
+/* A VB runtime enum value written with the bare type name (DateInterval.Month) gets the namespace, so a call left to the runtime and the DateHelper rewrite both name the enum C# finds. */
+[Collection("Console")]
+public class VBEnumValueQualifiedTests
+{
+	[Theory]
+	[InlineData("Dim n = DateDiff(DateInterval.Month, d, d)", "DateHelper.DateDiff(DateHelper.DateInterval.Month, d, d);")]
+	[InlineData("Dim n = DatePart(DateInterval.Quarter, d)", "DatePart(Microsoft.VisualBasic.DateInterval.Quarter, d);")]
+	public void BareEnumValueGetsTheNamespace(string vbLine, string expected)
+	{
+		string vb = "Module M\r\n    Sub Main()\r\n        Dim d As Date = Now\r\n        " + vbLine + "\r\n    End Sub\r\nEnd Module\r\n";
+		var code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
+}

@@ -538,5 +538,17 @@ internal static partial class _g3470
             return string.Equals(qualifier, fullName, System.StringComparison.OrdinalIgnoreCase) ||
                 fullName.EndsWith("." + qualifier, System.StringComparison.OrdinalIgnoreCase);
         }
+
+        //Qualifies the values written with the bare type name ("DateInterval.Month") by the namespace, the form the converters and C# need.
+        public void QualifyValues(ref string code)
+        {
+            string name = fullName.Substring(fullName.LastIndexOf('.') + 1);
+            int pos = -1;
+            while ((pos = _g3115.Copyright_LorriVik_g3166(code, name + ".", pos + 1, false)) > -1)
+            {
+                if (IsExactMatch(name + "." + _g2077.Copyright_LorriVik_g2086(code, pos + name.Length + 1)))
+                    code = code.Insert(pos, fullName.Substring(0, fullName.Length - name.Length));
+            }
+        }
     }
 }

@@ -549,6 +549,8 @@ internal static partial class _g3470
             if (code.Length >= member.Name.Length && _g825.Copyright_LorriVik_g836(code, member.Name) > -1)
                 member.ReplaceReferences(ref code, false);
         }
+        foreach (VisualBasicElement element in _elementsWithDll)
+            element.QualifyValues(ref code);
     }
 
     public static void _g3507(ref string code, _g3567 kind, bool isStatement)
