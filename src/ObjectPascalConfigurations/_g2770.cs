@@ -375,6 +375,19 @@ internal static partial class _g2770
 		{
 			return false;
 		}
+		string[] elements = expr[0] == '(' && _g315._g323(expr, 0) == expr.Length - 1 ? _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(expr, 0), ',', true) : new string[0];
+		if (elements.Length > 1)
+		{
+			// a tuple literal: the VB tuple type of its elements ("(Name:=x, 3)": "(Name As String, Integer)")
+			for (int i = 0; i < elements.Length; i++)
+			{
+				int named = _g3115._g3164(elements[i], ":=", 0);
+				string type = Copyright_LorriVik_g2436(named > 0 ? elements[i].Substring(named + 2) : elements[i], false);
+				elements[i] = (named > 0 ? elements[i].Substring(0, named).Trim() + " As " : "") + (type.Length > 0 ? type : "Object");
+			}
+			typeName = "(" + string.Join(", ", elements) + ")";
+			return true;
+		}
 		if (_g2490._g2559(expr))
 		{
 			return InferType(_g2490._g2560(expr), out typeName, out typeArguments, out arraySuffix);

@@ -53,6 +53,19 @@ public class UserMemberBeatsLinqNameTests
 			PrimaryRuleSets.All = loaded;
 		}
 	}
+
+	// a LINQ name that is an element of a local's tuple type is that element: the type a function declares, a literal's, or the one written
+	[Theory]
+	[InlineData("Dim t = MinMax()")]
+	[InlineData("Dim t = (Min:=1, Max:=2)")]
+	[InlineData("Dim t As (Min As Integer, Max As Integer) = (1, 2)")]
+	public void TupleElementIsNoLinqCall(string declaration)
+	{
+		string vb = "Option Infer On\r\nModule M\r\n    Function MinMax() As (Min As Integer, Max As Integer)\r\n        Return (1, 2)\r\n    End Function\r\n    Sub S()\r\n        " + declaration + "\r\n        Console.WriteLine(t.Min + t.Max)\r\n    End Sub\r\nEnd Module\r\n";
+		CsFormattedCode code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Contains("Console.WriteLine(t.Min + t.Max);", code.ConvertedCode);
+	}
 }
 
 // with convert_vb_collection the helper class written for VB's Collection has its members: its Count is no LINQ call,

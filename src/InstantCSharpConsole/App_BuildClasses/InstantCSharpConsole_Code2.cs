@@ -1286,10 +1286,9 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             declaredTypeOrig = _g3569.Copyright_LorriVik_g3606(declaration, out existingShouldBeOverwritten);
             if (existingShouldBeOverwritten)
             {
-                return;
+                declaredType = declaredTypeOrig;
             }
-
-            if (declaredTypeOrig.Length == 0)
+            else if (declaredTypeOrig.Length == 0)
             {
                 declaredType = "object";
             }

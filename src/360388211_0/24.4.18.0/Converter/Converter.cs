@@ -23,12 +23,14 @@ internal sealed partial class _g4383
         int tupleSearchIndex = StringHelper.IndexOfWholeWordIgnoreCase(line, HardCodedText.DorbevoTupleSearch, 0, true);
         bool isTuple = tupleSearchIndex > -1 && StringHelper.FirstNonSpaceChar(line, tupleSearchIndex + HardCodedText.DorbevoTupleSearch.Length) == '(';
         string theTuple = "";
+        string vbTuple = "";
         if (isTuple)
         {
             int tupleOpenParen = line.IndexOf('(', tupleSearchIndex);
             int tupleCloseParen = ParenthesesFinder.FindMatchingCloseParen(line, tupleOpenParen);
             if (tupleCloseParen > -1)
             {
+                vbTuple = line.Substring(tupleOpenParen, tupleCloseParen - tupleOpenParen + 1);
                 bool constCommaAdded;
                 bool redimClauseFixed;
                 theTuple = ParameterConversion.ConvertParameterList(ParenthesesFinder.ContentWithinParentheses(line, tupleOpenParen, tupleCloseParen), out constCommaAdded, out redimClauseFixed, false, false, true, allInputLines, currentLineIndex);
@@ -48,6 +50,11 @@ internal sealed partial class _g4383
             {
                 string firstWord, secondWord;
                 VariableDeclarationConverter.ConvertLocalDeclaration(ref line, converter, out firstWord, out secondWord, allInputLines, currentLineIndex, true, statementTerminationAlreadyDetermined);
+                if (isTuple)
+                {
+                    // the local's type is the tuple as written, not the placeholder that stood for it
+                    _g4564._g3835._g4627(firstWord, converter._g4417.Depth, vbTuple, "", "", false, false, false, false, false);
+                }
                 if (Options.ConversionOptions.CommentUnusedLocalVariables && StringHelper.StartsWithIgnoringSpaces(line, 0, "//", true, true))
                 {
                     addLineToOutput = true;
