@@ -57,16 +57,17 @@ public class VBFunctionAfterLiteralTests
 	}
 }
 
-/* A VB runtime enum value written with the bare type name (DateInterval.Month) gets the namespace, so a call left to the runtime and the DateHelper rewrite both name the enum C# finds. */
+/* A VB runtime enum value written with the bare type name (DateInterval.Month) gets the namespace, so a call left to the runtime and the DateHelper rewrite both name the enum C# finds; a user enum of that name is left as it is. */
 [Collection("Console")]
 public class VBEnumValueQualifiedTests
 {
 	[Theory]
 	[InlineData("Dim n = DateDiff(DateInterval.Month, d, d)", "DateHelper.DateDiff(DateHelper.DateInterval.Month, d, d);")]
 	[InlineData("Dim n = DatePart(DateInterval.Quarter, d)", "DatePart(Microsoft.VisualBasic.DateInterval.Quarter, d);")]
+	[InlineData("Dim n = OpenMode.Output", " n = OpenMode.Output;")]
 	public void BareEnumValueGetsTheNamespace(string vbLine, string expected)
 	{
-		string vb = "Module M\r\n    Sub Main()\r\n        Dim d As Date = Now\r\n        " + vbLine + "\r\n    End Sub\r\nEnd Module\r\n";
+		string vb = "Enum OpenMode\r\n    Output\r\nEnd Enum\r\nModule M\r\n    Sub Main()\r\n        Dim d As Date = Now\r\n        " + vbLine + "\r\n    End Sub\r\nEnd Module\r\n";
 		var code = new CsFormattedCode(vb, false, "t.vb");
 		code.Convert();
 		Assert.Contains(expected, code.ConvertedCode);

@@ -543,6 +543,8 @@ internal static partial class _g3470
         public void QualifyValues(ref string code)
         {
             string name = fullName.Substring(fullName.LastIndexOf('.') + 1);
+            if (_g4564._g3835._g2425(name))
+                return; //a user type of that name is meant
             int pos = -1;
             while ((pos = _g3115.Copyright_LorriVik_g3166(code, name + ".", pos + 1, false)) > -1)
             {
