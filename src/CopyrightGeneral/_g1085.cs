@@ -59,10 +59,10 @@ internal static class _g1085
 		return types.Count > 0 && types.TrueForAll(type => type.IsEnum);
 	}
 
-	// the name is a library value type (every library type of that name is one)
+	// the name is a library value type (every library type of that name, with as many type arguments as it has, is one)
 	public static bool _g133(string typeName)
 	{
-		List<Type> types = Find(typeName, 0);
+		List<Type> types = Find(typeName, -1);
 		return types.Count > 0 && types.TrueForAll(type => type.IsValueType);
 	}
 

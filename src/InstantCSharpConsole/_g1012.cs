@@ -106,11 +106,16 @@ internal static class _g1012
 		}
 	}
 
-	// the C# default of a named type: a basic type by its VB name (isVBName) or C# name, or by its framework name; null for others,
-	// generic and nullable ones included
+	// the C# default of a named type: a basic type by its VB name (isVBName) or C# name, or by its framework name; a user Structure or
+	// library value type (generic ones included) is a new instance, as StatementConversion.BuildFieldDeclaration writes; null for others
 	public static string _g1017(string typeName, string typeArguments, bool isVBName)
 	{
 		string name = typeName.Trim();
+		if (!name.EndsWith("?") && !_g2770.IsNullableQualifier(name) && (typeArguments.Length > 0 || BasicKind(name, true) == BasicDataType.None && BasicKind(name, false) == BasicDataType.None)
+			&& (_g4564._g3835._g2425(name + typeArguments, out _g4270 userType) ? userType.Kind == TypeKind.DotNetStructType : _g1085._g133(name + typeArguments)))
+		{
+			return "new " + name + typeArguments + "()";
+		}
 		if (name.EndsWith("?") || typeArguments.Length > 0)
 		{
 			return _g2099.Copyright_LorriVik_g2141;

@@ -36,6 +36,19 @@ public class FunctionReturnValueTests
 		Assert.Contains("return '\\0';", cs);
 	}
 
+	// a user Structure or library value type (generic too) starts as a new instance, as Nothing returned as one is; a class stays null
+	[Theory]
+	[InlineData("Pt", "Pt", "new Pt()")]
+	[InlineData("TimeSpan", "TimeSpan", "new TimeSpan()")]
+	[InlineData("KeyValuePair(Of String, Integer)", "KeyValuePair<string, int>", "new KeyValuePair<string, int>()")]
+	[InlineData("List(Of Integer)", "List<int>", "null")]
+	public void ValueTypeDefaultIsANewInstance(string vbType, string csType, string value)
+	{
+		string cs = Convert("Function F() As " + vbType + "\r\n        Dim v As " + vbType + "\r\n        Return Nothing\r\n    End Function", "Structure Pt\r\n    Public X As Integer\r\nEnd Structure\r\n");
+		Assert.Contains(csType + " v = " + value + ";", cs);
+		Assert.Contains("return " + value + ";", cs);
+	}
+
 	// through the file route: a return value inserted after the yields would not build (CS1622)
 	[Fact]
 	public void IteratorFunctionEndGetsNoReturn()
@@ -53,9 +66,9 @@ public class FunctionReturnValueTests
 		Assert.DoesNotContain("Inserted the following 'return'", cs);
 	}
 
-	private static string Convert(string function)
+	private static string Convert(string function, string types = "")
 	{
-		CsFormattedCode code = new CsFormattedCode("Module M\r\n    " + function + "\r\nEnd Module\r\n", false, "t.vb");
+		CsFormattedCode code = new CsFormattedCode(types + "Module M\r\n    " + function + "\r\nEnd Module\r\n", false, "t.vb");
 		code.Convert();
 		return code.ConvertedCode;
 	}
