@@ -112,7 +112,7 @@ internal static class _g1012
 	{
 		string name = typeName.Trim();
 		if (!name.EndsWith("?") && !_g2770.IsNullableQualifier(name) && (typeArguments.Length > 0 || BasicKind(name, true) == BasicDataType.None && BasicKind(name, false) == BasicDataType.None)
-			&& (_g4564._g3835._g2425(name + typeArguments, out _g4270 userType) ? userType.Kind == TypeKind.DotNetStructType : _g1085._g133(name + typeArguments)))
+			&& (_g4564._g3835._g2425(name + typeArguments, out _g4270 userType) ? (userType.Kind == TypeKind.DotNetStructType || userType.Kind == TypeKind.EnumType) : _g1085._g133(name + typeArguments)))
 		{
 			return "new " + name + typeArguments + "()";
 		}

@@ -36,15 +36,16 @@ public class FunctionReturnValueTests
 		Assert.Contains("return '\\0';", cs);
 	}
 
-	// a user Structure or library value type (generic too) starts as a new instance, as Nothing returned as one is; a class stays null
+	// a user Structure or Enum or library value type (generic too) starts as a new instance, as Nothing returned as one is; a class stays null
 	[Theory]
 	[InlineData("Pt", "Pt", "new Pt()")]
+	[InlineData("Hue", "Hue", "new Hue()")]
 	[InlineData("TimeSpan", "TimeSpan", "new TimeSpan()")]
 	[InlineData("KeyValuePair(Of String, Integer)", "KeyValuePair<string, int>", "new KeyValuePair<string, int>()")]
 	[InlineData("List(Of Integer)", "List<int>", "null")]
 	public void ValueTypeDefaultIsANewInstance(string vbType, string csType, string value)
 	{
-		string cs = Convert("Function F() As " + vbType + "\r\n        Dim v As " + vbType + "\r\n        Return Nothing\r\n    End Function", "Structure Pt\r\n    Public X As Integer\r\nEnd Structure\r\n");
+		string cs = Convert("Function F() As " + vbType + "\r\n        Dim v As " + vbType + "\r\n        Return Nothing\r\n    End Function", "Structure Pt\r\n    Public X As Integer\r\nEnd Structure\r\nEnum Hue\r\n    Red\r\nEnd Enum\r\n");
 		Assert.Contains(csType + " v = " + value + ";", cs);
 		Assert.Contains("return " + value + ";", cs);
 	}
