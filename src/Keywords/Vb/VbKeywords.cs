@@ -15,7 +15,8 @@ internal static class VbKeywords
 	internal const string IntoKeyword = "Into";
 	internal const string IteratorFunction = "Iterator " + _g3229._g372;
 	internal const string LetKeyword = "Let";
-	internal const string NewKeyword = "New";
+	// the keyword before the initializer of a New expression ("New T With {.A = 1}", "New With {.A = 1}")
+	internal const string NewKeyword = _g3229._g3353;
 	// the keyword StatementConversion declares a ByRef/out temporary with: a local of the method ("Dim"), which ConvertFragment converts
 	internal const string PrivateKeyword = _g3229._g3249;
 	internal const string SelectKeyword = "Select";
