@@ -166,7 +166,7 @@ internal sealed partial class _g4383
 			line = _g3115.Copyright_LorriVik_g3136(line) + _g3229._g3353 + " " + expression;
 		}
 
-		if (!_g825._g832(expression, ')'))
+		if (!_g825._g832(expression, ')') && !_g825._g832(expression, '}'))
 		{
 			int newIndex = _g3115.Copyright_LorriVik_g3166(expression, "new", 0, true);
 			if (newIndex > -1 && !_g315._g334(expression, newIndex, _g313.Round))
@@ -209,6 +209,11 @@ internal sealed partial class _g4383
 
 			if (!isKnown && _g2770._g143(expression, out typeName, out typeArguments, out arraySuffix, false, false))
 				declaredType = typeName + typeArguments + arraySuffix;
+
+			// a Structure held by a variable (an array element, a field) is changed in place: the block takes it itself, not a copy
+			if (typeName.Length > 0 && arraySuffix.Length == 0 && (_g4564._g3835._g2425(typeName + typeArguments, out _g4270 userType) ? userType.Kind == _g353.DotNetStructType : _g1085._g133(typeName + typeArguments))
+				&& _g4564._g3835.Copyright_LorriVik_g2486(_g2077.Copyright_LorriVik_g2086(expression, 0)) != null)
+				return;
 
 			if (typeName.Length > 0 || !isKnown)
 			{

@@ -475,6 +475,11 @@ internal static partial class _g2770
 					// a String variable or field indexed, or any String already indexed in brackets (a property, a call's result), is one of its Chars
 					typeName = "Char";
 				}
+				else if (typeArguments.Length > 0 && _g4564._g3835.Copyright_LorriVik_g2486(target.Substring(0, open).TrimEnd()) != null && new _g4513(typeName, typeArguments, "", false, null, false) is _g4513 collection && collection.IsArray)
+				{
+					// a generic collection variable or field indexed by its default member is one of its items (a List's item, a Dictionary's value)
+					return _g790._g792(collection, target, true, out typeName, out typeArguments, out arraySuffix, false);
+				}
 				return true;
 			}
 			// a static library method's result (Char.IsDigit("5"c))

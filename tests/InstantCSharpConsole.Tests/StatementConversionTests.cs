@@ -90,3 +90,25 @@ public class CaseLineColonTests
 		Assert.Contains(expected, code.ConvertedCode);
 	}
 }
+
+/* The target of a With block: the temporary takes the type of the element a collection's index gives, a Structure held by a
+   variable (an array element) is changed in place rather than through a copy, a function's Structure result is still held once,
+   and a New with an initializer gets no '()' after it. */
+[Collection("Console")]
+public class WithBlockTargetTests
+{
+	[Theory]
+	[InlineData("d(\"a\")", "Shape tempVar = d[\"a\"];")]
+	[InlineData("pts(0)", "Console.WriteLine(pts[0].X);")]
+	[InlineData("MakePt()", "Pt tempVar = MakePt();")]
+	[InlineData("New Shape With {.Name = \"b\"}", "Shape tempVar = new Shape {Name = \"b\"};")]
+	public void WithBlockTarget(string target, string expected)
+	{
+		string vb = "Public Class Shape\r\n    Public Name As String\r\n    Public X As Integer\r\nEnd Class\r\nPublic Structure Pt\r\n    Public Name As String\r\n    Public X As Integer\r\nEnd Structure\r\n"
+			+ "Module M\r\n    Function MakePt() As Pt\r\n        Return New Pt()\r\n    End Function\r\n    Sub Main()\r\n        Dim d As New Dictionary(Of String, Shape)\r\n        Dim pts(1) As Pt\r\n"
+			+ "        With " + target + "\r\n            Console.WriteLine(.X)\r\n            Console.WriteLine(.Name)\r\n        End With\r\n    End Sub\r\nEnd Module\r\n";
+		CsFormattedCode code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
+}
