@@ -1,7 +1,9 @@
 using Xunit;
 
 /* A For Each loop variable without As (inferred under Option Infer) is declared by the foreach itself; one named like a
-   parameter of the enclosing method is renamed, the parameter being read from the method whose body holds the loop. */
+   parameter of the enclosing method is renamed, the parameter being read from the method whose body holds the loop. A For
+   variable without As has the type of its start value; a For Each one over a collection of no known element type (an ArrayList)
+   stays 'var', not the collection's type. */
 [Collection("Console")]
 public class ForEachInferredVariableTests
 {
@@ -15,5 +17,16 @@ public class ForEachInferredVariableTests
 		code.Convert();
 		Assert.Contains(expected, code.ConvertedCode);
 		Assert.DoesNotContain("could not be converted", code.ConvertedCode);
+	}
+
+	[Theory]
+	[InlineData("For n = 1 To 2\r\n            Console.WriteLine(n & n)", "Console.WriteLine(n.ToString() + n.ToString());")]
+	[InlineData("For Each n In New ArrayList From {\"x\"}\r\n            Console.WriteLine(n)", "foreach (var n in new ArrayList() {\"x\"})")]
+	public void LoopVariableWithoutAsHasTheTypeItTakes(string loop, string expected)
+	{
+		string vb = "Module M\r\n    Sub Main()\r\n        " + loop + "\r\n        Next\r\n    End Sub\r\nEnd Module\r\n";
+		var code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
 	}
 }

@@ -142,7 +142,8 @@ internal static class LoopConverter
                         else
                         {
                             string indexedType, indexedTypeArguments, indexedArraySuffix;
-                            if (TypeInference.TryInferType(collection + "[0]", out indexedType, out indexedTypeArguments, out indexedArraySuffix, false, false))
+                            // the type of an element, which the collection's own type is not (an ArrayList indexed)
+                            if (TypeInference.TryInferType(collection + "[0]", out indexedType, out indexedTypeArguments, out indexedArraySuffix, false, false) && indexedType + indexedTypeArguments + indexedArraySuffix != collectionType)
                             {
                                 elementType = indexedType;
                                 elementTypeArguments = indexedTypeArguments;
@@ -510,6 +511,11 @@ internal static class LoopConverter
             if (variableType.Length == 0 && variable.IndexOf('.') == -1)
             {
                 useVar = true;
+                string startType, startTypeArguments, startArraySuffix;
+                if (TypeInference.TryInferType(startValue, out startType, out startTypeArguments, out startArraySuffix, false, false))
+                {
+                    _g4564._g3835._g4627(variable, methodIndex, startType, startTypeArguments, startArraySuffix, false, false, false, false, false);
+                }
             }
             declaresType = false;
         }
