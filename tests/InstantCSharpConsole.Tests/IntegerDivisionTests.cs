@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /* Rule: VB integer division "\" stays an integer division in C# ("a / b" on ints, non-integral operands
-   through Convert.ToInt32), while VB "/" on ints still becomes a floating point division. */
+   through Convert.ToInt32), while VB "/" on ints still becomes a floating point division (with a Decimal operand a Decimal one). */
 [Collection("Console")]
 public class IntegerDivisionStaysIntegralTests
 {
@@ -11,10 +11,11 @@ public class IntegerDivisionStaysIntegralTests
 	[InlineData("Console.WriteLine(10 \\ zero)", "Console.WriteLine(10 / zero);")]
 	[InlineData("Console.WriteLine(d \\ zero)", "Console.WriteLine(Convert.ToInt32(d) / zero);")]
 	[InlineData("Console.WriteLine(10 / zero)", "Console.WriteLine(10 / (double)zero);")]
+	[InlineData("Console.WriteLine(m / 4)", "Console.WriteLine(m / 4);")]
 	public void IntegerDivisionIsNotMadeFloatingPoint(string statement, string expected)
 	{
 		DisableCustomReplacements();
-		string vb = "Module M\r\n    Sub Main()\r\n        Dim zero As Integer = 0\r\n        Dim d As Double = 2.5\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
+		string vb = "Module M\r\n    Sub Main()\r\n        Dim zero As Integer = 0\r\n        Dim d As Double = 2.5\r\n        Dim m As Decimal = 10\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
 		var converter = new CsFormattedCode(vb, false, "t.vb");
 		converter.Convert();
 		Assert.Contains(expected, converter.ConvertedCode);

@@ -825,6 +825,9 @@ using SharpenedCommon;
                 string rightExpression = statement.ExpressionAfterTokens(divideIndex, UnaryOperand.None).Trim();
                 if (!rightExpression.IsLegalExpression()) { continue; }
 
+                // a Decimal operand makes VB's '/' a Decimal division, as C#'s is: no floating point operand
+                if (_g2770.Copyright_LorriVik_g2841(leftExpression) == BuiltInTypes.Decimal || _g2770.Copyright_LorriVik_g2841(rightExpression) == BuiltInTypes.Decimal) { continue; }
+
                 int tokenIndex = statement.LastIndexOfEx(leftExpression, divideIndex);
                 char precedingChar = statement.NonSpaceCharAtOrBefore(tokenIndex - 1);
                 if (precedingChar == '-')
