@@ -485,6 +485,12 @@ internal static partial class _g2770
 				return true;
 			}
 		}
+		// a member through a qualifier: a value of a user enum, a field or property of a user type ("Perm.Write", "f.Mask")
+		int dot = _g3115._g3168(target, ".", -1, true);
+		if (dot > 0 && _g315._g338(target, dot) == 0 && _g2077._g2082(target.Substring(dot + 1)) && _g4564._g3835.MemberType(target.Substring(0, dot), target.Substring(dot + 1), out typeName, out typeArguments, out arraySuffix))
+		{
+			return true;
+		}
 		// a type name: a built-in type, a generic or array type, or a user type
 		_g2490._g2528(expr, out typeName, out typeArguments, out arraySuffix);
 		int arity = typeArguments.Length > 0 ? _g2059._g2068(typeArguments) : 0;

@@ -39,6 +39,24 @@ public class NotAroundComparisonTests
 	}
 }
 
+/* A member through its qualifier has its declared type (a value of a user enum, a field or property of a user type): Not of it is
+   bitwise ('~'), and '\' of a Long field stays a Long division. */
+[Collection("Console")]
+public class MemberThroughQualifierTypeTests
+{
+	[Theory]
+	[InlineData("p = p And Not Perm.Write", "p &= ~ Perm.Write;")]
+	[InlineData("Console.WriteLine(Not f.Mask)", "Console.WriteLine(~ f.Mask);")]
+	[InlineData("Console.WriteLine(Not f.Access)", "Console.WriteLine(~ f.Access);")]
+	[InlineData("Console.WriteLine(f.Cents \\ 2)", "Console.WriteLine(f.Cents / 2);")]
+	public void MemberOperandHasItsDeclaredType(string statement, string expected)
+	{
+		CsFormattedCode code = new CsFormattedCode("Enum Perm\r\n    Read = 1\r\n    Write = 2\r\nEnd Enum\r\nClass Flags\r\n    Public Mask As Integer\r\n    Public Cents As Long\r\n    Public Property Access As Perm\r\nEnd Class\r\nModule M\r\n    Sub T(p As Perm, f As Flags)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
+}
+
 /* A comparison before or after a logical operator compares its own operands only (Option Strict Off): the value compared is not the rest of the line, nor all before it; And, already '&', is no text join; a property's '=' in a condition compares. */
 [Collection("Console")]
 public class ComparisonBeforeLogicalOperatorTests

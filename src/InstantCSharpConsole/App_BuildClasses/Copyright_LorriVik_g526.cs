@@ -372,6 +372,34 @@ internal abstract class Copyright_LorriVik_g526
 		return _g2473(expression, out string typeName, out string typeArguments, out string arraySuffix) ? typeName + typeArguments + arraySuffix : "";
 	}
 
+	// the declared type of a member through its qualifier ("Perm.Write", "f.Mask"): the enum for a value of a user enum, else
+	// the type of the field or parameterless property of the user type (not generic) the qualifier is or has
+	public bool MemberType(string qualifier, string name, out string typeName, out string typeArguments, out string arraySuffix)
+	{
+		typeName = "";
+		typeArguments = "";
+		arraySuffix = "";
+		if (IsEnum(qualifier))
+		{
+			typeName = qualifier;
+			return true;
+		}
+		if (!_g2770._g143(qualifier, out string key, out string keyArguments, out string keySuffix, true, false) || keyArguments.Length > 0 || keySuffix.Length > 0)
+		{
+			return false;
+		}
+		if (_g2408.TryGetValue(key, out List<Copyright_LorriVik_g4291> fields))
+		{
+			Copyright_LorriVik_g4291 field = fields.Find(candidate => string.Equals(candidate.Name, name, StringComparison.OrdinalIgnoreCase));
+			if (field != null)
+			{
+				return field.TypeInfo._g4550(out typeName, out typeArguments, out arraySuffix);
+			}
+		}
+		_g4240 member = _g2410.TryGetValue(key, out List<_g4240> members) ? members.Find(candidate => !candidate.Signature._g373 && candidate.Signature._g377 == 0 && string.Equals(candidate.Signature.Copyright_LorriVik_g371, name, StringComparison.OrdinalIgnoreCase)) : null;
+		return member != null && member.DataType != null && member.DataType._g4550(out typeName, out typeArguments, out arraySuffix);
+	}
+
 	// the user method called by the expression ("Name", "Name(args)", "this.Name(args)")
 	public _g4240 _g2485(string expression)
 	{
