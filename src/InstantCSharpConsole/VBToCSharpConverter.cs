@@ -404,6 +404,20 @@ internal sealed partial class _g4383
 		return type == _g352.Char || (concatenationOperator == '&' && (_g2770._g2828(type) || type == _g352.Boolean));
 	}
 
+	// a '+', '-' or '\' after 'start' (before it if 'before') outside string literals: VB's arithmetic binds more tightly than
+	// '&', so an operand of it beside '&' is bracketed before '&' becomes C#'s '+', which binds as loosely as '+' and '-'
+	private static bool HasArithmeticBesideJoin(string line, int start, bool before)
+	{
+		foreach (char arithmeticOperator in new[] { '+', '-', '\\' })
+		{
+			if ((before ? StringHelper.FindLast(line, arithmeticOperator, start) : StringHelper.Find(line, arithmeticOperator, start)) > -1)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
 	private static void ConvertConcatenation(ref string line)
 	{
 		int operatorIndex = -1;
@@ -491,7 +505,7 @@ internal sealed partial class _g4383
 		{
 			return;
 		}
-		if (StringHelper.Find(line, '+', 0) > -1)
+		if (HasArithmeticBesideJoin(line, 0, false))
 		{
 			int ampersandIndex = -1;
 			while ((ampersandIndex = StringHelper.Find(line, '&', ampersandIndex + 1)) > -1)
@@ -506,7 +520,7 @@ internal sealed partial class _g4383
 				}
 				if (ampersandIndex + 1 >= line.Length || line[ampersandIndex + 1] != '=')
 				{
-					if (StringHelper.FindLast(line, '+', ampersandIndex) > -1)
+					if (HasArithmeticBesideJoin(line, ampersandIndex, true))
 					{
 						if (line[ampersandIndex - 1] != ' ')
 						{
@@ -553,7 +567,7 @@ internal sealed partial class _g4383
 							ampersandIndex += 2;
 						}
 					}
-					if (StringHelper.Find(line, '+', ampersandIndex) > -1)
+					if (HasArithmeticBesideJoin(line, ampersandIndex, false))
 					{
 						if (line[ampersandIndex + 1] != ' ')
 						{
