@@ -163,6 +163,8 @@ Optional String, positional and named; Case lines with a statement after ':'. Me
 (no LINQ call) through a variable and a list element, and a property with parameters called through Me inside its class.
 Events.vb: a WithEvents field with a Handles method, reassigned: the handler follows the field to its new object.
 WithBlocks.vb: With blocks on a List element, on a Structure array element (changed in place), around an object initializer, and on a New with an initializer.
+ExpressionTypes.vb: a For variable without As, Decimal '/', Not and '\' of an enum value and of fields through an object,
+arithmetic joined by '&' with no '+' on the line, For Each over an ArrayList.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -174,6 +176,7 @@ public class SampleConversionTests
 	[InlineData("Members")]
 	[InlineData("Events")]
 	[InlineData("WithBlocks")]
+	[InlineData("ExpressionTypes")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
