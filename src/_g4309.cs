@@ -260,6 +260,7 @@ internal static class _g4309
                     }
                 }
                 line = _g3115._g3160(line, KeywordGroup + " " + KeywordJoin, KeywordJoin, true, true);
+                RecordElementMembers(line, context);
                 if (line.IndexOf('.') > -1)
                 {
                     foreach (string method in ParameterlessExtensionMethods)
@@ -1159,6 +1160,32 @@ internal static class _g4309
             return false;
         }
         return true;
+    }
+
+    // a query assigned to a local ("var q = from ... select new {First, Count }"): the members of its elements are recorded as
+    // those of the local's element "q[0]" ("q[0].First"), which a For Each over the local hands on to its variable
+    private static void RecordElementMembers(string line, _g4383 context)
+    {
+        int equalsIndex = _g3115._g3164(line, '=', 0);
+        int braceIndex = _g3115._g3168(line, KeywordSelect + " new {", -1, true) + (KeywordSelect + " new ").Length;
+        if (equalsIndex <= 0 || braceIndex < equalsIndex || !_g3115._g3143(line, equalsIndex + 1, KeywordFrom + " ", true, true) || _g315._g323(line, braceIndex) != line.TrimEnd().Length - 1)
+        {
+            return;
+        }
+        string variable = _g2077._g2083(line, equalsIndex - 1);
+        if (!_g4564._g3835.Copyright_LorriVik_g2441(variable))
+        {
+            return;
+        }
+        foreach (string member in SplitAnonymousMembers(line, braceIndex, line.TrimEnd().Length - 1))
+        {
+            int memberEquals = _g3115._g3164(member, '=', 0);
+            string memberName = memberEquals > 0 ? member.Substring(0, memberEquals).Trim() : GetMemberName(member);
+            if (memberName.Length > 0)
+            {
+                _g4564._g3835._g4627(variable + "[0]." + memberName, context._g4417.Depth, "", "", "", false, false, false, false, false);
+            }
+        }
     }
 
     private static System.Collections.Generic.List<string> SplitAnonymousMembers(string text, int openBrace, int closeBrace)

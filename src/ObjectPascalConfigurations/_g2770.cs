@@ -371,7 +371,8 @@ internal static partial class _g2770
 		typeName = "";
 		typeArguments = "";
 		arraySuffix = "";
-		if (expr.Length == 0 || _g2490.Copyright_LorriVik_g2536(expr))
+		// a query is a sequence, not the value its last Select item has ("From w In words Select Word = w, Len = w.Length")
+		if (expr.Length == 0 || _g2490.Copyright_LorriVik_g2536(expr) || _g3115._g3143(expr, 0, "From ", false, false))
 		{
 			return false;
 		}

@@ -16,4 +16,14 @@ public class ForEachInferredVariableTests
 		Assert.Contains(expected, code.ConvertedCode);
 		Assert.DoesNotContain("could not be converted", code.ConvertedCode);
 	}
+
+	// a query's elements are no values of its last Select item's type ("Len = w.Length" is no int element)
+	[Fact]
+	public void ForEachOverAQueryOfSeveralItemsIsVar()
+	{
+		string vb = "Option Infer On\r\nModule M\r\n    Sub Main()\r\n        Dim words() As String = {\"a\"}\r\n        Dim q = From w In words Select Word = w, Len = w.Length\r\n        For Each x In q\r\n            Console.WriteLine(x.Word & x.Len)\r\n        Next\r\n    End Sub\r\nEnd Module\r\n";
+		var code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Contains("foreach (var x in q)", code.ConvertedCode);
+	}
 }

@@ -66,6 +66,25 @@ public class UserMemberBeatsLinqNameTests
 		code.Convert();
 		Assert.Contains("Console.WriteLine(t.Min + t.Max);", code.ConvertedCode);
 	}
+
+	// a LINQ name is a member where the qualifier has one of that name: a range variable a query's Group By ... Into or Select
+	// names (through For Each), an anonymous type's member, a tuple element reached through a list or another class's function,
+	// a library enum's value; the query itself still takes the LINQ call
+	[Theory]
+	[InlineData("Dim q = From w In words Group By First = w(0) Into Count()\r\n        For Each g In q\r\n            Console.WriteLine(g.Count)\r\n        Next", "Console.WriteLine(g.Count);")]
+	[InlineData("Dim q = From w In words Select Count = w.Length, Max = 1\r\n        For Each g In q\r\n            Console.WriteLine(g.Count)\r\n        Next", "Console.WriteLine(g.Count);")]
+	[InlineData("Dim g = New With {.Count = 3}\r\n        Console.WriteLine(g.Count)", "Console.WriteLine(g.Count);")]
+	[InlineData("Dim pairs As New List(Of (Word As String, Count As Integer))\r\n        For Each g In pairs\r\n            Console.WriteLine(g.Count)\r\n        Next", "Console.WriteLine(g.Count);")]
+	[InlineData("Dim g = Stats.Range()\r\n        Console.WriteLine(g.Count)", "Console.WriteLine(g.Count);")]
+	[InlineData("Console.WriteLine(NumberStyles.Any)", "Console.WriteLine(NumberStyles.Any);")]
+	[InlineData("Dim q = From w In words Group By First = w(0) Into Count()\r\n        Console.WriteLine(q.Count)", "Console.WriteLine(q.Count());")]
+	public void MemberOfALinqNameIsNoLinqCall(string statements, string expected)
+	{
+		string vb = "Option Infer On\r\nImports System.Globalization\r\nPublic Class Stats\r\n    Public Shared Function Range() As (Min As Integer, Count As Integer)\r\n        Return (1, 2)\r\n    End Function\r\nEnd Class\r\nModule M\r\n    Sub S(words As String())\r\n        " + statements + "\r\n    End Sub\r\nEnd Module\r\n";
+		CsFormattedCode code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
 }
 
 // with convert_vb_collection the helper class written for VB's Collection has its members: its Count is no LINQ call,

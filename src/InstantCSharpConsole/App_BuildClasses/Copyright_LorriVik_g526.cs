@@ -206,6 +206,12 @@ internal abstract class Copyright_LorriVik_g526
 		return FindLocal(name) != null;
 	}
 
+	// the local variables recorded as members of the named one ("q[0].First" for "q[0]", as "a.Count" for a local of an anonymous type)
+	public List<Copyright_LorriVik_g4291> LocalMembers(string name)
+	{
+		return _g2407.FindAll(local => local.Name.StartsWith(name + ".", StringComparison.OrdinalIgnoreCase));
+	}
+
 	// the names of the instance fields of the current type declared before the named field (all read so far before it is read)
 	public List<string> InstanceFieldsBefore(string name)
 	{
@@ -378,12 +384,15 @@ internal abstract class Copyright_LorriVik_g526
 		return _g2485(expression, false, out bool _, out bool _);
 	}
 
-	// the user method or (if includeProperties) property named by the expression; isDeclaredType: the
-	// expression has the member's type, isIndexed: the expression indexes a parameterless property
+	// the user method or (if includeProperties) property named by the expression, also through the name of its type
+	// ("Stats.Range({4, 1})"); isDeclaredType: the expression has the member's type, isIndexed: the expression indexes a
+	// parameterless property
 	public _g4240 _g2485(string expression, bool includeProperties, out bool isDeclaredType, out bool isIndexed)
 	{
 		string name = SplitArguments(expression, out bool hasArguments);
-		_g4240 member = FindMember(name, includeProperties);
+		int dot = name.LastIndexOf('.');
+		_g4270 type = dot > 0 ? FindType(name.Substring(0, dot), -1) : null;
+		_g4240 member = type == null ? FindMember(name, includeProperties) : FindMember(name.Substring(dot + 1), includeProperties, new[] { type._g274 });
 		isIndexed = member != null && hasArguments && member.Signature._g374 && member.Signature._g377 == 0;
 		isDeclaredType = member != null && !isIndexed;
 		return member;
@@ -493,10 +502,10 @@ internal abstract class Copyright_LorriVik_g526
 		return null;
 	}
 
-	// a method (or property) of the current type or of an enclosing type, innermost first; constructors excluded
-	private _g4240 FindMember(string name, bool includeProperties)
+	// a method (or property) of the current type or of an enclosing type, innermost first (or of the types with these keys); constructors excluded
+	private _g4240 FindMember(string name, bool includeProperties, IEnumerable<string> typeKeys = null)
 	{
-		foreach (string key in _g4183._g3835.Copyright_LorriVik_g2371)
+		foreach (string key in typeKeys ?? _g4183._g3835.Copyright_LorriVik_g2371)
 		{
 			if (_g2410.TryGetValue(key, out List<_g4240> members))
 			{

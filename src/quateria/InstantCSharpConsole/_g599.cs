@@ -126,7 +126,7 @@ internal static class LoopConverter
                                 {
                                     string argumentType, argumentTypeArguments, argumentArraySuffix;
                                     ExpressionUtilities.SplitTypeName(GenericUtilities.GetTypeArgumentList(collectionTypeArguments), out argumentType, out argumentTypeArguments, out argumentArraySuffix);
-                                    if (IdentifierUtilities.IsValidIdentifier(argumentType))
+                                    if (IdentifierUtilities.IsValidIdentifier(argumentType) || TextUtilities.StartsWith(argumentType, "("))
                                     {
                                         elementType = argumentType;
                                         elementTypeArguments = argumentTypeArguments;
@@ -156,6 +156,11 @@ internal static class LoopConverter
                     if (elementType.Length > 0)
                     {
                         _g4564._g3835._g4627(loopVariable, converter._g4417.Depth, elementType, elementTypeArguments, elementArraySuffix, true, false, false, false, false);
+                    }
+                    // the members recorded for the collection's element (a query's: "q[0].First") are the loop variable's ("g.First")
+                    foreach (Copyright_LorriVik_g4291 member in _g4564._g3835.LocalMembers(collection + "[0]"))
+                    {
+                        _g4564._g3835._g4627(loopVariable + member.Name.Substring(collection.Length + "[0]".Length), converter._g4417.Depth, member.TypeInfo.TypeName, member.TypeInfo.GenericArguments, member.TypeInfo.ArraySuffix, false, false, false, false, false);
                     }
                 }
             }
