@@ -302,8 +302,10 @@ internal sealed class ConstructorMethod : MethodContextBase
             argumentList = null;
         }
 
-        if (_isOverloaded && _signature.MaxParameterCount > 0 && argumentList != null &&
-            OverloadHelper.IsAmbiguous(argumentList, _signature, _parameters))
+        // arguments that may be meant for another overload keep their values as written; their 'ref'/'out' all overloads tell
+        bool ambiguous = _isOverloaded && _signature.MaxParameterCount > 0 && argumentList != null &&
+            OverloadHelper.IsAmbiguous(argumentList, _signature, _parameters);
+        if (ambiguous && !PassesSameByRefArguments(argumentList.Length))
         {
             text = originalText;
             return false;
@@ -389,7 +391,7 @@ internal sealed class ConstructorMethod : MethodContextBase
                     converter = parameter.Converter;
                 }
 
-                if (converter != null && argumentList[index] != null && !parameter.IsByRef && !parameter.IsOut &&
+                if (converter != null && argumentList[index] != null && !parameter.IsByRef && !parameter.IsOut && !ambiguous &&
                     converter.AdjustValue(ref argumentList[index], false))
                 {
                     changed = true;

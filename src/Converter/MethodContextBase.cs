@@ -11,6 +11,8 @@ internal abstract class MethodContextBase
 	protected readonly _g370 _signature;
 	protected readonly IReadOnlyList<MethodParameter> _parameters;
 	protected bool _isOverloaded;
+	// the other members of the same name in the type
+	private readonly List<MethodContextBase> overloads = new List<MethodContextBase>();
 	// Shared (the name is the one the derived class calls it by)
 	protected readonly bool _namespaceName;
 	protected readonly string _typeName;
@@ -83,6 +85,8 @@ internal abstract class MethodContextBase
 			{
 				other._isOverloaded = true;
 				_isOverloaded = true;
+				other.overloads.Add(this);
+				overloads.Add(other);
 			}
 		}
 	}
@@ -90,5 +94,26 @@ internal abstract class MethodContextBase
 	public void ClearOverloads()
 	{
 		_isOverloaded = false;
+		overloads.Clear();
+	}
+
+	// this member takes exactly this many arguments (no ParamArray, none omitted) and some of them ByRef or Out, and every
+	// overload that takes as many takes the same ones ByRef or Out: whichever of them VB calls, those arguments take 'ref' or
+	// 'out' (Integer.TryParse(s.Trim(), n), whatever overload s.Trim() is for; Dictionary.Remove(key, value) beside Remove(key))
+	protected bool PassesSameByRefArguments(int count)
+	{
+		if (_parameters == null || _signature.HasParamArray || count != _parameters.Count || !System.Linq.Enumerable.Any(_parameters, parameter => parameter.IsByRef || parameter.IsOut))
+		{
+			return false;
+		}
+		foreach (MethodContextBase overload in overloads)
+		{
+			if (overload._signature.Accepts(count) && (overload._parameters == null || overload._parameters.Count < count
+				|| System.Linq.Enumerable.Any(System.Linq.Enumerable.Range(0, count), index => overload._parameters[index].IsByRef != _parameters[index].IsByRef || overload._parameters[index].IsOut != _parameters[index].IsOut)))
+			{
+				return false;
+			}
+		}
+		return true;
 	}
 }

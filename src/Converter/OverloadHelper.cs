@@ -5,7 +5,8 @@ OverloadHelper: whether the arguments of a call of an overloaded library constru
 overloads, so that this one's parameters must not shape them. VB takes the overload whose parameters fit the arguments best, which
 only an argument of the parameter's own built-in type shows: a parameter that is no built-in type, an argument of another type (even
 one that converts implicitly: Math.Max(3, 4) is Max(Integer, Integer), not the Decimal overload met first) or of a type not known,
-or more arguments than parameters without a ParamArray leave the call as written.
+or more arguments than parameters without a ParamArray leave the call as written; only its ByRef and Out arguments still take
+'ref' and 'out' where every overload of that argument count passes the same ones so (MethodContextBase.PassesSameByRefArguments).
 */
 internal static class OverloadHelper
 {

@@ -164,6 +164,8 @@ Optional String, positional and named; Case lines with a statement after ':'. Me
 Events.vb: a WithEvents field with a Handles method, reassigned: the handler follows the field to its new object.
 LinqNames.vb: members named like LINQ methods (a Group By's and a Select's range variables through For Each, an anonymous
 type's, tuple elements through a list and another class's function, NumberStyles.Any) are no LINQ calls.
+OutArgs (a project): library Out parameters take 'out' whatever overload the arguments are for (a call's result, a
+four-argument TryParse, Enum.TryParse, Dictionary.Remove(key, value), inside a lambda, an object's field).
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -183,5 +185,18 @@ public class SampleConversionTests
 		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { Path.Combine(samples, name + ".vb"), target }, true));
 
 		Assert.Equal(File.ReadAllText(Path.Combine(samples, name + ".expected.txt")), File.ReadAllText(target));
+	}
+
+	// a project sample (Samples/<name>/<name>.vbproj) converts as a project, its references read: its Program.vb to its checked C#
+	[Theory]
+	[InlineData("OutArgs")]
+	public void ProjectSampleConvertsToItsCheckedCSharp(string name)
+	{
+		string sample = Path.Combine(System.AppContext.BaseDirectory, "Samples", name);
+		string target = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { Path.Combine(sample, name + ".vbproj"), target }, true));
+
+		Assert.Equal(File.ReadAllText(Path.Combine(sample, "Program.expected.txt")), File.ReadAllText(Path.Combine(target, "Program.cs")));
 	}
 }

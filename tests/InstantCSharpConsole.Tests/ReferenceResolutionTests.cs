@@ -94,6 +94,16 @@ public class ReferenceResolutionTests
 		Assert.Contains("if (Cache.TryGetValue(\"a\", out v))", converted);
 	}
 
+	// an argument no overload shows (a call's result: String or ReadOnlySpan?) keeps its value as written, but where every overload
+	// that takes as many arguments has an out parameter it takes 'out'; overloads taking fewer (Remove(key)) do not count
+	[Fact]
+	public void AnOutParameterOfEveryFittingOverloadTakesOut()
+	{
+		string converted = ConvertProject("Imports System.Collections.Generic\nModule Program\n    Sub Main()\n        Dim n As Integer\n        Dim s As String = \" 4 \"\n        If Integer.TryParse(s.Trim(), n) Then Console.WriteLine(n)\n        Dim d As New Dictionary(Of String, Integer)\n        If d.Remove(\"a\", n) Then Console.WriteLine(n)\n    End Sub\nEnd Module\n");
+		Assert.Contains("if (int.TryParse(s.Trim(), out n))", converted);
+		Assert.Contains("if (d.Remove(\"a\", out n))", converted);
+	}
+
 	// a library member is no member of a type that inherits none: "Me.Age" is the class's field, not HttpResponseHeader.Age
 	[Fact]
 	public void ALibraryMemberIsNoMemberOfAUserTypeThroughMe()
