@@ -490,10 +490,12 @@ internal static class VariableDeclarationConverter
 				var secondWord = "";
 				ProcessAssignment(ref statement, true, name, result, isConstant, ref canConvertStatement, ref assignmentIndex, ref hasInitializer, ref convertedLine, ref appendAssignment, ref assignmentWord, ref typeName, ref asPosition, ref valuePos, ref typeToken, ref dimSplit, ref firstWord, ref secondWord, ref arrayType);
 
-				if (canConvertStatement && !isConstant && containingTypeName.Length > 0 && !isShared && !isReadOnly && name.Length > 0 && InitializerHelper.TryMoveInitializer(ref statement, isWithEvents, out var initializer))
+				if (canConvertStatement && !isConstant && containingTypeName.Length > 0 && (!isShared || isWithEvents) && !isReadOnly && name.Length > 0 && InitializerHelper.TryMoveInitializer(ref statement, isWithEvents, out var initializer))
 				{
 					canConvertStatement = false;
-					if (registerMember)
+					if (registerMember && isShared) // a static WithEvents field's first object goes through its property in the static constructor, as the static wireups do
+						_g4564._g3835._g4610(name + " = " + initializer + ";", true, converterLines);
+					else if (registerMember)
 						_g4564._g3835._g4639(name + " = " + initializer, converterLines);
 				}
 			}

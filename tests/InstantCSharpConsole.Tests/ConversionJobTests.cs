@@ -162,6 +162,7 @@ and from a call, read and assigned; a user class's Default property indexed; cal
 Optional String, positional and named; Case lines with a statement after ':'. Members.vb: a user class's field named Count
 (no LINQ call) through a variable and a list element, and a property with parameters called through Me inside its class.
 Events.vb: a WithEvents field with a Handles method, reassigned: the handler follows the field to its new object.
+ModuleEvents.vb: a Module's WithEvents field declared As New: its handler is attached to the first object too, and follows it when reassigned.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -172,6 +173,7 @@ public class SampleConversionTests
 	[InlineData("Indexes")]
 	[InlineData("Members")]
 	[InlineData("Events")]
+	[InlineData("ModuleEvents")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

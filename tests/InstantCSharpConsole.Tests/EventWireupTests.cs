@@ -68,6 +68,20 @@ public class EventWireupTests
 		Assert.Contains(field, File.ReadAllText(Path.Combine(target, "a.cs")));
 	}
 
+	// a static WithEvents field declared with New (a Module's or a Shared one) gets its first object through its property in the
+	// static constructor, as an instance field does in its constructor, so the setter attaches the handlers to it
+	[Theory]
+	[InlineData("Module", "Keeper", "Private WithEvents src As New Source()")]
+	[InlineData("Class", "Holder", "Private Shared WithEvents src As Source = New Source()")]
+	public void StaticWithEventsFieldGetsItsFirstObjectThroughItsProperty(string kind, string name, string declaration)
+	{
+		string cs = Convert("Class Source\r\n    Public Event Fired()\r\nEnd Class\r\n" + kind + " " + name + "\r\n    " + declaration + "\r\n"
+			+ "    Private Sub OnFired() Handles src.Fired\r\n    End Sub\r\nEnd " + kind + "\r\n");
+		Assert.Contains("private static Source _src;", cs);
+		int staticConstructor = cs.IndexOf("static " + name + "()");
+		Assert.True(staticConstructor > -1 && cs.IndexOf("src = new Source();", staticConstructor) > -1, cs);
+	}
+
 	// a handler written without parameters takes those of the event's delegate, here a delegate of a referenced assembly
 	[Fact]
 	public void HandlerWithoutParametersTakesThoseOfAReferencedDelegate()
