@@ -1,8 +1,7 @@
-using System.Collections.Generic;
 using System.Text;
 using Xunit;
 
-/* Rules of the helpers the class-end code of the main pass (PrineFenoraryFlagProcessor) uses: #Const lines, doc comment starters, the statement owning a brace. */
+/* Rules of the helpers the class-end code of the main pass (PrineFenoraryFlagProcessor) uses: #Const lines, doc comment starters. */
 public class ClassEndTests
 {
 	[Theory]
@@ -21,14 +20,5 @@ public class ClassEndTests
 		var output = new StringBuilder("\t'''kept: above code\r\n\tint x;\r\n\t''' <summary>\r\n\t'''' plain");
 		CommentProcessor.ConvertDocumentationCommentStarters(output, "\t");
 		Assert.Equal("\t'''kept: above code\r\n\tint x;\r\n\t/// <summary>\r\n\t'''' plain", output.ToString());
-	}
-
-	[Theory]
-	[InlineData(new[] { "class A", "{", "", "x" }, 3, 0)]
-	[InlineData(new[] { "void F() {", "y", "x" }, 2, 0)]
-	[InlineData(new[] { "y", "x" }, 1, -1)]
-	public void StatementAboveBraceIsTheBraceOwner(string[] lines, int index, int expected)
-	{
-		Assert.Equal(expected, ClassValidator.FindStatementAboveBrace(new List<string>(lines), index));
 	}
 }

@@ -82,6 +82,22 @@ public class EventWireupTests
 		Assert.True(staticConstructor > -1 && cs.IndexOf("src = new Source();", staticConstructor) > -1, cs);
 	}
 
+	// a Custom Event's RaiseEvent block becomes the method RaiseEvent calls, beside the event (Shared with a Shared event)
+	[Theory]
+	[InlineData("", "private void Rung_RaiseEvent(object sender, EventArgs e)")]
+	[InlineData("Shared ", "private static void Rung_RaiseEvent(object sender, EventArgs e)")]
+	public void CustomEventRaiseEventBlockBecomesAMethod(string shared, string method)
+	{
+		string cs = Convert("Class Bell" + shared.Length + "\r\n    Public " + shared + "Custom Event Rung As System.EventHandler\r\n"
+			+ "        AddHandler(value As System.EventHandler)\r\n        End AddHandler\r\n        RemoveHandler(value As System.EventHandler)\r\n        End RemoveHandler\r\n"
+			+ "        RaiseEvent(sender As Object, e As EventArgs)\r\n            Console.WriteLine(\"rung\")\r\n        End RaiseEvent\r\n    End Event\r\n"
+			+ "    Public " + shared + "Sub Ring()\r\n        RaiseEvent Rung(Nothing, EventArgs.Empty)\r\n    End Sub\r\nEnd Class\r\n");
+		Assert.Contains(method + "\n    {\n        Console.WriteLine(\"rung\");\n    }", cs.Replace("\r", ""));
+		Assert.True(cs.IndexOf(method) > cs.IndexOf("remove"), cs);
+		Assert.Contains("Rung_RaiseEvent(null, EventArgs.Empty);", cs);
+		Assert.DoesNotContain("RaiseEvent(sender", cs);
+	}
+
 	// a handler written without parameters takes those of the event's delegate, here a delegate of a referenced assembly
 	[Fact]
 	public void HandlerWithoutParametersTakesThoseOfAReferencedDelegate()

@@ -339,9 +339,10 @@ internal sealed partial class _g4383
 	private static bool ConvertFollowingLinesToEvent(string declarationLine, List<string> leadingCommentLines, int index, string classWideVariableName)
 	{
 		int passedLineBracketEnd;
-		if (Copyright_LorriVik_g3671._g3697(leadingCommentLines, VBKeywords.End + " " + VBKeywords.Sub, Scope.ClassLevel, index + 1, true, false, out passedLineBracketEnd, "") && passedLineBracketEnd > -1) //Match only at the same class level
+		if (Copyright_LorriVik_g3671._g3697(leadingCommentLines, VBKeywords.End + " " + _g3229._g3330, Scope.ClassLevel, index + 1, false, false, out passedLineBracketEnd, "") && passedLineBracketEnd > -1) //the end of the Custom Event's RaiseEvent block
 		{
-			int convertedLinesIndex = ClassValidator.FindStatementAboveBrace(leadingCommentLines, index);
+			int convertedLinesIndex; // the block becomes the method ConvertRaiseEvent calls, after the event's End Event
+			Copyright_LorriVik_g3671._g3697(leadingCommentLines, VBKeywords.EndEvent, Scope.ClassLevel, passedLineBracketEnd + 1, false, true, out convertedLinesIndex, "");
 
 			if (convertedLinesIndex > -1)
 			{
@@ -349,22 +350,24 @@ internal sealed partial class _g4383
 				offset++;
 				if (classWideVariableName.Length > 0)
 				{
-					declarationLine = JavaTokenParser.ReplaceWholeString(declarationLine, VBKeywords.Sub, "On" + classWideVariableName, false, true);
-					leadingCommentLines.Insert(convertedLinesIndex + 1, JavaTokenParser.GetStringLeadSpaces(leadingCommentLines[convertedLinesIndex]) + VBKeywords.Custom + " " + VBKeywords.Event + " " + declarationLine.Trim());
+					declarationLine = JavaTokenParser.ReplaceWholeString(declarationLine, _g3229._g3330, classWideVariableName + "_" + _g3229._g3330, false, true);
+					VBFieldInfo customEvent = _g4564._g3835.Copyright_LorriVik_g2486(classWideVariableName); // a Shared event's method is Shared
+					leadingCommentLines.Insert(convertedLinesIndex + 1, JavaTokenParser.GetStringLeadSpaces(leadingCommentLines[convertedLinesIndex]) + _g3229._g3328 + " " + (customEvent != null && customEvent.IsShared ? VBKeywords.Shared + " " : "") + VBKeywords.Sub + " " + declarationLine.Trim());
 				}
 				else
 				{
 					leadingCommentLines.Insert(convertedLinesIndex + 1, JavaTokenParser.GetStringLeadSpaces(leadingCommentLines[convertedLinesIndex]) + VBKeywords.Custom + " " + VBKeywords.Event + " " + (classWideVariableName.Length > 0 ? classWideVariableName + "_" : "") + declarationLine.Trim());
 				}
 
-				bool indentInClosedPartition = declarationLine.StartsWith(LineFormatter.Indent, StringComparison.Ordinal);
+				int dedent = JavaTokenParser.GetStringLeadSpaces(declarationLine).Length - JavaTokenParser.GetStringLeadSpaces(leadingCommentLines[convertedLinesIndex]).Length; // the block's lines move out to the event's level
+				bool indentInClosedPartition = dedent > 0;
 				for (int i = index + 1; i < passedLineBracketEnd; i++)
 				{
 					string line = leadingCommentLines[i];
 
-					if (indentInClosedPartition)
+					if (indentInClosedPartition && JavaTokenParser.GetStringLeadSpaces(line).Length >= dedent)
 					{
-						line = JavaTokenParser.RemoveLeadingCharacters(line, LineFormatter.Indent.Length);
+						line = JavaTokenParser.RemoveLeadingCharacters(line, dedent);
 					}
 
 					offset++;
@@ -374,7 +377,7 @@ internal sealed partial class _g4383
 				}
 
 				offset++;
-				leadingCommentLines.Insert(convertedLinesIndex + offset, JavaTokenParser.GetStringLeadSpaces(leadingCommentLines[convertedLinesIndex]) + VBKeywords.EndEvent);
+				leadingCommentLines.Insert(convertedLinesIndex + offset, JavaTokenParser.GetStringLeadSpaces(leadingCommentLines[convertedLinesIndex]) + VBKeywords.End + " " + VBKeywords.Sub);
 
 				leadingCommentLines[passedLineBracketEnd] = "ignore"; //erase the original end statement
 
