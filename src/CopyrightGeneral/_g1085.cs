@@ -197,6 +197,38 @@ internal static class _g1085
 		return returns.Count == 1 ? _g2770._g2833(returns[0].FullName) : _g352.None;
 	}
 
+	// the parameters of the library delegate type's Invoke (System.EventHandler: object sender, System.EventArgs e), their types
+	// written as the references' rule sets give them (CSharpCodeSet): name, array suffix, "(Of ...)"; null if it is no library delegate
+	public static IReadOnlyList<MethodParameter> DelegateParameters(string typeName, int arity)
+	{
+		List<Type> types = Find(typeName, arity);
+		if (types.Count == 0 || !types[0].IsSubclassOf(typeof(Delegate)))
+			return null;
+		List<MethodParameter> parameters = new List<MethodParameter>();
+		foreach (var parameter in types[0].GetMethod("Invoke").GetParameters())
+		{
+			Type type = parameter.ParameterType.IsByRef ? parameter.ParameterType.GetElementType() : parameter.ParameterType;
+			string arraySuffix = "";
+			for (; type.IsArray; type = type.GetElementType())
+				arraySuffix += "(" + new string(',', type.GetArrayRank() - 1) + ")";
+			string typeArguments = type.IsGenericType ? "(Of " + string.Join(", ", type.GetGenericArguments().Select(TypeText)) + ")" : "";
+			parameters.Add(new MethodParameter(parameter.Name, false, false, "", TypeText(type.IsGenericType ? type.GetGenericTypeDefinition() : type), arraySuffix, typeArguments, new LineReference(), false));
+		}
+		return parameters;
+	}
+
+	// a library type as a member's type names it: "object", "T", "System.Collections.Generic.List(Of int)", "string()"
+	private static string TypeText(Type type)
+	{
+		if (type.IsArray)
+			return TypeText(type.GetElementType()) + "(" + new string(',', type.GetArrayRank() - 1) + ")";
+		if (type.IsGenericParameter)
+			return type.Name;
+		if (type.IsConstructedGenericType)
+			return FullName(type.GetGenericTypeDefinition()) + "(Of " + string.Join(", ", type.GetGenericArguments().Select(TypeText)) + ")";
+		return TypeNameConverter.ToCSharpTypeName(FullName(type));
+	}
+
 	// a member every object has (the public members of System.Object: ToString, Equals, GetHashCode, GetType...)
 	public static bool _g1094(string memberName)
 	{

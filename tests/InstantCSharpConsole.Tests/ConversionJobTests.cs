@@ -163,6 +163,7 @@ Optional String, positional and named; Case lines with a statement after ':'. Me
 (no LINQ call) through a variable and a list element, and a property with parameters called through Me inside its class.
 Events.vb: a WithEvents field with a Handles method, reassigned: the handler follows the field to its new object.
 ModuleEvents.vb: a Module's WithEvents field declared As New: its handler is attached to the first object too, and follows it when reassigned.
+HandlerParameters.vb: handlers without their event's parameters (Handles, a Sub() lambda, AddressOf) and a Custom Event's RaiseEvent block.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -174,6 +175,7 @@ public class SampleConversionTests
 	[InlineData("Members")]
 	[InlineData("Events")]
 	[InlineData("ModuleEvents")]
+	[InlineData("HandlerParameters")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

@@ -98,6 +98,20 @@ public class EventWireupTests
 		Assert.DoesNotContain("RaiseEvent(sender", cs);
 	}
 
+	// VB lets a handler leave out its event's parameters: in C# it takes those of the event's delegate, a library one read from
+	// the runtime (a Handles method's own list, a Sub() lambda's list) or one the event's type declares (AddressOf: a lambda calling the method)
+	[Theory]
+	[InlineData("    Sub Ding() Handles d.Opened\r\n    End Sub\r\n", "void Ding(object sender, EventArgs e)")]
+	[InlineData("    Sub Go()\r\n        AddHandler d.Opened, Sub() Console.WriteLine(1)\r\n    End Sub\r\n", "d.Opened += (sender, e) => Console.WriteLine(1);")]
+	[InlineData("    Sub Go()\r\n        AddHandler d.Closed, AddressOf Beep\r\n    End Sub\r\n    Sub Beep()\r\n    End Sub\r\n", "d.Closed += (how) => Beep();")]
+	public void HandlerWithoutParametersTakesThoseOfTheEvent(string members, string handler)
+	{
+		string door = "Door" + members.Length;
+		string cs = Convert("Class " + door + "\r\n    Public Event Opened As EventHandler\r\n    Public Event Closed(ByVal how As String)\r\nEnd Class\r\n"
+			+ "Class User" + members.Length + "\r\n    Private WithEvents d As " + door + "\r\n" + members + "End Class\r\n");
+		Assert.Contains(handler, cs);
+	}
+
 	// a handler written without parameters takes those of the event's delegate, here a delegate of a referenced assembly
 	[Fact]
 	public void HandlerWithoutParametersTakesThoseOfAReferencedDelegate()

@@ -1822,7 +1822,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                     {
                         if (_g2770._g2873(qualifier, fileName))
                         {
-                            if (Copyright_LorriVik_g4651(member.TypeName, position))
+                            if (Copyright_LorriVik_g4651(qualifier + "." + member.TypeName, position)) // a delegate the event's type declares is named through it
                             {
                                 return qualifier + "." + member.TypeName + member.QualifiedTypeName;
                             }
@@ -1843,7 +1843,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                         {
                             if (_g2770._g2873(qualifier, fileName))
                             {
-                                if (Copyright_LorriVik_g4651(member.TypeName, position))
+                                if (Copyright_LorriVik_g4651(qualifier + "." + member.TypeName, position))
                                 {
                                     return qualifier + "." + member.TypeName + member.QualifiedTypeName;
                                 }

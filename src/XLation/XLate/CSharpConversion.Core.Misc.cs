@@ -644,6 +644,29 @@ using SharpenedCommon;
                 {
                     statement = statement.ReplaceEx(commaIndex, 1, operation);
                 }
+
+                // VB lets a handler leave out the event's parameters (Sub() ..., AddressOf a method without any): in C# a lambda
+                // takes those of the event's delegate, as the Handles step gives them to its method (AddMissingEventParameters)
+                bool isDefaultType;
+                IReadOnlyList<DelegateParameter> eventParameters = TypeInfoProvider.GetDelegateParameters(TypeNameConverter.InferEventHandlerType(false, "", "", fullEventName, out isDefaultType), 0);
+                if (!isDefaultType && eventParameters != null && eventParameters.Count > 0)
+                {
+                    string handler = statement.Substring(commaIndex + operation.Length);
+                    string lambdaParameters = "";
+                    foreach (DelegateParameter parameter in eventParameters)
+                    {
+                        lambdaParameters += (lambdaParameters.Length > 0 ? ", " : "") + parameter.Name;
+                    }
+                    string method = handler.StartsWith(ConversionTool.AddressOfKeyWord + " ", StringComparison.OrdinalIgnoreCase) ? handler.Substring(ConversionTool.AddressOfKeyWord.Length + 1).Trim() : "";
+                    if (handler.StartsWith("() =>", StringComparison.Ordinal))
+                    {
+                        statement = statement.Substring(0, commaIndex + operation.Length) + "(" + lambdaParameters + ")" + handler.Substring("()".Length);
+                    }
+                    else if (method.Length > 0 && _g4564._g3835._g2485(method) != null && _g4564._g3835._g2485(method).Signature._g377 == 0)
+                    {
+                        statement = statement.Substring(0, commaIndex + operation.Length) + "(" + lambdaParameters + ") => " + method + "()";
+                    }
+                }
             }
 
             statement = statement.ReplaceString(ConversionTool.AddressOfKeyWord + " ", "", false, true);

@@ -3,7 +3,7 @@ global using DelegateParameter = MethodParameter;
 using System.Collections.Generic;
 
 /* TypeInfoProvider: events and delegate parameters of the project's own types (symbol table _g4564): the delegate type
-   of an event, and the parameters of a delegate type (TypeNameConverter.FindTypeMembers: the project's, then the references'). */
+   of an event, and the parameters of a delegate type (TypeNameConverter.FindTypeMembers: the project's, then the references', then the library's, _g1085). */
 internal static class TypeInfoProvider
 {
 	// the delegate type of the event eventName of typeName ("" when unknown; found tells which)

@@ -49,7 +49,7 @@ internal static class TypeNameConverter {
         if (referencedMembers != null) {
             return referencedMembers;
         }
-        return null;
+        return _g1085.DelegateParameters(typeName, arity);
     }
     public static string ResolveEventHandlerType(string typeName, int arity, string eventName, string eventArgsType, out bool isDefault) {
         isDefault = false;
