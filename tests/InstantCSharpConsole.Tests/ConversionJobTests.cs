@@ -169,6 +169,8 @@ LinqNames.vb: members named like LINQ methods (a Group By's and a Select's range
 type's, tuple elements through a list and another class's function, NumberStyles.Any) are no LINQ calls.
 OutArgs (a project): library Out parameters take 'out' whatever overload the arguments are for (a call's result, a
 four-argument TryParse, Enum.TryParse, Dictionary.Remove(key, value), inside a lambda, an object's field).
+ModuleEvents.vb: a Module's WithEvents field declared As New: its handler is attached to the first object too, and follows it when reassigned.
+HandlerParameters.vb: handlers without their event's parameters (Handles, a Sub() lambda, AddressOf) and a Custom Event's RaiseEvent block.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -182,6 +184,8 @@ public class SampleConversionTests
 	[InlineData("WithBlocks")]
 	[InlineData("ExpressionTypes")]
 	[InlineData("LinqNames")]
+	[InlineData("ModuleEvents")]
+	[InlineData("HandlerParameters")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

@@ -68,6 +68,50 @@ public class EventWireupTests
 		Assert.Contains(field, File.ReadAllText(Path.Combine(target, "a.cs")));
 	}
 
+	// a static WithEvents field declared with New (a Module's or a Shared one) gets its first object through its property in the
+	// static constructor, as an instance field does in its constructor, so the setter attaches the handlers to it
+	[Theory]
+	[InlineData("Module", "Keeper", "Private WithEvents src As New Source()")]
+	[InlineData("Class", "Holder", "Private Shared WithEvents src As Source = New Source()")]
+	public void StaticWithEventsFieldGetsItsFirstObjectThroughItsProperty(string kind, string name, string declaration)
+	{
+		string cs = Convert("Class Source\r\n    Public Event Fired()\r\nEnd Class\r\n" + kind + " " + name + "\r\n    " + declaration + "\r\n"
+			+ "    Private Sub OnFired() Handles src.Fired\r\n    End Sub\r\nEnd " + kind + "\r\n");
+		Assert.Contains("private static Source _src;", cs);
+		int staticConstructor = cs.IndexOf("static " + name + "()");
+		Assert.True(staticConstructor > -1 && cs.IndexOf("src = new Source();", staticConstructor) > -1, cs);
+	}
+
+	// a Custom Event's RaiseEvent block becomes the method RaiseEvent calls, beside the event (Shared with a Shared event)
+	[Theory]
+	[InlineData("", "private void Rung_RaiseEvent(object sender, EventArgs e)")]
+	[InlineData("Shared ", "private static void Rung_RaiseEvent(object sender, EventArgs e)")]
+	public void CustomEventRaiseEventBlockBecomesAMethod(string shared, string method)
+	{
+		string cs = Convert("Class Bell" + shared.Length + "\r\n    Public " + shared + "Custom Event Rung As System.EventHandler\r\n"
+			+ "        AddHandler(value As System.EventHandler)\r\n        End AddHandler\r\n        RemoveHandler(value As System.EventHandler)\r\n        End RemoveHandler\r\n"
+			+ "        RaiseEvent(sender As Object, e As EventArgs)\r\n            Console.WriteLine(\"rung\")\r\n        End RaiseEvent\r\n    End Event\r\n"
+			+ "    Public " + shared + "Sub Ring()\r\n        RaiseEvent Rung(Nothing, EventArgs.Empty)\r\n    End Sub\r\nEnd Class\r\n");
+		Assert.Contains(method + "\n    {\n        Console.WriteLine(\"rung\");\n    }", cs.Replace("\r", ""));
+		Assert.True(cs.IndexOf(method) > cs.IndexOf("remove"), cs);
+		Assert.Contains("Rung_RaiseEvent(null, EventArgs.Empty);", cs);
+		Assert.DoesNotContain("RaiseEvent(sender", cs);
+	}
+
+	// VB lets a handler leave out its event's parameters: in C# it takes those of the event's delegate, a library one read from
+	// the runtime (a Handles method's own list, a Sub() lambda's list) or one the event's type declares (AddressOf: a lambda calling the method)
+	[Theory]
+	[InlineData("    Sub Ding() Handles d.Opened\r\n    End Sub\r\n", "void Ding(object sender, EventArgs e)")]
+	[InlineData("    Sub Go()\r\n        AddHandler d.Opened, Sub() Console.WriteLine(1)\r\n    End Sub\r\n", "d.Opened += (sender, e) => Console.WriteLine(1);")]
+	[InlineData("    Sub Go()\r\n        AddHandler d.Closed, AddressOf Beep\r\n    End Sub\r\n    Sub Beep()\r\n    End Sub\r\n", "d.Closed += (how) => Beep();")]
+	public void HandlerWithoutParametersTakesThoseOfTheEvent(string members, string handler)
+	{
+		string door = "Door" + members.Length;
+		string cs = Convert("Class " + door + "\r\n    Public Event Opened As EventHandler\r\n    Public Event Closed(ByVal how As String)\r\nEnd Class\r\n"
+			+ "Class User" + members.Length + "\r\n    Private WithEvents d As " + door + "\r\n" + members + "End Class\r\n");
+		Assert.Contains(handler, cs);
+	}
+
 	// a handler written without parameters takes those of the event's delegate, here a delegate of a referenced assembly
 	[Fact]
 	public void HandlerWithoutParametersTakesThoseOfAReferencedDelegate()
