@@ -191,4 +191,19 @@ public class ByRefTemporaryTests
 		code.Convert();
 		Assert.Matches(expected, code.ConvertedCode);
 	}
+
+	// a variable passed to a ByRef parameter is passed as it is, a parameter of the method (ByRef or ByVal) too; a For Each
+	// variable, read-only in C#, goes through a temporary
+	[Theory]
+	[InlineData("Bump(c)", @"Bump\(ref c\);")]
+	[InlineData("Bump(v)", @"Bump\(ref v\);")]
+	[InlineData("For Each x As Integer In New Integer() {1}\r\n            Bump(x)\r\n        Next", @"int tempVar\d* = x;\s+Bump\(ref tempVar\d*\);")]
+	public void AVariableIsPassedAsItIs(string statement, string expected)
+	{
+		string vb = "Class Box\r\n    Public Event Counted(ByRef n As Integer)\r\n    Shared Sub Bump(ByRef s As Integer)\r\n    End Sub\r\n    Shared Sub Swap(Of T)(ByRef a As T, ByRef b As T)\r\n    End Sub\r\n"
+			+ "    Sub S(ByRef c As Integer, ByVal v As Integer)\r\n        " + statement + "\r\n    End Sub\r\nEnd Class\r\n";
+		CsFormattedCode code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Matches(expected, code.ConvertedCode);
+	}
 }

@@ -1091,7 +1091,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         }
 
         var accessor = new Copyright_LorriVik_g4291(name, false, "", "", false, firstText, secondText, thirdText, false, false,
-            firstFlag, false, false, secondFlag, false, thirdFlag, fourthFlag, comments, reason, fifthFlag,
+            false, false, false, secondFlag, false, thirdFlag, fourthFlag, comments, reason, firstFlag,
             position);
 
         if (Copyright_LorriVik_g2441(name))
