@@ -270,10 +270,12 @@ internal sealed class MemberConversionInfo {
                 }
 
                 if (addedArgsWithInitializers || addedTrailingLines) {
-                    pos = TextSearch.IndexOfWord(expression, memberName, 0, false);
+                    pos = TextSearch.IndexOfWord(expression, (qualifier.Length > 0 ? qualifier + "." : "") + memberName, 0, false);
                     if (pos == -1) {
                         return false;
                     }
+
+                    pos = pos + (qualifier.Length > 0 ? qualifier.Length + 1 : 0);
 
                     idx = StatementHelper.FindOpenParenthesis(expression, pos, memberName);
                     closeBracketIdx = BracketHelper.FindClosingParenthesis(expression, idx);

@@ -2888,7 +2888,7 @@ internal static class _g3569
 
         if (!isSimpleExpression)
         {
-            if (_g2077._g2082(argument))
+            if (Array.TrueForAll(argument.Split('.'), _g2077._g2082))
             {
                 if (argument == "this")
                 {
@@ -2915,6 +2915,11 @@ internal static class _g3569
                         {
                             isPropertyArgument = true;
                         }
+                    }
+                    else if (_g4564._g3835._g2485(argument, true, out bool _, out bool _) is _g4240 property && property.Signature._g374)
+                    {
+                        isPropertyArgument = true;
+                        isWritableProperty = property.HasSetter;
                     }
                     else if (_g1085.Copyright_LorriVik_g1091(argument, out isWritableProperty))
                     {

@@ -206,4 +206,20 @@ public class ByRefTemporaryTests
 		code.Convert();
 		Assert.Matches(expected, code.ConvertedCode);
 	}
+
+	// a property passed to a ByRef parameter goes through a temporary that is written back after the call (the type's own,
+	// another object's, a library type's, also for a qualified call); a ReadOnly one is not written back
+	[Theory]
+	[InlineData("M.Bump(P)", @"int tempVar\d* = P;\s+M\.Bump\(ref tempVar\d*\);\s+P = tempVar\d*;")]
+	[InlineData("M.Bump(b.P)", @"int tempVar\d* = b\.P;\s+M\.Bump\(ref tempVar\d*\);\s+b\.P = tempVar\d*;")]
+	[InlineData("M.Bump(l.Capacity)", @"int tempVar\d* = l\.Capacity;\s+M\.Bump\(ref tempVar\d*\);\s+l\.Capacity = tempVar\d*;")]
+	[InlineData("M.Bump(R)", @"int tempVar\d* = R;\s+M\.Bump\(ref tempVar\d*\);\s+}")]
+	public void APropertyGoesThroughATemporary(string statement, string expected)
+	{
+		string vb = "Imports System.Collections.Generic\r\nClass Box\r\n    Public Property P As Integer\r\n    Public ReadOnly Property R As Integer\r\n        Get\r\n            Return 1\r\n        End Get\r\n    End Property\r\n"
+			+ "    Sub S(b As Box, l As List(Of Integer))\r\n        " + statement + "\r\n    End Sub\r\nEnd Class\r\nModule M\r\n    Sub Bump(ByRef s As Integer)\r\n    End Sub\r\nEnd Module\r\n";
+		CsFormattedCode code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Matches(expected, code.ConvertedCode);
+	}
 }

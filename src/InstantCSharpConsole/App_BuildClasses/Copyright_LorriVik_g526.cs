@@ -493,10 +493,24 @@ internal abstract class Copyright_LorriVik_g526
 		return null;
 	}
 
-	// a method (or property) of the current type or of an enclosing type, innermost first; constructors excluded
+	// a method (or property) of the current type or of an enclosing type, innermost first; constructors excluded.
+	// A qualified name ("b.P", "Box.S"): the member of the user type the qualifier is declared as, or names
 	private _g4240 FindMember(string name, bool includeProperties)
 	{
-		foreach (string key in _g4183._g3835.Copyright_LorriVik_g2371)
+		IEnumerable<string> keys = _g4183._g3835.Copyright_LorriVik_g2371;
+		int dot = name.LastIndexOf('.');
+		if (dot > 0)
+		{
+			string qualifier = name.Substring(0, dot);
+			_g4270 type = FindType(_g2478(qualifier), -1) ?? FindType(qualifier, -1);
+			if (type == null)
+			{
+				return null;
+			}
+			keys = new[] { type._g274 };
+			name = name.Substring(dot + 1);
+		}
+		foreach (string key in keys)
 		{
 			if (_g2410.TryGetValue(key, out List<_g4240> members))
 			{
