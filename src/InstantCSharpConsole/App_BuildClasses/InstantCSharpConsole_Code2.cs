@@ -1364,6 +1364,8 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             comments, reason, firstFlag, secondFlag, thirdFlag, isEnum, isInterface,
             isVariadic, isField, isNew, numParams, numNonOptionalParams, parameters, isFixedSizeArray,
             false, isDestructor, isFinalizer, false, lastFlag);
+        int nameIndex = _g3115.Copyright_LorriVik_g3166(declaration, memberName, 0, false);
+        property.Signature.IsGeneric = nameIndex > -1 && _g3115._g3143(declaration, nameIndex + memberName.Length, "(Of ", true, false);
 
 
         if (isExtensionMethod)
