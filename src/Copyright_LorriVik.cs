@@ -254,7 +254,7 @@ internal sealed class MemberConversionInfo {
             }
 
             var args = BracketHelper.GetArguments(expression, idx, closeBracketIdx);
-            if (args.Length > 0) {
+            if (args.Length > 0 && Parameters != null) {
                 string newInvokeArgs = ConvertArguments(ref expression, context, args, Signature.HasParamArray, memberName, bldr, removedStrings, lineIndex, qualifier, typeHint, out var hasWrongNumParams, out var addedArgsWithInitializers, out var addedTrailingLines, ref hasNewTypeNames, inLambda);
 
                 if (addedArgsWithInitializers) {

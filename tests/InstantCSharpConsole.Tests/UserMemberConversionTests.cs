@@ -193,11 +193,12 @@ public class ByRefTemporaryTests
 	}
 
 	// a variable passed to a ByRef parameter is passed as it is, a parameter of the method (ByRef or ByVal) too, also to a
-	// call with type arguments; a For Each variable, read-only in C#, goes through a temporary
+	// call with type arguments or to an event; a For Each variable, read-only in C#, goes through a temporary
 	[Theory]
 	[InlineData("Bump(c)", @"Bump\(ref c\);")]
 	[InlineData("Bump(v)", @"Bump\(ref v\);")]
 	[InlineData("Swap(Of Integer)(c, v)", @"Swap<int>\(ref c, ref v\);")]
+	[InlineData("RaiseEvent Counted(c)", @"Counted\(ref c\);")]
 	[InlineData("For Each x As Integer In New Integer() {1}\r\n            Bump(x)\r\n        Next", @"int tempVar\d* = x;\s+Bump\(ref tempVar\d*\);")]
 	public void AVariableIsPassedAsItIs(string statement, string expected)
 	{

@@ -1129,7 +1129,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
         var accessor = new Copyright_LorriVik_g4291(name, true, typeName,
             _g4183._g3835._g2372, isPrivate, firstText, secondText, thirdText, false, secondFlag,
-            firstFlag, thirdFlag, thirdFlag, fourthFlag, fifthFlag, false, sixthFlag,
+            firstFlag, thirdFlag, thirdFlag, fourthFlag, sixthFlag, false, fifthFlag,
             comments, reason, seventhFlag, 0);
 
         string currentFileName;

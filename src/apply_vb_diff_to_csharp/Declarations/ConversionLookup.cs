@@ -20,7 +20,7 @@ internal sealed class ConversionLookup
 	public DelegateDeclaration FindDelegate(string name, int genericCount)
 	{
 		Copyright_LorriVik_g3076 declared = _g4564._g3835._g4650(name, genericCount);
-		if (declared == null || declared.EndPosition != genericCount)
+		if (declared == null || declared.ArgumentCount != genericCount)
 		{
 			return null;
 		}
@@ -35,7 +35,7 @@ internal sealed class ConversionLookup
 				}
 			}
 		}
-		return new DelegateDeclaration(declared.IsFunction, declared.StartPosition, declared.Parameters == null ? declared.StartPosition : required, declared.Parameters, declared.EndPosition);
+		return new DelegateDeclaration(declared.IsFunction, declared.StartPosition, declared.Parameters == null ? declared.StartPosition : required, declared.Parameters, declared.ArgumentCount);
 	}
 
 	// a method (not a property) of this name is declared in the current or an enclosing type
