@@ -254,7 +254,7 @@ internal sealed class MemberConversionInfo {
             }
 
             var args = BracketHelper.GetArguments(expression, idx, closeBracketIdx);
-            if (args.Length > 0) {
+            if (args.Length > 0 && Parameters != null) {
                 string newInvokeArgs = ConvertArguments(ref expression, context, args, Signature.HasParamArray, memberName, bldr, removedStrings, lineIndex, qualifier, typeHint, out var hasWrongNumParams, out var addedArgsWithInitializers, out var addedTrailingLines, ref hasNewTypeNames, inLambda);
 
                 if (addedArgsWithInitializers) {
@@ -270,10 +270,12 @@ internal sealed class MemberConversionInfo {
                 }
 
                 if (addedArgsWithInitializers || addedTrailingLines) {
-                    pos = TextSearch.IndexOfWord(expression, memberName, 0, false);
+                    pos = TextSearch.IndexOfWord(expression, (qualifier.Length > 0 ? qualifier + "." : "") + memberName, 0, false);
                     if (pos == -1) {
                         return false;
                     }
+
+                    pos = pos + (qualifier.Length > 0 ? qualifier.Length + 1 : 0);
 
                     idx = StatementHelper.FindOpenParenthesis(expression, pos, memberName);
                     closeBracketIdx = BracketHelper.FindClosingParenthesis(expression, idx);

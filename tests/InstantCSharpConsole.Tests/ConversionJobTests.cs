@@ -171,6 +171,8 @@ OutArgs (a project): library Out parameters take 'out' whatever overload the arg
 four-argument TryParse, Enum.TryParse, Dictionary.Remove(key, value), inside a lambda, an object's field).
 ModuleEvents.vb: a Module's WithEvents field declared As New: its handler is attached to the first object too, and follows it when reassigned.
 HandlerParameters.vb: handlers without their event's parameters (Handles, a Sub() lambda, AddressOf) and a Custom Event's RaiseEvent block.
+ByRefArguments.vb: ByRef arguments: a parameter passed on as it is, properties (own, another object's, Shared, a
+library type's) through a temporary written back, a generic call with type arguments and a RaiseEvent with 'ref'.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -186,6 +188,7 @@ public class SampleConversionTests
 	[InlineData("LinqNames")]
 	[InlineData("ModuleEvents")]
 	[InlineData("HandlerParameters")]
+	[InlineData("ByRefArguments")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

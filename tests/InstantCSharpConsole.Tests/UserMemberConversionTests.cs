@@ -210,4 +210,37 @@ public class ByRefTemporaryTests
 		code.Convert();
 		Assert.Matches(expected, code.ConvertedCode);
 	}
+
+	// a variable passed to a ByRef parameter is passed as it is, a parameter of the method (ByRef or ByVal) too, also to a
+	// call with type arguments or to an event; a For Each variable, read-only in C#, goes through a temporary
+	[Theory]
+	[InlineData("Bump(c)", @"Bump\(ref c\);")]
+	[InlineData("Bump(v)", @"Bump\(ref v\);")]
+	[InlineData("Swap(Of Integer)(c, v)", @"Swap<int>\(ref c, ref v\);")]
+	[InlineData("RaiseEvent Counted(c)", @"Counted\(ref c\);")]
+	[InlineData("For Each x As Integer In New Integer() {1}\r\n            Bump(x)\r\n        Next", @"int tempVar\d* = x;\s+Bump\(ref tempVar\d*\);")]
+	public void AVariableIsPassedAsItIs(string statement, string expected)
+	{
+		string vb = "Class Box\r\n    Public Event Counted(ByRef n As Integer)\r\n    Shared Sub Bump(ByRef s As Integer)\r\n    End Sub\r\n    Shared Sub Swap(Of T)(ByRef a As T, ByRef b As T)\r\n    End Sub\r\n"
+			+ "    Sub S(ByRef c As Integer, ByVal v As Integer)\r\n        " + statement + "\r\n    End Sub\r\nEnd Class\r\n";
+		CsFormattedCode code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Matches(expected, code.ConvertedCode);
+	}
+
+	// a property passed to a ByRef parameter goes through a temporary that is written back after the call (the type's own,
+	// another object's, a library type's, also for a qualified call); a ReadOnly one is not written back
+	[Theory]
+	[InlineData("M.Bump(P)", @"int tempVar\d* = P;\s+M\.Bump\(ref tempVar\d*\);\s+P = tempVar\d*;")]
+	[InlineData("M.Bump(b.P)", @"int tempVar\d* = b\.P;\s+M\.Bump\(ref tempVar\d*\);\s+b\.P = tempVar\d*;")]
+	[InlineData("M.Bump(l.Capacity)", @"int tempVar\d* = l\.Capacity;\s+M\.Bump\(ref tempVar\d*\);\s+l\.Capacity = tempVar\d*;")]
+	[InlineData("M.Bump(R)", @"int tempVar\d* = R;\s+M\.Bump\(ref tempVar\d*\);\s+}")]
+	public void APropertyGoesThroughATemporary(string statement, string expected)
+	{
+		string vb = "Imports System.Collections.Generic\r\nClass Box\r\n    Public Property P As Integer\r\n    Public ReadOnly Property R As Integer\r\n        Get\r\n            Return 1\r\n        End Get\r\n    End Property\r\n"
+			+ "    Sub S(b As Box, l As List(Of Integer))\r\n        " + statement + "\r\n    End Sub\r\nEnd Class\r\nModule M\r\n    Sub Bump(ByRef s As Integer)\r\n    End Sub\r\nEnd Module\r\n";
+		CsFormattedCode code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Matches(expected, code.ConvertedCode);
+	}
 }

@@ -412,15 +412,12 @@ internal abstract class Copyright_LorriVik_g526
 		return _g2485(expression, false, out bool _, out bool _);
 	}
 
-	// the user method or (if includeProperties) property named by the expression, also through the name of its type
-	// ("Stats.Range({4, 1})"); isDeclaredType: the expression has the member's type, isIndexed: the expression indexes a
-	// parameterless property
+	// the user method or (if includeProperties) property named by the expression; isDeclaredType: the
+	// expression has the member's type, isIndexed: the expression indexes a parameterless property
 	public _g4240 _g2485(string expression, bool includeProperties, out bool isDeclaredType, out bool isIndexed)
 	{
 		string name = SplitArguments(expression, out bool hasArguments);
-		int dot = name.LastIndexOf('.');
-		_g4270 type = dot > 0 ? FindType(name.Substring(0, dot), -1) : null;
-		_g4240 member = type == null ? FindMember(name, includeProperties) : FindMember(name.Substring(dot + 1), includeProperties, new[] { type._g274 });
+		_g4240 member = FindMember(name, includeProperties);
 		isIndexed = member != null && hasArguments && member.Signature._g374 && member.Signature._g377 == 0;
 		isDeclaredType = member != null && !isIndexed;
 		return member;
@@ -530,10 +527,24 @@ internal abstract class Copyright_LorriVik_g526
 		return null;
 	}
 
-	// a method (or property) of the current type or of an enclosing type, innermost first (or of the types with these keys); constructors excluded
-	private _g4240 FindMember(string name, bool includeProperties, IEnumerable<string> typeKeys = null)
+	// a method (or property) of the current type or of an enclosing type, innermost first; constructors excluded.
+	// A qualified name ("b.P", "Box.S"): the member of the user type the qualifier is declared as, or names
+	private _g4240 FindMember(string name, bool includeProperties)
 	{
-		foreach (string key in typeKeys ?? _g4183._g3835.Copyright_LorriVik_g2371)
+		IEnumerable<string> keys = _g4183._g3835.Copyright_LorriVik_g2371;
+		int dot = name.LastIndexOf('.');
+		if (dot > 0)
+		{
+			string qualifier = name.Substring(0, dot);
+			_g4270 type = FindType(_g2478(qualifier), -1) ?? FindType(qualifier, -1);
+			if (type == null)
+			{
+				return null;
+			}
+			keys = new[] { type._g274 };
+			name = name.Substring(dot + 1);
+		}
+		foreach (string key in keys)
 		{
 			if (_g2410.TryGetValue(key, out List<_g4240> members))
 			{

@@ -1091,7 +1091,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         }
 
         var accessor = new Copyright_LorriVik_g4291(name, false, "", "", false, firstText, secondText, thirdText, false, false,
-            firstFlag, false, false, secondFlag, false, thirdFlag, fourthFlag, comments, reason, fifthFlag,
+            false, false, false, secondFlag, false, thirdFlag, fourthFlag, comments, reason, firstFlag,
             position);
 
         if (Copyright_LorriVik_g2441(name))
@@ -1129,7 +1129,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
         var accessor = new Copyright_LorriVik_g4291(name, true, typeName,
             _g4183._g3835._g2372, isPrivate, firstText, secondText, thirdText, false, secondFlag,
-            firstFlag, thirdFlag, thirdFlag, fourthFlag, fifthFlag, false, sixthFlag,
+            firstFlag, thirdFlag, thirdFlag, fourthFlag, sixthFlag, false, fifthFlag,
             comments, reason, seventhFlag, 0);
 
         string currentFileName;
@@ -1364,6 +1364,8 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             comments, reason, firstFlag, secondFlag, thirdFlag, isEnum, isInterface,
             isVariadic, isField, isNew, numParams, numNonOptionalParams, parameters, isFixedSizeArray,
             false, isDestructor, isFinalizer, false, lastFlag);
+        int nameIndex = _g3115.Copyright_LorriVik_g3166(declaration, memberName, 0, false);
+        property.Signature.IsGeneric = nameIndex > -1 && _g3115._g3143(declaration, nameIndex + memberName.Length, "(Of ", true, false);
 
 
         if (isExtensionMethod)
