@@ -188,13 +188,148 @@ internal static class _g1085
 		return types.Exists(type => FindProperty(type, name, false) != null);
 	}
 
-	// the built-in type a static library method "Type.Name" returns (Char.IsDigit: Boolean); None if unknown or if its overloads differ
-	public static _g352 ReturnType(string method)
+	// the type a library method's call returns, as VB writes it ("Char.IsDigit(c)": Boolean, "Array.Find(words, f)": String,
+	// "words.ToList()": System.Collections.Generic.List(Of String)); "" if unknown, if the overloads that take the arguments differ,
+	// or if a generic parameter in it stays open (the call's arguments, the qualifier's type and the lambdas' results bind them)
+	public static string ReturnType(string call)
 	{
+		List<string> returns = Calls(call).Select(found => Render(found.Method.ReturnType, found.Bound)).Distinct().ToList();
+		return returns.Count == 1 && returns[0] != null ? returns[0] : "";
+	}
+
+	// the library methods the call can be (a static method of the type the qualifier names, else an instance method of the qualifier's
+	// library type or a LINQ method on it), those that take its arguments, each with its generic parameters bound; offset: 1 for a
+	// LINQ method, whose first parameter is the qualifier
+	private static List<(MethodInfo Method, Dictionary<Type, string> Bound, int Offset)> Calls(string call)
+	{
+		List<(MethodInfo, Dictionary<Type, string>, int)> found = new List<(MethodInfo, Dictionary<Type, string>, int)>();
+		int open = call.EndsWith(")") ? _g315._g328(call, call.Length - 1) : -1;
+		string method = open > 0 ? call.Substring(0, open).TrimEnd() : "";
 		int dot = method.LastIndexOf('.');
-		List<Type> returns = dot <= 0 ? new List<Type>() : Find(method.Substring(0, dot), 0).SelectMany(type => type.GetMethods(BindingFlags.Public | BindingFlags.Static))
-			.Where(candidate => string.Equals(candidate.Name, method.Substring(dot + 1).Trim(), StringComparison.OrdinalIgnoreCase)).Select(candidate => candidate.ReturnType).Distinct().ToList();
-		return returns.Count == 1 ? _g2770._g2833(returns[0].FullName) : _g352.None;
+		if (!_g2077._g2082(method.Substring(dot + 1)))
+			return found;
+		if (dot == -1)
+		{
+			// a VB runtime function ("Split(s, ",")") is a method of its Microsoft.VisualBasic module
+			string module = _g3470.ModuleOf(method);
+			return module.Length > 0 ? Calls("Microsoft.VisualBasic." + module + "." + call) : found;
+		}
+		string qualifier = method.Substring(0, dot).Trim();
+		string name = method.Substring(dot + 1).Trim();
+		string[] arguments = _g315._g320(call, open).Length == 0 ? new string[0] : _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(call, open), ',', true);
+		// a user type of the same name as a library type is not that type
+		List<MethodInfo> candidates = _g4564._g3835._g2425(qualifier) ? new List<MethodInfo>() : Find(qualifier, 0).SelectMany(type => type.GetMethods(BindingFlags.Public | BindingFlags.Static)).ToList();
+		string receiver = "";
+		if (candidates.Count == 0 && _g2770._g143(qualifier, out string typeName, out string typeArguments, out string arraySuffix, false, false) && !_g4564._g3835._g2425(typeName))
+		{
+			receiver = typeName + typeArguments + arraySuffix;
+			List<Type> types = arraySuffix.Length > 0 ? new List<Type> { typeof(Array) } : Find(typeName + typeArguments, -1);
+			candidates = types.SelectMany(type => type.GetMethods(BindingFlags.Public | BindingFlags.Instance))
+				.Concat(LinqTypeData.PseudoIsExtensionMethodTypes.SelectMany(linq => Find("System.Linq." + linq, 0)).SelectMany(type => type.GetMethods(BindingFlags.Public | BindingFlags.Static))).ToList();
+		}
+		foreach (MethodInfo candidate in candidates)
+		{
+			System.Reflection.ParameterInfo[] parameters = candidate.GetParameters();
+			int offset = receiver.Length > 0 && candidate.IsStatic ? 1 : 0;
+			int required = parameters.Count(parameter => !parameter.IsOptional && !parameter.IsDefined(typeof(ParamArrayAttribute)));
+			if (!string.Equals(candidate.Name, name, StringComparison.OrdinalIgnoreCase) || offset == 1 && (parameters.Length == 0 || !candidate.IsDefined(typeof(System.Runtime.CompilerServices.ExtensionAttribute)))
+				|| arguments.Length + offset < required || arguments.Length + offset > parameters.Length && !(parameters.Length > 0 && parameters[parameters.Length - 1].IsDefined(typeof(ParamArrayAttribute))))
+				continue;
+			Dictionary<Type, string> bound = new Dictionary<Type, string>();
+			Bind(offset == 1 ? parameters[0].ParameterType : candidate.DeclaringType, receiver, bound);
+			bool fits = true;
+			// the lambdas last: their results are typed after the other arguments have bound the generic parameters
+			foreach (int i in Enumerable.Range(0, arguments.Length).OrderBy(i => IsLambda(arguments[i], out int _, out string _)))
+			{
+				Type parameter = parameters[Math.Min(i + offset, parameters.Length - 1)].ParameterType;
+				MethodInfo invoke = parameter.GetMethod("Invoke");
+				if (!IsLambda(arguments[i], out int lambdaParameters, out string body))
+					Bind(parameter, _g2770.Copyright_LorriVik_g2436(arguments[i], false), bound);
+				else if (invoke == null || invoke.GetParameters().Length != lambdaParameters)
+					fits = false;
+				else
+					Bind(invoke.ReturnType, _g2770.Copyright_LorriVik_g2436(body, false), bound);
+			}
+			if (fits)
+				found.Add((candidate, bound, offset));
+		}
+		return found;
+	}
+
+	// a lambda ("(s) => s[1]", "Function(s) s(1)", "Sub(x) Log(x)"): the number of its parameters and its single-line body ("" for a Sub)
+	private static bool IsLambda(string argument, out int parameters, out string body)
+	{
+		parameters = 0;
+		body = "";
+		string text = argument.Trim();
+		bool isFunction = _g3115._g3143(text, 0, "Function", false, false);
+		bool isSub = !isFunction && _g3115._g3143(text, 0, "Sub", false, false);
+		text = isFunction || isSub ? text.Substring(isFunction ? "Function".Length : "Sub".Length).TrimStart() : text;
+		int close = text.StartsWith("(") ? _g315._g323(text, 0) : -1;
+		string rest = close == -1 ? "" : text.Substring(close + 1).Trim();
+		if (close == -1 || !isFunction && !isSub && !rest.StartsWith("=>"))
+			return false;
+		string list = _g315._g320(text, 0);
+		parameters = list.Length == 0 ? 0 : _g3115.Copyright_LorriVik_g3161(list, ',').Length;
+		body = rest.StartsWith("=>") ? rest.Substring(2).Trim() : isFunction ? rest : "";
+		body = body.StartsWith("{") ? "" : body;
+		return true;
+	}
+
+	// binds the generic parameters in the parameter type to what the argument's type (as written, VB or C#) gives them: T itself,
+	// T() an array's element type, IEnumerable(Of T) an array's elements or the type argument of the argument's library type
+	// (or of its base type or interface) of that generic type ("List(Of String)" gives IEnumerable(Of T) String)
+	private static void Bind(Type parameter, string argument, Dictionary<Type, string> bound)
+	{
+		if (argument.Length == 0 || !parameter.ContainsGenericParameters)
+			return;
+		if (parameter.IsGenericParameter)
+		{
+			bound.TryAdd(parameter, argument);
+			return;
+		}
+		_g2490._g2528(argument, out string typeName, out string typeArguments, out string arraySuffix);
+		if (arraySuffix.Length > 0)
+		{
+			Type element = parameter.IsArray ? parameter.GetElementType() : parameter.IsInterface && parameter.GetGenericArguments().Length == 1 ? parameter.GetGenericArguments()[0] : null;
+			if (element != null && (arraySuffix[0] == '(' || arraySuffix[0] == '['))
+				Bind(element, typeName + typeArguments + arraySuffix.Substring(0, Math.Max(_g315._g328(arraySuffix, arraySuffix.Length - 1), 0)), bound);
+			return;
+		}
+		Type library = parameter.IsGenericType ? Find(typeName + typeArguments, -1).FirstOrDefault() : null;
+		if (library == null)
+			return;
+		Dictionary<Type, string> given = new Dictionary<Type, string>();
+		Type[] ownParameters = library.GetGenericArguments();
+		IReadOnlyList<string> ownArguments = typeArguments.Length > 0 ? _g2059.Arguments(typeArguments) : new List<string>();
+		for (int i = 0; i < ownParameters.Length && i < ownArguments.Count; i++)
+			given.Add(ownParameters[i], ownArguments[i]);
+		List<Type> related = new List<Type>(library.GetInterfaces());
+		for (Type type = library; type != null; type = type.BaseType)
+			related.Add(type);
+		Type same = related.FirstOrDefault(type => type.IsGenericType && type.GetGenericTypeDefinition() == parameter.GetGenericTypeDefinition());
+		for (int i = 0; same != null && i < parameter.GetGenericArguments().Length; i++)
+			Bind(parameter.GetGenericArguments()[i], Render(same.GetGenericArguments()[i], given) ?? "", bound);
+	}
+
+	// the type as VB writes it ("Integer", "String()", "System.Collections.Generic.List(Of String)"), its generic parameters as bound;
+	// null for no value (Sub) or a generic parameter not bound
+	private static string Render(Type type, Dictionary<Type, string> bound)
+	{
+		if (type.IsGenericParameter)
+			return bound.TryGetValue(type, out string argument) ? argument : null;
+		if (type.IsArray || type.IsByRef)
+		{
+			string element = Render(type.GetElementType(), bound);
+			return element == null || type.IsByRef ? element : element + "(" + new string(',', type.GetArrayRank() - 1) + ")";
+		}
+		if (type == typeof(void))
+			return null;
+		string keyword = TypeKeywords.FirstOrDefault(pair => pair.Value == type).Key;
+		if (keyword != null || !type.IsGenericType)
+			return keyword ?? FullName(type);
+		List<string> arguments = type.GetGenericArguments().Select(argument => Render(argument, bound)).ToList();
+		return arguments.Contains(null) ? null : FullName(type.GetGenericTypeDefinition()) + "(Of " + string.Join(", ", arguments) + ")";
 	}
 
 	// a member every object has (the public members of System.Object: ToString, Equals, GetHashCode, GetType...)

@@ -477,11 +477,11 @@ internal static partial class _g2770
 				}
 				return true;
 			}
-			// a static library method's result (Char.IsDigit("5"c))
-			_g352 returned = open > 0 ? _g1085.ReturnType(target.Substring(0, open)) : _g352.None;
-			if (returned != _g352.None)
+			// a library method's result (Char.IsDigit("5"c), Array.Find(words, f), words.ToList())
+			string returned = _g1085.ReturnType(target);
+			if (returned.Length > 0)
 			{
-				typeName = VbName(returned);
+				_g2490._g2528(returned, out typeName, out typeArguments, out arraySuffix);
 				return true;
 			}
 		}

@@ -2,7 +2,8 @@ using Xunit;
 
 /* Rules: an argument list after a local of a type whose default property is an indexer (Dictionary, List, String, a user
    class with a Default property) or of an array type (also inferred from "New T() {...}", from a literal "{...}" or from a
-   library call listed as returning an array, such as Split), or after the "()" of a call whose
+   library call listed as returning an array, such as Split, or from the type a library method returns, its generic parameters
+   bound from the call's arguments, the qualifier and the lambdas' results), or after the "()" of a call whose
    result is such a type, is an index ("dict(k)" -> "dict[k]", "F()(1)" -> "F()[1]", "jag(i)(j)" -> "jag[i][j]" for a jagged array),
    an array index of another type than Integer is converted to int; a call on a local of another type keeps its parentheses;
    "TypeOf x Is T" becomes "x is T" (Is turns into == before the TypeOf conversion, which looks for it). */
@@ -44,6 +45,18 @@ public class IndexerAndTypeOfTests
 	{
 		string vb = "Option Infer On\r\nModule M\r\n    Sub Main()\r\n        Dim parts = \"a,b\".Split(\",\"c)\r\n        Console.WriteLine(parts(1))\r\n    End Sub\r\nEnd Module\r\n";
 		Assert.Contains("Console.WriteLine(parts[1]);", Converted(vb));
+	}
+
+	// the type a library method returns, its generic parameters bound from the call (_g1085.ReturnType)
+	[Theory]
+	[InlineData("Dim found = Array.Find(words, Function(w) w.Length = 2)", "Console.WriteLine(found(1))", "Console.WriteLine(found[1]);")] // T from the array argument
+	[InlineData("Dim lengths = Array.ConvertAll(words, Function(w) w.Length)", "Console.WriteLine(lengths(1))", "Console.WriteLine(lengths[1]);")] // TOutput from the lambda's result
+	[InlineData("Dim lst = words.ToList()", "Console.WriteLine(lst(0))", "Console.WriteLine(lst[0]);")] // a LINQ method of the qualifier's type
+	[InlineData("Dim parts = Split(\"a, b\", \", \")", "Console.WriteLine(parts(1))", "Console.WriteLine(parts[1]);")] // a VB runtime function
+	public void LocalInferredFromLibraryCallIsIndexed(string declaration, string statement, string expected)
+	{
+		string vb = "Option Infer On\r\nModule M\r\n    Sub Main()\r\n        Dim words() As String = {\"ab\", \"cd\"}\r\n        " + declaration + "\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
+		Assert.Contains(expected, Converted(vb));
 	}
 
 	[Fact]

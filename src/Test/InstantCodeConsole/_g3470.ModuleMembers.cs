@@ -10,4 +10,11 @@ internal static partial class _g3470
 				member.ReplaceReferences(ref code, strictCheck);
 		}
 	}
+
+	// the Microsoft.VisualBasic module of a method or property written unqualified ("Split": "Strings"), "" if none
+	public static string ModuleOf(string name)
+	{
+		VisualBasicMember member = _memberReferences.Find(candidate => string.Equals(candidate.Name, name, System.StringComparison.OrdinalIgnoreCase));
+		return member == null ? "" : member.ScopeName;
+	}
 }
