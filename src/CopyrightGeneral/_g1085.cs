@@ -133,6 +133,12 @@ internal static class _g1085
 			AddMembers(type, library);
 	}
 
+	// the library class the user type derives from (through its user base types) has a default member (List(Of T): Item)
+	public static bool InheritsDefaultMember(_g4270 type)
+	{
+		return LibraryBase(type, out Type library) && library != null && _g124(FullName(library), Arity(library)).Count > 0;
+	}
+
 	// the first base class of the user type that the code does not declare (false when there is none), and the library class of
 	// that name (null when the converter cannot read it: Form where no Windows Forms assembly is loaded)
 	private static bool LibraryBase(_g4270 type, out Type library)

@@ -1,7 +1,8 @@
 using Xunit;
 
 /* Rules: an argument list after a local of a type whose default property is an indexer (Dictionary, List, String, a user
-   class with a Default property) or of an array type (also inferred from "New T() {...}", from a literal "{...}" or from a
+   class with a Default property or one that inherits List or Collection, also after Me in it; a class's own array field
+   through an instance or Me) or of an array type (also inferred from "New T() {...}", from a literal "{...}" or from a
    library call listed as returning an array, such as Split, or from the type a library method returns, its generic parameters
    bound from the call's arguments, the qualifier and the lambdas' results), or after the "()" of a call whose
    result is such a type, is an index ("dict(k)" -> "dict[k]", "F()(1)" -> "F()[1]", "jag(i)(j)" -> "jag[i][j]" for a jagged array),
@@ -65,6 +66,18 @@ public class IndexerAndTypeOfTests
 		string vb = "Namespace N\r\nPublic Class Box\r\n    Default Public ReadOnly Property Item(ByVal i As Integer) As String\r\n        Get\r\n            Return i.ToString()\r\n        End Get\r\n    End Property\r\nEnd Class\r\nEnd Namespace\r\n"
 			+ "Module M\r\n    Sub Main()\r\n        Dim b As New N.Box()\r\n        Console.WriteLine(b(1))\r\n    End Sub\r\nEnd Module\r\n";
 		Assert.Contains("Console.WriteLine(b[1]);", Converted(vb));
+	}
+
+	// in a class: its own array field through an instance or Me (VBFieldInfo.ReplaceClassLevelReferences); Me and a variable of a class
+	// that inherits List(Of T) or Collection(Of T), whose default member is the library base's (_g1085.InheritsDefaultMember)
+	[Theory]
+	[InlineData("Private _codes() As Integer = {7, 8}", "Return other._codes(1) = Me._codes(0)", "return other._codes[1] == this._codes[0];")]
+	[InlineData("Inherits List(Of Integer)", "Return Me(0) = other(1)", "return this[0] == other[1];")]
+	[InlineData("Inherits System.Collections.ObjectModel.Collection(Of Integer)", "Return Me(0) = other(1)", "return this[0] == other[1];")]
+	public void ClassIndexesItsOwnMembers(string member, string statement, string expected)
+	{
+		string vb = "Public Class C\r\n    " + member + "\r\n    Public Function Same(other As C) As Boolean\r\n        " + statement + "\r\n    End Function\r\nEnd Class\r\n";
+		Assert.Contains(expected, Converted(vb));
 	}
 
 	[Fact]

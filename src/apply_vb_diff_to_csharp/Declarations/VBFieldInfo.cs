@@ -195,6 +195,12 @@ internal sealed class VBFieldInfo
 	public void ReplaceClassLevelReferences(ref string line, LineContext context, string currentTypeName, StringBuilder output, List<string> importedNamespaces, int lineNumber, bool isDeclaration)
 	{
 		ReplaceReferences(ref line, context, Scope.ClassLevel, output, importedNamespaces, lineNumber, currentTypeName, isDeclaration);
+		// the field through an instance of its type or Me ("other._codes(1)", "this._codes(1)"), which the search for the unqualified name passes
+		for (int index = -1; (index = ConversionUtil.IndexOfCaseInsensitive(line, "." + Name, index + 1, NameRules.RequiresExactMatch(Name))) > -1;)
+		{
+			index++;
+			ReplaceQualifiedReference(ref line, context, currentTypeName, ref index, output, importedNamespaces, lineNumber, isDeclaration);
+		}
 	}
 	public void ReplaceExternalReferences(ref string line, LineContext context, string globalTypeName, string classTypeName, StringBuilder output, List<string> importedNamespaces, int lineNumber, bool isDeclaration)
 	{
