@@ -455,7 +455,7 @@ internal static partial class _g2770
 				target = target.Substring(self.Length);
 			}
 		}
-		if (_g4564._g3835._g4644(target, out typeName, out typeArguments, out arraySuffix))
+		if (_g4564._g3835._g4644(target, out typeName, out typeArguments, out arraySuffix) || InferMember(target, out typeName, out typeArguments, out arraySuffix))
 		{
 			return true;
 		}
@@ -496,6 +496,37 @@ internal static partial class _g2770
 		typeArguments = "";
 		arraySuffix = "";
 		return false;
+	}
+
+	// a member of another user type through an instance of it ("o.Items") or its name ("Order.Names()"): its declared type, the
+	// element type where the argument list indexes an array or a String (a field or parameterless property); false if unknown
+	private static bool InferMember(string target, out string typeName, out string typeArguments, out string arraySuffix)
+	{
+		typeName = "";
+		typeArguments = "";
+		arraySuffix = "";
+		int open = _g825._g832(target, ')') ? _g315._g328(target, target.Length - 1) : -1;
+		int dot = _g3115._g3168(open > 0 ? target.Substring(0, open) : target, ".", -1, true);
+		if (dot <= 0 || !_g143(target.Substring(0, dot), out string qualifier, out string qualifierArguments, out string qualifierSuffix, true, false) || qualifierSuffix.Length > 0)
+		{
+			return false;
+		}
+		_g4270 type = _g4564._g3835._g2424(qualifier, qualifierArguments.Length > 0 ? _g2059._g2068(qualifierArguments) : 0);
+		bool isIndexed = false;
+		_g4513 declared = type == null ? null : _g4564._g3835.MemberOf(type._g274, target.Substring(dot + 1), out isIndexed);
+		if (declared == null || declared.UsesTypeParameters || !declared._g4550(out typeName, out typeArguments, out arraySuffix))
+		{
+			return false;
+		}
+		if (isIndexed && arraySuffix.Length > 0)
+		{
+			arraySuffix = arraySuffix.Substring(0, Math.Max(_g315._g328(arraySuffix, arraySuffix.Length - 1), 0));
+		}
+		else if (isIndexed)
+		{
+			typeName = _g2833(typeName) == _g352.String && typeArguments.Length == 0 ? "Char" : "";
+		}
+		return typeName.Length > 0;
 	}
 
 	// a binary operator at the top level: the type of the result ("" if the operand types do not tell); false if there is none

@@ -4,7 +4,7 @@ using Xunit;
    class with a Default property or one that inherits List or Collection, also after Me in it; a class's own array field
    through an instance or Me) or of an array type (also inferred from "New T() {...}", from a literal "{...}" or from a
    library call listed as returning an array, such as Split, or from the type a library method returns, its generic parameters
-   bound from the call's arguments, the qualifier and the lambdas' results), or after the "()" of a call whose
+   bound from the call's arguments, the qualifier and the lambdas' results, or from a member of another user type), or after the "()" of a call whose
    result is such a type, is an index ("dict(k)" -> "dict[k]", "F()(1)" -> "F()[1]", "jag(i)(j)" -> "jag[i][j]" for a jagged array),
    an array index of another type than Integer is converted to int; a call on a local of another type keeps its parentheses;
    "TypeOf x Is T" becomes "x is T" (Is turns into == before the TypeOf conversion, which looks for it). */
@@ -66,6 +66,19 @@ public class IndexerAndTypeOfTests
 		string vb = "Namespace N\r\nPublic Class Box\r\n    Default Public ReadOnly Property Item(ByVal i As Integer) As String\r\n        Get\r\n            Return i.ToString()\r\n        End Get\r\n    End Property\r\nEnd Class\r\nEnd Namespace\r\n"
 			+ "Module M\r\n    Sub Main()\r\n        Dim b As New N.Box()\r\n        Console.WriteLine(b(1))\r\n    End Sub\r\nEnd Module\r\n";
 		Assert.Contains("Console.WriteLine(b[1]);", Converted(vb));
+	}
+
+	// a member of another user type through an instance or the type's name (_g2770.InferMember, _g4564.MemberOf)
+	[Theory]
+	[InlineData("Dim items = o.Items", "Console.WriteLine(items(1))", "Console.WriteLine(items[1]);")]
+	[InlineData("Dim names = Order.Names()", "Console.WriteLine(names(1))", "Console.WriteLine(names[1]);")]
+	[InlineData("Dim codes = o.Codes", "Console.WriteLine(codes(0))", "Console.WriteLine(codes[0]);")]
+	public void LocalInferredFromAnotherTypesMemberIsIndexed(string declaration, string statement, string expected)
+	{
+		string vb = "Option Infer On\r\nPublic Class Order\r\n    Public Property Items As New List(Of String)\r\n    Public Codes() As Integer = {7}\r\n"
+			+ "    Public Shared Function Names() As String()\r\n        Return {\"a\"}\r\n    End Function\r\nEnd Class\r\n"
+			+ "Module M\r\n    Sub Main()\r\n        Dim o As New Order()\r\n        " + declaration + "\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
+		Assert.Contains(expected, Converted(vb));
 	}
 
 	// in a class: its own array field through an instance or Me (VBFieldInfo.ReplaceClassLevelReferences); Me and a variable of a class

@@ -389,6 +389,25 @@ internal abstract class Copyright_LorriVik_g526
 		return member;
 	}
 
+	// the declared type of the field, property or function named by the expression ("Items", "Names()") in the user type with this
+	// key (its inherited members are copied in); isIndexed: the expression indexes a field or a parameterless property; null if none
+	public _g4513 MemberOf(string key, string expression, out bool isIndexed)
+	{
+		string name = SplitArguments(expression, out bool hasArguments);
+		isIndexed = hasArguments;
+		if (_g2408.TryGetValue(key, out List<Copyright_LorriVik_g4291> fields))
+		{
+			Copyright_LorriVik_g4291 field = fields.Find(candidate => string.Equals(candidate.Name, name, StringComparison.OrdinalIgnoreCase));
+			if (field != null)
+			{
+				return field.TypeInfo;
+			}
+		}
+		_g4240 member = _g2410.TryGetValue(key, out List<_g4240> members) ? members.Find(candidate => !candidate.Signature._g373 && string.Equals(candidate.Signature.Copyright_LorriVik_g371, name, StringComparison.OrdinalIgnoreCase)) : null;
+		isIndexed = hasArguments && member != null && member.Signature._g374 && member.Signature._g377 == 0;
+		return member?.DataType;
+	}
+
 	// the local variable, else the field, with this name
 	public Copyright_LorriVik_g4291 Copyright_LorriVik_g2486(string name)
 	{
