@@ -203,6 +203,22 @@ internal static class _g1085
 		return returns.Count == 1 && returns[0] != null ? returns[0] : "";
 	}
 
+	// the types of the parameters of the lambda that is the argument at index of a library method's call ("words.Select(Function(s) s(1))",
+	// 0: String); null if unknown or if the overloads that take the arguments differ
+	public static string[] LambdaParameterTypes(string call, int index)
+	{
+		List<string> found = new List<string>();
+		foreach ((MethodInfo method, Dictionary<Type, string> bound, int offset) in Calls(call))
+		{
+			System.Reflection.ParameterInfo[] parameters = method.GetParameters();
+			MethodInfo invoke = index + offset < parameters.Length ? parameters[index + offset].ParameterType.GetMethod("Invoke") : null;
+			List<string> types = invoke == null ? null : invoke.GetParameters().Select(parameter => Render(parameter.ParameterType, bound)).ToList();
+			found.Add(types == null || types.Contains(null) ? null : string.Join(",", types));
+		}
+		found = found.Distinct().ToList();
+		return found.Count == 1 && found[0] != null ? _g3115.Copyright_LorriVik_g3161(found[0], ',', true) : null;
+	}
+
 	// the library methods the call can be (a static method of the type the qualifier names, else an instance method of the qualifier's
 	// library type or a LINQ method on it), those that take its arguments, each with its generic parameters bound; offset: 1 for a
 	// LINQ method, whose first parameter is the qualifier

@@ -164,6 +164,8 @@ Optional String, positional and named; Case lines with a statement after ':'. Me
 Events.vb: a WithEvents field with a Handles method, reassigned: the handler follows the field to its new object.
 LibraryCalls.vb: library methods whose return type holds a generic parameter (Array.Find, FindAll, ConvertAll, KeyValuePair.Create,
 Task.FromResult) as the whole value of a Dim, an assignment or a Return.
+InferredIndexes.vb: indexes of locals inferred from another type's members, from Split and LINQ calls, of a lambda parameter without As,
+of a class's own array field through an instance and Me, and of a class that inherits List(Of String).
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -175,6 +177,7 @@ public class SampleConversionTests
 	[InlineData("Members")]
 	[InlineData("Events")]
 	[InlineData("LibraryCalls")]
+	[InlineData("InferredIndexes")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

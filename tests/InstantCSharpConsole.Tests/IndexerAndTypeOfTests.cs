@@ -4,7 +4,8 @@ using Xunit;
    class with a Default property or one that inherits List or Collection, also after Me in it; a class's own array field
    through an instance or Me) or of an array type (also inferred from "New T() {...}", from a literal "{...}" or from a
    library call listed as returning an array, such as Split, or from the type a library method returns, its generic parameters
-   bound from the call's arguments, the qualifier and the lambdas' results, or from a member of another user type), or after the "()" of a call whose
+   bound from the call's arguments, the qualifier and the lambdas' results, or from a member of another user type; a lambda's
+   parameter without As, of the type the library method gives it), or after the "()" of a call whose
    result is such a type, is an index ("dict(k)" -> "dict[k]", "F()(1)" -> "F()[1]", "jag(i)(j)" -> "jag[i][j]" for a jagged array),
    an array index of another type than Integer is converted to int; a call on a local of another type keeps its parentheses;
    "TypeOf x Is T" becomes "x is T" (Is turns into == before the TypeOf conversion, which looks for it). */
@@ -54,6 +55,8 @@ public class IndexerAndTypeOfTests
 	[InlineData("Dim lengths = Array.ConvertAll(words, Function(w) w.Length)", "Console.WriteLine(lengths(1))", "Console.WriteLine(lengths[1]);")] // TOutput from the lambda's result
 	[InlineData("Dim lst = words.ToList()", "Console.WriteLine(lst(0))", "Console.WriteLine(lst[0]);")] // a LINQ method of the qualifier's type
 	[InlineData("Dim parts = Split(\"a, b\", \", \")", "Console.WriteLine(parts(1))", "Console.WriteLine(parts[1]);")] // a VB runtime function
+	[InlineData("Dim d = words.ToDictionary(Function(w) w.Substring(0, 1))", "Console.WriteLine(d(\"c\"))", "Console.WriteLine(d[\"c\"]);")] // TKey from the result of a lambda whose parameter is typed
+	[InlineData("Dim found = Array.Find(words, Function(s) s(1) = \"d\"c)", "Console.WriteLine(found)", "Array.Find(words, (s) => s[1] == 'd');")] // a lambda parameter without As (LambdaConverter.RegisterInferredParameters)
 	public void LocalInferredFromLibraryCallIsIndexed(string declaration, string statement, string expected)
 	{
 		string vb = "Option Infer On\r\nModule M\r\n    Sub Main()\r\n        Dim words() As String = {\"ab\", \"cd\"}\r\n        " + declaration + "\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";

@@ -76,6 +76,10 @@ internal static class LambdaConverter
 						bool ignored;
 						s = ParameterConversion.ConvertParameterList(s, out hasParamModifiers, out ignored, true, true, false, lines, lineIndex);
 					}
+					else if (s.Trim().Length > 0)
+					{
+						RegisterInferredParameters(line, i, s);
+					}
 					line = CodeText.ReplaceRange(line, i, 1 + iii2 - i, "(" + s + ") => ");
 					StringHelper.NormalizeSpacing(ref line);
 					if (ss == VbKeywords.Function)
@@ -93,6 +97,29 @@ internal static class LambdaConverter
 						}
 					}
 				}
+			}
+		}
+	}
+	// the parameters of a lambda written without types ("Function(s) s(1)" in "words.Select(...)") are locals of the types the library
+	// method it is an argument of gives them, as a typed lambda's are (ParameterConversion registers those); where the types are not
+	// known, a local of the same name is forgotten (a parameter of an earlier lambda: VB lets no lambda parameter hide a local)
+	private static void RegisterInferredParameters(string line, int lambda, string parameters)
+	{
+		int open = _g315._g322(line, lambda, BracketKind.Round);
+		int close = open > 0 ? _g315._g323(line, open) : -1;
+		string name = close > 0 ? _g2077._g2083(line, open - 1) : "";
+		int nameStart = open - name.Length - (open - name.Length > 0 && line[open - name.Length - 1] == '@' ? 1 : 0);
+		string qualifier = name.Length > 0 ? _g2142._g2153(line, nameStart) : "";
+		string[] names = CodeText.SplitOutsideNesting(parameters, ',', false);
+		string[] types = name.Length == 0 ? null : _g1085.LambdaParameterTypes((qualifier.Length > 0 ? qualifier + "." : "") + name + line.Substring(open, close - open + 1),
+			CodeText.SplitOutsideNesting(line.Substring(open + 1, lambda - open - 1), ',', false).Length - 1);
+		for (int index = 0; index < names.Length; index++)
+		{
+			_g4564._g3835._g4587(names[index].Trim());
+			if (types != null && types.Length == names.Length)
+			{
+				_g2490._g2528(types[index], out string typeName, out string typeArguments, out string arraySuffix);
+				_g4564._g3835._g4627(names[index].Trim(), 0, typeName, typeArguments, arraySuffix, false, false, true, false, true);
 			}
 		}
 	}
