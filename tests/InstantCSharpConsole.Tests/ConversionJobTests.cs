@@ -173,6 +173,10 @@ ModuleEvents.vb: a Module's WithEvents field declared As New: its handler is att
 HandlerParameters.vb: handlers without their event's parameters (Handles, a Sub() lambda, AddressOf) and a Custom Event's RaiseEvent block.
 ByRefArguments.vb: ByRef arguments: a parameter passed on as it is, properties (own, another object's, Shared, a
 library type's) through a temporary written back, a generic call with type arguments and a RaiseEvent with 'ref'.
+LibraryCalls.vb: library methods whose return type holds a generic parameter (Array.Find, FindAll, ConvertAll, KeyValuePair.Create,
+Task.FromResult) as the whole value of a Dim, an assignment or a Return.
+InferredIndexes.vb: indexes of locals inferred from another type's members, from Split and LINQ calls, of a lambda parameter without As,
+of a class's own array field through an instance and Me, and of a class that inherits List(Of String).
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -189,6 +193,8 @@ public class SampleConversionTests
 	[InlineData("ModuleEvents")]
 	[InlineData("HandlerParameters")]
 	[InlineData("ByRefArguments")]
+	[InlineData("LibraryCalls")]
+	[InlineData("InferredIndexes")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

@@ -1,8 +1,11 @@
 using Xunit;
 
 /* Rules: an argument list after a local of a type whose default property is an indexer (Dictionary, List, String, a user
-   class with a Default property) or of an array type (also inferred from "New T() {...}", from a literal "{...}" or from a
-   library call listed as returning an array, such as Split), or after the "()" of a call whose
+   class with a Default property or one that inherits List or Collection, also after Me in it; a class's own array field
+   through an instance or Me) or of an array type (also inferred from "New T() {...}", from a literal "{...}" or from a
+   library call listed as returning an array, such as Split, or from the type a library method returns, its generic parameters
+   bound from the call's arguments, the qualifier and the lambdas' results, or from a member of another user type; a lambda's
+   parameter without As, of the type the library method gives it), or after the "()" of a call whose
    result is such a type, is an index ("dict(k)" -> "dict[k]", "F()(1)" -> "F()[1]", "jag(i)(j)" -> "jag[i][j]" for a jagged array),
    an array index of another type than Integer is converted to int; a call on a local of another type keeps its parentheses;
    "TypeOf x Is T" becomes "x is T" (Is turns into == before the TypeOf conversion, which looks for it). */
@@ -46,12 +49,51 @@ public class IndexerAndTypeOfTests
 		Assert.Contains("Console.WriteLine(parts[1]);", Converted(vb));
 	}
 
+	// the type a library method returns, its generic parameters bound from the call (_g1085.ReturnType)
+	[Theory]
+	[InlineData("Dim found = Array.Find(words, Function(w) w.Length = 2)", "Console.WriteLine(found(1))", "Console.WriteLine(found[1]);")] // T from the array argument
+	[InlineData("Dim lengths = Array.ConvertAll(words, Function(w) w.Length)", "Console.WriteLine(lengths(1))", "Console.WriteLine(lengths[1]);")] // TOutput from the lambda's result
+	[InlineData("Dim lst = words.ToList()", "Console.WriteLine(lst(0))", "Console.WriteLine(lst[0]);")] // a LINQ method of the qualifier's type
+	[InlineData("Dim parts = Split(\"a, b\", \", \")", "Console.WriteLine(parts(1))", "Console.WriteLine(parts[1]);")] // a VB runtime function
+	[InlineData("Dim d = words.ToDictionary(Function(w) w.Substring(0, 1))", "Console.WriteLine(d(\"c\"))", "Console.WriteLine(d[\"c\"]);")] // TKey from the result of a lambda whose parameter is typed
+	[InlineData("Dim found = Array.Find(words, Function(s) s(1) = \"d\"c)", "Console.WriteLine(found)", "Array.Find(words, (s) => s[1] == 'd');")] // a lambda parameter without As (LambdaConverter.RegisterInferredParameters)
+	public void LocalInferredFromLibraryCallIsIndexed(string declaration, string statement, string expected)
+	{
+		string vb = "Option Infer On\r\nModule M\r\n    Sub Main()\r\n        Dim words() As String = {\"ab\", \"cd\"}\r\n        " + declaration + "\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
+		Assert.Contains(expected, Converted(vb));
+	}
+
 	[Fact]
 	public void DefaultPropertyOfUserTypeIsIndexer()
 	{
 		string vb = "Namespace N\r\nPublic Class Box\r\n    Default Public ReadOnly Property Item(ByVal i As Integer) As String\r\n        Get\r\n            Return i.ToString()\r\n        End Get\r\n    End Property\r\nEnd Class\r\nEnd Namespace\r\n"
 			+ "Module M\r\n    Sub Main()\r\n        Dim b As New N.Box()\r\n        Console.WriteLine(b(1))\r\n    End Sub\r\nEnd Module\r\n";
 		Assert.Contains("Console.WriteLine(b[1]);", Converted(vb));
+	}
+
+	// a member of another user type through an instance or the type's name (_g2770.InferMember, _g4564.MemberOf)
+	[Theory]
+	[InlineData("Dim items = o.Items", "Console.WriteLine(items(1))", "Console.WriteLine(items[1]);")]
+	[InlineData("Dim names = Order.Names()", "Console.WriteLine(names(1))", "Console.WriteLine(names[1]);")]
+	[InlineData("Dim codes = o.Codes", "Console.WriteLine(codes(0))", "Console.WriteLine(codes[0]);")]
+	public void LocalInferredFromAnotherTypesMemberIsIndexed(string declaration, string statement, string expected)
+	{
+		string vb = "Option Infer On\r\nPublic Class Order\r\n    Public Property Items As New List(Of String)\r\n    Public Codes() As Integer = {7}\r\n"
+			+ "    Public Shared Function Names() As String()\r\n        Return {\"a\"}\r\n    End Function\r\nEnd Class\r\n"
+			+ "Module M\r\n    Sub Main()\r\n        Dim o As New Order()\r\n        " + declaration + "\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
+		Assert.Contains(expected, Converted(vb));
+	}
+
+	// in a class: its own array field through an instance or Me (VBFieldInfo.ReplaceClassLevelReferences); Me and a variable of a class
+	// that inherits List(Of T) or Collection(Of T), whose default member is the library base's (_g1085.InheritsDefaultMember)
+	[Theory]
+	[InlineData("Private _codes() As Integer = {7, 8}", "Return other._codes(1) = Me._codes(0)", "return other._codes[1] == this._codes[0];")]
+	[InlineData("Inherits List(Of Integer)", "Return Me(0) = other(1)", "return this[0] == other[1];")]
+	[InlineData("Inherits System.Collections.ObjectModel.Collection(Of Integer)", "Return Me(0) = other(1)", "return this[0] == other[1];")]
+	public void ClassIndexesItsOwnMembers(string member, string statement, string expected)
+	{
+		string vb = "Public Class C\r\n    " + member + "\r\n    Public Function Same(other As C) As Boolean\r\n        " + statement + "\r\n    End Function\r\nEnd Class\r\n";
+		Assert.Contains(expected, Converted(vb));
 	}
 
 	[Fact]
