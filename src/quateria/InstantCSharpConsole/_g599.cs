@@ -32,11 +32,12 @@ internal static class LoopConverter
             string collection;
             if (asPosition > forEachPosition && asPosition < inPosition)
             {
+                int typeArgumentsPosition = _g3115._g3164(line, "(Of ", asPosition, false);
                 if (GenericsExtractor.TryExtractTypeArguments(ref line, out typeArguments, true, asPosition, inPosition))
                 {
                     inPosition = StringUtilities.IndexOfWholeWord(line, Keywords.In, forEachPosition, true);
                 }
-                typeName = IdentifierUtilities.GetIdentifierAt(line, asPosition + Keywords.As.Length + 1);
+                typeName = IdentifierUtilities.GetWordAt(line, asPosition + Keywords.As.Length + 1);
                 int typePosition = StringUtilities.IndexOfText(line, typeName, asPosition + Keywords.As.Length + 1, true);
                 if (StringUtilities.NextNonSpaceChar(line, typePosition + typeName.Length) == '(')
                 {
@@ -49,6 +50,12 @@ internal static class LoopConverter
                     }
                 }
                 line = line.Remove(asPosition - 1, 2 + Keywords.As.Length + typeName.Length); // + 1 means also remove the preceding space, otherwise the For Each wouldn't be recognized further below.
+                if (typeArguments.Length > 0 && typeArgumentsPosition < typePosition + typeName.Length)
+                {
+                    // a type nested in a generic type ("Gen(Of Integer).Node"): the type arguments stay where they were written
+                    typeName = typeName.Insert(typeArgumentsPosition - typePosition, typeArguments);
+                    typeArguments = "";
+                }
                 typeName = TypeNameConverter.ConvertTypeName(typeName);
                 inPosition = StringUtilities.IndexOfWholeWord(line, Keywords.In, forEachPosition, true); // This value has to be refreshed after part of the string was removed above.
                 _g4564._g3835._g4627(loopVariable, converter._g4417.Depth, typeName, typeArguments, arraySuffix, true, false, false, false, false);
