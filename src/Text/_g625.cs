@@ -91,7 +91,8 @@ internal static class _g625
 		string result = indent + access;
 		if (isShadows) { result += " new"; }
 		if (inheritance.Length > 0) { result += " " + inheritance; }
-		if (isPartial) { result += " partial"; }
+		// 'partial' stands right before the type keyword: a module's "static partial class"
+		if (isPartial) { csKeyword = csKeyword.Insert(csKeyword.LastIndexOf(' ') + 1, "partial "); }
 		return result + " " + csKeyword + " " + header;
 	}
 
@@ -122,7 +123,7 @@ internal static class _g625
 				string constraint = item.Trim();
 				if (constraint == "Class") { first.Add("class"); }
 				else if (constraint == "Structure") { first.Add("struct"); }
-				else if (constraint == "New") { last.Add("new()"); }
+				else if (constraint == "New" || constraint == "new") { last.Add("new()"); } // the pre-pass writes VB's New in lower case
 				else { middle.Add(ConvertTypeArguments(constraint)); }
 			}
 			first.AddRange(middle);

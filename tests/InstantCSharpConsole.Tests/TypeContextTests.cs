@@ -44,6 +44,8 @@ public class TypeContextTests
 	[InlineData(false, "Public", "\tPublic MustInherit Partial Class Foo(Of T As {New, IComparable}, U)", false, "\tpublic abstract partial class Foo<T, U>", " where T : IComparable, new()")]
 	[InlineData(true, "", "Module Helpers", false, "internal static class Helpers", "")]
 	[InlineData(false, "", "Class Inner", true, "public class Inner", "")]
+	[InlineData(true, "", "Partial Module Program", false, "internal static partial class Program", "")] // partial right before class
+	[InlineData(false, "Public", "Public Class Box(Of T As {Class, new})", false, "public class Box<T>", " where T : class, new()")] // the pre-pass's lower-case New
 	public void ClassHeaders(bool isModule, string modifiers, string line, bool nested, string expected, string constraints)
 	{
 		_g625.Copyright_LorriVik_g626(isModule ? StatementKind.ModuleHeader : StatementKind.ClassHeader, modifiers, ref line, nested, out string where);
