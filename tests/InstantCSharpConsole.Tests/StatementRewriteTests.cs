@@ -48,5 +48,8 @@ public class StatementRewriteTests
 	[Theory]
 	[InlineData("Public Sub", true)]
 	[InlineData("Dim s As Sub2", false)]
-	public void NewAfterSubDeclaresAConstructor(string textBefore, bool expected) => Assert.Equal(expected, DeclarationExpressionParser.IsDeclarationExpression(textBefore));
+	[InlineData("public", true)] // the modifier of a Shadows member: "public new string Name"
+	[InlineData("protected internal", true)]
+	[InlineData("return", false)]
+	public void NewAfterSubOrAnAccessIsNoObjectCreation(string textBefore, bool expected) => Assert.Equal(expected, DeclarationExpressionParser.IsDeclarationExpression(textBefore));
 }
