@@ -50,15 +50,23 @@ internal static class _g534
 		declaration = declaration.Insert(indent, outsideType ? "internal " : "public ");
 	}
 
-	// an implicit interface implementation must be public: the access modifier(s), VB or C#, leading the declaration become "public"
+	// an implicit interface implementation must be public: the access modifier(s), VB or C#, leading the declaration become "public";
+	// a "new" among them (a member hiding an Object method) stays after it
 	public static void _g539(ref string declaration)
 	{
 		int indent = declaration.Length - declaration.TrimStart(' ', '\t').Length;
 		string rest = declaration.Substring(indent);
+		string hiding = "";
 		bool removed = true;
 		while (removed)
 		{
 			removed = false;
+			if (rest.StartsWith("new ", StringComparison.Ordinal))
+			{
+				hiding = "new ";
+				rest = rest.Substring("new ".Length).TrimStart(' ');
+				removed = true;
+			}
 			foreach (string word in new[] { "public", "private", "protected", "internal", "Public", "Private", "Protected", "Friend" })
 			{
 				if (rest.StartsWith(word + " ", StringComparison.Ordinal))
@@ -68,7 +76,7 @@ internal static class _g534
 				}
 			}
 		}
-		declaration = declaration.Substring(0, indent) + "public " + rest;
+		declaration = declaration.Substring(0, indent) + "public " + hiding + rest;
 	}
 
 	// a type-level field declared without access gets VB's default: "Dim" becomes, or the modifiers get,

@@ -321,7 +321,7 @@ internal sealed partial class _g4383
 					if (args.Length > 0)
 					{
 						string[] argArray = JavaTokenParser.SplitOutsidePairs(args, ',', false);
-						if (argArray.Length == 1 || argArray.Length == 2)
+						if ((argArray.Length == 1 || argArray.Length == 2) && argArray.All(argument => argument.Trim().StartsWith("object ", StringComparison.Ordinal))) // Object's Equals(object) and Equals(object, object); others overload it
 						{
 							tempData = JavaTokenParser.GetStringLeadSpaces(tempData) + "new " + tempData.Trim();
 							return;
