@@ -1,9 +1,19 @@
 using SharpenedCommon;
 using Xunit;
 
-/* Rules of the text extensions CreateTestApps (_g595) uses to turn "(Of T)" into "<T>": brackets inside string literals are skipped, the member chain after a closed type argument list is one operand, constraint keywords are replaced as whole words, the first only. */
+/* Rules of the text extensions CreateTestApps (_g595) uses to turn "(Of T)" into "<T>": brackets inside string literals are skipped, the member chain after a closed type argument list is one operand, constraint keywords are replaced as whole words, the first only;
+   an array type among the type arguments takes C#'s brackets. */
 public class GenericsTextTests
 {
+	[Theory]
+	[InlineData("New List(Of String())", "New List<string[]>")]
+	[InlineData("Dictionary(Of String, List(Of Integer)(,))", "Dictionary<string, List<int>[,]>")]
+	public void ArrayTypeArgumentTakesBrackets(string code, string expected)
+	{
+		StatementConversion.ConvertOperators(ref code);
+		Assert.Equal(expected, code);
+	}
+
 	[Fact]
 	public void EnclosedTextSkipsBracketsInsideLiterals()
 	{

@@ -15,6 +15,7 @@ public class IndexerAndTypeOfTests
 	[InlineData("Dim f As Func(Of Integer, Integer) = Function(n) n", "Console.WriteLine(f(1))", "Console.WriteLine(f(1));")]
 	[InlineData("Dim jag()() As Integer = {New Integer() {1}}", "jag(0)(0) = 9", "jag[0][0] = 9;")] // one index for each rank of the array suffix (_g3569._g3633)
 	[InlineData("Dim fs() As Func(Of Integer, Integer) = {Function(n) n}", "Console.WriteLine(fs(0)(5))", "Console.WriteLine(fs[0](5));")] // then a call of the element
+	[InlineData("Dim rows As New List(Of String())", "Console.WriteLine(rows(0)(1))", "Console.WriteLine(rows[0][1]);")] // and one for each rank of an indexer's array element
 	[InlineData("Dim obj As Object = \"x\"", "Dim b As Boolean = TypeOf obj Is Integer", "bool b = obj is int;")]
 	[InlineData("Dim arr() As Integer = {1, 2}\r\n        Dim d As Double = 0.6", "Console.WriteLine(arr(d))", "Console.WriteLine(arr[Convert.ToInt32(d)]);")]
 	public void IndexOrTypeTestIsConverted(string declaration, string statement, string expected)

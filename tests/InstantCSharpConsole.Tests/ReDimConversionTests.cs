@@ -16,4 +16,17 @@ public class ReDimOfDeclaredArrayTests
 		Assert.Equal(expected, line);
 		Assert.True(changed);
 	}
+
+	// a jagged array's elements keep their own ranks; an element sized through its index is one of them
+	[Theory]
+	[InlineData("    ReDim jag(3)", "    jag = new int[4][]")]
+	[InlineData("    ReDim jag(1)(3)", "    jag[1] = new int[4]")]
+	public void JaggedArray_InReDim_KeepsTheElementRanks(string line, string expected)
+	{
+		int start = line.IndexOf("jag");
+		int end = start + 3;
+		_g4513.ApplyConversion(new _g4513("int", "", "()()", false, null, true), ref line, ref start, ref end, out bool changed);
+		Assert.Equal(expected, line);
+		Assert.True(changed);
+	}
 }

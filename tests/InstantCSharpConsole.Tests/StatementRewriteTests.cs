@@ -7,6 +7,8 @@ public class StatementRewriteTests
 	[InlineData("x = new int[] {}", "x = new int[] {}")]
 	[InlineData("x = new int[,] {}", "x = new int[,] {}")]
 	[InlineData("x = new int[2] {1, 2}", "x = new int[2] {1, 2}")]
+	[InlineData("x = new int[2][] {}", "x = new int[2][]")] // a jagged array's size is in its first group
+	[InlineData("x = new int[][] {}", "x = new int[][] {}")]
 	public void EmptyInitializerGoesOnlyAfterASize(string statement, string expected)
 	{
 		BracketCleanup.RemoveCurlies(ref statement, statement.IndexOf('{'));

@@ -28,7 +28,8 @@ namespace SharpenedCommon
 		internal static string ReplaceEx(this string text, int start, int length, string replacement) => _g825._g827(text, start, length, replacement);
 
 		// brackets
-		internal static int ClosingParenthesisIndex(this string text, int open) => _g315._g323(text, open);
+		// the close of the last of the adjacent argument lists from open ("Integer(1)()" of a jagged array's creation)
+		internal static int ClosingParenthesisIndex(this string text, int open) => _g3569._g3633(text, open);
 		internal static int MatchingClosingParenthesis(this string text, int open) => _g315._g323(text, open);
 		internal static int ExpressionEndIndex(this string text, int open) => _g315._g323(text, open);
 		internal static int MatchingClosingAngleBracket(this string text, int open) => _g315._g345(text, open);

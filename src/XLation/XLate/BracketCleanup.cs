@@ -1,15 +1,16 @@
 /* BracketCleanup: empty bracket groups the array rewrites of _g4383 leave that C# does not take: "{}" after sized bounds, "()" after an initializer. */
 internal static class BracketCleanup
 {
-	// "new int[6] {}" -> "new int[6]" (C# takes no empty initializer after a size); "new int[] {}" and "new int[,] {}" keep it
+	// "new int[6] {}" -> "new int[6]", "new int[2][] {}" -> "new int[2][]" (C# takes no empty initializer after a size); "new int[] {}" and "new int[,] {}" keep it
 	public static void RemoveCurlies(ref string statement, int open)
 	{
 		if (_g3115._g3182(statement, open - 1) != ']')
 		{
 			return;
 		}
+		// a jagged array's size is in its first group ("new int[2][] {}")
 		int boundsClose = statement.LastIndexOf(']', open - 1);
-		string bounds = _g315._g320(statement, _g315._g328(statement, boundsClose), boundsClose);
+		string bounds = _g315._g320(statement, _g315._g333(statement, boundsClose));
 		if (bounds.Replace(",", "").Trim().Length > 0)
 		{
 			RemoveEmpty(ref statement, open);

@@ -99,7 +99,9 @@ internal sealed class _g4513
 		if ((type._g387.Length > 0 || type.IsArrayType) && _g3115._g3143(text, 0, _g3229._g3332))
 		{
 			string name = text.Substring(start, end - start);
-			if (ArrayConversion.ConvertReDim(ref text, name.Substring(name.LastIndexOf('.') + 1), start, type._g385, type._g3060))
+			// a jagged array's elements keep their own ranks after the bounds ("ReDim jag(3)" -> "jag = new int[4][]")
+			string arraySuffix = _g2490._g2563(type._g387);
+			if (ArrayConversion.ConvertReDim(ref text, name.Substring(name.LastIndexOf('.') + 1), start, type._g385, type._g3060, arraySuffix.Substring(arraySuffix.IndexOf(']') + 1)))
 			{
 				end = text.Length;
 				changed = true;
@@ -123,6 +125,12 @@ internal sealed class _g4513
 		close = _g3569._g3633(text, open);
 		string indexes = "";
 		int ranks = Math.Max(1, type._g387.Split('(', '[').Length - 1);
+		if (type._g387.Length == 0 && type._g3060.Length > 0)
+		{
+			// an indexer's element of an array type is indexed after it ("rows(0)(1)" of a List(Of String()) -> "rows[0][1]")
+			_g2490._g2527(_g2059._g2065(type._g3060, _g2059._g2068(type._g3060) - 1), out _, out string elementArraySuffix);
+			ranks += elementArraySuffix.Split('(', '[').Length - 1;
+		}
 		for (int group = open; group < close && ranks > 0; group = _g315._g323(text, group) + 1, ranks--)
 		{
 			indexes += "[" + text.Substring(group + 1, _g315._g323(text, group) - group - 1) + "]";

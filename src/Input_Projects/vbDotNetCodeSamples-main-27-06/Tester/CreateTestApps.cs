@@ -107,6 +107,9 @@ internal static class CreateTestApps
                             else
                             {
                                 StatementConversion.ConvertOperators(ref argument);
+                                string elementType, arraySuffix;
+                                _g2490._g2527(argument, out elementType, out arraySuffix);
+                                argument = elementType + _g2490._g2563(arraySuffix);
                                 if (_g83._g87)
                                 {
                                     string udf = argument.GetUDF(0);
