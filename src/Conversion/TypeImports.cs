@@ -11,6 +11,8 @@ internal static class TypeImports
 		{
 			importedName = importedName.Substring("Global.".Length);
 		}
+		// an alias of a generic type names it in C# form ("List(Of Integer)" -> "List<int>")
+		StatementConversion.ConvertOperators(ref importedName);
 
 		isTypeImport = _g4564._g3835._g2425(importedName) || CsInstantConvert.Instance.PrimaryContainsType(importedName) || CsInstantConvert.Instance.SecondaryContainsType(importedName);
 		isStaticImport = isTypeImport && !hasAlias;
