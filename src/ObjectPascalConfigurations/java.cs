@@ -700,6 +700,10 @@ internal static partial class _g2770
 				{
 					return false;
 				}
+				if (App._g23 && (_g3115._g3144(textBefore, textBefore.Length - 1, "Function(", false, true) || _g3115._g3144(textBefore, textBefore.Length - 1, "Sub(", false, true)))
+				{
+					return true; // a lambda's parameter ("Function(order) order.Id"), whatever type shares its name
+				}
 				if (App._g25 || App._g24)
 				{
 					if (_g3115._g3144(textBefore, textBefore.Length - 1, "for (", false, true))

@@ -1,7 +1,9 @@
 using Xunit;
 
 /* Declarations converted through the whole main pass: a jagged array created with its size (Dim with bounds, New with bounds), an
-   Imports alias of a generic type. */
+   Imports alias of a generic type, and a variable or lambda parameter spelled like a class except for case, which keeps its
+   spelling while the class keeps its own (the local's references skip a type argument and a foreach variable's type; a lambda's
+   parameter is no reference to the class). */
 [Collection("Console")]
 public class DeclarationConversionTests
 {
@@ -17,6 +19,16 @@ public class DeclarationConversionTests
 	public void GenericImportsAliasTakesCSharpTypeArguments()
 	{
 		Assert.Contains("using IntList = System.Collections.Generic.List<int>;", Converted("Imports IntList = System.Collections.Generic.List(Of Integer)\r\nModule M\r\n    Sub Main()\r\n    End Sub\r\nEnd Module\r\n"));
+	}
+
+	[Theory]
+	[InlineData("For Each order As Order In orders\r\n            Console.WriteLine(order.Id)\r\n        Next", "foreach (Order order in orders)")]
+	[InlineData("Dim order As New Order()\r\n        Dim more As New List(Of Order) From {order}", "List<Order> more = new List<Order>() {order};")]
+	[InlineData("Dim found = orders.Find(Function(order) order.Id = 1)", "orders.Find((order) => order.Id == 1);")]
+	public void NameSpelledLikeAClassKeepsItsCase(string statements, string expected)
+	{
+		string vb = "Public Class Order\r\n    Public Id As Integer\r\nEnd Class\r\nModule M\r\n    Sub Main()\r\n        Dim orders As New List(Of Order)\r\n        " + statements + "\r\n    End Sub\r\nEnd Module\r\n";
+		Assert.Contains(expected, Converted(vb));
 	}
 
 	private static string Converted(string vb)

@@ -206,6 +206,13 @@ internal static class _g2142
 		{
 			return isConstructor;
 		}
+		// a converted type argument ("List<Order>") or For Each variable's type ("foreach (Order order in orders)") is no reference,
+		// as a type after Of or As is not
+		int angle = _g315._g322(text, pos, BracketKind.Angle);
+		if ((angle > -1 && _g315._g345(text, angle) > pos) || text.Substring(0, pos).TrimEnd().EndsWith("foreach (", StringComparison.Ordinal))
+		{
+			return false;
+		}
 		return !DeclaringWords.Contains(wordBefore) && !(isDeclaration && text.Substring(0, pos).Trim().Length == 0);
 	}
 
