@@ -162,6 +162,8 @@ and from a call, read and assigned; a user class's Default property indexed; cal
 Optional String, positional and named; Case lines with a statement after ':'. Members.vb: a user class's field named Count
 (no LINQ call) through a variable and a list element, and a property with parameters called through Me inside its class.
 Events.vb: a WithEvents field with a Handles method, reassigned: the handler follows the field to its new object.
+Declarations.vb: For Each As a nested type, a class's New constraint, a Shadows field, Overloads with Implements, a jagged array
+with bounds, a List of arrays, a generic Imports alias, Partial Module parts, and variables and lambda parameters spelled like a class.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -172,6 +174,7 @@ public class SampleConversionTests
 	[InlineData("Indexes")]
 	[InlineData("Members")]
 	[InlineData("Events")]
+	[InlineData("Declarations")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
