@@ -177,6 +177,8 @@ LibraryCalls.vb: library methods whose return type holds a generic parameter (Ar
 Task.FromResult) as the whole value of a Dim, an assignment or a Return.
 InferredIndexes.vb: indexes of locals inferred from another type's members, from Split and LINQ calls, of a lambda parameter without As,
 of a class's own array field through an instance and Me, and of a class that inherits List(Of String).
+Declarations.vb: For Each As a nested type, a class's New constraint, a Shadows field, Overloads with Implements, a jagged array
+with bounds, a List of arrays, a generic Imports alias, Partial Module parts, and variables and lambda parameters spelled like a class.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -195,6 +197,7 @@ public class SampleConversionTests
 	[InlineData("ByRefArguments")]
 	[InlineData("LibraryCalls")]
 	[InlineData("InferredIndexes")]
+	[InlineData("Declarations")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

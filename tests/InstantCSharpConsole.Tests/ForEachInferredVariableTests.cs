@@ -3,7 +3,8 @@ using Xunit;
 /* A For Each loop variable without As (inferred under Option Infer) is declared by the foreach itself; one named like a
    parameter of the enclosing method is renamed, the parameter being read from the method whose body holds the loop. A For
    variable without As has the type of its start value; a For Each one over a collection of no known element type (an ArrayList)
-   stays 'var', not the collection's type. */
+   stays 'var', not the collection's type.
+   One declared As a type takes the whole type: qualified, nested in a generic type, or a library type's full name. */
 [Collection("Console")]
 public class ForEachInferredVariableTests
 {
@@ -25,6 +26,18 @@ public class ForEachInferredVariableTests
 	public void LoopVariableWithoutAsHasTheTypeItTakes(string loop, string expected)
 	{
 		string vb = "Module M\r\n    Sub Main()\r\n        " + loop + "\r\n        Next\r\n    End Sub\r\nEnd Module\r\n";
+		var code = new CsFormattedCode(vb, false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
+
+	[Theory]
+	[InlineData("Outer.Inner", "foreach (Outer.Inner e in items)")]
+	[InlineData("Gen(Of Integer).Node", "foreach (Gen<int>.Node e in items)")]
+	[InlineData("System.String", "foreach (System.String e in items)")]
+	public void ForEachVariableTakesTheWholeType(string type, string expected)
+	{
+		string vb = "Public Class Outer\r\n    Public Class Inner\r\n    End Class\r\nEnd Class\r\nPublic Class Gen(Of T)\r\n    Public Class Node\r\n    End Class\r\nEnd Class\r\nModule M\r\n    Sub Main()\r\n        Dim items As New List(Of " + type + ")\r\n        For Each e As " + type + " In items\r\n            Console.WriteLine(e)\r\n        Next\r\n    End Sub\r\nEnd Module\r\n";
 		var code = new CsFormattedCode(vb, false, "t.vb");
 		code.Convert();
 		Assert.Contains(expected, code.ConvertedCode);

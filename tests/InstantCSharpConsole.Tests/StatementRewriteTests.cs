@@ -7,6 +7,8 @@ public class StatementRewriteTests
 	[InlineData("x = new int[] {}", "x = new int[] {}")]
 	[InlineData("x = new int[,] {}", "x = new int[,] {}")]
 	[InlineData("x = new int[2] {1, 2}", "x = new int[2] {1, 2}")]
+	[InlineData("x = new int[2][] {}", "x = new int[2][]")] // a jagged array's size is in its first group
+	[InlineData("x = new int[][] {}", "x = new int[][] {}")]
 	public void EmptyInitializerGoesOnlyAfterASize(string statement, string expected)
 	{
 		BracketCleanup.RemoveCurlies(ref statement, statement.IndexOf('{'));
@@ -48,5 +50,8 @@ public class StatementRewriteTests
 	[Theory]
 	[InlineData("Public Sub", true)]
 	[InlineData("Dim s As Sub2", false)]
-	public void NewAfterSubDeclaresAConstructor(string textBefore, bool expected) => Assert.Equal(expected, DeclarationExpressionParser.IsDeclarationExpression(textBefore));
+	[InlineData("public", true)] // the modifier of a Shadows member: "public new string Name"
+	[InlineData("protected internal", true)]
+	[InlineData("return", false)]
+	public void NewAfterSubOrAnAccessIsNoObjectCreation(string textBefore, bool expected) => Assert.Equal(expected, DeclarationExpressionParser.IsDeclarationExpression(textBefore));
 }
