@@ -1071,6 +1071,11 @@ static class StatementConversion
     public static void AddEmptyParentheses(ref string line, out bool added, string name, int startIndex, bool checkSingleArgument, bool insertWithinLine, bool isIndexer)
     {
         added = false;
+        // the method after AddressOf (qualified or not) is named, not called
+        if (_g2142._g2150(line, name, startIndex, out _, out int referenceStart, out _) && _g3115._g3144(line, referenceStart - 1, "AddressOf", true, true))
+        {
+            return;
+        }
         int insertIndex = -1;
         int endIndex = startIndex + name.Length;
 

@@ -192,3 +192,33 @@ public class ByRefTemporaryTests
 		Assert.Matches(expected, code.ConvertedCode);
 	}
 }
+
+// the method after AddressOf is named, not called: no "()" is added to it, whichever step qualifies it (the member steps,
+// a module's member from another type, an instance's, AddHandler's); the keyword goes once they have read it
+[Collection("Console")]
+public class AddressOfMethodGroupTests
+{
+	[Theory]
+	[InlineData("Dim t As Action = AddressOf Tick", "Action t = Tick;")]
+	[InlineData("Dim f As Func(Of Integer) = AddressOf Seven", "Func<int> f = Seven;")]
+	[InlineData("t = AddressOf Foo", "t = Util.Foo;")]
+	[InlineData("t = AddressOf c.Ring", "t = c.Ring;")]
+	[InlineData("AddHandler Closed, AddressOf Tick", "Closed += Tick;")]
+	public void TheMethodGroupGetsNoParentheses(string statement, string expected)
+	{
+		string vb = "Class Bell\r\n    Public Sub Ring()\r\n    End Sub\r\nEnd Class\r\nModule Util\r\n    Sub Foo()\r\n    End Sub\r\nEnd Module\r\n"
+			+ "Module M\r\n    Public Event Closed As Action\r\n    Sub Tick()\r\n    End Sub\r\n    Function Seven() As Integer\r\n        Return 7\r\n    End Function\r\n"
+			+ "    Sub S(c As Bell, t As Action)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
+		Assert.Contains(expected, ConvertFile(vb));
+	}
+
+	// through the file route, where the member steps run
+	internal static string ConvertFile(string vb)
+	{
+		string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+		System.IO.Directory.CreateDirectory(folder);
+		System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "a.vb"), vb);
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { System.IO.Path.Combine(folder, "a.vb"), System.IO.Path.Combine(folder, "a.cs") }, false));
+		return System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "a.cs"));
+	}
+}

@@ -646,8 +646,6 @@ using SharpenedCommon;
                 }
             }
 
-            statement = statement.ReplaceString(ConversionTool.AddressOfKeyWord + " ", "", false, true);
-
             return true;
         }
 

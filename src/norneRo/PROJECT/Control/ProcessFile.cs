@@ -776,7 +776,6 @@ sealed partial class _g4383
                                                             line = _g3115._g3160(line, "Value", "value", true, true);
                                                         }
                                                     }
-                                                    Copyright_LorriVik_g4491(ref line);
                                                 }
                                             }
                                         }
@@ -831,6 +830,7 @@ sealed partial class _g4383
                                                 {
                                                     _g4564._g3835._g4609(ref line, state, inAccessor, output, currentMethod, lines, lineIndex, isStatement, ref closeBracket, addSemicolon);
                                                 }
+                                                if(kind == _g3567.Other) { Copyright_LorriVik_g4491(ref line); }
                                                 _g4309._g4345(ref line, state);
                                                 if(line.IndexOf('(') > -1) { CTypeClass.convertTryCasts(ref line); }
                                                 if(line.IndexOf('.') > -1)
