@@ -47,5 +47,15 @@ internal static class SyntaxHelper
 				line = line.Insert(end, "()");
 			}
 		}
+		// a statement that is only a member reference ("sb.Append("abc").AppendLine;") calls it: VB writes no other statement so,
+		// and C# takes no member reference for a statement
+		string statement = line.TrimEnd();
+		string code = statement.TrimEnd(';').Trim();
+		string name = _g2077._g2083(code, -1);
+		if (statement.EndsWith(";", System.StringComparison.Ordinal) && _g2077._g2082(name) && code.EndsWith(name, System.StringComparison.Ordinal) && _g2077._g2085(code, code.Length - name.Length)
+			&& _g2490._g2550(code, -1, OperatorPrecedence.UnaryOps) == code && _g3115.Copyright_LorriVik_g3161(code, ' ').Length == 1)
+		{
+			line = statement.Substring(0, statement.Length - 1) + "();";
+		}
 	}
 }

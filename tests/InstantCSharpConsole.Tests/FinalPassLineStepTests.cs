@@ -33,6 +33,9 @@ public class FinalPassLineStepTests
 	[InlineData("s = \"a.Trim\";", "s = \"a.Trim\";")] // inside a string literal
 	[InlineData("e = l.GetEnumerator;", "e = l.GetEnumerator();")] // a function of the symbol pass's list (_g3569._g3582)
 	[InlineData("l.Clear;", "l.Clear();")] // a sub of the symbol pass's list (_g3569.Copyright_LorriVik_g3581)
+	[InlineData("        sb.Append(\"a b\").AppendLine;", "        sb.Append(\"a b\").AppendLine();")] // a statement that is only a member reference
+	[InlineData("return sb.Length;", "return sb.Length;")] // a member read by a statement
+	[InlineData("await t.Task;", "await t.Task;")]
 	public void ParameterlessCallsGetParentheses(string line, string expected)
 	{
 		SyntaxHelper.FunctionChecks(ref line);
