@@ -12,6 +12,10 @@ internal static class TypeImports
 			importedName = importedName.Substring("Global.".Length);
 		}
 
+		// the imported name is recorded for the file (AttributeNameSpaces.NameFound: a module of an imported namespace is reached by
+		// its name, _g2770._g2873); an alias brings no names in
+		string recorded = importedName;
+		AttributeNameSpaces.PopulateAreas(ref recorded, hasAlias, out _, out _, out _, out _);
 		isTypeImport = _g4564._g3835._g2425(importedName) || CsInstantConvert.Instance.PrimaryContainsType(importedName) || CsInstantConvert.Instance.SecondaryContainsType(importedName);
 		isStaticImport = isTypeImport && !hasAlias;
 		removeImport = !isTypeImport && GlobalData.Instance.RootNamespace.Length > 0 && string.Equals(importedName, GlobalData.Instance.RootNamespace, StringComparison.OrdinalIgnoreCase);

@@ -222,3 +222,19 @@ public class AddressOfMethodGroupTests
 		return System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "a.cs"));
 	}
 }
+
+// a call of a module's member from another type is qualified with the module, as C# needs: also where the module is in a
+// Namespace block declared after the use and reached through Imports
+[Collection("Console")]
+public class ModuleMemberQualifierTests
+{
+	[Theory]
+	[InlineData("Imports Geometry\r\n", "n = Twice(4)", "n = GeoMath.Twice(4);")]
+	public void TheCallTakesItsModulesName(string imports, string statement, string expected)
+	{
+		string vb = imports + "Module M\r\n    Sub S(n As Integer)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n"
+			+ "Module Util\r\n    Function Total(xs As List(Of Integer)) As Integer\r\n        Return 0\r\n    End Function\r\nEnd Module\r\n"
+			+ "Namespace Geometry\r\n    Public Module GeoMath\r\n        Function Twice(a As Integer) As Integer\r\n            Return a * 2\r\n        End Function\r\n    End Module\r\nEnd Namespace\r\n";
+		Assert.Contains(expected, AddressOfMethodGroupTests.ConvertFile(vb));
+	}
+}
