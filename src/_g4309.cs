@@ -1147,7 +1147,7 @@ internal static class _g4309
         return key;
     }
 
-    private static bool IsQueryStart(string line, int fromIndex)
+    internal static bool IsQueryStart(string line, int fromIndex)
     {
         if (fromIndex + KeywordFrom.Length >= line.Length)
         {

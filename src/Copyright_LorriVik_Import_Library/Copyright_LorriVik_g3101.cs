@@ -285,7 +285,8 @@ internal static class Copyright_LorriVik_g3101
 
 		bool qualifierAdded;
 
-		if (_g3115.Copyright_LorriVik_g3166(csFile, "from", 0, false) > -1 || _g3115.Copyright_LorriVik_g3166(csFile, "aggregate", 0, false) > -1)
+		int fromIndex = _g3115.Copyright_LorriVik_g3166(csFile, "from", 0, false); // a query's, not a collection initializer's ("New List(Of Integer) From {4, 17}")
+		if (fromIndex > -1 && _g4309.IsQueryStart(csFile, fromIndex) || _g3115.Copyright_LorriVik_g3166(csFile, "aggregate", 0, false) > -1)
 		{
 			return; // This is probably a LINQ extension method.
 		}

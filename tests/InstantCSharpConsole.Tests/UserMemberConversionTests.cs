@@ -224,12 +224,14 @@ public class AddressOfMethodGroupTests
 }
 
 // a call of a module's member from another type is qualified with the module, as C# needs: also where the module is in a
-// Namespace block declared after the use and reached through Imports
+// Namespace block declared after the use and reached through Imports, and where an argument has a collection initializer
+// (its From is no query's)
 [Collection("Console")]
 public class ModuleMemberQualifierTests
 {
 	[Theory]
 	[InlineData("Imports Geometry\r\n", "n = Twice(4)", "n = GeoMath.Twice(4);")]
+	[InlineData("", "n = Total(New List(Of Integer) From {4, 17})", "n = Util.Total(new List<int>() {4, 17});")]
 	public void TheCallTakesItsModulesName(string imports, string statement, string expected)
 	{
 		string vb = imports + "Module M\r\n    Sub S(n As Integer)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n"
