@@ -80,6 +80,13 @@ internal static class _g2059
 			_g2490._g2528(qualifier, out qualifierName, out qualifierArguments, out qualifierSuffix);
 			argument = qualifierArguments.Length > 0 && qualifierSuffix.Length == 0 ? _g2065(qualifierArguments, key._g688) : "";
 		}
+		else if (key != null && key._g688 > -1 && qualifier.Length > 0)
+		{
+			// a variable, field or property of the generic type ("parts.Add" with parts As List(Of String)): its type's arguments
+			string qualifierName, qualifierArguments, qualifierSuffix;
+			argument = _g2770._g143(qualifier, out qualifierName, out qualifierArguments, out qualifierSuffix, false, false) && qualifierArguments.Length > 0
+				&& qualifierSuffix.Length == 0 ? _g2065(qualifierArguments, key._g688) : "";
+		}
 		if (argument.Length == 0)
 		{
 			return false;

@@ -94,6 +94,14 @@ public class ReferenceResolutionTests
 		Assert.Contains("if (Cache.TryGetValue(\"a\", out v))", converted);
 	}
 
+	// a generic library type's parameter through a variable of a constructed type is the type argument: List(Of String).Add takes
+	// a String, so a Char argument is converted as for a user method
+	[Fact]
+	public void AGenericLibraryTypesParameterThroughAVariableIsItsTypeArgument()
+	{
+		Assert.Contains("parts.Add(ch.ToString());", ConvertProject("Imports System.Collections.Generic\nModule Program\n    Sub Main()\n        Dim parts As New List(Of String)\n        Dim ch As Char = \"q\"c\n        parts.Add(ch)\n    End Sub\nEnd Module\n"));
+	}
+
 	// a library member is no member of a type that inherits none: "Me.Age" is the class's field, not HttpResponseHeader.Age
 	[Fact]
 	public void ALibraryMemberIsNoMemberOfAUserTypeThroughMe()
