@@ -162,6 +162,8 @@ and from a call, read and assigned; a user class's Default property indexed; cal
 Optional String, positional and named; Case lines with a statement after ':'. Members.vb: a user class's field named Count
 (no LINQ call) through a variable and a list element, and a property with parameters called through Me inside its class.
 Events.vb: a WithEvents field with a Handles method, reassigned: the handler follows the field to its new object.
+Calls.vb: AddressOf of methods without parameters, a library method called without parentheses as a statement, module
+members reached through Imports of a later Namespace block and with a collection-initializer argument, overloads of a class.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -172,6 +174,7 @@ public class SampleConversionTests
 	[InlineData("Indexes")]
 	[InlineData("Members")]
 	[InlineData("Events")]
+	[InlineData("Calls")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
