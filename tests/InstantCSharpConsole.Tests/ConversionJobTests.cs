@@ -179,6 +179,8 @@ InferredIndexes.vb: indexes of locals inferred from another type's members, from
 of a class's own array field through an instance and Me, and of a class that inherits List(Of String).
 Declarations.vb: For Each As a nested type, a class's New constraint, a Shadows field, Overloads with Implements, a jagged array
 with bounds, a List of arrays, a generic Imports alias, Partial Module parts, and variables and lambda parameters spelled like a class.
+Calls.vb: AddressOf of methods without parameters, a library method called without parentheses as a statement, module
+members reached through Imports of a later Namespace block and with a collection-initializer argument, overloads of a class.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -198,6 +200,7 @@ public class SampleConversionTests
 	[InlineData("LibraryCalls")]
 	[InlineData("InferredIndexes")]
 	[InlineData("Declarations")]
+	[InlineData("Calls")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

@@ -669,8 +669,6 @@ using SharpenedCommon;
                 }
             }
 
-            statement = statement.ReplaceString(ConversionTool.AddressOfKeyWord + " ", "", false, true);
-
             return true;
         }
 
