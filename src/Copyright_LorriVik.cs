@@ -5,6 +5,7 @@ internal sealed class MemberConversionInfo {
     private readonly bool matchBackingField;
     private readonly bool convertToAccessors;
     private bool hasParameterizedNamesake;
+    private readonly List<MemberConversionInfo> overloads = new List<MemberConversionInfo>();
     public bool IsNested { get; }
     public bool IsGenerated { get; }
     public bool HasGetter	{ get; }
@@ -75,6 +76,20 @@ internal sealed class MemberConversionInfo {
 
     public void MarkAmbiguous() {
         IsAmbiguous = true;
+    }
+
+    public void AddOverload(MemberConversionInfo other) {
+        overloads.Add(other);
+    }
+
+    // VB calls the overload whose parameters take the arguments as they are (OverloadHelper.IsAmbiguous false) over one they
+    // fit only converted or without its optional parameters: this one's parameters must then not shape them
+    private bool IsForAnotherOverload(string args) {
+        var argsArray = TextSearch.SplitOutsideBrackets(args, ',', false);
+        for (var a = 0; a < argsArray.Length; a++) {
+            argsArray[a] = argsArray[a].Trim();
+        }
+        return OverloadHelper.IsAmbiguous(argsArray, Signature, Parameters) && overloads.Exists(other => other.Parameters != null && other.Signature.Accepts(argsArray.Length) && !OverloadHelper.IsAmbiguous(argsArray, other.Signature, other.Parameters));
     }
 
     public static MemberConversionInfo ForContainingType(MemberConversionInfo source, string typeName, int typeArity, string typeNamespace, string scopeName) {
@@ -255,6 +270,10 @@ internal sealed class MemberConversionInfo {
 
             var args = BracketHelper.GetArguments(expression, idx, closeBracketIdx);
             if (args.Length > 0 && Parameters != null) {
+                if (IsForAnotherOverload(args)) {
+                    return false;
+                }
+
                 string newInvokeArgs = ConvertArguments(ref expression, context, args, Signature.HasParamArray, memberName, bldr, removedStrings, lineIndex, qualifier, typeHint, out var hasWrongNumParams, out var addedArgsWithInitializers, out var addedTrailingLines, ref hasNewTypeNames, inLambda);
 
                 if (addedArgsWithInitializers) {

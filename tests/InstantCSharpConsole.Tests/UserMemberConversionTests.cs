@@ -191,6 +191,20 @@ public class ArgumentAgainstItsParameterTests
 		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { System.IO.Path.Combine(folder, "a.vb"), System.IO.Path.Combine(folder, "a.cs") }, false));
 		Assert.Contains(expected, System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "a.cs")));
 	}
+
+	// an overload that takes the arguments as they are is the one called, not one that takes them only converted or
+	// without its Optional parameter; where none takes them so (a Char, two arguments), they are converted
+	[Theory]
+	[InlineData("Show(42)", "Show(42);")]
+	[InlineData("Show(n)", "Show(n);")]
+	[InlineData("Show(c)", "Show(c.ToString());")]
+	[InlineData("Show(42, \"<\")", "Show(\"42\", \"<\");")]
+	public void AnOverloadThatTakesTheArgumentsAsTheyAreIsCalled(string statement, string expected)
+	{
+		string vb = "Module M\r\n    Sub Show(n As Integer)\r\n    End Sub\r\n    Sub Show(s As String, Optional prefix As String = \">\")\r\n    End Sub\r\n"
+			+ "    Sub S(n As Integer, c As Char)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
+		Assert.Contains(expected, AddressOfMethodGroupTests.ConvertFile(vb));
+	}
 }
 
 // an argument for a user method's ByRef parameter that is no variable (a function's result, an expression) goes through a

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 internal static class _g782
 {
 	// marks the new member and such namesakes among the members recorded so far (by file) as ambiguous, so that a
-	// reference is rewritten for neither of them
+	// reference is rewritten for neither of them; each namesake is kept as an overload of the other (MemberConversionInfo.IsForAnotherOverload)
 	public static void _g783(MemberConversionInfo member, Dictionary<string, List<MemberConversionInfo>> membersByFile)
 	{
 		foreach (List<MemberConversionInfo> members in membersByFile.Values)
@@ -14,12 +14,16 @@ internal static class _g782
 			foreach (MemberConversionInfo other in members)
 			{
 				if (string.Equals(other.Signature.Name, member.Signature.Name, StringComparison.OrdinalIgnoreCase)
-					&& other.ContainingTypeName == member.ContainingTypeName && other.ContainingNamespace == member.ContainingNamespace
-					&& other.Signature.ParameterCount == member.Signature.ParameterCount
-					&& other.Signature.RequiredParameterCount == member.Signature.RequiredParameterCount)
+					&& other.ContainingTypeName == member.ContainingTypeName && other.ContainingNamespace == member.ContainingNamespace)
 				{
-					other.MarkAmbiguous();
-					member.MarkAmbiguous();
+					other.AddOverload(member);
+					member.AddOverload(other);
+					if (other.Signature.ParameterCount == member.Signature.ParameterCount
+						&& other.Signature.RequiredParameterCount == member.Signature.RequiredParameterCount)
+					{
+						other.MarkAmbiguous();
+						member.MarkAmbiguous();
+					}
 				}
 			}
 		}
