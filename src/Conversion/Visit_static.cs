@@ -127,7 +127,7 @@ static class StatementConversion
                     head = keyword;
                     searching = false;
                 }
-                else if (word == VbKeywords.LetKeyword || word == VbKeywords.SelectKeyword || word == VbKeywords.GroupKeyword || word == VbKeywords.IntoKeyword || word == VbKeywords.ByKeyword)
+                else if (word == Keywords.Shared || word == Keywords.ReadOnly || word == Keywords.Const || word == Keywords.WithEvents || word == Keywords.Shadows)
                 {
                     wordIndex = StringUtils.Find(line, word, afterWord, true);
                 }

@@ -3,7 +3,7 @@ using Xunit;
 /* Declarations converted through the whole main pass: a jagged array created with its size (Dim with bounds, New with bounds), an
    Imports alias of a generic type, and a variable or lambda parameter spelled like a class except for case, which keeps its
    spelling while the class keeps its own (the local's references skip a type argument and a foreach variable's type; a lambda's
-   parameter is no reference to the class). */
+   parameter is no reference to the class), and fields declared several to a line with Shared, ReadOnly or Const. */
 [Collection("Console")]
 public class DeclarationConversionTests
 {
@@ -29,6 +29,16 @@ public class DeclarationConversionTests
 	{
 		string vb = "Public Class Order\r\n    Public Id As Integer\r\nEnd Class\r\nModule M\r\n    Sub Main()\r\n        Dim orders As New List(Of Order)\r\n        " + statements + "\r\n    End Sub\r\nEnd Module\r\n";
 		Assert.Contains(expected, Converted(vb));
+	}
+
+	// fields declared several to a line: each keeps all the line's modifiers, not only its access
+	[Theory]
+	[InlineData("Public Shared ReadOnly S1 As Integer = 1, S2 As Integer = 2", "public static readonly int S2 = 2;")]
+	[InlineData("Public Const K1 As Integer = 3, K2 As Integer = 4", "public const int K2 = 4;")]
+	[InlineData("Public Shared D1, D2 As Integer", "public static int D2;")]
+	public void FieldsOfOneLineKeepItsModifiers(string declaration, string expected)
+	{
+		Assert.Contains(expected, Converted("Class P\r\n    " + declaration + "\r\nEnd Class\r\n"));
 	}
 
 	private static string Converted(string vb)
