@@ -35,6 +35,7 @@ public class ForEachInferredVariableTests
 	[InlineData("Outer.Inner", "foreach (Outer.Inner e in items)")]
 	[InlineData("Gen(Of Integer).Node", "foreach (Gen<int>.Node e in items)")]
 	[InlineData("System.String", "foreach (System.String e in items)")]
+	[InlineData("KeyValuePair(Of String, Integer(,))", "foreach (KeyValuePair<string, int[,]> e in items)")]
 	public void ForEachVariableTakesTheWholeType(string type, string expected)
 	{
 		string vb = "Public Class Outer\r\n    Public Class Inner\r\n    End Class\r\nEnd Class\r\nPublic Class Gen(Of T)\r\n    Public Class Node\r\n    End Class\r\nEnd Class\r\nModule M\r\n    Sub Main()\r\n        Dim items As New List(Of " + type + ")\r\n        For Each e As " + type + " In items\r\n            Console.WriteLine(e)\r\n        Next\r\n    End Sub\r\nEnd Module\r\n";

@@ -30,7 +30,10 @@ internal static class GenericsExtractor
 			string argument = arguments[i];
 			int open = argument.IndexOf("(Of ", System.StringComparison.OrdinalIgnoreCase);
 			string name = open == -1 ? argument : argument.Substring(0, open).TrimEnd();
-			string rest = open == -1 ? "" : ToCSharp(argument.Substring(open, _g315._g323(argument, open) + 1 - open), convertTypeNames) + _g2490._g2563(argument.Substring(_g315._g323(argument, open) + 1));
+			// an array among the arguments ("(Of String, Integer())") takes brackets after its converted element type: "<string, int[]>"
+			string arraySuffix = "";
+			if (open == -1) { _g2490._g2527(argument, out name, out arraySuffix); }
+			string rest = open == -1 ? _g2490._g2563(arraySuffix) : ToCSharp(argument.Substring(open, _g315._g323(argument, open) + 1 - open), convertTypeNames) + _g2490._g2563(argument.Substring(_g315._g323(argument, open) + 1));
 			arguments[i] = (convertTypeNames ? TypeNameConverter.ConvertTypeName(name) : name) + rest;
 		}
 		return "<" + string.Join(", ", arguments) + ">";
