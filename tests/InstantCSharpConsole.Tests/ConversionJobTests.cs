@@ -182,6 +182,7 @@ with bounds, a List of arrays, a generic Imports alias, Partial Module parts, an
 Calls.vb: AddressOf of methods without parameters, a library method called without parentheses as a statement, module
 members reached through Imports of a later Namespace block and with a collection-initializer argument, overloads of a class.
 Overloads.vb: calls whose arguments an overload takes as they are, beside one with an Optional parameter of another type.
+FieldLists.vb: Shared, ReadOnly and Const fields declared several to a line, and For Each types with arrays among their type arguments.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -203,6 +204,7 @@ public class SampleConversionTests
 	[InlineData("Declarations")]
 	[InlineData("Calls")]
 	[InlineData("Overloads")]
+	[InlineData("FieldLists")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
