@@ -170,6 +170,19 @@ internal static class _g1085
 		return false;
 	}
 
+	// the library type (as VB or C# writes it: "List(Of String)", "List<string>") is the named type with this number of type parameters,
+	// or derives from it or implements it (List(Of String): IEnumerable, 1)
+	public static bool IsOrInherits(string typeName, string baseName, int baseArity)
+	{
+		List<Type> types = Find(typeName, -1);
+		if (types.Count == 0)
+			return false;
+		List<Type> related = new List<Type>(types[0].GetInterfaces());
+		for (Type type = types[0]; type != null; type = type.BaseType)
+			related.Add(type);
+		return related.Exists(type => Arity(type) == baseArity && _g2142.SameType(FullName(type.IsGenericType ? type.GetGenericTypeDefinition() : type), baseName));
+	}
+
 	// "qualifier.name" reads the qualifier's own property (List.Count, Dictionary.Keys), no LINQ method: the library type of the
 	// qualifier (a variable, field or property, the current type's library base through this/base, or a property the current type
 	// inherits from it) declares it; an array or a plain IEnumerable(Of T) has none. Where the converter cannot read the library

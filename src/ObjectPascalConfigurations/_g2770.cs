@@ -519,7 +519,7 @@ internal static partial class _g2770
 		}
 		_g4270 type = _g4564._g3835._g2424(qualifier, qualifierArguments.Length > 0 ? _g2059._g2068(qualifierArguments) : 0);
 		bool isIndexed = false;
-		_g4513 declared = type == null ? null : _g4564._g3835.MemberOf(type._g274, target.Substring(dot + 1), out isIndexed);
+		_g4513 declared = (type == null ? null : _g4564._g3835.MemberOf(type._g274, target.Substring(dot + 1), out isIndexed)) ?? _g4564._g3835.ExtensionOf(qualifier, qualifierArguments, target.Substring(dot + 1));
 		if (declared == null || declared.UsesTypeParameters || !declared._g4550(out typeName, out typeArguments, out arraySuffix))
 		{
 			return false;

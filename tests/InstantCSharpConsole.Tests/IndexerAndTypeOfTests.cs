@@ -4,7 +4,8 @@ using Xunit;
    class with a Default property or one that inherits List or Collection, also after Me in it; a class's own array field
    through an instance or Me) or of an array type (also inferred from "New T() {...}", from a literal "{...}" or from a
    library call listed as returning an array, such as Split, or from the type a library method returns, its generic parameters
-   bound from the call's arguments, the qualifier and the lambdas' results, or from a member of another user type; a lambda's
+   bound from the call's arguments, the qualifier and the lambdas' results, or from a member of another user type or from the program's
+   extension method on the qualifier; a lambda's
    parameter without As, of the type the library method gives it), or after the "()" of a call whose
    result is such a type, is an index ("dict(k)" -> "dict[k]", "F()(1)" -> "F()[1]", "jag(i)(j)" -> "jag[i][j]" for a jagged array),
    an array index of another type than Integer is converted to int; a call on a local of another type keeps its parentheses;
@@ -83,6 +84,19 @@ public class IndexerAndTypeOfTests
 			+ "    Public Shared Function Names() As String()\r\n        Return {\"a\"}\r\n    End Function\r\nEnd Class\r\n"
 			+ "Module M\r\n    Sub Main()\r\n        Dim o As New Order()\r\n        " + declaration + "\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
 		Assert.Contains(expected, Converted(vb));
+	}
+
+	// the program's extension method on the qualifier (_g2770.InferMember, _g4564.ExtensionOf): one whose first parameter is a library
+	// type the qualifier's type implements (List(Of String) as IEnumerable(Of String), _g1085.IsOrInherits) or the qualifier's user type
+	[Theory]
+	[InlineData("words As IEnumerable(Of String)", "New List(Of String) From {\"pear\"}")]
+	[InlineData("words As Order", "New Order()")]
+	public void LocalInferredFromExtensionMethodIsIndexed(string parameter, string value)
+	{
+		string vb = "Option Infer On\r\nImports System.Runtime.CompilerServices\r\nPublic Class Order\r\nEnd Class\r\nModule Reports\r\n    <Extension()>\r\n"
+			+ "    Function Tally(" + parameter + ") As Dictionary(Of String, Integer)\r\n        Return New Dictionary(Of String, Integer) From {{\"pear\", 2}}\r\n    End Function\r\nEnd Module\r\n"
+			+ "Module M\r\n    Sub Main()\r\n        Dim words = " + value + "\r\n        Dim counts = words.Tally()\r\n        Console.WriteLine(counts(\"pear\"))\r\n    End Sub\r\nEnd Module\r\n";
+		Assert.Contains("Console.WriteLine(counts[\"pear\"]);", Converted(vb));
 	}
 
 	// in a class: its own array field through an instance or Me (VBFieldInfo.ReplaceClassLevelReferences); Me and a variable of a class

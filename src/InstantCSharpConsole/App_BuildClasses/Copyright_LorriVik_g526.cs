@@ -414,6 +414,24 @@ internal abstract class Copyright_LorriVik_g526
 		return member?.DataType;
 	}
 
+	// the declared type of the program's method named by the expression ("Tally()") that is recorded for the type a value of this type
+	// (as VB or C# writes it) is, derives from or implements: an extension method, recorded for the type of its first parameter; null if none
+	public _g4513 ExtensionOf(string typeName, string typeArguments, string expression)
+	{
+		string name = SplitArguments(expression, out bool _);
+		int arity = typeArguments.Length > 0 ? _g2059._g2068(typeArguments) : 0;
+		foreach (List<_g4240> members in _g2410.Values)
+		{
+			_g4240 member = members.Find(candidate => !candidate.Signature._g373 && !candidate.IsAmbiguous && string.Equals(candidate.Signature.Copyright_LorriVik_g371, name, StringComparison.OrdinalIgnoreCase)
+				&& (candidate.ContainingTypeArity == arity && _g2770._g2873(candidate.ContainingTypeName, typeName) || _g1085.IsOrInherits(typeName + typeArguments, candidate.ContainingTypeName, candidate.ContainingTypeArity)));
+			if (member != null)
+			{
+				return member.DataType;
+			}
+		}
+		return null;
+	}
+
 	// the local variable, else the field, with this name
 	public Copyright_LorriVik_g4291 Copyright_LorriVik_g2486(string name)
 	{

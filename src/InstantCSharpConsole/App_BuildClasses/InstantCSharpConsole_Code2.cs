@@ -1370,7 +1370,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
         if (isExtensionMethod)
         {
-            property.Rename(defaultParam, defaultParamInOrig, nameOrigCase);
+            property.Rename(memberName, defaultParam, nameOrigCase);
         }
 
         _g782._g783(property, _g2410);
