@@ -8,7 +8,8 @@ using Xunit;
    parameter without As, of the type the library method gives it), or after the "()" of a call whose
    result is such a type, is an index ("dict(k)" -> "dict[k]", "F()(1)" -> "F()[1]", "jag(i)(j)" -> "jag[i][j]" for a jagged array),
    an array index of another type than Integer is converted to int; a call on a local of another type keeps its parentheses;
-   "TypeOf x Is T" becomes "x is T" (Is turns into == before the TypeOf conversion, which looks for it). */
+   "TypeOf x Is T" becomes "x is T" (Is turns into == before the TypeOf conversion, which looks for it); Nothing given to or
+   compared with an element of a value type or type parameter is its default ("a[0] = 0", "items[0] = default(T)"). */
 [Collection("Console")]
 public class IndexerAndTypeOfTests
 {
@@ -94,6 +95,23 @@ public class IndexerAndTypeOfTests
 	public void ClassIndexesItsOwnMembers(string member, string statement, string expected)
 	{
 		string vb = "Public Class C\r\n    " + member + "\r\n    Public Function Same(other As C) As Boolean\r\n        " + statement + "\r\n    End Function\r\nEnd Class\r\n";
+		Assert.Contains(expected, Converted(vb));
+	}
+
+	// Nothing given to or compared with an element takes the default of the type the index reaches (_g790), as for a plain name;
+	// a reference type's element keeps null; a type parameter's element takes default(T), bound from an instance's type argument
+	[Theory]
+	[InlineData("Dim a(2) As Integer", "a(0) = Nothing", "a[0] = 0;")]
+	[InlineData("Dim lst As New List(Of Integer)", "lst(0) = Nothing", "lst[0] = 0;")]
+	[InlineData("Dim d As New Dictionary(Of String, Integer)", "d(\"k\") = Nothing", "d[\"k\"] = 0;")]
+	[InlineData("Dim counts(2) As Integer", "If counts(1) = Nothing Then Console.WriteLine(1)", "if (counts[1] == 0)")]
+	[InlineData("Dim s(1) As String", "s(0) = Nothing", "s[0] = null;")]
+	[InlineData("Dim p As New Pile(Of Integer)", "p.Items(0) = Nothing", "p.Items[0] = 0;")]
+	[InlineData("Dim p As New Pile(Of Integer)", "p.Clear()", "Items[0] = default(T);")]
+	public void NothingGivenToElementTakesItsDefault(string declaration, string statement, string expected)
+	{
+		string vb = "Imports System.Collections.Generic\r\nClass Pile(Of T)\r\n    Public Items(3) As T\r\n    Sub Clear()\r\n        Items(0) = Nothing\r\n    End Sub\r\nEnd Class\r\n"
+			+ "Module M\r\n    Sub Main()\r\n        " + declaration + "\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
 		Assert.Contains(expected, Converted(vb));
 	}
 

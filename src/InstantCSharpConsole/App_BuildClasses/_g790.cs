@@ -15,7 +15,7 @@ internal static class _g790
 		typeArguments = "";
 		arraySuffix = "";
 		expression = expression.Trim();
-		if (!isIndexed || !_g825._g832(expression, ')'))
+		if (!isIndexed || !_g825._g832(expression, ')') && !_g825._g832(expression, ']'))
 			return false;
 
 		string suffix = type._g387.Trim();

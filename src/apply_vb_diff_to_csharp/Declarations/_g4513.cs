@@ -144,6 +144,12 @@ internal sealed class _g4513
 		}
 		end = close + 1;
 		changed = true;
+		// a value assigned to or compared with the element of one index group takes the conversion to the type the index reaches
+		// (_g790: an array's element, a List's item, a Dictionary's value): "a[0] = 0", "_items[i] = default(T)", "counts[1] == 0"
+		if (indexes.LastIndexOf('[') == 0 && _g790._g792(type, text.Substring(start, end - start), true, out string elementName, out string elementArguments, out string elementSuffix, false))
+		{
+			new TypeConversionAdjuster(elementName, elementArguments, elementSuffix).AdjustAssignment(ref text, ref start, ref end);
+		}
 	}
 
 	// descriptive names
