@@ -169,6 +169,7 @@ LinqNames.vb: members named like LINQ methods (a Group By's and a Select's range
 type's, tuple elements through a list and another class's function, NumberStyles.Any) are no LINQ calls.
 OutArgs (a project): library Out parameters take 'out' whatever overload the arguments are for (a call's result, a
 four-argument TryParse, Enum.TryParse, Dictionary.Remove(key, value), inside a lambda, an object's field).
+NothingDefaults (a project): Nothing given to an element of a T() field, of an Integer array, a List and a Dictionary, to List.Add, and compared with an element.
 ModuleEvents.vb: a Module's WithEvents field declared As New: its handler is attached to the first object too, and follows it when reassigned.
 HandlerParameters.vb: handlers without their event's parameters (Handles, a Sub() lambda, AddressOf) and a Custom Event's RaiseEvent block.
 ByRefArguments.vb: ByRef arguments: a parameter passed on as it is, properties (own, another object's, Shared, a
@@ -214,6 +215,7 @@ public class SampleConversionTests
 	// a project sample (Samples/<name>/<name>.vbproj) converts as a project, its references read: its Program.vb to its checked C#
 	[Theory]
 	[InlineData("OutArgs")]
+	[InlineData("NothingDefaults")]
 	public void ProjectSampleConvertsToItsCheckedCSharp(string name)
 	{
 		string sample = Path.Combine(System.AppContext.BaseDirectory, "Samples", name);
