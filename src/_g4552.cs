@@ -677,6 +677,25 @@ internal sealed partial class _g4383
 		}
 
 		#endregion
+
+		#region A library member's result
+
+		// a library property's or method's result whose type is indexed, its type parameters bound from the qualifier's type: the argument
+		// list after it is an index ("kv.Value(0)" of a KeyValuePair(Of String, List(Of Integer)), "q.Peek()(0)", "s.Trim()(0)")
+		for (int openIndex = -1; (openIndex = _g3115._g3164(line, '(', openIndex + 1)) > -1;)
+		{
+			string target = _g2490._g2549(line, openIndex, _g2488.UnaryOps);
+			string type = target.IndexOf('.') > 0 ? (_g825._g832(target, ')') ? _g1085.ReturnType(target) : _g1085.PropertyType(target)) : "";
+			_g2490._g2528(type, out string typeName, out string typeArguments, out string arraySuffix);
+			if (type.Length > 0 && new _g4513(typeName, typeArguments, arraySuffix, false, null, false) is _g4513 result && result.IsArray)
+			{
+				int start = _g825._g838(line, target, openIndex);
+				int end = start + target.Length;
+				_g4513.ApplyConversion(result, ref line, ref start, ref end, out bool _);
+			}
+		}
+
+		#endregion
 	}
 
 	private static void ConvertLargeHexLiterals(ref string line)

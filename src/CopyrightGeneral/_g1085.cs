@@ -203,6 +203,23 @@ internal static class _g1085
 		return returns.Count == 1 && returns[0] != null ? returns[0] : "";
 	}
 
+	// the type a library property read through its qualifier gives, its getter's return type as ReturnType gives it ("kv.Value" of a
+	// KeyValuePair(Of String, List(Of Integer)): System.Collections.Generic.List(Of Integer), "t.Item1" of a Tuple(Of Integer()): Integer())
+	public static string PropertyType(string reference)
+	{
+		int dot = reference.LastIndexOf('.');
+		return dot > 0 ? ReturnType(reference.Insert(dot + 1, "get_") + "()") : "";
+	}
+
+	// the type of the elements of a library collection type: the T of the IEnumerable(Of T) it implements, bound as Bind binds it
+	// ("System.Collections.Generic.Dictionary.ValueCollection(Of String, List(Of Integer))": List(Of Integer)); "" if unknown
+	public static string ElementType(string collectionType)
+	{
+		Dictionary<Type, string> bound = new Dictionary<Type, string>();
+		Bind(typeof(IEnumerable<>), collectionType, bound);
+		return bound.TryGetValue(typeof(IEnumerable<>).GetGenericArguments()[0], out string element) ? element : "";
+	}
+
 	// the types of the parameters of the lambda that is the argument at index of a library method's call ("words.Select(Function(s) s(1))",
 	// 0: String); null if unknown or if the overloads that take the arguments differ
 	public static string[] LambdaParameterTypes(string call, int index)
@@ -469,7 +486,8 @@ internal static class _g1085
 		{
 			foreach (Type type in candidates)
 			{
-				if (Arity(type) == arity && ("." + FullName(type)).EndsWith("." + name, StringComparison.OrdinalIgnoreCase))
+				// a nested type of a generic type takes its type arguments as Render writes them too ("Dictionary.ValueCollection(Of String, Integer)")
+				if ((Arity(type) == arity || type.IsNested && type.GetGenericArguments().Length == arity) && ("." + FullName(type)).EndsWith("." + name, StringComparison.OrdinalIgnoreCase))
 					found.Add(type);
 			}
 		}

@@ -460,6 +460,13 @@ internal static partial class _g2770
 		{
 			return true;
 		}
+		// a library property through its qualifier ("kv.Value", "t.Item1"), its type parameters bound from the qualifier's type
+		string property = _g825._g832(target, ')') || _g825._g832(target, ']') ? "" : _g1085.PropertyType(target);
+		if (property.Length > 0)
+		{
+			_g2490._g2528(property, out typeName, out typeArguments, out arraySuffix);
+			return true;
+		}
 		if (_g825._g832(target, ')') || _g825._g832(target, ']'))
 		{
 			// an array element or a function result

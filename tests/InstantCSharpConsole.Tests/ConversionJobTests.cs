@@ -181,6 +181,8 @@ Declarations.vb: For Each As a nested type, a class's New constraint, a Shadows 
 with bounds, a List of arrays, a generic Imports alias, Partial Module parts, and variables and lambda parameters spelled like a class.
 Calls.vb: AddressOf of methods without parameters, a library method called without parentheses as a statement, module
 members reached through Imports of a later Namespace block and with a collection-initializer argument, overloads of a class.
+GenericIndexes.vb: indexes of For Each variables over a jagged array, of library members typed by a type parameter (KeyValuePair.Value,
+Dictionary.Values, Tuple.Item1, Queue.Peek()), of a generic class's field typed T, and of a String element or call result.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -201,6 +203,7 @@ public class SampleConversionTests
 	[InlineData("InferredIndexes")]
 	[InlineData("Declarations")]
 	[InlineData("Calls")]
+	[InlineData("GenericIndexes")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

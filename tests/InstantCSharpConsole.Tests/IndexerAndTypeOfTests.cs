@@ -6,7 +6,9 @@ using Xunit;
    library call listed as returning an array, such as Split, or from the type a library method returns, its generic parameters
    bound from the call's arguments, the qualifier and the lambdas' results, or from a member of another user type; a lambda's
    parameter without As, of the type the library method gives it), or after the "()" of a call whose
-   result is such a type, is an index ("dict(k)" -> "dict[k]", "F()(1)" -> "F()[1]", "jag(i)(j)" -> "jag[i][j]" for a jagged array),
+   result is such a type, is an index ("dict(k)" -> "dict[k]", "F()(1)" -> "F()[1]", "jag(i)(j)" -> "jag[i][j]" for a jagged array,
+   "words(i)(0)" for a String element); so is one after a library property or method result of such a type, its type parameters
+   bound from the qualifier's type ("kv.Value(0)", "q.Peek()(0)", "s.Trim()(0)"), and after a user generic class's field typed T,
    an array index of another type than Integer is converted to int; a call on a local of another type keeps its parentheses;
    "TypeOf x Is T" becomes "x is T" (Is turns into == before the TypeOf conversion, which looks for it). */
 [Collection("Console")]
@@ -19,6 +21,10 @@ public class IndexerAndTypeOfTests
 	[InlineData("Dim jag()() As Integer = {New Integer() {1}}", "jag(0)(0) = 9", "jag[0][0] = 9;")] // one index for each rank of the array suffix (_g3569._g3633)
 	[InlineData("Dim fs() As Func(Of Integer, Integer) = {Function(n) n}", "Console.WriteLine(fs(0)(5))", "Console.WriteLine(fs[0](5));")] // then a call of the element
 	[InlineData("Dim rows As New List(Of String())", "Console.WriteLine(rows(0)(1))", "Console.WriteLine(rows[0][1]);")] // and one for each rank of an indexer's array element
+	[InlineData("Dim words As New List(Of String)", "Console.WriteLine(words(0)(1))", "Console.WriteLine(words[0][1]);")] // and one for an element that is a String
+	[InlineData("Dim kv As New KeyValuePair(Of String, Integer())(\"k\", {1})", "Console.WriteLine(kv.Value(0))", "Console.WriteLine(kv.Value[0]);")] // a library property typed by a type parameter
+	[InlineData("Dim q As New Queue(Of Integer())", "Console.WriteLine(q.Peek()(0))", "Console.WriteLine(q.Peek()[0]);")] // a library method's result
+	[InlineData("Dim s As String = \"ab\"", "Console.WriteLine(s.Trim()(0) & s.Substring(1))", "Console.WriteLine(s.Trim()[0] + s.Substring(1));")] // a method's own arguments are no index
 	[InlineData("Dim obj As Object = \"x\"", "Dim b As Boolean = TypeOf obj Is Integer", "bool b = obj is int;")]
 	[InlineData("Dim arr() As Integer = {1, 2}\r\n        Dim d As Double = 0.6", "Console.WriteLine(arr(d))", "Console.WriteLine(arr[Convert.ToInt32(d)]);")]
 	public void IndexOrTypeTestIsConverted(string declaration, string statement, string expected)
@@ -95,6 +101,13 @@ public class IndexerAndTypeOfTests
 	{
 		string vb = "Public Class C\r\n    " + member + "\r\n    Public Function Same(other As C) As Boolean\r\n        " + statement + "\r\n    End Function\r\nEnd Class\r\n";
 		Assert.Contains(expected, Converted(vb));
+	}
+
+	[Fact]
+	public void FieldOfGenericClassTypedByItsParameterIsIndexed()
+	{
+		string vb = "Class Holder(Of T)\r\n    Public Data As T\r\nEnd Class\r\nModule M\r\n    Sub Main()\r\n        Dim b As New Holder(Of String())\r\n        Console.WriteLine(b.Data(1))\r\n    End Sub\r\nEnd Module\r\n";
+		Assert.Contains("Console.WriteLine(b.Data[1]);", Converted(vb));
 	}
 
 	[Fact]

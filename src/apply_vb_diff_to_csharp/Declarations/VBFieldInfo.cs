@@ -163,7 +163,7 @@ internal sealed class VBFieldInfo
 		{
 			string qualifier;
 			int start, end;
-			if (MemberReference.TryGetQualifier(line, Name, index, out qualifier, out start, out end) && MemberReference.IsMemberReference(line, Name, index, Scope.Global, IsShared, ContainingType, ContainingTypeIndex, AccessibleTypes, qualifier, currentTypeName, isDeclaration, CodeOrigin.UserCode, TypeInfo.IsArray))
+			if (MemberReference.TryGetQualifier(line, Name, index, out qualifier, out start, out end) && MemberReference.IsMemberReference(line, Name, index, Scope.Global, IsShared, ContainingType, ContainingTypeIndex, AccessibleTypes, qualifier, currentTypeName, isDeclaration, CodeOrigin.UserCode, TypeInfo.IsArray || TypeInfo.UsesTypeParameters))
 			{
 				ReplaceReference(ref line, context, qualifier, ref start, ref index, ref end);
 				return true;

@@ -125,11 +125,17 @@ internal sealed class _g4513
 		close = _g3569._g3633(text, open);
 		string indexes = "";
 		int ranks = Math.Max(1, type._g387.Split('(', '[').Length - 1);
+		string elementName = type._g385;
 		if (type._g387.Length == 0 && type._g3060.Length > 0)
 		{
 			// an indexer's element of an array type is indexed after it ("rows(0)(1)" of a List(Of String()) -> "rows[0][1]")
-			_g2490._g2527(_g2059._g2065(type._g3060, _g2059._g2068(type._g3060) - 1), out _, out string elementArraySuffix);
+			_g2490._g2527(_g2059._g2065(type._g3060, _g2059._g2068(type._g3060) - 1), out elementName, out string elementArraySuffix);
 			ranks += elementArraySuffix.Split('(', '[').Length - 1;
+		}
+		if ((type._g387.Length > 0 || type._g3060.Length > 0) && _g2770._g2833(elementName) == _g352.String)
+		{
+			// an element that is a String is indexed by its Chars ("words(i)(0)" of a List(Of String) -> "words[i][0]")
+			ranks++;
 		}
 		for (int group = open; group < close && ranks > 0; group = _g315._g323(text, group) + 1, ranks--)
 		{

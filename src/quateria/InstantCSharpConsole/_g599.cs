@@ -117,8 +117,8 @@ internal static class LoopConverter
                     {
                         if (collectionArraySuffix.Length > 0)
                         {
-                            elementType = collectionType;
-                            elementTypeArguments = collectionTypeArguments;
+                            // a jagged array's element keeps its other ranks ("Integer()()": "Integer()")
+                            TypeInference.TryInferType(collection, out elementType, out elementTypeArguments, out elementArraySuffix, false, true);
                         }
                         else if (collectionTypeArguments.Length > 0)
                         {
@@ -140,6 +140,11 @@ internal static class LoopConverter
                                         elementArraySuffix = argumentArraySuffix;
                                     }
                                 }
+                            }
+                            if (elementType.Length == 0)
+                            {
+                                // another library collection ("log.Values"): the type its IEnumerable(Of T) gives
+                                ExpressionUtilities.SplitTypeName(_g1085.ElementType(collectionType + collectionTypeArguments), out elementType, out elementTypeArguments, out elementArraySuffix);
                             }
                         }
                         else if (TypeInference.GetBasicType(collectionType) == BasicType.String)
