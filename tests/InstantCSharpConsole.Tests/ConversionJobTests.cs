@@ -185,6 +185,8 @@ Calls.vb: AddressOf of methods without parameters, a library method called witho
 members reached through Imports of a later Namespace block and with a collection-initializer argument, overloads of a class.
 Overloads.vb: calls whose arguments an overload takes as they are, beside one with an Optional parameter of another type.
 FieldLists.vb: Shared, ReadOnly and Const fields declared several to a line, and For Each types with arrays among their type arguments.
+GenericIndexes.vb: indexes of For Each variables over a jagged array, of library members typed by a type parameter (KeyValuePair.Value,
+Dictionary.Values, Tuple.Item1, Queue.Peek()), of a generic class's field typed T, and of a String element or call result.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -207,6 +209,7 @@ public class SampleConversionTests
 	[InlineData("Calls")]
 	[InlineData("Overloads")]
 	[InlineData("FieldLists")]
+	[InlineData("GenericIndexes")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
