@@ -81,7 +81,7 @@ internal sealed partial class _g4383
 	// qualified String constructors that CheckEmptyConstructorCall turns into "new string" when given a Char
 	private static readonly IReadOnlyList<string> _g4463 = new List<string> { "New System.String" };
 
-	// VB "AddressOf m": C# takes the method group m itself. It runs after the member steps, which read the keyword and add no
+	// VB "AddressOf m": C# takes the method group m itself. It runs after the member steps and the LINQ-name step (ConvertSpecialMembers), which read the keyword and add no
 	// "()" to m (AddEmptyParentheses); AddHandler/RemoveHandler lines, made "+=" / "-=" by GetAssignment, keep it until here
 	private static void Copyright_LorriVik_g4491(ref string line)
 	{

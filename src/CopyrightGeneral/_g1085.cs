@@ -451,7 +451,7 @@ internal static class _g1085
 		if (typeArguments > 0)
 		{
 			if (arity == -1)
-				arity = _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(name, typeArguments), ',').Length;
+				arity = _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(name, typeArguments).Replace('<', '(').Replace('>', ')'), ',').Length;
 			name = name.Substring(0, typeArguments).TrimEnd();
 		}
 		else if (arity == -1)

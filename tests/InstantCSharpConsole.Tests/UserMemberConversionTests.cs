@@ -33,13 +33,15 @@ public class UserMemberBeatsLinqNameTests
 	}
 
 	// a library type's own property of a LINQ method's name is kept (a List field's Count), also where no project's rule sets
-	// are read (a file run; a project run of another test may have left them); an array has none, so it takes the LINQ call
+	// are read (a file run; a project run of another test may have left them), a List of a generic type's too; an array has none,
+	// so it takes the LINQ call
 	[Theory]
 	[InlineData("items", "n = items.Count;")]
+	[InlineData("funcs", "n = funcs.Count;")]
 	[InlineData("words", "n = words.Count();")]
 	public void AFieldsOwnCountIsNoLinqCall(string field, string expected)
 	{
-		string vb = "Class Bag\r\n    Private items As New List(Of String)\r\n    Private words As String() = {\"a\"}\r\n    Sub S(n As Integer)\r\n        n = " + field + ".Count\r\n    End Sub\r\nEnd Class\r\n";
+		string vb = "Class Bag\r\n    Private items As New List(Of String)\r\n    Private funcs As New List(Of Func(Of Integer, Integer))\r\n    Private words As String() = {\"a\"}\r\n    Sub S(n As Integer)\r\n        n = " + field + ".Count\r\n    End Sub\r\nEnd Class\r\n";
 		var loaded = PrimaryRuleSets.All;
 		PrimaryRuleSets.All = new System.Collections.Generic.List<InstantCSharpConsole.CSharpCodeSet>();
 		try
@@ -256,12 +258,20 @@ public class AddressOfMethodGroupTests
 	[InlineData("t = AddressOf Foo", "t = Util.Foo;")]
 	[InlineData("t = AddressOf c.Ring", "t = c.Ring;")]
 	[InlineData("AddHandler Closed, AddressOf Tick", "Closed += Tick;")]
+	[InlineData("Dim f As Func(Of Integer, Integer, Integer) = AddressOf Math.Max", "Func<int, int, int> f = Math.Max;")]
 	public void TheMethodGroupGetsNoParentheses(string statement, string expected)
 	{
 		string vb = "Class Bell\r\n    Public Sub Ring()\r\n    End Sub\r\nEnd Class\r\nModule Util\r\n    Sub Foo()\r\n    End Sub\r\nEnd Module\r\n"
 			+ "Module M\r\n    Public Event Closed As Action\r\n    Sub Tick()\r\n    End Sub\r\n    Function Seven() As Integer\r\n        Return 7\r\n    End Function\r\n"
 			+ "    Sub S(c As Bell, t As Action)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
 		Assert.Contains(expected, ConvertFile(vb));
+	}
+
+	// a field's value keeps the keyword until the final pass: the LINQ-name step adds no "()" after it either
+	[Fact]
+	public void AFieldsMethodGroupNamedLikeALinqMethodGetsNoParentheses()
+	{
+		Assert.Contains("Func<int, int, int> f = Math.Min;", ConvertFile("Module M\r\n    Private f As Func(Of Integer, Integer, Integer) = AddressOf Math.Min\r\nEnd Module\r\n"));
 	}
 
 	// through the file route, where the member steps run

@@ -830,7 +830,6 @@ sealed partial class _g4383
                                                 {
                                                     _g4564._g3835._g4609(ref line, state, inAccessor, output, currentMethod, lines, lineIndex, isStatement, ref closeBracket, addSemicolon);
                                                 }
-                                                if(kind == _g3567.Other) { Copyright_LorriVik_g4491(ref line); }
                                                 _g4309._g4345(ref line, state);
                                                 if(line.IndexOf('(') > -1) { CTypeClass.convertTryCasts(ref line); }
                                                 if(line.IndexOf('.') > -1)
@@ -909,6 +908,7 @@ sealed partial class _g4383
                                         if(line.IndexOf('{') > -1) { Function_ConvertVbObjectInitializerwithListsAfterNew(ref line, lines, ref currentIndex, state._g4404, fieldType); }
                                         if(line.IndexOf('(') > -1) { ConvertIndexerCalls(ref line); }
                                         if(line.IndexOf('.') > -1) { ConvertSpecialMembers(ref line); }
+                                        if(kind == _g3567.Other) { Copyright_LorriVik_g4491(ref line); }
                                     }
                                     if(kind == _g3567.Other && !isNested)
                                     {
