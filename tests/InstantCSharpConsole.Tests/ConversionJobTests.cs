@@ -182,6 +182,7 @@ with bounds, a List of arrays, a generic Imports alias, Partial Module parts, an
 Calls.vb: AddressOf of methods without parameters, a library method called without parentheses as a statement, module
 members reached through Imports of a later Namespace block and with a collection-initializer argument, overloads of a class.
 MethodGroups.vb: AddressOf Math.Max and Math.Min (names of LINQ methods) as a Dim's value and in a collection initializer.
+TypeNames.vb: types named like VB runtime functions (Command, Timer), locals spelled like their enum type, Static locals of one name in overloads.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -203,6 +204,7 @@ public class SampleConversionTests
 	[InlineData("Declarations")]
 	[InlineData("Calls")]
 	[InlineData("MethodGroups")]
+	[InlineData("TypeNames")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

@@ -3,7 +3,8 @@ using Xunit;
 /* Declarations converted through the whole main pass: a jagged array created with its size (Dim with bounds, New with bounds), an
    Imports alias of a generic type, and a variable or lambda parameter spelled like a class except for case, which keeps its
    spelling while the class keeps its own (the local's references skip a type argument and a foreach variable's type; a lambda's
-   parameter is no reference to the class). */
+   parameter is no reference to the class); one spelled like its enum type before a value of the type ("Mode.Busy") names the type;
+   Static locals of one name in overloads get a field each. */
 [Collection("Console")]
 public class DeclarationConversionTests
 {
@@ -29,6 +30,27 @@ public class DeclarationConversionTests
 	{
 		string vb = "Public Class Order\r\n    Public Id As Integer\r\nEnd Class\r\nModule M\r\n    Sub Main()\r\n        Dim orders As New List(Of Order)\r\n        " + statements + "\r\n    End Sub\r\nEnd Module\r\n";
 		Assert.Contains(expected, Converted(vb));
+	}
+
+	// a local or parameter spelled like its enum type names the type where a value of the type follows it; an Object member is the local's
+	[Theory]
+	[InlineData("Dim mode As Mode = Mode.Busy", "Mode mode = Mode.Busy;")]
+	[InlineData("Dim dayOfWeek As DayOfWeek = DayOfWeek.Friday", "DayOfWeek dayOfWeek = DayOfWeek.Friday;")]
+	[InlineData("Dim mode As Mode = Mode.Busy\r\n        Console.WriteLine(mode.ToString())", "Console.WriteLine(mode.ToString());")]
+	public void NameSpelledLikeItsEnumBeforeAValueIsTheEnum(string statements, string expected)
+	{
+		Assert.Contains(expected, Converted("Enum Mode\r\n    Idle\r\n    Busy\r\nEnd Enum\r\nModule M\r\n    Sub Main()\r\n        " + statements + "\r\n    End Sub\r\nEnd Module\r\n"));
+	}
+
+	// Static locals of one name in two overloads: each its own class-level field, each body its own
+	[Fact]
+	public void StaticLocalsOfOneNameInOverloadsTakeTwoFields()
+	{
+		string cs = Converted("Module M\r\n    Function NextId() As Integer\r\n        Static n As Integer = 0\r\n        n += 1\r\n        Return n\r\n    End Function\r\n"
+			+ "    Function NextId(stepBy As Integer) As Integer\r\n        Static n As Integer = 100\r\n        n += stepBy\r\n        Return n\r\n    End Function\r\nEnd Module\r\n");
+		Assert.Contains("private static int NextId_n = 0;", cs);
+		Assert.Contains("private static int NextId_n2 = 100;", cs);
+		Assert.Contains("NextId_n2 += stepBy;", cs);
 	}
 
 	private static string Converted(string vb)

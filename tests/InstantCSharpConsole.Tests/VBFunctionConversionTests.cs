@@ -107,3 +107,18 @@ public class VBEnumValueQualifiedTests
 		Assert.Contains(expected, code.ConvertedCode);
 	}
 }
+
+/* A type of the program named like a VB runtime function without arguments (Interaction.Command, DateAndTime.Timer) is the program's type. */
+[Collection("Console")]
+public class VBFunctionNamedLikeAUserTypeTests
+{
+	[Theory]
+	[InlineData("Enum Command\r\n    Start\r\n    Halt\r\nEnd Enum\r\n", "Dim c As Command = Command.Halt", "Command c = Command.Halt;")]
+	[InlineData("Class Timer\r\n    Public Shared Ticks As Integer = 3\r\nEnd Class\r\n", "Console.WriteLine(Timer.Ticks)", "Console.WriteLine(Timer.Ticks);")]
+	public void TheUserTypeIsNoVBFunction(string type, string vbLine, string expected)
+	{
+		var code = new CsFormattedCode(type + "Module M\r\n    Sub Main()\r\n        " + vbLine + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
+}

@@ -39,6 +39,8 @@ internal sealed class _g3728
 	private System.Collections.Generic.List<string> setterLines = new System.Collections.Generic.List<string>();
 	private System.Collections.Generic.List<string> otherLines = new System.Collections.Generic.List<string>();
 	private System.Collections.Generic.List<string> staticLocals = new System.Collections.Generic.List<string>();
+	// the class-level field of each Static local, in the order of staticLocals
+	private System.Collections.Generic.List<string> staticFields = new System.Collections.Generic.List<string>();
 	public bool _g3765 {get; private set;}
 	private bool isIterator;
 	private TypeConversionAdjuster returnTypeInfo;
@@ -61,6 +63,7 @@ internal sealed class _g3728
 			copy._g3757 = _g898._g717<string>(_g3757, null);
 			copy._g3758 = _g898._g717<_g3058>(_g3758, item => item._g717);
 			copy.staticLocals = _g898._g717<string>(staticLocals, null);
+			copy.staticFields = _g898._g717<string>(staticFields, null);
 			copy.setterLines = _g898._g717<string>(setterLines, null);
 			copy.otherLines = _g898._g717<string>(otherLines, null);
 			return copy;
@@ -658,9 +661,10 @@ internal sealed class _g3728
 			}
 		}
 	}
-	public void Copyright_LorriVik_g3796(string name)
+	public void Copyright_LorriVik_g3796(string name, string field)
 	{
 		staticLocals.Add(name);
+		staticFields.Add(field);
 	}
 	public void _g3797(ref string line)
 	{
@@ -668,7 +672,7 @@ internal sealed class _g3728
 		{
 			for (int i = 0; i < staticLocals.Count; i++)
 			{
-				line = _g3115._g3160(line, staticLocals[i], _g3753 + "_" + staticLocals[i], true, true);
+				line = _g3115._g3160(line, staticLocals[i], staticFields[i], true, true);
 			}
 		}
 	}

@@ -251,7 +251,7 @@ internal sealed class VBFieldInfo
 				}
 				start = index;
 				end = index + Name.Length;
-				if (MemberReference.IsUnqualifiedReference(line, Name, index, isDeclaration, TypeInfo.IsArray))
+				if (MemberReference.IsUnqualifiedReference(line, Name, index, isDeclaration, TypeInfo.IsArray) && !NamesItsEnumType(line, index))
 				{
 					ReplaceReference(ref line, context, "", ref start, ref index, ref end);
 				}
@@ -279,6 +279,14 @@ internal sealed class VBFieldInfo
 			_DelegateMethod.ConvertAllOccurrences(ref line, context, false, Name + ".Invoke", scope, currentTypeName, isDeclaration, output, importedNamespaces, lineNumber, false, ref replaced, true);
 			_DelegateMethod.ConvertAllOccurrences(ref line, context, false, Name, scope, currentTypeName, isDeclaration, output, importedNamespaces, lineNumber, false, ref replaced, true);
 		}
+	}
+	// a local spelled like its enum type ("Dim mode As Mode") followed by a value of the type ("Mode.Busy") names the type: an enum's
+	// instance has no member but those of every object (ToString...)
+	private bool NamesItsEnumType(string line, int index)
+	{
+		int dot = index + Name.Length;
+		return dot < line.Length && line[dot] == '.' && string.Equals(TypeInfo.TypeName, Name, StringComparison.OrdinalIgnoreCase)
+			&& ClassAndProcedureLookup.isEnumType(TypeInfo.TypeName) && !_g1085._g1094(_g2077.Copyright_LorriVik_g2086(line, dot + 1));
 	}
 	private void ReplaceReference(ref string line, LineContext context, string qualifier, ref int start, ref int index, ref int end)
 	{

@@ -343,7 +343,7 @@ internal static partial class _g3470
                 else
                 {
                     if ((ScopeName == "ControlChars" && !_g3470._controlCharsUsed) || (ScopeName == "FileIO.FileSystem" && !_g3470._fileSystemUsed) ||
-                        _g4564._g3835._g2459(Name) ||
+                        _g4564._g3835._g2459(Name) || _g4564._g3835._g2425(Name) ||
                         _g4564._g3835.Copyright_LorriVik_g2441(Name) || _g4564._g3835._g2447(Name) ||
                         IsLambdaParameter(code, Name))
                         continue;
@@ -421,7 +421,7 @@ internal static partial class _g3470
                 {
                     if ((ScopeName == "FileIO.FileSystem" && !_g3470._fileSystemUsed) ||
                         _g4564._g3835._g2459(Name) ||
-                        _g4564._g3835._g4657(Name) || _g4564._g3835.Copyright_LorriVik_g2441(Name) || _g4564._g3835._g2447(Name))
+                        _g4564._g3835._g4657(Name) || _g4564._g3835.Copyright_LorriVik_g2441(Name) || _g4564._g3835._g2447(Name) || _g4564._g3835._g2425(Name))
                         continue;
                     if (_g3115._g3143(code, pos + Name.Length, " In ", false, true))
                         continue;
