@@ -187,6 +187,8 @@ Overloads.vb: calls whose arguments an overload takes as they are, beside one wi
 FieldLists.vb: Shared, ReadOnly and Const fields declared several to a line, and For Each types with arrays among their type arguments.
 GenericIndexes.vb: indexes of For Each variables over a jagged array, of library members typed by a type parameter (KeyValuePair.Value,
 Dictionary.Values, Tuple.Item1, Queue.Peek()), of a generic class's field typed T, and of a String element or call result.
+MethodGroups.vb: AddressOf Math.Max and Math.Min (names of LINQ methods) as a Dim's value and in a collection initializer.
+TypeNames.vb: types named like VB runtime functions (Command, Timer), locals spelled like their enum type, Static locals of one name in overloads.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -210,6 +212,8 @@ public class SampleConversionTests
 	[InlineData("Overloads")]
 	[InlineData("FieldLists")]
 	[InlineData("GenericIndexes")]
+	[InlineData("MethodGroups")]
+	[InlineData("TypeNames")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
