@@ -2936,7 +2936,8 @@ internal static class CleanupPass
 					}
 				}
 	
-				if (!addLine && ((_g3115.Copyright_LorriVik_g3166(line, "from", 0, false) > -1 && !_g3115._g3143(line, 0, "from", true, false)) || (_g3115.Copyright_LorriVik_g3166(line, "aggregate", 0, false) > -1 && !_g3115._g3143(line, 0, "aggregate", true, false))))
+				int fromIndex = _g3115.Copyright_LorriVik_g3166(line, "from", 0, false); // a query's, not a collection initializer's ("New List(Of String) From {...}")
+				if (!addLine && ((fromIndex > -1 && _g4309.IsQueryStart(line, fromIndex) && !_g3115._g3143(line, 0, "from", true, false)) || (_g3115.Copyright_LorriVik_g3166(line, "aggregate", 0, false) > -1 && !_g3115._g3143(line, 0, "aggregate", true, false))))
 				{
 					if (_g3115._g3144(line, (line.Length - 1), _g3229._g3344, false, true))
 					{

@@ -5,10 +5,13 @@ using Xunit;
 [Collection("Console")] // a whole conversion uses the converter's shared state: it runs alone
 public class LinqQueryStartTests
 {
-	// "From" followed by a range variable starts a query (its "=" compares); followed by an operator it is a plain name
+	// "From" followed by a range variable starts a query (its "=" compares); followed by an operator it is a plain name;
+	// a query's clause on the next line joins it, the line after a collection initializer's From stays a statement
 	[Theory]
 	[InlineData("Dim arr = {1, 2}", "Dim q = From v In arr Where v = 2 Select v", "from v in arr")]
 	[InlineData("Dim From As Integer = 1", "Dim q = From + 1", "From + 1")]
+	[InlineData("Dim arr = {1, 2}", "Dim q = From v In arr\r\n            Where v = 2", "where v == 2")]
+	[InlineData("Dim Count As Integer", "Dim q As New List(Of Integer) From {1, 2}\r\n        Count = 5", "{1, 2};")]
 	public void FromStartsAQueryOnlyBeforeARangeVariable(string declaration, string statement, string expected)
 	{
 		// custom replacements other tests loaded must not touch this code
