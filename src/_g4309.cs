@@ -949,8 +949,35 @@ internal static class _g4309
         {
             return;
         }
+        int selectIndex = _g3115.Copyright_LorriVik_g3166(line, KeywordSelect, aggregateIndex, false);
+        int groupIndex = _g3115.Copyright_LorriVik_g3166(line, KeywordGroup, aggregateIndex, false);
+        int fromIndex = _g3115.Copyright_LorriVik_g3166(line, KeywordFrom, 0, false);
+        bool alone = fromIndex == -1 || fromIndex > aggregateIndex || !IsQueryStart(line, fromIndex); // no query's From before it: no Let
+        int intoEnd;
+        System.Collections.Generic.List<_g4309.AggregateItem> items = ParseIntoItems(line, intoIndex, out intoEnd);
+        if (items.Count > 1)
+        {
+            // several Into items: a Let for each, a call on the query; alone the members of an anonymous object
+            string query = "(" + KeywordFrom + line.Substring(afterKeyword, intoIndex - afterKeyword).TrimEnd();
+            if ((selectIndex == -1 || selectIndex > intoIndex) && (groupIndex == -1 || groupIndex > intoIndex))
+            {
+                query += " Select " + _g2077._g2087(line, afterKeyword);
+            }
+            string lets = "";
+            foreach (_g4309.AggregateItem item in items)
+            {
+                item.AppendLet(ref lets, query + ")");
+            }
+            lets = lets.TrimEnd();
+            if (alone)
+            {
+                lets = "new {" + lets.Substring("let ".Length).Replace(" let ", ", ") + "}";
+            }
+            line = line.Substring(0, aggregateIndex) + lets + line.Substring(intoEnd + 1);
+            return;
+        }
         string letName;
-        string functionName = _g2077.Copyright_LorriVik_g2086(line, intoIndex + KeywordInto.Length);
+        string functionName = _g2077._g2087(line, intoIndex + KeywordInto.Length);
         int functionIndex = _g825._g835(line, functionName, intoIndex + KeywordInto.Length);
         int functionEnd = functionIndex + functionName.Length;
         if (_g3115._g3180(line, functionEnd) == '=')
@@ -962,7 +989,7 @@ internal static class _g4309
             {
                 line = line.Remove(functionIndex, 1);
             }
-            functionName = _g2077.Copyright_LorriVik_g2086(line, intoIndex + KeywordInto.Length);
+            functionName = _g2077._g2087(line, intoIndex + KeywordInto.Length);
             functionIndex = _g825._g835(line, functionName, intoIndex + KeywordInto.Length);
             functionEnd = functionIndex + functionName.Length;
         }
@@ -1007,8 +1034,6 @@ internal static class _g4309
             }
         }
         line = _g825._g827(line, intoIndex - 1, KeywordInto.Length + 2, ").");
-        int selectIndex = _g3115.Copyright_LorriVik_g3166(line, KeywordSelect, aggregateIndex, false);
-        int groupIndex = _g3115.Copyright_LorriVik_g3166(line, KeywordGroup, aggregateIndex, false);
         if (selectIndex == -1 || selectIndex > intoIndex)
         {
             if (groupIndex == -1 || groupIndex > intoIndex)
@@ -1021,7 +1046,7 @@ internal static class _g4309
             }
         }
         _g3115._g3167(ref line);
-        if (letName.Length > 0)
+        if (letName.Length > 0 && !alone)
         {
             line = _g825._g827(line, aggregateIndex, KeywordAggregate.Length, "Let " + letName + " = (" + KeywordFrom);
         }

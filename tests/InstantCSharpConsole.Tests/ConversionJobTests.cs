@@ -182,6 +182,7 @@ with bounds, a List of arrays, a generic Imports alias, Partial Module parts, an
 Calls.vb: AddressOf of methods without parameters, a library method called without parentheses as a statement, module
 members reached through Imports of a later Namespace block and with a collection-initializer argument, overloads of a class.
 CollectionInitializers.vb: From {...} initializers (one line and several) followed by a line assigning fields named Count and Sum.
+Aggregates.vb: Aggregate ... Into with one call, after a Where, and with two named Into items.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -203,6 +204,7 @@ public class SampleConversionTests
 	[InlineData("Declarations")]
 	[InlineData("Calls")]
 	[InlineData("CollectionInitializers")]
+	[InlineData("Aggregates")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

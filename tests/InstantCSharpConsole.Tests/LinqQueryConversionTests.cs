@@ -24,6 +24,16 @@ public class LinqQueryStartTests
 		code.Convert();
 		Assert.Contains(expected, code.ConvertedCode);
 	}
+
+	// an Aggregate's Into items are calls on its query: inside a query a let for each, alone one call or an anonymous object
+	[Theory]
+	[InlineData("Dim q = From w In words Aggregate ch In w Into n = Count(), k = Max(ch)", "let k = (")]
+	[InlineData("Dim b = Aggregate ch In words Into n = Count(), k = Max(ch)", "b = new {n = (")]
+	[InlineData("Dim e = Aggregate ch In words Into n = Count()", "e = (")]
+	public void AggregateIntoItemsAreCallsOnItsQuery(string statement, string expected)
+	{
+		FromStartsAQueryOnlyBeforeARangeVariable("Dim words = {\"ab\", \"cde\"}", statement, expected);
+	}
 }
 
 // the options file lays out a query (_g4309._g4352 in the final pass): by default each clause on a line of its own one level in,
