@@ -189,6 +189,8 @@ GenericIndexes.vb: indexes of For Each variables over a jagged array, of library
 Dictionary.Values, Tuple.Item1, Queue.Peek()), of a generic class's field typed T, and of a String element or call result.
 MethodGroups.vb: AddressOf Math.Max and Math.Min (names of LINQ methods) as a Dim's value and in a collection initializer.
 TypeNames.vb: types named like VB runtime functions (Command, Timer), locals spelled like their enum type, Static locals of one name in overloads.
+CollectionInitializers.vb: From {...} initializers (one line and several) followed by a line assigning fields named Count and Sum.
+Aggregates.vb: Aggregate ... Into with one call, after a Where, and with two named Into items.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -214,6 +216,8 @@ public class SampleConversionTests
 	[InlineData("GenericIndexes")]
 	[InlineData("MethodGroups")]
 	[InlineData("TypeNames")]
+	[InlineData("CollectionInitializers")]
+	[InlineData("Aggregates")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
