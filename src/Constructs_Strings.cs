@@ -675,6 +675,8 @@ internal static partial class _g3470
                         string character = args[1].Trim();
                         if (character == "\"\"\"\"" || character.Length == 3 && character[0] == '"')
                             character += "c";
+                        else if (_g2770._g2815(character))
+                            character += "[0]";
                         string newArg = character + ", " + args[0].Trim();
                         code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, "new string(" + newArg + ")");
 

@@ -1533,7 +1533,7 @@ internal static class CleanupPass
 	
 					if (line[index - 1] != ' ' && line[index - 1] != '.' && line[index - 1] != '"' && line[index - 1] != ')')
 					{
-						if (Copyright_LorriVik_g2251._g2253(_g2490._g2549(line, index, _g2488.None)))
+						if (Copyright_LorriVik_g2251._g2253(_g2490._g2549(line, index, _g2488.UnaryOps)))
 						{
 							if (TypeCharacters[j] == '&')
 							{

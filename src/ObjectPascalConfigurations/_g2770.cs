@@ -418,6 +418,11 @@ internal static partial class _g2770
 			typeName = VbName(literalType);
 			return true;
 		}
+		if (Conversions.IsNumericLiteral(expr) && (expr[expr.Length - 1] == 'M' || expr[expr.Length - 1] == 'm'))
+		{
+			typeName = "Decimal";
+			return true;
+		}
 		if (InferBinary(expr, out typeName))
 		{
 			return typeName.Length > 0;

@@ -181,6 +181,7 @@ Declarations.vb: For Each As a nested type, a class's New constraint, a Shadows 
 with bounds, a List of arrays, a generic Imports alias, Partial Module parts, and variables and lambda parameters spelled like a class.
 Calls.vb: AddressOf of methods without parameters, a library method called without parentheses as a statement, module
 members reached through Imports of a later Namespace block and with a collection-initializer argument, overloads of a class.
+DecimalsAndStrDup.vb: a Long and an Integer divided by Decimal literals (a Decimal division), StrDup of a String of two characters.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -201,6 +202,7 @@ public class SampleConversionTests
 	[InlineData("InferredIndexes")]
 	[InlineData("Declarations")]
 	[InlineData("Calls")]
+	[InlineData("DecimalsAndStrDup")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /* Rule: VB integer division "\" stays an integer division in C# ("a / b" on ints, non-integral operands
-   through Convert.ToInt32), while VB "/" on ints still becomes a floating point division (with a Decimal operand a Decimal one). */
+   through Convert.ToInt32), while VB "/" on ints still becomes a floating point division (with a Decimal operand, a Decimal literal included, a Decimal one). */
 [Collection("Console")]
 public class IntegerDivisionStaysIntegralTests
 {
@@ -12,6 +12,8 @@ public class IntegerDivisionStaysIntegralTests
 	[InlineData("Console.WriteLine(d \\ zero)", "Console.WriteLine(Convert.ToInt32(d) / zero);")]
 	[InlineData("Console.WriteLine(10 / zero)", "Console.WriteLine(10 / (double)zero);")]
 	[InlineData("Console.WriteLine(m / 4)", "Console.WriteLine(m / 4);")]
+	[InlineData("Console.WriteLine(zero / 4D)", "Console.WriteLine(zero / 4M);")]
+	[InlineData("Console.WriteLine((zero / 4@).ToString())", "Console.WriteLine((zero / 4M).ToString());")]
 	public void IntegerDivisionIsNotMadeFloatingPoint(string statement, string expected)
 	{
 		DisableCustomReplacements();
