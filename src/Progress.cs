@@ -605,6 +605,8 @@ internal static class FinalPass
                     continue;
 
                 var constFound = _g2490._g2550(myLine, findExprToCompareNonStringToConstantSyntaxPos + symbol.Length - 1, ExpressionState.RelationalOrHigher);
+                if (!_g3115._g3148(constFound) && _g3115.Copyright_LorriVik_g3146(constFound))
+                    continue; // a Char literal ("a"c) compares as it is
                 var pos = StringExtensions.IndexOf(myLine, constFound, findExprToCompareNonStringToConstantSyntaxPos) + constFound.Length;
                 var prev = _g2490._g2549(myLine, findExprToCompareNonStringToConstantSyntaxPos, ExpressionState.RelationalOrHigher).Trim();
                 var p = StringExtensions.LastIndexOf(myLine, prev, findExprToCompareNonStringToConstantSyntaxPos);

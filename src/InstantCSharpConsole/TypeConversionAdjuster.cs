@@ -495,6 +495,20 @@ internal sealed class TypeConversionAdjuster
             return true;
         }
 
+        // an enum value as the first operand: VB computes in its underlying type, so it is cast alone ("(int)lv + 1")
+        if (valueType == _g352.None && _g3569._g127(_g2490._g2550(value, -1, _g2488.UnaryOps)))
+        {
+            value = "(" + typeName + ")" + value;
+            return true;
+        }
+
+        // C#'s operators give at least an int where VB's keep a Byte or Short (Option Strict On too): "(short)(sx + sy)"
+        if (!isComparison && !skipIntegralConversion && _g2770._g2824(valueType) && targetType != _g352.Int && _g2770._g2864(targetType, _g352.Int) && _g2490.Copyright_LorriVik_g2561(value))
+        {
+            value = "(" + typeName + ")(" + value + ")";
+            return true;
+        }
+
         if (VbOptionSettings.OptionStrict)
             return false;
 

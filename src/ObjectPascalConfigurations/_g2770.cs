@@ -427,9 +427,9 @@ internal static partial class _g2770
 		{
 			return typeName.Length > 0;
 		}
-		if (expr[0] == '-' || expr[0] == '+')
+		if (expr[0] == '-' || expr[0] == '+' || expr[0] == '~')
 		{
-			return InferType(expr.Substring(1), out typeName, out typeArguments, out arraySuffix);
+			return InferType(expr.Substring(1).TrimStart(), out typeName, out typeArguments, out arraySuffix);
 		}
 		if (_g3115._g3143(expr, 0, "Not ", false, false))
 		{

@@ -327,7 +327,7 @@ internal static class _g2490
 	{
 		isComparison = false;
 		int p = SkipSpaces(line, targetEnd);
-		foreach (string op in new[] { "<<=", ">>=", "??=", "==", "!=", "+=", "-=", "*=", "/=", "%=", "&=", "|=", "^=", "=" })
+		foreach (string op in new[] { "<<=", ">>=", "??=", "==", "!=", "<=", ">=", "+=", "-=", "*=", "/=", "%=", "&=", "|=", "^=", "=" })
 		{
 			if (string.CompareOrdinal(line, p, op, 0, op.Length) == 0)
 			{
@@ -335,7 +335,7 @@ internal static class _g2490
 				{
 					return "";
 				}
-				isComparison = op == "==" || op == "!=";
+				isComparison = op == "==" || op == "!=" || op == "<=" || op == ">=";
 				return op;
 			}
 		}

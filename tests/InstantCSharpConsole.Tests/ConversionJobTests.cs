@@ -182,6 +182,7 @@ with bounds, a List of arrays, a generic Imports alias, Partial Module parts, an
 Calls.vb: AddressOf of methods without parameters, a library method called without parentheses as a statement, module
 members reached through Imports of a later Namespace block and with a collection-initializer argument, overloads of a class.
 DecimalsAndStrDup.vb: a Long and an Integer divided by Decimal literals (a Decimal division), StrDup of a String of two characters.
+SmallTypes.vb: an enum plus an Integer, Byte Or and Short + assigned, a Char compared with one-character Strings, Hex of Not 5, Fix of a large Double.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -203,6 +204,7 @@ public class SampleConversionTests
 	[InlineData("Declarations")]
 	[InlineData("Calls")]
 	[InlineData("DecimalsAndStrDup")]
+	[InlineData("SmallTypes")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

@@ -35,3 +35,21 @@ public class IntegerDivisionStaysIntegralTests
 		File.Delete(path);
 	}
 }
+
+/* Rule: an integral value assigned keeps what VB computes: C#'s operators on a Byte or Short give an int, cast back to the
+   target; an enum value as the first operand is cast to the target alone. */
+[Collection("Console")]
+public class AssignedIntegralValueTests
+{
+	[Theory]
+	[InlineData("Dim z As Byte = x Or y", "byte z = (byte)(x | y);")]
+	[InlineData("Dim s As Short = sx - sy", "short s = (short)(sx - sy);")]
+	[InlineData("Dim t As Integer = lv + 1", "int t = (int)lv + 1;")]
+	public void ValueIsCastToTheTarget(string statement, string expected)
+	{
+		string vb = "Enum Level\r\n    High = 5\r\nEnd Enum\r\nModule M\r\n    Sub Main()\r\n        Dim x As Byte = 1\r\n        Dim y As Byte = 2\r\n        Dim sx As Short = 3\r\n        Dim sy As Short = 4\r\n        Dim lv As Level = Level.High\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
+		var converter = new CsFormattedCode(vb, false, "t.vb");
+		converter.Convert();
+		Assert.Contains(expected, converter.ConvertedCode);
+	}
+}

@@ -57,7 +57,7 @@ public class MemberThroughQualifierTypeTests
 	}
 }
 
-/* A comparison before or after a logical operator compares its own operands only (Option Strict Off): the value compared is not the rest of the line, nor all before it; And, already '&', is no text join; a property's '=' in a condition compares. */
+/* A comparison before or after a logical operator compares its own operands only (Option Strict Off): the value compared is not the rest of the line, nor all before it; And, already '&', is no text join; a property's '=' in a condition compares; a Char compared with a one-character String compares with a char. */
 [Collection("Console")]
 public class ComparisonBeforeLogicalOperatorTests
 {
@@ -68,7 +68,8 @@ public class ComparisonBeforeLogicalOperatorTests
 	[InlineData("Console.WriteLine(n = 1 And n = n)", "Console.WriteLine(n == 1 & n == n);")]
 	[InlineData("If b.Size = 1 AndAlso done Then n = 0", "if (b.Size == 1 && done)")]
 	[InlineData("Console.WriteLine(s >= \"a\" And s <= \"c\")", "Console.WriteLine(string.CompareOrdinal(s, \"a\") >= 0 & string.CompareOrdinal(s, \"c\") <= 0);")]
-	[InlineData("Console.WriteLine(done AndAlso ch >= \"a\"c AndAlso ch <= \"m\"c)", "Console.WriteLine(done && ch.CompareTo('a') >= 0 && ch.CompareTo('m') <= 0);")]
+	[InlineData("Console.WriteLine(done AndAlso ch >= \"a\"c AndAlso ch <= \"m\"c)", "Console.WriteLine(done && ch >= 'a' && ch <= 'm');")]
+	[InlineData("Console.WriteLine(done AndAlso ch >= \"a\" AndAlso ch <= \"m\")", "Console.WriteLine(done && ch >= 'a' && ch <= 'm');")]
 	public void ComparisonStopsAtTheLogicalOperator(string statement, string expected)
 	{
 		string folder = System.IO.Directory.CreateTempSubdirectory().FullName;

@@ -57,7 +57,7 @@ public class VBFunctionAfterLiteralTests
 	}
 }
 
-/* VB runtime functions whose C# form needs its argument fixed: StrDup's one-character string is a char, of a longer String its first one, Oct gives base 8, Len of a number is the size of its C# type, CChar of a string literal is its first character. */
+/* VB runtime functions whose C# form needs its argument fixed: StrDup's one-character string is a char, of a longer String its first one, Oct gives base 8, Hex of an Integer its 32 bits, Fix of a Double a Double, Len of a number is the size of its C# type, CChar of a string literal is its first character. */
 [Collection("Console")]
 public class VBFunctionArgumentFormTests
 {
@@ -66,6 +66,8 @@ public class VBFunctionArgumentFormTests
 	[InlineData("Console.WriteLine(StrDup(3, \"ab\"))", "Console.WriteLine(new string(\"ab\"[0], 3));")]
 	[InlineData("Dim s As String = \"xy\"\r\n        Console.WriteLine(StrDup(3, s))", "Console.WriteLine(new string(s[0], 3));")]
 	[InlineData("Console.WriteLine(Oct(8))", "Console.WriteLine(Convert.ToString(8, 8));")]
+	[InlineData("Console.WriteLine(Hex(Not 5))", "Console.WriteLine(Convert.ToString(~ 5, 16).ToUpper());")]
+	[InlineData("Dim big As Double = 1.5\r\n        Console.WriteLine(Fix(big))", "Console.WriteLine(Math.Truncate(big));")]
 	[InlineData("Console.WriteLine(Len(123))", "Console.WriteLine(sizeof(int));")]
 	[InlineData("Console.WriteLine(CChar(\"xyz\"))", "Console.WriteLine('x');")]
 	public void ArgumentTakesItsCSharpForm(string vbLine, string expected)

@@ -216,8 +216,9 @@ private static void ConvertFix(ref string code) {
 			}
 
 			if (StringSearch.SplitTopLevel(argument, ',', false).Length == 1) {
-				// just convert the first argument to an int by truncation
-				code = TextEdit.ReplaceRange(code, position, "Microsoft.VisualBasic.Conversion.Fix".Length, "(int)");
+				// just convert the first argument to an int by truncation; a Double or Decimal stays one (Math.Truncate)
+				BasicType argumentType = _g2770.Copyright_LorriVik_g2841(argument);
+				code = TextEdit.ReplaceRange(code, position, "Microsoft.VisualBasic.Conversion.Fix".Length, argumentType == BasicType.Double || argumentType == BasicType.Decimal ? "System.Math.Truncate" : "(int)");
 			}
 		}
 	}
