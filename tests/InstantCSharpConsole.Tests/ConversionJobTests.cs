@@ -191,6 +191,8 @@ MethodGroups.vb: AddressOf Math.Max and Math.Min (names of LINQ methods) as a Di
 TypeNames.vb: types named like VB runtime functions (Command, Timer), locals spelled like their enum type, Static locals of one name in overloads.
 CollectionInitializers.vb: From {...} initializers (one line and several) followed by a line assigning fields named Count and Sum.
 Aggregates.vb: Aggregate ... Into with one call, after a Where, and with two named Into items.
+DecimalsAndStrDup.vb: a Long and an Integer divided by Decimal literals (a Decimal division), StrDup of a String of two characters.
+SmallTypes.vb: an enum plus an Integer, Byte Or and Short + assigned, a Char compared with one-character Strings, Hex of Not 5, Fix of a large Double.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -218,6 +220,8 @@ public class SampleConversionTests
 	[InlineData("TypeNames")]
 	[InlineData("CollectionInitializers")]
 	[InlineData("Aggregates")]
+	[InlineData("DecimalsAndStrDup")]
+	[InlineData("SmallTypes")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
