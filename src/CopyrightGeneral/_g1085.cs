@@ -177,10 +177,16 @@ internal static class _g1085
 		List<Type> types = Find(typeName, -1);
 		if (types.Count == 0)
 			return false;
-		List<Type> related = new List<Type>(types[0].GetInterfaces());
-		for (Type type = types[0]; type != null; type = type.BaseType)
+		return Related(types[0]).Exists(type => Arity(type) == baseArity && _g2142.SameType(FullName(type.IsGenericType ? type.GetGenericTypeDefinition() : type), baseName));
+	}
+
+	// the type, its base types and the interfaces it implements
+	private static List<Type> Related(Type library)
+	{
+		List<Type> related = new List<Type>(library.GetInterfaces());
+		for (Type type = library; type != null; type = type.BaseType)
 			related.Add(type);
-		return related.Exists(type => Arity(type) == baseArity && _g2142.SameType(FullName(type.IsGenericType ? type.GetGenericTypeDefinition() : type), baseName));
+		return related;
 	}
 
 	// "qualifier.name" reads the qualifier's own property (List.Count, Dictionary.Keys), no LINQ method: the library type of the
@@ -356,10 +362,7 @@ internal static class _g1085
 		IReadOnlyList<string> ownArguments = typeArguments.Length > 0 ? _g2059.Arguments(typeArguments) : new List<string>();
 		for (int i = 0; i < ownParameters.Length && i < ownArguments.Count; i++)
 			given.Add(ownParameters[i], ownArguments[i]);
-		List<Type> related = new List<Type>(library.GetInterfaces());
-		for (Type type = library; type != null; type = type.BaseType)
-			related.Add(type);
-		Type same = related.FirstOrDefault(type => type.IsGenericType && type.GetGenericTypeDefinition() == parameter.GetGenericTypeDefinition());
+		Type same = Related(library).FirstOrDefault(type => type.IsGenericType && type.GetGenericTypeDefinition() == parameter.GetGenericTypeDefinition());
 		for (int i = 0; same != null && i < parameter.GetGenericArguments().Length; i++)
 			Bind(parameter.GetGenericArguments()[i], Render(same.GetGenericArguments()[i], given) ?? "", bound);
 	}
