@@ -3,7 +3,8 @@ using System.IO;
 using Xunit;
 
 /* Rule: VB integer division "\" stays an integer division in C# ("a / b" on ints, non-integral operands
-   through Convert.ToInt32), while VB "/" on ints still becomes a floating point division (with a Decimal operand, a Decimal literal included, a Decimal one). */
+   through Convert.ToInt32), while VB "/" on ints still becomes a floating point division (with a Decimal operand, a Decimal literal included, a Decimal one; with an operand of a Structure or Class of the
+   program, that type's own Operator /). */
 [Collection("Console")]
 public class IntegerDivisionStaysIntegralTests
 {
@@ -14,10 +15,11 @@ public class IntegerDivisionStaysIntegralTests
 	[InlineData("Console.WriteLine(m / 4)", "Console.WriteLine(m / 4);")]
 	[InlineData("Console.WriteLine(zero / 4D)", "Console.WriteLine(zero / 4M);")]
 	[InlineData("Console.WriteLine((zero / 4@).ToString())", "Console.WriteLine((zero / 4M).ToString());")]
+	[InlineData("Console.WriteLine((p / 4).X)", "Console.WriteLine((p / 4).X);")]
 	public void IntegerDivisionIsNotMadeFloatingPoint(string statement, string expected)
 	{
 		DisableCustomReplacements();
-		string vb = "Module M\r\n    Sub Main()\r\n        Dim zero As Integer = 0\r\n        Dim d As Double = 2.5\r\n        Dim m As Decimal = 10\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
+		string vb = "Structure Pt\r\n    Public X As Integer\r\n    Public Shared Operator /(a As Pt, n As Integer) As Pt\r\n        Return a\r\n    End Operator\r\nEnd Structure\r\nModule M\r\n    Sub Main()\r\n        Dim zero As Integer = 0\r\n        Dim d As Double = 2.5\r\n        Dim m As Decimal = 10\r\n        Dim p As Pt\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
 		var converter = new CsFormattedCode(vb, false, "t.vb");
 		converter.Convert();
 		Assert.Contains(expected, converter.ConvertedCode);

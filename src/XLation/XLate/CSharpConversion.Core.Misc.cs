@@ -849,6 +849,9 @@ using SharpenedCommon;
                 // a Decimal operand makes VB's '/' a Decimal division, as C#'s is: no floating point operand
                 if (_g2770.Copyright_LorriVik_g2841(leftExpression) == BuiltInTypes.Decimal || _g2770.Copyright_LorriVik_g2841(rightExpression) == BuiltInTypes.Decimal) { continue; }
 
+                // an operand of a Structure or Class of the program calls that type's own Operator '/', no integer division: no floating point operand
+                if (Array.Exists(new[] { leftExpression, rightExpression }, operand => _g4564._g3835._g2425(_g2770.Copyright_LorriVik_g2436(operand, false), out _g4270 userType) && (userType.Kind == TypeKind.ClassType || userType.Kind == TypeKind.DotNetStructType))) { continue; }
+
                 int tokenIndex = statement.LastIndexOfEx(leftExpression, divideIndex);
                 char precedingChar = statement.NonSpaceCharAtOrBefore(tokenIndex - 1);
                 if (precedingChar == '-')
