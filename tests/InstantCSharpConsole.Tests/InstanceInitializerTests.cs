@@ -29,3 +29,20 @@ public class InstanceInitializerTests
 		Assert.Contains("private int b;", code.ConvertedCode);
 	}
 }
+
+// VB's hidden field '_Name' of an auto-implemented property is the property, whatever its initializer ('= value', 'As New');
+// assigned outside a constructor, a ReadOnly one's gets the note as one without an initializer does
+[Collection("Console")]
+public class AutoPropertyBackingFieldTests
+{
+	[Theory]
+	[InlineData("Property Label As String = \"c\"", "_Label = s", @"this\.Label = s;")]
+	[InlineData("Property Items As New List(Of String)", "_Items.Add(s)", @"this\.Items\.Add\(s\);")]
+	[InlineData("ReadOnly Property Size As Integer = 3", "_Size = 5", @"outside of constructors:\s+this\.Size = 5;")]
+	public void HiddenFieldIsTheProperty(string property, string statement, string expected)
+	{
+		var code = new CsFormattedCode("Public Class C\r\n    Public " + property + "\r\n    Sub S(s As String)\r\n        " + statement + "\r\n    End Sub\r\nEnd Class\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Matches(expected, code.ConvertedCode);
+	}
+}

@@ -1342,7 +1342,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             }
         }
 
-        bool isNew = collectInitializer && Copyright_LorriVik_g4631(declaration, declaredType, declaredTypeInOrig);
+        bool isNew = collectInitializer;
 
         string overloadGroupName;
 
