@@ -194,6 +194,7 @@ Aggregates.vb: Aggregate ... Into with one call, after a Where, and with two nam
 DecimalsAndStrDup.vb: a Long and an Integer divided by Decimal literals (a Decimal division), StrDup of a String of two characters.
 SmallTypes.vb: an enum plus an Integer, Byte Or and Short + assigned, a Char compared with one-character Strings, Hex of Not 5, Fix of a large Double.
 UserOperators.vb: '/' of a Structure and of a Class that declare their own Operator / (a variable, a literal Integer), beside 7 / 2 made floating point.
+AutoProperties.vb: the hidden fields '_Name' of auto-implemented properties with an initializer (one ReadOnly) and without, read and assigned.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -224,6 +225,7 @@ public class SampleConversionTests
 	[InlineData("DecimalsAndStrDup")]
 	[InlineData("SmallTypes")]
 	[InlineData("UserOperators")]
+	[InlineData("AutoProperties")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
