@@ -256,8 +256,8 @@ internal static class _g1085
 	}
 
 	// the library methods the call can be (a static method of the type the qualifier names, else an instance method of the qualifier's
-	// library type or a LINQ method on it), those that take its arguments, each with its generic parameters bound; offset: 1 for a
-	// LINQ method, whose first parameter is the qualifier
+	// library type or a LINQ method on it, or the getter of the indexed property it names: "s.Chars(0)"), those that take its arguments,
+	// each with its generic parameters bound; offset: 1 for a LINQ method, whose first parameter is the qualifier
 	private static List<(MethodInfo Method, Dictionary<Type, string> Bound, int Offset)> Calls(string call)
 	{
 		List<(MethodInfo, Dictionary<Type, string>, int)> found = new List<(MethodInfo, Dictionary<Type, string>, int)>();
@@ -290,7 +290,7 @@ internal static class _g1085
 			System.Reflection.ParameterInfo[] parameters = candidate.GetParameters();
 			int offset = receiver.Length > 0 && candidate.IsStatic ? 1 : 0;
 			int required = parameters.Count(parameter => !parameter.IsOptional && !parameter.IsDefined(typeof(ParamArrayAttribute)));
-			if (!string.Equals(candidate.Name, name, StringComparison.OrdinalIgnoreCase) || offset == 1 && (parameters.Length == 0 || !candidate.IsDefined(typeof(System.Runtime.CompilerServices.ExtensionAttribute)))
+			if (!string.Equals(candidate.Name, candidate.IsSpecialName && parameters.Length > 0 ? "get_" + name : name, StringComparison.OrdinalIgnoreCase) || offset == 1 && (parameters.Length == 0 || !candidate.IsDefined(typeof(System.Runtime.CompilerServices.ExtensionAttribute)))
 				|| arguments.Length + offset < required || arguments.Length + offset > parameters.Length && !(parameters.Length > 0 && parameters[parameters.Length - 1].IsDefined(typeof(ParamArrayAttribute))))
 				continue;
 			Dictionary<Type, string> bound = new Dictionary<Type, string>();
@@ -311,7 +311,10 @@ internal static class _g1085
 			if (fits)
 				found.Add((candidate, bound, offset));
 		}
-		return found;
+		// of those, the overloads whose parameters have the arguments' own built-in types are the ones called ("UCase(t(0))" of a Char: UCase(Char))
+		List<(MethodInfo, Dictionary<Type, string>, int)> exact = found.FindAll(overload => overload.Item1.GetParameters().Length == arguments.Length + overload.Item3 && Enumerable.Range(0, arguments.Length).All(i =>
+			_g2770.Copyright_LorriVik_g2841(arguments[i]) != _g352.None && _g2770.Copyright_LorriVik_g2841(arguments[i]) == _g2770._g2833(Render(overload.Item1.GetParameters()[i + overload.Item3].ParameterType, overload.Item2) ?? "")));
+		return exact.Count > 0 ? exact : found;
 	}
 
 	// a lambda ("(s) => s[1]", "Function(s) s(1)", "Sub(x) Log(x)"): the number of its parameters and its single-line body ("" for a Sub)

@@ -16,7 +16,7 @@ public class PlusConcatenatesOnlyCharOperandsTests
 	}
 }
 
-/* VB '&' always joins text: a number or Boolean joined to another is turned into a string (a VB runtime function's Integer or Char result too, and a static library method's), and an arithmetic operand keeps its grouping ('&' binds looser than '+', '-' and '\'), whether or not the line has a '+'. */
+/* VB '&' always joins text: a number or Boolean joined to another is turned into a string (a VB runtime function's Integer or Char result too, of the overload for its arguments' own types, and a static library method's), and an arithmetic operand keeps its grouping ('&' binds looser than '+', '-' and '\'), whether or not the line has a '+'. */
 [Collection("Console")]
 public class AmpersandJoinsTextTests
 {
@@ -27,6 +27,7 @@ public class AmpersandJoinsTextTests
 	[InlineData("Console.WriteLine(\"x\" & d \\ 2 & \"y\")", "Console.WriteLine(\"x\" + (Convert.ToInt32(d) / 2) + \"y\");")]
 	[InlineData("Console.WriteLine(Len(\"abc\") & Chr(66))", "Console.WriteLine(((string)(\"abc\")).Length.ToString() + ((char)66).ToString());")]
 	[InlineData("Console.WriteLine(bo & Char.IsDigit(\"5\"c))", "Console.WriteLine(bo.ToString() + char.IsDigit('5').ToString());")]
+	[InlineData("Console.WriteLine(UCase(\"a\"c) & LCase(\"B\"c))", "Console.WriteLine(char.ToUpper('a').ToString() + char.ToLower('B').ToString());")] // the overload for the arguments' own types
 	public void OperandsAreJoinedAsText(string statement, string expected)
 	{
 		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Sub T(s As Short, u As UInteger, bo As Boolean, l As Long, d As Double)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");

@@ -27,6 +27,7 @@ public class IndexerAndTypeOfTests
 	[InlineData("Dim kv As New KeyValuePair(Of String, Integer())(\"k\", {1})", "Console.WriteLine(kv.Value(0))", "Console.WriteLine(kv.Value[0]);")] // a library property typed by a type parameter
 	[InlineData("Dim q As New Queue(Of Integer())", "Console.WriteLine(q.Peek()(0))", "Console.WriteLine(q.Peek()[0]);")] // a library method's result
 	[InlineData("Dim s As String = \"ab\"", "Console.WriteLine(s.Trim()(0) & s.Substring(1))", "Console.WriteLine(s.Trim()[0] + s.Substring(1));")] // a method's own arguments are no index
+	[InlineData("Dim s As String = \"ab\"", "Dim c As Char = LCase(s.Chars(0))", "char c = char.ToLower(s[0]);")] // a library indexed property read by its name is its getter's type (Char)
 	[InlineData("Dim obj As Object = \"x\"", "Dim b As Boolean = TypeOf obj Is Integer", "bool b = obj is int;")]
 	[InlineData("Dim arr() As Integer = {1, 2}\r\n        Dim d As Double = 0.6", "Console.WriteLine(arr(d))", "Console.WriteLine(arr[Convert.ToInt32(d)]);")]
 	public void IndexOrTypeTestIsConverted(string declaration, string statement, string expected)
