@@ -195,6 +195,7 @@ DecimalsAndStrDup.vb: a Long and an Integer divided by Decimal literals (a Decim
 SmallTypes.vb: an enum plus an Integer, Byte Or and Short + assigned, a Char compared with one-character Strings, Hex of Not 5, Fix of a large Double.
 UserOperators.vb: '/' of a Structure and of a Class that declare their own Operator / (a variable, a literal Integer), beside 7 / 2 made floating point.
 AutoProperties.vb: the hidden fields '_Name' of auto-implemented properties with an initializer (one ReadOnly) and without, read and assigned.
+CharStrings.vb: LCase of s.Chars(i) and UCase/LCase of s(i) joined by '&' in a Return, an inferred Dim, an '&=' and an argument.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -226,6 +227,7 @@ public class SampleConversionTests
 	[InlineData("SmallTypes")]
 	[InlineData("UserOperators")]
 	[InlineData("AutoProperties")]
+	[InlineData("CharStrings")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
