@@ -686,6 +686,16 @@ internal sealed partial class _g4383
 		{
 			string target = _g2490._g2549(line, openIndex, _g2488.UnaryOps);
 			string type = target.IndexOf('.') > 0 ? (_g825._g832(target, ')') ? _g1085.ReturnType(target) : _g1085.PropertyType(target)) : "";
+			// the library default member named ("ages.Item("cy")" of a Dictionary, "words.Item(1)"): the index its qualifier takes itself
+			int dot = target.LastIndexOf('.');
+			if (type.Length == 0 && dot > 0 && _g2770._g143(target.Substring(0, dot), out string qualifierType, out string qualifierArguments, out string qualifierSuffix, false, false) && qualifierSuffix.Length == 0
+				&& (_g1085._g124(qualifierType, qualifierArguments.Length > 0 ? _g2059._g2068(qualifierArguments) : 0)?.Any(member => member._g693(target.Substring(dot + 1))) ?? false))
+			{
+				line = line.Remove(_g825._g838(line, target, openIndex) + dot, target.Length - dot);
+				openIndex -= target.Length - dot;
+				target = target.Substring(0, dot);
+				type = qualifierType + qualifierArguments;
+			}
 			_g2490._g2528(type, out string typeName, out string typeArguments, out string arraySuffix);
 			if (type.Length > 0 && new _g4513(typeName, typeArguments, arraySuffix, false, null, false) is _g4513 result && result.IsArray)
 			{

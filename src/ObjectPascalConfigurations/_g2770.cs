@@ -371,6 +371,14 @@ internal static partial class _g2770
 		typeName = "";
 		typeArguments = "";
 		arraySuffix = "";
+		// a query that only filters or orders its source ("From p In scores Order By p.Key") is a sequence of the source's elements
+		string queryElement = _g3115._g3143(expr, 0, "From ", false, false) ? QueryElement(expr) : "";
+		if (queryElement.Length > 0)
+		{
+			typeName = "System.Collections.Generic.IEnumerable";
+			typeArguments = "(Of " + queryElement + ")";
+			return true;
+		}
 		// a query is a sequence, not the value its last Select item has ("From w In words Select Word = w, Len = w.Length")
 		if (expr.Length == 0 || _g2490.Copyright_LorriVik_g2536(expr) || _g3115._g3143(expr, 0, "From ", false, false))
 		{
@@ -514,6 +522,20 @@ internal static partial class _g2770
 		typeArguments = "";
 		arraySuffix = "";
 		return false;
+	}
+
+	// the type of the elements of a query's source where the query only filters or orders them ("From p In scores Order By p.Key
+	// Descending": the KeyValuePair of scores); "" where another From, a Select, Group, Join, Let or Aggregate gives other elements
+	private static string QueryElement(string query)
+	{
+		int sourceStart = _g825._g835(query, " In ") + " In ".Length;
+		string source = _g2490._g2550(query, sourceStart - 1, _g2488.None).Trim();
+		string clauses = query.Substring(_g825._g835(query, source, sourceStart) + source.Length);
+		if (_g3115._g3180(clauses, 0) == ',' || Array.Exists(new[] { "From", "Select", "Group", "Join", "Let", "Aggregate" }, keyword => _g3115.Copyright_LorriVik_g3166(clauses, keyword, 0, false) > -1))
+		{
+			return "";
+		}
+		return _g1085.ElementType(Copyright_LorriVik_g2436(source, false));
 	}
 
 	// a member of another user type through an instance of it ("o.Items") or its name ("Order.Names()"): its declared type, the

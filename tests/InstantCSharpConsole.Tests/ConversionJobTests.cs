@@ -193,6 +193,7 @@ CollectionInitializers.vb: From {...} initializers (one line and several) follow
 Aggregates.vb: Aggregate ... Into with one call, after a Where, and with two named Into items.
 DecimalsAndStrDup.vb: a Long and an Integer divided by Decimal literals (a Decimal division), StrDup of a String of two characters.
 SmallTypes.vb: an enum plus an Integer, Byte Or and Short + assigned, a Char compared with one-character Strings, Hex of Not 5, Fix of a large Double.
+NestedIndexes.vb: elements of a Dictionary and a List of Lists, For Each variables over queries, a lambda over a literal's Split, explicit .Item, a List's Tuple elements.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -222,6 +223,7 @@ public class SampleConversionTests
 	[InlineData("Aggregates")]
 	[InlineData("DecimalsAndStrDup")]
 	[InlineData("SmallTypes")]
+	[InlineData("NestedIndexes")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

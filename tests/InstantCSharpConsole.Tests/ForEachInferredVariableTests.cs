@@ -4,7 +4,7 @@ using Xunit;
    parameter of the enclosing method is renamed, the parameter being read from the method whose body holds the loop. A For
    variable without As has the type of its start value; a For Each one over a collection of no known element type (an ArrayList)
    stays 'var', not the collection's type; over a jagged array it is an array, over another library collection (a Dictionary's
-   Values) it has the type of the collection's IEnumerable(Of T).
+   Values) it has the type of the collection's IEnumerable(Of T), over a query that only filters or orders its source the source's element.
    One declared As a type takes the whole type: qualified, nested in a generic type, or a library type's full name. */
 [Collection("Console")]
 public class ForEachInferredVariableTests
@@ -26,6 +26,7 @@ public class ForEachInferredVariableTests
 	[InlineData("For Each n In New ArrayList From {\"x\"}\r\n            Console.WriteLine(n)", "foreach (var n in new ArrayList() {\"x\"})")]
 	[InlineData("Dim grid()() As Integer = {New Integer() {1, 2}}\r\n        For Each row In grid\r\n            Console.WriteLine(row(1))", "Console.WriteLine(row[1]);")]
 	[InlineData("Dim d As New Dictionary(Of String, List(Of Integer))\r\n        For Each l In d.Values\r\n            Console.WriteLine(l(0))", "Console.WriteLine(l[0]);")]
+	[InlineData("Dim d As New Dictionary(Of String, List(Of Integer))\r\n        For Each kv In From p In d Order By p.Key\r\n            Console.WriteLine(kv.Value(0))", "Console.WriteLine(kv.Value[0]);")]
 	public void LoopVariableWithoutAsHasTheTypeItTakes(string loop, string expected)
 	{
 		string vb = "Module M\r\n    Sub Main()\r\n        " + loop + "\r\n        Next\r\n    End Sub\r\nEnd Module\r\n";

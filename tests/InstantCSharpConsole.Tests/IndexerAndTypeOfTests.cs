@@ -9,7 +9,8 @@ using Xunit;
    parameter without As, of the type the library method gives it), or after the "()" of a call whose
    result is such a type, is an index ("dict(k)" -> "dict[k]", "F()(1)" -> "F()[1]", "jag(i)(j)" -> "jag[i][j]" for a jagged array,
    "words(i)(0)" for a String element); so is one after a library property or method result of such a type, its type parameters
-   bound from the qualifier's type ("kv.Value(0)", "q.Peek()(0)", "s.Trim()(0)"), and after a user generic class's field typed T,
+   bound from the qualifier's type ("kv.Value(0)", "q.Peek()(0)", "s.Trim()(0)", "pairs(0).Item2(1)"), and after a user generic class's field typed T,
+   a library default member named ("ages.Item("cy")") is the index of its qualifier;
    an array index of another type than Integer is converted to int; a call on a local of another type keeps its parentheses;
    "TypeOf x Is T" becomes "x is T" (Is turns into == before the TypeOf conversion, which looks for it); Nothing given to or
    compared with an element of a value type or type parameter is its default ("a[0] = 0", "items[0] = default(T)"). */
@@ -24,9 +25,13 @@ public class IndexerAndTypeOfTests
 	[InlineData("Dim fs() As Func(Of Integer, Integer) = {Function(n) n}", "Console.WriteLine(fs(0)(5))", "Console.WriteLine(fs[0](5));")] // then a call of the element
 	[InlineData("Dim rows As New List(Of String())", "Console.WriteLine(rows(0)(1))", "Console.WriteLine(rows[0][1]);")] // and one for each rank of an indexer's array element
 	[InlineData("Dim words As New List(Of String)", "Console.WriteLine(words(0)(1))", "Console.WriteLine(words[0][1]);")] // and one for an element that is a String
+	[InlineData("Dim rows As New List(Of List(Of Integer))", "Console.WriteLine(rows(0)(1))", "Console.WriteLine(rows[0][1]);")] // and one for an element of a generic indexed type
 	[InlineData("Dim kv As New KeyValuePair(Of String, Integer())(\"k\", {1})", "Console.WriteLine(kv.Value(0))", "Console.WriteLine(kv.Value[0]);")] // a library property typed by a type parameter
 	[InlineData("Dim q As New Queue(Of Integer())", "Console.WriteLine(q.Peek()(0))", "Console.WriteLine(q.Peek()[0]);")] // a library method's result
 	[InlineData("Dim s As String = \"ab\"", "Console.WriteLine(s.Trim()(0) & s.Substring(1))", "Console.WriteLine(s.Trim()[0] + s.Substring(1));")] // a method's own arguments are no index
+	[InlineData("Dim pairs As New List(Of Tuple(Of String, Integer()))", "Console.WriteLine(pairs(0).Item2(1))", "Console.WriteLine(pairs[0].Item2[1]);")] // a library property of a generic element (_g790)
+	[InlineData("Dim ages As New Dictionary(Of String, Integer)", "ages.Item(\"cy\") = ages.Item(\"cy\") + 1", "ages[\"cy\"] = ages[\"cy\"] + 1;")] // the library default member named
+	[InlineData("Dim n As Integer", "Console.WriteLine(\"ef gh\".Split(\" \"c).Select(Function(s) s(0)).Count())", "(s) => s[0]")] // a lambda parameter of a literal's call (_g2142._g2153)
 	[InlineData("Dim obj As Object = \"x\"", "Dim b As Boolean = TypeOf obj Is Integer", "bool b = obj is int;")]
 	[InlineData("Dim arr() As Integer = {1, 2}\r\n        Dim d As Double = 0.6", "Console.WriteLine(arr(d))", "Console.WriteLine(arr[Convert.ToInt32(d)]);")]
 	public void IndexOrTypeTestIsConverted(string declaration, string statement, string expected)

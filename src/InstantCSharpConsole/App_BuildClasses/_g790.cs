@@ -37,11 +37,8 @@ internal static class _g790
 		string arguments = type._g3060.Trim();
 		if (arraysOnly || arguments.Length < 2)
 			return false;
-		arguments = arguments.Substring(1, arguments.Length - 2).Trim();
-		if (arguments.StartsWith("Of ", StringComparison.OrdinalIgnoreCase))
-			arguments = arguments.Substring(3);
-		string[] typeList = _g3115.Copyright_LorriVik_g3161(arguments, ',', true);
-		_g2490._g2528(typeList[typeList.Length - 1], out typeName, out typeArguments, out arraySuffix);
+		// the last type argument whole, a generic one too ("List<Tuple<string, int[]>>": Tuple<string, int[]>)
+		_g2490._g2528(_g2059._g2065(arguments, _g2059._g2068(arguments) - 1), out typeName, out typeArguments, out arraySuffix);
 		return typeName.Length > 0;
 	}
 }

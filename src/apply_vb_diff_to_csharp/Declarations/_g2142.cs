@@ -112,6 +112,11 @@ internal static class _g2142
 				}
 				i = open - 1;
 			}
+			else if (c == '"')
+			{
+				// a String literal ("ef gh".Split(" "c)), its doubled quotes read as two literals
+				i = text.LastIndexOf('"', i - 1) - 1;
+			}
 			else
 			{
 				break;

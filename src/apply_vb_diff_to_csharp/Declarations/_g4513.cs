@@ -137,6 +137,12 @@ internal sealed class _g4513
 			// an element that is a String is indexed by its Chars ("words(i)(0)" of a List(Of String) -> "words[i][0]")
 			ranks++;
 		}
+		_g2490._g2528(elementName, out string elementBaseName, out string elementTypeArguments, out _);
+		if (elementTypeArguments.Length > 0 && new _g4513(elementBaseName, elementTypeArguments, "", false, null, false).IsArray)
+		{
+			// an indexer's element of a generic indexed type is indexed after it ("rows(0)(1)" of a List(Of List(Of Integer)) -> "rows[0][1]")
+			ranks++;
+		}
 		for (int group = open; group < close && ranks > 0; group = _g315._g323(text, group) + 1, ranks--)
 		{
 			indexes += "[" + text.Substring(group + 1, _g315._g323(text, group) - group - 1) + "]";
