@@ -196,6 +196,7 @@ SmallTypes.vb: an enum plus an Integer, Byte Or and Short + assigned, a Char com
 UserOperators.vb: '/' of a Structure and of a Class that declare their own Operator / (a variable, a literal Integer), beside 7 / 2 made floating point.
 AutoProperties.vb: the hidden fields '_Name' of auto-implemented properties with an initializer (one ReadOnly) and without, read and assigned.
 CharStrings.vb: LCase of s.Chars(i) and UCase/LCase of s(i) joined by '&' in a Return, an inferred Dim, an '&=' and an argument.
+NestedIndexes.vb: elements of a Dictionary and a List of Lists, For Each variables over queries, a lambda over a literal's Split, explicit .Item, a List's Tuple elements.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -228,6 +229,7 @@ public class SampleConversionTests
 	[InlineData("UserOperators")]
 	[InlineData("AutoProperties")]
 	[InlineData("CharStrings")]
+	[InlineData("NestedIndexes")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
