@@ -8,6 +8,9 @@ This class runs the conversion that the command line asks for: a VB project, a p
 */
 public static class ConsoleConverter
 {
+	// the framework's rule sets a file or folder run read; a project run reads its own in their place
+	private static IReadOnlyList<InstantCSharpConsole.CSharpCodeSet> fileRuleSets;
+
 	public static void Run(string[] args, bool linuxLineEnding)
 	{
 		var sourcePath = args[0];
@@ -109,7 +112,8 @@ public static class ConsoleConverter
 	}
 
 	// a file or folder run keeps nothing of an earlier project (root namespace, imports, Option settings, helper classes, symbols);
-	// a file, as the files of a folder, is VB code out of its project: it takes the imports of VB's project templates
+	// a file, as the files of a folder, is VB code out of its project: it takes the imports of VB's project templates and the
+	// references of a default project, the shared framework of the .NET this program runs on, read once for the process
 	private static void ResetForFile()
 	{
 		_g4564._g3835._g53();
@@ -118,6 +122,13 @@ public static class ConsoleConverter
 		ProjectConverter.Instance.AddDefaultImports();
 		ProjectConverter.Instance.ResetOptions();
 		EventWireups.Reset();
+		var targetFramework = "net" + Environment.Version.Major + "." + Environment.Version.Minor;
+		ProjectConverter.Instance.SetTargetFramework(targetFramework);
+		if (PrimaryRuleSets.All != fileRuleSets)
+		{
+			ConsoleConversion.ResolveReferences("", targetFramework, "", false, "", out _);
+			fileRuleSets = PrimaryRuleSets.All;
+		}
 	}
 
 	private static string ToCrLf(string text) => text.Replace("\r\n", "\n").Replace("\n", "\r\n");

@@ -79,6 +79,19 @@ public class ConversionJobTests
 		Assert.DoesNotContain("\n\n\n", converted.Replace("\r", ""));
 	}
 
+	// the files of a folder take the references of a default project: a library method's Out parameter takes 'out'
+	[Fact]
+	public void FolderFilesKnowTheFrameworksLibraryTypes()
+	{
+		string source = NewFolder();
+		string target = Path.Combine(NewFolder(), "out");
+		File.WriteAllText(Path.Combine(source, "Main.vb"), "Module Program\n    Sub Main()\n        Dim n As Integer\n        Integer.TryParse(\"42\", n)\n    End Sub\nEnd Module\n");
+
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { source, target }, false));
+
+		Assert.Contains("int.TryParse(\"42\", out n);", File.ReadAllText(Path.Combine(target, "Main.cs")));
+	}
+
 	// one file with no Imports is VB code out of its project too: it converts as it does in a folder, with the templates' imports
 	[Fact]
 	public void FileTakesTheProjectTemplateImportsAsInAFolder()
@@ -193,6 +206,7 @@ CollectionInitializers.vb: From {...} initializers (one line and several) follow
 Aggregates.vb: Aggregate ... Into with one call, after a Where, and with two named Into items.
 DecimalsAndStrDup.vb: a Long and an Integer divided by Decimal literals (a Decimal division), StrDup of a String of two characters.
 SmallTypes.vb: an enum plus an Integer, Byte Or and Short + assigned, a Char compared with one-character Strings, Hex of Not 5, Fix of a large Double.
+FileLibraryCalls.vb: as one file, library calls typed by the framework's rule sets: TryParse and TryGetValue take 'out', List(Of Integer).Add(Nothing) adds 0, a Char to a String parameter.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -222,6 +236,7 @@ public class SampleConversionTests
 	[InlineData("Aggregates")]
 	[InlineData("DecimalsAndStrDup")]
 	[InlineData("SmallTypes")]
+	[InlineData("FileLibraryCalls")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
