@@ -79,6 +79,19 @@ public class ConversionJobTests
 		Assert.DoesNotContain("\n\n\n", converted.Replace("\r", ""));
 	}
 
+	// the files of a folder take the references of a default project: a library method's Out parameter takes 'out'
+	[Fact]
+	public void FolderFilesKnowTheFrameworksLibraryTypes()
+	{
+		string source = NewFolder();
+		string target = Path.Combine(NewFolder(), "out");
+		File.WriteAllText(Path.Combine(source, "Main.vb"), "Module Program\n    Sub Main()\n        Dim n As Integer\n        Integer.TryParse(\"42\", n)\n    End Sub\nEnd Module\n");
+
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { source, target }, false));
+
+		Assert.Contains("int.TryParse(\"42\", out n);", File.ReadAllText(Path.Combine(target, "Main.cs")));
+	}
+
 	// one file with no Imports is VB code out of its project too: it converts as it does in a folder, with the templates' imports
 	[Fact]
 	public void FileTakesTheProjectTemplateImportsAsInAFolder()
@@ -197,6 +210,7 @@ UserOperators.vb: '/' of a Structure and of a Class that declare their own Opera
 AutoProperties.vb: the hidden fields '_Name' of auto-implemented properties with an initializer (one ReadOnly) and without, read and assigned.
 CharStrings.vb: LCase of s.Chars(i) and UCase/LCase of s(i) joined by '&' in a Return, an inferred Dim, an '&=' and an argument.
 NestedIndexes.vb: elements of a Dictionary and a List of Lists, For Each variables over queries, a lambda over a literal's Split, explicit .Item, a List's Tuple elements.
+FileLibraryCalls.vb: as one file, library calls typed by the framework's rule sets: TryParse and TryGetValue take 'out', List(Of Integer).Add(Nothing) adds 0, a Char to a String parameter.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -230,6 +244,7 @@ public class SampleConversionTests
 	[InlineData("AutoProperties")]
 	[InlineData("CharStrings")]
 	[InlineData("NestedIndexes")]
+	[InlineData("FileLibraryCalls")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
