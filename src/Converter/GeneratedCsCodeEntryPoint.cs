@@ -392,7 +392,7 @@ internal sealed class ConstructorMethod : MethodContextBase
                 }
 
                 if (converter != null && argumentList[index] != null && !parameter.IsByRef && !parameter.IsOut && !ambiguous &&
-                    converter.AdjustValue(ref argumentList[index], false))
+                    converter.AdjustValue(ref argumentList[index], false, _isOverloaded))
                 {
                     changed = true;
                 }

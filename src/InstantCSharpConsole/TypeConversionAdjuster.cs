@@ -146,7 +146,8 @@ internal sealed class TypeConversionAdjuster
         }
     }
 
-    public bool AdjustValue(ref string value, bool isComparison)
+    // typeOfValue: the target takes the value's own type (a 'var', an overloaded method's argument), so a conversion stays
+    public bool AdjustValue(ref string value, bool isComparison, bool typeOfValue = false)
     {
         if (value != null && AdjustConditionalBranches(ref value))
             return true;
@@ -270,7 +271,7 @@ internal sealed class TypeConversionAdjuster
         }
         else if (_isIntegral)
         {
-            if (ConvertToInteger(ref value, _typeName, IntrinsicType, isComparison, false, IsNullable))
+            if (ConvertToInteger(ref value, _typeName, IntrinsicType, isComparison, false, IsNullable, typeOfValue))
                 return true;
         }
         else if (_isEnum)
@@ -474,7 +475,7 @@ internal sealed class TypeConversionAdjuster
         return false;
     }
 
-    public static bool ConvertToInteger(ref string value, string typeName, _g352 targetType, bool isComparison, bool skipIntegralConversion, bool isNullable)
+    public static bool ConvertToInteger(ref string value, string typeName, _g352 targetType, bool isComparison, bool skipIntegralConversion, bool isNullable, bool typeOfValue = false)
     {
         if (!isNullable && value.Trim() == _g2099.Copyright_LorriVik_g2141)
         {
@@ -637,7 +638,7 @@ internal sealed class TypeConversionAdjuster
                     }
                 }
 
-                if (unwrapped.Length > 0)
+                if (unwrapped.Length > 0 && !typeOfValue) // a Char converts to a declared integer by itself, not to a 'var' or an overload's choice
                 {
                     value = unwrapped;
                     return true;
@@ -1465,7 +1466,7 @@ internal sealed class TypeConversionAdjuster
                     return;
 
                 int valuePos = _g825._g835(line, value, valueStart);
-                if (AdjustValue(ref value, isComparison))
+                if (AdjustValue(ref value, isComparison, targetStart > 0 && _g2077._g2083(line, targetStart - 1) == "var"))
                 {
                     line = _g825._g827(line, valuePos, originalLength, value);
                     if ((assignmentOperator == "==" || assignmentOperator == "!=") && _g825._g830(value, "default("))

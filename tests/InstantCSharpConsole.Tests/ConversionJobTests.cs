@@ -211,6 +211,7 @@ AutoProperties.vb: the hidden fields '_Name' of auto-implemented properties with
 CharStrings.vb: LCase of s.Chars(i) and UCase/LCase of s(i) joined by '&' in a Return, an inferred Dim, an '&=' and an argument.
 NestedIndexes.vb: elements of a Dictionary and a List of Lists, For Each variables over queries, a lambda over a literal's Split, explicit .Item, a List's Tuple elements.
 FileLibraryCalls.vb: as one file, library calls typed by the framework's rule sets: TryParse and TryGetValue take 'out', List(Of Integer).Add(Nothing) adds 0, a Char to a String parameter.
+AscCodes.vb: AscW of a Char as an inferred Dim's value, an overloaded method's argument and a For's bounds keeps its Convert.ToInt32, to an Integer it is the Char.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -245,6 +246,7 @@ public class SampleConversionTests
 	[InlineData("CharStrings")]
 	[InlineData("NestedIndexes")]
 	[InlineData("FileLibraryCalls")]
+	[InlineData("AscCodes")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

@@ -128,4 +128,15 @@ public class ImplicitConversionTests
 		code.Convert();
 		Assert.Contains(expected, code.ConvertedCode);
 	}
+
+	// a Char converts to a declared integer by itself; a 'var' takes the value's own type, so its conversion stays
+	[Theory]
+	[InlineData("int code = System.Convert.ToInt32('A')", "int code = 'A'")]
+	[InlineData("var code = System.Convert.ToInt32('A')", "var code = System.Convert.ToInt32('A')")]
+	public void CharToIntegerConversionStaysForAVar(string line, string expected)
+	{
+		int start = line.IndexOf("code"), end = start + "code".Length;
+		new TypeConversionAdjuster("int", "", "").AdjustAssignment(ref line, ref start, ref end);
+		Assert.Equal(expected, line);
+	}
 }
