@@ -295,7 +295,7 @@ internal static class _g1085
 				continue;
 			Dictionary<Type, string> bound = new Dictionary<Type, string>();
 			Bind(offset == 1 ? parameters[0].ParameterType : candidate.DeclaringType, receiver, bound);
-			bool fits = true;
+			bool fits = offset == 0 || Takes(parameters[0].ParameterType, receiver);
 			// the lambdas last: their results are typed after the other arguments have bound the generic parameters
 			foreach (int i in Enumerable.Range(0, arguments.Length).OrderBy(i => IsLambda(arguments[i], out int _, out string _)))
 			{
@@ -303,7 +303,7 @@ internal static class _g1085
 				MethodInfo invoke = parameter.GetMethod("Invoke");
 				if (!IsLambda(arguments[i], out int lambdaParameters, out string body))
 					Bind(parameter, _g2770.Copyright_LorriVik_g2436(arguments[i], false), bound);
-				else if (invoke == null || invoke.GetParameters().Length != lambdaParameters)
+				else if (invoke == null || invoke.GetParameters().Length != lambdaParameters || !Takes(invoke.ReturnType, _g2770.Copyright_LorriVik_g2436(body, false)))
 					fits = false;
 				else
 					Bind(invoke.ReturnType, _g2770.Copyright_LorriVik_g2436(body, false), bound);
@@ -339,14 +339,15 @@ internal static class _g1085
 
 	// binds the generic parameters in the parameter type to what the argument's type (as written, VB or C#) gives them: T itself,
 	// T() an array's element type, IEnumerable(Of T) an array's elements or the type argument of the argument's library type
-	// (or of its base type or interface) of that generic type ("List(Of String)" gives IEnumerable(Of T) String)
+	// (or of its base type or interface) of that generic type ("List(Of String)" gives IEnumerable(Of T) String); a built-in type as VB
+	// writes it, as Render gives a library method's own ("List<decimal>" gives Max(Of TSource) Decimal, as Max(IEnumerable(Of Decimal)) returns)
 	private static void Bind(Type parameter, string argument, Dictionary<Type, string> bound)
 	{
 		if (argument.Length == 0 || !parameter.ContainsGenericParameters)
 			return;
 		if (parameter.IsGenericParameter)
 		{
-			bound.TryAdd(parameter, argument);
+			bound.TryAdd(parameter, TypeKeywords.TryGetValue(argument, out Type keyword) ? Render(keyword, bound) : argument);
 			return;
 		}
 		_g2490._g2528(argument, out string typeName, out string typeArguments, out string arraySuffix);
@@ -368,6 +369,21 @@ internal static class _g1085
 		Type same = Related(library).FirstOrDefault(type => type.IsGenericType && type.GetGenericTypeDefinition() == parameter.GetGenericTypeDefinition());
 		for (int i = 0; same != null && i < parameter.GetGenericArguments().Length; i++)
 			Bind(parameter.GetGenericArguments()[i], Render(same.GetGenericArguments()[i], given) ?? "", bound);
+	}
+
+	// a value of the type (as written, VB or C#; "" if unknown) can be the argument of the parameter as far as the converter reads it: its
+	// library type converts to the parameter's, or Bind finds the parameter's type arguments in it ("List(Of Decimal)" and "Decimal()" fit
+	// IEnumerable(Of Decimal) and IEnumerable(Of TSource), not IEnumerable(Of Integer) or IQueryable(Of TSource): Sum, First of a List)
+	private static bool Takes(Type parameter, string argument)
+	{
+		if (argument.Length == 0 || parameter.IsGenericParameter)
+			return true;
+		List<Type> types = Find(argument, -1);
+		if (!parameter.IsGenericType)
+			return types.Count == 0 || types.Exists(parameter.IsAssignableFrom);
+		Dictionary<Type, string> given = new Dictionary<Type, string>();
+		Bind(parameter.GetGenericTypeDefinition(), argument, given);
+		return parameter.GetGenericTypeDefinition().GetGenericArguments().Zip(parameter.GetGenericArguments()).All(pair => given.TryGetValue(pair.First, out string type) && (pair.Second.ContainsGenericParameters || Takes(pair.Second, type)));
 	}
 
 	// the type as VB writes it ("Integer", "String()", "System.Collections.Generic.List(Of String)"), its generic parameters as bound;

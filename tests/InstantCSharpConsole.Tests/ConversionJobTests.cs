@@ -211,6 +211,7 @@ AutoProperties.vb: the hidden fields '_Name' of auto-implemented properties with
 CharStrings.vb: LCase of s.Chars(i) and UCase/LCase of s(i) joined by '&' in a Return, an inferred Dim, an '&=' and an argument.
 NestedIndexes.vb: elements of a Dictionary and a List of Lists, For Each variables over queries, a lambda over a literal's Split, explicit .Item, a List's Tuple elements.
 FileLibraryCalls.vb: as one file, library calls typed by the framework's rule sets: TryParse and TryGetValue take 'out', List(Of Integer).Add(Nothing) adds 0, a Char to a String parameter.
+DecimalSums.vb: Sum, Max, First, ElementAt of a List(Of Decimal), Sum of a Decimal() and Sum over a Decimal property divided as Decimals, Average and Sum of Integers as Doubles.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -245,6 +246,7 @@ public class SampleConversionTests
 	[InlineData("CharStrings")]
 	[InlineData("NestedIndexes")]
 	[InlineData("FileLibraryCalls")]
+	[InlineData("DecimalSums")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

@@ -55,3 +55,22 @@ public class AssignedIntegralValueTests
 		Assert.Contains(expected, converter.ConvertedCode);
 	}
 }
+
+/* Rule: a LINQ method's result has the type of the overloads that take its qualifier and its lambda's result (_g1085.ReturnType):
+   Sum, Max, First of Decimals are Decimals, and '/' on them stays a Decimal division; on Integers it is made floating point. */
+[Collection("Console")]
+public class LibraryResultDivisionTests
+{
+	[Theory]
+	[InlineData("Console.WriteLine(prices.Sum() / 4 & \" \" & prices.Max() / 2)", "Console.WriteLine(prices.Sum() / 4 + \" \" + prices.Max() / 2);")]
+	[InlineData("Dim f = prices.First()\r\n        Console.WriteLine(f / 2)", "Console.WriteLine(f / 2);")]
+	[InlineData("Console.WriteLine(prices.Sum(Function(p) p * 2) / 4)", "Console.WriteLine(prices.Sum((p) => p * 2) / 4);")]
+	[InlineData("Console.WriteLine(counts.Sum(Function(c) c * 2) / 4)", "Console.WriteLine(counts.Sum((c) => c * 2) / 4.0);")]
+	public void DivisionOfLibraryResultKeepsItsType(string statement, string expected)
+	{
+		string vb = "Option Infer On\r\nModule M\r\n    Sub Main()\r\n        Dim prices As New List(Of Decimal) From {2.5D}\r\n        Dim counts() As Integer = {3}\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
+		var converter = new CsFormattedCode(vb, false, "t.vb");
+		converter.Convert();
+		Assert.Contains(expected, converter.ConvertedCode);
+	}
+}

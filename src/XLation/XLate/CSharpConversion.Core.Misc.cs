@@ -846,8 +846,8 @@ using SharpenedCommon;
                 string rightExpression = statement.ExpressionAfterTokens(divideIndex, UnaryOperand.None).Trim();
                 if (!rightExpression.IsLegalExpression()) { continue; }
 
-                // a Decimal operand makes VB's '/' a Decimal division, as C#'s is: no floating point operand
-                if (_g2770.Copyright_LorriVik_g2841(leftExpression) == BuiltInTypes.Decimal || _g2770.Copyright_LorriVik_g2841(rightExpression) == BuiltInTypes.Decimal) { continue; }
+                // a Decimal operand makes VB's '/' a Decimal division, as C#'s is: no floating point operand ('/' binds "m" in "s / 5 + " " + m / 2")
+                if (_g2770.Copyright_LorriVik_g2841(statement.ExpressionBeforeTokens(divideIndex, UnaryOperand.MultiplicativeOrHigher)) == BuiltInTypes.Decimal || _g2770.Copyright_LorriVik_g2841(statement.ExpressionAfterTokens(divideIndex, UnaryOperand.UnaryOps)) == BuiltInTypes.Decimal) { continue; }
 
                 // an operand of a Structure or Class of the program calls that type's own Operator '/', no integer division: no floating point operand
                 if (Array.Exists(new[] { leftExpression, rightExpression }, operand => _g4564._g3835._g2425(_g2770.Copyright_LorriVik_g2436(operand, false), out _g4270 userType) && (userType.Kind == TypeKind.ClassType || userType.Kind == TypeKind.DotNetStructType))) { continue; }
