@@ -212,6 +212,7 @@ CharStrings.vb: LCase of s.Chars(i) and UCase/LCase of s(i) joined by '&' in a R
 NestedIndexes.vb: elements of a Dictionary and a List of Lists, For Each variables over queries, a lambda over a literal's Split, explicit .Item, a List's Tuple elements.
 FileLibraryCalls.vb: as one file, library calls typed by the framework's rule sets: TryParse and TryGetValue take 'out', List(Of Integer).Add(Nothing) adds 0, a Char to a String parameter.
 AscCodes.vb: AscW of a Char as an inferred Dim's value, an overloaded method's argument and a For's bounds keeps its Convert.ToInt32, to an Integer it is the Char.
+DecimalSums.vb: Sum, Max, First, ElementAt of a List(Of Decimal), Sum of a Decimal() and Sum over a Decimal property divided as Decimals, Average and Sum of Integers as Doubles.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -247,6 +248,7 @@ public class SampleConversionTests
 	[InlineData("NestedIndexes")]
 	[InlineData("FileLibraryCalls")]
 	[InlineData("AscCodes")]
+	[InlineData("DecimalSums")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
