@@ -324,7 +324,7 @@ static internal class AttributeNameSpaces
 
 			string nameSpace = _g2077._g2083(text, index - 1);
 
-			if (nameSpace.Length == 0 || !namespaces.TryGetValue(nameSpace, out List<string> list) || _g4564._g3835._g2459(nameSpace) || _g4564._g3835.Copyright_LorriVik_g2486(nameSpace) != null)
+			if (nameSpace.Length == 0 || !namespaces.TryGetValue(nameSpace, out List<string> list) || _g4564._g3835._g2459(nameSpace) || _g4564._g3835.Copyright_LorriVik_g2486(nameSpace) != null || _g2077._g2085(text, index - nameSpace.Length))
 			{
 				continue;
 			}

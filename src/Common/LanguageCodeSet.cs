@@ -88,6 +88,9 @@ internal abstract class LanguageCodeSet
 			string typeName = typeFullName.Substring(typeFullName.LastIndexOf('.') + 1);
 			int arity = definition.GenericParameters.Count;
 			Add(types, typeName, new LinqConversionType(typeFullName, arity));
+			// a top-level type is known in its namespace, so "IO.Path" under an import of System gets its full namespace (AttributeNameSpaces.ConvertSimpleFulllNames);
+			// the conversion waits for the type loading (ConsoleConversion.WaitForTypeLoading), nothing reads the names meanwhile
+			AttributeNameSpaces.AddFoundName(definition.Namespace, typeName, "");
 			GatherTypeInfo(definition, typeName, typeFullName, arity);
 			// an enum's or a primitive type's members (the derived class records the enum itself, a primitive type not as a structure)
 			if (definition.IsEnum || definition.IsPrimitive)

@@ -211,6 +211,8 @@ AutoProperties.vb: the hidden fields '_Name' of auto-implemented properties with
 CharStrings.vb: LCase of s.Chars(i) and UCase/LCase of s(i) joined by '&' in a Return, an inferred Dim, an '&=' and an argument.
 NestedIndexes.vb: elements of a Dictionary and a List of Lists, For Each variables over queries, a lambda over a literal's Split, explicit .Item, a List's Tuple elements.
 FileLibraryCalls.vb: as one file, library calls typed by the framework's rule sets: TryParse and TryGetValue take 'out', List(Of Integer).Add(Nothing) adds 0, a Char to a String parameter.
+NamespaceParts.vb: namespaces named by their last part relative to an import (Globalization., Text., IO., RegularExpressions.) get their full names; a qualified name, an own Text property and a local named IO stay.
+NamespaceProject (a project): the same with no Imports line, through the project-level imports.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -245,6 +247,7 @@ public class SampleConversionTests
 	[InlineData("CharStrings")]
 	[InlineData("NestedIndexes")]
 	[InlineData("FileLibraryCalls")]
+	[InlineData("NamespaceParts")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
@@ -260,6 +263,7 @@ public class SampleConversionTests
 	[InlineData("OutArgs")]
 	[InlineData("ExtOut")]
 	[InlineData("NothingDefaults")]
+	[InlineData("NamespaceProject")]
 	public void ProjectSampleConvertsToItsCheckedCSharp(string name)
 	{
 		string sample = Path.Combine(System.AppContext.BaseDirectory, "Samples", name);
