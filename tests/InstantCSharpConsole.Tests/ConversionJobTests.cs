@@ -213,6 +213,8 @@ NestedIndexes.vb: elements of a Dictionary and a List of Lists, For Each variabl
 FileLibraryCalls.vb: as one file, library calls typed by the framework's rule sets: TryParse and TryGetValue take 'out', List(Of Integer).Add(Nothing) adds 0, a Char to a String parameter.
 AscCodes.vb: AscW of a Char as an inferred Dim's value, an overloaded method's argument and a For's bounds keeps its Convert.ToInt32, to an Integer it is the Char.
 DecimalSums.vb: Sum, Max, First, ElementAt of a List(Of Decimal), Sum of a Decimal() and Sum over a Decimal property divided as Decimals, Average and Sum of Integers as Doubles.
+NamespaceParts.vb: namespaces named by their last part relative to an import (Globalization., Text., IO., RegularExpressions.) get their full names; a qualified name, an own Text property and a local named IO stay.
+NamespaceProject (a project): the same with no Imports line, through the project-level imports.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -249,6 +251,7 @@ public class SampleConversionTests
 	[InlineData("FileLibraryCalls")]
 	[InlineData("AscCodes")]
 	[InlineData("DecimalSums")]
+	[InlineData("NamespaceParts")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
@@ -264,6 +267,7 @@ public class SampleConversionTests
 	[InlineData("OutArgs")]
 	[InlineData("ExtOut")]
 	[InlineData("NothingDefaults")]
+	[InlineData("NamespaceProject")]
 	public void ProjectSampleConvertsToItsCheckedCSharp(string name)
 	{
 		string sample = Path.Combine(System.AppContext.BaseDirectory, "Samples", name);
