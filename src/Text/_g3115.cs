@@ -49,7 +49,7 @@ internal static class _g3115
 		return at >= 0 && at < text.Length && text[at] == find;
 	}
 
-	// true if 'find' ends at 'end'. Names as for _g3143: ignoreCase skips whitespace back from 'end', doCheckBetweenCurlyBrackets is match case.
+	// true if 'find' ends at 'end', not as the tail of a longer word. Names as for _g3143: ignoreCase skips whitespace back from 'end', doCheckBetweenCurlyBrackets is match case.
 	internal static bool _g3144(string text, int end, string find, bool ignoreCase, bool doCheckBetweenCurlyBrackets)
 	{
 		if (ignoreCase)
@@ -57,7 +57,7 @@ internal static class _g3115
 			end = SkipSpacesBack(text, end);
 		}
 		int start = end - find.Length + 1;
-		return start >= 0 && end < text.Length && string.Compare(text, start, find, 0, find.Length, Comparison(doCheckBetweenCurlyBrackets)) == 0;
+		return start >= 0 && end < text.Length && string.Compare(text, start, find, 0, find.Length, Comparison(doCheckBetweenCurlyBrackets)) == 0 && IsWordAt(text, start, find.Length, WordStart);
 	}
 
 	internal static bool _g3144(string text, int end, char find, bool skipWhitespace)

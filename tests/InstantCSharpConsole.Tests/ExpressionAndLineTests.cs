@@ -70,4 +70,13 @@ public class ExpressionAndLineTests
 		Copyright_LorriVik_g3671._g3707("End Sub", ref lambdas, out _);
 		Assert.True(Copyright_LorriVik_g3671._g3695("End Sub", lambdas != null));
 	}
+
+	[Theory] // the pre-pass joins a line that ends in a keyword to the next, not one that ends in a name ending like a keyword
+	[InlineData("Dim state = loggedIn", false)]
+	[InlineData("If a And", true)]
+	public void LineEndingInKeywordContinues(string line, bool joined)
+	{
+		string code = CleanupPass.Cleanup("Module M\r\nSub T()\r\n" + line + "\r\nb = 1\r\nEnd Sub\r\nEnd Module\r\n", out _, false, "t.vb");
+		Assert.Equal(joined, !code.Contains(line + "\r\n"));
+	}
 }
