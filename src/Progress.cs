@@ -244,6 +244,7 @@ internal static class FinalPass
 
                                         CSharpStyleOperators(ref myLine);
                                         BasicChanges.StringChecks(ref myLine);
+                                        MakeGoodSingleQuotes(ref myLine);
                                         InterpolatedStrings.RestoreInterpolatedStrings(ref myLine);
                                         Options.Mlj.UpdateMljLine(ref myLine, lines, n);
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Xunit;
 
 /* Rules of InterpolatedStrings (_g705): $"..." becomes a marked String.Format call before conversion and is restored after it; placeholder numbers pick the arguments. */
+[Collection("Console")]
 public class InterpolatedStringTests
 {
 	private const string Marker = InterpolatedStrings.InterpolationMarker;
@@ -25,5 +26,17 @@ public class InterpolatedStringTests
 	{
 		InterpolatedStrings.RestoreInterpolatedStrings(ref text);
 		Assert.Equal(expected, text);
+	}
+
+	// the final pass makes the Char literals of the arguments C# chars before it restores them between the braces
+	[Theory]
+	[InlineData("r = $\"n={s.Count(Function(c) c = \" \"c)}\"", "r = $\"n={s.Count((c) => c == ' ')}\";")]
+	[InlineData("r = $\"{If(s(0) = \"a\"c, \"y\", \"n\")}{\"-\"c}\"", "r = $\"{((s[0] == 'a') ? \"y\" : \"n\")}{'-'}\";")]
+	[InlineData("r = $\"{s.IndexOf(\"\"\"\"c)}\"", "r = $\"{s.IndexOf('\\\"')}\";")]
+	public void CharLiteralsBetweenTheBracesBecomeCSharpChars(string statement, string expected)
+	{
+		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Sub T(s As String, r As String)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
 	}
 }
