@@ -216,6 +216,7 @@ DecimalSums.vb: Sum, Max, First, ElementAt of a List(Of Decimal), Sum of a Decim
 NamespaceParts.vb: namespaces named by their last part relative to an import (Globalization., Text., IO., RegularExpressions.) get their full names; a qualified name, an own Text property and a local named IO stay.
 NamespaceProject (a project): the same with no Imports line, through the project-level imports.
 Continuation.vb: names ending like keywords (managerOf, loggedIn, sizeOf) at a line's end, a For Each block after one; lines really ending in In and And continue.
+InterpolatedChars.vb: Char literals inside an interpolated string's braces (a lambda's comparison, an If's condition, alone) become C# chars.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -254,6 +255,7 @@ public class SampleConversionTests
 	[InlineData("DecimalSums")]
 	[InlineData("NamespaceParts")]
 	[InlineData("Continuation")]
+	[InlineData("InterpolatedChars")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
