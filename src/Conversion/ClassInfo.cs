@@ -15,7 +15,7 @@ internal sealed class ClassInfo
 		return names.Count > 0 ? names : null;
 	}
 
-	// the methods and properties of the current type (null if none is known)
+	// the methods and properties of the current type (null if none is known); not its constructors, named as the type
 	public IReadOnlyList<DelegateField> GetDelegateFields()
 	{
 		IReadOnlyList<_g4240> members = _g4564._g3835._g4605();
@@ -26,7 +26,10 @@ internal sealed class ClassInfo
 		List<DelegateField> fields = new List<DelegateField>();
 		foreach (_g4240 member in members)
 		{
-			fields.Add(new DelegateField(member));
+			if (!member.Signature.IsConstructor)
+			{
+				fields.Add(new DelegateField(member));
+			}
 		}
 		return fields;
 	}

@@ -46,3 +46,19 @@ public class AutoPropertyBackingFieldTests
 		Assert.Matches(expected, code.ConvertedCode);
 	}
 }
+
+// the constructor of a type, named as the type, is none of the members an initializer naming the type (List(Of Node)) uses
+[Collection("Console")]
+public class InitializerNamingTheTypeTests
+{
+	[Theory]
+	[InlineData("ReadOnly Property Children As New List(Of Node)", "public List<Node> Children {get;} = new List<Node>();")]
+	[InlineData("Property Tags As New List(Of Node)", "public List<Node> Tags {get; set;} = new List<Node>();")]
+	[InlineData("Kids As New List(Of Node)", "public List<Node> Kids = new List<Node>();")]
+	public void InitializerStays(string member, string expected)
+	{
+		var code = new CsFormattedCode("Public Class Node\r\n    Public " + member + "\r\n    Public Sub New(n As Integer)\r\n    End Sub\r\nEnd Class\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
+}
