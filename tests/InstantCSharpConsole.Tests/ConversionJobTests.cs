@@ -217,6 +217,7 @@ NamespaceParts.vb: namespaces named by their last part relative to an import (Gl
 NamespaceProject (a project): the same with no Imports line, through the project-level imports.
 Continuation.vb: names ending like keywords (managerOf, loggedIn, sizeOf) at a line's end, a For Each block after one; lines really ending in In and And continue.
 InterpolatedChars.vb: Char literals inside an interpolated string's braces (a lambda's comparison, an If's condition, alone) become C# chars.
+AutoPropertyNew.vb: auto-properties As New List(Of Node) (ReadOnly and not) in the class Node, which has a constructor, keep their initializers.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -256,6 +257,7 @@ public class SampleConversionTests
 	[InlineData("NamespaceParts")]
 	[InlineData("Continuation")]
 	[InlineData("InterpolatedChars")]
+	[InlineData("AutoPropertyNew")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
