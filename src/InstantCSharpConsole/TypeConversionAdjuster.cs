@@ -266,7 +266,8 @@ internal sealed class TypeConversionAdjuster
         }
         else if (_isChar)
         {
-            if ((!_g825._g830(value, "\"[") || !_g825._g833(value, "]\"")) && ConvertToChar(ref value, IsNullable))
+            // VB compares a Char with a String as Strings: the String is not cut to its first Char ("s(0) = w" -> "s[0].ToString() == w")
+            if ((!_g825._g830(value, "\"[") || !_g825._g833(value, "]\"")) && !(isComparison && _g2770._g2815(value) && !_g3115._g3148(value)) && ConvertToChar(ref value, IsNullable))
                 return true;
         }
         else if (_isIntegral)
@@ -1496,7 +1497,8 @@ internal sealed class TypeConversionAdjuster
 
         if (targetStart > 0)
         {
-            if (targetEnd < line.Length && _g3115._g3180(line, targetEnd) == '.')
+            // a member or an index after the target ("s[3]" of a String s is a Char) is not of this type
+            if (targetEnd < line.Length && (_g3115._g3180(line, targetEnd) == '.' || _g3115._g3180(line, targetEnd) == '['))
                 return;
 
             string comparisonOperator = _g2490.Copyright_LorriVik_g2546(line, targetStart);

@@ -11,6 +11,9 @@ public class StringVariableTests
 	[InlineData("r = s.Replace(\"a\", \"x\"c)", "r = s.Replace(\"a\", \"x\");")]
 	[InlineData("n = s \\ 5", "n = Convert.ToInt32(s) / 5;")]
 	[InlineData("If s < \"m\" Then r = s", "if (string.CompareOrdinal(s, \"m\") < 0)")]
+	[InlineData("If s(0) = s(1) Then n = 1", "if (s[0] == s[1])")]
+	[InlineData("If s(0) <> r(1) Then n = 1", "if (s[0] != r[1])")]
+	[InlineData("If s(0) = r Then n = 1", "if (s[0].ToString() == r)")]
 	public void StringReferenceTakesItsCSharpForm(string statement, string expected)
 	{
 		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Sub T(s As String, r As String, n As Integer)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
