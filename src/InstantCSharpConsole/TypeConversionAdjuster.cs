@@ -267,7 +267,7 @@ internal sealed class TypeConversionAdjuster
         else if (_isChar)
         {
             // VB compares a Char with a String as Strings: the String is not cut to its first Char ("s(0) = w" -> "s[0].ToString() == w")
-            if ((!_g825._g830(value, "\"[") || !_g825._g833(value, "]\"")) && !(isComparison && _g2770._g2815(value) && !_g3115._g3148(value)) && ConvertToChar(ref value, IsNullable))
+            if ((!_g825._g830(value, "\"[") || !_g825._g833(value, "]\"")) && !(isComparison && _g2770._g2815(value) && (!_g3115._g3148(value) || IsLongerString(value))) && ConvertToChar(ref value, IsNullable))
                 return true;
         }
         else if (_isIntegral)
@@ -1443,6 +1443,12 @@ internal sealed class TypeConversionAdjuster
         return false;
     }
 
+    // a VB string literal of more than one character, which a Char is not made of
+    private static bool IsLongerString(string value)
+    {
+        return _g3115._g3148(value) && value.Replace("\"\"", "\"").Length > 3;
+    }
+
     public void AdjustAssignment(ref string line, ref int targetStart, ref int targetEnd)
     {
         if (targetStart > 0 && _g3115._g3182(line, targetStart - 1) == ')')
@@ -1491,6 +1497,8 @@ internal sealed class TypeConversionAdjuster
                         }
                     }
                 }
+                else if (isComparison && _isChar && IsLongerString(value)) // a Char and a longer String compare as Strings
+                    line = _g825._g827(line, targetEnd, 0, ".ToString()");
                 return;
             }
         }
@@ -1517,6 +1525,8 @@ internal sealed class TypeConversionAdjuster
                     targetStart += leftValue.Length - originalLength;
                     targetEnd += leftValue.Length - originalLength;
                 }
+                else if (_isChar && IsLongerString(leftValue))
+                    line = _g825._g827(line, targetEnd, 0, ".ToString()");
             }
         }
     }

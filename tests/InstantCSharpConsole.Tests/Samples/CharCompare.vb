@@ -16,6 +16,7 @@ Module Program
         If s(1) <> w(1) Then n += 10
         If c = s(0) Then n += 100
         If s(0) = c Then n += 1000
+        If c <> "ab" AndAlso "ab" <> c AndAlso s(0) <> w Then n += 10000
         Console.WriteLine(n)
         Console.WriteLine(Repeats("aabbc"))
     End Sub
