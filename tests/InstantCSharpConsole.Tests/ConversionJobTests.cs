@@ -218,6 +218,7 @@ NamespaceProject (a project): the same with no Imports line, through the project
 Continuation.vb: names ending like keywords (managerOf, loggedIn, sizeOf) at a line's end, a For Each block after one; lines really ending in In and And continue.
 InterpolatedChars.vb: Char literals inside an interpolated string's braces (a lambda's comparison, an If's condition, alone) become C# chars.
 AutoPropertyNew.vb: auto-properties As New List(Of Node) (ReadOnly and not) in the class Node, which has a constructor, keep their initializers.
+CharCompare.vb: Chars of Strings compared (s(i) = s(i - 1), s(1) <> w(1)), a Char with a String's Char and the reverse; a Char with a String (a literal of two, a variable) compares as Strings.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -258,6 +259,7 @@ public class SampleConversionTests
 	[InlineData("Continuation")]
 	[InlineData("InterpolatedChars")]
 	[InlineData("AutoPropertyNew")]
+	[InlineData("CharCompare")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
