@@ -1090,6 +1090,8 @@ internal static class _g4309
         string elementSuffix;
         if (_g4564._g3835._g4644(source, out elementType, out elementArguments, out elementSuffix))
         {
+            // the range variable is an element of the source ("s In sales" of a List(Of Sale): Sale), as a For Each variable is
+            _g2490._g2528(_g1085.ElementType(elementType + elementArguments + elementSuffix), out elementType, out elementArguments, out elementSuffix);
             _g4564._g3835._g4627(variable, context._g4417.Depth, elementType, elementArguments, elementSuffix, false, false, true, false, false);
             return;
         }
@@ -1193,6 +1195,11 @@ internal static class _g4309
     {
         int equalsIndex = _g3115._g3164(line, '=', 0);
         int braceIndex = _g3115._g3168(line, KeywordSelect + " new {", -1, true) + (KeywordSelect + " new ").Length;
+        // a local declared without a type has the type of the query's value ("var t = (from x in nums select x).Sum(x => x)", an Aggregate)
+        if (equalsIndex > 0 && _g3115._g3143(line, 0, "var ", true, true) && _g4564._g3835.Copyright_LorriVik_g2441(_g2077._g2083(line, equalsIndex - 1)) && _g2770._g143(line.Substring(equalsIndex + 1), out string typeName, out string typeArguments, out string arraySuffix, false, false))
+        {
+            _g4564._g3835._g4627(_g2077._g2083(line, equalsIndex - 1), context._g4417.Depth, typeName, typeArguments, arraySuffix, false, false, false, false, false);
+        }
         if (equalsIndex <= 0 || braceIndex < equalsIndex || !_g3115._g3143(line, equalsIndex + 1, KeywordFrom + " ", true, true) || _g315._g323(line, braceIndex) != line.TrimEnd().Length - 1)
         {
             return;
@@ -1208,7 +1215,9 @@ internal static class _g4309
             string memberName = memberEquals > 0 ? member.Substring(0, memberEquals).Trim() : GetMemberName(member);
             if (memberName.Length > 0)
             {
-                _g4564._g3835._g4627(variable + "[0]." + memberName, context._g4417.Depth, "", "", "", false, false, false, false, false);
+                // of the type its value has ("Pct = Total / grand * 100M": Decimal), where known
+                _g2770._g143(memberEquals > 0 ? member.Substring(memberEquals + 1) : member, out string memberType, out string memberArguments, out string memberSuffix, false, false);
+                _g4564._g3835._g4627(variable + "[0]." + memberName, context._g4417.Depth, memberType, memberArguments, memberSuffix, false, false, false, false, false);
             }
         }
     }

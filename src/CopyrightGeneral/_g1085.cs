@@ -317,7 +317,7 @@ internal static class _g1085
 		return exact.Count > 0 ? exact : found;
 	}
 
-	// a lambda ("(s) => s[1]", "Function(s) s(1)", "Sub(x) Log(x)"): the number of its parameters and its single-line body ("" for a Sub)
+	// a lambda ("(s) => s[1]", "s => s.Amount", "Function(s) s(1)", "Sub(x) Log(x)"): the number of its parameters and its single-line body ("" for a Sub)
 	private static bool IsLambda(string argument, out int parameters, out string body)
 	{
 		parameters = 0;
@@ -325,7 +325,7 @@ internal static class _g1085
 		string text = argument.Trim();
 		bool isFunction = _g3115._g3143(text, 0, "Function", false, false);
 		bool isSub = !isFunction && _g3115._g3143(text, 0, "Sub", false, false);
-		text = isFunction || isSub ? text.Substring(isFunction ? "Function".Length : "Sub".Length).TrimStart() : text;
+		text = isFunction || isSub ? text.Substring(isFunction ? "Function".Length : "Sub".Length).TrimStart() : Regex.Replace(text, "^(\\w+)\\s*=>", "($1) =>");
 		int close = text.StartsWith("(") ? _g315._g323(text, 0) : -1;
 		string rest = close == -1 ? "" : text.Substring(close + 1).Trim();
 		if (close == -1 || !isFunction && !isSub && !rest.StartsWith("=>"))

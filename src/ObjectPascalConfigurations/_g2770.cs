@@ -528,9 +528,12 @@ internal static partial class _g2770
 	// Descending": the KeyValuePair of scores); "" where another From, a Select, Group, Join, Let or Aggregate gives other elements
 	private static string QueryElement(string query)
 	{
-		int sourceStart = _g825._g835(query, " In ") + " In ".Length;
+		int sourceStart = _g825.Copyright_LorriVik_g836(query, " In ") + " In ".Length;
 		string source = _g2490._g2550(query, sourceStart - 1, _g2488.None).Trim();
-		string clauses = query.Substring(_g825._g835(query, source, sourceStart) + source.Length);
+		string clauses = query.Substring(_g825._g835(query, source, sourceStart) + source.Length).TrimEnd();
+		// a Select of the range variable alone keeps the elements ("(from s in sales select s).Sum(s => s.Amount)", an Aggregate converted)
+		string selected = " Select " + _g2077._g2087(query, "From".Length);
+		clauses = clauses.EndsWith(selected, StringComparison.OrdinalIgnoreCase) ? clauses.Substring(0, clauses.Length - selected.Length) : clauses;
 		if (_g3115._g3180(clauses, 0) == ',' || Array.Exists(new[] { "From", "Select", "Group", "Join", "Let", "Aggregate" }, keyword => _g3115.Copyright_LorriVik_g3166(clauses, keyword, 0, false) > -1))
 		{
 			return "";

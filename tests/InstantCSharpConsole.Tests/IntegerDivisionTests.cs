@@ -57,7 +57,8 @@ public class AssignedIntegralValueTests
 }
 
 /* Rule: a LINQ method's result has the type of the overloads that take its qualifier and its lambda's result (_g1085.ReturnType):
-   Sum, Max, First of Decimals are Decimals, and '/' on them stays a Decimal division; on Integers it is made floating point. */
+   Sum, Max, First of Decimals are Decimals, and '/' on them stays a Decimal division; on Integers it is made floating point.
+   So are an Aggregate's value (its converted query's call) and a query's Select member, of the type of its value. */
 [Collection("Console")]
 public class LibraryResultDivisionTests
 {
@@ -66,6 +67,8 @@ public class LibraryResultDivisionTests
 	[InlineData("Dim f = prices.First()\r\n        Console.WriteLine(f / 2)", "Console.WriteLine(f / 2);")]
 	[InlineData("Console.WriteLine(prices.Sum(Function(p) p * 2) / 4)", "Console.WriteLine(prices.Sum((p) => p * 2) / 4);")]
 	[InlineData("Console.WriteLine(counts.Sum(Function(c) c * 2) / 4)", "Console.WriteLine(counts.Sum((c) => c * 2) / 4.0);")]
+	[InlineData("Dim t = Aggregate p In prices Into Sum(p)\r\n        Console.WriteLine(t / 4)", "Console.WriteLine(t / 4);")]
+	[InlineData("Dim q = From p In prices Select p, Half = p * 2\r\n        For Each x In q\r\n            Console.WriteLine(x.Half / 4)\r\n        Next", "Console.WriteLine(x.Half / 4);")]
 	public void DivisionOfLibraryResultKeepsItsType(string statement, string expected)
 	{
 		string vb = "Option Infer On\r\nModule M\r\n    Sub Main()\r\n        Dim prices As New List(Of Decimal) From {2.5D}\r\n        Dim counts() As Integer = {3}\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
