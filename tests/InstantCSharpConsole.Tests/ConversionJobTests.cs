@@ -219,6 +219,7 @@ Continuation.vb: names ending like keywords (managerOf, loggedIn, sizeOf) at a l
 InterpolatedChars.vb: Char literals inside an interpolated string's braces (a lambda's comparison, an If's condition, alone) become C# chars.
 AutoPropertyNew.vb: auto-properties As New List(Of Node) (ReadOnly and not) in the class Node, which has a constructor, keep their initializers.
 CharCompare.vb: Chars of Strings compared (s(i) = s(i - 1), s(1) <> w(1)), a Char with a String's Char and the reverse; a Char with a String (a literal of two, a variable) compares as Strings.
+DecimalQueries.vb: a Decimal from Aggregate ... Into Sum, a Group's Sum and a query's Select member divided as Decimals (no double operand).
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -260,6 +261,7 @@ public class SampleConversionTests
 	[InlineData("InterpolatedChars")]
 	[InlineData("AutoPropertyNew")]
 	[InlineData("CharCompare")]
+	[InlineData("DecimalQueries")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
