@@ -264,7 +264,8 @@ internal static class _g1085
 		int open = call.EndsWith(")") ? _g315._g328(call, call.Length - 1) : -1;
 		string method = open > 0 ? call.Substring(0, open).TrimEnd() : "";
 		int dot = method.LastIndexOf('.');
-		if (!_g2077._g2082(method.Substring(dot + 1)))
+		// a name the pre-pass escaped as a VB keyword ("names.@Select(...)") is the method's own
+		if (!_g2077._g2082(method.Substring(dot + 1).TrimStart('@')))
 			return found;
 		if (dot == -1)
 		{
@@ -273,7 +274,7 @@ internal static class _g1085
 			return module.Length > 0 ? Calls("Microsoft.VisualBasic." + module + "." + call) : found;
 		}
 		string qualifier = method.Substring(0, dot).Trim();
-		string name = method.Substring(dot + 1).Trim();
+		string name = method.Substring(dot + 1).Trim().TrimStart('@');
 		string[] arguments = _g315._g320(call, open).Length == 0 ? new string[0] : _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(call, open), ',', true);
 		// a user type of the same name as a library type is not that type
 		List<MethodInfo> candidates = _g4564._g3835._g2425(qualifier) ? new List<MethodInfo>() : Find(qualifier, 0).SelectMany(type => type.GetMethods(BindingFlags.Public | BindingFlags.Static)).ToList();

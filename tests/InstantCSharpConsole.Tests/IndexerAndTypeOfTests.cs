@@ -156,6 +156,22 @@ public class IndexerAndTypeOfTests
 		Assert.Contains("Console.WriteLine(Primes()[2]);", Converted(vb));
 	}
 
+	// an index after a property a class inherits from its user base class (the copies AddBaseMembers makes are looked up by name too), after
+	// a local from an escaped '@Select' with a lambda (_g1085.Calls), and after an element of a tuple array declared As or made by New
+	[Theory]
+	[InlineData("Dim t As New Team()", "Console.WriteLine(t.Name(0))", "Console.WriteLine(t.Name[0]);")]
+	[InlineData("Dim upper = words.Select(Function(w) w.ToUpper()).ToList()", "Console.WriteLine(upper(0))", "Console.WriteLine(upper[0]);")]
+	[InlineData("Dim units As (Value As Integer, Name As String)() = {(1, \"one\")}", "Console.WriteLine(units(0).Name)", "Console.WriteLine(units[0].Name);")]
+	[InlineData("Dim units = New (Value As Long, Name As String)() {(1L, \"one\")}", "Console.WriteLine(units(0).Name)", "var units = new (long Value, string Name)[] {(1L, \"one\")};|Console.WriteLine(units[0].Name);")]
+	public void InheritedPropertyQueryAndTupleElementAreIndexed(string declaration, string statement, string expected)
+	{
+		string vb = "Option Infer On\r\nClass Competitor\r\n    Public Property Name As String\r\nEnd Class\r\nClass Team\r\n    Inherits Competitor\r\nEnd Class\r\n"
+			+ "Module M\r\n    Sub Main()\r\n        Dim words() As String = {\"ab\"}\r\n        " + declaration + "\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n";
+		string converted = Converted(vb);
+		foreach (string part in expected.Split('|'))
+			Assert.Contains(part, converted);
+	}
+
 	// as a file run starts: no Option settings of a project converted before
 	private static string Converted(string vb)
 	{

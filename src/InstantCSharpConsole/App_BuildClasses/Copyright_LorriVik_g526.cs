@@ -145,8 +145,9 @@ internal abstract class Copyright_LorriVik_g526
 
 	// the methods, properties and fields of the user base types (the base by its key, then its bases), copied for the type
 	// being read (its Inherits line in the symbol pass for user base class members), so that the derived type's references to
-	// them are converted as in the types that declare them; a member of the base typed by one of its type parameters takes the
-	// type argument of the Inherits line. Private ones are not inherited (IsPublic holds Private here, as the members and
+	// them (and those through an instance of it, "t.Name(0)": the copies are found by name too) are converted as in the types that
+	// declare them; a member of the base typed by one of its type parameters takes the type argument of the Inherits line.
+	// Private ones are not inherited (IsPublic holds Private here, as the members and
 	// fields are registered), and copies made for a base are not copied again (its bases are read instead).
 	public void AddBaseMembers(string baseKey)
 	{
@@ -170,6 +171,7 @@ internal abstract class Copyright_LorriVik_g526
 							copy.ResetParameters();
 						}
 						Add(_g2410, key, copy);
+						Add(Copyright_LorriVik_g2411, copy.Signature.Copyright_LorriVik_g371, copy);
 					}
 				}
 			}
@@ -185,6 +187,7 @@ internal abstract class Copyright_LorriVik_g526
 							copy.ResolveGenericType();
 						}
 						Add(_g2408, key, copy);
+						Add(_g2409, copy.Name, copy);
 					}
 				}
 			}

@@ -23,6 +23,13 @@ using SharpenedCommon;
                     if (!DeclarationExpressionParser.IsDeclarationExpression(statement.Substring(0, newIndex).Trim()))
                     {
                         string type = ExpressionParser.GetSyntaxAfterNewOp(statement, newIndex + "new ".Length);
+                        // a tuple type ("new (long Value, string Name)()") is no array's bounds: the parentheses after it are the array's
+                        int tupleClose = type.Length == 0 && statement.NonSpaceCharAtOrAfter(newIndex + "new ".Length) == '(' ? statement.MatchingClosingParenthesis(statement.IndexOf('(', newIndex)) : -1;
+                        if (tupleClose > -1 && statement.NonSpaceCharAtOrAfter(tupleClose + 1) == '(')
+                        {
+                            ArrayConversion.ConvertToBrackets(ref statement, statement.IndexOf('(', tupleClose + 1));
+                            continue;
+                        }
 
                         if (! type.Equals(ConversionTool.SkipString)) // otherwise, skip
                         {

@@ -22,6 +22,12 @@ internal sealed partial class _g4383
 
         int tupleSearchIndex = StringHelper.IndexOfWholeWordIgnoreCase(line, HardCodedText.DorbevoTupleSearch, 0, true);
         bool isTuple = tupleSearchIndex > -1 && StringHelper.FirstNonSpaceChar(line, tupleSearchIndex + HardCodedText.DorbevoTupleSearch.Length) == '(';
+        if (!isTuple)
+        {
+            // or after New: "New (Value As Long, Name As String)() {...}"
+            tupleSearchIndex = StringHelper.IndexOfWholeWordIgnoreCase(line, "New", 0, false);
+            isTuple = tupleSearchIndex > -1 && StringHelper.FirstNonSpaceChar(line, tupleSearchIndex + "New".Length) == '(';
+        }
         string theTuple = "";
         string vbTuple = "";
         if (isTuple)
@@ -36,7 +42,7 @@ internal sealed partial class _g4383
                 theTuple = ParameterConversion.ConvertParameterList(ParenthesesFinder.ContentWithinParentheses(line, tupleOpenParen, tupleCloseParen), out constCommaAdded, out redimClauseFixed, false, false, true, allInputLines, currentLineIndex);
                 if (theTuple.Length > 0)
                 {
-                    line = TextUtility.Overwrite(line, tupleOpenParen, tupleCloseParen - tupleOpenParen + 1, "DorbevoTuplePlaceholder");
+                    line = TextUtility.Overwrite(line, tupleOpenParen, tupleCloseParen - tupleOpenParen + 1, (char.IsWhiteSpace(line[tupleOpenParen - 1]) ? "" : " ") + "DorbevoTuplePlaceholder");
                 }
                 else
                 {
@@ -52,8 +58,9 @@ internal sealed partial class _g4383
                 VariableDeclarationConverter.ConvertLocalDeclaration(ref line, converter, out firstWord, out secondWord, allInputLines, currentLineIndex, true, statementTerminationAlreadyDetermined);
                 if (isTuple)
                 {
-                    // the local's type is the tuple as written, not the placeholder that stood for it
-                    _g4564._g3835._g4627(firstWord, converter._g4417.Depth, vbTuple, "", "", false, false, false, false, false);
+                    // the local's type is the tuple as written, not the placeholder that stood for it (an array of them keeps its suffix)
+                    _g2770._g143(firstWord, out _, out _, out string tupleArraySuffix, false, false);
+                    _g4564._g3835._g4627(firstWord, converter._g4417.Depth, vbTuple, "", tupleArraySuffix, false, false, false, false, false);
                 }
                 if (Options.ConversionOptions.CommentUnusedLocalVariables && StringHelper.StartsWithIgnoringSpaces(line, 0, "//", true, true))
                 {
