@@ -215,7 +215,7 @@ AscCodes.vb: AscW of a Char as an inferred Dim's value, an overloaded method's a
 DecimalSums.vb: Sum, Max, First, ElementAt of a List(Of Decimal), Sum of a Decimal() and Sum over a Decimal property divided as Decimals, Average and Sum of Integers as Doubles.
 NamespaceParts.vb: namespaces named by their last part relative to an import (Globalization., Text., IO., RegularExpressions.) get their full names; a qualified name, an own Text property and a local named IO stay.
 NamespaceProject (a project): the same with no Imports line, through the project-level imports.
-TupleIndexes.vb: indexes after a String property inherited from a base class, a local from Select(lambda).ToList(), elements of tuple arrays declared As and made by New.
+TupleIndexes.vb: indexes after a String property inherited from a base class, a local from Select(lambda).ToList(), elements of tuple arrays declared As and made by New (with an upper bound, one more element in C#).
 */
 [Collection("Console")]
 public class SampleConversionTests

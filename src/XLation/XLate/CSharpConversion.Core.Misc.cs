@@ -27,7 +27,12 @@ using SharpenedCommon;
                         int tupleClose = type.Length == 0 && statement.NonSpaceCharAtOrAfter(newIndex + "new ".Length) == '(' ? statement.MatchingClosingParenthesis(statement.IndexOf('(', newIndex)) : -1;
                         if (tupleClose > -1 && statement.NonSpaceCharAtOrAfter(tupleClose + 1) == '(')
                         {
-                            ArrayConversion.ConvertToBrackets(ref statement, statement.IndexOf('(', tupleClose + 1));
+                            int boundsOpen = statement.IndexOf('(', tupleClose + 1);
+                            int boundsLength = statement.ClosingParenthesisIndex(boundsOpen) + 1 - boundsOpen;
+                            string creation = "new" + statement.Substring(boundsOpen, boundsLength);
+                            ArrayConversion.ExtractArrayBounds(ref creation, out string arrayBounds, ""); // "(1)" -> "[2]", as an array's upper bound
+                            statement = statement.ReplaceEx(boundsOpen, boundsLength, arrayBounds);
+                            BracketCleanup.RemoveCurlies(ref statement, statement.IndexOf('{', boundsOpen));
                             continue;
                         }
 

@@ -18,5 +18,8 @@ Module Program
         Dim scales = New (Value As Long, Name As String)() {(1000L, "thousand"), (100L, "hundred")}
         Dim units As (Value As Integer, Name As String)() = {(1, "one"), (2, "two")}
         Console.WriteLine(scales(1).Name & " " & scales(0).Value & " " & units(1).Name)
+        Dim pairs = New (A As Integer, B As String)(1) {}
+        pairs(1) = (2, "b")
+        Console.WriteLine(pairs.Length & pairs(1).B)
     End Sub
 End Module
