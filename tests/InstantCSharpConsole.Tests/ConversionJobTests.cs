@@ -220,6 +220,7 @@ InterpolatedChars.vb: Char literals inside an interpolated string's braces (a la
 AutoPropertyNew.vb: auto-properties As New List(Of Node) (ReadOnly and not) in the class Node, which has a constructor, keep their initializers.
 CharCompare.vb: Chars of Strings compared (s(i) = s(i - 1), s(1) <> w(1)), a Char with a String's Char and the reverse; a Char with a String (a literal of two, a variable) compares as Strings.
 DecimalQueries.vb: a Decimal from Aggregate ... Into Sum, a Group's Sum and a query's Select member divided as Decimals (no double operand).
+TupleIndexes.vb: indexes after a String property inherited from a base class, a local from Select(lambda).ToList(), elements of tuple arrays declared As and made by New (with an upper bound, one more element in C#).
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -262,6 +263,7 @@ public class SampleConversionTests
 	[InlineData("AutoPropertyNew")]
 	[InlineData("CharCompare")]
 	[InlineData("DecimalQueries")]
+	[InlineData("TupleIndexes")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
