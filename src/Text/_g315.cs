@@ -58,6 +58,12 @@ internal static class _g315
 	public static int _g323(string text, int open)
 	{
 		bool[] literal = LiteralMask(text);
+		if (open > -1 && open < text.Length && literal[open] && Opens.IndexOf(text[open]) > -1)
+		{
+			// a bracket inside a literal (the hole of an interpolated string) is matched from itself on
+			int close = _g323(text.Substring(open), 0);
+			return close == -1 ? -1 : open + close;
+		}
 		while (open < text.Length && (literal[open] || Opens.IndexOf(text[open]) == -1))
 		{
 			open++;

@@ -39,4 +39,17 @@ public class InterpolatedStringTests
 		code.Convert();
 		Assert.Contains(expected, code.ConvertedCode);
 	}
+
+	// a bracket after the string on its line is no hole's close: the string ends there and the next line still converts
+	[Theory]
+	[InlineData("r = $\"Rate {s}\".Trim()", "r = $\"Rate {s}\".Trim();")]
+	[InlineData("r = String.Concat($\"<{s}>\", s.ToLower())", "r = string.Concat($\"<{s}>\", s.ToLower());")]
+	[InlineData("r = $\"[{If(s = \"\", \"yes\", \"no\")}]\".ToUpper()", "r = $\"[{(string.IsNullOrEmpty(s) ? \"yes\" : \"no\")}]\".ToUpper();")]
+	public void HoleBeforeABracketClosesAtItsBrace(string statement, string expected)
+	{
+		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Sub T(s As String, r As String)\r\n        " + statement + "\r\n        r = 7 Mod 2 & \"\"\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+		Assert.Contains("r = 7 % 2 + \"\";", code.ConvertedCode);
+	}
 }
