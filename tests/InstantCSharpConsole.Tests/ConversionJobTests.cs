@@ -221,6 +221,7 @@ AutoPropertyNew.vb: auto-properties As New List(Of Node) (ReadOnly and not) in t
 CharCompare.vb: Chars of Strings compared (s(i) = s(i - 1), s(1) <> w(1)), a Char with a String's Char and the reverse; a Char with a String (a literal of two, a variable) compares as Strings.
 DecimalQueries.vb: a Decimal from Aggregate ... Into Sum, a Group's Sum and a query's Select member divided as Decimals (no double operand).
 TupleIndexes.vb: indexes after a String property inherited from a base class, a local from Select(lambda).ToList(), elements of tuple arrays declared As and made by New (with an upper bound, one more element in C#).
+NestedArrayLiterals.vb: array literals given to calls inside a From {...} list (one line and several) and inside a Dim's {...} take new[]; a nested {{1, 2}, {3, 4}} stays.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -264,6 +265,7 @@ public class SampleConversionTests
 	[InlineData("CharCompare")]
 	[InlineData("DecimalQueries")]
 	[InlineData("TupleIndexes")]
+	[InlineData("NestedArrayLiterals")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

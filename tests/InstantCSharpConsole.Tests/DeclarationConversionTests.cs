@@ -63,6 +63,17 @@ public class DeclarationConversionTests
 		Assert.Contains("NextId_n2 += stepBy;", cs);
 	}
 
+	// an array literal in a call's parentheses inside an outer {...} takes new[]; only a '{' right inside another '{' is a nested initializer
+	[Theory]
+	[InlineData("Dim items As New List(Of String) From {Join({\"x\", \"y\"}), Join({\"z\"})}", "List<string> items = new List<string>() {Join(new[] {\"x\", \"y\"}), Join(new[] {\"z\"})};")]
+	[InlineData("Dim arr() As String = {Join({\"p\", \"q\"})}", "string[] arr = {Join(new[] {\"p\", \"q\"})};")]
+	[InlineData("Dim boxes As New List(Of Box) From {\r\n            New Box(\"small\", {\"#.#\", \"...\"}),\r\n            New Box(\"tiny\", {\".\"})\r\n        }", "new List<Box>() {new Box(\"small\", new[] {\"#.#\", \"...\"}), new Box(\"tiny\", new[] {\".\"})};")]
+	public void ArrayLiteralInACallInsideBracesTakesNew(string statements, string expected)
+	{
+		string vb = "Class Box\r\n    Public Sub New(name As String, rows() As String)\r\n    End Sub\r\nEnd Class\r\nModule M\r\n    Function Join(parts() As String) As String\r\n        Return String.Join(\"|\", parts)\r\n    End Function\r\n    Sub Main()\r\n        " + statements + "\r\n    End Sub\r\nEnd Module\r\n";
+		Assert.Contains(expected, Converted(vb));
+	}
+
 	private static string Converted(string vb)
 	{
 		GlobalData.Instance.ResetOptions();
