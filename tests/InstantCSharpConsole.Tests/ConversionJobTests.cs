@@ -222,6 +222,7 @@ CharCompare.vb: Chars of Strings compared (s(i) = s(i - 1), s(1) <> w(1)), a Cha
 DecimalQueries.vb: a Decimal from Aggregate ... Into Sum, a Group's Sum and a query's Select member divided as Decimals (no double operand).
 TupleIndexes.vb: indexes after a String property inherited from a base class, a local from Select(lambda).ToList(), elements of tuple arrays declared As and made by New (with an upper bound, one more element in C#).
 InterpolatedHoles.vb: interpolated strings followed by a bracket on their line ($"Rate {rate}".Trim(), a hole with quotes), then lines that need the pre-pass (a continued line, Integer?, Mod, a one-line If ... Else).
+NestedArrayLiterals.vb: array literals given to calls inside a From {...} list (one line and several) and inside a Dim's {...} take new[]; a nested {{1, 2}, {3, 4}} stays.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -266,6 +267,7 @@ public class SampleConversionTests
 	[InlineData("DecimalQueries")]
 	[InlineData("TupleIndexes")]
 	[InlineData("InterpolatedHoles")]
+	[InlineData("NestedArrayLiterals")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
