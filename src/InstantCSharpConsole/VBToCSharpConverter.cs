@@ -429,7 +429,8 @@ internal sealed partial class _g4383
 			}
 			if (!StringHelper.IsInsideString(line, operatorIndex) && operatorIndex > 0 && operatorIndex < line.Length - 1)
 			{
-				string nextOperand = CodeParser.GetOperandAfter(line, operatorIndex + 1, OperandOptions.UnaryOps).Trim();
+				// VB's '*', '/', '^', '\' and Mod bind more tightly than '&': the operand joined takes them in ("s.Length / 2")
+				string nextOperand = CodeParser.GetOperandAfter(line, operatorIndex + 1, OperandOptions.VBModulusOrHigher).Trim();
 				int nextOperandIndex = TextEditor.IndexOfText(line, nextOperand, operatorIndex + 1);
 				bool nextIsNumeric = nextOperand.Length > 0 && IsJoinedAsText(nextOperand, line[operatorIndex]);
 				if (nextIsNumeric && StringHelper.NextChar(line, operatorIndex + 1) == '=')
@@ -440,7 +441,7 @@ internal sealed partial class _g4383
 					}
 					else
 					{
-						line = TextEditor.ReplaceRange(line, nextOperandIndex, nextOperand.Length, nextOperand + ".ToString()");
+						line = TextEditor.ReplaceRange(line, nextOperandIndex, nextOperand.Length, (_g2490.Copyright_LorriVik_g2561(nextOperand) ? "(" + nextOperand + ")" : nextOperand) + ".ToString()");
 					}
 					if (line[operatorIndex] == '+')
 					{
@@ -454,7 +455,7 @@ internal sealed partial class _g4383
 					bool previousIsNumeric;
 					if (nextIsNumeric)
 					{
-						previousOperand = CodeParser.GetOperandBefore(line, operatorIndex, OperandOptions.UnaryOps).Trim();
+						previousOperand = CodeParser.GetOperandBefore(line, operatorIndex, OperandOptions.VBModulusOrHigher).Trim();
 						previousOperandIndex = TextEditor.LastIndexOfText(line, previousOperand, operatorIndex - 1);
 						if (previousOperandIndex > 0 && StringHelper.PreviousChar(line, previousOperandIndex - 1) == '&')
 						{
@@ -485,7 +486,7 @@ internal sealed partial class _g4383
 						}
 						else
 						{
-							line = TextEditor.ReplaceRange(line, nextOperandIndex, nextOperand.Length, nextOperand + ".ToString()");
+							line = TextEditor.ReplaceRange(line, nextOperandIndex, nextOperand.Length, (_g2490.Copyright_LorriVik_g2561(nextOperand) ? "(" + nextOperand + ")" : nextOperand) + ".ToString()");
 							operatorIndex += ".ToString()".Length;
 						}
 						if (StringHelper.IsCharLiteral(previousOperand))
@@ -494,7 +495,7 @@ internal sealed partial class _g4383
 						}
 						else
 						{
-							line = TextEditor.ReplaceRange(line, previousOperandIndex, previousOperand.Length, previousOperand + ".ToString()");
+							line = TextEditor.ReplaceRange(line, previousOperandIndex, previousOperand.Length, (_g2490.Copyright_LorriVik_g2561(previousOperand) ? "(" + previousOperand + ")" : previousOperand) + ".ToString()");
 							operatorIndex += ".ToString()".Length;
 						}
 					}

@@ -503,6 +503,12 @@ internal static partial class _g2770
 				}
 				return true;
 			}
+			// a String that is itself an element or a result ("words(0)(0)" of a List(Of String), "names(1)(0)" of a String()) indexed is one of its Chars
+			if (open > 0 && ")]".IndexOf(target[open - 1]) > -1 && Copyright_LorriVik_g2841(target.Substring(0, open)) == _g352.String)
+			{
+				typeName = "Char";
+				return true;
+			}
 			// a library method's result (Char.IsDigit("5"c), Array.Find(words, f), words.ToList())
 			string returned = _g1085.ReturnType(target);
 			if (returned.Length > 0)

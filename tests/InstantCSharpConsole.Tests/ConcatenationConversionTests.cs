@@ -35,3 +35,20 @@ public class AmpersandJoinsTextTests
 		Assert.Contains(expected, code.ConvertedCode);
 	}
 }
+
+/* VB's '*', '/', '^', '\' and Mod bind more tightly than '&': a Char joined to such an operand (before or after '&') turns the whole operand into text; an index into a String element of a List(Of String) or a String() is a Char joined as text. */
+[Collection("Console")]
+public class CharJoinedToArithmeticTests
+{
+	[Theory]
+	[InlineData("Console.WriteLine(s(0) & s.Length / 2)", "Console.WriteLine(s[0].ToString() + (s.Length / 2.0).ToString());")]
+	[InlineData("Console.WriteLine(n Mod 4 & s(4))", "Console.WriteLine((n % 4).ToString() + s[4].ToString());")]
+	[InlineData("Console.WriteLine(words(0)(0) & words.Count)", "Console.WriteLine(words[0][0].ToString() + words.Count.ToString());")]
+	[InlineData("Console.WriteLine(names(1)(0) & n * 2)", "Console.WriteLine(names[1][0].ToString() + (n * 2).ToString());")]
+	public void WholeOperandIsJoinedAsText(string statement, string expected)
+	{
+		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Sub T(s As String, n As Integer, words As List(Of String), names() As String)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
+}
