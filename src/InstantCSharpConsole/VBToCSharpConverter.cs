@@ -495,8 +495,9 @@ internal sealed partial class _g4383
 						}
 						else
 						{
-							line = TextEditor.ReplaceRange(line, previousOperandIndex, previousOperand.Length, (_g2490.Copyright_LorriVik_g2561(previousOperand) ? "(" + previousOperand + ")" : previousOperand) + ".ToString()");
-							operatorIndex += ".ToString()".Length;
+							string joinedOperand = (_g2490.Copyright_LorriVik_g2561(previousOperand) ? "(" + previousOperand + ")" : previousOperand) + ".ToString()";
+							line = TextEditor.ReplaceRange(line, previousOperandIndex, previousOperand.Length, joinedOperand);
+							operatorIndex += joinedOperand.Length - previousOperand.Length;
 						}
 					}
 				}
