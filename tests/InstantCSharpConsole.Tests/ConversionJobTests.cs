@@ -223,6 +223,7 @@ DecimalQueries.vb: a Decimal from Aggregate ... Into Sum, a Group's Sum and a qu
 TupleIndexes.vb: indexes after a String property inherited from a base class, a local from Select(lambda).ToList(), elements of tuple arrays declared As and made by New (with an upper bound, one more element in C#).
 InterpolatedHoles.vb: interpolated strings followed by a bracket on their line ($"Rate {rate}".Trim(), a hole with quotes), then lines that need the pre-pass (a continued line, Integer?, Mod, a one-line If ... Else).
 NestedArrayLiterals.vb: array literals given to calls inside a From {...} list (one line and several) and inside a Dim's {...} take new[]; a nested {{1, 2}, {3, 4}} stays.
+CharJoins.vb: a Char joined by '&' to a quotient, a remainder or a product (the whole operand turned into text: (s.Length / 2.0).ToString()), the Char of a String element of a List(Of String) or a String() joined to a number.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -268,6 +269,7 @@ public class SampleConversionTests
 	[InlineData("TupleIndexes")]
 	[InlineData("InterpolatedHoles")]
 	[InlineData("NestedArrayLiterals")]
+	[InlineData("CharJoins")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
