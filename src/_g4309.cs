@@ -236,7 +236,7 @@ internal static class _g4309
                         if (keyword != "from" && keywordIndex > 0)
                         {
                             char previous = _g3115._g3182(line, keywordIndex - 1);
-                            if (previous == '=' || previous == ',' || previous == '{' || _g3115._g3144(line, keywordIndex - 1, " In ", false, false) || _g3115._g3144(line, keywordIndex - 1, " Into ", false, false) || _g3115._g3144(line, keywordIndex - 1, " Select ", false, false) || _g3115._g3144(line, keywordIndex - 1, " Where ", false, false) || _g3115._g3144(line, keywordIndex - 1, " Order By ", false, false))
+                            if (previous == '=' || previous == ',' || previous == '{' || _g3115._g3144(line, keywordIndex - 1, " In ", false, false) || _g3115._g3144(line, keywordIndex - 1, " Into ", false, false) || _g3115._g3144(line, keywordIndex - 1, " Select ", false, false) || _g3115._g3144(line, keywordIndex - 1, " Where ", false, false) || _g3115._g3144(line, keywordIndex - 1, " orderby ", false, false))
                             {
                                 continue;
                             }
@@ -1679,7 +1679,7 @@ internal static class _g4309
             if (relation == _g314.Overlap)
             {
                 string before = line.Substring(0, groupPosition).TrimEnd(System.Array.Empty<char>());
-                if (!_g825._g832(before, ',') && !_g825._g832(before, '{') && !_g825._g832(before, '=') && !_g3115._g3144(before, before.Length - 1, KeywordSelect, false, false) && !_g3115._g3144(before, before.Length - 1, KeywordWhere, false, false) && !_g3115._g3144(before, before.Length - 1, KeywordInto, false, false) && !_g3115._g3144(before, before.Length - 1, KeywordIn, false, false) && !_g3115._g3144(before, before.Length - 1, KeywordLet, false, false) && (groupPosition + KeywordGroup.Length >= line.Length || line[groupPosition + KeywordGroup.Length] != '.') && !_g3115._g3143(line, groupPosition, KeywordGroup + " " + KeywordJoin, false, false))
+                if (!_g825._g832(before, ',') && !_g825._g832(before, '{') && !_g825._g832(before, '=') && !_g3115._g3144(before, before.Length - 1, KeywordSelect, false, false) && !_g3115._g3144(before, before.Length - 1, KeywordWhere, false, false) && !_g3115._g3144(before, before.Length - 1, KeywordInto, false, false) && !_g3115._g3144(before, before.Length - 1, KeywordIn, false, false) && !_g3115._g3144(before, before.Length - 1, KeywordLet, false, false) && !_g3115._g3144(before, before.Length - 1, KeywordOrderBy, false, false) && (groupPosition + KeywordGroup.Length >= line.Length || line[groupPosition + KeywordGroup.Length] != '.') && !_g3115._g3143(line, groupPosition, KeywordGroup + " " + KeywordJoin, false, false))
                 {
                     break;
                 }

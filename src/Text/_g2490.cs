@@ -716,7 +716,7 @@ internal static class _g2490
 				{
 					break;
 				}
-				if (word.Length > 0 && i == p && (WordOperators.ContainsKey(word) || IsTerminatorWord(word)))
+				if (word.Length > 0 && i == p && (WordOperators.ContainsKey(word) || IsTerminatorWord(word) && (word != "Group" || WordAt(s, SkipSpaces(s, i + word.Length)) == "By")))
 				{
 					break;
 				}
