@@ -34,6 +34,17 @@ public class LinqQueryStartTests
 	{
 		FromStartsAQueryOnlyBeforeARangeVariable("Dim words = {\"ab\", \"cde\"}", statement, expected);
 	}
+
+	// a Group By key that is a property named Group stays the key's name after Order By, after Select and in a Select's items;
+	// "Group ... By ... Into g = Group" stays the group clause
+	[Theory]
+	[InlineData("Dim q = From i In items Group i By i.Group Into g = Group Order By Group Select Group", "orderby Group")]
+	[InlineData("Dim q = From i In items Group i By i.Group Into g = Group Select Group, Count = g.Count()", "select new { Group, Count = g.Count() };")]
+	[InlineData("Dim q = From i In items Group By i.Group Into Count() Order By Group Select Group, Count", "select new { Group, Count };")]
+	public void GroupKeyNamedGroupIsNotTheGroupKeyword(string statement, string expected)
+	{
+		FromStartsAQueryOnlyBeforeARangeVariable("Dim items As New List(Of Contact)", statement, expected);
+	}
 }
 
 // the options file lays out a query (_g4309._g4352 in the final pass): by default each clause on a line of its own one level in,
@@ -59,20 +70,5 @@ public class LinqQueryLayoutTests : System.IDisposable
 		ConsoleOutput.OfMain(source, target, options);
 
 		Assert.Contains("        " + expected.Replace("|", "\n        "), File.ReadAllText(Path.Combine(target, "a.cs")).Replace("\r\n", "\n"));
-	}
-}
-
-[Collection("Console")] // a whole conversion uses the converter's shared state: it runs alone
-public class LinqGroupKeyNameTests
-{
-	// a Group By key that is a property named Group stays the key's name after Order By, after Select and in a Select's items;
-	// "Group ... By ... Into g = Group" stays the group clause
-	[Theory]
-	[InlineData("Dim q = From i In items Group i By i.Group Into g = Group Order By Group Select Group", "orderby Group")]
-	[InlineData("Dim q = From i In items Group i By i.Group Into g = Group Select Group, Count = g.Count()", "select new { Group, Count = g.Count() };")]
-	[InlineData("Dim q = From i In items Group By i.Group Into Count() Order By Group Select Group, Count", "select new { Group, Count };")]
-	public void GroupKeyNamedGroupIsNotTheGroupKeyword(string statement, string expected)
-	{
-		new LinqQueryStartTests().FromStartsAQueryOnlyBeforeARangeVariable("Dim items As New List(Of Contact)", statement, expected);
 	}
 }
