@@ -224,6 +224,7 @@ TupleIndexes.vb: indexes after a String property inherited from a base class, a 
 InterpolatedHoles.vb: interpolated strings followed by a bracket on their line ($"Rate {rate}".Trim(), a hole with quotes), then lines that need the pre-pass (a continued line, Integer?, Mod, a one-line If ... Else).
 NestedArrayLiterals.vb: array literals given to calls inside a From {...} list (one line and several) and inside a Dim's {...} take new[]; a nested {{1, 2}, {3, 4}} stays.
 CharJoins.vb: a Char joined by '&' to a quotient, a remainder or a product (the whole operand turned into text: (s.Length / 2.0).ToString()), the Char of a String element of a List(Of String) or a String() joined to a number.
+GroupKey.vb: a Group By key that is a property named Group, ordered by and selected (alone, and with Count = g.Count()), stays the key's name, not the Group keyword.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -270,6 +271,7 @@ public class SampleConversionTests
 	[InlineData("InterpolatedHoles")]
 	[InlineData("NestedArrayLiterals")]
 	[InlineData("CharJoins")]
+	[InlineData("GroupKey")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
