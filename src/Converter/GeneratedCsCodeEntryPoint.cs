@@ -100,7 +100,7 @@ internal sealed class ConstructorMethod : MethodContextBase
         {
             if (CallParser.IsMatchingCall(text, _methodName, pos, Scope.Global, _namespaceName, _typeName, _typeKind, null,
                     qualifier, callerTypeName, _signature, isStatement, isShared ? CodeOrigin.Framework : CodeOrigin.CustomAssemblyCode,
-                    _parameters, _isOverloaded, false, false, Translator.UsesTypeParameters))
+                    _parameters, _isOverloaded, false, false, Translator.UsesTypeParameters) && !OtherOverloadTakesArguments(text, pos))
             {
                 if (!Options.ConversionOptions.SuppressCaseAdjustments && nameAsWritten != _methodName)
                 {

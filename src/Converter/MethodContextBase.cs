@@ -97,6 +97,20 @@ internal abstract class MethodContextBase
 		overloads.Clear();
 	}
 
+	// VB takes the overload whose parameters are the arguments' own built-in types (Math.Floor(x) of a Double x is Floor(Double), not the
+	// Floor(Decimal) met first): where this one does not take them and another of as many parameters does, the call is the other's
+	protected bool OtherOverloadTakesArguments(string text, int pos)
+	{
+		int open = _g2490.Copyright_LorriVik_g2526(text, pos, _methodName, out _);
+		if (!_isOverloaded || open == -1 || _parameters == null)
+		{
+			return false;
+		}
+		string[] arguments = SplitHelper.SplitOutsideBrackets(_g315.Copyright_LorriVik_g321(text, open), ',', true);
+		return OverloadHelper.IsAmbiguous(arguments, _signature, _parameters) && System.Linq.Enumerable.Any(overloads, overload => overload._parameters != null
+			&& overload._signature.Accepts(arguments.Length) && !OverloadHelper.IsAmbiguous(arguments, overload._signature, overload._parameters));
+	}
+
 	// this member takes exactly this many arguments (no ParamArray, none omitted) and some of them ByRef or Out, and every
 	// overload that takes as many takes the same ones ByRef or Out: whichever of them VB calls, those arguments take 'ref' or
 	// 'out' (Integer.TryParse(s.Trim(), n), whatever overload s.Trim() is for; Dictionary.Remove(key, value) beside Remove(key))

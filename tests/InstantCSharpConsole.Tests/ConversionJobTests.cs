@@ -221,6 +221,7 @@ AutoPropertyNew.vb: auto-properties As New List(Of Node) (ReadOnly and not) in t
 CharCompare.vb: Chars of Strings compared (s(i) = s(i - 1), s(1) <> w(1)), a Char with a String's Char and the reverse; a Char with a String (a literal of two, a variable) compares as Strings.
 DecimalQueries.vb: a Decimal from Aggregate ... Into Sum, a Group's Sum and a query's Select member divided as Decimals (no double operand).
 TupleIndexes.vb: indexes after a String property inherited from a base class, a local from Select(lambda).ToList(), elements of tuple arrays declared As and made by New (with an upper bound, one more element in C#).
+MathOverloads.vb: Math.Floor, Round, Abs, Truncate of a Double (a variable, x - 3) compared with a Double, of a Decimal and of an Integer: the overload of the argument's type.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -264,6 +265,7 @@ public class SampleConversionTests
 	[InlineData("CharCompare")]
 	[InlineData("DecimalQueries")]
 	[InlineData("TupleIndexes")]
+	[InlineData("MathOverloads")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

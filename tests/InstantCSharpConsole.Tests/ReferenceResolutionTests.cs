@@ -139,4 +139,17 @@ public class ReferenceResolutionTests
 		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { Path.Combine(directory, "App.vbproj"), target }, false));
 		return File.ReadAllText(Path.Combine(target, "Program.cs"));
 	}
+
+	// an overloaded library method is the overload whose parameters are the arguments' known types (Math.Floor(Double) for a Double,
+	// not the Decimal overload met first): its result keeps that type in a comparison; an argument of no known type keeps the first
+	[Fact]
+	public void AnOverloadedLibraryMethodIsTheOneOfTheArgumentsKnownTypes()
+	{
+		string converted = ConvertProject("Module Program\n    Sub Main()\n        Dim v As Double = 1.0000000000000002\n        Console.WriteLine(v = Math.Floor(v))\n        Dim x As Double = 2.5\n        Console.WriteLine(Math.Round(x) = 2.0)\n        Console.WriteLine(Math.Abs(x - 3) = 0.5)\n        Dim d As Decimal = 2.75D\n        Console.WriteLine(Math.Floor(d) = 2D)\n        Dim n As Integer = -4\n        Console.WriteLine(Math.Abs(n) = 4)\n    End Sub\nEnd Module\n");
+		Assert.Contains("Console.WriteLine(v == Math.Floor(v));", converted);
+		Assert.Contains("Console.WriteLine(Math.Round(x) == 2.0);", converted);
+		Assert.Contains("Console.WriteLine(Math.Abs(x - 3) == 0.5);", converted);
+		Assert.Contains("Console.WriteLine(Math.Floor(d) == 2M);", converted);
+		Assert.Contains("Console.WriteLine(Math.Abs(n) == 4);", converted);
+	}
 }
