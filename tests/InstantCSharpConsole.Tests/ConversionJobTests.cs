@@ -225,6 +225,7 @@ InterpolatedHoles.vb: interpolated strings followed by a bracket on their line (
 NestedArrayLiterals.vb: array literals given to calls inside a From {...} list (one line and several) and inside a Dim's {...} take new[]; a nested {{1, 2}, {3, 4}} stays.
 CharJoins.vb: a Char joined by '&' to a quotient, a remainder or a product (the whole operand turned into text: (s.Length / 2.0).ToString()), the Char of a String element of a List(Of String) or a String() joined to a number.
 GroupKey.vb: a Group By key that is a property named Group, ordered by and selected (alone, and with Count = g.Count()), stays the key's name, not the Group keyword.
+MathOverloads.vb: Math.Floor, Round, Abs, Truncate of a Double (a variable, x - 3) compared with a Double, of a Decimal and of an Integer: the overload of the argument's type.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -272,6 +273,7 @@ public class SampleConversionTests
 	[InlineData("NestedArrayLiterals")]
 	[InlineData("CharJoins")]
 	[InlineData("GroupKey")]
+	[InlineData("MathOverloads")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");
