@@ -418,6 +418,12 @@ internal sealed partial class _g4383
 		return false;
 	}
 
+	// an operand joined by '&' as text: VB's '*', '/', '^', '\' and Mod bind more tightly than '&', so such an operand is bracketed whole
+	private static string AsText(string operand)
+	{
+		return (_g2490.Copyright_LorriVik_g2561(operand) ? "(" + operand + ")" : operand) + ".ToString()";
+	}
+
 	private static void ConvertConcatenation(ref string line)
 	{
 		int operatorIndex = -1;
@@ -441,7 +447,7 @@ internal sealed partial class _g4383
 					}
 					else
 					{
-						line = TextEditor.ReplaceRange(line, nextOperandIndex, nextOperand.Length, (_g2490.Copyright_LorriVik_g2561(nextOperand) ? "(" + nextOperand + ")" : nextOperand) + ".ToString()");
+						line = TextEditor.ReplaceRange(line, nextOperandIndex, nextOperand.Length, AsText(nextOperand));
 					}
 					if (line[operatorIndex] == '+')
 					{
@@ -486,7 +492,7 @@ internal sealed partial class _g4383
 						}
 						else
 						{
-							line = TextEditor.ReplaceRange(line, nextOperandIndex, nextOperand.Length, (_g2490.Copyright_LorriVik_g2561(nextOperand) ? "(" + nextOperand + ")" : nextOperand) + ".ToString()");
+							line = TextEditor.ReplaceRange(line, nextOperandIndex, nextOperand.Length, AsText(nextOperand));
 							operatorIndex += ".ToString()".Length;
 						}
 						if (StringHelper.IsCharLiteral(previousOperand))
@@ -495,7 +501,7 @@ internal sealed partial class _g4383
 						}
 						else
 						{
-							string joinedOperand = (_g2490.Copyright_LorriVik_g2561(previousOperand) ? "(" + previousOperand + ")" : previousOperand) + ".ToString()";
+							string joinedOperand = AsText(previousOperand);
 							line = TextEditor.ReplaceRange(line, previousOperandIndex, previousOperand.Length, joinedOperand);
 							operatorIndex += joinedOperand.Length - previousOperand.Length;
 						}
