@@ -27,10 +27,10 @@ internal sealed partial class _g4383
 
 			line = _g825._g828(line, index, '/');
 
-			string left = _g2490._g2549(line, index, _g2488.None).Trim();
+			string left = _g2490._g2549(line, index, _g2488.MultiplicativeOrHigher).Trim();
 			if (left.Length > 0)
 			{
-				string right = _g2490._g2550(line, index, _g2488.None).Trim();
+				string right = _g2490._g2550(line, index, _g2488.MultiplicativeOrHigher).Trim();
 				if (right.Length > 0)
 				{
 					bool leftParsed = _g2770._g143(left, out string leftType, out string _, out string _, false, false);

@@ -226,6 +226,7 @@ NestedArrayLiterals.vb: array literals given to calls inside a From {...} list (
 CharJoins.vb: a Char joined by '&' to a quotient, a remainder or a product (the whole operand turned into text: (s.Length / 2.0).ToString()), the Char of a String element of a List(Of String) or a String() joined to a number.
 GroupKey.vb: a Group By key that is a property named Group, ordered by and selected (alone, and with Count = g.Count()), stays the key's name, not the Group keyword.
 MathOverloads.vb: Math.Floor, Round, Abs, Truncate of a Double (a variable, x - 3) compared with a Double, of a Decimal and of an Integer: the overload of the argument's type.
+BoxIndexes.vb: "\" beside "+" and "-" ((r \ 3) * 3 + c \ 3 as a value and an index, x + c \ 3 and c \ 2 + x with a Double x): the operands of the "\" only.
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -274,6 +275,7 @@ public class SampleConversionTests
 	[InlineData("CharJoins")]
 	[InlineData("GroupKey")]
 	[InlineData("MathOverloads")]
+	[InlineData("BoxIndexes")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /* Rule: VB integer division "\" stays an integer division in C# ("a / b" on ints, non-integral operands
-   through Convert.ToInt32), while VB "/" on ints still becomes a floating point division (with a Decimal operand, a Decimal literal included, a Decimal one; with an operand of a Structure or Class of the
+   through Convert.ToInt32; its operands are those VB binds to it, "+" and "-" beside it stay outside), while VB "/" on ints still becomes a floating point division (with a Decimal operand, a Decimal literal included, a Decimal one; with an operand of a Structure or Class of the
    program, that type's own Operator /). */
 [Collection("Console")]
 public class IntegerDivisionStaysIntegralTests
@@ -11,6 +11,8 @@ public class IntegerDivisionStaysIntegralTests
 	[Theory]
 	[InlineData("Console.WriteLine(10 \\ zero)", "Console.WriteLine(10 / zero);")]
 	[InlineData("Console.WriteLine(d \\ zero)", "Console.WriteLine(Convert.ToInt32(d) / zero);")]
+	[InlineData("Console.WriteLine((zero \\ 3) * 3 + d \\ 3 - 1)", "Console.WriteLine((zero / 3) * 3 + Convert.ToInt32(d) / 3 - 1);")]
+	[InlineData("Console.WriteLine(d + zero \\ 3)", "Console.WriteLine(d + zero / 3);")]
 	[InlineData("Console.WriteLine(10 / zero)", "Console.WriteLine(10 / (double)zero);")]
 	[InlineData("Console.WriteLine(m / 4)", "Console.WriteLine(m / 4);")]
 	[InlineData("Console.WriteLine(zero / 4D)", "Console.WriteLine(zero / 4M);")]
