@@ -755,10 +755,30 @@ internal static class FinalPass
             }
             // the "" at z is an escaped quote when, read from the literal's opening quote, the text cut after z ends outside a literal
             if ((z + 2 < myLine.Length && myLine[z - 1] == '\'' && myLine[z + 2] == '\'') ||
-                (! Options.ConversionOptions.UseVerbatimStringsInsteadOfEscapedChars && ! Strings.CharAtPositionIsInAStringExpressionResult(myLine.Remove(z + 1), z + 1)))
+                (! Options.ConversionOptions.UseVerbatimStringsInsteadOfEscapedChars && ! Strings.CharAtPositionIsInAStringExpressionResult(myLine.Remove(z + 1), z + 1) && ! IsInInterpolationHole(myLine, z)))
             {
                 myLine = StringExtensions.ReplaceAllStringFromPositionCaseSensitive(myLine, z, 2, "\\\"");
             }
         }
+    }
+
+    // true if the index lies inside a hole ('{' not doubled, to its matching '}') of the interpolated string ($"...") opened last before it
+    private static bool IsInInterpolationHole(string myLine, int index)
+    {
+        int i = myLine.LastIndexOf("$\"", index, StringComparison.Ordinal);
+        if (i == -1)
+            return false;
+        for (i += 2; i < index; i++)
+        {
+            if (myLine[i] != '"' && myLine[i] != '{')
+                continue;
+            if (myLine[i + 1] == myLine[i])
+                i++;
+            else if (myLine[i] == '"' || (i = _g315._g323(myLine, i)) == -1)
+                return false;
+            else if (i > index)
+                return true;
+        }
+        return false;
     }
 }

@@ -2576,7 +2576,10 @@ internal static class CleanupPass
 		int currentEndQuote = startIndex;
 		while ((currentEndQuote = line.IndexOf('"', currentEndQuote + 1)) > -1)
 		{
-			if (currentEndQuote < line.Length - 1 && line[currentEndQuote + 1] == '"')
+			// a "" inside a hole is the hole's empty string, not a doubled quote
+			int hole = line.LastIndexOf('{', currentEndQuote);
+			bool inHole = hole > startIndex && line[hole - 1] != '{' && _g315._g323(line, hole) > currentEndQuote;
+			if (!inHole && currentEndQuote < line.Length - 1 && line[currentEndQuote + 1] == '"')
 			{
 				// Doubled quote, so skip.
 				currentEndQuote++;

@@ -227,6 +227,7 @@ CharJoins.vb: a Char joined by '&' to a quotient, a remainder or a product (the 
 GroupKey.vb: a Group By key that is a property named Group, ordered by and selected (alone, and with Count = g.Count()), stays the key's name, not the Group keyword.
 MathOverloads.vb: Math.Floor, Round, Abs, Truncate of a Double (a variable, x - 3) compared with a Double, of a Decimal and of an Integer: the overload of the argument's type.
 BoxIndexes.vb: "\" beside "+" and "-" ((r \ 3) * 3 + c \ 3 as a value and an index, x + c \ 3 and c \ 2 + x with a Double x): the operands of the "\" only.
+EmptyHoles.vb: an empty string "" in interpolation holes (alone, with an alignment, in an If) stays "", beside the text's doubled quotes, which become \".
 */
 [Collection("Console")]
 public class SampleConversionTests
@@ -276,6 +277,7 @@ public class SampleConversionTests
 	[InlineData("GroupKey")]
 	[InlineData("MathOverloads")]
 	[InlineData("BoxIndexes")]
+	[InlineData("EmptyHoles")]
 	public void SampleConvertsToItsCheckedCSharp(string name)
 	{
 		string samples = Path.Combine(System.AppContext.BaseDirectory, "Samples");

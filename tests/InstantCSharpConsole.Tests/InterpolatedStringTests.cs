@@ -52,4 +52,17 @@ public class InterpolatedStringTests
 		Assert.Contains(expected, code.ConvertedCode);
 		Assert.Contains("r = 7 % 2 + \"\";", code.ConvertedCode);
 	}
+
+	// a "" between a hole's braces is the hole's empty string (on one line and in a string over several lines); the text's doubled quotes become \"
+	[Theory]
+	[InlineData("r = $\"{\"\",-6}<{s}\"", "r = $\"{\"\",-6}<{s}\";")]
+	[InlineData("r = $\"Say \"\"{s}\"\" {If(s.Length > 1, \"\", s)}\"", "r = $\"Say \\\"{s}\\\" {((s.Length > 1) ? \"\" : s)}\";")]
+	[InlineData("r = $\"{s.Replace(\"a\", \"b\")}{\"\"}\"", "r = $\"{s.Replace(\"a\", \"b\")}{\"\"}\";")]
+	[InlineData("r = $\"[{\"\",2}]\r\n{s}\"", "[{\"\",2}]")]
+	public void EmptyStringInAHoleStaysEmpty(string statement, string expected)
+	{
+		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Sub T(s As String, r As String)\r\n        " + statement + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(expected, code.ConvertedCode);
+	}
 }
