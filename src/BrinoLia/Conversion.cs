@@ -2576,9 +2576,9 @@ internal static class CleanupPass
 		int currentEndQuote = startIndex;
 		while ((currentEndQuote = line.IndexOf('"', currentEndQuote + 1)) > -1)
 		{
-			// a "" inside a hole is the hole's empty string, not a doubled quote
-			int hole = line.LastIndexOf('{', currentEndQuote);
-			bool inHole = hole > startIndex && line[hole - 1] != '{' && _g315._g323(line, hole) > currentEndQuote;
+			int openingCurlyBrace = line.LastIndexOf('{', currentEndQuote);
+			// a "" inside a hole (read as below) is the hole's empty string, not a doubled quote
+			bool inHole = openingCurlyBrace > startIndex && line[openingCurlyBrace - 1] != '{' && _g315._g323(line, openingCurlyBrace) > currentEndQuote;
 			if (!inHole && currentEndQuote < line.Length - 1 && line[currentEndQuote + 1] == '"')
 			{
 				// Doubled quote, so skip.
@@ -2586,7 +2586,6 @@ internal static class CleanupPass
 			}
 			else
 			{
-				int openingCurlyBrace = line.LastIndexOf('{', currentEndQuote);
 				if (openingCurlyBrace > startIndex)
 				{
 					if (line[openingCurlyBrace - 1] == '{')
