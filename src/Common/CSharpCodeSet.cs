@@ -120,7 +120,7 @@ internal sealed class CSharpCodeSet : LanguageCodeSet
         {
             if (attribute == null || attribute.AttributeType.FullName != "Microsoft.VisualBasic.CompilerServices.StandardModuleAttribute")
             {
-                break;
+                continue;
             }
 
             hasAttribute = true;
