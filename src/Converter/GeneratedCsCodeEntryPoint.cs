@@ -400,7 +400,7 @@ internal sealed class ConstructorMethod : MethodContextBase
                 if (parameter.IsByRef || parameter.IsOut)
                 {
                     bool movedText;
-                    ConvertByRefArgument(text, parameter.Name, typeName, typeSuffix, typeQualifier, ref argumentList[index],
+                    ConvertByRefArgument(ref text, parameter.Name, typeName, typeSuffix, typeQualifier, ref argumentList[index],
                         parameter.IsByRef, parameter.IsOut, declarations, lines, lineIndex, ref changed, out declaredTemporary,
                         out movedText, ref insertedLine, insideExpression, parameter.TypeArguments);
 
@@ -491,7 +491,7 @@ internal sealed class ConstructorMethod : MethodContextBase
         return true;
     }
 
-    private void ConvertByRefArgument(string text, string parameterName, string typeName, string typeSuffix, string typeQualifier,
+    private void ConvertByRefArgument(ref string text, string parameterName, string typeName, string typeSuffix, string typeQualifier,
         ref string argument, bool isByRef, bool isOut, StringBuilder declarations, List<string> lines, int lineIndex,
         ref bool changed, out bool declaredTemporary, out bool movedText, ref bool insertedLine, bool insideExpression,
         ClassConverter typeArguments)
