@@ -164,7 +164,7 @@ internal static class _g1085
 		LibraryBase(type, out Type library);
 		for (; library != null; library = library.BaseType)
 		{
-			if (_g2142.SameType(FullName(library), typeName))
+			if (_g2142.SameType(FullName(library.IsGenericType ? library.GetGenericTypeDefinition() : library), typeName))
 				return true;
 		}
 		return false;

@@ -129,6 +129,13 @@ public class ReferenceResolutionTests
 		Assert.Contains("base.HResult = 5;", converted);
 	}
 
+	// the library base's own base may be an open generic type (ObservableCollection(Of T): Collection(Of T))
+	[Fact]
+	public void AMemberThroughMeOfAGenericLibraryBaseTypeIsItsOwn()
+	{
+		Assert.Contains("this.Add(\"a\");", ConvertProject("Imports System.Collections.ObjectModel\nPublic Class Names\n    Inherits ObservableCollection(Of String)\n    Public Sub Mark()\n        Me.Add(\"a\")\n    End Sub\nEnd Class\n"));
+	}
+
 	// Program.vb of a net10.0 console project, converted as a project: its Program.cs
 	private static string ConvertProject(string program)
 	{
