@@ -274,6 +274,13 @@ internal sealed class MemberConversionInfo {
                     return false;
                 }
 
+                var searchWord = (qualifier.Length > 0 ? qualifier + "." : "") + memberName;
+                var searchEnd = pos - (qualifier.Length > 0 ? qualifier.Length + 1 : 0);
+                var occurrence = 0;
+                for (var p = TextSearch.IndexOfWord(expression, searchWord, 0, false); p > -1 && p < searchEnd; p = TextSearch.IndexOfWord(expression, searchWord, p + 1, false)) {
+                    occurrence++;
+                }
+
                 string newInvokeArgs = ConvertArguments(ref expression, context, args, Signature.HasParamArray, memberName, bldr, removedStrings, lineIndex, qualifier, typeHint, out var hasWrongNumParams, out var addedArgsWithInitializers, out var addedTrailingLines, ref hasNewTypeNames, inLambda);
 
                 if (addedArgsWithInitializers) {
@@ -289,7 +296,10 @@ internal sealed class MemberConversionInfo {
                 }
 
                 if (addedArgsWithInitializers || addedTrailingLines) {
-                    pos = TextSearch.IndexOfWord(expression, (qualifier.Length > 0 ? qualifier + "." : "") + memberName, 0, false);
+                    pos = TextSearch.IndexOfWord(expression, searchWord, 0, false);
+                    for (var n = 0; n < occurrence && pos > -1; n++) {
+                        pos = TextSearch.IndexOfWord(expression, searchWord, pos + 1, false);
+                    }
                     if (pos == -1) {
                         return false;
                     }
@@ -500,7 +510,7 @@ internal sealed class MemberConversionInfo {
                                 } else {
                                     if (converter.AdjustValue(ref val, false)) {
                                         var newArgName = _g3194._g3218;
-                                        var varDeclaration = "Dim " + newArgName + " As " + Parameters[a].TypeName + Parameters[a].GenericSuffix + Parameters[a].ArraySuffix + " = " + val;
+                                        var varDeclaration = "Dim " + newArgName + " As " + typeName + genericSuffix + arraySuffix + " = " + val;
                                         argsArray[a] = newArgName;
                                         varDeclaration = _g4383.ConvertFragment(varDeclaration, true, context, false);
                                         StatementHelper.InsertBefore(ref expression, statementKind, bldr, varDeclaration, removedStrings, lineIndex, ref hasNewTypeNames, out var addedLines, "");
@@ -518,7 +528,7 @@ internal sealed class MemberConversionInfo {
                                         }
 
                                         try {
-                                            _g4564._g3835._g4627(newArgName, context._g4417.Depth, Parameters[a].TypeName, Parameters[a].GenericArguments, Parameters[a].ArrayBounds, false, false, false, false, false);
+                                            _g4564._g3835._g4627(newArgName, context._g4417.Depth, typeName, typeGenericArgs, typeArrayBounds, false, false, false, false, false);
                                         } finally {
                                             if (isIfBlock || isElseIfBlock || isWhileBlock) {
                                                 context._g4417.Increment();

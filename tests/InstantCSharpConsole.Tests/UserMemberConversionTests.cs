@@ -259,6 +259,16 @@ public class ByRefTemporaryTests
 		code.Convert();
 		Assert.Matches(expected, code.ConvertedCode);
 	}
+
+	// the temporary of a later call of the same member in the statement goes to that call, not to the first one
+	[Fact]
+	public void ALaterCallOfTheSameMemberGetsItsTemporary()
+	{
+		string vb = "Module M\r\n    Function Foo(ByRef x As Object) As Integer\r\n        Return 1\r\n    End Function\r\n    Sub S()\r\n        Dim o As Object = 5\r\n        Dim i As Integer = 10\r\n        Dim r As Integer = Foo(o) + Foo(i)\r\n    End Sub\r\nEnd Module\r\n";
+		CsFormattedCode code = new CsFormattedCode(vb, false, "t.vb");
+		Assert.True(System.Threading.Tasks.Task.Run(code.Convert).Wait(30000));
+		Assert.Contains("int r = Foo(ref o) + Foo(ref temp_i);", code.ConvertedCode);
+	}
 }
 
 // the method after AddressOf is named, not called: no "()" is added to it, whichever step qualifies it (the member steps,
