@@ -387,7 +387,7 @@ internal sealed class TypeConversionAdjuster
 
                         if (method.Signature._g372)
                         {
-                            if (method.Signature._g377 > 0)
+                            if (parameters.Length > 0 && !untypedParameters)
                                 delegateCast += ", ";
                             delegateCast = delegateCast + method.DataType._g385 + method.DataType._g3060 + method.DataType._g387;
                         }
