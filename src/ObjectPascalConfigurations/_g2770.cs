@@ -659,7 +659,7 @@ internal static partial class _g2770
 				result = Wider(leftType, rightType);
 				break;
 			case "/":
-				result = leftType == _g352.Decimal || rightType == _g352.Decimal ? _g352.Decimal : Wider(leftType, rightType) == _g352.Float ? _g352.Float : _g352.Double;
+				result = Wider(leftType, rightType) == _g352.Float ? _g352.Float : Wider(leftType, rightType) != _g352.Double && (leftType == _g352.Decimal || rightType == _g352.Decimal) ? _g352.Decimal : _g352.Double;
 				break;
 			case "\\":
 				result = _g2824(leftType) && _g2824(rightType) ? Wider(leftType, rightType) : leftType != _g352.None && rightType != _g352.None ? _g352.Long : _g352.None;
@@ -697,6 +697,11 @@ internal static partial class _g2770
 		if (_g2864(b, a))
 		{
 			return a;
+		}
+		// a binary floating point type with Decimal: the floating point type
+		if (a == _g352.Double || b == _g352.Double || a == _g352.Float || b == _g352.Float)
+		{
+			return a == _g352.Double || b == _g352.Double ? _g352.Double : _g352.Float;
 		}
 		// mixed signs: the next signed type that holds both
 		return a == _g352.UnsignedLong || b == _g352.UnsignedLong ? _g352.Decimal : a == _g352.UnsignedInt || b == _g352.UnsignedInt ? _g352.Long : _g352.Int;

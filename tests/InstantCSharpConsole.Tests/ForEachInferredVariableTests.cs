@@ -23,6 +23,7 @@ public class ForEachInferredVariableTests
 
 	[Theory]
 	[InlineData("For n = 1 To 2\r\n            Console.WriteLine(n & n)", "Console.WriteLine(n.ToString() + n.ToString());")]
+	[InlineData("Dim d As Double = 2.5\r\n        Dim price As Decimal = 1\r\n        For x = price * d To 9\r\n            Console.WriteLine(x \\ 2)", "Console.WriteLine(Convert.ToInt32(x) / 2);")]
 	[InlineData("For Each n In New ArrayList From {\"x\"}\r\n            Console.WriteLine(n)", "foreach (var n in new ArrayList() {\"x\"})")]
 	[InlineData("Dim grid()() As Integer = {New Integer() {1, 2}}\r\n        For Each row In grid\r\n            Console.WriteLine(row(1))", "Console.WriteLine(row[1]);")]
 	[InlineData("Dim d As New Dictionary(Of String, List(Of Integer))\r\n        For Each l In d.Values\r\n            Console.WriteLine(l(0))", "Console.WriteLine(l[0]);")]
