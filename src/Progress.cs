@@ -662,7 +662,9 @@ internal static class FinalPass
                         expressionAfterEqual.IndexOf(operatorInStyleTest, previousVariableName.Length);
                     if (positionOfAndOrIfDoubledInExpressionAF + 1 < expressionAfterEqual.Length &&
                         Strings.CharAtPosition(expressionAfterEqual, positionOfAndOrIfDoubledInExpressionAF + 1) !=
-                        operatorInStyleTest)
+                        operatorInStyleTest &&
+                        !(operatorInStyleTest == '&' &&
+                          expressionAfterEqual.IndexOf('|', positionOfAndOrIfDoubledInExpressionAF + 1) > -1))
                     {
                         var constFound = expressionAfterEqual.Substring(positionOfAndOrIfDoubledInExpressionAF + 1)
                             .TrimStart();

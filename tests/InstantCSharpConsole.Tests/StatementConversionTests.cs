@@ -46,6 +46,7 @@ public class MemberThroughQualifierTypeTests
 {
 	[Theory]
 	[InlineData("p = p And Not Perm.Write", "p &= ~ Perm.Write;")]
+	[InlineData("p = p And Perm.Write Or Perm.Read", "p = p & Perm.Write | Perm.Read;")]
 	[InlineData("Console.WriteLine(Not f.Mask)", "Console.WriteLine(~ f.Mask);")]
 	[InlineData("Console.WriteLine(Not f.Access)", "Console.WriteLine(~ f.Access);")]
 	[InlineData("Console.WriteLine(f.Cents \\ 2)", "Console.WriteLine(f.Cents / 2);")]
