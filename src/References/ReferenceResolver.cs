@@ -208,7 +208,7 @@ internal static class ReferenceResolver
 			return null;
 		}
 		string versionFolder = Path.Combine(package, version.ToLowerInvariant());
-		if (!Directory.Exists(versionFolder))
+		if (version.Length == 0 || !Directory.Exists(versionFolder))
 		{
 			versionFolder = Directory.GetDirectories(package).OrderBy(path => ParseVersion(Path.GetFileName(path))).LastOrDefault();
 		}

@@ -54,6 +54,25 @@ public class ReferenceResolutionTests
 		Assert.DoesNotContain(BackgroundWork.Instance.AssemblyLoader.Framework, assembly => assembly.Name.Name == "Mono.Cecil");
 	}
 
+	// a PackageReference without a version (versions managed centrally) takes the newest version folder of the package
+	[Fact]
+	public void APackageWithoutAVersionIsItsNewestOne()
+	{
+		string packages = Directory.CreateTempSubdirectory().FullName;
+		Directory.CreateDirectory(Path.Combine(packages, "sample.lib", "1.0.0"));
+		Directory.CreateDirectory(Path.Combine(packages, "sample.lib", "2.0.0", "lib", "net10.0"));
+		string saved = System.Environment.GetEnvironmentVariable("NUGET_PACKAGES");
+		System.Environment.SetEnvironmentVariable("NUGET_PACKAGES", packages);
+		try
+		{
+			Assert.Empty(Resolve("<Project Sdk=\"Microsoft.NET.Sdk\"><ItemGroup><PackageReference Include=\"Sample.Lib\" /></ItemGroup></Project>", "net10.0", out _));
+		}
+		finally
+		{
+			System.Environment.SetEnvironmentVariable("NUGET_PACKAGES", saved);
+		}
+	}
+
 	// a project run reads its framework into the rule sets, and only they know a library method's parameters: a ByRef one takes
 	// 'ref', an overloaded method keeps arguments that show no overload (Console.WriteLine(Boolean) is declared first); a method
 	// takes its declared case and an index into its result follows its arguments
