@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Text.RegularExpressions;
 
 /* LibraryEvents: CsInstantConvert's answer to TypeNameConverter for a referenced type's event: the delegate type of the event,
    looked up among the .NET library types the program runs on (by full name, or by simple name when unqualified). */
@@ -25,10 +26,21 @@ internal static class LibraryEvents
 				{
 					EventInfo info = type.GetEvent(eventName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.IgnoreCase);
 					if (info != null && info.EventHandlerType != null)
-						return info.EventHandlerType.FullName.Replace('+', '.');
+						return CSharpTypeName(info.EventHandlerType);
 				}
 			}
 		}
 		return "";
+	}
+
+	private static string CSharpTypeName(Type type)
+	{
+		if (type.IsGenericParameter)
+			return type.Name;
+		if (!type.IsGenericType)
+			return type.FullName.Replace('+', '.');
+		string name = Regex.Replace(type.GetGenericTypeDefinition().FullName, "`[0-9]+", "").Replace('+', '.');
+		string[] args = Array.ConvertAll(type.GetGenericArguments(), CSharpTypeName);
+		return name + "<" + string.Join(", ", args) + ">";
 	}
 }
