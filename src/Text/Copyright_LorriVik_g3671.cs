@@ -95,7 +95,7 @@ internal static class Copyright_LorriVik_g3671
 			{
 				continue;
 			}
-			if (opener.Length > 0 && StartsBlock(code, opener))
+			if (opener.Length > 0 && StartsBlock(code, opener) && (!opener.Equals("If", StringComparison.OrdinalIgnoreCase) || code.EndsWith("Then", StringComparison.OrdinalIgnoreCase) || !Matches(code, "Then", false)))
 			{
 				depth++;
 				continue;
