@@ -58,7 +58,7 @@ internal static class _g2490
 		{
 			text = text.Substring(1).TrimStart();
 		}
-		if (text.Length == 0 || !(char.IsDigit(text[0]) || (text[0] == '.' && text.Length > 1 && char.IsDigit(text[1]))))
+		if (text.Length == 0 || !(char.IsDigit(text[0]) || (text[0] == '.' && text.Length > 1 && char.IsDigit(text[1])) || (argument.Trim()[0] == '&' && Uri.IsHexDigit(text[0]))))
 		{
 			return false;
 		}
