@@ -57,7 +57,7 @@ public class VBFunctionAfterLiteralTests
 	}
 }
 
-/* VB runtime functions whose C# form needs its argument fixed: StrDup's one-character string is a char, of a longer String its first one, Oct gives base 8, Hex of an Integer its 32 bits, Fix of a Double a Double, Len of a number is the size of its C# type, CChar of a string literal is its first character. */
+/* VB runtime functions whose C# form needs its argument fixed: StrDup's one-character string is a char, of a longer String its first one, Oct gives base 8, Hex of an Integer its 32 bits, Fix of a Double a Double, Len of a number is the size of its C# type, CChar of a string literal is its first character, Split by a longer string literal with a limit splits by the whole string, Right of a number takes the end of its text. */
 [Collection("Console")]
 public class VBFunctionArgumentFormTests
 {
@@ -70,6 +70,8 @@ public class VBFunctionArgumentFormTests
 	[InlineData("Dim big As Double = 1.5\r\n        Console.WriteLine(Fix(big))", "Console.WriteLine(Math.Truncate(big));")]
 	[InlineData("Console.WriteLine(Len(123))", "Console.WriteLine(sizeof(int));")]
 	[InlineData("Console.WriteLine(CChar(\"xyz\"))", "Console.WriteLine('x');")]
+	[InlineData("Dim parts = Split(\"a, b, c\", \", \", 2)", "parts = \"a, b, c\".Split(new string[] {\", \"}, 2, System.StringSplitOptions.None);")]
+	[InlineData("Dim n As Integer = 12345\r\n        Console.WriteLine(Right(n, 2))", "Console.WriteLine(n.ToString().Substring(n.ToString().Length - 2));")]
 	public void ArgumentTakesItsCSharpForm(string vbLine, string expected)
 	{
 		var code = new CsFormattedCode("Module M\r\n    Sub Main()\r\n        " + vbLine + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");

@@ -86,7 +86,7 @@ internal static partial class _g3470
 								}
 
 								if (!startFound)
-									start = target + ".Length - " + length;
+									start = (isString || targetType.Length == 0 ? target : target + ".ToString()") + ".Length - " + length;
 							}
 
 							int closeParen = _g315._g323(line, openParen);
@@ -771,6 +771,8 @@ internal static partial class _g3470
 
 								if (_g3115._g3148(separator) && separator.Length == 3)
 									separator += "c";
+								else if (_g3115._g3148(separator) && arguments.Length > 2)
+									continue;
 							}
 							else if (_g2770.Copyright_LorriVik_g2841(separator) != _g352.Char)
 								continue;
