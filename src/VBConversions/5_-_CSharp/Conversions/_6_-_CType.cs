@@ -445,7 +445,7 @@ internal static class CTypeClass
                                 if (typeName == "BigInteger" || typeName == "System.Numerics.BigInteger")
                                 {
                                     string castType = TypeNameConverter.ConvertTypeName(ConversionFunctionInfo.targetTypeName(op));
-                                    line = StringHelper.replaceAt(line, index, closeIndex + 1 - index, "(" + castType + ")" + expression);
+                                    line = StringHelper.replaceAt(line, index, closeIndex + 1 - index, castExpression(castType, expression, isMemberAccess));
                                     continue;
                                 } // if
                             } // if
