@@ -193,6 +193,7 @@ internal static class VariableDeclarationConverter
 						}
 
 						DeclarationHelper.ConvertExpressionFrom(ref modifiedStatement, assignmentOperatorIndex + 1);
+						assignmentWord = modifiedStatement.Substring(statement.Length);
 					}
 				}
 			}

@@ -74,6 +74,13 @@ public class DeclarationConversionTests
 		Assert.Contains(expected, Converted(vb));
 	}
 
+	// a local without As whose value, split off after its "()", starts with a 2-D array literal: the literal takes new[,]
+	[Fact]
+	public void LocalWithoutAsValueStartingWithArrayLiteralTakesNew()
+	{
+		Assert.Contains("rows = new[,] {{1, 2}, {3, 4}}.Cast<int>().ToArray();", Converted("Module M\r\n    Sub Main()\r\n        Dim rows() = {{1, 2}, {3, 4}}.Cast(Of Integer)().ToArray()\r\n        Console.WriteLine(rows.Sum())\r\n    End Sub\r\nEnd Module\r\n"));
+	}
+
 	private static string Converted(string vb)
 	{
 		GlobalData.Instance.ResetOptions();
