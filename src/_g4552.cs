@@ -454,7 +454,7 @@ internal sealed partial class _g4383
 
 		int index = -1;
 
-		while (line.Length > (index + 1) && (index = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3295, 0, true)) > -1)
+		while (line.Length > (index + 1) && (index = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3295, index + 1, true)) > -1)
 		{
 			if (App.Copyright_LorriVik_g46)
 				return;
@@ -512,6 +512,7 @@ internal sealed partial class _g4383
 							string coalesce = (wrap ? "(" : "") + value + " ?? " + fallback + (wrap ? ")" : "");
 
 							line = _g825._g827(line, index, 1 + closeIndex - index, coalesce);
+							index--;
 
 							break;
 						}
@@ -536,6 +537,7 @@ internal sealed partial class _g4383
 								conditional = (wrap ? "(" : "") + parts[0].Trim() + " ? " + parts[1].Trim() + " : " + parts[2].Trim() + (wrap ? ")" : "");
 
 							line = _g825._g827(line, index, 1 + closeIndex - index, conditional);
+							index--;
 
 							break;
 						}
@@ -727,10 +729,11 @@ internal sealed partial class _g4383
 
 				_g352 kind = Copyright_LorriVik_g2251._g2312(literal, out bool hasSuffix);
 
-				if (!hasSuffix && (kind == _g352.UnsignedInt || kind == _g352.Long || kind == _g352.UnsignedLong))
+				if (!hasSuffix && (kind == _g352.UnsignedInt || kind == _g352.UnsignedLong))
 				{
-					line = _g825._g827(line, i, length, "unchecked((int)" + literal + ")");
-					i += "unchecked((int)".Length;
+					string cast = kind == _g352.UnsignedInt ? "unchecked((int)" : "unchecked((long)";
+					line = _g825._g827(line, i, length, cast + literal + ")");
+					i += cast.Length;
 				}
 			}
 		}

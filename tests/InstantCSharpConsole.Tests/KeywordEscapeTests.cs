@@ -43,4 +43,13 @@ public class KeywordEscapeWholeWordTests
 		Assert.Equal(1, _g3115._g3164("x.Class + y.Classes", ".class", 0, false));
 		Assert.Equal(-1, _g3115._g3164("x.Classes", ".class", 0, false));
 	}
+
+	// the If operator is searched on after a local named If (within 60 s: the search once stayed on the local for ever)
+	[Fact]
+	public void IfOperatorAfterALocalNamedIfIsConverted()
+	{
+		var conversion = System.Threading.Tasks.Task.Run(() => Convert("        Dim b As Boolean = False\r\n        Dim [If] As Integer = 5\r\n        Console.WriteLine([If] + If(b, 1, 2))"));
+		Assert.True(conversion.Wait(System.TimeSpan.FromSeconds(60)));
+		Assert.Contains("Console.WriteLine(@If + (b ? 1 : 2));", conversion.Result);
+	}
 }

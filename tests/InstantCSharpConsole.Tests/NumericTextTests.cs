@@ -75,4 +75,14 @@ public class LiteralSuffixConversionTests
 		code.Convert();
 		Assert.Contains(" d = 3M;", code.ConvertedCode);
 	}
+
+	// VB's &H100000000 is a Long and &H8000000000000000 a Long's bits: neither is cut to an int
+	[Fact]
+	public void HexLiteralWiderThan32BitsStaysALong()
+	{
+		var code = new CsFormattedCode("Module M\r\n    Sub Main()\r\n        Dim a As Long = &H100000000\r\n        Dim b As Long = &H8000000000000000\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
+		code.Convert();
+		Assert.Contains(" a = 0x100000000;", code.ConvertedCode);
+		Assert.Contains(" b = unchecked((long)0x8000000000000000);", code.ConvertedCode);
+	}
 }
