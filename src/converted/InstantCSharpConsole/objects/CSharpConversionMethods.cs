@@ -705,7 +705,7 @@ internal static class DefaultInstances
 				{
 					int memberStart = afterName + 1;
 					string member = IdentifierText.GetIdentifierAt(line, memberStart);
-					if (member.Length > 0 && !ExcludedMembers.Contains(member) && (instanceMembers.Count == 0 || ! instanceMembers.Contains(member.ToLower())))
+					if (member.Length > 0 && !ExcludedMembers.Contains(member) && !string.Equals(member, PropertyName, System.StringComparison.OrdinalIgnoreCase) && (instanceMembers.Count == 0 || ! instanceMembers.Contains(member.ToLower())))
 					{
 						qualify = true;
 					}
