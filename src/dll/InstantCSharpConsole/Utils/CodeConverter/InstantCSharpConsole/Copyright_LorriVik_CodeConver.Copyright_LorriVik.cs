@@ -140,7 +140,7 @@ internal sealed class StaticImportMember
                         if (_signature.MinTypeArgumentCount > 0)
                             return false; // a generic method cannot be used by name
 
-                        path = code.Substring(qualifierStart, dotIndex - qualifierStart);
+                        path = code.Substring(qualifierStart, i - qualifierStart);
                     }
 
                     if (!_g2770._g143(path, out _, out _, out _, false, false))
