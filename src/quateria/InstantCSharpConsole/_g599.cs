@@ -560,7 +560,7 @@ internal static class LoopConverter
             {
                 increment = variable + " -= " + step.TrimStart('-', ' ');
                 BasicType startType, endType;
-                if (NumericLiterals.IsNumeric(startValue, out startType) && NumericLiterals.IsNumeric(endValue, out endType) && startType == BasicType.Int && endType == BasicType.Int && NumericLiterals.ToNumber(startValue) < NumericLiterals.ToNumber(endValue))
+                if (!NumericLiterals.IsNumeric(step.TrimStart('-', ' ')) && NumericLiterals.IsNumeric(startValue, out startType) && NumericLiterals.IsNumeric(endValue, out endType) && startType == BasicType.Int && endType == BasicType.Int && NumericLiterals.ToNumber(startValue) < NumericLiterals.ToNumber(endValue))
                 {
                     comparison = " <= ";
                 }
@@ -627,7 +627,7 @@ internal static class LoopConverter
             if (comparison == " <= " && StringUtilities.PreviousNonSpaceChar(endValue, endValue.Length - 2) == '-')
             {
                 int minusPosition = endValue.LastIndexOf('-');
-                if (comparison == " <= ") // Need to check this to work around a mono compiler warning "warning CS0665: Assignment in conditional expression is always constant;"
+                if (comparison == " <= " && endValue.Substring(0, minusPosition).Trim().Length > 0) // Need to check this to work around a mono compiler warning "warning CS0665: Assignment in conditional expression is always constant;"
                 {
                     comparison = " < ";
                     endValue = endValue.Substring(0, minusPosition).TrimEnd();
@@ -636,7 +636,7 @@ internal static class LoopConverter
             else if (comparison == " >= " && StringUtilities.PreviousNonSpaceChar(endValue, endValue.Length - 2) == '+')
             {
                 int plusPosition = endValue.LastIndexOf('+');
-                if (comparison == " >= ") // Need to check this to work around a mono compiler warning "warning CS0665: Assignment in conditional expression is always constant;"
+                if (comparison == " >= " && endValue.Substring(0, plusPosition).Trim().Length > 0) // Need to check this to work around a mono compiler warning "warning CS0665: Assignment in conditional expression is always constant;"
                 {
                     comparison = " > ";
                     endValue = endValue.Substring(0, plusPosition).TrimEnd();
