@@ -143,6 +143,8 @@ public class ConversionJobTests
 		Assert.Contains("public partial class Form1 : System.Windows.Forms.Form", File.ReadAllText(Path.Combine(target, "Form1.Designer.cs")));
 		// the designer's Button1 is created in InitializeComponent: its Handles method is wired there, the field stays a field
 		Assert.Contains("Button1.Click += new System.EventHandler(Button1_Click);", File.ReadAllText(Path.Combine(target, "Form1.Designer.cs")));
+		// MsgBox's option alone takes the default icon and button before it, as MessageBox.Show has them
+		Assert.Contains("MessageBox.Show(\"Clicked\", string.Empty, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);", File.ReadAllText(Path.Combine(target, "Form1.cs")));
 		// an SDK-style project compiles every .cs file under its folder
 		Assert.Equal(new[] { "Form1.Designer.cs", "Form1.cs", "MainMethodEntry.cs" }, Directory.GetFiles(target, "*", SearchOption.AllDirectories).Select(Path.GetFileName).Where(name => !name.EndsWith("proj")).OrderBy(name => name, System.StringComparer.Ordinal));
 	}

@@ -57,7 +57,7 @@ public class VBFunctionAfterLiteralTests
 	}
 }
 
-/* VB runtime functions whose C# form needs its argument fixed: StrDup's one-character string is a char, of a longer String its first one, Oct gives base 8, Hex of an Integer its 32 bits, Fix of a Double a Double, Len of a number is the size of its C# type, CChar of a string literal is its first character, Split by a longer string literal with a limit splits by the whole string, Right of a number takes the end of its text. */
+/* VB runtime functions whose C# form needs its argument fixed: StrDup's one-character string is a char, of a longer String its first one, Oct gives base 8, Hex of an Integer its 32 bits, Fix of a Double a Double, Len of a number is the size of its C# type, CChar of a string literal is its first character, Split by a longer string literal with a limit splits by the whole string, Right of a number takes the end of its text, Oct of a Double gives the base 8 of its Long, Fix of a Long a long and of a String a Double, FormatDateTime with a format not named stays VB's. */
 [Collection("Console")]
 public class VBFunctionArgumentFormTests
 {
@@ -72,6 +72,10 @@ public class VBFunctionArgumentFormTests
 	[InlineData("Console.WriteLine(CChar(\"xyz\"))", "Console.WriteLine('x');")]
 	[InlineData("Dim parts = Split(\"a, b, c\", \", \", 2)", "parts = \"a, b, c\".Split(new string[] {\", \"}, 2, System.StringSplitOptions.None);")]
 	[InlineData("Dim n As Integer = 12345\r\n        Console.WriteLine(Right(n, 2))", "Console.WriteLine(n.ToString().Substring(n.ToString().Length - 2));")]
+	[InlineData("Dim d As Double = 10.6\r\n        Console.WriteLine(Oct(d))", "Console.WriteLine(Convert.ToString(Convert.ToInt64(d), 8));")]
+	[InlineData("Dim big As Long = 5000000000\r\n        Console.WriteLine(Fix(big))", "Console.WriteLine((long)(big));")]
+	[InlineData("Dim s As String = \"3.75\"\r\n        Console.WriteLine(Fix(s))", "Console.WriteLine(Math.Truncate(Convert.ToDouble(s)));")]
+	[InlineData("Dim fmt As Microsoft.VisualBasic.DateFormat = DateFormat.LongTime\r\n        Console.WriteLine(FormatDateTime(Today, fmt))", "Console.WriteLine(Microsoft.VisualBasic.Strings.FormatDateTime(DateTime.Today, fmt));")]
 	public void ArgumentTakesItsCSharpForm(string vbLine, string expected)
 	{
 		var code = new CsFormattedCode("Module M\r\n    Sub Main()\r\n        " + vbLine + "\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");

@@ -53,7 +53,13 @@ private static void ConvertOct(ref string code) {
 			if (closeParen == -1) {
 				return;
 			}
-			code = code.Insert(closeParen, ", 8");
+			string argument = Parentheses.GetContents(code, openParen, closeParen);
+
+			// convert the first argument to long if it is not already an integer type
+			if (!_g2770._g2824(_g2770.Copyright_LorriVik_g2436(argument, false))) {
+				argument = "System.Convert.ToInt64(" + argument + ")";
+			}
+			code = TextEdit.ReplaceRange(code, openParen + 1, closeParen - openParen - 1, argument + ", 8");
 
 			// add the Convert.ToString call
 			code = TextEdit.ReplaceRange(code, position, "Microsoft.VisualBasic.Conversion.Oct".Length, "System.Convert.ToString");
@@ -216,9 +222,12 @@ private static void ConvertFix(ref string code) {
 			}
 
 			if (StringSearch.SplitTopLevel(argument, ',', false).Length == 1) {
-				// just convert the first argument to an int by truncation; a Double or Decimal stays one (Math.Truncate)
+				// just convert the first argument to an int by truncation; a Double or Decimal stays one (Math.Truncate), a Long stays a long and a String becomes a Double
 				BasicType argumentType = _g2770.Copyright_LorriVik_g2841(argument);
-				code = TextEdit.ReplaceRange(code, position, "Microsoft.VisualBasic.Conversion.Fix".Length, argumentType == BasicType.Double || argumentType == BasicType.Decimal ? "System.Math.Truncate" : "(int)");
+				if (argumentType == BasicType.String) {
+					code = code.Insert(closeParen + 1, ")");
+				}
+				code = TextEdit.ReplaceRange(code, position, "Microsoft.VisualBasic.Conversion.Fix".Length, argumentType == BasicType.Double || argumentType == BasicType.Decimal ? "System.Math.Truncate" : argumentType == BasicType.String ? "System.Math.Truncate(System.Convert.ToDouble" : argumentType == BasicType.Long ? "(long)" : "(int)");
 			}
 		}
 	}
@@ -513,6 +522,9 @@ private static void ConvertFormatDateTime(ref string code) {
 					}
 					else if (TextEdit.EndsWithText(namedFormat, ".ShortTime")) {
 						formatString = "HH:mm";
+					}
+					else {
+						continue;
 					}
 				}
 				else {
@@ -847,6 +859,14 @@ private static string ConvertMsgBoxStyle(string style) {
 		result = result + ", " + defaultButtons.TrimEnd(new char[] { ' ', '+' });
 	}
 	if (options.Length > 0) {
+		// the icon and default button were not specified, so use their default values
+		if (icons.Length == 0 && defaultButtons.Length == 0) {
+			result = result + ", " + "MessageBoxIcon.None";
+		}
+		if (defaultButtons.Length == 0) {
+			result = result + ", " + "MessageBoxDefaultButton.Button1";
+		}
+
 		result = result + ", " + options.TrimEnd(new char[] { ' ', '+' });
 	}
 

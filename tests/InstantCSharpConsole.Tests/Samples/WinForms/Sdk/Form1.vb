@@ -11,6 +11,7 @@ Public Class Form1
 
     Private Sub Button1_Click(sender As Object, e As EventArgs) Handles Button1.Click
         MessageBox.Show("Clicked")
+        MsgBox("Clicked", MsgBoxStyle.MsgBoxRight)
     End Sub
 
 End Class
