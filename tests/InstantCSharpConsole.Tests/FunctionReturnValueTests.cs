@@ -27,6 +27,14 @@ public class FunctionReturnValueTests
 		Assert.Contains("return 0;", cs);
 	}
 
+	// an If whose first branch falls through and whose Else returns leaves the end reachable
+	[Fact]
+	public void FunctionEndReachedAfterIfElseGetsAReturn()
+	{
+		string cs = Convert("Function F(w As String) As Integer\r\n        If w = \"a\" Then\r\n            w = \"b\"\r\n        Else\r\n            Return 1\r\n        End If\r\n    End Function");
+		Assert.Contains("return 0;", cs);
+	}
+
 	// the default of a Char is written as the main pass writes char literals ("\0"c), so no later step reads its backslash as VB's integer division
 	[Fact]
 	public void CharDefaultIsTheNullChar()
