@@ -96,13 +96,14 @@ public class EmptyStringComparisonTests
 	}
 }
 
-/* A statement after ':' on a Case line is the first statement of that case, after a Case Is condition with '<' too. */
+/* A statement after ':' on a Case line is the first statement of that case, after a Case Is condition with '<' too, and a Select of plain values stays a switch. */
 [Collection("Console")]
 public class CaseLineColonTests
 {
 	[Theory]
 	[InlineData("Case Is < 50 : n = 1\r\n            Case Else : n = 2", "if (n < 50)\n        {\n        n = 1;")]
 	[InlineData("Case 1 : n = 3\r\n            Case Is < 0 : n = 4 : n = 5", "else if (n < 0)\n        {\n        n = 4;\n        n = 5;")]
+	[InlineData("Case 1 : n = 3\r\n            Case 2 : n = 4", "case 1:")]
 	public void StatementAfterTheColonStartsTheCase(string cases, string expected)
 	{
 		CsFormattedCode code = new CsFormattedCode("Module M\r\n    Sub T(n As Integer)\r\n        Select Case n\r\n            " + cases + "\r\n        End Select\r\n    End Sub\r\nEnd Module\r\n", false, "t.vb");
