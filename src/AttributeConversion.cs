@@ -12,7 +12,7 @@ internal static class AttributeConversion
 
     public static bool HasOutAttribute(string attributes)
     {
-        if (attributes.Length == 0) { return false; } string content = _g315._g320(attributes, 0); string[] items = _g3115.Copyright_LorriVik_g3161(content, ','); foreach (string item in items) {
+        if (attributes.Length == 0) { return false; } string content = BracketMatching._g320(attributes, 0); string[] items = _g3115.Copyright_LorriVik_g3161(content, ','); foreach (string item in items) {
             string attribute = item.Trim(); if (IsOutAttribute(attribute)) { return true; } }  return false;
     }
     private static bool IsOutAttribute(string attribute)
@@ -22,7 +22,7 @@ internal static class AttributeConversion
     }
 
     public static bool HasExtensionAttribute(string attributes)
-    { if (attributes.Length == 0) { return false; } string content = _g315._g320(attributes, 0); string[] items = _g3115.Copyright_LorriVik_g3161(content, ','); foreach (string item in items) { string attribute = item.Trim(); if (IsExtensionAttribute(attribute)) { return true; } }  return false; }
+    { if (attributes.Length == 0) { return false; } string content = BracketMatching._g320(attributes, 0); string[] items = _g3115.Copyright_LorriVik_g3161(content, ','); foreach (string item in items) { string attribute = item.Trim(); if (IsExtensionAttribute(attribute)) { return true; } }  return false; }
     public static bool IsExtensionAttribute(string attribute)
     {
         attribute = _g3115._g3158(attribute, "ExtensionAttribute", "Extension", false, false); if (_g825._g833(attribute, "()")) { attribute = attribute.Substring(0, attribute.Length - "()".Length); }
@@ -36,7 +36,7 @@ internal static class AttributeConversion
             if (App.Copyright_LorriVik_g46) {
                 return;
             }
-            int closeIndex = _g315._g323(line, openIndex); if (closeIndex == -1) { return; } blocks.Add(line.Substring(openIndex, 1 + closeIndex - openIndex)); line = line.Substring(0, openIndex) + line.Substring(closeIndex + 1).TrimStart(); if (_g3115._g3180(line, 0) != '<') {
+            int closeIndex = BracketMatching._g323(line, openIndex); if (closeIndex == -1) { return; } blocks.Add(line.Substring(openIndex, 1 + closeIndex - openIndex)); line = line.Substring(0, openIndex) + line.Substring(closeIndex + 1).TrimStart(); if (_g3115._g3180(line, 0) != '<') {
                 break;
             }
         }
@@ -56,7 +56,7 @@ internal static class AttributeConversion
     private static void ConvertAttribute(ref string attribute)
     {
         string namedArguments = ""; int openIndex = attribute.IndexOf('('); int closeIndex; if (openIndex > -1) {
-            closeIndex = _g315._g323(attribute, openIndex); if (closeIndex > -1) { string arguments = _g315.Copyright_LorriVik_g321(attribute, openIndex, closeIndex); if (arguments.Length > 0) { string[] parts = _g3115.Copyright_LorriVik_g3161(arguments, ','); attribute = attribute.Substring(0, openIndex); string positionalArguments = ""; bool named = false; for (int i = 0; i < parts.Length; i++) {
+            closeIndex = BracketMatching._g323(attribute, openIndex); if (closeIndex > -1) { string arguments = BracketMatching.Copyright_LorriVik_g321(attribute, openIndex, closeIndex); if (arguments.Length > 0) { string[] parts = _g3115.Copyright_LorriVik_g3161(arguments, ','); attribute = attribute.Substring(0, openIndex); string positionalArguments = ""; bool named = false; for (int i = 0; i < parts.Length; i++) {
                             string argument = parts[i].Trim(); if (named || _g3115._g3164(argument, ":=", 0) > -1) { if (namedArguments.Length > 0) { namedArguments += ", "; } argument = _g3115._g3158(argument, ":=", "="); int equalsIndex = argument.IndexOf('='); if (_g2099._g2117(argument.Substring(0, equalsIndex))) { argument = "@" + argument; }
                                 argument = _g4383.ConvertFragment(argument, true, null, false).TrimEnd(';');
                                 namedArguments += argument;
@@ -87,7 +87,7 @@ internal static class AttributeConversion
                 attribute = attribute.Substring("attribute_conversion_prefix = new ".Length);
             }
             openIndex = attribute.IndexOf('('); if (openIndex > -1) {
-                if (suffixAdded) { string typeName = attribute.Substring(0, openIndex).TrimEnd(); if (_g825._g833(typeName, "Attribute")) { attribute = typeName.Substring(0, typeName.Length - "Attribute".Length) + attribute.Substring(openIndex); } } if (noArguments && _g825._g833(attribute, "()")) { attribute = attribute.Substring(0, attribute.Length - "()".Length); } if (globalScope) { attribute = "DorbevoGlobalScope." + attribute; } if (namedArguments.Length > 0) { openIndex = attribute.IndexOf('('); closeIndex = _g315._g323(attribute, openIndex); if (closeIndex > -1) { if (_g3115._g3182(attribute, closeIndex - 1) == '(') { attribute = attribute.Insert(closeIndex, namedArguments); } else { attribute = attribute.Insert(closeIndex, ", " + namedArguments); } } }
+                if (suffixAdded) { string typeName = attribute.Substring(0, openIndex).TrimEnd(); if (_g825._g833(typeName, "Attribute")) { attribute = typeName.Substring(0, typeName.Length - "Attribute".Length) + attribute.Substring(openIndex); } } if (noArguments && _g825._g833(attribute, "()")) { attribute = attribute.Substring(0, attribute.Length - "()".Length); } if (globalScope) { attribute = "DorbevoGlobalScope." + attribute; } if (namedArguments.Length > 0) { openIndex = attribute.IndexOf('('); closeIndex = BracketMatching._g323(attribute, openIndex); if (closeIndex > -1) { if (_g3115._g3182(attribute, closeIndex - 1) == '(') { attribute = attribute.Insert(closeIndex, namedArguments); } else { attribute = attribute.Insert(closeIndex, ", " + namedArguments); } } }
             }
         attribute = (target.Length > 0 ? target + ": " : "") + attribute;
     }

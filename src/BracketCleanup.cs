@@ -10,7 +10,7 @@ internal static class BracketCleanup
 		}
 		// a jagged array's size is in its first group ("new int[2][] {}")
 		int boundsClose = statement.LastIndexOf(']', open - 1);
-		string bounds = _g315._g320(statement, _g315._g333(statement, boundsClose));
+		string bounds = BracketMatching._g320(statement, BracketMatching._g333(statement, boundsClose));
 		if (bounds.Replace(",", "").Trim().Length > 0)
 		{
 			RemoveEmpty(ref statement, open);
@@ -26,8 +26,8 @@ internal static class BracketCleanup
 	// removes the bracket group at open, and the spaces before it, when nothing but spaces is inside
 	private static void RemoveEmpty(ref string statement, int open)
 	{
-		int close = _g315._g323(statement, open);
-		if (close == -1 || _g315._g320(statement, open, close).Length > 0)
+		int close = BracketMatching._g323(statement, open);
+		if (close == -1 || BracketMatching._g320(statement, open, close).Length > 0)
 		{
 			return;
 		}

@@ -501,7 +501,7 @@ using SharpenedCommon;
                 int closeCurlyIndex = statement.ExpressionEndIndex(curlyBraceIndex);
                 if (closeCurlyIndex == -1) { return; } // the Original VB code does not compile; just return
 
-                if (_g315._g322(statement, curlyBraceIndex, BracketType.Curly) <= _g315._g322(statement, curlyBraceIndex, BracketType.Round) && // nested only when the nearest enclosing bracket is a '{'
+                if (BracketMatching._g322(statement, curlyBraceIndex, BracketType.Curly) <= BracketMatching._g322(statement, curlyBraceIndex, BracketType.Round) && // nested only when the nearest enclosing bracket is a '{'
                     ! statement.IsInBrackets(curlyBraceIndex, BracketType.Square) &&
                     statement.Substring(0, curlyBraceIndex).Trim().Length != 0)
                 {

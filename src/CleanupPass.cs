@@ -62,7 +62,7 @@ internal static class CleanupPass
 				return;
 			}
 	
-			int j = _g315._g323(line, i);
+			int j = BracketMatching._g323(line, i);
 			if (j > -1)
 			{
 				string name = line.Substring(i + 1, j - i - 1);
@@ -474,7 +474,7 @@ internal static class CleanupPass
 						else
 						{
 							char leftSide = _g3115._g3182(line, index2 - 1);
-							bool squareOpen = _g315._g334(line, index2, _g313.Round);
+							bool squareOpen = BracketMatching._g334(line, index2, _g313.Round);
 							bool parameterCheck = leftSide != '=' && squareOpen && (leftSide == '(' || leftSide == ',') && _g3115.Copyright_LorriVik_g3166(line, "function", 0, false) == -1 && _g3115.Copyright_LorriVik_g3166(line, "sub", 0, false) == -1 && _g3115.Copyright_LorriVik_g3166(line, "property", 0, false) == -1 && _g3115.Copyright_LorriVik_g3166(line, "operator", 0, false) == -1 && _g3115.Copyright_LorriVik_g3166(line, "delegate", 0, false) == -1 && _g3115.Copyright_LorriVik_g3166(line, "event", 0, false) == -1;
 							if (leftSide == '=' || parameterCheck || _g3115._g3144(line, index2 - 1, "select", true, false) || _g3115._g3144(line, index2 - 1, "return", true, false))
 							{
@@ -665,7 +665,7 @@ internal static class CleanupPass
 	
 												int versionEndIndex = _g3115._g3164(line, "/>", index2 + 1, true);
 	
-												if (startRootCount == 1 && endRootCount == 0 && versionEndIndex > -1 && index2 == _g315._g328(line, versionEndIndex + 1))
+												if (startRootCount == 1 && endRootCount == 0 && versionEndIndex > -1 && index2 == BracketMatching._g328(line, versionEndIndex + 1))
 												{
 													// The root element is a single self-closing element.
 													hasEndForRoot = true;
@@ -886,7 +886,7 @@ internal static class CleanupPass
 					}
 	
 					int colonIndex = _g3115._g3164(line, ':', 0);
-					if ((colonIndex > 0) && !isXmlLiteral && (!_g315._g334(line, colonIndex, _g313.Angle)))
+					if ((colonIndex > 0) && !isXmlLiteral && (!BracketMatching._g334(line, colonIndex, _g313.Angle)))
 					{
 						if (colonIndex == line.Length - 1)
 						{
@@ -1091,10 +1091,10 @@ internal static class CleanupPass
 							while ((index2 = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3245 + "(", index2 + 1, true)) > -1)
 							{
 								int leftParenPos = line.IndexOf('(', index2);
-								int rightParenPos = _g315._g323(line, leftParenPos);
+								int rightParenPos = BracketMatching._g323(line, leftParenPos);
 								if (rightParenPos > -1)
 								{
-									string[] parametersText = _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(line, leftParenPos, rightParenPos), ',', false);
+									string[] parametersText = _g3115.Copyright_LorriVik_g3161(BracketMatching.Copyright_LorriVik_g321(line, leftParenPos, rightParenPos), ',', false);
 									if (parametersText.Length == 2)
 									{
 										string firstParam = parametersText[0].Trim();
@@ -1593,7 +1593,7 @@ internal static class CleanupPass
 									if (_g3115._g3180(line, index + 1) == '(')
 									{
 										int leftParenSpot = line.IndexOf('(', index + 1);
-										int rightParenSpot = _g315._g323(line, leftParenSpot);
+										int rightParenSpot = BracketMatching._g323(line, leftParenSpot);
 										if (rightParenSpot > -1)
 										{
 											string str = GetTypeNameForSuffix(TypeCharacters[j]);
@@ -1630,7 +1630,7 @@ internal static class CleanupPass
 											line = line.Insert(index + 1, " " + _g3229._g3234 + " " + str); // insert the type after the name
 										}
 									}
-									else if (_g825._g832(leftSide, ',') && _g315._g334(line, index, (_g313.Round)) == false && (_g3115._g3143(leftSide, 0, _g3229._g3249, false, true) || _g3115._g3143(leftSide, 0, _g3229.Copyright_LorriVik_g3241, false, true) || _g3115._g3143(leftSide, 0, _g3229._g375, false, true) || _g3115._g3143(leftSide, 0, _g3229._g3339, false, true) || _g3115._g3143(leftSide, 0, _g3229.Copyright_LorriVik_g3331, false, true) || _g3115._g3143(leftSide, 0, _g3229._g3328, false, true) || _g3115._g3143(leftSide, 0, _g3229._g3329, false, true) || _g3115._g3143(leftSide, 0, _g3229._g154, false, true) || _g3115._g3143(leftSide, 0, _g3229._g3292, false, true)))
+									else if (_g825._g832(leftSide, ',') && BracketMatching._g334(line, index, (_g313.Round)) == false && (_g3115._g3143(leftSide, 0, _g3229._g3249, false, true) || _g3115._g3143(leftSide, 0, _g3229.Copyright_LorriVik_g3241, false, true) || _g3115._g3143(leftSide, 0, _g3229._g375, false, true) || _g3115._g3143(leftSide, 0, _g3229._g3339, false, true) || _g3115._g3143(leftSide, 0, _g3229.Copyright_LorriVik_g3331, false, true) || _g3115._g3143(leftSide, 0, _g3229._g3328, false, true) || _g3115._g3143(leftSide, 0, _g3229._g3329, false, true) || _g3115._g3143(leftSide, 0, _g3229._g154, false, true) || _g3115._g3143(leftSide, 0, _g3229._g3292, false, true)))
 									{
 										string str = GetTypeNameForSuffix(TypeCharacters[j]);
 										if (str.Length > 0)
@@ -1723,10 +1723,10 @@ internal static class CleanupPass
 				if (_g3115._g3180(line, index + _g3229._g3245.Length) == '(')
 				{
 					int leftParenIndex = line.IndexOf('(', index);
-					int rightParenIndex = _g315._g323(line, leftParenIndex);
+					int rightParenIndex = BracketMatching._g323(line, leftParenIndex);
 					if (rightParenIndex > -1)
 					{
-						string parametersStr = _g315.Copyright_LorriVik_g321(line, leftParenIndex, rightParenIndex);
+						string parametersStr = BracketMatching.Copyright_LorriVik_g321(line, leftParenIndex, rightParenIndex);
 						if (parametersStr.Length > 0)
 						{
 							string[] parameters = _g3115.Copyright_LorriVik_g3161(parametersStr, ',', false);
@@ -1855,7 +1855,7 @@ internal static class CleanupPass
 		if (inEnum)
 		{
 			int index = line.IndexOf('<');
-			int startIndex = _g315._g344(line, index);
+			int startIndex = BracketMatching._g344(line, index);
 			statementConnector = line.Substring(index, 1 + startIndex - index);
 			tempStr = line.Substring(startIndex + 1).Trim();
 			if (tempStr.Length == 0)
@@ -1958,7 +1958,7 @@ internal static class CleanupPass
 			}
 	
 			int leftParenIndex = line.IndexOf('(', ifIndex);
-			int rightParenIndex = _g315._g323(line, leftParenIndex);
+			int rightParenIndex = BracketMatching._g323(line, leftParenIndex);
 			if (rightParenIndex > -1 && rightParenIndex + 1 < line.Length)
 			{
 				string nextScriptChar = line.Substring(rightParenIndex + 1).TrimStart();
@@ -1973,7 +1973,7 @@ internal static class CleanupPass
 							return;
 						}
 	
-						if (_g315._g328(nextScriptChar, nextScriptChar.Length - 1) != -1)
+						if (BracketMatching._g328(nextScriptChar, nextScriptChar.Length - 1) != -1)
 						{
 							break;
 						}
@@ -2048,7 +2048,7 @@ internal static class CleanupPass
 		}
 	
 		int commentIndex = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3253, 0, true);
-		if (commentIndex > -1 && !_g3115._g3143(line, 0, _g3229._g3238, true, true) && !_g315._g334(line, commentIndex, _g313.Square))
+		if (commentIndex > -1 && !_g3115._g3143(line, 0, _g3229._g3238, true, true) && !BracketMatching._g334(line, commentIndex, _g313.Square))
 		{
 			if (_g3115._g3143(line, 0, _g3229._g3253, true, true) && line.Trim() != _g3229._g3253 && !_g3115._g3143(line, 0, "Else If", true, true))
 			{
@@ -2109,8 +2109,8 @@ internal static class CleanupPass
 				if (_g3115._g3180(line, index + ".@".Length) == '<')
 				{
 					int leftAngleBracketIndex = line.IndexOf('<', index);
-					int rightAngleBracketIndex = _g315._g323(line, leftAngleBracketIndex);
-					name = _g315.Copyright_LorriVik_g321(line, leftAngleBracketIndex, rightAngleBracketIndex); // text between < >
+					int rightAngleBracketIndex = BracketMatching._g323(line, leftAngleBracketIndex);
+					name = BracketMatching.Copyright_LorriVik_g321(line, leftAngleBracketIndex, rightAngleBracketIndex); // text between < >
 	
 					if (name.Length == 0 || !_g825._g830(line.Substring(index).TrimStart(), ".@<" + name + ">"))
 					{
@@ -2165,10 +2165,10 @@ internal static class CleanupPass
 				}
 	
 				int leftAngleBracketIndex = index + 3;
-				int rightAngleBracketIndex = _g315._g323(line, leftAngleBracketIndex);
+				int rightAngleBracketIndex = BracketMatching._g323(line, leftAngleBracketIndex);
 				if (rightAngleBracketIndex > -1)
 				{
-					string nameStr = _g315.Copyright_LorriVik_g321(line, leftAngleBracketIndex, rightAngleBracketIndex);
+					string nameStr = BracketMatching.Copyright_LorriVik_g321(line, leftAngleBracketIndex, rightAngleBracketIndex);
 					if (nameStr.Length > 0)
 					{
 						line = _g825._g827(line, index + 1, rightAngleBracketIndex - index, "Descendants(\"" + nameStr + "\")");
@@ -2190,7 +2190,7 @@ internal static class CleanupPass
 				}
 	
 				int leftParenIndex = line.IndexOf('(', index);
-				int rightParenIndex = _g315._g323(line, leftParenIndex);
+				int rightParenIndex = BracketMatching._g323(line, leftParenIndex);
 				if (rightParenIndex > -1 && rightParenIndex + 1 < line.Length && _g3115._g3180(line, rightParenIndex + 1) == '(')
 				{
 					line = line.Insert(rightParenIndex + 1, ".ElementAtOrDefault");
@@ -2211,10 +2211,10 @@ internal static class CleanupPass
 				}
 	
 				int leftAngleBracketIndex = index + 1;
-				int rightAngleBracketIndex = _g315._g323(line, leftAngleBracketIndex);
+				int rightAngleBracketIndex = BracketMatching._g323(line, leftAngleBracketIndex);
 				if (rightAngleBracketIndex > -1)
 				{
-					string nameStr = _g315.Copyright_LorriVik_g321(line, leftAngleBracketIndex, rightAngleBracketIndex);
+					string nameStr = BracketMatching.Copyright_LorriVik_g321(line, leftAngleBracketIndex, rightAngleBracketIndex);
 					if (nameStr.Length > 0)
 					{
 						line = _g825._g827(line, index + 1, rightAngleBracketIndex - index, "Elements(\"" + nameStr + "\")");
@@ -2236,7 +2236,7 @@ internal static class CleanupPass
 				}
 	
 				int leftParenIndex = line.IndexOf('(', index);
-				int rightParenIndex = _g315._g323(line, leftParenIndex);
+				int rightParenIndex = BracketMatching._g323(line, leftParenIndex);
 				if (rightParenIndex > -1 && rightParenIndex + 1 < line.Length && _g3115._g3180(line, rightParenIndex + 1) == '(')
 				{
 					line = line.Insert(rightParenIndex + 1, ".ElementAtOrDefault");
@@ -2321,7 +2321,7 @@ internal static class CleanupPass
 				{
 					bool skipMergeOpCheck = false;
 					int parenIndex = line.IndexOf('(', index + 1);
-					int closingParenPos = _g315._g343(line, parenIndex);
+					int closingParenPos = BracketMatching._g343(line, parenIndex);
 					if (closingParenPos > -1)
 					{
 						if (closingParenPos + 1 < line.Length && _g3115._g3143(line, closingParenPos + 1, _g3229._g3234, true, true))
@@ -2358,7 +2358,7 @@ internal static class CleanupPass
 				}
 			}
 	
-			if (!_g315._g334(line, index, _g313.Angle))
+			if (!BracketMatching._g334(line, index, _g313.Angle))
 			{
 				bool nullableConversionDone = false;
 				if (index + 1 < line.Length)
@@ -2368,7 +2368,7 @@ internal static class CleanupPass
 					if (firstChar == '(')
 					{
 						int parenPosition = line.IndexOf('(', index);
-						int parenClosePos = _g315._g323(line, parenPosition);
+						int parenClosePos = BracketMatching._g323(line, parenPosition);
 						if (parenClosePos > -1 && parenClosePos + 1 < line.Length)
 						{
 							checkIndex = parenClosePos + 1;
@@ -2414,7 +2414,7 @@ internal static class CleanupPass
 					if (_g3115._g3182(line, index - 1) == ')')
 					{
 						int rightParenIndex = line.LastIndexOf(')', index - 1);
-						int leftParenIndex = _g315._g328(line, rightParenIndex);
+						int leftParenIndex = BracketMatching._g328(line, rightParenIndex);
 						if (leftParenIndex > -1)
 						{
 							string variableBeforeStatement = _g2077._g2084(line, leftParenIndex - 1);
@@ -2578,7 +2578,7 @@ internal static class CleanupPass
 		{
 			int openingCurlyBrace = line.LastIndexOf('{', currentEndQuote);
 			// a "" inside a hole (read as below) is the hole's empty string, not a doubled quote
-			bool inHole = openingCurlyBrace > startIndex && line[openingCurlyBrace - 1] != '{' && _g315._g323(line, openingCurlyBrace) > currentEndQuote;
+			bool inHole = openingCurlyBrace > startIndex && line[openingCurlyBrace - 1] != '{' && BracketMatching._g323(line, openingCurlyBrace) > currentEndQuote;
 			if (!inHole && currentEndQuote < line.Length - 1 && line[currentEndQuote + 1] == '"')
 			{
 				// Doubled quote, so skip.
@@ -2595,7 +2595,7 @@ internal static class CleanupPass
 					}
 					else // This is likely an expression.
 					{
-						int closingCurlyBrace = _g315._g323(line, openingCurlyBrace);
+						int closingCurlyBrace = BracketMatching._g323(line, openingCurlyBrace);
 						if ((closingCurlyBrace > -1) && (closingCurlyBrace > currentEndQuote))
 						{
 							// The quote is inside the expression, so the expression is replaced by a placeholder.
@@ -2690,7 +2690,7 @@ internal static class CleanupPass
 				if (currentChar == '(' && _g3115._g3143(line, indexToReturn + 1, "(Of ", true, true))
 				{
 					int endGenerics = line.IndexOf(currentChar, indexToReturn + 1);
-					int parenCloseIndex = _g315._g323(line, endGenerics);
+					int parenCloseIndex = BracketMatching._g323(line, endGenerics);
 					if (parenCloseIndex == -1)
 					{
 						return indexToReturn;
@@ -2709,7 +2709,7 @@ internal static class CleanupPass
 				if (currentChar == '(')
 				{
 					int argsIndex = line.IndexOf(currentChar, indexToReturn + 1);
-					int argsClosingParen = _g315._g323(line, argsIndex);
+					int argsClosingParen = BracketMatching._g323(line, argsIndex);
 					if (argsClosingParen == -1)
 					{
 						return indexToReturn;
@@ -2728,7 +2728,7 @@ internal static class CleanupPass
 			else if (currentChar == '(')
 			{
 				int argsIndex = line.IndexOf(currentChar, indexToReturn + 1);
-				int argsClosingParen = _g315._g323(line, argsIndex);
+				int argsClosingParen = BracketMatching._g323(line, argsIndex);
 				if (argsClosingParen == -1)
 				{
 					return indexToReturn;
@@ -2784,7 +2784,7 @@ internal static class CleanupPass
 						return;
 					}
 
-					int closingParenIndex = _g315._g323(modifiedAttributeValue, modifiedIndex);
+					int closingParenIndex = BracketMatching._g323(modifiedAttributeValue, modifiedIndex);
 					if (closingParenIndex > -1)
 					{
 						modifiedAttributeValue = _g825._g828(modifiedAttributeValue, closingParenIndex, '}');
@@ -2868,7 +2868,7 @@ internal static class CleanupPass
 					char c = _g3115._g3182(line, (line.Length - 2));
 					if (c != '/' && c != '%')
 					{
-						int openIndex = _g315._g328(line, line.Length - 1);
+						int openIndex = BracketMatching._g328(line, line.Length - 1);
 						if (openIndex == -1)
 						{
 							return true; // generic parameters split across multiple lines

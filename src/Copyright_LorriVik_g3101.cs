@@ -362,7 +362,7 @@ internal static class Copyright_LorriVik_g3101
 								if (_g3115._g3180(csFile, afterTypeIndex) == ')')
 								{
 									int openParenthIndex = csFile.IndexOf(')', afterTypeIndex);
-									int closingParenthIndex = _g315._g328(csFile, openParenthIndex);
+									int closingParenthIndex = BracketMatching._g328(csFile, openParenthIndex);
 									if (closingParenthIndex > 0)
 									{
 										if (Copyright_LorriVik_g3671._g3674(csFile.Substring(0, closingParenthIndex).TrimEnd()))
@@ -499,7 +499,7 @@ internal static class Copyright_LorriVik_g3101
 							if (_g3115._g3180(csFile, afterTypeIndex) == ')')
 							{
 								int openParenthIndex = csFile.IndexOf(')', afterTypeIndex);
-								int closingParenthIndex = _g315._g328(csFile, openParenthIndex);
+								int closingParenthIndex = BracketMatching._g328(csFile, openParenthIndex);
 								if (closingParenthIndex > 0)
 								{
 									if (Copyright_LorriVik_g3671._g3674(csFile.Substring(0, closingParenthIndex).TrimEnd()))

@@ -124,10 +124,10 @@ internal static class FinalPass
                                         if (Strings.CharAtPosition(myLine, z + ("PrineFenNullPropagationOperator".Length )) ==  '(')
                                         {
                                             var p = myLine.IndexOf('(', z);
-                                            var e = _g315._g323(myLine, p);
+                                            var e = BracketMatching._g323(myLine, p);
                                             if (e > -1)
                                             {
-                                                var funcStatmentCy = _g315.Copyright_LorriVik_g321(myLine, p, e);
+                                                var funcStatmentCy = BracketMatching.Copyright_LorriVik_g321(myLine, p, e);
                                                 if (funcStatmentCy.Length > 0)
                                                 {
                                                     string[] splitStatementArrayCy = Strings.SplitNoAlloc(funcStatmentCy, ',', false);
@@ -555,7 +555,7 @@ internal static class FinalPass
             }
             
             var openingParenPosition = myLine.IndexOf('(', findMethodPosition);
-            var z = _g315._g323(myLine, openingParenPosition);
+            var z = BracketMatching._g323(myLine, openingParenPosition);
             
             if (z == -1)
                 continue;
@@ -564,7 +564,7 @@ internal static class FinalPass
                 myLine[z + 1] != '[')
                 continue;
 
-            z = _g315._g323(myLine, z + 1);
+            z = BracketMatching._g323(myLine, z + 1);
             
             if (myLine.Length <= z + 1 || !StringExtensions.StartsWith(StringExtensions.RemoveSpaces(myLine.Substring(z + 1)), "==\""))
                 continue;
@@ -730,10 +730,10 @@ internal static class FinalPass
                 return;
             }
 			var start1 = myLine.IndexOf('<', z);
-            var end1 = _g315._g345(myLine, start1);
+            var end1 = BracketMatching._g345(myLine, start1);
             if (end1 == -1)
                 continue;
-            var typeStatement = _g315.Copyright_LorriVik_g321(myLine, start1, end1);
+            var typeStatement = BracketMatching.Copyright_LorriVik_g321(myLine, start1, end1);
             if (typeStatement.Length <= 0)
                 continue;
 
@@ -776,7 +776,7 @@ internal static class FinalPass
                 continue;
             if (myLine[i + 1] == myLine[i])
                 i++;
-            else if (myLine[i] == '"' || (i = _g315._g323(myLine, i)) == -1)
+            else if (myLine[i] == '"' || (i = BracketMatching._g323(myLine, i)) == -1)
                 return false;
             else if (i > index)
                 return true;

@@ -11,7 +11,7 @@ internal static class GenericsExtractor
 		{
 			return false;
 		}
-		int close = _g315._g323(line, open);
+		int close = BracketMatching._g323(line, open);
 		if (close == -1)
 		{
 			return false;
@@ -33,7 +33,7 @@ internal static class GenericsExtractor
 			// an array among the arguments ("(Of String, Integer())") takes brackets after its converted element type: "<string, int[]>"
 			string arraySuffix = "";
 			if (open == -1) { _g2490._g2527(argument, out name, out arraySuffix); }
-			string rest = open == -1 ? _g2490._g2563(arraySuffix) : ToCSharp(argument.Substring(open, _g315._g323(argument, open) + 1 - open), convertTypeNames) + _g2490._g2563(argument.Substring(_g315._g323(argument, open) + 1));
+			string rest = open == -1 ? _g2490._g2563(arraySuffix) : ToCSharp(argument.Substring(open, BracketMatching._g323(argument, open) + 1 - open), convertTypeNames) + _g2490._g2563(argument.Substring(BracketMatching._g323(argument, open) + 1));
 			arguments[i] = (convertTypeNames ? TypeNameConverter.ConvertTypeName(name) : name) + rest;
 		}
 		return "<" + string.Join(", ", arguments) + ">";

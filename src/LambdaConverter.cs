@@ -105,8 +105,8 @@ internal static class LambdaConverter
 	// known, a local of the same name is forgotten (a parameter of an earlier lambda: VB lets no lambda parameter hide a local)
 	private static void RegisterInferredParameters(string line, int lambda, string parameters)
 	{
-		int open = _g315._g322(line, lambda, BracketKind.Round);
-		int close = open > 0 ? _g315._g323(line, open) : -1;
+		int open = BracketMatching._g322(line, lambda, BracketKind.Round);
+		int close = open > 0 ? BracketMatching._g323(line, open) : -1;
 		string name = close > 0 ? _g2077._g2083(line, open - 1) : "";
 		int nameStart = open - name.Length - (open - name.Length > 0 && line[open - name.Length - 1] == '@' ? 1 : 0);
 		string qualifier = name.Length > 0 ? _g2142._g2153(line, nameStart) : "";

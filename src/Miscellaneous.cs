@@ -17,7 +17,7 @@ internal static class Miscellaneous
 			|| CsInstantConvert.Instance.TryGetMemberFlags(segment, out _, out _, out bool isProperty, out _, out _) && isProperty
 			|| LinqTypeData.IsBooleanConstrainedMethod(member) && _g1085.IsOwnProperty(segment.Substring(0, segment.Length - member.Length - 1), member)
 			|| _g2770._g143(segment.Substring(0, segment.Length - member.Length - 1), out string tuple, out _, out _, false, false) && _g825._g829(tuple, '(')
-				&& System.Array.Exists(_g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(tuple, 0), ',', true), element => _g3115._g3143(element, 0, member + " As ") || _g825._g833(element.TrimEnd(), " " + member))
+				&& System.Array.Exists(_g3115.Copyright_LorriVik_g3161(BracketMatching.Copyright_LorriVik_g321(tuple, 0), ',', true), element => _g3115._g3143(element, 0, member + " As ") || _g825._g833(element.TrimEnd(), " " + member))
 			|| _g4564._g3835.Copyright_LorriVik_g2441(segment) || _g1085._g128(segment.Substring(0, segment.Length - member.Length - 1))
 			|| _g3115._g3144(line, start - 1, "AddressOf", true, true))
 		{

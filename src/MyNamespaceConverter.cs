@@ -67,9 +67,9 @@ internal static class MyNamespaceConverter {
             line = _g3115._g3158(line, "My.Computer.Screen", "System.Windows.Forms.Screen.PrimaryScreen", true, false);
             if (_g3115._g3143(line, 0, "My.Computer.Audio.PlaySystemSound(", true, true)) {
                 int openParen = line.IndexOf('(');
-                int closeParen = _g315._g323(line, openParen);
+                int closeParen = BracketMatching._g323(line, openParen);
                 if (closeParen > -1) {
-                    string soundArgument = _g315.Copyright_LorriVik_g321(line, openParen, closeParen);
+                    string soundArgument = BracketMatching.Copyright_LorriVik_g321(line, openParen, closeParen);
                     if (soundArgument.Length > 0 && _g3115.Copyright_LorriVik_g3161(soundArgument, ',', false).Length == 1) {
                         string trailing;
                         if (closeParen == line.Length - 1) {

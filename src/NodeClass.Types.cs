@@ -18,7 +18,7 @@ internal static partial class NodeClass
 			if (c == '"')
 				close = _g3115.Copyright_LorriVik_g3176(expression, i);
 			else if (c == '(' || c == '[' || c == '{')
-				close = _g315._g323(expression, i);
+				close = BracketMatching._g323(expression, i);
 			if (close > i)
 			{
 				result.Append(c).Append(expression[close]);

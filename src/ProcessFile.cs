@@ -462,7 +462,7 @@ sealed partial class _g4383
                                                 ConvertStatement(ref line, state, lines, lineIndex, ref currentIndex, scope, ref addSemicolon, out endsLine, out callDone, insideMethod);
                                                 if(callDone) { continue; }
                                                 else if(endsLine) { addSemicolon = false; lineDone = true; }
-                                                else if(line.IndexOf('>') > -1) { int lambdaIndex = _g825._g835(line, "=>"); if(lambdaIndex > -1 && !_g315._g334(line, lambdaIndex, _g313.Round) && _g3115._g3143(line, 0, "var ", true, true)) { _g2175._g2198(_g394.CannotAssignLambdaToVar); } }
+                                                else if(line.IndexOf('>') > -1) { int lambdaIndex = _g825._g835(line, "=>"); if(lambdaIndex > -1 && !BracketMatching._g334(line, lambdaIndex, _g313.Round) && _g3115._g3143(line, 0, "var ", true, true)) { _g2175._g2198(_g394.CannotAssignLambdaToVar); } }
                                             }
                                             if(!lineDone)
                                             {

@@ -109,7 +109,7 @@ internal static class TypeNameConverter {
             if (spaceIndex > 0) {
                 if (_g3115._g3143(parameterList, argsIndex + "EventArgs".Length, "(Of ", true, true)) {
                     int ofIndex = _g825._g835(parameterList, "(Of ", argsIndex);
-                    int closeIndex = _g315._g323(parameterList, ofIndex);
+                    int closeIndex = BracketMatching._g323(parameterList, ofIndex);
                     if (closeIndex > -1) {
                         handlerArguments = parameterList.Substring(ofIndex, 1 + closeIndex - ofIndex);
                     }
@@ -132,7 +132,7 @@ internal static class TypeNameConverter {
         if (ConvertedTypeNames.TryGetValue(vbTypeName, out cached)) {
             return cached;
         }
-        if (_g825._g829(vbTypeName, '(') && _g825._g832(vbTypeName, ')') && _g315._g323(vbTypeName, 0) == vbTypeName.Length - 1) {
+        if (_g825._g829(vbTypeName, '(') && _g825._g832(vbTypeName, ')') && BracketMatching._g323(vbTypeName, 0) == vbTypeName.Length - 1) {
             return vbTypeName;
         }
         string converted, intrinsic;

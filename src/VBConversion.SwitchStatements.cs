@@ -10,7 +10,7 @@ internal static class VBConversion_SwitchStatements
 		{
 			string def_check;
 			if (opening_paren.Length > 0  &&  _g2770.IsNullableQualifier(C_Language_Type))
-				def_check = _g315._g320(opening_paren, 0);
+				def_check = BracketMatching._g320(opening_paren, 0);
 			else
 				def_check = C_Language_Type;
 
@@ -34,7 +34,7 @@ internal static class VBConversion_SwitchStatements
 
 		string select_expression_no_parens;
 		if (StringUtils.StartsWith(select_expression, '('))
-			select_expression_no_parens = _g315._g320(select_expression, 0);
+			select_expression_no_parens = BracketMatching._g320(select_expression, 0);
 		else
 			select_expression_no_parens = select_expression;
 
@@ -204,7 +204,7 @@ internal static class VBConversion_SwitchStatements
 					cast_type = name + opening_paren;
 				else if (opening_paren.Length > 0 && _g2770.IsNullableQualifier(name))
 				{
-					string inner = _g315._g320(opening_paren, 0);
+					string inner = BracketMatching._g320(opening_paren, 0);
 					if (Enums.Is_Enum_Type(inner))
 					{
 						enum_type = inner;

@@ -310,7 +310,7 @@ internal sealed class VBFieldInfo
 			return;
 		}
 		index = index + (start - originalStart);
-		if (!Options.ConversionOptions.SuppressCaseAdjustments && index < line.Length && !ConversionUtil.MatchesAt(line, index, Name, false, true) && ConversionUtil.MatchesAt(line, index, Name, false, false) && !_g315._g334(line, index, BracketKind.Curly))
+		if (!Options.ConversionOptions.SuppressCaseAdjustments && index < line.Length && !ConversionUtil.MatchesAt(line, index, Name, false, true) && ConversionUtil.MatchesAt(line, index, Name, false, false) && !BracketMatching._g334(line, index, BracketKind.Curly))
 		{
 			line = _g825._g827(line, index, Name.Length, Name);
 		}

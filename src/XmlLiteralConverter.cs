@@ -92,7 +92,7 @@ internal static class XmlLiteralConverter {
                             if (App.Copyright_LorriVik_g46) {
                                 return;
                             }
-                            int expressionEnd = _g315._g323(literal, expressionPosition);
+                            int expressionEnd = BracketMatching._g323(literal, expressionPosition);
                             if (expressionEnd > -1 && literal[expressionEnd - 1] == '%') {
                                 int expressionStart = expressionPosition + "<%=".Length;
                                 int expressionLast = expressionEnd - "%>".Length;
@@ -108,7 +108,7 @@ internal static class XmlLiteralConverter {
                             if (App.Copyright_LorriVik_g46) {
                                 return;
                             }
-                            int encodedEnd = _g315._g323(literal, expressionPosition);
+                            int encodedEnd = BracketMatching._g323(literal, expressionPosition);
                             if (encodedEnd > -1 && literal[encodedEnd - 1] == '%') {
                                 int encodedStart = expressionPosition + "<%:".Length;
                                 int encodedLast = encodedEnd - "%>".Length;
@@ -166,9 +166,9 @@ internal static class XmlLiteralConverter {
                 return;
             }
             int openParen = line.IndexOf('(', position);
-            int closeParen = _g315._g323(line, openParen);
+            int closeParen = BracketMatching._g323(line, openParen);
             if (closeParen > -1) {
-                string key = _g315.Copyright_LorriVik_g321(line, openParen, closeParen);
+                string key = BracketMatching.Copyright_LorriVik_g321(line, openParen, closeParen);
                 if (_g825._g830(key, VerbatimPlaceholderPrefix) && verbatimContents.ContainsKey(key)) {
                     line = _g825._g827(line, openParen + 1, closeParen - openParen - 1, verbatimContents[key]);
                     verbatimContents.Remove(key);

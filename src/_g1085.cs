@@ -261,7 +261,7 @@ internal static class _g1085
 	private static List<(MethodInfo Method, Dictionary<Type, string> Bound, int Offset)> Calls(string call)
 	{
 		List<(MethodInfo, Dictionary<Type, string>, int)> found = new List<(MethodInfo, Dictionary<Type, string>, int)>();
-		int open = call.EndsWith(")") ? _g315._g328(call, call.Length - 1) : -1;
+		int open = call.EndsWith(")") ? BracketMatching._g328(call, call.Length - 1) : -1;
 		string method = open > 0 ? call.Substring(0, open).TrimEnd() : "";
 		int dot = method.LastIndexOf('.');
 		// a name the pre-pass escaped as a VB keyword ("names.@Select(...)") is the method's own
@@ -275,7 +275,7 @@ internal static class _g1085
 		}
 		string qualifier = method.Substring(0, dot).Trim();
 		string name = method.Substring(dot + 1).Trim().TrimStart('@');
-		string[] arguments = _g315._g320(call, open).Length == 0 ? new string[0] : _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(call, open), ',', true);
+		string[] arguments = BracketMatching._g320(call, open).Length == 0 ? new string[0] : _g3115.Copyright_LorriVik_g3161(BracketMatching.Copyright_LorriVik_g321(call, open), ',', true);
 		// a user type of the same name as a library type is not that type
 		List<MethodInfo> candidates = _g4564._g3835._g2425(qualifier) ? new List<MethodInfo>() : Find(qualifier, 0).SelectMany(type => type.GetMethods(BindingFlags.Public | BindingFlags.Static)).ToList();
 		string receiver = "";
@@ -327,11 +327,11 @@ internal static class _g1085
 		bool isFunction = _g3115._g3143(text, 0, "Function", false, false);
 		bool isSub = !isFunction && _g3115._g3143(text, 0, "Sub", false, false);
 		text = isFunction || isSub ? text.Substring(isFunction ? "Function".Length : "Sub".Length).TrimStart() : Regex.Replace(text, "^(\\w+)\\s*=>", "($1) =>");
-		int close = text.StartsWith("(") ? _g315._g323(text, 0) : -1;
+		int close = text.StartsWith("(") ? BracketMatching._g323(text, 0) : -1;
 		string rest = close == -1 ? "" : text.Substring(close + 1).Trim();
 		if (close == -1 || !isFunction && !isSub && !rest.StartsWith("=>"))
 			return false;
-		string list = _g315._g320(text, 0);
+		string list = BracketMatching._g320(text, 0);
 		parameters = list.Length == 0 ? 0 : _g3115.Copyright_LorriVik_g3161(list, ',').Length;
 		body = rest.StartsWith("=>") ? rest.Substring(2).Trim() : isFunction ? rest : "";
 		body = body.StartsWith("{") ? "" : body;
@@ -356,7 +356,7 @@ internal static class _g1085
 		{
 			Type element = parameter.IsArray ? parameter.GetElementType() : parameter.IsInterface && parameter.GetGenericArguments().Length == 1 ? parameter.GetGenericArguments()[0] : null;
 			if (element != null && (arraySuffix[0] == '(' || arraySuffix[0] == '['))
-				Bind(element, typeName + typeArguments + arraySuffix.Substring(0, Math.Max(_g315._g328(arraySuffix, arraySuffix.Length - 1), 0)), bound);
+				Bind(element, typeName + typeArguments + arraySuffix.Substring(0, Math.Max(BracketMatching._g328(arraySuffix, arraySuffix.Length - 1), 0)), bound);
 			return;
 		}
 		Type library = parameter.IsGenericType ? Find(typeName + typeArguments, -1).FirstOrDefault() : null;
@@ -447,7 +447,7 @@ internal static class _g1085
 
 	private static int Arity(string typeArguments)
 	{
-		return typeArguments.Length > 0 ? _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(typeArguments, 0), ',').Length : 0;
+		return typeArguments.Length > 0 ? _g3115.Copyright_LorriVik_g3161(BracketMatching.Copyright_LorriVik_g321(typeArguments, 0), ',').Length : 0;
 	}
 
 	// the methods, properties and fields of the library type a derived type can use (public or protected)
@@ -504,7 +504,7 @@ internal static class _g1085
 		if (typeArguments > 0)
 		{
 			if (arity == -1)
-				arity = _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(name, typeArguments).Replace('<', '(').Replace('>', ')'), ',').Length;
+				arity = _g3115.Copyright_LorriVik_g3161(BracketMatching.Copyright_LorriVik_g321(name, typeArguments).Replace('<', '(').Replace('>', ')'), ',').Length;
 			name = name.Substring(0, typeArguments).TrimEnd();
 		}
 		else if (arity == -1)

@@ -32,7 +32,7 @@ internal static class _g2142
 			{
 				return false;
 			}
-			int close = _g315._g323(text, open);
+			int close = BracketMatching._g323(text, open);
 			if (close == -1)
 			{
 				return false;
@@ -75,7 +75,7 @@ internal static class _g2142
 		{
 			if (before[i] == '(' || before[i] == '[')
 			{
-				i = Math.Max(i, _g315._g323(before, i));
+				i = Math.Max(i, BracketMatching._g323(before, i));
 			}
 			else if (char.IsWhiteSpace(before[i]) || before[i] == '=')
 			{
@@ -105,7 +105,7 @@ internal static class _g2142
 			}
 			else if (c == ')' || c == ']')
 			{
-				int open = _g315._g328(text, i);
+				int open = BracketMatching._g328(text, i);
 				if (open == -1)
 				{
 					break;
@@ -213,8 +213,8 @@ internal static class _g2142
 		}
 		// a converted type argument ("List<Order>") or For Each variable's type ("foreach (Order order in orders)") is no reference,
 		// as a type after Of or As is not
-		int angle = _g315._g322(text, pos, BracketKind.Angle);
-		if ((angle > -1 && _g315._g345(text, angle) > pos) || text.Substring(0, pos).TrimEnd().EndsWith("foreach (", StringComparison.Ordinal))
+		int angle = BracketMatching._g322(text, pos, BracketKind.Angle);
+		if ((angle > -1 && BracketMatching._g345(text, angle) > pos) || text.Substring(0, pos).TrimEnd().EndsWith("foreach (", StringComparison.Ordinal))
 		{
 			return false;
 		}
@@ -261,7 +261,7 @@ internal static class _g2142
 		int open = NextNonSpace(text, pos + name.Length);
 		if (open < text.Length && _g3115._g3143(text, open, "(Of ", false, false))
 		{
-			open = NextNonSpace(text, _g315._g323(text, open) + 1);
+			open = NextNonSpace(text, BracketMatching._g323(text, open) + 1);
 		}
 		bool hasArguments = open > 0 && open < text.Length && text[open] == '(';
 		if (!hasArguments)
@@ -273,7 +273,7 @@ internal static class _g2142
 			// an argument list after a member without parameters is an index into its result
 			return !hasParameterizedNamesake;
 		}
-		string arguments = _g315.Copyright_LorriVik_g321(text, open).Trim();
+		string arguments = BracketMatching.Copyright_LorriVik_g321(text, open).Trim();
 		int count = arguments.Length == 0 ? 0 : _g3115.Copyright_LorriVik_g3161(arguments, ',').Length;
 		return signature.Accepts(count) && (parameters == null || signature._g379 || count <= parameters.Count);
 	}

@@ -10,12 +10,12 @@ internal static class _g2230
 	public static void _g2238(ref string text, string name, int index, string assignmentOperator, string assignedValue, string replacement)
 	{
 		int open = text.IndexOf('(', index + name.Length);
-		int close = open == -1 ? -1 : _g315._g323(text, open);
+		int close = open == -1 ? -1 : BracketMatching._g323(text, open);
 		if (close == -1)
 			return;
 
 		string call = text.Substring(index, close + 1 - index);
-		string arguments = _g315.Copyright_LorriVik_g321(text, open, close).Trim();
+		string arguments = BracketMatching.Copyright_LorriVik_g321(text, open, close).Trim();
 		string value = assignmentOperator == "=" ? assignedValue : call + " " + assignmentOperator.Substring(0, assignmentOperator.Length - 1) + " " + assignedValue;
 		text = text.Substring(0, index) + replacement + "(" + (arguments.Length > 0 ? arguments + ", " : "") + value + ")";
 	}
@@ -31,11 +31,11 @@ internal static class _g2230
 				continue;
 
 			int open = line.IndexOf('(', index + function.Length);
-			int close = _g315._g323(line, open);
+			int close = BracketMatching._g323(line, open);
 			if (close == -1)
 				return;
 
-			string expression = _g315.Copyright_LorriVik_g321(line, open, close).Trim();
+			string expression = BracketMatching.Copyright_LorriVik_g321(line, open, close).Trim();
 			if (expression.Length == 0)
 				continue;
 

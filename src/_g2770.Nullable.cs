@@ -194,7 +194,7 @@ internal static partial class _g2770
 				else if (_g825._g832(prevText, '>'))
 				{
 					var gtOccurrenceIdx = _g825._g838(text, ">", startPos);
-					var ltOccurrenceIdx = _g315.Copyright_LorriVik_g346(text, gtOccurrenceIdx);
+					var ltOccurrenceIdx = BracketMatching.Copyright_LorriVik_g346(text, gtOccurrenceIdx);
 					bool gtLtPairIsNullable = false;
 					if (ltOccurrenceIdx > - 1)
 					{
@@ -464,9 +464,9 @@ internal static partial class _g2770
 					return false;
 				}
 			}
-			if (_g3115._g3182(text, pos - 1) == ',' && _g315._g334(text, pos, _g313.Round))
+			if (_g3115._g3182(text, pos - 1) == ',' && BracketMatching._g334(text, pos, _g313.Round))
 			{
-				var openRoundIdx = _g315._g322(text, pos, _g313.Round);
+				var openRoundIdx = BracketMatching._g322(text, pos, _g313.Round);
 				if (openRoundIdx > - 1)
 				{
 					if (_g3115._g3143(text, openRoundIdx, "(Of ", false, true))
@@ -572,7 +572,7 @@ internal static partial class _g2770
 			else if (nextChar == '<')
 			{
 				var nextLtIdx = text.IndexOf('<', textAfterPos);
-				var matchingGtIdx = _g315._g345(text, nextLtIdx);
+				var matchingGtIdx = BracketMatching._g345(text, nextLtIdx);
 				if (matchingGtIdx > - 1 && matchingGtIdx + 1 < text.Length && _g3115._g3180(text, matchingGtIdx + 1) == '(')
 				{
 					return true;
@@ -684,7 +684,7 @@ internal static partial class _g2770
 			if (prevChar == '>')
 			{
 				var prevGtIdx = text.LastIndexOf('>', pos - 1);
-				var matchingLtIdx = _g315.Copyright_LorriVik_g346(text, prevGtIdx);
+				var matchingLtIdx = BracketMatching.Copyright_LorriVik_g346(text, prevGtIdx);
 				if (matchingLtIdx > - 1 && name.Length > 0 && _g3115._g3144(text, matchingLtIdx - 1, name, true, true))
 				{
 					return true;

@@ -54,14 +54,14 @@ internal static partial class _g2770
 	// the expression ends in a call of one of the methods above ("s.Split(","c)", "File.ReadAllLines(path)"): its result is indexed as an array
 	public static bool IsArrayCall(string expression)
 	{
-		int open = _g315._g328(expression, expression.Length - 1);
+		int open = BracketMatching._g328(expression, expression.Length - 1);
 		int dot = open > 0 ? expression.LastIndexOf('.', open - 1) : -1;
 		if (dot == -1)
 		{
 			return false;
 		}
 		string method = expression.Substring(dot + 1, open - dot - 1).Trim();
-		IReadOnlyList<string> methods = _g315._g320(expression, open).Length == 0 ? _g2808 : _g2809;
+		IReadOnlyList<string> methods = BracketMatching._g320(expression, open).Length == 0 ? _g2808 : _g2809;
 		return System.Linq.Enumerable.Any(methods, name => SameName(name, method));
 	}
 
@@ -335,7 +335,7 @@ internal static partial class _g2770
 		{
 			if (arraySuffix.Length > 0)
 			{
-				int open = _g315._g328(arraySuffix, arraySuffix.Length - 1);
+				int open = BracketMatching._g328(arraySuffix, arraySuffix.Length - 1);
 				arraySuffix = arraySuffix.Substring(0, Math.Max(open, 0));
 			}
 			else if (typeArguments.Length > 0 && _g2059._g2068(typeArguments) == 1)
@@ -384,7 +384,7 @@ internal static partial class _g2770
 		{
 			return false;
 		}
-		string[] elements = expr[0] == '(' && _g315._g323(expr, 0) == expr.Length - 1 ? _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(expr, 0), ',', true) : new string[0];
+		string[] elements = expr[0] == '(' && BracketMatching._g323(expr, 0) == expr.Length - 1 ? _g3115.Copyright_LorriVik_g3161(BracketMatching.Copyright_LorriVik_g321(expr, 0), ',', true) : new string[0];
 		if (elements.Length > 1)
 		{
 			// a tuple literal: the VB tuple type of its elements ("(Name:=x, 3)": "(Name As String, Integer)")
@@ -447,7 +447,7 @@ internal static partial class _g2770
 		{
 			return InferNew(expr.Substring(4).Trim(), out typeName, out typeArguments, out arraySuffix);
 		}
-		if (expr[0] == '{' && _g315._g323(expr, 0) == expr.Length - 1)
+		if (expr[0] == '{' && BracketMatching._g323(expr, 0) == expr.Length - 1)
 		{
 			return InferArrayLiteral(expr, out typeName, out typeArguments, out arraySuffix);
 		}
@@ -483,12 +483,12 @@ internal static partial class _g2770
 		if (_g825._g832(target, ')') || _g825._g832(target, ']'))
 		{
 			// an array element or a function result
-			int open = _g315._g328(target, target.Length - 1);
+			int open = BracketMatching._g328(target, target.Length - 1);
 			if (open > 0 && _g4564._g3835._g4644(target.Substring(0, open).TrimEnd(), out typeName, out typeArguments, out arraySuffix))
 			{
 				if (arraySuffix.Length > 0)
 				{
-					int rankOpen = _g315._g328(arraySuffix, arraySuffix.Length - 1);
+					int rankOpen = BracketMatching._g328(arraySuffix, arraySuffix.Length - 1);
 					arraySuffix = arraySuffix.Substring(0, Math.Max(rankOpen, 0));
 				}
 				else if (_g2833(typeName) == _g352.String && (_g825._g832(target, ']') || _g4564._g3835.Copyright_LorriVik_g2486(target.Substring(0, open).TrimEnd()) != null))
@@ -554,7 +554,7 @@ internal static partial class _g2770
 		typeName = "";
 		typeArguments = "";
 		arraySuffix = "";
-		int open = _g825._g832(target, ')') ? _g315._g328(target, target.Length - 1) : -1;
+		int open = _g825._g832(target, ')') ? BracketMatching._g328(target, target.Length - 1) : -1;
 		int dot = _g3115._g3168(open > 0 ? target.Substring(0, open) : target, ".", -1, true);
 		if (dot <= 0 || !_g143(target.Substring(0, dot), out string qualifier, out string qualifierArguments, out string qualifierSuffix, true, false) || qualifierSuffix.Length > 0)
 		{
@@ -569,7 +569,7 @@ internal static partial class _g2770
 		}
 		if (isIndexed && arraySuffix.Length > 0)
 		{
-			arraySuffix = arraySuffix.Substring(0, Math.Max(_g315._g328(arraySuffix, arraySuffix.Length - 1), 0));
+			arraySuffix = arraySuffix.Substring(0, Math.Max(BracketMatching._g328(arraySuffix, arraySuffix.Length - 1), 0));
 		}
 		else if (isIndexed)
 		{
@@ -726,7 +726,7 @@ internal static partial class _g2770
 		if (_g3115._g3143(text, i, "(Of ", true, false) || _g3115._g3143(text, i, '<', true))
 		{
 			int open = text.IndexOfAny(new[] { '(', '<' }, i);
-			int close = text[open] == '<' ? _g315._g345(text, open) : _g315._g323(text, open);
+			int close = text[open] == '<' ? BracketMatching._g345(text, open) : BracketMatching._g323(text, open);
 			if (close == -1)
 			{
 				return false;
@@ -738,7 +738,7 @@ internal static partial class _g2770
 		while (_g3115._g3180(text, i) == '(' || _g3115._g3180(text, i) == '[')
 		{
 			int open = text.IndexOfAny(new[] { '(', '[' }, i);
-			int close = _g315._g323(text, open);
+			int close = BracketMatching._g323(text, open);
 			if (close == -1)
 			{
 				break;
@@ -748,7 +748,7 @@ internal static partial class _g2770
 			{
 				break;
 			}
-			arraySuffix += "(" + new string(',', _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(text, open, close), ',', false).Length - 1) + ")";
+			arraySuffix += "(" + new string(',', _g3115.Copyright_LorriVik_g3161(BracketMatching.Copyright_LorriVik_g321(text, open, close), ',', false).Length - 1) + ")";
 			i = close + 1;
 		}
 		return true;
@@ -761,7 +761,7 @@ internal static partial class _g2770
 		typeName = "";
 		typeArguments = "";
 		arraySuffix = "";
-		foreach (string element in _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(expr, 0), ',', true))
+		foreach (string element in _g3115.Copyright_LorriVik_g3161(BracketMatching.Copyright_LorriVik_g321(expr, 0), ',', true))
 		{
 			if (!InferType(element, out string type, out string arguments, out string suffix) || typeName.Length > 0 && (arguments != typeArguments || suffix != arraySuffix))
 			{
@@ -787,10 +787,10 @@ internal static partial class _g2770
 		typeArguments = "";
 		arraySuffix = "";
 		int open = expr.IndexOf('(');
-		if (open > 0 && _g315._g323(expr, open) == expr.Length - 1)
+		if (open > 0 && BracketMatching._g323(expr, open) == expr.Length - 1)
 		{
 			string function = expr.Substring(0, open).Trim();
-			string[] arguments = _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(expr, open), ',', true);
+			string[] arguments = _g3115.Copyright_LorriVik_g3161(BracketMatching.Copyright_LorriVik_g321(expr, open), ',', true);
 			if ((string.Equals(function, "CType", StringComparison.OrdinalIgnoreCase) || string.Equals(function, "DirectCast", StringComparison.OrdinalIgnoreCase) || string.Equals(function, "TryCast", StringComparison.OrdinalIgnoreCase)) && arguments.Length == 2)
 			{
 				_g2490._g2528(arguments[1], out typeName, out typeArguments, out arraySuffix);
@@ -813,7 +813,7 @@ internal static partial class _g2770
 		if (expr[0] == '(' && open == 0)
 		{
 			// a C# cast to a built-in type: "(int)x"
-			int close = _g315._g323(expr, 0);
+			int close = BracketMatching._g323(expr, 0);
 			_g352 castType = close > 0 ? _g2833(expr.Substring(1, close - 1)) : _g352.None;
 			if (castType != _g352.None && close < expr.Length - 1)
 			{
@@ -822,7 +822,7 @@ internal static partial class _g2770
 			}
 		}
 		int dot = _g3115._g3168(expr, ".", -1, true);
-		if (dot > 0 && _g315._g338(expr, dot) == 0)
+		if (dot > 0 && BracketMatching._g338(expr, dot) == 0)
 		{
 			string member = expr.Substring(dot + 1).Trim();
 			if (string.Equals(member, "ToString()", StringComparison.OrdinalIgnoreCase) || _g825.Copyright_LorriVik_g831(member, "ToString("))

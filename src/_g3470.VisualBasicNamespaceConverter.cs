@@ -16,7 +16,7 @@ internal static partial class _g3470
 			if (_g3115._g3180(line, position + "Microsoft.VisualBasic.Strings.Right".Length) == '(')
 			{
 				int openParen = position + "Microsoft.VisualBasic.Strings.Right".Length;
-				string argumentList = _g315.Copyright_LorriVik_g321(line, openParen);
+				string argumentList = BracketMatching.Copyright_LorriVik_g321(line, openParen);
 
 				if (argumentList.Length != 0)
 				{
@@ -89,7 +89,7 @@ internal static partial class _g3470
 									start = (isString || targetType.Length == 0 ? target : target + ".ToString()") + ".Length - " + length;
 							}
 
-							int closeParen = _g315._g323(line, openParen);
+							int closeParen = BracketMatching._g323(line, openParen);
 							if (closeParen == -1)
 								return changed;
 
@@ -134,11 +134,11 @@ internal static partial class _g3470
 			{
 				int openParen = position + "Microsoft.VisualBasic.Strings.Left".Length;
 
-				int closeParen = _g315._g323(line, openParen);
+				int closeParen = BracketMatching._g323(line, openParen);
 				if (closeParen == -1)
 					return changed;
 
-				string argumentList = _g315.Copyright_LorriVik_g321(line, openParen, closeParen);
+				string argumentList = BracketMatching.Copyright_LorriVik_g321(line, openParen, closeParen);
 				if (argumentList.Length != 0)
 				{
 					string[] arguments = _g3115.Copyright_LorriVik_g3161(argumentList, ',', false);
@@ -201,7 +201,7 @@ internal static partial class _g3470
 			if (_g3115._g3180(line, position + "Microsoft.VisualBasic.Strings.Format".Length) == '(')
 			{
 				int openParen = position + "Microsoft.VisualBasic.Strings.Format".Length;
-				string argumentList = _g315.Copyright_LorriVik_g321(line, openParen);
+				string argumentList = BracketMatching.Copyright_LorriVik_g321(line, openParen);
 
 				if (argumentList.Length != 0)
 				{
@@ -270,7 +270,7 @@ internal static partial class _g3470
 								isSimple = true;
 
 							format = "\"" + format + "\"";
-							int closeParen = _g315._g323(line, openParen);
+							int closeParen = BracketMatching._g323(line, openParen);
 
 							if (closeParen == -1)
 								return changed;
@@ -308,13 +308,13 @@ internal static partial class _g3470
 			{
 				int openParen = position + "Microsoft.VisualBasic.Strings.Mid".Length;
 
-				int closeParen = _g315._g323(line, openParen);
+				int closeParen = BracketMatching._g323(line, openParen);
 				if (closeParen == -1)
 					return changed;
 
 				if (closeParen + 1 >= line.Length || _g3115._g3143(line, closeParen + 1, "==", true, true) || !_g3115._g3143(line, closeParen + 1, '=', true))
 				{
-					string argumentList = _g315.Copyright_LorriVik_g321(line, openParen, closeParen);
+					string argumentList = BracketMatching.Copyright_LorriVik_g321(line, openParen, closeParen);
 					if (argumentList.Length != 0)
 					{
 						string[] arguments = _g3115.Copyright_LorriVik_g3161(argumentList, ',', false);
@@ -396,11 +396,11 @@ internal static partial class _g3470
 			{
 				int openParen = position + "Microsoft.VisualBasic.Strings.Replace".Length;
 
-				int closeParen = _g315._g323(line, openParen);
+				int closeParen = BracketMatching._g323(line, openParen);
 				if (closeParen == -1)
 					return changed;
 
-				string argumentList = _g315.Copyright_LorriVik_g321(line, openParen, closeParen);
+				string argumentList = BracketMatching.Copyright_LorriVik_g321(line, openParen, closeParen);
 				if (argumentList.Length != 0)
 				{
 					string[] arguments = _g3115.Copyright_LorriVik_g3161(argumentList, ',', false);
@@ -499,7 +499,7 @@ internal static partial class _g3470
 			if (_g3115._g3180(line, position + "Microsoft.VisualBasic.Strings.InStr".Length) == '(')
 			{
 				int openParen = position + "Microsoft.VisualBasic.Strings.InStr".Length;
-				string argumentList = _g315.Copyright_LorriVik_g321(line, openParen);
+				string argumentList = BracketMatching.Copyright_LorriVik_g321(line, openParen);
 
 				if (argumentList.Length != 0)
 				{
@@ -553,7 +553,7 @@ internal static partial class _g3470
 						else
 							targetText = target + ".ToString()";
 
-						int closeParen = _g315._g323(line, openParen);
+						int closeParen = BracketMatching._g323(line, openParen);
 						if (closeParen == -1)
 							return changed;
 
@@ -605,7 +605,7 @@ internal static partial class _g3470
 			if (_g3115._g3180(line, position + "Microsoft.VisualBasic.Strings.InStrRev".Length) == '(')
 			{
 				int openParen = position + "Microsoft.VisualBasic.Strings.InStrRev".Length;
-				string argumentList = _g315.Copyright_LorriVik_g321(line, openParen);
+				string argumentList = BracketMatching.Copyright_LorriVik_g321(line, openParen);
 
 				if (argumentList.Length != 0)
 				{
@@ -641,7 +641,7 @@ internal static partial class _g3470
 						else
 							targetText = target + ".ToString()";
 
-						int closeParen = _g315._g323(line, openParen);
+						int closeParen = BracketMatching._g323(line, openParen);
 						if (closeParen == -1)
 							return changed;
 
@@ -750,7 +750,7 @@ internal static partial class _g3470
 			if (_g3115._g3180(line, position + "Microsoft.VisualBasic.Strings.Split".Length) == '(')
 			{
 				int openParen = position + "Microsoft.VisualBasic.Strings.Split".Length;
-				string argumentList = _g315.Copyright_LorriVik_g321(line, openParen);
+				string argumentList = BracketMatching.Copyright_LorriVik_g321(line, openParen);
 
 				if (argumentList.Length != 0)
 				{
@@ -829,7 +829,7 @@ internal static partial class _g3470
 						else
 							replacement = targetText + ".Split(" + separator + ")";
 
-						int closeParen = _g315._g323(line, openParen);
+						int closeParen = BracketMatching._g323(line, openParen);
 						if (closeParen == -1)
 							return changed;
 
@@ -884,19 +884,19 @@ internal static partial class _g3470
 
 				if (_g3115._g3143(line, openParen + 1, "Of ", true, true))
 				{
-					int typeCloseParen = _g315._g323(line, openParen);
+					int typeCloseParen = BracketMatching._g323(line, openParen);
 					if (typeCloseParen > -1 && _g3115._g3180(line, typeCloseParen + 1) == '(')
 					{
 						int valueOpenParen = line.IndexOf('(', typeCloseParen + 1);
-						int valueCloseParen = _g315._g323(line, valueOpenParen);
+						int valueCloseParen = BracketMatching._g323(line, valueOpenParen);
 
 						if (valueCloseParen > -1)
 						{
-							string value = _g315.Copyright_LorriVik_g321(line, valueOpenParen, valueCloseParen);
+							string value = BracketMatching.Copyright_LorriVik_g321(line, valueOpenParen, valueCloseParen);
 
 							if (value.Length > 0)
 							{
-								string typeName = _g315.Copyright_LorriVik_g321(line, openParen).Substring("Of ".Length);
+								string typeName = BracketMatching.Copyright_LorriVik_g321(line, openParen).Substring("Of ".Length);
 								string replacement;
 
 								if (_g2490.Copyright_LorriVik_g2561(value))
@@ -911,7 +911,7 @@ internal static partial class _g3470
 				}
 				else
 				{
-					string argumentList = _g315.Copyright_LorriVik_g321(line, openParen);
+					string argumentList = BracketMatching.Copyright_LorriVik_g321(line, openParen);
 
 					if (argumentList.Length > 0)
 					{
@@ -925,7 +925,7 @@ internal static partial class _g3470
 							{
 								string value = arguments[0].Trim();
 								int typeOpenParen = typeArgument.IndexOf('(');
-								string typeName = _g315.Copyright_LorriVik_g321(typeArgument, typeOpenParen);
+								string typeName = BracketMatching.Copyright_LorriVik_g321(typeArgument, typeOpenParen);
 								string replacement;
 
 								if (_g2490.Copyright_LorriVik_g2561(value))
@@ -933,7 +933,7 @@ internal static partial class _g3470
 								else
 									replacement = "(" + typeName + ")" + value;
 
-								int closeParen = _g315._g323(line, openParen);
+								int closeParen = BracketMatching._g323(line, openParen);
 								if (closeParen == -1)
 									return;
 
@@ -963,11 +963,11 @@ internal static partial class _g3470
 			if (_g3115._g3180(line, position + fullName.Length) == '(')
 			{
 				int openParen = line.IndexOf('(', position + fullName.Length);
-				int closeParen = _g315._g323(line, openParen);
+				int closeParen = BracketMatching._g323(line, openParen);
 				if (closeParen == -1)
 					return;
 
-				string argument = _g315.Copyright_LorriVik_g321(line, openParen, closeParen).Trim();
+				string argument = BracketMatching.Copyright_LorriVik_g321(line, openParen, closeParen).Trim();
 				if (argument.Length == 0 || _g3115.Copyright_LorriVik_g3161(argument, ',', false).Length != 1)
 					continue;
 
@@ -1005,11 +1005,11 @@ internal static partial class _g3470
 			if (_g3115._g3180(line, position + "Microsoft.VisualBasic.Strings.Filter".Length) == '(')
 			{
 				int openParen = line.IndexOf('(', position + "Microsoft.VisualBasic.Strings.Filter".Length);
-				int closeParen = _g315._g323(line, openParen);
+				int closeParen = BracketMatching._g323(line, openParen);
 				if (closeParen == -1)
 					return changed;
 
-				string[] arguments = _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(line, openParen, closeParen), ',', false);
+				string[] arguments = _g3115.Copyright_LorriVik_g3161(BracketMatching.Copyright_LorriVik_g321(line, openParen, closeParen), ',', false);
 				if (arguments.Length < 2 || arguments.Length > 4)
 					continue;
 
@@ -1057,11 +1057,11 @@ internal static partial class _g3470
 			if (_g3115._g3180(line, position + "Microsoft.VisualBasic.Strings.Split".Length) == '(')
 			{
 				int openParen = line.IndexOf('(', position + "Microsoft.VisualBasic.Strings.Split".Length);
-				int closeParen = _g315._g323(line, openParen);
+				int closeParen = BracketMatching._g323(line, openParen);
 				if (closeParen == -1)
 					return changed;
 
-				string[] arguments = _g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(line, openParen, closeParen), ',', false);
+				string[] arguments = _g3115.Copyright_LorriVik_g3161(BracketMatching.Copyright_LorriVik_g321(line, openParen, closeParen), ',', false);
 				if (arguments.Length < 2 || arguments.Length > 4 || (arguments.Length == 4 && !IsBinaryCompare(arguments[3])))
 					continue;
 

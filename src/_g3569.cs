@@ -40,7 +40,7 @@ internal static class _g3569
 
     public static void Copyright_LorriVik_g3576(string code, int openParenIndex, out string typeName, out string arrayPart, out string qualifierPart)
     {
-        string argsContents = _g315.Copyright_LorriVik_g321(code, openParenIndex);
+        string argsContents = BracketMatching.Copyright_LorriVik_g321(code, openParenIndex);
         if (argsContents.Length > 0)
         {
             _g2770._g143(_g3115.Copyright_LorriVik_g3161(argsContents, ',', false)[0].Trim(), out typeName, out arrayPart, out qualifierPart, false, false);
@@ -73,7 +73,7 @@ internal static class _g3569
         if (charAfterName == '<')
         {
             int indexOfLessThan = code.IndexOf('<', endOfName);
-            int indexOfUnEndOfName = _g315._g345(code, indexOfLessThan);
+            int indexOfUnEndOfName = BracketMatching._g345(code, indexOfLessThan);
             if (indexOfUnEndOfName == -1 || indexOfUnEndOfName == code.Length - 1)
             {
                 return;
@@ -90,13 +90,13 @@ internal static class _g3569
         }
         if (openParenIndex > -1)
         {
-            closeParenIndex = _g315._g323(code, openParenIndex);
+            closeParenIndex = BracketMatching._g323(code, openParenIndex);
             if (closeParenIndex == -1)
             {
                 return;
             }
 
-            string passArgsInSub = _g315.Copyright_LorriVik_g321(code, openParenIndex, closeParenIndex);
+            string passArgsInSub = BracketMatching.Copyright_LorriVik_g321(code, openParenIndex, closeParenIndex);
             if (passArgsInSub.Length == 0)
             {
                 return;
@@ -1570,7 +1570,7 @@ internal static class _g3569
 
         if (_g825._g832(declaration, ')'))
         {
-            int indexOfOpenParen = _g315._g333(declaration, declaration.Length - 1);
+            int indexOfOpenParen = BracketMatching._g333(declaration, declaration.Length - 1);
             if (indexOfOpenParen > -1)
             {
                 return _g2077._g2083(declaration, indexOfOpenParen - 1);
@@ -1986,7 +1986,7 @@ internal static class _g3569
         if (_g3115._g3143(code, 0, '<', true))
         {
             int indexOfStartLT = code.IndexOf('<');
-            int indexOfEndGT = _g315._g344(code, indexOfStartLT);
+            int indexOfEndGT = BracketMatching._g344(code, indexOfStartLT);
             if (indexOfEndGT > -1)
             {
                 code = code.Substring(indexOfEndGT + 1);
@@ -1999,7 +1999,7 @@ internal static class _g3569
             if (_g3115._g3182(code, indexOfOpenParen - 1) == '>')
             {
                 int lastIndexOfLT = code.LastIndexOf('>', indexOfOpenParen);
-                lastIndex = _g315.Copyright_LorriVik_g346(code, lastIndexOfLT);
+                lastIndex = BracketMatching.Copyright_LorriVik_g346(code, lastIndexOfLT);
                 if (lastIndex == -1)
                 {
                     return "";
@@ -2089,7 +2089,7 @@ internal static class _g3569
                 objectReference = possibleMethodTypeParameter.Substring("new ".Length);
                 if (_g825._g832(objectReference, ')'))
                 {
-                    int indexOfOpenParen = _g315._g328(objectReference, objectReference.Length - 1);
+                    int indexOfOpenParen = BracketMatching._g328(objectReference, objectReference.Length - 1);
                     if (indexOfOpenParen == -1)
                     {
                         return false;
@@ -2129,7 +2129,7 @@ internal static class _g3569
         int indexOfAs = code.Length;
         while ((indexOfAs = _g3115._g3168(code, " As", indexOfAs - 1, true)) > -1)
         {
-            if (!_g315._g334(code, indexOfAs, _g313.Round))
+            if (!BracketMatching._g334(code, indexOfAs, _g313.Round))
             {
                 break;
             }
@@ -2141,7 +2141,7 @@ internal static class _g3569
 
             if (_g825._g829(returnType, '<'))
             {
-                int closeParenIndex = _g315._g323(returnType, 0);
+                int closeParenIndex = BracketMatching._g323(returnType, 0);
                 if (closeParenIndex > -1)
                 {
                     returnType = returnType.Substring(closeParenIndex + 1).TrimStart(Array.Empty<char>());
@@ -2177,7 +2177,7 @@ internal static class _g3569
                 int closeParenIndex;
                 if (_g825._g832(returnType, ')'))
                 {
-                    closeParenIndex = _g315._g328(returnType, returnType.Length - 1);
+                    closeParenIndex = BracketMatching._g328(returnType, returnType.Length - 1);
                     if (closeParenIndex > -1 && !_g3115._g3143(returnType, closeParenIndex, "(Of ", ignoreCase: false, doCheckBetweenCurlyBrackets: true))
                     {
                         returnType = returnType.Substring(0, closeParenIndex).TrimEnd(Array.Empty<char>());
@@ -2188,7 +2188,7 @@ internal static class _g3569
             int indexOfOpenParen = _g3115._g3164(returnType, '(', 0);
             if (indexOfOpenParen > -1)
             {
-                int indexOfCloseParen = _g315._g343(returnType, indexOfOpenParen);
+                int indexOfCloseParen = BracketMatching._g343(returnType, indexOfOpenParen);
                 if (indexOfCloseParen > -1 && indexOfCloseParen + 1 < returnType.Length && _g3115._g3143(returnType, indexOfCloseParen + 1, _g3229._g3353, ignoreCase: true, doCheckBetweenCurlyBrackets: true))
                 {
                     returnType = returnType.Substring(0, indexOfCloseParen + 1);
@@ -2207,7 +2207,7 @@ internal static class _g3569
                 returnType = returnType.Substring(0, indexOfOpenBrace).TrimEnd(Array.Empty<char>());
             }
 
-            if (_g825._g829(returnType, '(') && _g825._g832(returnType, ')') && _g315._g323(returnType, 0) == returnType.Length - 1)
+            if (_g825._g829(returnType, '(') && _g825._g832(returnType, ')') && BracketMatching._g323(returnType, 0) == returnType.Length - 1)
             {
                 isParenthesized = true;
             }
@@ -2527,7 +2527,7 @@ internal static class _g3569
             if (indexOfGenerics < code.Length && _g3115._g3143(code, indexOfGenerics, "(Of ", ignoreCase: true, doCheckBetweenCurlyBrackets: true))
             {
                 int indexOfArgs = code.IndexOf('(', indexOfGenerics);
-                int indexOfCloseParen = _g315._g323(code, indexOfArgs);
+                int indexOfCloseParen = BracketMatching._g323(code, indexOfArgs);
                 genericArguments = code.Substring(indexOfArgs, 1 + indexOfCloseParen - indexOfArgs);
             }
             else
@@ -2625,7 +2625,7 @@ internal static class _g3569
                 return false;
             }
 
-            int indexOfCloseParen = _g315._g323(code, indexOfEqualSign);
+            int indexOfCloseParen = BracketMatching._g323(code, indexOfEqualSign);
             if (indexOfCloseParen > -1)
             {
                 string postCloseParenString = code.Substring(indexOfCloseParen + 1).TrimStart(Array.Empty<char>());
@@ -2753,7 +2753,7 @@ internal static class _g3569
             }
         }
 
-        if (_g315._g334(code, index, _g313.Curly))
+        if (BracketMatching._g334(code, index, _g313.Curly))
         {
             string refStringBack = _g2077._g2084(code, index - 1);
             if (refStringBack.Length > 0 && refStringBack[0] == '.')
@@ -2786,16 +2786,16 @@ internal static class _g3569
             }
         }
 
-        if (_g315._g334(code, index, _g313.Round))
+        if (BracketMatching._g334(code, index, _g313.Round))
         {
             if (_g3115._g3143(code, 0, "for", ignoreCase: true, doCheckBetweenCurlyBrackets: true) ||
                 _g3115._g3143(code, 0, "using", ignoreCase: true, doCheckBetweenCurlyBrackets: true))
             {
                 int indexOfOpenParen = code.IndexOf('(');
-                int indexOfCloseParen = _g315._g323(code, indexOfOpenParen);
+                int indexOfCloseParen = BracketMatching._g323(code, indexOfOpenParen);
                 string innerTestString = code.Remove(indexOfCloseParen, 1).Remove(indexOfOpenParen, 1);
                 int modifiedOffSetOfParen = index - 1;
-                if (!_g315._g334(innerTestString, modifiedOffSetOfParen, _g313.Round))
+                if (!BracketMatching._g334(innerTestString, modifiedOffSetOfParen, _g313.Round))
                 {
                     return false;
                 }
@@ -2822,7 +2822,7 @@ internal static class _g3569
     // the index is in the braces of a collection initializer ("New List(Of Boolean) From {x = 1}"), whose elements are values, not a query's
     internal static bool IsInFromList(string code, int index)
     {
-        int open = _g315._g322(code, index, _g313.Curly);
+        int open = BracketMatching._g322(code, index, _g313.Curly);
         return open > 0 && string.Equals(_g2077._g2083(code, open - 1), "From", StringComparison.OrdinalIgnoreCase);
     }
 
@@ -2951,7 +2951,7 @@ internal static class _g3569
             }
             else if (argument.Length > 0 && argument[argument.Length - 1] == ')')
             {
-                int indexOfOpenParen = _g315._g328(argument, argument.Length - 1);
+                int indexOfOpenParen = BracketMatching._g328(argument, argument.Length - 1);
                 if (indexOfOpenParen > -1)
                 {
                     if (indexOfOpenParen == 0)
@@ -3030,7 +3030,7 @@ internal static class _g3569
             return -1;
         }
 
-        int indexOfCloseParen = _g315._g323(code, openParenIndex);
+        int indexOfCloseParen = BracketMatching._g323(code, openParenIndex);
 
         bool doLoop = true;
         while (doLoop)
@@ -3044,7 +3044,7 @@ internal static class _g3569
             {
                 if (code[indexOfCloseParen + 1] == '(')
                 {
-                    indexOfCloseParen = _g315._g323(code, indexOfCloseParen + 1);
+                    indexOfCloseParen = BracketMatching._g323(code, indexOfCloseParen + 1);
                 }
                 else
                 {
@@ -3084,7 +3084,7 @@ internal static class _g3569
     {
         if (arguments.Length > 0 && _g2770.IsNullableQualifier(identifier))
         {
-            return _g1085._g128(_g315.Copyright_LorriVik_g321(arguments, 0));
+            return _g1085._g128(BracketMatching.Copyright_LorriVik_g321(arguments, 0));
         }
         else
         {
@@ -3112,10 +3112,10 @@ internal static class _g3569
         if (_g825._g830(identifier, "DirectCast(") || _g825._g830(identifier, "CType("))
         {
             int indexOfOpenParen = identifier.IndexOf('(');
-            int indexOfCloseParen = _g315._g323(identifier, indexOfOpenParen);
+            int indexOfCloseParen = BracketMatching._g323(identifier, indexOfOpenParen);
             if (indexOfCloseParen > -1)
             {
-                string argsContents = _g315.Copyright_LorriVik_g321(identifier, indexOfOpenParen, indexOfCloseParen);
+                string argsContents = BracketMatching.Copyright_LorriVik_g321(identifier, indexOfOpenParen, indexOfCloseParen);
                 if (argsContents.Length > 0)
                 {
                     string[] args = _g3115.Copyright_LorriVik_g3161(argsContents, ',', false);
@@ -3306,7 +3306,7 @@ internal static class _g3569
             return null;
         }
 
-        int indexOfCloseParen = _g315._g323(code, indexOfGeneric);
+        int indexOfCloseParen = BracketMatching._g323(code, indexOfGeneric);
         if (indexOfCloseParen == -1)
         {
             return null;
@@ -3314,7 +3314,7 @@ internal static class _g3569
 
         List<string> genericsFullParameterList = new List<string>();
 
-        string arrayContent = _g315._g320(code, indexOfGeneric, indexOfCloseParen);
+        string arrayContent = BracketMatching._g320(code, indexOfGeneric, indexOfCloseParen);
         arrayContent = _g3115._g3158(arrayContent, "Of ", "", false, true);
         string[] generics;
         if (arrayContent.IndexOf(',') == -1)
@@ -3373,7 +3373,7 @@ internal static class _g3569
                 if (_g3115._g3180(code, argIndex) == '{')
                 {
                     int indexOfOpenCurly = code.IndexOf('{', argIndex);
-                    theGenericTypeConstraintList = _g315.Copyright_LorriVik_g321(code, indexOfOpenCurly);
+                    theGenericTypeConstraintList = BracketMatching.Copyright_LorriVik_g321(code, indexOfOpenCurly);
                 }
                 else
                 {

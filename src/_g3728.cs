@@ -83,22 +83,22 @@ internal sealed class _g3728
 		}
 
 		int abstractPosition = _g3115.Copyright_LorriVik_g3166(declaration, _g3229._g3310 + " ", 0, true);
-		isAbstract = abstractPosition > -1 && ! _g315._g334(declaration, abstractPosition, _g313.Round);
+		isAbstract = abstractPosition > -1 && ! BracketMatching._g334(declaration, abstractPosition, _g313.Round);
 		int overridePosition = _g3115.Copyright_LorriVik_g3166(declaration, _g3229._g3325 + " ", 0, true);
-		isOverride = overridePosition > -1 && ! _g315._g334(declaration, overridePosition, _g313.Round);
+		isOverride = overridePosition > -1 && ! BracketMatching._g334(declaration, overridePosition, _g313.Round);
 		if (!isAbstract)
 		{
 			int sealedPosition = _g3115.Copyright_LorriVik_g3166(declaration, _g3229._g3318 + " ", 0, true);
-			isSealed = sealedPosition > -1 && ! _g315._g334(declaration, sealedPosition, _g313.Round);
+			isSealed = sealedPosition > -1 && ! BracketMatching._g334(declaration, sealedPosition, _g313.Round);
 		}
 		if (!isSealed)
 		{
 			int virtualPosition = _g3115.Copyright_LorriVik_g3166(declaration, _g3229._g3324 + " ", 0, true);
-			isVirtual = virtualPosition > -1 && ! _g315._g334(declaration, virtualPosition, _g313.Round);
+			isVirtual = virtualPosition > -1 && ! BracketMatching._g334(declaration, virtualPosition, _g313.Round);
 		}
 
 		int shared = _g3115.Copyright_LorriVik_g3166(declaration, _g3229._g3339 + " ", 0, true);
-		_g375 = shared > -1 && ! _g315._g334(declaration, shared, _g313.Round);
+		_g375 = shared > -1 && ! BracketMatching._g334(declaration, shared, _g313.Round);
 		if (isStaticByDefault && ! _g375 && ! (isInterface || excludeStatic))
 		{
 			_g375 = true;
@@ -108,21 +108,21 @@ internal sealed class _g3728
 		_g374 = false;
 		_g3319 = false;
 		int functionPosition = _g3115.Copyright_LorriVik_g3166(declaration, _g3229._g372 + " ", 0, true);
-		if (functionPosition > -1 && ! _g315._g334(declaration, functionPosition, _g313.Round))
+		if (functionPosition > -1 && ! BracketMatching._g334(declaration, functionPosition, _g313.Round))
 		{
 			_g372 = true;
 		}
 		else
 		{
 			int prop = _g3115.Copyright_LorriVik_g3166(declaration, _g3229._g374 + " ", 0, true);
-			if (prop > -1 && ! _g315._g334(declaration, prop, _g313.Round))
+			if (prop > -1 && ! BracketMatching._g334(declaration, prop, _g313.Round))
 			{
 				_g374 = true;
 			}
 			else
 			{
 				int operatorPosition = _g3115.Copyright_LorriVik_g3166(declaration, _g3229._g3319 + " ", 0, true);
-				if (operatorPosition > -1 && ! _g315._g334(declaration, operatorPosition, _g313.Round))
+				if (operatorPosition > -1 && ! BracketMatching._g334(declaration, operatorPosition, _g313.Round))
 				{
 					_g3319 = true;
 				}
@@ -337,7 +337,7 @@ internal sealed class _g3728
 					int v = _g3115._g3164(implementedMembers[i], "(Of ", 0, true);
 					if (v > -1)
 					{
-						int x = _g315._g323(implementedMembers[i], v);
+						int x = BracketMatching._g323(implementedMembers[i], v);
 						if (x > -1)
 						{
 							string typeParameters = implementedMembers[i].Substring(v, 1 + x - v);
@@ -542,7 +542,7 @@ internal sealed class _g3728
 		if (_g3115._g3180(line.TrimStart(new char[]{}), innerType.Length) == '<')
 		{
 			int r = line.IndexOf('<');
-			int v = _g315._g345(line, r);
+			int v = BracketMatching._g345(line, r);
 			if (v > -1)
 			{
 				s = line.Substring(r, 1 + v - r);
@@ -887,7 +887,7 @@ internal sealed class _g3728
 		{
 			before = declaration.IndexOf('(');
 		}
-		string[] parameters = _g3115.Copyright_LorriVik_g3161(_g315._g320(declaration, before), ',', false);
+		string[] parameters = _g3115.Copyright_LorriVik_g3161(BracketMatching._g320(declaration, before), ',', false);
 		string decl = declaration.Substring(0, before);
 
 		int before2 = _g3115.Copyright_LorriVik_g3166(decl, "override", 0, true);
@@ -1207,7 +1207,7 @@ internal sealed class _g3728
 			int w = declaration.IndexOf('(');
 			if (w > -1)
 			{
-				string parameterList = _g315.Copyright_LorriVik_g321(declaration, w);
+				string parameterList = BracketMatching.Copyright_LorriVik_g321(declaration, w);
 				if (parameterList.Length > 0)
 				{
 					string[] q = _g3115.Copyright_LorriVik_g3161(parameterList, ',', false);
@@ -1315,7 +1315,7 @@ internal sealed class _g3728
 		ArrayConversion.NormalizeSpacing(ref declaration);
 
 		int openParen = declaration.IndexOf('(') + 1;
-		int before2 = _g315._g323(declaration, openParen - 1) - 1;
+		int before2 = BracketMatching._g323(declaration, openParen - 1) - 1;
 
 		string after = declaration.Substring(before2 + 2);
 		if (after.Trim().IndexOf('<') > -1)
@@ -1356,7 +1356,7 @@ internal sealed class _g3728
 		if (_g374)
 		{
 			int before3 = _g3115.Copyright_LorriVik_g3166(declaration, _g3229.Copyright_LorriVik_g3331 + " ", 0, true);
-			if (before3 > -1 && ! _g315._g334(declaration, before3, _g313.Round))
+			if (before3 > -1 && ! BracketMatching._g334(declaration, before3, _g313.Round))
 			{
 				_g3763 = true;
 				_g3764 = false;
@@ -1365,7 +1365,7 @@ internal sealed class _g3728
 			else
 			{
 				int before4 = _g3115.Copyright_LorriVik_g3166(declaration, _g3229._g3354 + " ", 0, true);
-				if (before4 > -1 && ! _g315._g334(declaration, before4, _g313.Round))
+				if (before4 > -1 && ! BracketMatching._g334(declaration, before4, _g313.Round))
 				{
 					_g3764 = true;
 					_g3763 = false;
@@ -1448,7 +1448,7 @@ internal sealed class _g3728
 					int w = returnType.IndexOf('(');
 					if (w > -1)
 					{
-						int r = _g315._g343(returnType, w);
+						int r = BracketMatching._g343(returnType, w);
 						if (r > -1)
 						{
 							arraySuffix = returnType.Substring(w, 1 + r - w);
@@ -1470,7 +1470,7 @@ internal sealed class _g3728
 				if (isTuple)
 				{
 					bool firstFlag, secondFlag;
-					string tupleElements = ParameterConversion.ConvertParameterList(_g315._g320(returnType, 0, returnType.Length - 1), out firstFlag, out secondFlag, false, false, true, lines, lineIndex);
+					string tupleElements = ParameterConversion.ConvertParameterList(BracketMatching._g320(returnType, 0, returnType.Length - 1), out firstFlag, out secondFlag, false, false, true, lines, lineIndex);
 					_g3760 = "(" + tupleElements + ")";
 				}
 				else
@@ -1642,7 +1642,7 @@ internal sealed class _g3728
 
 				if (_g825._g832(implementation, ']'))
 				{
-					int x = _g315._g328(implementation, implementation.Length - 1);
+					int x = BracketMatching._g328(implementation, implementation.Length - 1);
 					if (x > -1 && _g3115._g3144(implementation, x - 1, "this", true, true))
 					{
 						int ay = _g3115._g3169(implementation, "this", x, true);
@@ -1652,7 +1652,7 @@ internal sealed class _g3728
 			}
 			else if (_g825._g832(implementation, ')'))
 			{
-				int before = _g315._g328(implementation, implementation.Length - 1);
+				int before = BracketMatching._g328(implementation, implementation.Length - 1);
 				if (before > -1 && _g3115._g3144(implementation, before - 1, _g3753, true, true))
 				{
 					int ar = _g3115._g3169(implementation, _g3753, before, true);
@@ -1663,7 +1663,7 @@ internal sealed class _g3728
 			{
 				if (_g825._g832(implementation, '}'))
 				{
-					int before = _g315._g328(implementation, implementation.Length - 1);
+					int before = BracketMatching._g328(implementation, implementation.Length - 1);
 					if (before > -1 && _g3115._g3144(implementation, before - 1, _g3753, true, true))
 					{
 						int ar = _g3115._g3169(implementation, _g3753, before, true);
@@ -1786,7 +1786,7 @@ internal sealed class _g3728
 			{
 				declaration = _g3115._g3160(declaration, "this", _g3753, false, true);
 				int s = declaration.LastIndexOf(']');
-				int i = _g315._g328(declaration, s);
+				int i = BracketMatching._g328(declaration, s);
 				declaration = _g825._g828(declaration, s, ')');
 				declaration = _g825._g828(declaration, i, '(');
 			}
@@ -1947,7 +1947,7 @@ internal sealed class _g3728
 
 			bool multiline = false;
 			int before = initializer.IndexOf('(');
-			if (_g315._g323(initializer, before) == -1)
+			if (BracketMatching._g323(initializer, before) == -1)
 			{
 				multiline = true;
 
@@ -1957,7 +1957,7 @@ internal sealed class _g3728
 					initializer = initializer + "\r\n" + after;
 					lines[i] = "ignore";
 
-					if (_g315._g323(initializer, before) > -1)
+					if (BracketMatching._g323(initializer, before) > -1)
 					{
 						break;
 					}
@@ -1976,7 +1976,7 @@ internal sealed class _g3728
 
 			if (initializer.IndexOf('[') > -1 && _g3115._g3143(initializer, 0, "this[", true, true))
 			{
-				int closeBracket = _g315._g323(initializer, "this".Length);
+				int closeBracket = BracketMatching._g323(initializer, "this".Length);
 				initializer = _g825._g828(initializer, "this".Length, '(');
 				initializer = _g825._g828(initializer, closeBracket, ')');
 			}
@@ -2074,7 +2074,7 @@ internal sealed class _g3728
 			int before = _g3115._g3164(typeName, "(Of", 0, true);
 			if (before > -1)
 			{
-				int v = _g315._g323(typeName, before);
+				int v = BracketMatching._g323(typeName, before);
 				if (v > -1)
 				{
 					return typeName.Substring(before, 1 + v - before);

@@ -32,22 +32,22 @@ internal static class _g4309
                 if (_g3115._g3180(line, functionEnd) == '(')
                 {
                     int openParen = line.IndexOf('(', functionEnd);
-                    int closeParen = _g315._g323(line, openParen);
+                    int closeParen = BracketMatching._g323(line, openParen);
                     if (closeParen == -1)
                     {
                         break;
                     }
-                    string argument = _g315.Copyright_LorriVik_g321(line, openParen, closeParen);
+                    string argument = BracketMatching.Copyright_LorriVik_g321(line, openParen, closeParen);
                     if (argument.Length > 0)
                     {
                         argument = _g2490._g2560(argument);
                         string parameter = "";
                         if (_g825._g832(argument, ')') && (_g825._g830(argument, "System.") || _g825._g830(argument, "CType(") || _g825._g830(argument, "DirectCast(")))
                         {
-                            int castOpen = _g315._g328(argument, argument.Length - 1);
+                            int castOpen = BracketMatching._g328(argument, argument.Length - 1);
                             if (castOpen > -1)
                             {
-                                parameter = _g2077.Copyright_LorriVik_g2086(_g315.Copyright_LorriVik_g321(argument, castOpen, argument.Length - 1), 0);
+                                parameter = _g2077.Copyright_LorriVik_g2086(BracketMatching.Copyright_LorriVik_g321(argument, castOpen, argument.Length - 1), 0);
                             }
                         }
                         else
@@ -91,22 +91,22 @@ internal static class _g4309
                         break;
                     }
                     int openParen = line.IndexOf('(', functionEnd);
-                    int closeParen = _g315._g323(line, openParen);
+                    int closeParen = BracketMatching._g323(line, openParen);
                     if (closeParen == -1)
                     {
                         break;
                     }
-                    string argument = _g315.Copyright_LorriVik_g321(line, openParen, closeParen);
+                    string argument = BracketMatching.Copyright_LorriVik_g321(line, openParen, closeParen);
                     if (argument.Length > 0)
                     {
                         argument = _g2490._g2560(argument);
                         string parameter = "";
                         if (_g825._g832(argument, ')') && (_g825._g830(argument, "System.") || _g825._g830(argument, "CType(") || _g825._g830(argument, "DirectCast(")))
                         {
-                            int castOpen = _g315._g328(argument, argument.Length - 1);
+                            int castOpen = BracketMatching._g328(argument, argument.Length - 1);
                             if (castOpen > -1)
                             {
-                                parameter = _g2077.Copyright_LorriVik_g2086(_g315.Copyright_LorriVik_g321(argument, castOpen, argument.Length - 1), 0);
+                                parameter = _g2077.Copyright_LorriVik_g2086(BracketMatching.Copyright_LorriVik_g321(argument, castOpen, argument.Length - 1), 0);
                             }
                         }
                         else
@@ -281,7 +281,7 @@ internal static class _g4309
                             if (_g3115._g3143(line, methodEnd, "(Of ", true, true))
                             {
                                 int openParen = line.IndexOf('(', methodEnd);
-                                int closeParen = _g315._g323(line, openParen);
+                                int closeParen = BracketMatching._g323(line, openParen);
                                 if (closeParen > -1 && closeParen + 1 < line.Length && _g3115._g3180(line, closeParen + 1) != '(')
                                 {
                                     line = line.Insert(closeParen + 1, "()");
@@ -293,10 +293,10 @@ internal static class _g4309
                                 if (SequenceMethods.Contains(method))
                                 {
                                     int openParen = line.IndexOf('(', methodEnd);
-                                    int closeParen = _g315._g323(line, openParen);
+                                    int closeParen = BracketMatching._g323(line, openParen);
                                     if (closeParen > -1)
                                     {
-                                        string argument = _g315.Copyright_LorriVik_g321(line, openParen, closeParen);
+                                        string argument = BracketMatching.Copyright_LorriVik_g321(line, openParen, closeParen);
                                         if (argument.Length > 0 && _g3115.Copyright_LorriVik_g3161(argument, ',', false).Length == 1 && _g2770._g2818(argument))
                                         {
                                             line = line.Insert(methodEnd, "()");
@@ -354,7 +354,7 @@ internal static class _g4309
         if (_g3115._g3182(line, fromIndex - 1) == '(')
         {
             int openParen = line.LastIndexOf('(', fromIndex);
-            int closeParen = _g315._g323(line, openParen);
+            int closeParen = BracketMatching._g323(line, openParen);
             if (closeParen > -1)
             {
                 return closeParen;
@@ -476,7 +476,7 @@ internal static class _g4309
             if (_g3115._g3143(line, methodEnd, "(Of ", true, true))
             {
                 int openParen = line.IndexOf('(', methodEnd);
-                int closeParen = _g315._g323(line, openParen);
+                int closeParen = BracketMatching._g323(line, openParen);
                 if (closeParen > -1 && closeParen + 1 < line.Length && _g3115._g3180(line, closeParen + 1) != '(')
                 {
                     line = line.Insert(closeParen + 1, "()");
@@ -511,7 +511,7 @@ internal static class _g4309
                 if (_g3115._g3143(line, methodEnd, "(Of ", true, true))
                 {
                     int openParen = line.IndexOf('(', methodEnd);
-                    int closeParen = _g315._g323(line, openParen);
+                    int closeParen = BracketMatching._g323(line, openParen);
                     if (closeParen > -1 && (closeParen + 1 == line.Length || _g3115._g3180(line, closeParen + 1) != '('))
                     {
                         insertIndex = closeParen + 1;
@@ -522,10 +522,10 @@ internal static class _g4309
                     if (SequenceMethods.Contains(method))
                     {
                         int openParen = line.IndexOf('(', methodEnd);
-                        int closeParen = _g315._g323(line, openParen);
+                        int closeParen = BracketMatching._g323(line, openParen);
                         if (closeParen > -1)
                         {
-                            string argument = _g315.Copyright_LorriVik_g321(line, openParen, closeParen);
+                            string argument = BracketMatching.Copyright_LorriVik_g321(line, openParen, closeParen);
                             if (argument.Length > 0 && _g3115.Copyright_LorriVik_g3161(argument, ',', false).Length == 1 && _g2770._g2818(argument))
                             {
                                 insertIndex = methodEnd;
@@ -542,7 +542,7 @@ internal static class _g4309
                     continue;
                 }
                 int closeIndex = line.LastIndexOf(')', dotIndex - 1);
-                int openIndex = _g315._g328(line, closeIndex);
+                int openIndex = BracketMatching._g328(line, closeIndex);
                 string combined = line;
                 if (openIndex == -1)
                 {
@@ -555,7 +555,7 @@ internal static class _g4309
                             _g299._g308(ref previousLine, out comment);
                             combined = previousLine + combined;
                             closeIndex += previousLine.Length;
-                            openIndex = _g315._g328(combined, closeIndex);
+                            openIndex = BracketMatching._g328(combined, closeIndex);
                             if (openIndex > -1)
                             {
                                 break;
@@ -570,7 +570,7 @@ internal static class _g4309
                 if (!_g3115._g3143(combined, openIndex, "(Of ", true, true) && _g3115._g3182(combined, openIndex - 1) == ')')
                 {
                     closeIndex = combined.LastIndexOf(')', openIndex - 1);
-                    openIndex = _g315._g328(combined, closeIndex);
+                    openIndex = BracketMatching._g328(combined, closeIndex);
                     if (!_g3115._g3143(combined, openIndex, "(Of ", true, true))
                     {
                         continue;
@@ -610,7 +610,7 @@ internal static class _g4309
         try
         {
             string indent = _g3115.Copyright_LorriVik_g3136(line);
-            int fromColumn = _g315._g338(line, fromIndex);
+            int fromColumn = BracketMatching._g338(line, fromIndex);
             if (startOnNewLine || _g3115._g3182(line, fromIndex - 1) != '=')
             {
                 line = line.Substring(0, fromIndex).TrimEnd(System.Array.Empty<char>()) + "\r\n" + indent + _g3194._g3205 + line.Substring(fromIndex);
@@ -630,7 +630,7 @@ internal static class _g4309
                     {
                         continue;
                     }
-                    int keywordColumn = _g315._g338(line, keywordIndex);
+                    int keywordColumn = BracketMatching._g338(line, keywordIndex);
                     string extraIndent;
                     if (startOnNewLine)
                     {
@@ -661,7 +661,7 @@ internal static class _g4309
                         continue;
                     }
                     bool unbalanced = false;
-                    if (_g825._g832(clauseLine, ')') && _g315._g328(clauseLine, clauseLine.Length - 1) == -1)
+                    if (_g825._g832(clauseLine, ')') && BracketMatching._g328(clauseLine, clauseLine.Length - 1) == -1)
                     {
                         unbalanced = true;
                     }
@@ -716,7 +716,7 @@ internal static class _g4309
                         if (_g3115._g3180(line, valueEnd) == '(')
                         {
                             int openParen = line.IndexOf('(', valueEnd);
-                            string argumentName = _g2077.Copyright_LorriVik_g2086(_g315.Copyright_LorriVik_g321(line, openParen), 0);
+                            string argumentName = _g2077.Copyright_LorriVik_g2086(BracketMatching.Copyright_LorriVik_g321(line, openParen), 0);
                             if (argumentName.Length > 0)
                             {
                                 key = argumentName;
@@ -762,11 +762,11 @@ internal static class _g4309
             {
                 continue;
             }
-            if (!chained && !_g315._g340(line, fromIndex, clauseIndex))
+            if (!chained && !BracketMatching._g340(line, fromIndex, clauseIndex))
             {
                 continue;
             }
-            if (chained && !_g315.Copyright_LorriVik_g341(line, fromIndex, clauseIndex))
+            if (chained && !BracketMatching.Copyright_LorriVik_g341(line, fromIndex, clauseIndex))
             {
                 continue;
             }
@@ -787,7 +787,7 @@ internal static class _g4309
                 {
                     continue;
                 }
-                int openParen = _g315._g328(before, before.Length - 1);
+                int openParen = BracketMatching._g328(before, before.Length - 1);
                 if (openParen <= 0)
                 {
                     continue;
@@ -863,7 +863,7 @@ internal static class _g4309
                 {
                     continue;
                 }
-                int closeParen = _g315._g323(line, parenIndex);
+                int closeParen = BracketMatching._g323(line, parenIndex);
                 if (!_g825.Copyright_LorriVik_g831(_g825.Copyright_LorriVik_g826(line.Substring(closeParen)), ")" + _g825.Copyright_LorriVik_g826(KeywordOrderBy)))
                 {
                     continue;
@@ -939,7 +939,7 @@ internal static class _g4309
         int searchIndex = aggregateIndex;
         while ((searchIndex = _g3115.Copyright_LorriVik_g3166(line, KeywordInto, searchIndex + 1, false)) > -1)
         {
-            if (_g315._g340(line, aggregateIndex, searchIndex))
+            if (BracketMatching._g340(line, aggregateIndex, searchIndex))
             {
                 intoIndex = searchIndex;
                 break;
@@ -1002,22 +1002,22 @@ internal static class _g4309
             return;
         }
         int openParen = line.IndexOf('(', functionIndex);
-        int closeParen = _g315._g323(line, openParen);
+        int closeParen = BracketMatching._g323(line, openParen);
         if (closeParen <= -1)
         {
             return;
         }
-        string argument = _g315.Copyright_LorriVik_g321(line, openParen, closeParen);
+        string argument = BracketMatching.Copyright_LorriVik_g321(line, openParen, closeParen);
         if (argument.Length > 0)
         {
             argument = _g2490._g2560(argument);
             string parameter = "";
             if (_g825._g832(argument, ')') && (_g825._g830(argument, "System.") || _g825._g830(argument, "CType(") || _g825._g830(argument, "DirectCast(")))
             {
-                int castOpen = _g315._g328(argument, argument.Length - 1);
+                int castOpen = BracketMatching._g328(argument, argument.Length - 1);
                 if (castOpen > -1)
                 {
-                    parameter = _g2077.Copyright_LorriVik_g2086(_g315.Copyright_LorriVik_g321(argument, castOpen, argument.Length - 1), 0);
+                    parameter = _g2077.Copyright_LorriVik_g2086(BracketMatching.Copyright_LorriVik_g321(argument, castOpen, argument.Length - 1), 0);
                 }
             }
             else if (_g825._g829(argument, '!'))
@@ -1200,7 +1200,7 @@ internal static class _g4309
         {
             _g4564._g3835._g4627(_g2077._g2083(line, equalsIndex - 1), context._g4417.Depth, typeName, typeArguments, arraySuffix, false, false, false, false, false);
         }
-        if (equalsIndex <= 0 || braceIndex < equalsIndex || !_g3115._g3143(line, equalsIndex + 1, KeywordFrom + " ", true, true) || _g315._g323(line, braceIndex) != line.TrimEnd().Length - 1)
+        if (equalsIndex <= 0 || braceIndex < equalsIndex || !_g3115._g3143(line, equalsIndex + 1, KeywordFrom + " ", true, true) || BracketMatching._g323(line, braceIndex) != line.TrimEnd().Length - 1)
         {
             return;
         }
@@ -1321,7 +1321,7 @@ internal static class _g4309
                 int selectIndex = insertIndex;
                 while ((selectIndex = _g3115.Copyright_LorriVik_g3166(line, KeywordSelect, selectIndex + 1, false)) > -1)
                 {
-                    if (_g315._g340(line, groupIndex, selectIndex))
+                    if (BracketMatching._g340(line, groupIndex, selectIndex))
                     {
                         hasSelect = true;
                         break;
@@ -1457,12 +1457,12 @@ internal static class _g4309
             return;
         }
         int openBrace = line.IndexOf('{', selectIndex);
-        int closeBrace = _g315._g323(line, openBrace);
+        int closeBrace = BracketMatching._g323(line, openBrace);
         if (closeBrace <= -1)
         {
             return;
         }
-        string body = _g315.Copyright_LorriVik_g321(line, openBrace, closeBrace);
+        string body = BracketMatching.Copyright_LorriVik_g321(line, openBrace, closeBrace);
         if (body.Length <= 0)
         {
             return;
@@ -1536,7 +1536,7 @@ internal static class _g4309
         int fromPosition = startIndex + 1;
         while ((fromPosition = _g3115.Copyright_LorriVik_g3166(line, KeywordFrom, fromPosition + 1, false)) > -1)
         {
-            _g314 relation = _g315._g339(line, fromIndex, fromPosition);
+            _g314 relation = BracketMatching._g339(line, fromIndex, fromPosition);
             if (relation == _g314.SecondIsOutsideOfFirst)
             {
                 if (limit != -1 && fromPosition >= limit)
@@ -1558,7 +1558,7 @@ internal static class _g4309
         int selectPosition = startIndex + 1;
         while ((selectPosition = _g3115.Copyright_LorriVik_g3166(line, KeywordSelect, selectPosition + 1, false)) > -1)
         {
-            _g314 relation = _g315._g339(line, fromIndex, selectPosition);
+            _g314 relation = BracketMatching._g339(line, fromIndex, selectPosition);
             if (relation == _g314.SecondIsOutsideOfFirst)
             {
                 if (limit != -1 && selectPosition >= limit)
@@ -1576,7 +1576,7 @@ internal static class _g4309
         int wherePosition = startIndex + 1;
         while ((wherePosition = _g3115.Copyright_LorriVik_g3166(line, KeywordWhere, wherePosition + 1, false)) > -1)
         {
-            _g314 relation = _g315._g339(line, fromIndex, wherePosition);
+            _g314 relation = BracketMatching._g339(line, fromIndex, wherePosition);
             if (relation == _g314.SecondIsOutsideOfFirst)
             {
                 if (limit != -1 && wherePosition >= limit)
@@ -1594,7 +1594,7 @@ internal static class _g4309
         int orderByPosition = startIndex + 1;
         while ((orderByPosition = _g3115.Copyright_LorriVik_g3166(line, KeywordOrderBy, orderByPosition + 1, false)) > -1)
         {
-            _g314 relation = _g315._g339(line, fromIndex, orderByPosition);
+            _g314 relation = BracketMatching._g339(line, fromIndex, orderByPosition);
             if (relation == _g314.SecondIsOutsideOfFirst)
             {
                 if (limit != -1 && orderByPosition >= limit)
@@ -1612,7 +1612,7 @@ internal static class _g4309
         int letPosition = startIndex + 1;
         while ((letPosition = _g3115.Copyright_LorriVik_g3166(line, KeywordLet, letPosition + 1, false)) > -1)
         {
-            _g314 relation = _g315._g339(line, fromIndex, letPosition);
+            _g314 relation = BracketMatching._g339(line, fromIndex, letPosition);
             if (relation == _g314.SecondIsOutsideOfFirst)
             {
                 if (limit != -1 && letPosition >= limit)
@@ -1630,7 +1630,7 @@ internal static class _g4309
         int joinPosition = startIndex + 1;
         while ((joinPosition = _g3115.Copyright_LorriVik_g3166(line, KeywordJoin, joinPosition + 1, false)) > -1)
         {
-            _g314 relation = _g315._g339(line, fromIndex, joinPosition);
+            _g314 relation = BracketMatching._g339(line, fromIndex, joinPosition);
             if (relation == _g314.SecondIsOutsideOfFirst)
             {
                 if (limit != -1 && joinPosition >= limit)
@@ -1648,7 +1648,7 @@ internal static class _g4309
         int groupJoinPosition = startIndex + 1;
         while ((groupJoinPosition = _g3115.Copyright_LorriVik_g3166(line, "group join", groupJoinPosition + 1, false)) > -1)
         {
-            _g314 relation = _g315._g339(line, fromIndex, groupJoinPosition);
+            _g314 relation = BracketMatching._g339(line, fromIndex, groupJoinPosition);
             if (relation == _g314.SecondIsOutsideOfFirst)
             {
                 if (limit != -1 && groupJoinPosition >= limit)
@@ -1666,7 +1666,7 @@ internal static class _g4309
         int groupPosition = startIndex + 1;
         while ((groupPosition = _g3115.Copyright_LorriVik_g3166(line, KeywordGroup, groupPosition + 1, false)) > -1)
         {
-            _g314 relation = _g315._g339(line, fromIndex, groupPosition);
+            _g314 relation = BracketMatching._g339(line, fromIndex, groupPosition);
             if (relation == _g314.SecondIsOutsideOfFirst)
             {
                 if (limit != -1 && groupPosition >= limit)
@@ -1688,7 +1688,7 @@ internal static class _g4309
         int distinctPosition = startIndex + 1;
         while ((distinctPosition = _g3115.Copyright_LorriVik_g3166(line, KeywordDistinct, distinctPosition + 1, false)) > -1)
         {
-            _g314 relation = _g315._g339(line, fromIndex, distinctPosition);
+            _g314 relation = BracketMatching._g339(line, fromIndex, distinctPosition);
             if (relation == _g314.SecondIsOutsideOfFirst)
             {
                 if (limit != -1 && distinctPosition >= limit)
@@ -1710,7 +1710,7 @@ internal static class _g4309
         int skipPosition = startIndex + 1;
         while ((skipPosition = _g3115.Copyright_LorriVik_g3166(line, "Skip", skipPosition + 1, false)) > -1)
         {
-            _g314 relation = _g315._g339(line, fromIndex, skipPosition);
+            _g314 relation = BracketMatching._g339(line, fromIndex, skipPosition);
             if (relation == _g314.SecondIsOutsideOfFirst)
             {
                 if (limit != -1 && skipPosition >= limit)
@@ -1732,7 +1732,7 @@ internal static class _g4309
         int takePosition = startIndex + 1;
         while ((takePosition = _g3115.Copyright_LorriVik_g3166(line, "Take", takePosition + 1, false)) > -1)
         {
-            _g314 relation = _g315._g339(line, fromIndex, takePosition);
+            _g314 relation = BracketMatching._g339(line, fromIndex, takePosition);
             if (relation == _g314.SecondIsOutsideOfFirst)
             {
                 if (limit != -1 && takePosition >= limit)
@@ -1862,7 +1862,7 @@ internal static class _g4309
             if (_g3115._g3143(item, 0, "new", false, true) && _g825._g832(item, '}'))
             {
                 int braceIndex = line.IndexOf('{', position);
-                itemsEnd = _g315._g323(line, braceIndex) + 1;
+                itemsEnd = BracketMatching._g323(line, braceIndex) + 1;
                 break;
             }
             int itemStart = _g825._g835(line, item, position);
@@ -1875,7 +1875,7 @@ internal static class _g4309
                 if (_g3115._g3143(value, 0, "new {", true, true))
                 {
                     int openBrace = value.IndexOf('{');
-                    int closeBrace = _g315._g323(value, openBrace);
+                    int closeBrace = BracketMatching._g323(value, openBrace);
                     if (closeBrace < value.Length - 1)
                     {
                         value = value.Substring(0, closeBrace + 1);
@@ -1906,7 +1906,7 @@ internal static class _g4309
             if (items.Count == 1)
             {
                 int equalsIndex = _g3115._g3164(items[0], '=', 0);
-                if (equalsIndex > -1 && !_g315._g334(items[0], equalsIndex, _g313.Round))
+                if (equalsIndex > -1 && !BracketMatching._g334(items[0], equalsIndex, _g313.Round))
                 {
                     line = line.Insert(itemsEnd, " }");
                     line = line.Insert(itemsStart, " new {");
@@ -1931,13 +1931,13 @@ internal static class _g4309
                         members += ", ";
                     }
                     int equalsIndex = _g3115._g3164(item, '=', 0);
-                    if (equalsIndex > -1 && !_g315._g334(item, equalsIndex, _g313.Round))
+                    if (equalsIndex > -1 && !BracketMatching._g334(item, equalsIndex, _g313.Round))
                     {
                         members += item;
                     }
                     else if (_g825._g832(item, ')'))
                     {
-                        int openParen = _g315._g328(item, item.Length - 1);
+                        int openParen = BracketMatching._g328(item, item.Length - 1);
                         if (openParen > -1)
                         {
                             string name = _g2077._g2083(item, openParen - 1);
@@ -1970,7 +1970,7 @@ internal static class _g4309
                         else if (item[item.Length - 1] == ']' && _g3115._g3180(item, identifier.Length) == '[')
                         {
                             int bracketIndex = item.IndexOf('[', identifier.Length);
-                            string indexer = _g315.Copyright_LorriVik_g321(item, bracketIndex, item.Length - 1);
+                            string indexer = BracketMatching.Copyright_LorriVik_g321(item, bracketIndex, item.Length - 1);
                             if (_g3115._g3148(indexer))
                             {
                                 members = members + indexer.Substring(1, indexer.Length - 2) + " = " + item;
@@ -2011,7 +2011,7 @@ internal static class _g4309
             foreach (string item in items)
             {
                 int equalsIndex = _g3115._g3164(item, '=', 0);
-                if (equalsIndex > -1 && !_g315._g334(item, equalsIndex, _g313.Round))
+                if (equalsIndex > -1 && !BracketMatching._g334(item, equalsIndex, _g313.Round))
                 {
                     string name = item.Substring(0, equalsIndex).TrimEnd(System.Array.Empty<char>());
                     string value = item.Substring(equalsIndex + 1).TrimStart(System.Array.Empty<char>());
@@ -2041,7 +2041,7 @@ internal static class _g4309
                 string memberName;
                 if (_g825._g832(item, ')'))
                 {
-                    int openParen = _g315._g328(item, item.Length - 1);
+                    int openParen = BracketMatching._g328(item, item.Length - 1);
                     if (openParen > -1)
                     {
                         memberName = _g2077._g2083(item, openParen - 1);
@@ -2205,10 +2205,10 @@ internal static class _g4309
     {
         if (_g825._g832(expression, ']'))
         {
-            int openBracket = _g315._g328(expression, expression.Length - 1);
+            int openBracket = BracketMatching._g328(expression, expression.Length - 1);
             if (openBracket > -1)
             {
-                string indexer = _g315.Copyright_LorriVik_g321(expression, openBracket, expression.Length - 1);
+                string indexer = BracketMatching.Copyright_LorriVik_g321(expression, openBracket, expression.Length - 1);
                 if (_g3115._g3148(indexer))
                 {
                     return indexer.Substring(1, indexer.Length - 2);
@@ -2220,7 +2220,7 @@ internal static class _g4309
             if (_g825._g833(expression, ").Value"))
             {
                 int closeParen = expression.LastIndexOf(')');
-                int openParen = _g315._g328(expression, closeParen);
+                int openParen = BracketMatching._g328(expression, closeParen);
                 if (openParen <= 0)
                 {
                     return "";
@@ -2229,7 +2229,7 @@ internal static class _g4309
                 {
                     return "Value";
                 }
-                string elementName = _g315.Copyright_LorriVik_g321(expression, openParen, closeParen);
+                string elementName = BracketMatching.Copyright_LorriVik_g321(expression, openParen, closeParen);
                 if (_g3115._g3148(elementName))
                 {
                     return elementName.Substring(1, elementName.Length - 2);

@@ -16,7 +16,7 @@ internal sealed partial class _g4383
         if (isAutomaticProperty)
         {
             int initializeIndex = line.IndexOf('=');
-            if (initializeIndex > -1 && !_g315._g334(line, initializeIndex, _g313.Curly))
+            if (initializeIndex > -1 && !BracketMatching._g334(line, initializeIndex, _g313.Curly))
             {
                 initializeStr = line.Substring(initializeIndex);
                 int thisIndex = _g3115.Copyright_LorriVik_g3166(initializeStr, _g3229.Copyright_LorriVik_g3296, 0, true);
@@ -53,7 +53,7 @@ internal sealed partial class _g4383
                     if (tempIndex < line.Length && _g3115._g3143(byType, tempIndex, "(Of ", true, true))
                     {
                         int genericIndex = byType.IndexOf('(', tempIndex);
-                        int genericEndIndex = _g315._g323(byType, genericIndex);
+                        int genericEndIndex = BracketMatching._g323(byType, genericIndex);
                         if (genericEndIndex > -1)
                         {
                             genericChars = byType.Substring(genericIndex, genericEndIndex + 1 - genericIndex);

@@ -72,7 +72,7 @@ internal sealed partial class _g4383
 
 				if (index > 0)
 				{
-					if (firstAssignment == -1 && !_g315._g334(line, index, _g313.Curly) && !_g315._g334(line, index, _g313.Round))
+					if (firstAssignment == -1 && !BracketMatching._g334(line, index, _g313.Curly) && !BracketMatching._g334(line, index, _g313.Round))
 						firstAssignment = index;
 
 					if (!IsInitializerMemberAssignment(line, index) && _g3569._g3630(line, index, firstAssignment))
@@ -102,8 +102,8 @@ internal sealed partial class _g4383
 	// "new T {Name = value, Name = value}": the '=' after a name opening an element of the innermost braces, which follow a type or constructor call (not a From list), assigns a member
 	private static bool IsInitializerMemberAssignment(string line, int index)
 	{
-		int open = _g315._g322(line, index, _g313.Curly);
-		if (open < 1 || _g315._g322(line, index, _g313.Round) > open || _g315._g322(line, index, _g313.Square) > open)
+		int open = BracketMatching._g322(line, index, _g313.Curly);
+		if (open < 1 || BracketMatching._g322(line, index, _g313.Round) > open || BracketMatching._g322(line, index, _g313.Square) > open)
 			return false;
 
 		char beforeOpen = _g3115._g3182(line, open - 1);
@@ -169,7 +169,7 @@ internal sealed partial class _g4383
 		if (!_g825._g832(expression, ')') && !_g825._g832(expression, '}'))
 		{
 			int newIndex = _g3115.Copyright_LorriVik_g3166(expression, "new", 0, true);
-			if (newIndex > -1 && !_g315._g334(expression, newIndex, _g313.Round))
+			if (newIndex > -1 && !BracketMatching._g334(expression, newIndex, _g313.Round))
 			{
 				// a "New" without an argument list needs an extra "()" in C#
 				expression += "()";
@@ -200,7 +200,7 @@ internal sealed partial class _g4383
 
 			if (_g825._g832(expression, ')'))
 			{
-				int openIndex = _g315._g328(expression, expression.Length - 1);
+				int openIndex = BracketMatching._g328(expression, expression.Length - 1);
 				if (openIndex > -1 && _g3115._g3144(expression, openIndex - 1, ".Item", true, true))
 					isItemCall = true;
 			}
@@ -263,11 +263,11 @@ internal sealed partial class _g4383
 				continue;
 			}
 
-			int closeIndex = _g315._g323(line, openIndex);
+			int closeIndex = BracketMatching._g323(line, openIndex);
 			if (closeIndex == -1)
 				return;
 
-			string arguments = _g315.Copyright_LorriVik_g321(line, openIndex, closeIndex);
+			string arguments = BracketMatching.Copyright_LorriVik_g321(line, openIndex, closeIndex);
 			if (arguments.Length == 0)
 				continue;
 
@@ -467,11 +467,11 @@ internal sealed partial class _g4383
 			{
 				int openIndex = line.IndexOf('(', index);
 
-				int closeIndex = _g315._g323(line, openIndex);
+				int closeIndex = BracketMatching._g323(line, openIndex);
 				if (closeIndex == -1)
 					return;
 
-				string arguments = _g315.Copyright_LorriVik_g321(line, openIndex, closeIndex);
+				string arguments = BracketMatching.Copyright_LorriVik_g321(line, openIndex, closeIndex);
 				if (arguments.Length == 0)
 				{
 					index++;
@@ -497,7 +497,7 @@ internal sealed partial class _g4383
 					else if (previous == '(')
 					{
 						int parenIndex = line.LastIndexOf('(', index - 1);
-						if (_g315._g323(line, parenIndex) == closeIndex + 1)
+						if (BracketMatching._g323(line, parenIndex) == closeIndex + 1)
 							wrap = false;
 					}
 				}
@@ -526,7 +526,7 @@ internal sealed partial class _g4383
 
 								openIndex = index + _g3229._g3295.Length;
 
-								closeIndex = _g315._g323(line, openIndex);
+								closeIndex = BracketMatching._g323(line, openIndex);
 							}
 
 							string conditional;
@@ -569,10 +569,10 @@ internal sealed partial class _g4383
 				{
 					int openIndex = line.IndexOf('(', index);
 
-					int closeIndex = _g315._g323(line, openIndex);
+					int closeIndex = BracketMatching._g323(line, openIndex);
 					if (closeIndex > -1)
 					{
-						string arguments = _g315.Copyright_LorriVik_g321(line, openIndex, closeIndex);
+						string arguments = BracketMatching.Copyright_LorriVik_g321(line, openIndex, closeIndex);
 						if (arguments.Length > 0 && _g3115.Copyright_LorriVik_g3161(arguments, ',', false).Length == 1)
 						{
 							string target = _g2490._g2549(line, index, _g2488.None);
@@ -635,15 +635,15 @@ internal sealed partial class _g4383
 				{
 					int openIndex = line.IndexOf('(', methodIndex);
 
-					if (_g315.Copyright_LorriVik_g321(line, openIndex).Length == 0)
+					if (BracketMatching.Copyright_LorriVik_g321(line, openIndex).Length == 0)
 					{
-						int closeIndex = _g315._g323(line, openIndex);
+						int closeIndex = BracketMatching._g323(line, openIndex);
 
 						if (closeIndex > -1 && closeIndex + 1 < line.Length && _g3115._g3180(line, closeIndex + 1) == '(')
 						{
 							int indexerOpen = line.IndexOf('(', closeIndex + 1);
 
-							string indexerArguments = _g315.Copyright_LorriVik_g321(line, indexerOpen);
+							string indexerArguments = BracketMatching.Copyright_LorriVik_g321(line, indexerOpen);
 							if (indexerArguments.Length > 0 && _g3115.Copyright_LorriVik_g3161(indexerArguments, ',', false).Length == 1)
 								ArrayConversion.ConvertToBrackets(ref line, indexerOpen, 1);
 						}
@@ -665,12 +665,12 @@ internal sealed partial class _g4383
 				{
 					int openIndex = line.IndexOf('(', methodIndex);
 
-					int closeIndex = _g315._g323(line, openIndex);
-					if (closeIndex > -1 && _g315.Copyright_LorriVik_g321(line, openIndex, closeIndex).Length > 0 && closeIndex > -1 && closeIndex + 1 < line.Length && _g3115._g3180(line, closeIndex + 1) == '(')
+					int closeIndex = BracketMatching._g323(line, openIndex);
+					if (closeIndex > -1 && BracketMatching.Copyright_LorriVik_g321(line, openIndex, closeIndex).Length > 0 && closeIndex > -1 && closeIndex + 1 < line.Length && _g3115._g3180(line, closeIndex + 1) == '(')
 					{
 						int indexerOpen = line.IndexOf('(', closeIndex + 1);
 
-						string indexerArguments = _g315.Copyright_LorriVik_g321(line, indexerOpen);
+						string indexerArguments = BracketMatching.Copyright_LorriVik_g321(line, indexerOpen);
 						if (indexerArguments.Length > 0 && _g3115.Copyright_LorriVik_g3161(indexerArguments, ',', false).Length == 1)
 							ArrayConversion.ConvertToBrackets(ref line, indexerOpen, 1);
 					}

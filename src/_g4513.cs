@@ -111,12 +111,12 @@ internal sealed class _g4513
 		// "jag(0)(1)": an argument list of the chain indexes the element the one before gave, for as many as the array suffix has
 		// ranks ("[][]"); after those the element is no array ("fs(0)(5)" calls the delegate fs(0))
 		int open = text.IndexOf('(', end);
-		int close = _g315._g323(text, open);
+		int close = BracketMatching._g323(text, open);
 		if (close == open + 1 && _g3115._g3180(text, close + 1) == '(')
 		{
 			// the empty argument list of a call: the index follows it ("MakeNumbers()(1)" -> "MakeNumbers()[1]")
 			open = text.IndexOf('(', close + 1);
-			close = _g315._g323(text, open);
+			close = BracketMatching._g323(text, open);
 		}
 		if (close == -1 || close == open + 1)
 		{
@@ -143,9 +143,9 @@ internal sealed class _g4513
 			// an indexer's element of a generic indexed type is indexed after it ("rows(0)(1)" of a List(Of List(Of Integer)) -> "rows[0][1]")
 			ranks++;
 		}
-		for (int group = open; group < close && ranks > 0; group = _g315._g323(text, group) + 1, ranks--)
+		for (int group = open; group < close && ranks > 0; group = BracketMatching._g323(text, group) + 1, ranks--)
 		{
-			indexes += "[" + text.Substring(group + 1, _g315._g323(text, group) - group - 1) + "]";
+			indexes += "[" + text.Substring(group + 1, BracketMatching._g323(text, group) - group - 1) + "]";
 		}
 		close = open + indexes.Length - 1;
 		text = text.Substring(0, open) + indexes + text.Substring(close + 1);

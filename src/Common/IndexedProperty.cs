@@ -51,7 +51,7 @@ internal sealed class IndexedProperty
 				continue;
 			}
 			// with an optional first parameter, "(i)" after a property of array type may index the array
-			int close = _g315._g323(code, open);
+			int close = BracketMatching._g323(code, open);
 			if (close == -1 || (returnsArray && firstParameterIsOptional))
 			{
 				continue;

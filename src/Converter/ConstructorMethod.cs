@@ -109,13 +109,13 @@ internal sealed class ConstructorMethod : MethodContextBase
 
                 if (_signature.IsGeneric && typeArguments.Length == 0 && _signature.MaxParameterCount > 0)
                 {
-                    typeArguments = TypeHelper.InferTypeHint(_g315.Copyright_LorriVik_g321(text, _g2490.Copyright_LorriVik_g2526(text, pos, _methodName, out _)), _parameters);
+                    typeArguments = TypeHelper.InferTypeHint(BracketMatching.Copyright_LorriVik_g321(text, _g2490.Copyright_LorriVik_g2526(text, pos, _methodName, out _)), _parameters);
                 }
 
                 // the arguments of a method with parameters come before an index into its result ("Path.GetFileName(p)(0)")
-                if (_signature.MaxParameterCount > 0 && _g3115._g3180(text, end) == '(' && _g315._g323(text, end) > -1)
+                if (_signature.MaxParameterCount > 0 && _g3115._g3180(text, end) == '(' && BracketMatching._g323(text, end) > -1)
                 {
-                    end = _g315._g323(text, end) + 1;
+                    end = BracketMatching._g323(text, end) + 1;
                 }
 
                 ClassTranslator translator = ResolveReturnType(qualifier, typeArguments);
@@ -200,7 +200,7 @@ internal sealed class ConstructorMethod : MethodContextBase
     {
         if (_g2142.SameType(typeName, _typeName))
         {
-            string arguments = _g315.Copyright_LorriVik_g321(text, argumentsPos);
+            string arguments = BracketMatching.Copyright_LorriVik_g321(text, argumentsPos);
 
             if (arguments.Length > 0)
             {
@@ -274,7 +274,7 @@ internal sealed class ConstructorMethod : MethodContextBase
         }
 
         string originalText = text;
-        string arguments = _g315.Copyright_LorriVik_g321(text, openParenPos);
+        string arguments = BracketMatching.Copyright_LorriVik_g321(text, openParenPos);
         int argumentsLength = arguments.Length;
         List<int> argumentOrder;
         bool reorderFailed;

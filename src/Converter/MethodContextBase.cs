@@ -106,7 +106,7 @@ internal abstract class MethodContextBase
 		{
 			return false;
 		}
-		string[] arguments = SplitHelper.SplitOutsideBrackets(_g315.Copyright_LorriVik_g321(text, open), ',', true);
+		string[] arguments = SplitHelper.SplitOutsideBrackets(BracketMatching.Copyright_LorriVik_g321(text, open), ',', true);
 		return OverloadHelper.IsAmbiguous(arguments, _signature, _parameters) && System.Linq.Enumerable.Any(overloads, overload => overload._parameters != null
 			&& overload._signature.Accepts(arguments.Length) && !OverloadHelper.IsAmbiguous(arguments, overload._signature, overload._parameters));
 	}

@@ -5,7 +5,7 @@ internal static class RedundantParentheses
 	// (then they are a call, an index or type arguments)
 	public static void Remove(ref string line, int openIndex)
 	{
-		int closeIndex = _g315._g323(line, openIndex);
+		int closeIndex = BracketMatching._g323(line, openIndex);
 		if (closeIndex == -1)
 		{
 			return;

@@ -198,7 +198,7 @@ internal sealed class TypeConversionAdjuster
 
                 while ((openPos = _g3115._g3164(result, "({", openPos + 1, true)) > -1)
                 {
-                    int closePos = _g315._g323(result, openPos);
+                    int closePos = BracketMatching._g323(result, openPos);
                     if (closePos > -1)
                     {
                         changed = true;
@@ -337,7 +337,7 @@ internal sealed class TypeConversionAdjuster
             return false;
 
         int openPos = value.IndexOf('(');
-        int closePos = _g315._g323(value, openPos);
+        int closePos = BracketMatching._g323(value, openPos);
         if (closePos > -1 && closePos + 1 < value.Length && _g3115._g3143(value, closePos + 1, "=>", true, true))
         {
             int arrowPos = _g825._g835(value, "=>", closePos + 1);
@@ -348,14 +348,14 @@ internal sealed class TypeConversionAdjuster
                 if (method != null)
                 {
                     string delegateCast = "(" + (method.Signature._g372 ? "System.Func" : "System.Action");
-                    string parameters = _g315.Copyright_LorriVik_g321(value, openPos, closePos);
+                    string parameters = BracketMatching.Copyright_LorriVik_g321(value, openPos, closePos);
                     bool untypedParameters = false;
 
                     if (parameters.Length > 0)
                     {
                         int bodyClosePos = body.Length - 1;
-                        int bodyOpenPos = _g315._g328(body, body.Length - 1);
-                        string arguments = _g315.Copyright_LorriVik_g321(body, bodyOpenPos, bodyClosePos);
+                        int bodyOpenPos = BracketMatching._g328(body, body.Length - 1);
+                        string arguments = BracketMatching.Copyright_LorriVik_g321(body, bodyOpenPos, bodyClosePos);
                         if (arguments.Length == 0 && method.Signature._g377 == 0 || _g3115.Copyright_LorriVik_g3161(arguments, ',', false).Length == method.Signature._g377)
                         {
                             foreach (string parameter in _g3115.Copyright_LorriVik_g3161(parameters, ',', false))
@@ -449,10 +449,10 @@ internal sealed class TypeConversionAdjuster
             else if (_g825._g830(value, CTypeClass.methodToConvertToType(_g352.String) + "("))
             {
                 int openPos = value.IndexOf('(');
-                int closePos = _g315._g323(value, openPos);
+                int closePos = BracketMatching._g323(value, openPos);
                 if (closePos == value.Length - 1)
                 {
-                    string inner = _g315.Copyright_LorriVik_g321(value, openPos, closePos);
+                    string inner = BracketMatching.Copyright_LorriVik_g321(value, openPos, closePos);
                     if (_g2770.Copyright_LorriVik_g2841(inner) == _g352.Decimal)
                     {
                         value = inner;
@@ -572,10 +572,10 @@ internal sealed class TypeConversionAdjuster
             else if (_g825._g830(value, CTypeClass.methodToConvertToType(_g352.String) + "("))
             {
                 int openPos = value.IndexOf('(');
-                int closePos = _g315._g323(value, openPos);
+                int closePos = BracketMatching._g323(value, openPos);
                 if (closePos == value.Length - 1)
                 {
-                    string inner = _g315.Copyright_LorriVik_g321(value, openPos, closePos);
+                    string inner = BracketMatching.Copyright_LorriVik_g321(value, openPos, closePos);
                     if (_g2770._g2818(inner))
                     {
                         value = inner;
@@ -630,10 +630,10 @@ internal sealed class TypeConversionAdjuster
                     _g825._g830(value, "Convert.ToInt64(") || _g825._g830(value, "Convert.ToUInt64(")))
                 {
                     int openPos = value.IndexOf('(');
-                    int closePos = _g315._g323(value, openPos);
+                    int closePos = BracketMatching._g323(value, openPos);
                     if (closePos > -1 && closePos == value.Length - 1)
                     {
-                        string inner = _g315.Copyright_LorriVik_g321(value, openPos, closePos);
+                        string inner = BracketMatching.Copyright_LorriVik_g321(value, openPos, closePos);
                         if (_g2770._g2810(inner))
                             unwrapped = inner;
                     }
@@ -715,7 +715,7 @@ internal sealed class TypeConversionAdjuster
                 string logicalOperator;
                 while ((operatorPos = _g825._g837(value, operatorPos + 1, LogicalOperators, out logicalOperator)) > 0)
                 {
-                    if (_g315._g338(value, operatorPos) != 0)
+                    if (BracketMatching._g338(value, operatorPos) != 0)
                         continue;
 
                     string left = value.Substring(0, operatorPos).TrimEnd();
@@ -1087,10 +1087,10 @@ internal sealed class TypeConversionAdjuster
             else if (_g825._g830(value, CTypeClass.methodToConvertToType(_g352.String) + "("))
             {
                 int openPos = value.IndexOf('(');
-                int closePos = _g315._g323(value, openPos);
+                int closePos = BracketMatching._g323(value, openPos);
                 if (closePos == value.Length - 1)
                 {
-                    string inner = _g315.Copyright_LorriVik_g321(value, openPos, closePos);
+                    string inner = BracketMatching.Copyright_LorriVik_g321(value, openPos, closePos);
                     if (_g2770.Copyright_LorriVik_g2841(inner) == _g352.Float)
                     {
                         value = inner;
@@ -1160,10 +1160,10 @@ internal sealed class TypeConversionAdjuster
             else if (_g825._g830(value, CTypeClass.methodToConvertToType(_g352.String) + "("))
             {
                 int openPos = value.IndexOf('(');
-                int closePos = _g315._g323(value, openPos);
+                int closePos = BracketMatching._g323(value, openPos);
                 if (closePos == value.Length - 1)
                 {
-                    string inner = _g315.Copyright_LorriVik_g321(value, openPos, closePos);
+                    string inner = BracketMatching.Copyright_LorriVik_g321(value, openPos, closePos);
                     if (_g2770.Copyright_LorriVik_g2841(inner) == _g352.Double)
                     {
                         value = inner;
@@ -1284,7 +1284,7 @@ internal sealed class TypeConversionAdjuster
         if (_g825._g830(value.TrimStart('!', ' '), "PrineFenNullPropagationOperator("))
         {
             int openPos = value.IndexOf('(');
-            int closePos = _g315._g323(value, openPos);
+            int closePos = BracketMatching._g323(value, openPos);
             if (closePos > -1)
             {
                 if (closePos + 1 == value.Length)
@@ -1357,10 +1357,10 @@ internal sealed class TypeConversionAdjuster
                 value.Length > "Microsoft.VisualBasic.Interaction.IIf(".Length && _g825._g830(value, "Microsoft.VisualBasic.Interaction.IIf("))
             {
                 int openPos = value.IndexOf('(');
-                int closePos = _g315._g323(value, openPos);
+                int closePos = BracketMatching._g323(value, openPos);
                 if (closePos > -1 && closePos == value.Length - 1)
                 {
-                    string argumentText = _g315.Copyright_LorriVik_g321(value, openPos, closePos);
+                    string argumentText = BracketMatching.Copyright_LorriVik_g321(value, openPos, closePos);
                     if (argumentText.Length > 0)
                     {
                         string[] arguments = _g3115.Copyright_LorriVik_g3161(argumentText, ',', false);
@@ -1479,7 +1479,7 @@ internal sealed class TypeConversionAdjuster
                     if ((assignmentOperator == "==" || assignmentOperator == "!=") && _g825._g830(value, "default("))
                     {
                         int openPos = line.IndexOf('(', targetEnd);
-                        int closePos = _g315._g323(line, openPos);
+                        int closePos = BracketMatching._g323(line, openPos);
                         if (closePos > -1)
                         {
                             string target = line.Substring(targetStart, targetEnd - targetStart);

@@ -284,7 +284,7 @@ internal sealed class _g4183
 		{
 			return -1;
 		}
-		int close = _g315._g323(member, open);
+		int close = BracketMatching._g323(member, open);
 		if (close == -1)
 		{
 			return -1;

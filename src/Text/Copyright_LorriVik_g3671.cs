@@ -165,7 +165,7 @@ internal static class Copyright_LorriVik_g3671
 		}
 		if (code.EndsWith(")", StringComparison.Ordinal))
 		{
-			int open = _g315._g328(code, code.Length - 1);
+			int open = BracketMatching._g328(code, code.Length - 1);
 			string keyword = open > 0 ? LastWord(code.Substring(0, open).TrimEnd()) : "";
 			if ((keyword.Equals("Sub", StringComparison.OrdinalIgnoreCase) || keyword.Equals("Function", StringComparison.OrdinalIgnoreCase)) && code.Substring(0, open).TrimEnd().Length > keyword.Length)
 			{

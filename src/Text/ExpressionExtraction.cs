@@ -5,7 +5,7 @@ internal static class ExpressionExtraction
 	public static bool GetInvocationBounds(ref string statement, ref int keywordIndex, ref int argumentsOpenIndex, out int expressionStart, out int argumentsCloseIndex)
 	{
 		expressionStart = keywordIndex;
-		argumentsCloseIndex = _g315._g323(statement, argumentsOpenIndex);
+		argumentsCloseIndex = BracketMatching._g323(statement, argumentsOpenIndex);
 		return argumentsCloseIndex > -1;
 	}
 }

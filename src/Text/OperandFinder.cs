@@ -14,6 +14,6 @@ internal static class OperandFinder
 	// true if the segment [start, end) is enclosed by a '(' right before it and its matching ')' right after it
 	public static bool IsEnclosedInParentheses(string line, int start, int end)
 	{
-		return start > 0 && end < line.Length && line[start - 1] == '(' && _g315._g323(line, start - 1) == end;
+		return start > 0 && end < line.Length && line[start - 1] == '(' && BracketMatching._g323(line, start - 1) == end;
 	}
 }

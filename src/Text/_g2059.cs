@@ -25,7 +25,7 @@ internal static class _g2059
 		int open = -1;
 		while ((open = text.IndexOf('<', open + 1)) > -1)
 		{
-			int close = _g315._g345(text, open);
+			int close = BracketMatching._g345(text, open);
 			if (close > -1)
 			{
 				text = text.Substring(0, open) + "(Of " + text.Substring(open + 1, close - open - 1).Trim() + ")" + text.Substring(close + 1);
@@ -40,7 +40,7 @@ internal static class _g2059
 		int open = -1;
 		while ((open = _g3115._g3164(text, "(Of ", open + 1, false)) > -1)
 		{
-			int close = _g315._g323(text, open);
+			int close = BracketMatching._g323(text, open);
 			if (close > -1)
 			{
 				text = text.Substring(0, open) + "<" + text.Substring(open + 4, close - open - 4).Trim() + ">" + text.Substring(close + 1);

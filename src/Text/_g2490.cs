@@ -93,7 +93,7 @@ internal static class _g2490
 			}
 			else if (c == '(' || c == '[' || c == '{')
 			{
-				i = _g315._g323(value, i);
+				i = BracketMatching._g323(value, i);
 				if (i < 0)
 				{
 					return false;
@@ -137,13 +137,13 @@ internal static class _g2490
 	{
 		typeArguments = "";
 		int open = SkipSpaces(code, index + identifier.Length);
-		int close = open >= code.Length ? -1 : code[open] == '<' ? _g315._g345(code, open) : _g3115._g3143(code, open, "(Of ", false, false) ? _g315._g323(code, open) : -1;
+		int close = open >= code.Length ? -1 : code[open] == '<' ? BracketMatching._g345(code, open) : _g3115._g3143(code, open, "(Of ", false, false) ? BracketMatching._g323(code, open) : -1;
 		if (close > -1)
 		{
 			typeArguments = code.Substring(open, close + 1 - open);
 			open = SkipSpaces(code, close + 1);
 		}
-		if (open >= code.Length || code[open] != '(' || _g315._g323(code, open) == -1)
+		if (open >= code.Length || code[open] != '(' || BracketMatching._g323(code, open) == -1)
 		{
 			return -1;
 		}
@@ -156,7 +156,7 @@ internal static class _g2490
 		arrayInfo = "";
 		while (type.Length > 0 && (type[type.Length - 1] == ')' || type[type.Length - 1] == ']'))
 		{
-			int open = _g315._g328(type, type.Length - 1);
+			int open = BracketMatching._g328(type, type.Length - 1);
 			if (open <= 0 || type.Substring(open + 1).TrimStart().StartsWith("Of ", StringComparison.OrdinalIgnoreCase))
 			{
 				break;
@@ -177,7 +177,7 @@ internal static class _g2490
 		typeArguments = "";
 		if (baseType.EndsWith(")", StringComparison.Ordinal) || baseType.EndsWith(">", StringComparison.Ordinal))
 		{
-			int open = _g315._g328(baseType, baseType.Length - 1);
+			int open = BracketMatching._g328(baseType, baseType.Length - 1);
 			if (open > 0)
 			{
 				typeArguments = baseType.Substring(open);
@@ -495,7 +495,7 @@ internal static class _g2490
 	public static bool _g2559(string expression)
 	{
 		string text = expression.Trim();
-		return text.Length > 1 && text[0] == '(' && _g315._g323(text, 0) == text.Length - 1;
+		return text.Length > 1 && text[0] == '(' && BracketMatching._g323(text, 0) == text.Length - 1;
 	}
 
 	public static string _g2560(string expression) => _g2559(expression) ? expression.Trim().Substring(1, expression.Trim().Length - 2).Trim() : expression;
@@ -697,7 +697,7 @@ internal static class _g2490
 			}
 			else if (c == '(' || c == '[' || c == '{')
 			{
-				int close = _g315._g323(s, i);
+				int close = BracketMatching._g323(s, i);
 				if (close < 0)
 				{
 					return s.Length;
@@ -758,7 +758,7 @@ internal static class _g2490
 			}
 			else if (c == ')' || c == ']' || c == '}')
 			{
-				int open = _g315._g328(s, i);
+				int open = BracketMatching._g328(s, i);
 				if (open < 0)
 				{
 					break;

@@ -374,7 +374,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 				{
 					if (CodeSearch.TextStartsAt(code, parenIndex, "(Of ", false, true))
 					{
-						var closeParen = _g315._g323(code, parenIndex);
+						var closeParen = BracketMatching._g323(code, parenIndex);
 						if (closeParen == -1)
 							break;
 						if (closeParen < code.Length - 1 && CodeSearch.NextCodeChar(code, closeParen + 1) == '(')

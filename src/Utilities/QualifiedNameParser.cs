@@ -17,7 +17,7 @@ internal static class QualifiedNameParser
 		}
 		if (name.EndsWith(")") || name.EndsWith(">"))
 		{
-			int open = _g315._g328(name, name.Length - 1);
+			int open = BracketMatching._g328(name, name.Length - 1);
 			if (open > 0 && (_g3115._g3143(name, open, "(Of ", false, false) || name[open] == '<'))
 			{
 				isGeneric = true;

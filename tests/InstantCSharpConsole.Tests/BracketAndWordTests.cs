@@ -9,26 +9,26 @@ public class BracketAndWordTests
 	[InlineData("f(a", 1, -1)]
 	public void ClosingBracketSkipsStringsAndNestedBrackets(string text, int open, int close)
 	{
-		Assert.Equal(close, _g315._g323(text, open));
+		Assert.Equal(close, BracketMatching._g323(text, open));
 		if (close > -1)
 		{
-			Assert.Equal(open, _g315._g328(text, close));
+			Assert.Equal(open, BracketMatching._g328(text, close));
 		}
 	}
 
 	[Fact]
 	public void InnerTextIsBetweenTheMatchingBrackets()
 	{
-		Assert.Equal(" a(\")\") ", _g315.Copyright_LorriVik_g321("f( a(\")\") )", 1));
-		Assert.Equal("a(\")\")", _g315._g320("f( a(\")\") )", 1));
+		Assert.Equal(" a(\")\") ", BracketMatching.Copyright_LorriVik_g321("f( a(\")\") )", 1));
+		Assert.Equal("a(\")\")", BracketMatching._g320("f( a(\")\") )", 1));
 	}
 
 	[Fact]
 	public void ChainsOfGroupsAreFollowedBothWays()
 	{
 		string text = "Sub Foo(Of T)(x As T)";
-		Assert.Equal(7, _g315._g333(text, text.Length - 1));
-		Assert.Equal(text.Length - 1, _g315._g343(text, 7));
+		Assert.Equal(7, BracketMatching._g333(text, text.Length - 1));
+		Assert.Equal(text.Length - 1, BracketMatching._g343(text, 7));
 	}
 
 	[Theory]
@@ -40,16 +40,16 @@ public class BracketAndWordTests
 	[InlineData("{ f(a) }", 6, "Round", false)]
 	public void InsideBracketsOfAKind(string text, int index, string kind, bool inside)
 	{
-		Assert.Equal(inside, _g315._g334(text, index, System.Enum.Parse<BracketKind>(kind)));
+		Assert.Equal(inside, BracketMatching._g334(text, index, System.Enum.Parse<BracketKind>(kind)));
 	}
 
 	[Fact]
 	public void ScopeRelationOfTwoPositions()
 	{
 		string text = "(From a In (From b In c Select b) Select a) Where";
-		Assert.Equal(ScopeRelation.SecondIsNestedWithinFirst, _g315._g339(text, 1, 12));
-		Assert.Equal(ScopeRelation.SameScope, _g315._g339(text, 1, 34));
-		Assert.Equal(ScopeRelation.SecondIsOutsideOfFirst, _g315._g339(text, 1, 44));
+		Assert.Equal(ScopeRelation.SecondIsNestedWithinFirst, BracketMatching._g339(text, 1, 12));
+		Assert.Equal(ScopeRelation.SameScope, BracketMatching._g339(text, 1, 34));
+		Assert.Equal(ScopeRelation.SecondIsOutsideOfFirst, BracketMatching._g339(text, 1, 44));
 	}
 
 	[Theory]
@@ -57,7 +57,7 @@ public class BracketAndWordTests
 	[InlineData("a < b && c > d", 2, -1)]
 	public void GenericAngleBracketsMatchOnlyTypeArgumentLists(string text, int open, int close)
 	{
-		Assert.Equal(close, _g315._g345(text, open));
+		Assert.Equal(close, BracketMatching._g345(text, open));
 	}
 
 	[Theory]

@@ -579,7 +579,7 @@ internal abstract class Copyright_LorriVik_g526
 		hasArguments = false;
 		if (_g825._g832(name, ')'))
 		{
-			int open = _g315._g328(name, name.Length - 1);
+			int open = BracketMatching._g328(name, name.Length - 1);
 			if (open > 0)
 			{
 				name = name.Substring(0, open).TrimEnd();
@@ -599,14 +599,14 @@ internal abstract class Copyright_LorriVik_g526
 		int open = header.IndexOf('(', Math.Max(0, header.IndexOf(name, StringComparison.Ordinal)));
 		if (open > -1 && _g3115._g3143(header, open, "(Of ", false, true))
 		{
-			int close = _g315._g323(header, open);
+			int close = BracketMatching._g323(header, open);
 			open = close > -1 && _g3115._g3180(header, close + 1) == '(' ? header.IndexOf('(', close + 1) : -1;
 		}
 		if (open == -1)
 		{
 			return 0;
 		}
-		string parameters = _g315.Copyright_LorriVik_g321(header, open);
+		string parameters = BracketMatching.Copyright_LorriVik_g321(header, open);
 		return parameters.Trim().Length == 0 ? 0 : _g3115.Copyright_LorriVik_g3161(parameters, ',', false).Length;
 	}
 

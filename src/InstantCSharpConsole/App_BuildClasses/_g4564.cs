@@ -276,7 +276,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
         if (_g3115._g3143(signature, start, "(Of ", false, true))
         {
-            int end = _g315._g323(signature, start);
+            int end = BracketMatching._g323(signature, start);
             if (end == -1 || (end == signature.Length - 1))
             {
                 return;
@@ -292,7 +292,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             }
         }
 
-        string restOfSignature = _g315.Copyright_LorriVik_g321(signature, start);
+        string restOfSignature = BracketMatching.Copyright_LorriVik_g321(signature, start);
         if (restOfSignature.Length > 0)
         {
             if (_g3115.Copyright_LorriVik_g3151(restOfSignature, ","))
@@ -590,7 +590,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     public void _g4607(string signature, string name)
     {
         int start = signature.IndexOf('(');
-        int end = _g315._g323(signature, start);
+        int end = BracketMatching._g323(signature, start);
         _g4597(signature, true, out _, out int numParams, out int numRequiredParams, out _, out bool isVariadic);
         string returnType;
         if (end == signature.Length - 1)

@@ -21,12 +21,12 @@ internal static class _g790
 		string suffix = type._g387.Trim();
 		if (suffix.Length > 0)
 		{
-			int close = _g315._g323(suffix, 0);
-			int open = _g315._g328(expression, expression.Length - 1);
+			int close = BracketMatching._g323(suffix, 0);
+			int open = BracketMatching._g328(expression, expression.Length - 1);
 			if (close == -1 || open == -1)
 				return false;
 			int rank = _g3115.Copyright_LorriVik_g3161(suffix.Substring(1, close - 1), ',').Length;
-			if (_g3115.Copyright_LorriVik_g3161(_g315.Copyright_LorriVik_g321(expression, open), ',').Length != rank)
+			if (_g3115.Copyright_LorriVik_g3161(BracketMatching.Copyright_LorriVik_g321(expression, open), ',').Length != rank)
 				return false;
 			typeName = type._g385;
 			typeArguments = type._g3060;

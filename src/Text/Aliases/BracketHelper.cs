@@ -1,21 +1,21 @@
-/* BracketHelper: descriptive names of the bracket helper _g315, and the type arguments of a "(Of ...)" group. */
+/* BracketHelper: descriptive names of the bracket helper BracketMatching, and the type arguments of a "(Of ...)" group. */
 internal static class BracketHelper
 {
-	public static int FindClosingParen(string text, int open) => _g315._g323(text, open);
+	public static int FindClosingParen(string text, int open) => BracketMatching._g323(text, open);
 
-	public static int FindClosingParenthesis(string text, int open) => _g315._g323(text, open);
+	public static int FindClosingParenthesis(string text, int open) => BracketMatching._g323(text, open);
 
-	public static int FindOpeningParen(string text, int close) => _g315._g328(text, close);
+	public static int FindOpeningParen(string text, int close) => BracketMatching._g328(text, close);
 
-	public static int FindOpeningParenthesis(string text, int close) => _g315._g328(text, close);
+	public static int FindOpeningParenthesis(string text, int close) => BracketMatching._g328(text, close);
 
-	public static string GetArguments(string text, int open, int close) => _g315.Copyright_LorriVik_g321(text, open, close);
+	public static string GetArguments(string text, int open, int close) => BracketMatching.Copyright_LorriVik_g321(text, open, close);
 
-	public static string GetInnerText(string text, int open, int close) => _g315.Copyright_LorriVik_g321(text, open, close);
+	public static string GetInnerText(string text, int open, int close) => BracketMatching.Copyright_LorriVik_g321(text, open, close);
 
-	public static string GetTextBetween(string text, int open) => _g315.Copyright_LorriVik_g321(text, open);
+	public static string GetTextBetween(string text, int open) => BracketMatching.Copyright_LorriVik_g321(text, open);
 
-	public static string GetTextBetween(string text, int open, int close) => _g315.Copyright_LorriVik_g321(text, open, close);
+	public static string GetTextBetween(string text, int open, int close) => BracketMatching.Copyright_LorriVik_g321(text, open, close);
 
 	// the type arguments of the "(Of ...)" group opening at open, without "Of " ("" when the group there is no type argument list)
 	public static string GetTypeArguments(string text, int open)
@@ -24,7 +24,7 @@ internal static class BracketHelper
 		{
 			return "";
 		}
-		int close = _g315._g323(text, open);
+		int close = BracketMatching._g323(text, open);
 		return close == -1 ? "" : text.Substring(open + 4, close - open - 4).Trim();
 	}
 }

@@ -1,4 +1,4 @@
-/* The string extension methods SharpenedConverter.CSharpConversion calls through 'using SharpenedCommon;': descriptive names of the text helpers _g3115, _g825 and _g315. */
+/* The string extension methods SharpenedConverter.CSharpConversion calls through 'using SharpenedCommon;': descriptive names of the text helpers _g3115, _g825 and BracketMatching. */
 namespace SharpenedCommon
 {
 	internal static class CodeStringExtensions
@@ -30,13 +30,13 @@ namespace SharpenedCommon
 		// brackets
 		// the close of the last of the adjacent argument lists from open ("Integer(1)()" of a jagged array's creation)
 		internal static int ClosingParenthesisIndex(this string text, int open) => _g3569._g3633(text, open);
-		internal static int MatchingClosingParenthesis(this string text, int open) => _g315._g323(text, open);
-		internal static int ExpressionEndIndex(this string text, int open) => _g315._g323(text, open);
-		internal static int MatchingClosingAngleBracket(this string text, int open) => _g315._g345(text, open);
-		internal static int MatchingOpeningAngleBracket(this string text, int close) => _g315.Copyright_LorriVik_g346(text, close);
-		internal static bool IsInBrackets(this string text, int index, BracketKind kind) => _g315._g334(text, index, kind);
-		internal static string ExpressionInCurlies(this string text, int open) => _g315.Copyright_LorriVik_g321(text, open);
-		internal static string ExpressionBetween(this string text, int open) => _g315._g320(text, open);
-		internal static string ExpressionBetween(this string text, int open, int close) => _g315._g320(text, open, close);
+		internal static int MatchingClosingParenthesis(this string text, int open) => BracketMatching._g323(text, open);
+		internal static int ExpressionEndIndex(this string text, int open) => BracketMatching._g323(text, open);
+		internal static int MatchingClosingAngleBracket(this string text, int open) => BracketMatching._g345(text, open);
+		internal static int MatchingOpeningAngleBracket(this string text, int close) => BracketMatching.Copyright_LorriVik_g346(text, close);
+		internal static bool IsInBrackets(this string text, int index, BracketKind kind) => BracketMatching._g334(text, index, kind);
+		internal static string ExpressionInCurlies(this string text, int open) => BracketMatching.Copyright_LorriVik_g321(text, open);
+		internal static string ExpressionBetween(this string text, int open) => BracketMatching._g320(text, open);
+		internal static string ExpressionBetween(this string text, int open, int close) => BracketMatching._g320(text, open, close);
 	}
 }

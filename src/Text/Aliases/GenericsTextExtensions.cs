@@ -1,12 +1,12 @@
-/* GenericsTextExtensions: the string extension methods CreateTestApps (_g595, "(Of T)" to "<T>") calls through 'using SharpenedCommon;': descriptive names of the bracket, operand, word and text helpers _g315, _g2490, _g2077, _g3115 and _g825. */
+/* GenericsTextExtensions: the string extension methods CreateTestApps (_g595, "(Of T)" to "<T>") calls through 'using SharpenedCommon;': descriptive names of the bracket, operand, word and text helpers BracketMatching, _g2490, _g2077, _g3115 and _g825. */
 namespace SharpenedCommon
 {
 	internal static class GenericsTextExtensions
 	{
 		// brackets: the matching close of the bracket at open, the inner text, the trimmed inner text
-		internal static int GetEnclosedText(this string text, int open) => _g315._g323(text, open);
-		internal static string GetTextBetween(this string text, int open, int close) => _g315.Copyright_LorriVik_g321(text, open, close);
-		internal static string GetTrimmedTextBetween(this string text, int open, int close) => _g315._g320(text, open, close);
+		internal static int GetEnclosedText(this string text, int open) => BracketMatching._g323(text, open);
+		internal static string GetTextBetween(this string text, int open, int close) => BracketMatching.Copyright_LorriVik_g321(text, open, close);
+		internal static string GetTrimmedTextBetween(this string text, int open, int close) => BracketMatching._g320(text, open, close);
 
 		// the operand after the operator (or '.') ending at index
 		internal static string GetExpressionExt(this string text, int index, OperatorPrecedence precedence) => _g2490._g2550(text, index, precedence);

@@ -23,10 +23,10 @@ internal static partial class _g3470
         if (pos > -1 && _g3115._g3180(code, pos + "Microsoft.VisualBasic.Interaction.CreateObject".Length) == '(')
         {
             int endOfMethodCallParenParens = code.IndexOf('(', pos);
-            int endOfMethodCallParen = _g315._g323(code, endOfMethodCallParenParens);
+            int endOfMethodCallParen = BracketMatching._g323(code, endOfMethodCallParenParens);
             if (endOfMethodCallParen > -1)
             {
-                string parameter = _g315.Copyright_LorriVik_g321(code, endOfMethodCallParenParens, endOfMethodCallParen);
+                string parameter = BracketMatching.Copyright_LorriVik_g321(code, endOfMethodCallParenParens, endOfMethodCallParen);
                 code = _g825._g827(code, pos, 1 + endOfMethodCallParen - pos, "System.Activator.CreateInstance(System.Type.GetTypeFromProgID(" + parameter + "))");
             }
         }
@@ -48,7 +48,7 @@ internal static partial class _g3470
             if (_g3115._g3180(code, pos + "Microsoft.VisualBasic.Conversion.Val".Length) == '(')
             {
                 int openParenPos = pos + "Microsoft.VisualBasic.Conversion.Val".Length;
-                string parameters = _g315.Copyright_LorriVik_g321(code, openParenPos);
+                string parameters = BracketMatching.Copyright_LorriVik_g321(code, openParenPos);
                 if (parameters.Length != 0)
                 {
                     if (_g3115.Copyright_LorriVik_g3161(parameters, ',', false).Length == 1)
@@ -76,7 +76,7 @@ internal static partial class _g3470
             if (_g3115._g3180(code, pos + "Microsoft.VisualBasic.Strings.StrReverse".Length) == '(')
             {
                 int openParenPos = pos + "Microsoft.VisualBasic.Strings.StrReverse".Length;
-                string parameters = _g315.Copyright_LorriVik_g321(code, openParenPos);
+                string parameters = BracketMatching.Copyright_LorriVik_g321(code, openParenPos);
                 if (parameters.Length != 0)
                 {
                     if (_g3115.Copyright_LorriVik_g3161(parameters, ',', false).Length == 1)
@@ -101,7 +101,7 @@ internal static partial class _g3470
                 if (_g3115._g3180(code, pos + "Microsoft.VisualBasic.Strings.LSet".Length) == '(')
                 {
                     int openParenPos = pos + "Microsoft.VisualBasic.Strings.LSet".Length;
-                    string parameters = _g315.Copyright_LorriVik_g321(code, openParenPos);
+                    string parameters = BracketMatching.Copyright_LorriVik_g321(code, openParenPos);
                     if (parameters.Length != 0)
                     {
                         if (_g3115.Copyright_LorriVik_g3161(parameters, ',', false).Length == 2)
@@ -124,7 +124,7 @@ internal static partial class _g3470
                 if (_g3115._g3180(code, pos + "Microsoft.VisualBasic.Strings.RSet".Length) == '(')
                 {
                     int openParenPos = pos + "Microsoft.VisualBasic.Strings.RSet".Length;
-                    string parameters = _g315.Copyright_LorriVik_g321(code, openParenPos);
+                    string parameters = BracketMatching.Copyright_LorriVik_g321(code, openParenPos);
                     if (parameters.Length != 0)
                     {
                         if (_g3115.Copyright_LorriVik_g3161(parameters, ',', false).Length == 2)
@@ -154,10 +154,10 @@ internal static partial class _g3470
             if (_g3115._g3180(code, pos + "Microsoft.VisualBasic.Strings.Join".Length) == '(')
             {
                 int openParenPos = pos + "Microsoft.VisualBasic.Strings.Join".Length;
-                int closeParenPos = _g315._g323(code, openParenPos);
+                int closeParenPos = BracketMatching._g323(code, openParenPos);
                 if (closeParenPos == -1) 
                     return false;
-                string parameters = _g315.Copyright_LorriVik_g321(code, openParenPos, closeParenPos);
+                string parameters = BracketMatching.Copyright_LorriVik_g321(code, openParenPos, closeParenPos);
                 if (parameters.Length != 0)
                 {
                     string[] parms = _g3115.Copyright_LorriVik_g3161(parameters, ',', false);
@@ -201,7 +201,7 @@ internal static partial class _g3470
             if (_g3115._g3180(code, pos + "Microsoft.VisualBasic.DateAndTime.DateDiff".Length) == '(')
             {
                 int openParenPos = pos + "Microsoft.VisualBasic.DateAndTime.DateDiff".Length;
-                string parameters = _g315.Copyright_LorriVik_g321(code, openParenPos);
+                string parameters = BracketMatching.Copyright_LorriVik_g321(code, openParenPos);
                 if (parameters.Length != 0)
                 {
                     string[] parms = _g3115.Copyright_LorriVik_g3161(parameters, ',', false);
@@ -265,7 +265,7 @@ internal static partial class _g3470
                         }
                         newParms += ")";
 
-                        int endOfMethodCallParen = _g315._g323(code, openParenPos);
+                        int endOfMethodCallParen = BracketMatching._g323(code, openParenPos);
                         code = _g825._g827(code, pos, 1 + endOfMethodCallParen - pos, HelperClasses.DateHelperClassName + ".DateDiff" + newParms);
                         HelperClassManager.MarkUsed(_g4145.DateHelper);
                     }
@@ -514,11 +514,11 @@ internal static partial class _g3470
                 {
                     //Find the parenthesized lambda parameters.
                     int closeParenPos = code.LastIndexOf(')', pos - 1);
-                    int openParenPos = _g315._g328(code, closeParenPos);
+                    int openParenPos = BracketMatching._g328(code, closeParenPos);
 
                     if (openParenPos > -1)
                     {
-                        string parameters = _g315.Copyright_LorriVik_g321(code, openParenPos, closeParenPos);
+                        string parameters = BracketMatching.Copyright_LorriVik_g321(code, openParenPos, closeParenPos);
                         if (parameters.Length > 0)
                         {
                             string[] parms = _g3115.Copyright_LorriVik_g3161(parameters, ',', false);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 /* Bracket matching in code text: matching close/open, inner text, chains of bracket groups, nesting depth and scope tests; string literals are skipped. */
-internal static class _g315
+internal static class BracketMatching
 {
 	private const string Opens = "([{<";
 	private const string Closes = ")]}>";
