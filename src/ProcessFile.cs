@@ -314,7 +314,7 @@ sealed partial class _g4383
                                             Dictionary<string, List<string>> typeConstraints;
                                             _g3569.Copyright_LorriVik_g3646(line, out typeParameters, out typeConstraints);
                                             _g4183._g3835._g4188(typeName, typeParameters, typeConstraints, _g353.ClassType, (typeParameters != null ? typeParameters.Count : 0), (kind == _g3567.ModuleHeader), _g3115.Copyright_LorriVik_g3136(line));
-                                            _g625.Copyright_LorriVik_g626(kind, modifiers, ref line, currentTypeFlag, out state.Copyright_LorriVik_g4396);
+                                            TypeHeaders.Copyright_LorriVik_g626(kind, modifiers, ref line, currentTypeFlag, out state.Copyright_LorriVik_g4396);
                                             if (!_g83._g87)
                                             {
                                                 _g4270 typeInfo = _g4564._g3835.Copyright_LorriVik_g2421;
@@ -341,7 +341,7 @@ sealed partial class _g4383
                                             List<string> structureParameters;
                                             Dictionary<string, List<string>> structureConstraints;
                                             _g3569.Copyright_LorriVik_g3646(line, out structureParameters, out structureConstraints);
-                                            _g625._g627(modifiers, ref line, out state.Copyright_LorriVik_g4396);
+                                            TypeHeaders._g627(modifiers, ref line, out state.Copyright_LorriVik_g4396);
                                             addSemicolon = false; // so no semicolon on end
                                             _g4183._g3835._g4188(structureName, structureParameters, structureConstraints, _g353.DotNetStructType, (structureParameters != null ? structureParameters.Count : 0), false, _g3115.Copyright_LorriVik_g3136(line));
                                             lineDone = true;
@@ -360,7 +360,7 @@ sealed partial class _g4383
                                             List<string> interfaceParameters;
                                             Dictionary<string, List<string>> interfaceConstraints;
                                             _g3569.Copyright_LorriVik_g3646(line, out interfaceParameters, out interfaceConstraints);
-                                            _g625._g629(modifiers, ref line, out state.Copyright_LorriVik_g4396);
+                                            TypeHeaders._g629(modifiers, ref line, out state.Copyright_LorriVik_g4396);
                                             _g4183._g3835._g4188(interfaceName, interfaceParameters, interfaceConstraints, _g353.InterfaceType, (interfaceParameters != null ? interfaceParameters.Count : 0), false, _g3115.Copyright_LorriVik_g3136(line));
                                             addSemicolon = false; // so no semicolon on end
                                             lineDone = true;
@@ -375,7 +375,7 @@ sealed partial class _g4383
                                                 _g4434(ref line, state, output, true);
                                             }
                                             state._g4410 = true;
-                                            _g625._g628(modifiers, ref line, out state._g3925);
+                                            TypeHeaders._g628(modifiers, ref line, out state._g3925);
                                             openBrace = true;
                                             addSemicolon = false; // so no semicolon on end
                                             lineDone = true;

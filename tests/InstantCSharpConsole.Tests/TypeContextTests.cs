@@ -48,7 +48,7 @@ public class TypeContextTests
 	[InlineData(false, "Public", "Public Class Box(Of T As {Class, new})", false, "public class Box<T>", " where T : class, new()")] // the pre-pass's lower-case New
 	public void ClassHeaders(bool isModule, string modifiers, string line, bool nested, string expected, string constraints)
 	{
-		_g625.Copyright_LorriVik_g626(isModule ? StatementKind.ModuleHeader : StatementKind.ClassHeader, modifiers, ref line, nested, out string where);
+		TypeHeaders.Copyright_LorriVik_g626(isModule ? StatementKind.ModuleHeader : StatementKind.ClassHeader, modifiers, ref line, nested, out string where);
 		Assert.Equal(expected, line);
 		Assert.Equal(constraints, where);
 	}
@@ -67,12 +67,12 @@ public class TypeContextTests
 	{
 		_g4183._g3835._g803(false, "a.vb");
 		string header = "Public Interface IMap(Of In K, Out V As Class)";
-		_g625._g629("Public", ref header, out string where);
+		TypeHeaders._g629("Public", ref header, out string where);
 		Assert.Equal("public interface IMap<in K, out V>", header);
 		Assert.Equal(" where V : class", where);
 
 		string enumHeader = "Friend Enum Color As Byte";
-		_g625._g628("Friend", ref enumHeader, out BasicDataType type);
+		TypeHeaders._g628("Friend", ref enumHeader, out BasicDataType type);
 		Assert.Equal("internal enum Color : byte", enumHeader);
 		Assert.Equal(BasicDataType.Byte, type);
 	}

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /* Converts VB type headers (Class, Module, Structure, Interface, Enum) to C#: modifiers, keyword,
    "(Of T As ...)" to "<T>" with the constraints given back as " where T : ..." for after the base list. */
-internal static class _g625
+internal static class TypeHeaders
 {
 	// class or module header; nested = a type encloses it (VB's default access there is Public). A class one of whose parts
 	// says Partial (the symbol pass records it, with the access a part declares) is partial in each part, with that access.
