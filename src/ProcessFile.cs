@@ -233,8 +233,8 @@ sealed partial class _g4383
                             }
                             else
                             {
-                                modifiers = _g534.Copyright_LorriVik_g536(line);
-                                if(modifiers.Length == 0 && _g4183._g3835.Copyright_LorriVik_g2356 != _g353.InterfaceType) { _g534._g540(ref line, out modifiers); }
+                                modifiers = AccessModifiers.Copyright_LorriVik_g536(line);
+                                if(modifiers.Length == 0 && _g4183._g3835.Copyright_LorriVik_g2356 != _g353.InterfaceType) { AccessModifiers._g540(ref line, out modifiers); }
                             }
                             if(state._g4418.Copyright_LorriVik_g3771)
                             {

@@ -363,7 +363,7 @@ internal static class VariableDeclarationConverter
 		try
 		{
 			var isConstant = CodeText.IndexOfWord(statement, Keywords.Const, 0, true) > -1;
-			var convertedAccessModifier = _g534._g537(accessModifier);
+			var convertedAccessModifier = AccessModifiers._g537(accessModifier);
 
 			if (isConstant)
 			{

@@ -147,7 +147,7 @@ internal static class _g3569
                 continue;
             }
 
-            string attribute = _g534.Copyright_LorriVik_g536(plainCode);
+            string attribute = AccessModifiers.Copyright_LorriVik_g536(plainCode);
             if (attribute.Length > 0)
             {
                 return false;
@@ -675,10 +675,10 @@ internal static class _g3569
                     }
                     else
                     {
-                        string methodAttribute = _g534.Copyright_LorriVik_g536(plainCode);
+                        string methodAttribute = AccessModifiers.Copyright_LorriVik_g536(plainCode);
                         if (methodAttribute.Length == 0 && !isInterfaceType)
                         {
-                            _g534._g540(ref plainCode, out methodAttribute);
+                            AccessModifiers._g540(ref plainCode, out methodAttribute);
                         }
 
                         _g4564._g3835._g3102(ref plainCode, inInitializeComponentMethod);
@@ -1377,7 +1377,7 @@ internal static class _g3569
                                     fullyQualifiedClassName, eventStyle, statementType == _g3567.CustomEvent, isPublicEvent, isAsyncEvent,
                                     (_g3115.Copyright_LorriVik_g3166(plainCode, _g3229._g3339, 0, true) > -1));
 
-                                _g4564._g3835._g4628(eventName, eventClass, _g534._g537(methodAttribute), fullyQualifiedClassName, "", "",
+                                _g4564._g3835._g4628(eventName, eventClass, AccessModifiers._g537(methodAttribute), fullyQualifiedClassName, "", "",
                                     false, (_g3115.Copyright_LorriVik_g3166(plainCode, _g3229._g3339, 0, true) > -1),
                                     methodAttribute == _g3229._g154, false, true, false, false);
 
@@ -1779,7 +1779,7 @@ internal static class _g3569
                 if (_g3115.Copyright_LorriVik_g3166(actualFirstNonCommentNonAttributeLines, _g3229._g3293, 0, true) > -1)
                 {
                     if ((actualFirstNonCommentNonAttributeLines == _g3229._g3293 || _g3115._g3144(actualFirstNonCommentNonAttributeLines,
-                        actualFirstNonCommentNonAttributeLines.Length - 1, _g3229._g3293, ignoreCase: false, doCheckBetweenCurlyBrackets: true) || _g534.Copyright_LorriVik_g536(
+                        actualFirstNonCommentNonAttributeLines.Length - 1, _g3229._g3293, ignoreCase: false, doCheckBetweenCurlyBrackets: true) || AccessModifiers.Copyright_LorriVik_g536(
                         actualFirstNonCommentNonAttributeLines).Length > 0))
                     {
                         return false;

@@ -1283,7 +1283,7 @@ internal sealed class _g3728
 		if (access.Length > 0)
 		{
 			forceStatic = false;
-			declaration = _g3115._g3158(declaration, access + " ", _g534._g537(access) + " ", false, true);
+			declaration = _g3115._g3158(declaration, access + " ", AccessModifiers._g537(access) + " ", false, true);
 		}
 		else
 		{
@@ -1293,7 +1293,7 @@ internal sealed class _g3728
 				if (useDesignerAccess)
 				{
 					bool noNamespace = overrideNamespace.Length == 0;
-					_g534._g538(ref declaration, noNamespace);
+					AccessModifiers._g538(ref declaration, noNamespace);
 				}
 				else
 				{
@@ -1618,7 +1618,7 @@ internal sealed class _g3728
 			{
 				if (! accessRemoved)
 				{
-					_g534._g539(ref declaration);
+					AccessModifiers._g539(ref declaration);
 					accessRemoved = true;
 				}
 				continue;

@@ -236,7 +236,7 @@ internal sealed partial class _g4383
 
         if (state.Copyright_LorriVik_g4401)
         {
-            string decoratorName = _g534._g537(originalLine);
+            string decoratorName = AccessModifiers._g537(originalLine);
             line = _g3115._g3158(line, decoratorName, decoratorName + " extern", false, true);
 
             if (state._g4418._g375)

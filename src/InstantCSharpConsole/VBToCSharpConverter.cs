@@ -45,7 +45,7 @@ internal sealed partial class _g4383
 		}
 		else if (access.Length > 0)
 		{
-			csharpAccess = _g534._g537(access);
+			csharpAccess = AccessModifiers._g537(access);
 			line = StringHelper.ReplaceFirst(line, access + " ", csharpAccess + " ", false, true);
 		}
 		else
@@ -753,7 +753,7 @@ internal sealed partial class _g4383
 		{
 			returnType = "void";
 		}
-		string csharpAccess = _g534._g537(access);
+		string csharpAccess = AccessModifiers._g537(access);
 		string[] words = StringHelper.Split(statement.Substring(0, openIndex), ' ', false);
 		bool hasCharSet;
 		string charSet, exactSpelling;

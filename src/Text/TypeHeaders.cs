@@ -63,7 +63,7 @@ internal static class TypeHeaders
 		constraints = "";
 		string indent = line.Substring(0, line.Length - line.TrimStart(' ', '\t').Length);
 		string rest = line.Trim();
-		string access = modifiers.Length > 0 ? _g534._g537(modifiers) : (nested ? "public" : "internal");
+		string access = modifiers.Length > 0 ? AccessModifiers._g537(modifiers) : (nested ? "public" : "internal");
 		bool isPartial = partial, isShadows = false;
 		string inheritance = "";
 		int pos = 0;

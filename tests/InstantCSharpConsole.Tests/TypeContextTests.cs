@@ -14,8 +14,8 @@ public class TypeContextTests
 	[InlineData("PublicValue = 1", "", "")]
 	public void AccessModifierIsFoundAmongLeadingModifiersAndConverted(string line, string vb, string cs)
 	{
-		Assert.Equal(vb, _g534.Copyright_LorriVik_g536(line));
-		Assert.Equal(cs, _g534._g537(line));
+		Assert.Equal(vb, AccessModifiers.Copyright_LorriVik_g536(line));
+		Assert.Equal(cs, AccessModifiers._g537(line));
 	}
 
 	[Theory]
@@ -27,7 +27,7 @@ public class TypeContextTests
 	{
 		_g4183._g3835._g803(false, "a.vb");
 		_g4183._g3835._g4188("T", null, null, kind, 0, false, "");
-		_g534._g540(ref line, out string found);
+		AccessModifiers._g540(ref line, out string found);
 		Assert.Equal(expected, line);
 		Assert.Equal(modifiers, found);
 	}
@@ -36,7 +36,7 @@ public class TypeContextTests
 	public void ImplicitImplementationIsMadePublic()
 	{
 		string declaration = "\tinternal virtual void Foo()";
-		_g534._g539(ref declaration);
+		AccessModifiers._g539(ref declaration);
 		Assert.Equal("\tpublic virtual void Foo()", declaration);
 	}
 

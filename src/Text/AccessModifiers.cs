@@ -1,7 +1,7 @@
 using System;
 
 /* VB access modifiers of a declaration line and their C# text. */
-internal static class _g534
+internal static class AccessModifiers
 {
 	private static readonly string[] AccessWords = { "Public", "Private", "Protected", "Friend" };
 
