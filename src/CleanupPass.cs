@@ -196,7 +196,7 @@ internal static class CleanupPass
 		bool isQueryContinuation = false;
 		bool isAttributeContinuation = false;
 		bool isOptionStatement = false;
-		bool showExecutionTimes = _g1057._g1073;
+		bool showExecutionTimes = TimingLog._g1073;
 		string line = "";
 		int index = -1;
 		while (index < lines.Count - 1)
@@ -229,7 +229,7 @@ internal static class CleanupPass
 				_g83._g84 = line;
 				if (showExecutionTimes)
 				{
-					_g1057._g1075(line, "CleanupPass", sourceName, false);
+					TimingLog._g1075(line, "CleanupPass", sourceName, false);
 				}
 	
 				if (joinLine == false && isModuleLevel == false && isOptionStatement == false && Options.ConversionOptions.ProjectLevelImportsConversion == 0 && line.Length > 0
@@ -1348,7 +1348,7 @@ internal static class CleanupPass
 		codeLineCount = lines.Count - (skipCount + commentCount);
 		if (showExecutionTimes)
 		{
-			_g1057._g1074(sourceName, Environment.TickCount - startTime, "CP");
+			TimingLog._g1074(sourceName, Environment.TickCount - startTime, "CP");
 		}
 		return result.ToString();
 	}

@@ -16,7 +16,7 @@ internal static class FinalPass
     
         List<string> lines = new List<string>(Strings.SplitLines(text));
         int finalEnginePassIterations = 0;
-        bool infoEnabled = _g1057._g1073;
+        bool infoEnabled = TimingLog._g1073;
         int n = -1;
         while (n < lines.Count - 1)
         {
@@ -32,7 +32,7 @@ internal static class FinalPass
                 continue;
             
             if (infoEnabled)
-                _g1057._g1075(myLine, "FinalPass.Execute", finalPassInfoSummary, false);
+                TimingLog._g1075(myLine, "FinalPass.Execute", finalPassInfoSummary, false);
             
             _g2175._g2189();
             string lineComment = "";
@@ -375,7 +375,7 @@ internal static class FinalPass
 
         UsingStatements.RemoveDuplicateUsingStatements(ref results2);
         if (infoEnabled)
-            _g1057._g1074(finalPassInfoSummary, Environment.TickCount - startTicks, "FP");
+            TimingLog._g1074(finalPassInfoSummary, Environment.TickCount - startTicks, "FP");
 
         if (finalPassInfoSummary.Length > 0 && Options.Mlj.MLJBoilerPlate.Length > 0)
             return Options.Mlj.MLJBoilerPlate + results2;

@@ -48,7 +48,7 @@ sealed partial class _g4383
                 }
             }
         }
-        bool logging = _g1057._g1073;
+        bool logging = TimingLog._g1073;
         bool extraChecks = Options.ConversionOptions.ConvertVBNumericCastsStrictly;
         bool indexOption = Options.ConversionOptions.SuppressCaseAdjustments;
         bool fieldOption = true; // no option holds it: by default the product gives converted local declarations their default initializer (_g1012._g1014)
@@ -96,7 +96,7 @@ sealed partial class _g4383
             line = lines[lineIndex].TrimEnd(new char[]{ '\r' });
             if(line == "ignore") { continue; }
             if(!isNested) { _g83._g85 = line; }
-            if(logging) { _g1057._g1075(line, "MainPass.Execute", fileName, isNested); }
+            if(logging) { TimingLog._g1075(line, "MainPass.Execute", fileName, isNested); }
             if(!isNested) { _g3115._g3139 = _g3115.Copyright_LorriVik_g3136(line); }
             if(state._g4404 && !isNested && line.TrimStart(new char[] { }).Length > 0)
             {
@@ -1082,7 +1082,7 @@ sealed partial class _g4383
                 }
             } catch {}
         }
-        if(logging) { _g1057._g1074(fileName, Environment.TickCount - startTicks, "MP"); }
+        if(logging) { TimingLog._g1074(fileName, Environment.TickCount - startTicks, "MP"); }
         string result = output.ToString();
         if(!isNested && !trackSections)
         {

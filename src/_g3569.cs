@@ -229,7 +229,7 @@ internal static class _g3569
 
         _g2384 preprocessorLines = new _g2384();
 
-        bool watchedSub = _g1057._g1073;
+        bool watchedSub = TimingLog._g1073;
         try
         {
             if (GlobalData.Instance._g510 &&
@@ -260,7 +260,7 @@ internal static class _g3569
                 {
                     if (watchedSub)
                     {
-                        _g1057._g1075(plainCode, "AcquireSourceData(" + passType.ToString() + ")", fileName, false);
+                        TimingLog._g1075(plainCode, "AcquireSourceData(" + passType.ToString() + ")", fileName, false);
                     }
 
                     if (plainCode.Trim().Length == 0 || _g3115._g3143(plainCode, 0, _g299._g302, true, true))
@@ -1535,7 +1535,7 @@ internal static class _g3569
         {
             if (watchedSub)
             {
-                _g1057._g1074(fileName, Environment.TickCount - t1, "ASD");
+                TimingLog._g1074(fileName, Environment.TickCount - t1, "ASD");
             }
         }
     }

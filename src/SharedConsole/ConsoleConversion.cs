@@ -33,7 +33,7 @@ static class ConsoleConversion
 			targetFilePath = CodeText.Replace(targetFilePath, ".vbdproj", ".csdproj", false, false);
 		targetFilePath = targetFolder + Path.DirectorySeparatorChar + targetFilePath;
 
-		_g1057.ClearPendingLine();
+		TimingLog.ClearPendingLine();
 		ProjectConverter.Instance.Reset();
 
 		ConversionCounts.Reset();

@@ -24,7 +24,7 @@ internal static class Copyright_LorriVik_g891
 	// per file: the timing log does not bill the previous file's last line to this one
 	public static void _g895()
 	{
-		_g1057.ClearPendingLine();
+		TimingLog.ClearPendingLine();
 	}
 
 	// per line

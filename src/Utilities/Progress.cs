@@ -1,7 +1,7 @@
 using System;
 
 /*
-The stages of a single-file conversion: with the timing log on (_g1057), each stage's time is printed.
+The stages of a single-file conversion: with the timing log on (TimingLog), each stage's time is printed.
 */
 internal static class Progress
 {
@@ -16,7 +16,7 @@ internal static class Progress
 
 	public static void EndStage()
 	{
-		if (_g1057._g1073)
+		if (TimingLog._g1073)
 			Console.WriteLine("stage " + stage + ": " + (Environment.TickCount - stageStart) + " ms");
 	}
 }

@@ -44,25 +44,25 @@ public class AppStateTests
 	{
 		var off = ConsoleOutput.Of(() =>
 		{
-			_g1057._g1075("Dim x As Integer", "MainPass.Execute", "a.vb", false);
-			_g1057._g1074("a.vb", 5, "MP");
+			TimingLog._g1075("Dim x As Integer", "MainPass.Execute", "a.vb", false);
+			TimingLog._g1074("a.vb", 5, "MP");
 		});
 		Assert.Equal("", off);
 
-		_g1057._g1073 = true;
+		TimingLog._g1073 = true;
 		string on;
 		try
 		{
 			on = ConsoleOutput.Of(() =>
 			{
-				_g1057._g1075("Dim x As Integer", "MainPass.Execute", "a.vb", false);
-				_g1057._g1075("x = 1", "MainPass.Execute", "a.vb", true);
-				_g1057._g1074("a.vb", 5, "MP");
+				TimingLog._g1075("Dim x As Integer", "MainPass.Execute", "a.vb", false);
+				TimingLog._g1075("x = 1", "MainPass.Execute", "a.vb", true);
+				TimingLog._g1074("a.vb", 5, "MP");
 			});
 		}
 		finally
 		{
-			_g1057._g1073 = false;
+			TimingLog._g1073 = false;
 		}
 		Assert.Contains("MainPass.Execute a.vb: ", on);
 		Assert.Contains("ms: Dim x As Integer", on);

@@ -3,7 +3,7 @@ using System;
 /*
 Timing log, off unless turned on (_g1073): traces how long each line took in a pass and how long the pass took on a file.
 */
-internal static class _g1057
+internal static class TimingLog
 {
 	public static bool _g1073;
 
