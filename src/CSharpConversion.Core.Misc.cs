@@ -56,7 +56,7 @@ using SharpenedCommon;
 
                             if (isCompleteCreation)
                             {
-                                if (type.Length > 0 && _g83._g87)
+                                if (type.Length > 0 && CurrentLine._g87)
                                     TypeNameConverter.ConvertTypeName(type);
 
                                 continue;

@@ -1125,7 +1125,7 @@ internal static class CTypeClass
                         ArrayConversion.ConvertToBrackets(ref targetType, parenIndex);
                 } // if
 
-                if (_g83._g87)
+                if (CurrentLine._g87)
                     Copyright_LorriVik_g291._g294(targetType);
 
                 string asExpression = param[0].Trim() + " as " + targetType;
@@ -1155,7 +1155,7 @@ internal static class CTypeClass
             arraySuffix = "";
         } // if
 
-        if (_g83._g87)
+        if (CurrentLine._g87)
         {
             if (StringHelper.endsWith(targetType, '>'))
             {

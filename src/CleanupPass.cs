@@ -226,7 +226,7 @@ internal static class CleanupPass
 					line = line.Substring(0, position);
 				}
 	
-				_g83._g84 = line;
+				CurrentLine._g84 = line;
 				if (showExecutionTimes)
 				{
 					TimingLog._g1075(line, "CleanupPass", sourceName, false);
@@ -726,7 +726,7 @@ internal static class CleanupPass
 					continue;
 				}
 	
-				_g83._g84 = line;
+				CurrentLine._g84 = line;
 				Copyright_LorriVik_g2681.Copyright_LorriVik_g3106(ref line);
 	
 				if (line.Trim().Length == 0)
@@ -1337,7 +1337,7 @@ internal static class CleanupPass
 			catch
 			{
 				_g2175._g2199(result, _g2174.Task, "The following line could not be converted:");
-				result.Append("\r\n" + _g83._g84);
+				result.Append("\r\n" + CurrentLine._g84);
 			}
 		}
 		if (joinLine == true)

@@ -89,14 +89,14 @@ internal static class CreateTestApps
                                                 string type2 = item.Substring(0, l3).TrimEnd();
                                                 StatementConversion.ConvertOperators(ref parameterVariable);
                                                 argument += parameterVariable + " " + type2;
-                                                if (_g83._g87)
+                                                if (CurrentLine._g87)
                                                     Copyright_LorriVik_g291._g294(parameterVariable);
                                             }
                                             else
                                             {
                                                 StatementConversion.ConvertOperators(ref item);
                                                 argument += item;
-                                                if (_g83._g87)
+                                                if (CurrentLine._g87)
                                                     Copyright_LorriVik_g291._g294(item);
                                             }
                                         }
@@ -110,7 +110,7 @@ internal static class CreateTestApps
                                 string elementType, arraySuffix;
                                 _g2490._g2527(argument, out elementType, out arraySuffix);
                                 argument = elementType + _g2490._g2563(arraySuffix);
-                                if (_g83._g87)
+                                if (CurrentLine._g87)
                                 {
                                     string udf = argument.GetUDF(0);
                                     if (udf.Length > 0)

@@ -57,13 +57,13 @@ internal static class FinalPass
                     }
                     else
                     {
-                        if (! engineLightMode && !_g83._g87)
+                        if (! engineLightMode && !CurrentLine._g87)
                         {
                             if (App.OptionStopConvertingTest1Success(++finalEnginePassIterations, updatedText))
                                 break;
                         }
                         
-                        _g83._g84 = myLine;
+                        CurrentLine._g84 = myLine;
                                 if (myLine.IndexOf('#') > -1 && Strings.StartsWith(myLine, 0, '#', true))
                                 {
                                     bool isDefine = Strings.StartsWith(myLine, 0, "#define ", true, true);
@@ -370,7 +370,7 @@ internal static class FinalPass
         }
 
         var results2 = returnDefineLegacyTestData + updatedText;
-        if (! _g83._g87 && ! StringExtensions.EndsWith(results2, Environment.NewLine))
+        if (! CurrentLine._g87 && ! StringExtensions.EndsWith(results2, Environment.NewLine))
             results2 = results2 + Environment.NewLine;
 
         UsingStatements.RemoveDuplicateUsingStatements(ref results2);

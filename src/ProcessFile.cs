@@ -25,13 +25,13 @@ sealed partial class _g4383
         _g2384 scope = new _g2384();
         if(!isNested)
         {
-            state._g4402 = !_g83._g87 && (_g825.Copyright_LorriVik_g836(code, "End Namespace")) > -1;
+            state._g4402 = !CurrentLine._g87 && (_g825.Copyright_LorriVik_g836(code, "End Namespace")) > -1;
             _g4183._g3835._g803(false, fileName);
             Copyright_LorriVik_g891._g892();
             Copyright_LorriVik_g891._g105();
             Copyright_LorriVik_g891._g895();
             CsAddMissingImports.DetectWpfUsage(code);
-            if(_g83._g87)
+            if(CurrentLine._g87)
             {
                 _g3569._g3579();
             }
@@ -95,7 +95,7 @@ sealed partial class _g4383
             int currentIndex = lineIndex;
             line = lines[lineIndex].TrimEnd(new char[]{ '\r' });
             if(line == "ignore") { continue; }
-            if(!isNested) { _g83._g85 = line; }
+            if(!isNested) { CurrentLine._g85 = line; }
             if(logging) { TimingLog._g1075(line, "MainPass.Execute", fileName, isNested); }
             if(!isNested) { _g3115._g3139 = _g3115.Copyright_LorriVik_g3136(line); }
             if(state._g4404 && !isNested && line.TrimStart(new char[] { }).Length > 0)
@@ -157,7 +157,7 @@ sealed partial class _g4383
             }
             else
             {
-                if(!isNested) { _g83._g84 = line; }
+                if(!isNested) { CurrentLine._g84 = line; }
                 if(line.Trim().Length == 0) { addSemicolon = false; }
                 else
                 {
@@ -182,7 +182,7 @@ sealed partial class _g4383
                         else
                         {
                             if(dropComment) { assignmentComment = ""; } // don't use comment on new assignment, standard comment on Dim is enough
-                            if(!isNested) { _g83._g84 = line; }
+                            if(!isNested) { CurrentLine._g84 = line; }
                         }
                     }
                     if(!lineDone)
@@ -315,7 +315,7 @@ sealed partial class _g4383
                                             _g3569.Copyright_LorriVik_g3646(line, out typeParameters, out typeConstraints);
                                             _g4183._g3835._g4188(typeName, typeParameters, typeConstraints, _g353.ClassType, (typeParameters != null ? typeParameters.Count : 0), (kind == _g3567.ModuleHeader), _g3115.Copyright_LorriVik_g3136(line));
                                             TypeHeaders.Copyright_LorriVik_g626(kind, modifiers, ref line, currentTypeFlag, out state.Copyright_LorriVik_g4396);
-                                            if (!_g83._g87)
+                                            if (!CurrentLine._g87)
                                             {
                                                 _g4270 typeInfo = _g4564._g3835.Copyright_LorriVik_g2421;
                                                 if (typeInfo != null && typeInfo.ContainsForEach && _g4564._g3835._g4624)
@@ -418,7 +418,7 @@ sealed partial class _g4383
                                             StatementConversion.ProcessImports(ref line, out skipImport, out importedNamespace, state.Copyright_LorriVik_g4386, out importText, out staticImport, ref state._g4398);
                                             if(skipImport) { line = "ignore"; continue; }
                                             else if(_g825._g834(line, "My.Resources")) { staticImport = true; importedNamespace = _g3115._g3158(importedNamespace, "My.Resources", "Properties.Resources", false, false); line = _g3115._g3158(line, "My.Resources", "Properties.Resources", false, false); line = _g3115._g3158(line, "using ", "using static ", false, true); }
-                                            if(importedNamespace.Length > 0 && !_g83._g87) { GlobalData.Instance.AddUsing(importedNamespace, fileName, staticImport); }
+                                            if(importedNamespace.Length > 0 && !CurrentLine._g87) { GlobalData.Instance.AddUsing(importedNamespace, fileName, staticImport); }
                                             if(importText.Length > 0) { output.Append("\r\n" + importText); }
                                             if(_g3115._g3143(line, 0, _g299.Copyright_LorriVik_g301, true, true)) { addSemicolon = false; }
                                             lineDone = true;
@@ -606,7 +606,7 @@ sealed partial class _g4383
                                                         state._g4400.Add(new _g3038(_g3037.SelectBlock, selectConverted));
                                                         if(selectConverted)
                                                         {
-                                                            if(_g2175._g2194(_g394.SelectCase)) { _g2175._g2198(_g394.SelectCase); line = _g299._g310(_g83._g84); lineDone = true; }
+                                                            if(_g2175._g2194(_g394.SelectCase)) { _g2175._g2198(_g394.SelectCase); line = _g299._g310(CurrentLine._g84); lineDone = true; }
                                                             else { continue; }
                                                         }
                                                     }
@@ -1056,7 +1056,7 @@ sealed partial class _g4383
             try
             {
                 if(state._g4404) { output.Append("\r\n}"); } // end namespace
-                if(_g83._g87 && state._g4387 > -1)
+                if(CurrentLine._g87 && state._g4387 > -1)
                 {
                     InsertStaticLocals(output, state);
                     if(_g4564._g3835._g4613("").Count > 0)

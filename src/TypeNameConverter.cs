@@ -148,7 +148,7 @@ internal static class TypeNameConverter {
             } else {
                 converted = vbTypeName;
             }
-            if (_g83._g87 && converted.Length > 0) {
+            if (CurrentLine._g87 && converted.Length > 0) {
                 Copyright_LorriVik_g291._g294(converted);
             }
         }

@@ -27,7 +27,7 @@ internal static class VariableDeclarationConverter
 			}
 		}
 
-		if (handleUnusedVariable && !(_g83._g87 & isInsideBlock))
+		if (handleUnusedVariable && !(CurrentLine._g87 & isInsideBlock))
 		{
 			if (Options.ConversionOptions.CommentUnusedLocalVariables || Options.ConversionOptions.RemoveUnusedLocalVariables)
 			{

@@ -217,7 +217,7 @@ internal static class _g3569
 
         AttributeNameSpaces.Clear();
 
-        if (_g83._g87)
+        if (CurrentLine._g87)
         {
             _g3579();
         }
@@ -273,7 +273,7 @@ internal static class _g3569
                         continue;
                     }
 
-                    _g83._g85 = plainCode;
+                    CurrentLine._g85 = plainCode;
 
                     _g3115._g3139 = _g3115.Copyright_LorriVik_g3136(plainCode);
                     Copyright_LorriVik_g891.Copyright_LorriVik_g106();
@@ -281,7 +281,7 @@ internal static class _g3569
                     string classLevelDeclarationComment;
                     _g299._g308(ref plainCode, out classLevelDeclarationComment);
 
-                    _g83._g84 = plainCode;
+                    CurrentLine._g84 = plainCode;
 
                     AttributeNameSpaces.ConvertSimpleFulllNames(ref plainCode);
 
@@ -446,7 +446,7 @@ internal static class _g3569
                                     previousScopeLevelInfo._g823(new _g388(baseClassName, type, baseClassFullyQualifiedIdentifier, arrayInfo));
                                 }
 
-                                if (_g83._g87)
+                                if (CurrentLine._g87)
                                 {
                                     Copyright_LorriVik_g291._g294(baseClassName);
                                 }
@@ -502,7 +502,7 @@ internal static class _g3569
                         if (passType == Copyright_LorriVik_g3566.Types)
                         {
                             string shortClassName = _g2490._g2535(className);
-                            if (_g83._g87)
+                            if (CurrentLine._g87)
                             {
                                 Copyright_LorriVik_g291._g294(shortClassName);
                             }
@@ -721,7 +721,7 @@ internal static class _g3569
                                     }
                                     else if (passType == Copyright_LorriVik_g3566.Types)
                                     {
-                                        if (_g83._g87)
+                                        if (CurrentLine._g87)
                                         {
                                             Copyright_LorriVik_g291._g294(delegateName);
                                         }
@@ -989,7 +989,7 @@ internal static class _g3569
 
                                 if (passType == Copyright_LorriVik_g3566.Types)
                                 {
-                                    if (_g83._g87)
+                                    if (CurrentLine._g87)
                                     {
                                         Copyright_LorriVik_g291._g294(typeName);
                                     }
@@ -1122,7 +1122,7 @@ internal static class _g3569
 
                                 if (passType == Copyright_LorriVik_g3566.Types)
                                 {
-                                    if (_g83._g87)
+                                    if (CurrentLine._g87)
                                     {
                                         Copyright_LorriVik_g291._g294(structureName);
                                     }
@@ -1200,7 +1200,7 @@ internal static class _g3569
 
                                 if (passType == Copyright_LorriVik_g3566.Types)
                                 {
-                                    if (_g83._g87)
+                                    if (CurrentLine._g87)
                                     {
                                         Copyright_LorriVik_g291._g294(interfaceName);
                                     }
@@ -1274,7 +1274,7 @@ internal static class _g3569
 
                                 if (passType == Copyright_LorriVik_g3566.Types)
                                 {
-                                    if (_g83._g87)
+                                    if (CurrentLine._g87)
                                     {
                                         Copyright_LorriVik_g291._g294(currentEnumName);
                                     }

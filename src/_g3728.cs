@@ -79,7 +79,7 @@ internal sealed class _g3728
 		Copyright_LorriVik_g3771 = _g3569.Copyright_LorriVik_g3621(declaration);
 		if (!Copyright_LorriVik_g3771)
 		{
-			_g3753 = _g3569._g3604(_g83._g84);
+			_g3753 = _g3569._g3604(CurrentLine._g84);
 		}
 
 		int abstractPosition = _g3115.Copyright_LorriVik_g3166(declaration, _g3229._g3310 + " ", 0, true);
@@ -266,7 +266,7 @@ internal sealed class _g3728
 				declaration = declaration.Insert(asPosition, "()");
 				if (! keepOriginal)
 				{
-					_g83._g84 = _g83._g84.Insert(asPosition, "()");
+					CurrentLine._g84 = CurrentLine._g84.Insert(asPosition, "()");
 				}
 			}
 			else
@@ -290,7 +290,7 @@ internal sealed class _g3728
 				}
 				if (! keepOriginal)
 				{
-					_g83._g84 = declaration;
+					CurrentLine._g84 = declaration;
 				}
 			}
 		}
@@ -501,7 +501,7 @@ internal sealed class _g3728
 		if (_g4564._g3835._g2473(variable, out filterNamespace, out filterTypeName, out filterTypeKind))
 		{
 			_g3053 con = new _g3053(variable, filterNamespace, filterTypeName, filterTypeKind);
-			line = _g299._g310(_g83._g84.TrimEnd(new char[]{';'}).Replace("::", "."));
+			line = _g299._g310(CurrentLine._g84.TrimEnd(new char[]{';'}).Replace("::", "."));
 			_g2175._g2198(_g394.ExceptionVariablesOnlyDeclaredInCatch);
 			Copyright_LorriVik_g3756.Add(con);
 		}
@@ -566,7 +566,7 @@ internal sealed class _g3728
 			}
 			usedAfterLoop = false;
 
-			line = _g299._g310(_g83._g84.TrimEnd(new char[]{';'}).Replace("::", "."));
+			line = _g299._g310(CurrentLine._g84.TrimEnd(new char[]{';'}).Replace("::", "."));
 			_g2175._g2198(_g394.ForEachVariablesOnlyDeclaredInHeader);
 			declaredInHeader = true;
 		}

@@ -107,7 +107,7 @@ internal sealed partial class _g4383
             {
                 state._g4403 = false;
 
-                if (_g4564._g3835.Copyright_LorriVik_g4636(_g3569._g3604(_g83._g84)))
+                if (_g4564._g3835.Copyright_LorriVik_g4636(_g3569._g3604(CurrentLine._g84)))
                 {
                     line = _g3115.Copyright_LorriVik_g3136(line) + _g3229._g3327 + " " + line.TrimStart();
                     isDependencyProperty = true;

@@ -315,7 +315,7 @@ internal sealed partial class _g4383
 							RedundantParentheses.Remove(ref line, typeOpenIndex);
 						}
 					}
-					if (_g83._g87)
+					if (CurrentLine._g87)
 					{
 						Copyright_LorriVik_g291._g294(typeName);
 					}
@@ -359,7 +359,7 @@ internal sealed partial class _g4383
 						if (typeArgument.Length > 0)
 						{
 							line = TextEditor.ReplaceRange(line, getTypeIndex, 1 + closeIndex - getTypeIndex, "typeof(" + ConvertLeadingTypeName(typeArgument) + ")");
-							if (_g83._g87)
+							if (CurrentLine._g87)
 							{
 								Copyright_LorriVik_g291._g294(typeArgument);
 							}

@@ -108,7 +108,7 @@ internal static class _g2175
 		ConversionCounts.CountException();
 		_g2190(output);
 		_g2199(output, CommentKind.FollowingLineCouldNotBeConverted);
-		AppendLine(output, _g83._g84);
+		AppendLine(output, CurrentLine._g84);
 	}
 
 	// whether a note of this kind is queued for the current line

@@ -451,7 +451,7 @@ public static class HelperClassManager
 		public void MarkUsed()
 		{
 			IsUsed = true;
-			if (_g83._g87 && _noteName.Length > 0)
+			if (CurrentLine._g87 && _noteName.Length > 0)
 				Copyright_LorriVik_g291._g294(_noteName);
 		}
 	}

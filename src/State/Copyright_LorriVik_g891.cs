@@ -10,8 +10,8 @@ internal static class Copyright_LorriVik_g891
 	// per file: no current line is carried over from the previous file, nor the Imports of its VB modules, nor the count of its temporary names
 	public static void _g892()
 	{
-		_g83._g84 = "";
-		_g83._g85 = "";
+		CurrentLine._g84 = "";
+		CurrentLine._g85 = "";
 		_g3470.ClearUsageFlags();
 		_g3194._g3219();
 	}

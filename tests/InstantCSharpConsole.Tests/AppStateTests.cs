@@ -73,10 +73,10 @@ public class AppStateTests
 	[Fact]
 	public void FileResetClearsTheCurrentLine()
 	{
-		_g83._g84 = "Dim x As Integer";
-		_g83._g85 = "Dim x As Integer ' count";
+		CurrentLine._g84 = "Dim x As Integer";
+		CurrentLine._g85 = "Dim x As Integer ' count";
 		Copyright_LorriVik_g891._g892();
-		Assert.Equal("", _g83._g84);
-		Assert.Equal("", _g83._g85);
+		Assert.Equal("", CurrentLine._g84);
+		Assert.Equal("", CurrentLine._g85);
 	}
 }

@@ -263,7 +263,7 @@ internal abstract class Copyright_LorriVik_g526
 	}
 
 	// the current member: the method or property whose header is the current line, else the one whose body is being read
-	public _g4240 _g2453 => MemberOfHeader(IsMemberHeader(_g83._g84) ? _g83._g84 : _g4183._g3835.MemberHeader);
+	public _g4240 _g2453 => MemberOfHeader(IsMemberHeader(CurrentLine._g84) ? CurrentLine._g84 : _g4183._g3835.MemberHeader);
 
 	// a Sub, Function, Property or Operator keyword comes before the parameter list (not a lambda inside a statement)
 	private static bool IsMemberHeader(string line)
