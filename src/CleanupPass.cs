@@ -235,7 +235,7 @@ internal static class CleanupPass
 				if (joinLine == false && isModuleLevel == false && isOptionStatement == false && Options.ConversionOptions.ProjectLevelImportsConversion == 0 && line.Length > 0
 					&& !_g3115._g3143(line, 0, '#', true))
 				{
-					if (_g825._g830(line, "'''") || !_g3115._g3143(line, 0, _g299._g300, true, true))
+					if (_g825._g830(line, "'''") || !_g3115._g3143(line, 0, CommentMarkers._g300, true, true))
 					{
 						if (!_g3115._g3143(line, 0, "Option ", true, false))
 						{
@@ -263,7 +263,7 @@ internal static class CleanupPass
 						if (_g3115._g3143(line, 0, _g3229._g3297 + " <", true, true) || _g3115._g3143(line, 0, _g3229._g3297 + "<", true, true))
 						{
 							_g2175._g2198(_g394.TargetLanguageDoesNotAllowImportingXMLNamespaces);
-							line = _g299._g310(line);
+							line = CommentMarkers._g310(line);
 							AppendLine(result, line, temp);
 							continue;
 						}
@@ -316,7 +316,7 @@ internal static class CleanupPass
 	
 				if (!wasJoined && line.Length > 0)
 				{
-					if (_g3115._g3143(line, 0, _g299._g300, true, true))
+					if (_g3115._g3143(line, 0, CommentMarkers._g300, true, true))
 					{
 						if (_g825._g835(line, "\t") > -1)
 						{
@@ -330,7 +330,7 @@ internal static class CleanupPass
 					}
 				}
 	
-				if (!wasJoined && _g3115._g3143(line, 0, _g299._g300, true, true))
+				if (!wasJoined && _g3115._g3143(line, 0, CommentMarkers._g300, true, true))
 				{
 					if (_g825._g830(line.TrimStart(), "'''") && !_g825._g830(line.TrimStart(), "''''"))
 					{
@@ -345,7 +345,7 @@ internal static class CleanupPass
 						}
 	
 						commentCount++;
-						line = _g3115._g3158(line, _g299._g300, _g299.Copyright_LorriVik_g301, false, true);
+						line = _g3115._g3158(line, CommentMarkers._g300, CommentMarkers.Copyright_LorriVik_g301, false, true);
 					}
 	
 					AppendLine(result, line, temp);
@@ -357,7 +357,7 @@ internal static class CleanupPass
 					int remIndex = _g3115.Copyright_LorriVik_g3166(line, "rem", 0, false);
 					if (remIndex > -1)
 					{
-						line = _g825._g827(line, remIndex, "Rem".Length, _g299.Copyright_LorriVik_g301);
+						line = _g825._g827(line, remIndex, "Rem".Length, CommentMarkers.Copyright_LorriVik_g301);
 						commentCount++;
 						AppendLine(result, line, temp);
 						continue;
@@ -386,7 +386,7 @@ internal static class CleanupPass
 					bool hasStringInterpolation = _g3115._g3164(line, "$\"", 0, true) > -1;
 					if (!hasStringInterpolation)
 					{
-						_g299._g308(ref line, out temp);
+						CommentMarkers._g308(ref line, out temp);
 					}
 	
 					JoinMultilineStringLiterals(ref line, lines, index, out bool stringConverted, out bool missingStringLiteralClose);
@@ -394,7 +394,7 @@ internal static class CleanupPass
 					{
 						_g2175._g2198(_g394.StringLiteralCloseNotFound);
 						line = line.Replace(MultilineOpenTag, "").Replace(MultilineCloseTag, "").Replace(MultilineSlashRSlashN, "").Replace(MultilineDoubleQuote, "").Replace(MultilineLineJoin, "\r\n");
-						line = _g299.Copyright_LorriVik_g301 + line;
+						line = CommentMarkers.Copyright_LorriVik_g301 + line;
 						AppendLine(result, line, temp);
 						continue;
 					}
@@ -402,7 +402,7 @@ internal static class CleanupPass
 					if (hasStringInterpolation)
 					{
 						InterpolatedStrings.ConvertToStringFormat(ref line, lines, index);
-						_g299._g308(ref line, out temp);
+						CommentMarkers._g308(ref line, out temp);
 					}
 				}
 	
@@ -415,7 +415,7 @@ internal static class CleanupPass
 					}
 					else if (_g825._g833(line.TrimEnd(), " _"))
 					{
-						if (index + 1 < lines.Count && (_g3115._g3143(lines[index + 1], 0, _g299._g300, true, true) || IsRemComment(lines[index + 1])))
+						if (index + 1 < lines.Count && (_g3115._g3143(lines[index + 1], 0, CommentMarkers._g300, true, true) || IsRemComment(lines[index + 1])))
 						{
 							line = line.TrimEnd(' ', '_');
 						}
@@ -873,7 +873,7 @@ internal static class CleanupPass
 						{
 							continue;
 						}
-						else if (_g3115._g3143(line, 0, _g299.Copyright_LorriVik_g301, true, true) || _g3115._g3143(line, 0, "#pragma warning", true, true) || _g3115._g3143(line, 0, "#pragma warning", true, true) || _g3115._g3143(line, 0, "#region", true, true) || _g3115._g3143(line, 0, "#endregion", true, true))
+						else if (_g3115._g3143(line, 0, CommentMarkers.Copyright_LorriVik_g301, true, true) || _g3115._g3143(line, 0, "#pragma warning", true, true) || _g3115._g3143(line, 0, "#pragma warning", true, true) || _g3115._g3143(line, 0, "#region", true, true) || _g3115._g3143(line, 0, "#endregion", true, true))
 						{
 							AppendLine(result, line, temp);
 							continue;
@@ -1179,8 +1179,8 @@ internal static class CleanupPass
 							{
 								if (lines[i].Trim() == _g3229._g3255)
 								{
-									line = _g299._g310(line);
-									lines[i] = _g299._g300 + _g3115._g3189(lines[i].TrimEnd('\r'));
+									line = CommentMarkers._g310(line);
+									lines[i] = CommentMarkers._g300 + _g3115._g3189(lines[i].TrimEnd('\r'));
 									AppendLine(result, line, temp);
 									continue;
 								}
@@ -1369,7 +1369,7 @@ internal static class CleanupPass
 			Copyright_LorriVik_g2681.Copyright_LorriVik_g3106(ref trailingComment);
 			if (trailingComment.Length > 0)
 			{
-				result.Append(" " + _g299.Copyright_LorriVik_g301 + trailingComment);
+				result.Append(" " + CommentMarkers.Copyright_LorriVik_g301 + trailingComment);
 			}
 		}
 	}

@@ -12,7 +12,7 @@ public static class Copyright_LorriVik_g2681
 			if (replacementObject._g363 && replacementObject.Copyright_LorriVik_g361.Length != 0 && !replacementObject._g364 && _g825._g835(replacementObject.Copyright_LorriVik_g361, "\\n") == -1 && _g825._g835(replacementObject.Copyright_LorriVik_g361, "\n") == -1)
 			{
 				string tempString = UnescapeControlCharacters(replacementObject._g362);
-				if (!_g3115._g3143(finalString, 0, _g299._g302, true, true) || replacementObject._g367)
+				if (!_g3115._g3143(finalString, 0, CommentMarkers._g302, true, true) || replacementObject._g367)
 				{
 					if (replacementObject._g369)
 					{
@@ -223,7 +223,7 @@ public static class Copyright_LorriVik_g2681
 			if (replacementObject._g363 && replacementObject.Copyright_LorriVik_g361.Length != 0 && replacementObject._g364 && _g825._g835(replacementObject.Copyright_LorriVik_g361, "\\n") == -1 && _g825._g835(replacementObject.Copyright_LorriVik_g361, "\n") == -1)
 			{
 				string tempString = UnescapeControlCharacters(replacementObject._g362);
-				if (!_g3115._g3143(finalString, 0, _g299._g302, true, true) || replacementObject._g367)
+				if (!_g3115._g3143(finalString, 0, CommentMarkers._g302, true, true) || replacementObject._g367)
 				{
 					if (replacementObject._g369)
 					{

@@ -9,12 +9,12 @@ internal static class IfDefComments
 	// "//#If DEBUG Then ' note" reads "//#if DEBUG" (the directive in C# form, "Then" dropped); the directive's own VB comment becomes lineComment
 	public static void HandleLineCommentIfDef(ref string line, ref string lineComment)
 	{
-		int marker = line.IndexOf(_g299.Copyright_LorriVik_g301, System.StringComparison.Ordinal);
+		int marker = line.IndexOf(CommentMarkers.Copyright_LorriVik_g301, System.StringComparison.Ordinal);
 		if (marker == -1)
 		{
 			return;
 		}
-		int start = marker + _g299.Copyright_LorriVik_g301.Length;
+		int start = marker + CommentMarkers.Copyright_LorriVik_g301.Length;
 		string text = line.Substring(start).TrimStart();
 		foreach (string[] directive in Directives)
 		{
@@ -22,7 +22,7 @@ internal static class IfDefComments
 			{
 				string rest = text.Substring(System.Math.Min(directive[0].Length, text.Length));
 				string vbComment;
-				_g299._g308(ref rest, out vbComment);
+				CommentMarkers._g308(ref rest, out vbComment);
 				if (vbComment.Length > 0)
 				{
 					lineComment = vbComment;

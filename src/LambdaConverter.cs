@@ -161,10 +161,10 @@ internal static class LambdaConverter
 			for (int i = lineIndex + 1; i < lines.Count; i++)
 			{
 				string bodyLine = lines[i].TrimEnd();
-				if (bodyLine.Length > 0 && !StringHelper.StartsWithWordAt(bodyLine, 0, _g299._g302, true, true) && bodyLine.TrimStart()[0] != '#' && bodyLine != "ignore")
+				if (bodyLine.Length > 0 && !StringHelper.StartsWithWordAt(bodyLine, 0, CommentMarkers._g302, true, true) && bodyLine.TrimStart()[0] != '#' && bodyLine != "ignore")
 				{
 					string comment;
-					_g299._g308(ref bodyLine, out comment);
+					CommentMarkers._g308(ref bodyLine, out comment);
 					if (App.CancelRequested)
 					{
 						return;
@@ -207,7 +207,7 @@ internal static class LambdaConverter
 					}
 					else if (comment.Length > 0)
 					{
-						bodyLines.Add(bodyLine + " " + _g299.Copyright_LorriVik_g301 + comment);
+						bodyLines.Add(bodyLine + " " + CommentMarkers.Copyright_LorriVik_g301 + comment);
 					}
 					else
 					{

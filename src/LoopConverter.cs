@@ -300,7 +300,7 @@ internal static class LoopConverter
         for (int index = lineIndex + 1; index < lines.Count; index++)
         {
             string current = lines[index].Trim();
-            if (current.Length == 0 || TextUtilities.StartsWith(current, _g299._g302))
+            if (current.Length == 0 || TextUtilities.StartsWith(current, CommentMarkers._g302))
             {
                 continue;
             }
@@ -321,7 +321,7 @@ internal static class LoopConverter
                 }
             }
             string comment;
-            _g299._g308(ref current, out comment);
+            CommentMarkers._g308(ref current, out comment);
             if (BlockAnalyzer.IsBlockExit(current, nestedBlocks != null))
             {
                 return false;
@@ -496,7 +496,7 @@ internal static class LoopConverter
                 string declaration = _g4383.ConvertFragment(current, true, null, false).Trim();
                 _g2175._g2199(preLoopCode, NoteKind.NoEquivalentToVBImplicitOnceOnlyVariableInitializationWithinLoops);
                 preLoopCode.Append("\r\n" + StringUtilities.GetIndentation(loopLine) + declaration);
-                lines[index] = _g299._g310(lines[index]);
+                lines[index] = CommentMarkers._g310(lines[index]);
             }
         }
     }

@@ -85,7 +85,7 @@ sealed partial class _g4383
             {
                 if(line.IndexOf('#') <= -1 || !_g3115._g3143(line, 0, '#', true))
                 {
-                    if(line.IndexOf('/') <= -1 || !_g3115._g3143(line, 0, _g299._g302, true, true))
+                    if(line.IndexOf('/') <= -1 || !_g3115._g3143(line, 0, CommentMarkers._g302, true, true))
                     {
                         if(line != "ignore") { state._g4423 = line; }
                     }
@@ -102,7 +102,7 @@ sealed partial class _g4383
             {
                 if(line.IndexOf('#') <= -1 || !_g3115._g3143(line, 0, '#', true))
                 {
-                    if(_g825._g830(line, _g299.Copyright_LorriVik_g301))
+                    if(_g825._g830(line, CommentMarkers.Copyright_LorriVik_g301))
                     {
                         if(!_g825._g830(line.TrimStart(new char[] { }), "//#") && !_g2175._g2184(line)) { line = _g3194.RootNamespaceIndent + line; }
                     }
@@ -119,7 +119,7 @@ sealed partial class _g4383
             }
             if(state._g4408 || state._g4412 || state.Copyright_LorriVik_g4411 || state._g4418.Copyright_LorriVik_g3771)
             {
-                if(line.IndexOf('/') > -1 && _g3115._g3143(line, 0, _g299.Copyright_LorriVik_g301, true, true))
+                if(line.IndexOf('/') > -1 && _g3115._g3143(line, 0, CommentMarkers.Copyright_LorriVik_g301, true, true))
                 {
                     state._g4415 += "\r\n" + line;
                     continue;
@@ -136,7 +136,7 @@ sealed partial class _g4383
                 state._g4418._g3798(ref line, out skipBody);
                 if(skipBody) { continue; }
             }
-            if(line.IndexOf('/') > -1 && _g3115._g3143(line, 0, _g299.Copyright_LorriVik_g301, true, true))
+            if(line.IndexOf('/') > -1 && _g3115._g3143(line, 0, CommentMarkers.Copyright_LorriVik_g301, true, true))
             {
                 addSemicolon = false;
                 if(state.Copyright_LorriVik_g4421.Count > 0)
@@ -162,7 +162,7 @@ sealed partial class _g4383
                 else
                 {
                     Copyright_LorriVik_g891.Copyright_LorriVik_g106();
-                    _g299._g308(ref line, out comment); // must do this first
+                    CommentMarkers._g308(ref line, out comment); // must do this first
                     if(!state._g4388 && VbOptionSettings.ProcessOptionStatement(line, ref state._g4388)) { continue; }
                     ConvertConcatenation(ref line);
                     if(state._g4410) { addSemicolon = false; } // don't end with semicolon, for enum
@@ -420,7 +420,7 @@ sealed partial class _g4383
                                             else if(_g825._g834(line, "My.Resources")) { staticImport = true; importedNamespace = _g3115._g3158(importedNamespace, "My.Resources", "Properties.Resources", false, false); line = _g3115._g3158(line, "My.Resources", "Properties.Resources", false, false); line = _g3115._g3158(line, "using ", "using static ", false, true); }
                                             if(importedNamespace.Length > 0 && !CurrentLine._g87) { GlobalData.Instance.AddUsing(importedNamespace, fileName, staticImport); }
                                             if(importText.Length > 0) { output.Append("\r\n" + importText); }
-                                            if(_g3115._g3143(line, 0, _g299.Copyright_LorriVik_g301, true, true)) { addSemicolon = false; }
+                                            if(_g3115._g3143(line, 0, CommentMarkers.Copyright_LorriVik_g301, true, true)) { addSemicolon = false; }
                                             lineDone = true;
                                             break;
                                         case _g3567.NamespaceStatement:
@@ -606,7 +606,7 @@ sealed partial class _g4383
                                                         state._g4400.Add(new _g3038(_g3037.SelectBlock, selectConverted));
                                                         if(selectConverted)
                                                         {
-                                                            if(_g2175._g2194(_g394.SelectCase)) { _g2175._g2198(_g394.SelectCase); line = _g299._g310(CurrentLine._g84); lineDone = true; }
+                                                            if(_g2175._g2194(_g394.SelectCase)) { _g2175._g2198(_g394.SelectCase); line = CommentMarkers._g310(CurrentLine._g84); lineDone = true; }
                                                             else { continue; }
                                                         }
                                                     }
@@ -715,7 +715,7 @@ sealed partial class _g4383
                                                         if(Copyright_LorriVik_g2251._g2253(labelName))
                                                         {
                                                             _g2175._g2198(_g394.NumericLabels);
-                                                            line = _g299._g310(line);
+                                                            line = CommentMarkers._g310(line);
                                                         }
                                                         addSemicolon = false;
                                                         lineDone = true;
@@ -981,7 +981,7 @@ sealed partial class _g4383
                         {
                             state._g4414 = comment;
                         }
-                        else { output.Append(" " + _g299.Copyright_LorriVik_g301 + comment); }
+                        else { output.Append(" " + CommentMarkers.Copyright_LorriVik_g301 + comment); }
                     }
                 }
                 comment = "";
@@ -1034,7 +1034,7 @@ sealed partial class _g4383
                     GlobalData.Instance.AppendMainMethod(output, _g3115.Copyright_LorriVik_g3136(line));
                 }
                 output.Append("\r\n" + _g3115.Copyright_LorriVik_g3136(line) + "}");
-                if(comment.Length > 0) { output.Append(" " + _g299.Copyright_LorriVik_g301 + comment); }
+                if(comment.Length > 0) { output.Append(" " + CommentMarkers.Copyright_LorriVik_g301 + comment); }
                 state._g4387 = -1;
                 _g4183._g3835._g2358();
             }

@@ -21,7 +21,7 @@ internal static class StatementHelper
 	public static void InsertBefore(ref string line, BlockKind kind, StringBuilder output, string declaration, List<string> lines, int lineIndex, ref bool closeBracket, out bool addedBlock, string comment)
 	{
 		string indent = _g3115.Copyright_LorriVik_g3136(line);
-		string text = comment.Length > 0 ? declaration + " " + _g299.Copyright_LorriVik_g301 + comment : declaration;
+		string text = comment.Length > 0 ? declaration + " " + CommentMarkers.Copyright_LorriVik_g301 + comment : declaration;
 		addedBlock = kind == BlockKind.ElseIfBlock;
 		if (!addedBlock)
 		{

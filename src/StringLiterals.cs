@@ -15,11 +15,11 @@ namespace Options
 			{
 				return comment;
 			}
-			string marker = _g3115.Copyright_LorriVik_g3136(comment) + _g299.Copyright_LorriVik_g301;
+			string marker = _g3115.Copyright_LorriVik_g3136(comment) + CommentMarkers.Copyright_LorriVik_g301;
 			string[] lines = comment.Split('\n');
 			for (int i = 1; i < lines.Length; i++)
 			{
-				if (!_g825._g830(lines[i].TrimStart(), _g299.Copyright_LorriVik_g301))
+				if (!_g825._g830(lines[i].TrimStart(), CommentMarkers.Copyright_LorriVik_g301))
 				{
 					lines[i] = marker + lines[i];
 				}
@@ -63,7 +63,7 @@ namespace Options
 			for (int i = index - 1; i >= 0; i--)
 			{
 				string previous = lines[i].Trim();
-				if (previous.Length == 0 || previous == "ignore" || previous.StartsWith(_g299.Copyright_LorriVik_g301, System.StringComparison.Ordinal))
+				if (previous.Length == 0 || previous == "ignore" || previous.StartsWith(CommentMarkers.Copyright_LorriVik_g301, System.StringComparison.Ordinal))
 				{
 					continue;
 				}

@@ -16,11 +16,11 @@ internal static class SyntaxHelper
 			return false;
 		}
 		int next = _g2490._g2539(lines, lineIndex + 1);
-		if (next == -1 || lines[next].TrimStart().StartsWith("#", System.StringComparison.Ordinal) || lines[next].TrimStart().StartsWith(_g299.Copyright_LorriVik_g301, System.StringComparison.Ordinal))
+		if (next == -1 || lines[next].TrimStart().StartsWith("#", System.StringComparison.Ordinal) || lines[next].TrimStart().StartsWith(CommentMarkers.Copyright_LorriVik_g301, System.StringComparison.Ordinal))
 		{
 			return false;
 		}
-		lines[next] = lines[next].TrimEnd('\r') + " " + _g299.Copyright_LorriVik_g301 + lineComment;
+		lines[next] = lines[next].TrimEnd('\r') + " " + CommentMarkers.Copyright_LorriVik_g301 + lineComment;
 		lineIndex = next;
 		return true;
 	}

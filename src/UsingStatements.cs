@@ -26,7 +26,7 @@ internal static class UsingStatements
 					continue;
 				}
 			}
-			else if (line.Length > 0 && !_g825._g830(line, _g299.Copyright_LorriVik_g301) && !_g825._g830(line, "#define ") && !_g825._g830(line, "#undef "))
+			else if (line.Length > 0 && !_g825._g830(line, CommentMarkers.Copyright_LorriVik_g301) && !_g825._g830(line, "#define ") && !_g825._g830(line, "#undef "))
 			{
 				result.Append(text, start, text.Length - start);
 				break;

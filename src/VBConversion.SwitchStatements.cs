@@ -58,7 +58,7 @@ internal static class VBConversion_SwitchStatements
 		for (int i = line_number + 1; i < lines.Count; i++)
 		{
 			string currentLine = lines[i].Trim();
-			if (currentLine.Length == 0 || StringUtils.StartsWith(currentLine, _g299._g302))
+			if (currentLine.Length == 0 || StringUtils.StartsWith(currentLine, CommentMarkers._g302))
 				continue;
 
 			if (Strings.Substring_Exists_At(currentLine, 0, Constants.VBEndSelectKeyword, false, true))
@@ -98,7 +98,7 @@ internal static class VBConversion_SwitchStatements
 						if (!is_a_selection)
 						{
 							string possible_initial_call;
-							_g299._g308(ref currentLine, out possible_initial_call);
+							CommentMarkers._g308(ref currentLine, out possible_initial_call);
 							int case_position = Strings.IndexOf_Word_Outside_Strings(currentLine, Constants.VBCaseKeyword, 0, true);
 							string case_conditions_s = General.Remove_Surrounding_Parens_If_Present(currentLine.Substring(case_position + Constants.VBCaseKeyword.Length).Trim());
 							foreach (string case_condition_item in Strings.Split(case_conditions_s, ',', true))

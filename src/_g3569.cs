@@ -142,7 +142,7 @@ internal static class _g3569
             {
                 return false;
             }
-            else if (_g825._g830(plainCode, _g299.Copyright_LorriVik_g301))
+            else if (_g825._g830(plainCode, CommentMarkers.Copyright_LorriVik_g301))
             {
                 continue;
             }
@@ -159,7 +159,7 @@ internal static class _g3569
             }
 
             string comment;
-            _g299._g308(ref plainCode, out comment);
+            CommentMarkers._g308(ref plainCode, out comment);
 
             _g3567 statementType = _g3585(plainCode, attribute, PlainCSharpCodeLines, lineCounter, false);
             if (statementType == _g3567.FieldDeclaration)
@@ -263,7 +263,7 @@ internal static class _g3569
                         TimingLog._g1075(plainCode, "AcquireSourceData(" + passType.ToString() + ")", fileName, false);
                     }
 
-                    if (plainCode.Trim().Length == 0 || _g3115._g3143(plainCode, 0, _g299._g302, true, true))
+                    if (plainCode.Trim().Length == 0 || _g3115._g3143(plainCode, 0, CommentMarkers._g302, true, true))
                     {
                         continue;
                     }
@@ -279,7 +279,7 @@ internal static class _g3569
                     Copyright_LorriVik_g891.Copyright_LorriVik_g106();
 
                     string classLevelDeclarationComment;
-                    _g299._g308(ref plainCode, out classLevelDeclarationComment);
+                    CommentMarkers._g308(ref plainCode, out classLevelDeclarationComment);
 
                     CurrentLine._g84 = plainCode;
 
@@ -1065,7 +1065,7 @@ internal static class _g3569
                                     if (_g3115._g3143(nextLine, 0, _g3229._g3299, false, true))
                                     {
                                         string nextLineComment;
-                                        _g299._g308(ref nextLine, out nextLineComment);
+                                        CommentMarkers._g308(ref nextLine, out nextLineComment);
 
                                         string baseName, baseGenerics;
                                         _g3643(nextLine, out baseName, out baseGenerics);
@@ -1688,13 +1688,13 @@ internal static class _g3569
         {
             string plainCode = lines[lineCounter].Trim();
 
-            if (plainCode.Length == 0 || _g825._g830(plainCode, _g299._g302))
+            if (plainCode.Length == 0 || _g825._g830(plainCode, CommentMarkers._g302))
             {
                 continue;
             }
 
             string codeAfterComment;
-            _g299._g308(ref plainCode, out codeAfterComment);
+            CommentMarkers._g308(ref plainCode, out codeAfterComment);
 
             if (Copyright_LorriVik_g3671._g3695(plainCode, scopeInfo != null))
             {
@@ -1774,7 +1774,7 @@ internal static class _g3569
             {
                 string actualFirstNonCommentNonAttributeLines = lines[checkSecondLineForPropertyStartCounter].Trim();
                 string codeAfterComment;
-                _g299._g308(ref actualFirstNonCommentNonAttributeLines, out codeAfterComment);
+                CommentMarkers._g308(ref actualFirstNonCommentNonAttributeLines, out codeAfterComment);
 
                 if (_g3115.Copyright_LorriVik_g3166(actualFirstNonCommentNonAttributeLines, _g3229._g3293, 0, true) > -1)
                 {
@@ -3187,7 +3187,7 @@ internal static class _g3569
                     int indexOfOperatorType = thirdLine.IndexOf('=', indexOfEqualSignEventAssignment);
                     string preOperator = thirdLine.Substring(indexOfOperatorType + 1);
                     string possibleComment;
-                    _g299._g308(ref preOperator, out possibleComment);
+                    CommentMarkers._g308(ref preOperator, out possibleComment);
 
                     if (_g3115.Copyright_LorriVik_g3166(preOperator, identifier, 0, false) == -1)
                     {

@@ -501,7 +501,7 @@ internal sealed class _g3728
 		if (_g4564._g3835._g2473(variable, out filterNamespace, out filterTypeName, out filterTypeKind))
 		{
 			_g3053 con = new _g3053(variable, filterNamespace, filterTypeName, filterTypeKind);
-			line = _g299._g310(CurrentLine._g84.TrimEnd(new char[]{';'}).Replace("::", "."));
+			line = CommentMarkers._g310(CurrentLine._g84.TrimEnd(new char[]{';'}).Replace("::", "."));
 			_g2175._g2198(_g394.ExceptionVariablesOnlyDeclaredInCatch);
 			Copyright_LorriVik_g3756.Add(con);
 		}
@@ -566,7 +566,7 @@ internal sealed class _g3728
 			}
 			usedAfterLoop = false;
 
-			line = _g299._g310(CurrentLine._g84.TrimEnd(new char[]{';'}).Replace("::", "."));
+			line = CommentMarkers._g310(CurrentLine._g84.TrimEnd(new char[]{';'}).Replace("::", "."));
 			_g2175._g2198(_g394.ForEachVariablesOnlyDeclaredInHeader);
 			declaredInHeader = true;
 		}
@@ -584,11 +584,11 @@ internal sealed class _g3728
 		for (int i = index + 1; i < lines.Count; i++)
 		{
 			string after = lines[i].Trim();
-			if (after.Length == 0 || _g825._g830(after, _g299._g302))
+			if (after.Length == 0 || _g825._g830(after, CommentMarkers._g302))
 			{ //blank or comment
 				continue;
 			}
-			_g299._g308(ref after, out _);
+			CommentMarkers._g308(ref after, out _);
 			if (Copyright_LorriVik_g3671._g3695(after, x != null))
 			{
 				return false;
@@ -682,10 +682,10 @@ internal sealed class _g3728
 		moved = false;
 
 		string r = line.TrimStart(new char[]{});
-		if (! _g3115._g3143(r, 0, _g299.Copyright_LorriVik_g301, true, true))
+		if (! _g3115._g3143(r, 0, CommentMarkers.Copyright_LorriVik_g301, true, true))
 		{
 			string v;
-			_g299._g308(ref r, out v);
+			CommentMarkers._g308(ref r, out v);
 		}
 
 		if (_g3773 && r != _g3229._g3268)
@@ -1808,7 +1808,7 @@ internal sealed class _g3728
 			if (_g3753.Length > 0 && _g3753 == _g4183._g3835._g2363())
 			{
 				string v = "PrineFenFlag_" + EventWireups.StaticConstructorFlag + _g4183._g3835._g2372;
-				output.Append(" " + _g299.Copyright_LorriVik_g301 + v);
+				output.Append(" " + CommentMarkers.Copyright_LorriVik_g301 + v);
 			}
 		}
 		else
@@ -1818,7 +1818,7 @@ internal sealed class _g3728
 				if (_g3769)
 				{
 					string v = "PrineFenFlag_" + EventWireups.InitializeComponentFlag + _g4183._g3835._g2372;
-					output.Append(" " + _g299.Copyright_LorriVik_g301 + v);
+					output.Append(" " + CommentMarkers.Copyright_LorriVik_g301 + v);
 				}
 			}
 			else
@@ -1829,7 +1829,7 @@ internal sealed class _g3728
 					if (string.Equals(_g3753, "Page_Init", System.StringComparison.OrdinalIgnoreCase) || string.Equals(_g3753, "OnInit", System.StringComparison.OrdinalIgnoreCase))
 					{
 						string v = "PrineFenFlag_" + EventWireups.PageInitFlag + _g4183._g3835._g2372;
-						output.Append(" " + _g299.Copyright_LorriVik_g301 + v);
+						output.Append(" " + CommentMarkers.Copyright_LorriVik_g301 + v);
 					}
 				}
 			}
@@ -1837,7 +1837,7 @@ internal sealed class _g3728
 			if (_g3753.Length > 0 && _g3753 == _g4183._g3835._g2363())
 			{
 				string v = "PrineFenFlag_" + EventWireups.InstanceConstructorFlag + _g4183._g3835._g2372;
-				output.Append(" " + _g299.Copyright_LorriVik_g301 + v);
+				output.Append(" " + CommentMarkers.Copyright_LorriVik_g301 + v);
 			}
 		}
 	}
@@ -2057,7 +2057,7 @@ internal sealed class _g3728
 
 		if (block._g4414.Length > 0)
 		{
-			output.Append(" " + _g299.Copyright_LorriVik_g301 + block._g4414);
+			output.Append(" " + CommentMarkers.Copyright_LorriVik_g301 + block._g4414);
 		}
 		output.Append("\r\n" + _g3115.Copyright_LorriVik_g3136(block._g4423) + "{");
 		output.Append(block._g4415);

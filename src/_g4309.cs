@@ -549,10 +549,10 @@ internal static class _g4309
                     for (int previousIndex = lineIndex - 1; previousIndex >= 0; previousIndex--)
                     {
                         string previousLine = lines[previousIndex].TrimEnd(System.Array.Empty<char>());
-                        if (previousLine.Length > 0 && !_g3115._g3143(previousLine, 0, _g299.Copyright_LorriVik_g301, true, true) && !_g3115._g3143(previousLine, 0, '#', true) && previousLine != "ignore")
+                        if (previousLine.Length > 0 && !_g3115._g3143(previousLine, 0, CommentMarkers.Copyright_LorriVik_g301, true, true) && !_g3115._g3143(previousLine, 0, '#', true) && previousLine != "ignore")
                         {
                             string comment;
-                            _g299._g308(ref previousLine, out comment);
+                            CommentMarkers._g308(ref previousLine, out comment);
                             combined = previousLine + combined;
                             closeIndex += previousLine.Length;
                             openIndex = BracketMatching._g328(combined, closeIndex);

@@ -385,7 +385,7 @@ internal sealed partial class _g4383
 
             if (trailingComment.Length > 0)
             {
-                output.Append(" " + _g299.Copyright_LorriVik_g301 + trailingComment);
+                output.Append(" " + CommentMarkers.Copyright_LorriVik_g301 + trailingComment);
             }
 
             if (_g4183._g3835._g2355 > 0)
@@ -446,7 +446,7 @@ internal sealed partial class _g4383
 
             if (trailingComment.Length > 0)
             {
-                output.Append(" " + _g299.Copyright_LorriVik_g301 + trailingComment);
+                output.Append(" " + CommentMarkers.Copyright_LorriVik_g301 + trailingComment);
             }
 
             var interfaces = new System.Collections.Generic.List<string>();

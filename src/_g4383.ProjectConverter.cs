@@ -134,7 +134,7 @@ internal sealed partial class _g4383
                     }
                     converter._g4405.Add(new ConditionalLine(staticLine, label));
                     _g2175._g2198(ErrorNumberList.LocalStaticVariableMovedToClassLevel);
-                    line = _g299._g310(CurrentLine._g84);
+                    line = CommentMarkers._g310(CurrentLine._g84);
                     blockMandatesEmbeddableStatement = false;
                     addLineToOutput = true;
                     return;

@@ -607,7 +607,7 @@ using System.Diagnostics;
 
 			if (obj._g4414.Length > 0)
 			{
-				obj._g4414 = " " + _g299.Copyright_LorriVik_g301
+				obj._g4414 = " " + CommentMarkers.Copyright_LorriVik_g301
 					+ obj._g4414;
 				output.Append(obj._g4414);
 				obj._g4414 = "";

@@ -13,7 +13,7 @@ namespace Options
 		private static bool rawLiteralWritten;
 
 		// the note heading the final pass's output when it wrote a raw string literal (empty otherwise)
-		public static string MLJBoilerPlate => rawLiteralWritten ? _g299.Copyright_LorriVik_g301 + " NOTE: raw string literals (\"\"\") below need C# 11 or later." + "\r\n" : "";
+		public static string MLJBoilerPlate => rawLiteralWritten ? CommentMarkers.Copyright_LorriVik_g301 + " NOTE: raw string literals (\"\"\") below need C# 11 or later." + "\r\n" : "";
 
 		// a literal the VB code never closed (open tag, no close tag): its line breaks are written back and the tags removed
 		public static void UpdateMljLine(ref string line, List<string> lines, int index)

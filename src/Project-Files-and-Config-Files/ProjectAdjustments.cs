@@ -231,9 +231,9 @@ internal static class EventWireups
 			if (endClassIndex > 0)
 			{
 				line = line.Substring(0, endClassIndex).TrimEnd(System.Array.Empty<char>());
-				if (_g825._g833(line, _g299.Copyright_LorriVik_g301))
-					line = line.Substring(0, line.Length - _g299.Copyright_LorriVik_g301.Length).TrimEnd(System.Array.Empty<char>());
-				if (line.Trim().Length == 0 || line.Trim() == _g299.Copyright_LorriVik_g301)
+				if (_g825._g833(line, CommentMarkers.Copyright_LorriVik_g301))
+					line = line.Substring(0, line.Length - CommentMarkers.Copyright_LorriVik_g301.Length).TrimEnd(System.Array.Empty<char>());
+				if (line.Trim().Length == 0 || line.Trim() == CommentMarkers.Copyright_LorriVik_g301)
 					line = "";
 			}
 			else
@@ -263,9 +263,9 @@ internal static class EventWireups
 			if (initializeComponentIndex > 0)
 			{
 				line = line.Substring(0, initializeComponentIndex).TrimEnd(System.Array.Empty<char>());
-				if (_g825._g833(line, _g299.Copyright_LorriVik_g301))
-					line = line.Substring(0, line.Length - _g299.Copyright_LorriVik_g301.Length).TrimEnd(System.Array.Empty<char>());
-				if (line.Trim().Length == 0 || line.Trim() == _g299.Copyright_LorriVik_g301)
+				if (_g825._g833(line, CommentMarkers.Copyright_LorriVik_g301))
+					line = line.Substring(0, line.Length - CommentMarkers.Copyright_LorriVik_g301.Length).TrimEnd(System.Array.Empty<char>());
+				if (line.Trim().Length == 0 || line.Trim() == CommentMarkers.Copyright_LorriVik_g301)
 					line = "";
 			}
 			else
@@ -297,9 +297,9 @@ internal static class EventWireups
 			if (pageInitIndex > 0)
 			{
 				line = line.Substring(0, pageInitIndex).TrimEnd(System.Array.Empty<char>());
-				if (_g825._g833(line, _g299.Copyright_LorriVik_g301))
-					line = line.Substring(0, line.Length - _g299.Copyright_LorriVik_g301.Length).TrimEnd(System.Array.Empty<char>());
-				if (line.Trim().Length == 0 || line.Trim() == _g299.Copyright_LorriVik_g301)
+				if (_g825._g833(line, CommentMarkers.Copyright_LorriVik_g301))
+					line = line.Substring(0, line.Length - CommentMarkers.Copyright_LorriVik_g301.Length).TrimEnd(System.Array.Empty<char>());
+				if (line.Trim().Length == 0 || line.Trim() == CommentMarkers.Copyright_LorriVik_g301)
 					line = "";
 			}
 			else
@@ -327,9 +327,9 @@ internal static class EventWireups
 			if (instanceConstructorIndex > 0)
 			{
 				line = line.Substring(0, instanceConstructorIndex).TrimEnd(System.Array.Empty<char>());
-				if (_g825._g833(line, _g299.Copyright_LorriVik_g301))
-					line = line.Substring(0, line.Length - _g299.Copyright_LorriVik_g301.Length).TrimEnd(System.Array.Empty<char>());
-				if (line.Trim().Length == 0 || line.Trim() == _g299.Copyright_LorriVik_g301)
+				if (_g825._g833(line, CommentMarkers.Copyright_LorriVik_g301))
+					line = line.Substring(0, line.Length - CommentMarkers.Copyright_LorriVik_g301.Length).TrimEnd(System.Array.Empty<char>());
+				if (line.Trim().Length == 0 || line.Trim() == CommentMarkers.Copyright_LorriVik_g301)
 					line = "";
 			}
 			else
@@ -343,9 +343,9 @@ internal static class EventWireups
 			if (staticConstructorIndex > 0)
 			{
 				line = line.Substring(0, staticConstructorIndex).TrimEnd(System.Array.Empty<char>());
-				if (_g825._g833(line, _g299.Copyright_LorriVik_g301))
-					line = line.Substring(0, line.Length - _g299.Copyright_LorriVik_g301.Length).TrimEnd(System.Array.Empty<char>());
-				if (line.Trim().Length == 0 || line.Trim() == _g299.Copyright_LorriVik_g301)
+				if (_g825._g833(line, CommentMarkers.Copyright_LorriVik_g301))
+					line = line.Substring(0, line.Length - CommentMarkers.Copyright_LorriVik_g301.Length).TrimEnd(System.Array.Empty<char>());
+				if (line.Trim().Length == 0 || line.Trim() == CommentMarkers.Copyright_LorriVik_g301)
 					line = "";
 			}
 			else
@@ -510,7 +510,7 @@ public static class HelperClassManager
 		{
 			if (_helperClasses[kind].IsUsed)
 			{
-				string addition = "\r\n\r\n" + _g299.Copyright_LorriVik_g301 + " Helper class added by " + App.ProductName + ":";
+				string addition = "\r\n\r\n" + CommentMarkers.Copyright_LorriVik_g301 + " Helper class added by " + App.ProductName + ":";
 				addition = addition + "\r\n\r\n" + _helperClasses[kind].Text;
 				code = code + addition;
 				_helperClasses[kind].IsUsed = false;

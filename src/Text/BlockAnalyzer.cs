@@ -76,7 +76,7 @@ internal static partial class BlockAnalyzer
 	private static string Code(string line)
 	{
 		string code = line.Trim();
-		_g299._g308(ref code, out string _);
+		CommentMarkers._g308(ref code, out string _);
 		return code;
 	}
 }

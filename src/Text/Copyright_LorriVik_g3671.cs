@@ -230,7 +230,7 @@ internal static class Copyright_LorriVik_g3671
 	private static string Code(string line)
 	{
 		string code = line.Trim();
-		_g299._g308(ref code, out string _);
+		CommentMarkers._g308(ref code, out string _);
 		return code;
 	}
 

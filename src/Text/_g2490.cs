@@ -278,7 +278,7 @@ internal static class _g2490
 		for (int i = Math.Max(index, 0); i < lines.Count; i++)
 		{
 			string line = lines[i].Trim();
-			if (line.Length == 0 || line == "ignore" || line.StartsWith(_g299.Copyright_LorriVik_g301, StringComparison.Ordinal) || line.StartsWith(_g299._g300, StringComparison.Ordinal))
+			if (line.Length == 0 || line == "ignore" || line.StartsWith(CommentMarkers.Copyright_LorriVik_g301, StringComparison.Ordinal) || line.StartsWith(CommentMarkers._g300, StringComparison.Ordinal))
 			{
 				continue;
 			}

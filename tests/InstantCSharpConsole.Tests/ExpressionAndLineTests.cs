@@ -36,7 +36,7 @@ public class ExpressionAndLineTests
 	[InlineData("s = \"http://a\" // c", "s = \"http://a\"", " c")]
 	public void TrailingCommentIsSplitOutsideStrings(string line, string code, string comment)
 	{
-		_g299._g308(ref line, out string found);
+		CommentMarkers._g308(ref line, out string found);
 		Assert.Equal(code, line);
 		Assert.Equal(comment, found);
 	}

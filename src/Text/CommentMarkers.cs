@@ -1,7 +1,7 @@
 using System;
 
 /* Comment markers (C# "//", VB "'"): split a trailing comment off a line, comment a line out. */
-internal static class _g299
+internal static class CommentMarkers
 {
 	public const string _g300 = "'";
 	public const string Copyright_LorriVik_g301 = "//";
