@@ -291,7 +291,7 @@ internal static class CleanupPass
 				{
 					joinLine = false;
 					_g3115._g3167(ref line);
-					line = _g3115._g3158(line, "\t", _g3194._g3205, true, true);
+					line = _g3115._g3158(line, "\t", GeneratedCodeConstants._g3205, true, true);
 					if (_g3115._g3144(currentLine, currentLine.Length - 1, '.', true) || _g3115._g3144(currentLine, currentLine.Length - 1, '(', true))
 					{
 						line = currentLine.TrimEnd() + line.Trim();
@@ -321,12 +321,12 @@ internal static class CleanupPass
 						if (_g825._g835(line, "\t") > -1)
 						{
 							int numSpaces = line.Length - line.TrimStart().Length;
-							line = line.Substring(0, numSpaces).Replace("\t", _g3194._g3205) + line.Substring(numSpaces);
+							line = line.Substring(0, numSpaces).Replace("\t", GeneratedCodeConstants._g3205) + line.Substring(numSpaces);
 						}
 					}
 					else
 					{
-						line = _g3115._g3158(line, "\t", _g3194._g3205, true, true);
+						line = _g3115._g3158(line, "\t", GeneratedCodeConstants._g3205, true, true);
 					}
 				}
 	
@@ -735,7 +735,7 @@ internal static class CleanupPass
 				}
 	
 				FixKeywordCasing(ref line);
-				_g3194._g3220(ref line);
+				GeneratedCodeConstants._g3220(ref line);
 	
 				if (isModuleLevel == false || _g2490._g2565(ref line) == false)
 				{
@@ -937,9 +937,9 @@ internal static class CleanupPass
 	
 								string nextLine = _g3115.Copyright_LorriVik_g3136(line) + rhs;
 	
-								if (rhs == _g3229.Copyright_LorriVik_g3261 && _g825._g830(nextLine, _g3194._g3205))
+								if (rhs == _g3229.Copyright_LorriVik_g3261 && _g825._g830(nextLine, GeneratedCodeConstants._g3205))
 								{
-									nextLine = nextLine.Substring(_g3194._g3205.Length);
+									nextLine = nextLine.Substring(GeneratedCodeConstants._g3205.Length);
 								}
 	
 								linesAdded++;
@@ -1984,7 +1984,7 @@ internal static class CleanupPass
 	
 					string lineWhitespacePrefix = _g3115.Copyright_LorriVik_g3136(line);
 					insertIndex++;
-					lines.Insert(insertIndex, lineWhitespacePrefix + _g3194._g3205 + nextScriptChar); // new block statement with remainder
+					lines.Insert(insertIndex, lineWhitespacePrefix + GeneratedCodeConstants._g3205 + nextScriptChar); // new block statement with remainder
 					insertIndex++;
 					lines.Insert(insertIndex, lineWhitespacePrefix + "End " + blockType);
 					if (numParensNext > 0) // left over parens
@@ -2017,7 +2017,7 @@ internal static class CleanupPass
 					addEndIf = true;
 				}
 	
-				string insertString = _g3115.Copyright_LorriVik_g3136(line) + _g3194._g3205 + remainder;
+				string insertString = _g3115.Copyright_LorriVik_g3136(line) + GeneratedCodeConstants._g3205 + remainder;
 				string insertString2 = "";
 				if (addEndIf)
 				{
@@ -2059,7 +2059,7 @@ internal static class CleanupPass
 					remainder = remainder.Substring(1);
 				}
 	
-				string insertString = _g3115.Copyright_LorriVik_g3136(line) + _g3194._g3205 + remainder;
+				string insertString = _g3115.Copyright_LorriVik_g3136(line) + GeneratedCodeConstants._g3205 + remainder;
 				insertIndex++;
 				lines.Insert(insertIndex, insertString);
 			}
@@ -2077,9 +2077,9 @@ internal static class CleanupPass
 	
 						string insertString = _g3115.Copyright_LorriVik_g3136(line) + remainder;
 	
-						if (_g825._g830(insertString, _g3194._g3205))
+						if (_g825._g830(insertString, GeneratedCodeConstants._g3205))
 						{
-							insertString = insertString.Substring(_g3194._g3205.Length);
+							insertString = insertString.Substring(GeneratedCodeConstants._g3205.Length);
 						}
 	
 						insertIndex++;

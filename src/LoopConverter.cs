@@ -214,7 +214,7 @@ internal static class LoopConverter
                 current = StringUtilities.ReplaceAll(current, variable, copyName, true, false);
                 lines[index] = current;
             }
-            lines.Insert(lineIndex + 1, StringUtilities.GetIndentation(line) + _g3194._g3205 + Keywords.Dim + " " + copyName + " " + Keywords.As + " " + typeName + GenericUtilities.ConvertTypeArguments(typeArguments) + ExpressionUtilities.ConvertArraySuffix(arraySuffix) + " = " + variable);
+            lines.Insert(lineIndex + 1, StringUtilities.GetIndentation(line) + GeneratedCodeConstants._g3205 + Keywords.Dim + " " + copyName + " " + Keywords.As + " " + typeName + GenericUtilities.ConvertTypeArguments(typeArguments) + ExpressionUtilities.ConvertArraySuffix(arraySuffix) + " = " + variable);
         }
     }
 
@@ -227,7 +227,7 @@ internal static class LoopConverter
         if (IsLoopEndModified(lines, endValue, lineIndex))
         {
             _g2175._g2199(preLoopCode, NoteKind.ForLoopEndingConditionTempVarCreated, endValue);
-            string tempName = _g3194._g3218;
+            string tempName = GeneratedCodeConstants._g3218;
             if (typeName.Length == 0)
             {
                 typeName = "int";

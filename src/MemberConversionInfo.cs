@@ -509,7 +509,7 @@ internal sealed class MemberConversionInfo {
                                     _g4564._g3835._g4627(varName, context._g4417.Depth, "object", "", "", false, false, false, false, false);
                                 } else {
                                     if (converter.AdjustValue(ref val, false)) {
-                                        var newArgName = _g3194._g3218;
+                                        var newArgName = GeneratedCodeConstants._g3218;
                                         var varDeclaration = "Dim " + newArgName + " As " + typeName + genericSuffix + arraySuffix + " = " + val;
                                         argsArray[a] = newArgName;
                                         varDeclaration = _g4383.ConvertFragment(varDeclaration, true, context, false);

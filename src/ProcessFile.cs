@@ -104,13 +104,13 @@ sealed partial class _g4383
                 {
                     if(_g825._g830(line, CommentMarkers.Copyright_LorriVik_g301))
                     {
-                        if(!_g825._g830(line.TrimStart(new char[] { }), "//#") && !_g2175._g2184(line)) { line = _g3194.RootNamespaceIndent + line; }
+                        if(!_g825._g830(line.TrimStart(new char[] { }), "//#") && !_g2175._g2184(line)) { line = GeneratedCodeConstants.RootNamespaceIndent + line; }
                     }
                     else if(line.Length >= "Namespace Global".Length && _g825.Copyright_LorriVik_g836(line, "Namespace Global") > -1)
                     {
-                        if(!String.Equals(line.TrimStart(new char[] { }), "Namespace Global", StringComparison.OrdinalIgnoreCase) && !_g3115._g3143(line, 0, "Namespace Global.", true, false)) { line = _g3194.RootNamespaceIndent + line; }
+                        if(!String.Equals(line.TrimStart(new char[] { }), "Namespace Global", StringComparison.OrdinalIgnoreCase) && !_g3115._g3143(line, 0, "Namespace Global.", true, false)) { line = GeneratedCodeConstants.RootNamespaceIndent + line; }
                     }
-                    else { line = _g3194.RootNamespaceIndent + line; }
+                    else { line = GeneratedCodeConstants.RootNamespaceIndent + line; }
                 }
             }
             if(!isNested)
@@ -711,7 +711,7 @@ sealed partial class _g4383
                                                         string labelName = line.TrimStart(new char[] { }).TrimEnd(new char[] { ':' });
                                                         bool labelHandled;
                                                         state._g4407._g3467(output, labelName, out labelHandled);
-                                                        if(labelHandled && _g825._g830(line, _g3194._g3205)) { line = line.Substring(_g3194._g3205.Length); }
+                                                        if(labelHandled && _g825._g830(line, GeneratedCodeConstants._g3205)) { line = line.Substring(GeneratedCodeConstants._g3205.Length); }
                                                         if(Copyright_LorriVik_g2251._g2253(labelName))
                                                         {
                                                             _g2175._g2198(_g394.NumericLabels);
@@ -1064,20 +1064,20 @@ sealed partial class _g4383
                         if(_g4564._g3835._g4588 == 0)
                         {
                             _g2175._g2199(output, _g394.ConstructorButNoType);
-                            output.Append("\r\n" + _g3194._g3205 + "public " + _g3194.Copyright_LorriVik_g3226 + "()");
-                            output.Append("\r\n" + _g3194._g3205 + "{");
-                            output.Append("\r\n" + _g3194._g3205 + _g3194._g3205 + EventWireups.SubscribeMethodName + "();");
-                            output.Append("\r\n" + _g3194._g3205 + "}");
+                            output.Append("\r\n" + GeneratedCodeConstants._g3205 + "public " + GeneratedCodeConstants.Copyright_LorriVik_g3226 + "()");
+                            output.Append("\r\n" + GeneratedCodeConstants._g3205 + "{");
+                            output.Append("\r\n" + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + EventWireups.SubscribeMethodName + "();");
+                            output.Append("\r\n" + GeneratedCodeConstants._g3205 + "}");
                         }
                         EventWireups.AppendSubscriptionMethods("", output, "");
                     }
                     if(_g4564._g3835.Copyright_LorriVik_g4616("").Count > 0 && !_g4564._g3835._g4645)
                     {
                         _g2175._g2199(output, _g394.ConstructorButNoType);
-                        output.Append("\r\n" + _g3194._g3205 + "static " + _g3194.Copyright_LorriVik_g3226 + "()");
-                        output.Append("\r\n" + _g3194._g3205 + "{");
-                        EventWireups.AppendStaticWireups("", output, _g3194._g3205 + _g3194._g3205);
-                        output.Append("\r\n" + _g3194._g3205 + "}");
+                        output.Append("\r\n" + GeneratedCodeConstants._g3205 + "static " + GeneratedCodeConstants.Copyright_LorriVik_g3226 + "()");
+                        output.Append("\r\n" + GeneratedCodeConstants._g3205 + "{");
+                        EventWireups.AppendStaticWireups("", output, GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205);
+                        output.Append("\r\n" + GeneratedCodeConstants._g3205 + "}");
                     }
                 }
             } catch {}

@@ -33,8 +33,8 @@ internal static class StatementHelper
 			output.Append("\r\n" + indent + "}");
 			closeBracket = false;
 		}
-		output.Append("\r\n" + indent + "else\r\n" + indent + "{\r\n" + indent + _g3194._g3205 + text);
-		line = indent + _g3194._g3205 + line.TrimStart().Substring("else".Length).TrimStart();
+		output.Append("\r\n" + indent + "else\r\n" + indent + "{\r\n" + indent + GeneratedCodeConstants._g3205 + text);
+		line = indent + GeneratedCodeConstants._g3205 + line.TrimStart().Substring("else".Length).TrimStart();
 		int end = EndOfIfChain(lines, lineIndex);
 		if (end > -1)
 		{
@@ -47,7 +47,7 @@ internal static class StatementHelper
 	public static void InsertAfter(ref string line, BlockKind kind, List<string> lines, int lineIndex, string statement, ref bool addedLines, bool intoBlock)
 	{
 		string indent = _g3115.Copyright_LorriVik_g3136(line);
-		lines.Insert(lineIndex + 1, (intoBlock && kind != BlockKind.NoBlock ? indent + _g3194._g3205 : indent) + statement);
+		lines.Insert(lineIndex + 1, (intoBlock && kind != BlockKind.NoBlock ? indent + GeneratedCodeConstants._g3205 : indent) + statement);
 		addedLines = true;
 	}
 

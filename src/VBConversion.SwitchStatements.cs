@@ -165,7 +165,7 @@ internal static class VBConversion_SwitchStatements
 			string line_indentation = Strings.Get_Indentation(line);
 			if (StringUtils.EndsWith(select_expression, "()") || VBConversion_Operators.Converter.Contains_Method_Call(select_expression))
 			{
-				string temp_variable = _g3194._g3218;
+				string temp_variable = GeneratedCodeConstants._g3218;
 				string declaration = line_indentation + Constants.VBDimKeyword + " " + temp_variable + " = " + select_expression;
 				lines.Insert(line_number + 1, declaration);
 				select_variable = temp_variable;

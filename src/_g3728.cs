@@ -180,7 +180,7 @@ internal sealed class _g3728
 		{
 			if (! _g3115._g3143(block._g4423, 0, "return", true, true))
 			{
-				output.Append("\r\n" + indentation + _g3194._g3205 + "return " + tempReturnVariable + ";");
+				output.Append("\r\n" + indentation + GeneratedCodeConstants._g3205 + "return " + tempReturnVariable + ";");
 				if (block._g4419)
 				{
 					block._g4420.IsActive = false;
@@ -194,7 +194,7 @@ internal sealed class _g3728
 			if (! isIterator && (! isAsync || ! (_g3760 == "Task" || _g3760 == "System.Threading.Tasks.Task")))
 			{
 				_g2175._g2199(output, _g394.InsertedReturnStatement);
-				output.Append("\r\n" + indentation + _g3194._g3205 + "return " + defaultReturnValue + ";");
+				output.Append("\r\n" + indentation + GeneratedCodeConstants._g3205 + "return " + defaultReturnValue + ";");
 				inserted = true;
 				block._g4420.IsActive = false;
 			}
@@ -231,7 +231,7 @@ internal sealed class _g3728
 			v = "";
 		}
 
-		return _g3754 + _g3194._g3205 + "Dim " + name + " " + _g3229._g3234 + " " + vbReturnType + typeArguments + arraySuffix + v;
+		return _g3754 + GeneratedCodeConstants._g3205 + "Dim " + name + " " + _g3229._g3234 + " " + vbReturnType + typeArguments + arraySuffix + v;
 	}
 
 	private string defaultReturnValue
@@ -301,7 +301,7 @@ internal sealed class _g3728
 	{
 		if (_g4183._g3835._g2363().Length == 0)
 		{
-			declaration = _g3115._g3158(declaration, " void new", " " + _g3194.Copyright_LorriVik_g3226, false, true);
+			declaration = _g3115._g3158(declaration, " void new", " " + GeneratedCodeConstants.Copyright_LorriVik_g3226, false, true);
 			_g2175._g2198(_g394.ConstructorButNoType);
 			_g3753 = "";
 			noType = true;
@@ -928,7 +928,7 @@ internal sealed class _g3728
 		int extra = m.Signature._g377 - m.Signature._g378;
 		for (int i = 1; i <= extra; i++)
 		{
-			_g3194._g3219();
+			GeneratedCodeConstants._g3219();
 			if (prefix.Length > 0)
 			{
 				output.Append(prefix);
@@ -964,10 +964,10 @@ internal sealed class _g3728
 				}
 				if (m.Parameters[x].IsByRef)
 				{
-					string tempName = _g3194._g3218;
+					string tempName = GeneratedCodeConstants._g3218;
 					if (! (isInterfaceMember || isAbstract))
 					{
-						declBlock = declBlock + "\r\n" + indentation + _g3194._g3205 + m.Parameters[x].TypeName + m.Parameters[x].GenericArguments + m.Parameters[x].ArrayBounds + " " + tempName + " = " + m.Parameters[x].DefaultValue + ";";
+						declBlock = declBlock + "\r\n" + indentation + GeneratedCodeConstants._g3205 + m.Parameters[x].TypeName + m.Parameters[x].GenericArguments + m.Parameters[x].ArrayBounds + " " + tempName + " = " + m.Parameters[x].DefaultValue + ";";
 						_g3470._g3498(ref declBlock);
 						StatementConversion.ConvertOperators(ref declBlock);
 					}
@@ -1026,8 +1026,8 @@ internal sealed class _g3728
 
 						if (m.SuppressReferenceUpdates)
 						{
-							output.Append("\r\n" + indentation + _g3194._g3205 + "get");
-							output.Append("\r\n" + indentation + _g3194._g3205 + "{");
+							output.Append("\r\n" + indentation + GeneratedCodeConstants._g3205 + "get");
+							output.Append("\r\n" + indentation + GeneratedCodeConstants._g3205 + "{");
 						}
 
 						string call;
@@ -1047,16 +1047,16 @@ internal sealed class _g3728
 
 						if (m.SuppressReferenceUpdates)
 						{
-							output.Append("\r\n" + indentation + _g3194._g3205 + _g3194._g3205 + call);
+							output.Append("\r\n" + indentation + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + call);
 						}
 						else
 						{
-							output.Append("\r\n" + indentation + _g3194._g3205 + call);
+							output.Append("\r\n" + indentation + GeneratedCodeConstants._g3205 + call);
 						}
 
 						if (m.SuppressReferenceUpdates)
 						{
-							output.Append("\r\n" + indentation + _g3194._g3205 + "}");
+							output.Append("\r\n" + indentation + GeneratedCodeConstants._g3205 + "}");
 						}
 					}
 					output.Append("\r\n" + indentation + "}\r\n");
@@ -1107,7 +1107,7 @@ internal sealed class _g3728
 					}
 
 					string call = "set_" + _g3753.TrimStart(new char[]{'@'}) + "(" + declArguments + ");";
-					output.Append("\r\n" + indentation + _g3194._g3205 + call);
+					output.Append("\r\n" + indentation + GeneratedCodeConstants._g3205 + call);
 					output.Append("\r\n" + indentation + "}\r\n");
 				}
 			}
@@ -1226,7 +1226,7 @@ internal sealed class _g3728
 						output.Append("\r\n" + indentation + "[System.Runtime.CompilerServices.SpecialName]");
 						output.Append("\r\n" + concatenation);
 						output.Append("\r\n" + indentation + "{");
-						output.Append("\r\n" + indentation + _g3194._g3205 + "return " + left + " + " + right + ";");
+						output.Append("\r\n" + indentation + GeneratedCodeConstants._g3205 + "return " + left + " + " + right + ";");
 						output.Append("\r\n" + indentation + "}");
 					}
 				}
@@ -1733,23 +1733,23 @@ internal sealed class _g3728
 
 				if (_g3763)
 				{
-					initializer = initializer + "\r\n" + indentation + _g3194._g3205 + "get\r\n" + indentation + _g3194._g3205 + "{\r\n" + indentation + _g3194._g3205 + _g3194._g3205 + "return " + getter + ";\r\n" + indentation + _g3194._g3205 + "}";
+					initializer = initializer + "\r\n" + indentation + GeneratedCodeConstants._g3205 + "get\r\n" + indentation + GeneratedCodeConstants._g3205 + "{\r\n" + indentation + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + "return " + getter + ";\r\n" + indentation + GeneratedCodeConstants._g3205 + "}";
 				}
 
 				if (_g3764)
 				{
-					initializer = initializer + "\r\n" + indentation + _g3194._g3205 + "set\r\n" + indentation + _g3194._g3205 + "{\r\n" + indentation + _g3194._g3205 + _g3194._g3205 + setter + ";\r\n" + indentation + _g3194._g3205 + "}";
+					initializer = initializer + "\r\n" + indentation + GeneratedCodeConstants._g3205 + "set\r\n" + indentation + GeneratedCodeConstants._g3205 + "{\r\n" + indentation + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + setter + ";\r\n" + indentation + GeneratedCodeConstants._g3205 + "}";
 				}
 			}
 			else
 			{
 				if (_g372)
 				{
-					initializer = initializer + "\r\n" + indentation + _g3194._g3205 + "return this." + _g3753 + "(";
+					initializer = initializer + "\r\n" + indentation + GeneratedCodeConstants._g3205 + "return this." + _g3753 + "(";
 				}
 				else
 				{
-					initializer = initializer + "\r\n" + indentation + _g3194._g3205 + "this." + _g3753 + "(";
+					initializer = initializer + "\r\n" + indentation + GeneratedCodeConstants._g3205 + "this." + _g3753 + "(";
 				}
 
 				for (int x = 0; x < argumentCount; x++)
@@ -2044,11 +2044,11 @@ internal sealed class _g3728
 	}
 	private void appendInstanceDataInitialization(System.Text.StringBuilder output, string indentation)
 	{
-		output.Append("\r\n" + indentation + _g3194._g3205 + "if ( ! instanceDataInitialized)");
-		output.Append("\r\n" + indentation + _g3194._g3205 + "{");
-		output.Append("\r\n" + indentation + _g3194._g3205 + _g3194._g3205 + _g3194._g3210 + "();");
-		output.Append("\r\n" + indentation + _g3194._g3205 + _g3194._g3205 + "instanceDataInitialized = true;");
-		output.Append("\r\n" + indentation + _g3194._g3205 + "}");
+		output.Append("\r\n" + indentation + GeneratedCodeConstants._g3205 + "if ( ! instanceDataInitialized)");
+		output.Append("\r\n" + indentation + GeneratedCodeConstants._g3205 + "{");
+		output.Append("\r\n" + indentation + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3210 + "();");
+		output.Append("\r\n" + indentation + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + "instanceDataInitialized = true;");
+		output.Append("\r\n" + indentation + GeneratedCodeConstants._g3205 + "}");
 	}
 
 	public void _g3814(_g4383 block, System.Text.StringBuilder output)

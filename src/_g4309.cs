@@ -613,7 +613,7 @@ internal static class _g4309
             int fromColumn = BracketMatching._g338(line, fromIndex);
             if (startOnNewLine || _g3115._g3182(line, fromIndex - 1) != '=')
             {
-                line = line.Substring(0, fromIndex).TrimEnd(System.Array.Empty<char>()) + "\r\n" + indent + _g3194._g3205 + line.Substring(fromIndex);
+                line = line.Substring(0, fromIndex).TrimEnd(System.Array.Empty<char>()) + "\r\n" + indent + GeneratedCodeConstants._g3205 + line.Substring(fromIndex);
                 fromIndex = _g3115.Copyright_LorriVik_g3166(line, KeywordFrom, 0, true);
             }
             bool found = false;
@@ -634,11 +634,11 @@ internal static class _g4309
                     string extraIndent;
                     if (startOnNewLine)
                     {
-                        extraIndent = _g3115.Copyright_LorriVik_g3186(keywordColumn + 1 - fromColumn, _g3194._g3205);
+                        extraIndent = _g3115.Copyright_LorriVik_g3186(keywordColumn + 1 - fromColumn, GeneratedCodeConstants._g3205);
                     }
                     else
                     {
-                        extraIndent = _g3194._g3205 + _g3115.Copyright_LorriVik_g3186(keywordColumn - fromColumn, _g3194._g3205);
+                        extraIndent = GeneratedCodeConstants._g3205 + _g3115.Copyright_LorriVik_g3186(keywordColumn - fromColumn, GeneratedCodeConstants._g3205);
                     }
                     line = line.Substring(0, keywordIndex).TrimEnd(System.Array.Empty<char>()) + "\r\n" + indent + extraIndent + line.Substring(keywordIndex);
                     keywordIndex += keyword.Length + "\r\n".Length + 2 + indent.Length + extraIndent.Length;
@@ -679,7 +679,7 @@ internal static class _g4309
                     lines[closeIndex] = clauseIndent + lines[closeIndex].TrimStart(System.Array.Empty<char>());
                     for (int bodyIndex = lineIndex + 3; bodyIndex < closeIndex; bodyIndex++)
                     {
-                        lines[bodyIndex] = clauseIndent + _g3194._g3205 + lines[bodyIndex].TrimStart(System.Array.Empty<char>());
+                        lines[bodyIndex] = clauseIndent + GeneratedCodeConstants._g3205 + lines[bodyIndex].TrimStart(System.Array.Empty<char>());
                     }
                 }
                 return;

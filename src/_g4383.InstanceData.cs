@@ -137,7 +137,7 @@ internal sealed partial class _g4383
         {
             if (_g4183._g3835._g2363().Length == 0)
             {
-                line = _g3115._g3158(line, "Protected Overrides Sub finalize", "~ " + _g3194.Copyright_LorriVik_g3226, false, false);
+                line = _g3115._g3158(line, "Protected Overrides Sub finalize", "~ " + GeneratedCodeConstants.Copyright_LorriVik_g3226, false, false);
                 _g2175._g2198(_g394.DestructorButNoType);
             }
             else
@@ -206,7 +206,7 @@ internal sealed partial class _g4383
                 line = line.Replace("void " + state._g4418._g3753, "override void OnInitialized");
                 line = _g3115._g3160(line, "public", "protected", false, true);
                 line = _g3115._g3160(line, "private", "protected", false, true);
-                lines.Insert(lineIndex + 1, _g3115.Copyright_LorriVik_g3136(line) + _g3194._g3205 + "base.OnInitialized(e);");
+                lines.Insert(lineIndex + 1, _g3115.Copyright_LorriVik_g3136(line) + GeneratedCodeConstants._g3205 + "base.OnInitialized(e);");
             }
             else
             {
@@ -284,7 +284,7 @@ internal sealed partial class _g4383
         }
     }
 
-    private static void _g4428(ref string code, string indent) => code += "\r\n" + indent + _g3194._g3205 + _g3194._g3205 + "if ( ! instanceDataInitialized)\r\n" + indent + _g3194._g3205 + _g3194._g3205 + "{\r\n" + indent + _g3194._g3205 + _g3194._g3205 + _g3194._g3205 + _g3194._g3210 + "();\r\n" + indent + _g3194._g3205 + _g3194._g3205 + _g3194._g3205 + "instanceDataInitialized = true;\r\n" + indent + _g3194._g3205 + _g3194._g3205 + "}";
+    private static void _g4428(ref string code, string indent) => code += "\r\n" + indent + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + "if ( ! instanceDataInitialized)\r\n" + indent + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + "{\r\n" + indent + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3210 + "();\r\n" + indent + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + "instanceDataInitialized = true;\r\n" + indent + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + "}";
 
     private static bool _g4429()
     {
@@ -627,7 +627,7 @@ internal sealed partial class _g4383
 
                     if (indentLine)
                     {
-                        line = _g3194.RootNamespaceIndent + line;
+                        line = GeneratedCodeConstants.RootNamespaceIndent + line;
                     }
                 }
             }

@@ -217,7 +217,7 @@ internal sealed partial class _g4383
 
 			if (typeName.Length > 0 || !isKnown)
 			{
-				variableName = _g3194._g3218;
+				variableName = GeneratedCodeConstants._g3218;
 
 				if (typeName.Length > 0)
 					_g4564._g3835._g4627(variableName, lineNumber, typeName, typeArguments, arraySuffix, false, false, false, false, false);
@@ -520,7 +520,7 @@ internal sealed partial class _g4383
 						{
 							if (line.Substring(0, index).Trim().Length == 0)
 							{
-								line = _g3115.Copyright_LorriVik_g3136(line) + "var " + _g3194._g3218 + " = " + line.TrimStart();
+								line = _g3115.Copyright_LorriVik_g3136(line) + "var " + GeneratedCodeConstants._g3218 + " = " + line.TrimStart();
 
 								index = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3295 + "(", index + 1, true);
 

@@ -1249,7 +1249,7 @@ static class StatementConversion
             }
         }
 
-        fieldName = _g3194._g3218;
+        fieldName = GeneratedCodeConstants._g3218;
         initialValue = ExpressionUtils.NormalizeInitializer(initialValue);
 
         if (useElementType)
@@ -1268,7 +1268,7 @@ static class StatementConversion
 
     public static void BuildUninitializedFieldDeclaration(string typeName, string arraySuffix, string nameSuffix, out string fieldDeclaration, out string fieldName)
     {
-        fieldName = _g3194._g3218;
+        fieldName = GeneratedCodeConstants._g3218;
         fieldDeclaration = VbKeywords.PrivateKeyword + " " + fieldName + nameSuffix + " " + VbKeywords.AsKeyword + " " + typeName + arraySuffix;
     }
 
@@ -1276,7 +1276,7 @@ static class StatementConversion
     {
         if (line.Trim() == "}")
         {
-            output.Append("\r\n" + StringUtils.LeadingWhitespace(line) + _g3194._g3205 + "}");
+            output.Append("\r\n" + StringUtils.LeadingWhitespace(line) + GeneratedCodeConstants._g3205 + "}");
         }
         else
         {

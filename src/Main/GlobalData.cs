@@ -1149,9 +1149,9 @@ public sealed class GlobalData : _g502
     {
         if (startupFormName.Length > 0 && _g4183._g3835._g2355 > 0 && startupFormName == _g4183._g3835._g2363() && !mainMethodAdded && _g825.Copyright_LorriVik_g836(_g4183._g3835._g795, ".Designer.") == -1 && !string.Equals(_g4183._g3835._g795, "ApplicationEvents.cs", System.StringComparison.OrdinalIgnoreCase))
         {
-            indent += _g3194._g3205;
+            indent += GeneratedCodeConstants._g3205;
 
-            string mainMethod = "\r\n\r\n" + indent + "[STAThread]\r\n" + indent + "static void Main()\r\n" + indent + "{\r\n" + indent + _g3194._g3205 + "Application.Run(new " + startupFormName + "());\r\n" + indent + "}\r\n";
+            string mainMethod = "\r\n\r\n" + indent + "[STAThread]\r\n" + indent + "static void Main()\r\n" + indent + "{\r\n" + indent + GeneratedCodeConstants._g3205 + "Application.Run(new " + startupFormName + "());\r\n" + indent + "}\r\n";
             output.Append(mainMethod);
             startupFormName = "";
             mainMethodAdded = true;
@@ -1242,7 +1242,7 @@ public sealed class GlobalData : _g502
                     string indent;
                     if (RootNamespace.Length > 0)
                     {
-                        indent = _g3194._g3205;
+                        indent = GeneratedCodeConstants._g3205;
                         contents += "\r\nnamespace " + RootNamespace;
                         contents += "\r\n{";
                     }
@@ -1252,15 +1252,15 @@ public sealed class GlobalData : _g502
                     }
                     contents += "\r\n" + indent + "static class MainMethodEntry";
                     contents += "\r\n" + indent + "{";
-                    contents += "\r\n" + indent + _g3194._g3205 + "[STAThread]";
-                    contents += "\r\n" + indent + _g3194._g3205 + "static void Main(string[] args)";
-                    contents += "\r\n" + indent + _g3194._g3205 + "{";
+                    contents += "\r\n" + indent + GeneratedCodeConstants._g3205 + "[STAThread]";
+                    contents += "\r\n" + indent + GeneratedCodeConstants._g3205 + "static void Main(string[] args)";
+                    contents += "\r\n" + indent + GeneratedCodeConstants._g3205 + "{";
                     if (enableVisualStyles)
                     {
-                        contents += "\r\n" + indent + _g3194._g3205 + _g3194._g3205 + "Application.EnableVisualStyles();";
+                        contents += "\r\n" + indent + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + "Application.EnableVisualStyles();";
                     }
-                    contents += "\r\n" + indent + _g3194._g3205 + _g3194._g3205 + "Application.Run(new " + mainForm + "());";
-                    contents += "\r\n" + indent + _g3194._g3205 + "}";
+                    contents += "\r\n" + indent + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + "Application.Run(new " + mainForm + "());";
+                    contents += "\r\n" + indent + GeneratedCodeConstants._g3205 + "}";
                     contents += "\r\n" + indent + "}";
                     if (RootNamespace.Length > 0)
                     {
@@ -1273,7 +1273,7 @@ public sealed class GlobalData : _g502
                         int xp = _g825.Copyright_LorriVik_g836(projectContents, "<Compile Include");
                         if (xp > -1)
                         {
-                            projectContents = projectContents.Insert(xp, "<Compile Include=\"MainMethodEntry.cs\" />\r\n" + _g3194._g3205);
+                            projectContents = projectContents.Insert(xp, "<Compile Include=\"MainMethodEntry.cs\" />\r\n" + GeneratedCodeConstants._g3205);
                         }
                     }
                 }

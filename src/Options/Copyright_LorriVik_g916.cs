@@ -2,7 +2,7 @@ namespace Options
 {
 	/*
 	The layout choices of the converted code that ConversionOptions does not hold: the tag of a note the converter
-	writes into a file it adds (the tag of CommentInfo's notes), how many indent units (_g3194._g3205, a tab) one
+	writes into a file it adds (the tag of CommentInfo's notes), how many indent units (GeneratedCodeConstants._g3205, a tab) one
 	block level adds, and the name a symbol gets when C# does not allow its own (a member named as its type).
 	*/
 	internal static class Copyright_LorriVik_g916

@@ -425,11 +425,11 @@ internal sealed class EventSubscription
 	}
 	public void AppendSubscribe(System.Text.StringBuilder builder, string indent, string target)
 	{
-		builder.Append("\r\n" + indent + _g3194._g3205 + _g3194._g3205 + _g3194._g3205 + target + "." + _eventName + " += " + _handlerName + ";");
+		builder.Append("\r\n" + indent + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + target + "." + _eventName + " += " + _handlerName + ";");
 	}
 	public void AppendUnsubscribe(System.Text.StringBuilder builder, string indent, string target)
 	{
-		builder.Append("\r\n" + indent + _g3194._g3205 + _g3194._g3205 + _g3194._g3205 + target + "." + _eventName + " -= " + _handlerName + ";");
+		builder.Append("\r\n" + indent + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + target + "." + _eventName + " -= " + _handlerName + ";");
 	}
 }
 public static class HelperClassManager
@@ -481,7 +481,7 @@ public static class HelperClassManager
 			foreach (_g4145 kind in _helperClasses.Keys)
 			{
 				if (_helperClasses[kind].IsUsed)
-					items = items + _helperClasses[kind].CompileItem + "\r\n" + _g3194._g3205;
+					items = items + _helperClasses[kind].CompileItem + "\r\n" + GeneratedCodeConstants._g3205;
 			}
 			return items;
 		}

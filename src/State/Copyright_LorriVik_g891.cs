@@ -13,7 +13,7 @@ internal static class Copyright_LorriVik_g891
 		CurrentLine._g84 = "";
 		CurrentLine._g85 = "";
 		_g3470.ClearUsageFlags();
-		_g3194._g3219();
+		GeneratedCodeConstants._g3219();
 	}
 
 	// per type

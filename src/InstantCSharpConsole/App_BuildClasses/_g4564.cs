@@ -2267,11 +2267,11 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
         public static void InsertInto(List<DeferredInitializer> initializers, List<string> lines, int index)
         {
-            string indent = _g4183._g3835._g4189 + _g3194._g3205;
+            string indent = _g4183._g3835._g4189 + GeneratedCodeConstants._g3205;
 
             int i = index;
 
-            lines.Insert(i, indent + _g3229._g3328 + " " + _g3229._g3342 + " " + _g3194._g3210 + "()");
+            lines.Insert(i, indent + _g3229._g3328 + " " + _g3229._g3342 + " " + GeneratedCodeConstants._g3210 + "()");
 
             string currDirective = "";
 
@@ -2295,7 +2295,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                 currDirective = handler.directiveText;
 
                 i++;
-                lines.Insert(i, indent + _g3194._g3205 + handler.assignment);
+                lines.Insert(i, indent + GeneratedCodeConstants._g3205 + handler.assignment);
             }
 
             if (currDirective.Length > 0)

@@ -1,5 +1,5 @@
-/* Indent: the indent unit of the generated code, _g3194._g3205. */
+/* Indent: the indent unit of the generated code, GeneratedCodeConstants._g3205. */
 internal static class Indent
 {
-	public const string Unit = _g3194._g3205;
+	public const string Unit = GeneratedCodeConstants._g3205;
 }

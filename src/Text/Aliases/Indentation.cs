@@ -1,5 +1,5 @@
-/* Indentation: the indent unit of the generated code, _g3194._g3205. */
+/* Indentation: the indent unit of the generated code, GeneratedCodeConstants._g3205. */
 internal static class Indentation
 {
-	public const string Unit = _g3194._g3205;
+	public const string Unit = GeneratedCodeConstants._g3205;
 }

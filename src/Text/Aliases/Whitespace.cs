@@ -1,5 +1,5 @@
-/* Whitespace: the indent unit of the generated code, _g3194._g3205. */
+/* Whitespace: the indent unit of the generated code, GeneratedCodeConstants._g3205. */
 internal static class Whitespace
 {
-	public const string Tab = _g3194._g3205;
+	public const string Tab = GeneratedCodeConstants._g3205;
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 /* Constants of the generated code: the indent unit, names the converter gives to what it adds (temporary variables, the instance-data initializer, a class with no name). */
-internal static class _g3194
+internal static class GeneratedCodeConstants
 {
 	public const string _g3205 = "\t";
 	// what a line gains inside the root namespace added to each file: one level of the converted lines' own unit (4 spaces, as they keep the VB indentation)
