@@ -387,7 +387,7 @@ using SharpenedCommon;
                                 newInitializerBody += expressionList[i];
                             }
                             if (makeImmutable && isAnonymousObjectConstructorCall)
-                                _g2175._g2198(WarningType.EveryFieldInCSharpAnonymousTypeInitializerIsImmutable);
+                                ConversionNotesManager._g2198(WarningType.EveryFieldInCSharpAnonymousTypeInitializerIsImmutable);
 
                             statement = statement.ReplaceEx(curlyIndex + 1, closeCurlyIndex - curlyIndex - 1, newInitializerBody);
                         }

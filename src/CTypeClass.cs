@@ -458,35 +458,35 @@ internal static class CTypeClass
                         if (op == "CShort" || op == "CInt" || op == "CLng" || op == "CDec" || op == "CSByte" || op == "CDbl" || op == "CSng")
                         {
                             line = StringHelper.replaceAt(line, index, closeIndex + 1 - index, "(" + expression + " ? -1 : 0)");
-                            _g2175._g2198(NoteType.CastOfBooleanToSignedIntegerOrFloatingPoint);
+                            ConversionNotesManager._g2198(NoteType.CastOfBooleanToSignedIntegerOrFloatingPoint);
                             continue;
                         } // if
 
                         if (op == "CUShort")
                         {
                             line = StringHelper.replaceAt(line, index, closeIndex + 1 - index, "(" + expression + " ? ushort.MaxValue : 0)");
-                            _g2175._g2198(NoteType.CastOfBooleanToUnsignedInteger);
+                            ConversionNotesManager._g2198(NoteType.CastOfBooleanToUnsignedInteger);
                             continue;
                         } // if
 
                         if (op == "CUInt")
                         {
                             line = StringHelper.replaceAt(line, index, closeIndex + 1 - index, "(" + expression + " ? uint.MaxValue : 0)");
-                            _g2175._g2198(NoteType.CastOfBooleanToUnsignedInteger);
+                            ConversionNotesManager._g2198(NoteType.CastOfBooleanToUnsignedInteger);
                             continue;
                         } // if
 
                         if (op == "CULng")
                         {
                             line = StringHelper.replaceAt(line, index, closeIndex + 1 - index, "(" + expression + " ? ulong.MaxValue : 0)");
-                            _g2175._g2198(NoteType.CastOfBooleanToUnsignedInteger);
+                            ConversionNotesManager._g2198(NoteType.CastOfBooleanToUnsignedInteger);
                             continue;
                         } // if
 
                         if (op == "CByte")
                         {
                             line = StringHelper.replaceAt(line, index, closeIndex + 1 - index, "(" + expression + " ? byte.MaxValue : 0)");
-                            _g2175._g2198(NoteType.CastOfBooleanToUnsignedInteger);
+                            ConversionNotesManager._g2198(NoteType.CastOfBooleanToUnsignedInteger);
                             continue;
                         } // if
                     } // if
@@ -675,7 +675,7 @@ internal static class CTypeClass
                     GenericParameterHelper gph = new GenericParameterHelper(targetType, "");
 
                     if (gph.ClassTypeParameterIndex > -1 || gph.MethodTypeParameterIndex > -1)
-                        _g2175._g2198(NoteType.CTypeTargetIsGenericTypeParameter);
+                        ConversionNotesManager._g2198(NoteType.CTypeTargetIsGenericTypeParameter);
 
                     if (valueBeingConverted == Keywords.NullKeyword)
                     {

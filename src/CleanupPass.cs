@@ -206,7 +206,7 @@ internal static class CleanupPass
 				return "";
 			}
 	
-			_g2175._g2189();
+			ConversionNotesManager._g2189();
 			string temp = "";
 			try
 			{
@@ -262,7 +262,7 @@ internal static class CleanupPass
 					{
 						if (_g3115._g3143(line, 0, _g3229._g3297 + " <", true, true) || _g3115._g3143(line, 0, _g3229._g3297 + "<", true, true))
 						{
-							_g2175._g2198(_g394.TargetLanguageDoesNotAllowImportingXMLNamespaces);
+							ConversionNotesManager._g2198(_g394.TargetLanguageDoesNotAllowImportingXMLNamespaces);
 							line = CommentMarkers._g310(line);
 							AppendLine(result, line, temp);
 							continue;
@@ -392,7 +392,7 @@ internal static class CleanupPass
 					JoinMultilineStringLiterals(ref line, lines, index, out bool stringConverted, out bool missingStringLiteralClose);
 					if (missingStringLiteralClose)
 					{
-						_g2175._g2198(_g394.StringLiteralCloseNotFound);
+						ConversionNotesManager._g2198(_g394.StringLiteralCloseNotFound);
 						line = line.Replace(MultilineOpenTag, "").Replace(MultilineCloseTag, "").Replace(MultilineSlashRSlashN, "").Replace(MultilineDoubleQuote, "").Replace(MultilineLineJoin, "\r\n");
 						line = CommentMarkers.Copyright_LorriVik_g301 + line;
 						AppendLine(result, line, temp);
@@ -1039,7 +1039,7 @@ internal static class CleanupPass
 	
 						if (isOperatorOverload)
 						{
-							_g2175._g2198(_g394.NoEquivalentToOverloadingExponentiationOperator);
+							ConversionNotesManager._g2198(_g394.NoEquivalentToOverloadingExponentiationOperator);
 						}
 					}
 	
@@ -1123,7 +1123,7 @@ internal static class CleanupPass
 	
 						if (IsVb6Code(line))
 						{
-							_g2175._g2198(_g394.AppConvertsFromVBDotNetNotVB6);
+							ConversionNotesManager._g2198(_g394.AppConvertsFromVBDotNetNotVB6);
 						}
 	
 						ConvertModOperator(ref line);
@@ -1143,7 +1143,7 @@ internal static class CleanupPass
 						{
 							if (_g3115.Copyright_LorriVik_g3166(line, "MyClass.", 0, true) > -1)
 							{
-								_g2175._g2198(_g394.MyClassKeyword);
+								ConversionNotesManager._g2198(_g394.MyClassKeyword);
 							}
 						}
 	
@@ -1336,13 +1336,13 @@ internal static class CleanupPass
 			}
 			catch
 			{
-				_g2175._g2199(result, _g2174.Task, "The following line could not be converted:");
+				ConversionNotesManager._g2199(result, _g2174.Task, "The following line could not be converted:");
 				result.Append("\r\n" + CurrentLine._g84);
 			}
 		}
 		if (joinLine == true)
 		{
-			_g2175._g2190(result);
+			ConversionNotesManager._g2190(result);
 			result.Append("\r\n" + currentLine + line.Trim());
 		}
 		codeLineCount = lines.Count - (skipCount + commentCount);
@@ -1354,7 +1354,7 @@ internal static class CleanupPass
 	}
 	private static void AppendLine(StringBuilder result, string line, string trailingComment)
 	{
-		_g2175._g2190(result);
+		ConversionNotesManager._g2190(result);
 		if (result.Length == 0)
 		{
 			result.Append(line);

@@ -34,7 +34,7 @@ internal static class FinalPass
             if (infoEnabled)
                 TimingLog._g1075(myLine, "FinalPass.Execute", finalPassInfoSummary, false);
             
-            _g2175._g2189();
+            ConversionNotesManager._g2189();
             string lineComment = "";
 
             try
@@ -45,7 +45,7 @@ internal static class FinalPass
                 {
                     if (myLine.IndexOf('/') > -1 && Strings.StartsWith(myLine, 0, Comments.VBCommentStart, true, true))
                     {
-                        if (! diffOffsetChanged && _g2175._g2187(myLine, lines, n))
+                        if (! diffOffsetChanged && ConversionNotesManager._g2187(myLine, lines, n))
                         {
                             if (updatedText.Length == 0)
                                 diffOffsetOut = 0;
@@ -91,7 +91,7 @@ internal static class FinalPass
 
                                             if (definesBeforeTest1)
                                             {
-                                                _g2175._g2198(WarningMessage.TestForThisDefineOccursBeforeTheDefine);
+                                                ConversionNotesManager._g2198(WarningMessage.TestForThisDefineOccursBeforeTheDefine);
                                             }
                                             else
                                             {
@@ -315,7 +315,7 @@ internal static class FinalPass
                                 if (lineIsCommentOrIfDef)
                                     myLine = Options.StringLiterals.UpdateOptionLineComment(myLine);
 
-                                _g2175._g2190(updatedText);
+                                ConversionNotesManager._g2190(updatedText);
                                 if (! lineIsCommentOrIfDef)
                                 {
                                     Options.StringLiterals.StringLiteralQuotesUpdate(ref myLine, lines, n, false);
@@ -353,7 +353,7 @@ internal static class FinalPass
             }
             catch (Exception ex)
             {
-                _g2175._g2207(updatedText, false, ex);
+                ConversionNotesManager._g2207(updatedText, false, ex);
             }
         }
 
@@ -533,7 +533,7 @@ internal static class FinalPass
                 string.Equals(rTrim, "base.Finalize();", StringComparison.OrdinalIgnoreCase) ||
                 string.Equals(rTrim, "Finalize();", StringComparison.OrdinalIgnoreCase))
             {
-                _g2175._g2198(WarningMessage.BaseClassFinalize);
+                ConversionNotesManager._g2198(WarningMessage.BaseClassFinalize);
                 myLine = Strings.PositionInLineTrimEnd(myLine) + Comments.VBCommentStart + rTrim;
                 return true;
             }

@@ -226,7 +226,7 @@ internal static class LoopConverter
         }
         if (IsLoopEndModified(lines, endValue, lineIndex))
         {
-            _g2175._g2199(preLoopCode, NoteKind.ForLoopEndingConditionTempVarCreated, endValue);
+            ConversionNotesManager._g2199(preLoopCode, NoteKind.ForLoopEndingConditionTempVarCreated, endValue);
             string tempName = GeneratedCodeConstants._g3218;
             if (typeName.Length == 0)
             {
@@ -494,7 +494,7 @@ internal static class LoopConverter
             else if (depth == 1 && IsUninitializedDeclaration(current, lines, index))
             {
                 string declaration = _g4383.ConvertFragment(current, true, null, false).Trim();
-                _g2175._g2199(preLoopCode, NoteKind.NoEquivalentToVBImplicitOnceOnlyVariableInitializationWithinLoops);
+                ConversionNotesManager._g2199(preLoopCode, NoteKind.NoEquivalentToVBImplicitOnceOnlyVariableInitializationWithinLoops);
                 preLoopCode.Append("\r\n" + StringUtilities.GetIndentation(loopLine) + declaration);
                 lines[index] = CommentMarkers._g310(lines[index]);
             }
@@ -607,12 +607,12 @@ internal static class LoopConverter
                             }
                             else
                             {
-                                _g2175._g2198(NoteKind.StepIncrementNotConfirmedPositiveOrNegative);
+                                ConversionNotesManager._g2198(NoteKind.StepIncrementNotConfirmedPositiveOrNegative);
                             }
                         }
                         else
                         {
-                            _g2175._g2198(NoteKind.StepIncrementNotConfirmedPositiveOrNegative);
+                            ConversionNotesManager._g2198(NoteKind.StepIncrementNotConfirmedPositiveOrNegative);
                         }
                     }
                 }

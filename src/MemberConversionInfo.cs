@@ -397,7 +397,7 @@ internal sealed class MemberConversionInfo {
 
         if (isBackingField && pos < expression.Length - 1 && TextSearch.IsWordAt(expression, pos, memberName, false, true) && StringHelper.StartsWith(memberName, '_')) {
             if (!isInConstructor && !HasSetter && StringHelper.Contains(StringHelper.RemoveWhitespace(expression), memberName + "=")) {
-                _g2175._g2198(WarningKind.CantAssignToReadOnlyPropertyOutsideOfConstructors);
+                ConversionNotesManager._g2198(WarningKind.CantAssignToReadOnlyPropertyOutsideOfConstructors);
             }
 
             expression = expression.Remove(pos, 1);

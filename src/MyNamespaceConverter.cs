@@ -95,10 +95,10 @@ internal static class MyNamespaceConverter {
         line = _g3115._g3158(line, "My.Request", "System.Web.HttpContext.Current.Request", true, false);
         line = _g3115._g3158(line, "My.Response", "System.Web.HttpContext.Current.Response", true, false);
         if (_g3115.Copyright_LorriVik_g3166(line, "My.Forms", 0, false) > -1) {
-            _g2175._g2198(_g394.ReferenceToVBMyForms);
+            ConversionNotesManager._g2198(_g394.ReferenceToVBMyForms);
         }
         if (_g3115.Copyright_LorriVik_g3166(line, "My.WebServices", 0, false) > -1) {
-            _g2175._g2198(_g394.ReferenceToVBMyWebServices);
+            ConversionNotesManager._g2198(_g394.ReferenceToVBMyWebServices);
         }
     }
     public static void ConvertMySettings(ref string line) {

@@ -44,7 +44,7 @@ internal sealed partial class _g4383
 										tempData = StringHelper.ReplaceRange(tempData, openIndex + 1, closeIndex - openIndex - 1, newArgs);
 									}
 
-									_g2175._g2198(ErrorMessages.ResourceManagerConstructor);
+									ConversionNotesManager._g2198(ErrorMessages.ResourceManagerConstructor);
 								}
 							}
 						}
@@ -195,7 +195,7 @@ internal sealed partial class _g4383
 	{
 		if (_g4183._g3835.Copyright_LorriVik_g2356 == CsDeclarationKind.InterfaceType)
 		{
-			_g2175._g2198(ErrorMessages.DelegatesWithinInterface);
+			ConversionNotesManager._g2198(ErrorMessages.DelegatesWithinInterface);
 		}
 		else if (!temporaryFlag._g4395)
 		{

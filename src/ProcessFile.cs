@@ -59,7 +59,7 @@ sealed partial class _g4383
             if(App.Copyright_LorriVik_g46) { return ""; }
             if(!isNested || trackSections)
             {
-                _g2175._g2189();
+                ConversionNotesManager._g2189();
             }
             string comment = "";
             string assignmentComment = "";
@@ -104,7 +104,7 @@ sealed partial class _g4383
                 {
                     if(_g825._g830(line, CommentMarkers.Copyright_LorriVik_g301))
                     {
-                        if(!_g825._g830(line.TrimStart(new char[] { }), "//#") && !_g2175._g2184(line)) { line = GeneratedCodeConstants.RootNamespaceIndent + line; }
+                        if(!_g825._g830(line.TrimStart(new char[] { }), "//#") && !ConversionNotesManager._g2184(line)) { line = GeneratedCodeConstants.RootNamespaceIndent + line; }
                     }
                     else if(line.Length >= "Namespace Global".Length && _g825.Copyright_LorriVik_g836(line, "Namespace Global") > -1)
                     {
@@ -145,7 +145,7 @@ sealed partial class _g4383
                 }
                 if(!state._g4395)
                 {
-                    if(_g2175._g2187(line, lines, lineIndex))
+                    if(ConversionNotesManager._g2187(line, lines, lineIndex))
                     {
                         if(_g825._g835(lines[lineIndex], "Formerly VB project-level imports:") == -1) { _g4434(ref line, state, output, false); }
                     }
@@ -293,7 +293,7 @@ sealed partial class _g4383
                                             Copyright_LorriVik_g891._g105();
                                             if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
                                             {
-                                                _g2175._g2198(_g394.ClassesWithinInterface);
+                                                ConversionNotesManager._g2198(_g394.ClassesWithinInterface);
                                             }
                                             else if (!state._g4395)
                                             {
@@ -330,7 +330,7 @@ sealed partial class _g4383
                                             Copyright_LorriVik_g891._g105();
                                             if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
                                             {
-                                                _g2175._g2198(_g394.StructuresWithinInterface);
+                                                ConversionNotesManager._g2198(_g394.StructuresWithinInterface);
                                             }
                                             else if (!state._g4395)
                                             {
@@ -349,7 +349,7 @@ sealed partial class _g4383
                                         case _g3567.InterfaceHeader:
                                             if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
                                             {
-                                                _g2175._g2198(_g394.InterfaceWithinInterface);
+                                                ConversionNotesManager._g2198(_g394.InterfaceWithinInterface);
                                             }
                                             else if (!state._g4395)
                                             {
@@ -368,7 +368,7 @@ sealed partial class _g4383
                                         case _g3567.EnumHeader:
                                             if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
                                             {
-                                                _g2175._g2198(_g394.EnumsWithinInterface);
+                                                ConversionNotesManager._g2198(_g394.EnumsWithinInterface);
                                             }
                                             else if (!state._g4395)
                                             {
@@ -462,7 +462,7 @@ sealed partial class _g4383
                                                 ConvertStatement(ref line, state, lines, lineIndex, ref currentIndex, scope, ref addSemicolon, out endsLine, out callDone, insideMethod);
                                                 if(callDone) { continue; }
                                                 else if(endsLine) { addSemicolon = false; lineDone = true; }
-                                                else if(line.IndexOf('>') > -1) { int lambdaIndex = _g825._g835(line, "=>"); if(lambdaIndex > -1 && !BracketMatching._g334(line, lambdaIndex, _g313.Round) && _g3115._g3143(line, 0, "var ", true, true)) { _g2175._g2198(_g394.CannotAssignLambdaToVar); } }
+                                                else if(line.IndexOf('>') > -1) { int lambdaIndex = _g825._g835(line, "=>"); if(lambdaIndex > -1 && !BracketMatching._g334(line, lambdaIndex, _g313.Round) && _g3115._g3143(line, 0, "var ", true, true)) { ConversionNotesManager._g2198(_g394.CannotAssignLambdaToVar); } }
                                             }
                                             if(!lineDone)
                                             {
@@ -606,7 +606,7 @@ sealed partial class _g4383
                                                         state._g4400.Add(new _g3038(_g3037.SelectBlock, selectConverted));
                                                         if(selectConverted)
                                                         {
-                                                            if(_g2175._g2194(_g394.SelectCase)) { _g2175._g2198(_g394.SelectCase); line = CommentMarkers._g310(CurrentLine._g84); lineDone = true; }
+                                                            if(ConversionNotesManager._g2194(_g394.SelectCase)) { ConversionNotesManager._g2198(_g394.SelectCase); line = CommentMarkers._g310(CurrentLine._g84); lineDone = true; }
                                                             else { continue; }
                                                         }
                                                     }
@@ -702,7 +702,7 @@ sealed partial class _g4383
                                                             state._g4407.Copyright_LorriVik_g3466(ref line);
                                                             if(line.Length == 0) { continue; }
                                                         }
-                                                        else { _g2175._g2198(_g394.FollowingOnErrorGotoCannotBeConverted); }
+                                                        else { ConversionNotesManager._g2198(_g394.FollowingOnErrorGotoCannotBeConverted); }
                                                         addSemicolon = false;
                                                         lineDone = true;
                                                     }
@@ -714,7 +714,7 @@ sealed partial class _g4383
                                                         if(labelHandled && _g825._g830(line, GeneratedCodeConstants._g3205)) { line = line.Substring(GeneratedCodeConstants._g3205.Length); }
                                                         if(Copyright_LorriVik_g2251._g2253(labelName))
                                                         {
-                                                            _g2175._g2198(_g394.NumericLabels);
+                                                            ConversionNotesManager._g2198(_g394.NumericLabels);
                                                             line = CommentMarkers._g310(line);
                                                         }
                                                         addSemicolon = false;
@@ -818,7 +818,7 @@ sealed partial class _g4383
                                                 if(line.IndexOf('(') > -1) { ConvertResourceManagerConstructor(ref line); }
                                                 if(line.IndexOf('.') > -1 && line.Length > "Assembly.GetManifestResourceNames".Length && _g3115._g3164(line, "Assembly.GetManifestResourceNames", 0, true) > -1)
                                                 {
-                                                    _g2175._g2198(_g394.DifferentFormatsForEmbeddedResourceNames);
+                                                    ConversionNotesManager._g2198(_g394.DifferentFormatsForEmbeddedResourceNames);
                                                 }
                                                 if(_g4183._g3835._g2355 > 0) { _g695(ref line, indexOption); }
                                                 string currentMethod = _g4183._g3835._g2363();
@@ -881,7 +881,7 @@ sealed partial class _g4383
                                         }
                                         if(_g3115._g3143(line, 0, _g3229._g3332, true, true))
                                         {
-                                            _g2175._g2198(_g394.ReDimCouldNotBeResolved);
+                                            ConversionNotesManager._g2198(_g394.ReDimCouldNotBeResolved);
                                         }
                                         _g4564._g3835.Copyright_LorriVik_g4646(ref line);
                                         if(line.IndexOf('(') > -1)
@@ -896,7 +896,7 @@ sealed partial class _g4383
                                         }
                                         if(line.IndexOf(':') > -1) { ConvertNamedArguments(ref line); }
                                         if(line.IndexOf('_') > -1) { ConvertOperatorMethodCalls(ref line); }
-                                        if(_g3115.Copyright_LorriVik_g3166(line, "Like", 0, true) > -1) { _g2175._g2198(_g394.LikeOperator); }
+                                        if(_g3115.Copyright_LorriVik_g3166(line, "Like", 0, true) > -1) { ConversionNotesManager._g2198(_g394.LikeOperator); }
                                         line = _g3115._g3160(line, "GoTo", "goto", false, true);
                                         if(line.IndexOf('.') > -1) { XmlLiteralConverter.UseXDocumentParse(ref line, state._g4418._g3760); }
                                         Function_InjectNamespacesIntoLine(ref line);
@@ -955,7 +955,7 @@ sealed partial class _g4383
             if(state._g4413 && state._g4387 == -1) { state._g4387 = output.Length; }
             if(!isNested || trackSections)
             {
-                _g2175._g2190(output);
+                ConversionNotesManager._g2190(output);
             }
             if(assignmentComment.Length > 0)
             {
@@ -1016,7 +1016,7 @@ sealed partial class _g4383
                 if(afterBrace.Length > 0) { output.Append("\r\n" + afterBrace); }
             }
             }
-            catch(Exception ex) { _g2175._g2207(output, isNested, ex); }
+            catch(Exception ex) { ConversionNotesManager._g2207(output, isNested, ex); }
             if(endsType || endsOtherType)
             {
                 state._g4413 = false;
@@ -1063,7 +1063,7 @@ sealed partial class _g4383
                     {
                         if(_g4564._g3835._g4588 == 0)
                         {
-                            _g2175._g2199(output, _g394.ConstructorButNoType);
+                            ConversionNotesManager._g2199(output, _g394.ConstructorButNoType);
                             output.Append("\r\n" + GeneratedCodeConstants._g3205 + "public " + GeneratedCodeConstants.Copyright_LorriVik_g3226 + "()");
                             output.Append("\r\n" + GeneratedCodeConstants._g3205 + "{");
                             output.Append("\r\n" + GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205 + EventWireups.SubscribeMethodName + "();");
@@ -1073,7 +1073,7 @@ sealed partial class _g4383
                     }
                     if(_g4564._g3835.Copyright_LorriVik_g4616("").Count > 0 && !_g4564._g3835._g4645)
                     {
-                        _g2175._g2199(output, _g394.ConstructorButNoType);
+                        ConversionNotesManager._g2199(output, _g394.ConstructorButNoType);
                         output.Append("\r\n" + GeneratedCodeConstants._g3205 + "static " + GeneratedCodeConstants.Copyright_LorriVik_g3226 + "()");
                         output.Append("\r\n" + GeneratedCodeConstants._g3205 + "{");
                         EventWireups.AppendStaticWireups("", output, GeneratedCodeConstants._g3205 + GeneratedCodeConstants._g3205);

@@ -58,7 +58,7 @@ internal static class VBConversion_ControlStructures
 				Compiler_Constant_Opposite_Simple_Case_Handler(ref line);
 
 				if (!line.Contains("_MyType") && (line.Contains("<>") || line.IndexOf('=') > -1))
-					_g2175._g2198(ConversionProblem.CSharpCompilerConstantsCannotBeSetToExplicitValues);
+					ConversionNotesManager._g2198(ConversionProblem.CSharpCompilerConstantsCannotBeSetToExplicitValues);
 			} else if (Strings.Substring_Exists_At(line, 0, "#ELSEIF", true, false))
 			{
 				line = Strings.Replace_Outside_Strings(line, "#ElseIf", "#elif", false, false);
@@ -71,7 +71,7 @@ internal static class VBConversion_ControlStructures
 				Compiler_Constant_Opposite_Simple_Case_Handler(ref line);
 
 				if (!line.Contains("_MyType") && (line.Contains("<>") || line.Contains("=")))
-					_g2175._g2198(ConversionProblem.CSharpCompilerConstantsCannotBeSetToExplicitValues);
+					ConversionNotesManager._g2198(ConversionProblem.CSharpCompilerConstantsCannotBeSetToExplicitValues);
 			}
 			else if (Strings.IndexOf_Outside_Strings(line, "#Const", 0, false) > -1)
 			{
@@ -96,7 +96,7 @@ internal static class VBConversion_ControlStructures
 				{
 					Remove_Everything_After_Explicit_Value(ref line);
 					line = Strings.Replace_Outside_Strings(line, "#Const", "#define", false, false);
-					_g2175._g2198(ConversionProblem.CSharpCompilerConstantsCannotBeSetToExplicitValues);
+					ConversionNotesManager._g2198(ConversionProblem.CSharpCompilerConstantsCannotBeSetToExplicitValues);
 				}
 			}
 			else

@@ -49,7 +49,7 @@ internal static class VariableDeclarationConverter
 					{
 						if (Options.ConversionOptions.CommentUnusedLocalVariables)
 						{
-							_g2175._g2198(WarningKind.CommentedUnusedLocalVariable);
+							ConversionNotesManager._g2198(WarningKind.CommentedUnusedLocalVariable);
 							statement = Comments.CommentOut(statement);
 							return;
 						}

@@ -307,7 +307,7 @@ private static void ConvertInformationFunctions(ref string code) {
 
 private static void CheckForErrObject(string code) {
 	if (StringSearch.IndexOfOutsideStrings(code, "Information.Err", 0, false) > -1) {
-		_g2175._g2198(NoteKind.CallToVBErrFunction);
+		ConversionNotesManager._g2198(NoteKind.CallToVBErrFunction);
 	}
 }
 

@@ -410,7 +410,7 @@ internal static partial class _g3470
 						{
 							if (!IsStartOne(arguments[3]))
 							{
-								_g2175._g2198(_g394.VBNamespaceReplaceHasStartParameterGreaterThanOne);
+								ConversionNotesManager._g2198(_g394.VBNamespaceReplaceHasStartParameterGreaterThanOne);
 								continue;
 							}
 						}

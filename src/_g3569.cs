@@ -3000,18 +3000,18 @@ internal static class _g3569
             {
                 if (isWritableProperty)
                 {
-                    _g2175._g2198(_g2174.Task, "In VB, the following line changed the value of the property " + argument + " as a side effect. It will need to be recoded since " + App.Copyright_LorriVik_g76 + " does not allow passing properties as 'ref' arguments:");
+                    ConversionNotesManager._g2198(_g2174.Task, "In VB, the following line changed the value of the property " + argument + " as a side effect. It will need to be recoded since " + App.Copyright_LorriVik_g76 + " does not allow passing properties as 'ref' arguments:");
                     return;
                 }
 
                 if (passingIndexer)
                 {
-                    _g2175._g2198(_g2174.Task, "In VB, the following line changed the value of the indexed element " + argument +
+                    ConversionNotesManager._g2198(_g2174.Task, "In VB, the following line changed the value of the indexed element " + argument +
                         " as a side effect. It will need to be recoded since " + App.Copyright_LorriVik_g76 + " does not allow passing indexed elements as 'ref' arguments:");
                     return;
                 }
 
-                _g2175._g2198(_g394.PassingConstantFunctionCallOrPropertyCallAsRefArg);
+                ConversionNotesManager._g2198(_g394.PassingConstantFunctionCallOrPropertyCallAsRefArg);
                 return;
             }
 

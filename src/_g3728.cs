@@ -193,7 +193,7 @@ internal sealed class _g3728
 		{
 			if (! isIterator && (! isAsync || ! (_g3760 == "Task" || _g3760 == "System.Threading.Tasks.Task")))
 			{
-				_g2175._g2199(output, _g394.InsertedReturnStatement);
+				ConversionNotesManager._g2199(output, _g394.InsertedReturnStatement);
 				output.Append("\r\n" + indentation + GeneratedCodeConstants._g3205 + "return " + defaultReturnValue + ";");
 				inserted = true;
 				block._g4420.IsActive = false;
@@ -302,7 +302,7 @@ internal sealed class _g3728
 		if (_g4183._g3835._g2363().Length == 0)
 		{
 			declaration = _g3115._g3158(declaration, " void new", " " + GeneratedCodeConstants.Copyright_LorriVik_g3226, false, true);
-			_g2175._g2198(_g394.ConstructorButNoType);
+			ConversionNotesManager._g2198(_g394.ConstructorButNoType);
 			_g3753 = "";
 			noType = true;
 		}
@@ -502,7 +502,7 @@ internal sealed class _g3728
 		{
 			_g3053 con = new _g3053(variable, filterNamespace, filterTypeName, filterTypeKind);
 			line = CommentMarkers._g310(CurrentLine._g84.TrimEnd(new char[]{';'}).Replace("::", "."));
-			_g2175._g2198(_g394.ExceptionVariablesOnlyDeclaredInCatch);
+			ConversionNotesManager._g2198(_g394.ExceptionVariablesOnlyDeclaredInCatch);
 			Copyright_LorriVik_g3756.Add(con);
 		}
 	}
@@ -567,7 +567,7 @@ internal sealed class _g3728
 			usedAfterLoop = false;
 
 			line = CommentMarkers._g310(CurrentLine._g84.TrimEnd(new char[]{';'}).Replace("::", "."));
-			_g2175._g2198(_g394.ForEachVariablesOnlyDeclaredInHeader);
+			ConversionNotesManager._g2198(_g394.ForEachVariablesOnlyDeclaredInHeader);
 			declaredInHeader = true;
 		}
 
@@ -876,7 +876,7 @@ internal sealed class _g3728
 		{
 			return;
 		}
-		_g2175._g2198(_g394.OverloadedMethodsCreated);
+		ConversionNotesManager._g2198(_g394.OverloadedMethodsCreated);
 
 		int before;
 		if (m.SuppressReferenceUpdates)
@@ -1175,7 +1175,7 @@ internal sealed class _g3728
 		declaration = _g3115._g3160(declaration, _g3229._g3319, _g3760 + Copyright_LorriVik_g3761 + _g3762 + " operator", false, true);
 		if (string.Equals(operatorName, "Like", System.StringComparison.OrdinalIgnoreCase))
 		{
-			_g2175._g2198(_g394.NoEquivalentToOverloadingLikeOperator);
+			ConversionNotesManager._g2198(_g394.NoEquivalentToOverloadingLikeOperator);
 		}
 		else if (string.Equals(operatorName, "IsTrue", System.StringComparison.OrdinalIgnoreCase))
 		{
@@ -1199,7 +1199,7 @@ internal sealed class _g3728
 
 		if (_g825._g835(declaration, "operator \\") > -1)
 		{
-			_g2175._g2198(_g394.NoEquivalentToOverloadingIntegerDivision);
+			ConversionNotesManager._g2198(_g394.NoEquivalentToOverloadingIntegerDivision);
 		}
 
 		if (_g825._g835(declaration, "operator +") > -1 && output != null)
@@ -1222,7 +1222,7 @@ internal sealed class _g3728
 						string indentation = _g3115.Copyright_LorriVik_g3136(declaration);
 						string concatenation = declaration;
 						concatenation = _g3115._g3160(concatenation, "operator +", "op_Concatenate", false, true);
-						_g2175._g2199(output, _g394.ConcatenationOperatorForVBAccess);
+						ConversionNotesManager._g2199(output, _g394.ConcatenationOperatorForVBAccess);
 						output.Append("\r\n" + indentation + "[System.Runtime.CompilerServices.SpecialName]");
 						output.Append("\r\n" + concatenation);
 						output.Append("\r\n" + indentation + "{");
@@ -1849,16 +1849,16 @@ internal sealed class _g3728
 			setterLines.Clear();
 			if (_g3763)
 			{
-				_g2175._g2198(_g394.ParameterizedPropertyDivideIntoTwoMethods);
+				ConversionNotesManager._g2198(_g394.ParameterizedPropertyDivideIntoTwoMethods);
 			}
 			else
 			{
-				_g2175._g2198(_g394.ParameterizedPropertyRewrittenAsSet);
+				ConversionNotesManager._g2198(_g394.ParameterizedPropertyRewrittenAsSet);
 			}
 		}
 		else
 		{
-			_g2175._g2198(_g394.ParameterizedPropertyRewrittenAsFunction);
+			ConversionNotesManager._g2198(_g394.ParameterizedPropertyRewrittenAsFunction);
 		}
 	}
 

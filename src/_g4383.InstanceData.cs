@@ -138,7 +138,7 @@ internal sealed partial class _g4383
             if (_g4183._g3835._g2363().Length == 0)
             {
                 line = _g3115._g3158(line, "Protected Overrides Sub finalize", "~ " + GeneratedCodeConstants.Copyright_LorriVik_g3226, false, false);
-                _g2175._g2198(_g394.DestructorButNoType);
+                ConversionNotesManager._g2198(_g394.DestructorButNoType);
             }
             else
             {
@@ -272,7 +272,7 @@ internal sealed partial class _g4383
             else if (state._g4418._g3764)
             {
                 line = "ignore";
-                _g2175._g2190(output);
+                ConversionNotesManager._g2190(output);
                 handled = true;
                 return;
             }
@@ -518,7 +518,7 @@ internal sealed partial class _g4383
                 if (!tempProperty._g3763)
                 {
                     line = "ignore";
-                    _g2175._g2190(output);
+                    ConversionNotesManager._g2190(output);
                     handled = true;
                     return;
                 }
@@ -589,7 +589,7 @@ internal sealed partial class _g4383
                 if (!tempProperty._g3763)
                 {
                     line = "ignore";
-                    _g2175._g2190(output);
+                    ConversionNotesManager._g2190(output);
                     handled = true;
                     return;
                 }

@@ -12,13 +12,13 @@ internal sealed partial class _g4383
 		// the queued notes are set aside; the nested conversion starts with none
 		public void Save()
 		{
-			saved.Push(_g2175.TakeQueued());
+			saved.Push(ConversionNotesManager.TakeQueued());
 		}
 
 		// the set-aside notes are queued again for the outer line
 		public void Restore()
 		{
-			_g2175.RestoreQueued(saved.Pop());
+			ConversionNotesManager.RestoreQueued(saved.Pop());
 		}
 	}
 }

@@ -133,7 +133,7 @@ internal sealed partial class _g4383
                         return;
                     }
                     converter._g4405.Add(new ConditionalLine(staticLine, label));
-                    _g2175._g2198(ErrorNumberList.LocalStaticVariableMovedToClassLevel);
+                    ConversionNotesManager._g2198(ErrorNumberList.LocalStaticVariableMovedToClassLevel);
                     line = CommentMarkers._g310(CurrentLine._g84);
                     blockMandatesEmbeddableStatement = false;
                     addLineToOutput = true;
@@ -163,9 +163,9 @@ internal sealed partial class _g4383
         {
             if (converter._selectBlocks.Peek().NoCaseSeenYet)
             {
-                if (_g2175.HasAlert(ErrorNumberList.SelectCase))
+                if (ConversionNotesManager.HasAlert(ErrorNumberList.SelectCase))
                 {
-                    _g2175.RemoveLast();
+                    ConversionNotesManager.RemoveLast();
                 }
                 VBConversion_SwitchStatements.Convert_Case_To_If(ref line, converter._selectBlocks.Peek(), converter._g4394, out caseHandled);
                 caseLineFound = true;
@@ -408,7 +408,7 @@ internal sealed partial class _g4383
             int exitLabelID;
             if (blockType == VBBlockType.TryBlock)
             {
-                _g2175._g2198(ErrorNumberList.ExitTry);
+                ConversionNotesManager._g2198(ErrorNumberList.ExitTry);
             }
             else
             {
@@ -424,7 +424,7 @@ internal sealed partial class _g4383
                         break;
                     }
                 }
-                _g2175._g2198(ErrorNumberList.ExitStatementNotMatchingImmediatelyEnclosingBlock);
+                ConversionNotesManager._g2198(ErrorNumberList.ExitStatementNotMatchingImmediatelyEnclosingBlock);
             }
 
             exitLabelID = 0;
@@ -463,7 +463,7 @@ internal sealed partial class _g4383
                     break;
                 }
             }
-            _g2175._g2198(ErrorNumberList.ContinueStatementNotMatchingImmediatelyEnclosingBlock);
+            ConversionNotesManager._g2198(ErrorNumberList.ContinueStatementNotMatchingImmediatelyEnclosingBlock);
 
             continueLabelID = 0;
             for (int i = converter._g4400.Count - 1; i >= 0; i--)

@@ -248,7 +248,7 @@ internal sealed partial class _g4383
 
 			if (string.Equals(operatorName, "op_Explicit", StringComparison.OrdinalIgnoreCase))
 			{
-				_g2175._g2198(_g394.OpExplicit);
+				ConversionNotesManager._g2198(_g394.OpExplicit);
 				continue;
 			}
 

@@ -288,7 +288,7 @@ static class StatementConversion
                 }
                 else
                 {
-                    _g2175._g2198(WarningKind.InstanceDataCannotBeInitializedViaOtherInstanceFields);
+                    ConversionNotesManager._g2198(WarningKind.InstanceDataCannotBeInitializedViaOtherInstanceFields);
                 }
             }
             else if (isShared && Options.ConversionOptions.ShouldConvertHandlesStrictly(_g3569._g3583(line))) // static data

@@ -698,7 +698,7 @@ internal sealed partial class _g4383
 		if (converter._g4387 > -1 && converter._g4405.Count > 0)
 		{
 			string declarations = "";
-			_g2175._g2199(ref declarations, CommentKind.FormerlyVBStaticLocalVariables);
+			ConversionNotesManager._g2199(ref declarations, CommentKind.FormerlyVBStaticLocalVariables);
 			if (declarations.Length > 0)
 			{
 				declarations = "\r\n" + declarations;

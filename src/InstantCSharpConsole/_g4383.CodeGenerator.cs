@@ -431,7 +431,7 @@ using System.Diagnostics;
 								}
 							}
 
-							_g2175._g2198(WarningType.ExitSelectMustBeManuallyConverted);
+							ConversionNotesManager._g2198(WarningType.ExitSelectMustBeManuallyConverted);
 						}
 						else
 						{
@@ -466,25 +466,25 @@ using System.Diagnostics;
 					}
 				case Statement.Resume:
 					{
-						_g2175._g2198(WarningType.ResumeStatementNotConverted);
+						ConversionNotesManager._g2198(WarningType.ResumeStatementNotConverted);
 						addSemicolon = false;
 						break;
 					}
 				case Statement.ResumeNext:
 					{
-						_g2175._g2198(WarningType.ResumeNextStatementNotConverted);
+						ConversionNotesManager._g2198(WarningType.ResumeNextStatementNotConverted);
 						addSemicolon = false;
 						break;
 					}
 				case Statement.OnErrorResumeNext:
 					{
-						_g2175._g2198(WarningType.OnErrorResumeNextStatementNotConverted);
+						ConversionNotesManager._g2198(WarningType.OnErrorResumeNextStatementNotConverted);
 						addSemicolon = false;
 						break;
 					}
 				case Statement.OnErrorGotoMinusOne:
 					{
-						_g2175._g2198(WarningType.OnErrorGotoNegativeOneNotConverted);
+						ConversionNotesManager._g2198(WarningType.OnErrorGotoNegativeOneNotConverted);
 						addSemicolon = false;
 						break;
 					}

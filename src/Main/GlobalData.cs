@@ -187,7 +187,7 @@ public sealed class GlobalData : _g502
                     }
                     if (!headerAdded && !_g825.Copyright_LorriVik_g831(namespace_, "Microsoft.VisualBasic"))
                     {
-                        _g2175._g2199(output, _g394.FormerlyVBProjectLevelImports);
+                        ConversionNotesManager._g2199(output, _g394.FormerlyVBProjectLevelImports);
                         headerAdded = true;
                     }
                     output.Append("\r\n" + statement);

@@ -162,7 +162,7 @@ internal static class EventWireups
 						{
 							if (!_g4564._g3835._g4623(fieldName))
 							{
-								_g2175._g2198(_g394.StrictHandlesConversionOnlyAppliesToFieldsDeclaredInSameClass);
+								ConversionNotesManager._g2198(_g394.StrictHandlesConversionOnlyAppliesToFieldsDeclaredInSameClass);
 								_g4564._g3835._g4610(wireup, method._g4418._g375, condition);
 							}
 						}
@@ -247,7 +247,7 @@ internal static class EventWireups
 			System.Collections.Generic.List<ConditionalWireup> wireups = _g4564._g3835._g4614(className);
 			if (wireups.Count > 0)
 			{
-				_g2175._g2199(builder, _g394.ConvertedDesignTimeEventHandlerWireups);
+				ConversionNotesManager._g2199(builder, _g394.ConvertedDesignTimeEventHandlerWireups);
 				string indent = _g3115._g3189(_g3115.Copyright_LorriVik_g3136(sourceLine) + "\t");
 				string text = "";
 				string condition = "";
@@ -280,7 +280,7 @@ internal static class EventWireups
 				System.Collections.Generic.List<ConditionalWireup> pageWireups = _g4564._g3835._g4613(pageClassName);
 				if (pageWireups.Count > 0)
 				{
-					_g2175._g2199(builder, _g394.ConvertedEventHandlerWireups);
+					ConversionNotesManager._g2199(builder, _g394.ConvertedEventHandlerWireups);
 					string pageIndent = _g3115._g3189(_g3115.Copyright_LorriVik_g3136(sourceLine) + "\t");
 					string pageText = "";
 					string pageCondition = "";
@@ -388,7 +388,7 @@ internal static class EventWireups
 					if (condition.Length > 0)
 						text += "\r\n#endif";
 					builder.Append("\r\n");
-					_g2175._g2199(builder, _g394.ConvertedEventHandlerWireups);
+					ConversionNotesManager._g2199(builder, _g394.ConvertedEventHandlerWireups);
 					string subscribeMethod = "\r\n" + memberIndent + "private bool EventsSubscribed = false;\r\n" + memberIndent + "private void " + SubscribeMethodName + "()\r\n" + memberIndent + "{\r\n" + bodyIndent + "if (EventsSubscribed)\r\n" + bodyIndent + "\treturn;\r\n" + bodyIndent + "else\r\n" + bodyIndent + "\tEventsSubscribed = true;\r\n\r\n" + text + "\r\n" + memberIndent + "}";
 					builder.Append(subscribeMethod + "\r\n");
 				}
@@ -400,7 +400,7 @@ internal static class EventWireups
 		System.Collections.Generic.List<ConditionalWireup> wireups = _g4564._g3835.Copyright_LorriVik_g4616(className);
 		if (wireups.Count > 0)
 		{
-			_g2175._g2199(builder, _g394.ConvertedStaticEventHandlerWireups);
+			ConversionNotesManager._g2199(builder, _g394.ConvertedStaticEventHandlerWireups);
 			string text = "";
 			string condition = "";
 			for (int index = 0; index < wireups.Count; index++)

@@ -1,5 +1,5 @@
 /*
-The counts of what a conversion left for the user to look at, kept while the notes manager (_g2175) writes
+The counts of what a conversion left for the user to look at, kept while the notes manager (ConversionNotesManager) writes
 the converted code: lines that could not be converted, tasks ("// TODO TASK: "), warnings and notes.
 */
 internal static class ConversionCounts

@@ -1,7 +1,7 @@
 /*
 Reset hooks the passes call at the start of each file, each type and each line: the single place that clears the state kept per scope.
 The built classes keep nothing yet that _g105 and Copyright_LorriVik_g106 must clear: the type context _g4183 drops its member
-header when a type is entered or left, and the pass loops clear the notes queue (_g2175._g2189) themselves, except in nested
+header when a type is entered or left, and the pass loops clear the notes queue (ConversionNotesManager._g2189) themselves, except in nested
 passes, which a per-line reset here would break. Nothing found so far
 in the converter holds state per type or per line that these two hooks must clear.
 */

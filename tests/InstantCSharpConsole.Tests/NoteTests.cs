@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// The notes manager _g2175 is outside the build until App and CurrentLine exist; these test the note rules in CommentInfo.
+// The notes manager ConversionNotesManager is outside the build until App and CurrentLine exist; these test the note rules in CommentInfo.
 public class NoteTests : IDisposable
 {
 	public void Dispose() => OptionsStore.SetInt("warning_level", 4);

@@ -95,11 +95,11 @@ public class ProjectDriverTests : IDisposable
 		ConversionCounts.Reset();
 		var output = new StringBuilder();
 
-		_g2175._g2198(CommentKind.LikeOperator);
-		_g2175._g2189();
-		_g2175._g2199(output, CommentKind.OpExplicit);
-		_g2175._g2198(CommentKind.CastOfBooleanToUnsignedInteger);
-		_g2175._g2190(output);
+		ConversionNotesManager._g2198(CommentKind.LikeOperator);
+		ConversionNotesManager._g2189();
+		ConversionNotesManager._g2199(output, CommentKind.OpExplicit);
+		ConversionNotesManager._g2198(CommentKind.CastOfBooleanToUnsignedInteger);
+		ConversionNotesManager._g2190(output);
 
 		ConversionCounts.GetTotals(out int exceptions, out int errors, out int warnings);
 		Assert.Equal((0, 1, 1), (exceptions, errors, warnings));

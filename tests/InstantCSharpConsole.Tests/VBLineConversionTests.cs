@@ -52,15 +52,15 @@ public class VBLineConversionTests
 	{
 		var buffer = new _g4383.PendingNotes();
 		var output = new StringBuilder();
-		_g2175._g2189();
-		_g2175._g2198(ConversionNoteKind.Task, "outer");
+		ConversionNotesManager._g2189();
+		ConversionNotesManager._g2198(ConversionNoteKind.Task, "outer");
 
 		buffer.Save();
-		Assert.False(_g2175.TakeQueued().Any());
-		_g2175._g2198(ConversionNoteKind.Task, "nested");
+		Assert.False(ConversionNotesManager.TakeQueued().Any());
+		ConversionNotesManager._g2198(ConversionNoteKind.Task, "nested");
 		buffer.Restore();
 
-		_g2175._g2190(output);
+		ConversionNotesManager._g2190(output);
 		Assert.Equal("// TODO TASK: outer", output.ToString());
 	}
 }

@@ -2004,7 +2004,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     {
         if (reason == _g4563.MemberSameNameAsEnclosingType)
         {
-            _g2175._g2198(_g394.MembersCannotBeNamedSameAsEnclosingType);
+            ConversionNotesManager._g2198(_g394.MembersCannotBeNamedSameAsEnclosingType);
         }
     }
 

@@ -7,12 +7,12 @@ The conversion notes manager: notes such as "// TODO TASK: ..." (CommentInfo) ar
 converted line they concern. A note is queued for the current line and flushed when that line is written, or written
 at once.
 */
-internal static class _g2175
+internal static class ConversionNotesManager
 {
 	private static readonly Dictionary<CommentKind, CommentInfo> messages = new Dictionary<CommentKind, CommentInfo>();
 	private static readonly List<string> queuedNotes = new List<string>();
 
-	static _g2175()
+	static ConversionNotesManager()
 	{
 		CSharpProject.ConversionCommentMessages.AddMessages(messages);
 	}
