@@ -39,7 +39,7 @@ internal static class ArrayConversion
         if (line.IndexOf('(') == -1) { return; } int index = -1; while ((index = _g3115._g3164(line, ")(", index + 1)) > -1) {
             if (App.Copyright_LorriVik_g46) {
                 return;
-            }        int openIndex = BracketMatching._g328(line, index); if (openIndex > 0) { char previous = _g3115._g3182(line, openIndex - 1); if (_g3115._g3182(line, index - 1) == '}' || _g2077._g2080(previous) || char.IsDigit(previous)) { string word = _g2077._g2083(line, openIndex - 1); if (_g2099._g2128(word) == false && _g2099._g2122(word) == false) { if (_g4309._g4344(word)) { line = line.Insert(index + 1, ".ElementAtOrDefault"); } else { ConvertToBrackets(ref line, index + 1, 1); } } } }
+            }        int openIndex = BracketMatching._g328(line, index); if (openIndex > 0) { char previous = _g3115._g3182(line, openIndex - 1); if (_g3115._g3182(line, index - 1) == '}' || CodeWords._g2080(previous) || char.IsDigit(previous)) { string word = CodeWords._g2083(line, openIndex - 1); if (_g2099._g2128(word) == false && _g2099._g2122(word) == false) { if (_g4309._g4344(word)) { line = line.Insert(index + 1, ".ElementAtOrDefault"); } else { ConvertToBrackets(ref line, index + 1, 1); } } } }
         } int thisIndex = -1; while ((thisIndex = _g3115.Copyright_LorriVik_g3166(line, "this", thisIndex + 1)) > -1) {
             if (App.Copyright_LorriVik_g46) {
                 return;

@@ -697,7 +697,7 @@ internal static class CTypeClass
                         && !StringHelper.endsWith(targetType, ')')
                         && VariableTypeHelper.getVariableType(targetType) == VariableTypes.Object)
                     {
-                        string member = _g2077._g2087(line, closeIndex + 2);
+                        string member = CodeWords._g2087(line, closeIndex + 2);
 
                         if (member.Length > 0 && !ClassAndProcedureLookup.isObjectMember(member))
                         {
@@ -1311,7 +1311,7 @@ internal static class CTypeClass
                                 {
                                     char preceding = CSharpCode.previousNonSpaceChar(line, outerOpenIndex - 1);
 
-                                    if (!_g2077._g2079(preceding) && !char.IsDigit(preceding) && preceding != ')' && preceding != '>')
+                                    if (!CodeWords._g2079(preceding) && !char.IsDigit(preceding) && preceding != ')' && preceding != '>')
                                     {
                                         line = line.Remove(outerCloseIndex, 1);
                                         line = line.Remove(outerOpenIndex, 1);

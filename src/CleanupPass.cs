@@ -66,7 +66,7 @@ internal static class CleanupPass
 			if (j > -1)
 			{
 				string name = line.Substring(i + 1, j - i - 1);
-				if (_g2077._g2082(name))
+				if (CodeWords._g2082(name))
 				{
 					if (i > 0)
 					{
@@ -171,7 +171,7 @@ internal static class CleanupPass
 			}
 	
 			// The Rem must have ended so no type declaration or statement started after the "Rem".
-			if (_g2077._g2080(s[3]) || char.IsDigit(s[3]) || s[3] == '_')
+			if (CodeWords._g2080(s[3]) || char.IsDigit(s[3]) || s[3] == '_')
 			{
 				return false;
 			}
@@ -298,7 +298,7 @@ internal static class CleanupPass
 					}
 					else if (_g3115._g3143(line, 0, '.', true) && !_g3115._g3144(currentLine, currentLine.Length - 1, ',', true) && !_g3115._g3144(currentLine, currentLine.Length - 1, '{', true))
 					{
-						string lastWord = _g2077._g2084(currentLine.TrimEnd(), -1);
+						string lastWord = CodeWords._g2084(currentLine.TrimEnd(), -1);
 						if (lastWord.Length > 0 && _g2099._g2117(lastWord))
 						{
 							line = currentLine + line.Trim();
@@ -572,7 +572,7 @@ internal static class CleanupPass
 												}
 												else
 												{
-													rootElementName = _g2077._g2087(line, index2 + 1);
+													rootElementName = CodeWords._g2087(line, index2 + 1);
 	
 													int rootElementEnd = _g825._g835(line, rootElementName, index2 + 1) + rootElementName.Length;
 													if (_g825._g830(line.Substring(rootElementEnd), "/>"))
@@ -891,7 +891,7 @@ internal static class CleanupPass
 						if (colonIndex == line.Length - 1)
 						{
 							string lhs = line.Substring(0, colonIndex).Trim();
-							if ((!_g2077._g2082(lhs) || _g2099._g2117(lhs)) && !Copyright_LorriVik_g2251.Copyright_LorriVik_g2256(lhs))
+							if ((!CodeWords._g2082(lhs) || _g2099._g2117(lhs)) && !Copyright_LorriVik_g2251.Copyright_LorriVik_g2256(lhs))
 							{
 								line = line.TrimEnd(':').TrimEnd();
 							}
@@ -905,7 +905,7 @@ internal static class CleanupPass
 							if (_g3115._g3143(line, 0, _g3229._g3249, true, true) && lhs.IndexOf('=') == -1)
 							{
 								int propertyIndex = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3249, 0, true);
-								string nameExpr = _g2077.Copyright_LorriVik_g2086(line, propertyIndex + _g3229._g3249.Length);
+								string nameExpr = CodeWords.Copyright_LorriVik_g2086(line, propertyIndex + _g3229._g3249.Length);
 								if (_g825._g830(_g825.Copyright_LorriVik_g826(rhs), nameExpr + "="))
 								{
 									int nameExprIndex = _g825._g835(line, nameExpr, colonIndex);
@@ -926,7 +926,7 @@ internal static class CleanupPass
 	
 							if (!noSplit)
 							{
-								if ((_g2077._g2082(lhs.Trim()) || Copyright_LorriVik_g2251.Copyright_LorriVik_g2256(lhs.Trim())) && !_g2099._g2117(lhs.Trim()))
+								if ((CodeWords._g2082(lhs.Trim()) || Copyright_LorriVik_g2251.Copyright_LorriVik_g2256(lhs.Trim())) && !_g2099._g2117(lhs.Trim()))
 								{
 									line = line.Substring(0, colonIndex + 1);
 								}
@@ -995,7 +995,7 @@ internal static class CleanupPass
 	
 							if (andIndex < line.Length - 1)
 							{
-								if (_g2077._g2078(line[andIndex + 1]) || char.IsDigit(line[andIndex + 1]))
+								if (CodeWords._g2078(line[andIndex + 1]) || char.IsDigit(line[andIndex + 1]))
 								{
 									if (line[andIndex + 1] != 'O' && line[andIndex + 1] != 'o') // octal &O is not converted.
 									{
@@ -1579,9 +1579,9 @@ internal static class CleanupPass
 						return;
 					}
 	
-					if (_g2077._g2079(line[index - 1]))
+					if (CodeWords._g2079(line[index - 1]))
 					{
-						string variable = _g2077._g2083(line, index - 1);
+						string variable = CodeWords._g2083(line, index - 1);
 						if (variable.Length > 0)
 						{
 							int variableIndex = _g825._g838(line, variable, index);
@@ -1642,7 +1642,7 @@ internal static class CleanupPass
 								else if (TypeCharacters[j] == '&')
 								{
 									char nextChar = _g3115._g3180(line, index + 1);
-									if (_g2077._g2078(nextChar) || char.IsDigit(nextChar))
+									if (CodeWords._g2078(nextChar) || char.IsDigit(nextChar))
 									{
 										continue;
 									}
@@ -1816,7 +1816,7 @@ internal static class CleanupPass
 			if (_g3115._g3143(line, 0, s + " ", true, true))
 			{
 				int convertedIndex = _g825._g835(line, s);
-				if (_g2077._g2078(_g3115._g3180(line, convertedIndex + s.Length)))
+				if (CodeWords._g2078(_g3115._g3180(line, convertedIndex + s.Length)))
 				{
 					return true;
 				}
@@ -2121,7 +2121,7 @@ internal static class CleanupPass
 				}
 				else
 				{
-					name = _g2077.Copyright_LorriVik_g2086(line, index + 2);
+					name = CodeWords.Copyright_LorriVik_g2086(line, index + 2);
 					if (name.Length == 0 || !_g3115._g3143(line, index, ".@" + name, true, true))
 					{
 						continue;
@@ -2287,7 +2287,7 @@ internal static class CleanupPass
 				}
 			}
 	
-			string member = _g2077.Copyright_LorriVik_g2086(line, index + 1);
+			string member = CodeWords.Copyright_LorriVik_g2086(line, index + 1);
 			if (member.Length > 0)
 			{
 				if (line[index + 1] == ' ')
@@ -2330,11 +2330,11 @@ internal static class CleanupPass
 						}
 						else
 						{
-							string variableBefore = _g2077._g2084(line, index - 1);
+							string variableBefore = CodeWords._g2084(line, index - 1);
 							if (variableBefore.Length > 0)
 							{
 								int variableBeforeIndex = _g825._g838(line, variableBefore, index);
-								string leftSide = _g2077._g2084(line, variableBeforeIndex - 1);
+								string leftSide = CodeWords._g2084(line, variableBeforeIndex - 1);
 								if (leftSide.Length > 0)
 								{
 									if (leftSide.Equals("new", StringComparison.OrdinalIgnoreCase) || leftSide == _g3229._g3234)
@@ -2376,7 +2376,7 @@ internal static class CleanupPass
 					}
 					else if (firstChar == '=')
 					{
-						string variableBefore = _g2077._g2084(line, index - 1);
+						string variableBefore = CodeWords._g2084(line, index - 1);
 						if (variableBefore.Length > 0)
 						{
 							int variableBeforeIndex = _g825._g838(line, variableBefore, index);
@@ -2417,7 +2417,7 @@ internal static class CleanupPass
 						int leftParenIndex = BracketMatching._g328(line, rightParenIndex);
 						if (leftParenIndex > -1)
 						{
-							string variableBeforeStatement = _g2077._g2084(line, leftParenIndex - 1);
+							string variableBeforeStatement = CodeWords._g2084(line, leftParenIndex - 1);
 							if (variableBeforeStatement.Length > 0)
 							{
 								int variableBeforeIndex = _g825._g838(line, variableBeforeStatement, leftParenIndex);
@@ -2429,7 +2429,7 @@ internal static class CleanupPass
 					}
 					else
 					{
-						string variableBefore = _g2077._g2084(line, index - 1);
+						string variableBefore = CodeWords._g2084(line, index - 1);
 						if (variableBefore.Length > 0)
 						{
 							int variableBeforeIndex = _g825._g838(line, variableBefore, index);
@@ -2673,7 +2673,7 @@ internal static class CleanupPass
 			if (currentChar == '.')
 			{
 				int dotIndex = line.IndexOf(currentChar, indexToReturn + 1);
-				string memberName = _g2077._g2087(line, dotIndex + 1);
+				string memberName = CodeWords._g2087(line, dotIndex + 1);
 				if (memberName.Length == 0)
 				{
 					return lastGoodSpot;
@@ -2946,9 +2946,9 @@ internal static class CleanupPass
 						return false;
 					}
 	
-					string previousWord = _g2077._g2084(line, -1);
+					string previousWord = CodeWords._g2084(line, -1);
 					bool queryKeywordFound = previousWord.Length > 0 && _g2099._g2119(previousWord);
-					string firstWord = _g2077._g2087(lines[nextNonAttribute], 0);
+					string firstWord = CodeWords._g2087(lines[nextNonAttribute], 0);
 					if (queryKeywordFound && previousWord != "Distinct" && previousWord != "Ascending" && previousWord != "Descending" && previousWord != "Count" && previousWord != "Order" && previousWord != "Sum" && previousWord != "Average" && previousWord != "Max" && previousWord != "Min" && (previousWord != "Group" || (firstWord.Length > 0 && _g2099._g2119(firstWord))))
 					{
 						addLine = true;
@@ -3036,7 +3036,7 @@ internal static class CleanupPass
 				return;
 			}
 	
-			if (!_g2077._g2083(line, index - 1).Equals(_g3229._g3319, StringComparison.OrdinalIgnoreCase)) // not an operator overload
+			if (!CodeWords._g2083(line, index - 1).Equals(_g3229._g3319, StringComparison.OrdinalIgnoreCase)) // not an operator overload
 			{
 				string leftPart = _g2490._g2549(line, index, _g2488.UnaryOps);
 				if (leftPart.Trim().Length != 0)
@@ -3098,7 +3098,7 @@ internal static class CleanupPass
 				return;
 			}
 	
-			if (_g2077._g2083(line, index - 1) == _g3229._g3319)
+			if (CodeWords._g2083(line, index - 1) == _g3229._g3319)
 			{
 				break;
 			}

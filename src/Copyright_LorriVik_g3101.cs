@@ -208,7 +208,7 @@ internal static class Copyright_LorriVik_g3101
 	{
 		modifierLocation = false;
 		int modifierStartIndex;
-		modifierExists = _g2077._g2085(csFile, indexFound, out modifierStartIndex);
+		modifierExists = CodeWords._g2085(csFile, indexFound, out modifierStartIndex);
 		if (modifierExists)
 		{
 			modifierString = _g2142._g2153(csFile, indexFound);

@@ -6,6 +6,6 @@ internal static class DeclarationExpressionParser
 
 	public static bool IsDeclarationExpression(string textBefore)
 	{
-		return string.Equals(_g2077._g2083(textBefore, -1), _g3229._g3342, System.StringComparison.OrdinalIgnoreCase) || (textBefore.Length > 0 && System.Array.TrueForAll(textBefore.Split(' '), word => System.Array.IndexOf(AccessWords, word) > -1));
+		return string.Equals(CodeWords._g2083(textBefore, -1), _g3229._g3342, System.StringComparison.OrdinalIgnoreCase) || (textBefore.Length > 0 && System.Array.TrueForAll(textBefore.Split(' '), word => System.Array.IndexOf(AccessWords, word) > -1));
 	}
 }

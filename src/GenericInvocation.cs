@@ -17,7 +17,7 @@ internal sealed class GenericInvocation
 	{
 		string text = statement.Substring(expressionStart, expressionEnd - expressionStart);
 		int argumentsOpen = BracketMatching._g328(text, text.Length - 1);
-		expression = _g2077.Copyright_LorriVik_g2086(text, 0) + " " + invocation.typeName + _g2059._g2073(invocation.typeArguments) + text.Substring(argumentsOpen);
+		expression = CodeWords.Copyright_LorriVik_g2086(text, 0) + " " + invocation.typeName + _g2059._g2073(invocation.typeArguments) + text.Substring(argumentsOpen);
 		statement = _g825._g827(statement, expressionStart, text.Length, expression);
 		expressionEnd = expressionStart + expression.Length;
 	}

@@ -85,7 +85,7 @@ internal static class LambdaConverter
 					if (ss == VbKeywords.Function)
 					{
 						int insetI2 = CodeText.IndexOf(line, "=>", i) + "=>".Length;
-						string s2 = _g2077._g2087(line, insetI2);
+						string s2 = CodeWords._g2087(line, insetI2);
 						if (s2.Length > 0)
 						{
 							int insetI3 = CodeText.IndexOf(line, s2, insetI2) + s2.Length;
@@ -107,7 +107,7 @@ internal static class LambdaConverter
 	{
 		int open = BracketMatching._g322(line, lambda, BracketKind.Round);
 		int close = open > 0 ? BracketMatching._g323(line, open) : -1;
-		string name = close > 0 ? _g2077._g2083(line, open - 1) : "";
+		string name = close > 0 ? CodeWords._g2083(line, open - 1) : "";
 		int nameStart = open - name.Length - (open - name.Length > 0 && line[open - name.Length - 1] == '@' ? 1 : 0);
 		string qualifier = name.Length > 0 ? _g2142._g2153(line, nameStart) : "";
 		string[] names = CodeText.SplitOutsideNesting(parameters, ',', false);
@@ -231,7 +231,7 @@ internal static class LambdaConverter
 			{
 				return false;
 			}
-			string token = _g2077.Copyright_LorriVik_g2086(line, insetI);
+			string token = CodeWords.Copyright_LorriVik_g2086(line, insetI);
 			if (token.Length == 0)
 			{
 				return false;

@@ -667,7 +667,7 @@ internal static class LoopConverter
     {
         if (line.IndexOf('=') == -1 && line.IndexOf('(') == -1 && StringUtilities.StartsWithAt(line, 0, Keywords.Dim + " ", false, true) && StringUtilities.IndexOfWholeWord(line, "As new", 0, true) == -1)
         {
-            string name = _g2077.Copyright_LorriVik_g2086(line, Keywords.Dim.Length + 1);
+            string name = CodeWords.Copyright_LorriVik_g2086(line, Keywords.Dim.Length + 1);
             if (name.Length > 0)
             {
                 int nextIndex = ExpressionUtilities.FindNextCodeLine(lines, lineIndex + 1, true);

@@ -32,7 +32,7 @@ internal sealed class MethodCallReplacement
 			{
 				break;
 			}
-			if (_g2077._g2085(text, idx) && _g2077._g2085(text, idx))
+			if (CodeWords._g2085(text, idx) && CodeWords._g2085(text, idx))
 			{
 				var identifierAllLower = _g2142._g2153(text, idx);
 				if (! _g2142._g2173(Scope.Global, _typeName, _typeArgCount, null, false, identifierAllLower, containingMember, isConstructor ? _g350.Copyright_LorriVik_g353 : _g350.ConstructorCall, null))

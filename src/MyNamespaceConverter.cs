@@ -77,7 +77,7 @@ internal static class MyNamespaceConverter {
                         } else {
                             trailing = line.Substring(closeParen + 1);
                         }
-                        string soundName = _g2077._g2083(soundArgument, -1);
+                        string soundName = CodeWords._g2083(soundArgument, -1);
                         line = _g3115.Copyright_LorriVik_g3136(line) + "System.Media.SystemSounds." + soundName + ".Play()" + trailing;
                     }
                 }
@@ -122,7 +122,7 @@ internal static class MyNamespaceConverter {
         line = _g3115._g3158(line, "My.MySettings", "Properties.Settings", true, false);
         int position = -1;
         while ((position = _g3115._g3164(line, "MySettings.", position + 1, false)) > -1) {
-            if (!hasUserMySettings || _g2077._g2085(line, position)) {
+            if (!hasUserMySettings || CodeWords._g2085(line, position)) {
                 line = _g825._g827(line, position, "MySettings.".Length, "Properties.Settings.");
                 position += "Properties.Settings.".Length;
             }
@@ -130,7 +130,7 @@ internal static class MyNamespaceConverter {
         bool hasUserSettings = _g4564._g3835.Copyright_LorriVik_g2441("Settings");
         int defaultPosition = -1;
         while ((defaultPosition = _g3115._g3164(line, "Settings.@Default", defaultPosition + 1, false)) > -1) {
-            if (_g2077._g2085(line, defaultPosition)) {
+            if (CodeWords._g2085(line, defaultPosition)) {
                 if (!_g3115._g3144(line, defaultPosition - 1, "Properties.", false, true)) {
                     line = _g825._g827(line, defaultPosition, "Settings.@Default".Length, "Properties.Settings.@Default");
                     defaultPosition += "Properties.Settings.@Default".Length;

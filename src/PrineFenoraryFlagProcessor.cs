@@ -152,7 +152,7 @@ internal sealed partial class _g4383
 
 	private static void ConvertRaiseEvent(ref string tempData, _g4383 temporaryFlag, StringBuilder convertedLinesData)
 	{
-		string eventName = _g2077._g2087(tempData.Trim(), 0);
+		string eventName = CodeWords._g2087(tempData.Trim(), 0);
 		if (JavaConversionOptions.CurrentProjectOptionsManager.IsCustomEvent(eventName))
 		{
 			tempData = JavaTokenParser.ReplaceWholeString(tempData, eventName, eventName + "_RaiseEvent", false, false);
@@ -256,7 +256,7 @@ internal sealed partial class _g4383
 			if (openIndex > -1 && BracketHelper.GetTextBetween(tempData, openIndex, tempData.Length - 1).Length == 0)
 			{
 				string firstHandledEvent = JavaTokenParser.SplitOutsidePairs(handlesClause, ',', false)[0];
-				string eventName = _g2077._g2083(firstHandledEvent, -1);
+				string eventName = CodeWords._g2083(firstHandledEvent, -1);
 				string sourceTypeName, sourceQualifier, sourceMember;
 				if (_g2770._g143(firstHandledEvent.Substring(0, firstHandledEvent.Length - eventName.Length).TrimEnd('.'), out sourceTypeName, out sourceQualifier, out sourceMember, false, false))
 				{

@@ -440,7 +440,7 @@ sealed partial class _g4383
                                         bool isMethodCall;
                                         if(kind == _g3567.Other)
                                         {
-                                            if(_g2077._g2087(line, 0) == "Call") { line = _g3115.Copyright_LorriVik_g3136(line) + line.TrimStart(new char[]{ }).Substring("Call".Length).TrimStart(new char[]{ }); }
+                                            if(CodeWords._g2087(line, 0) == "Call") { line = _g3115.Copyright_LorriVik_g3136(line) + line.TrimStart(new char[]{ }).Substring("Call".Length).TrimStart(new char[]{ }); }
                                             isMethodCall = _g3569._g3584(line);
                                             _g4564._g3835._g3105(ref line, isMethodCall);
                                             CsInstantConvert.Instance.ApplyPostReplacements(ref line, isMethodCall);
@@ -467,7 +467,7 @@ sealed partial class _g4383
                                             if(!lineDone)
                                             {
                                                 state._g4418._g3788(ref line, lines, lineIndex, state.Copyright_LorriVik_g4416.Count);
-                                                string keyword = _g2077._g2087(line, 0);
+                                                string keyword = CodeWords._g2087(line, 0);
                                                 if(!isMethodCall)
                                                 {
                                                     if(keyword == _g3229._g3295)

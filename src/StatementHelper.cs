@@ -66,7 +66,7 @@ internal static class StatementHelper
 				}
 				depth--;
 			}
-			else if (_g3115._g3143(code, 0, "If ", false, false) && _g2077._g2083(code, -1).Equals("Then", System.StringComparison.OrdinalIgnoreCase))
+			else if (_g3115._g3143(code, 0, "If ", false, false) && CodeWords._g2083(code, -1).Equals("Then", System.StringComparison.OrdinalIgnoreCase))
 			{
 				depth++;
 			}

@@ -42,10 +42,10 @@ internal sealed class SymbolTable
 					i++;
 				}
 			}
-			else if (_g2077._g2078(c))
+			else if (CodeWords._g2078(c))
 			{
 				kind = Token.TokenKind.Word;
-				while (i < text.Length && _g2077._g2079(text[i]))
+				while (i < text.Length && CodeWords._g2079(text[i]))
 				{
 					i++;
 				}

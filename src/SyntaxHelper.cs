@@ -35,7 +35,7 @@ internal static class SyntaxHelper
 		int z = -1;
 		while ((z = _g3115._g3164(line, '.', z + 1)) > -1)
 		{
-			string method = _g2077.Copyright_LorriVik_g2086(line, z + 1);
+			string method = CodeWords.Copyright_LorriVik_g2086(line, z + 1);
 			if (method.Length == 0 || !(System.Array.IndexOf(ParameterlessMethods, method) > -1 || _g3569._g3582(method) || _g3569.Copyright_LorriVik_g3581(method)))
 			{
 				continue;
@@ -51,8 +51,8 @@ internal static class SyntaxHelper
 		// and C# takes no member reference for a statement
 		string statement = line.TrimEnd();
 		string code = statement.TrimEnd(';').Trim();
-		string name = _g2077._g2083(code, -1);
-		if (statement.EndsWith(";", System.StringComparison.Ordinal) && _g2077._g2082(name) && code.EndsWith(name, System.StringComparison.Ordinal) && _g2077._g2085(code, code.Length - name.Length)
+		string name = CodeWords._g2083(code, -1);
+		if (statement.EndsWith(";", System.StringComparison.Ordinal) && CodeWords._g2082(name) && code.EndsWith(name, System.StringComparison.Ordinal) && CodeWords._g2085(code, code.Length - name.Length)
 			&& _g2490._g2550(code, -1, OperatorPrecedence.UnaryOps) == code && _g3115.Copyright_LorriVik_g3161(code, ' ').Length == 1)
 		{
 			line = statement.Substring(0, statement.Length - 1) + "();";

@@ -26,7 +26,7 @@ internal sealed class VBConversion_Operators
 	{
 		for (int i = _g3115._g3164(expression, '(', 1); i > 0; i = _g3115._g3164(expression, '(', i + 1))
 		{
-			if (_g2077._g2079(expression[i - 1]))
+			if (CodeWords._g2079(expression[i - 1]))
 			{
 				return true;
 			}

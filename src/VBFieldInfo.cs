@@ -232,7 +232,7 @@ internal sealed class VBFieldInfo
 				{
 					return;
 				}
-				if (_g2077._g2083(line, parenIndex - 1) != "new")
+				if (CodeWords._g2083(line, parenIndex - 1) != "new")
 				{
 					line = line.Remove(parenIndex + Name.Length, 2);
 				}
@@ -286,7 +286,7 @@ internal sealed class VBFieldInfo
 	{
 		int dot = index + Name.Length;
 		return dot < line.Length && line[dot] == '.' && string.Equals(TypeInfo.TypeName, Name, StringComparison.OrdinalIgnoreCase)
-			&& ClassAndProcedureLookup.isEnumType(TypeInfo.TypeName) && !_g1085._g1094(_g2077.Copyright_LorriVik_g2086(line, dot + 1));
+			&& ClassAndProcedureLookup.isEnumType(TypeInfo.TypeName) && !_g1085._g1094(CodeWords.Copyright_LorriVik_g2086(line, dot + 1));
 	}
 	private void ReplaceReference(ref string line, LineContext context, string qualifier, ref int start, ref int index, ref int end)
 	{

@@ -23,6 +23,6 @@ internal static class VBMethodVariableGroup
 		{
 			head = head.Substring(0, head.LastIndexOf('(')).TrimEnd();
 		}
-		return _g2077._g2083(head, head.Length - 1);
+		return CodeWords._g2083(head, head.Length - 1);
 	}
 }

@@ -55,7 +55,7 @@ internal static class XmlLiteralConverter {
                             }
                             return;
                         }
-                        string tagName = _g2077._g2087(line, position + 1);
+                        string tagName = CodeWords._g2087(line, position + 1);
                         if (tagName.Length > 0) {
                             int afterName = _g825._g835(line, tagName, position + 1) + tagName.Length;
                             if (_g825._g830(line.Substring(afterName).TrimStart(System.Array.Empty<char>()), "/>")) {
@@ -141,7 +141,7 @@ internal static class XmlLiteralConverter {
         int parseIndex = _g3115._g3164(line, "= System.Xml.Linq.XElement.Parse", 0, false);
         if (parseIndex > -1) {
             string target = line.Substring(0, parseIndex).TrimEnd(System.Array.Empty<char>());
-            if (_g2077._g2082(target)) {
+            if (CodeWords._g2082(target)) {
                 string targetType = _g2770.Copyright_LorriVik_g2436(target, false);
                 if (targetType == "System.Xml.Linq.XDocument" || targetType == "XDocument") {
                     line = _g3115._g3158(line, "System.Xml.Linq.XElement.Parse(", "System.Xml.Linq.XDocument.Parse(", false, false);

@@ -201,7 +201,7 @@ internal static class _g1085
 		{
 			types = arraySuffix.Length > 0 ? types : Find(typeName + typeArguments, -1);
 		}
-		else if ((inherited.Length == 0 || _g2077._g2082(inherited) && _g4564._g3835.Copyright_LorriVik_g2486(inherited) == null && !_g4564._g3835._g2459(inherited))
+		else if ((inherited.Length == 0 || CodeWords._g2082(inherited) && _g4564._g3835.Copyright_LorriVik_g2486(inherited) == null && !_g4564._g3835._g2459(inherited))
 			&& LibraryBase(_g4564._g3835.Copyright_LorriVik_g2421, out Type library))
 		{
 			if (library == null)
@@ -265,7 +265,7 @@ internal static class _g1085
 		string method = open > 0 ? call.Substring(0, open).TrimEnd() : "";
 		int dot = method.LastIndexOf('.');
 		// a name the pre-pass escaped as a VB keyword ("names.@Select(...)") is the method's own
-		if (!_g2077._g2082(method.Substring(dot + 1).TrimStart('@')))
+		if (!CodeWords._g2082(method.Substring(dot + 1).TrimStart('@')))
 			return found;
 		if (dot == -1)
 		{

@@ -99,7 +99,7 @@ internal static class _g2142
 		while (i >= 0)
 		{
 			char c = text[i];
-			if (_g2077._g2079(c) || c == '.' || c == '!')
+			if (CodeWords._g2079(c) || c == '.' || c == '!')
 			{
 				i--;
 			}
@@ -206,7 +206,7 @@ internal static class _g2142
 		{
 			return true;
 		}
-		string wordBefore = _g2077._g2083(text, pos - 1);
+		string wordBefore = CodeWords._g2083(text, pos - 1);
 		if (wordBefore.Equals("New", StringComparison.OrdinalIgnoreCase) || wordBefore == "new")
 		{
 			return isConstructor;
@@ -338,7 +338,7 @@ internal static class _g2142
 		{
 			return false;
 		}
-		return (pos == 0 || !_g2077._g2079(text[pos - 1])) && (pos + name.Length == text.Length || !_g2077._g2079(text[pos + name.Length]));
+		return (pos == 0 || !CodeWords._g2079(text[pos - 1])) && (pos + name.Length == text.Length || !CodeWords._g2079(text[pos + name.Length]));
 	}
 
 	private static int NextNonSpace(string text, int index)

@@ -108,6 +108,6 @@ internal sealed class _g2384
 	// a condition that is more than one word, in parentheses
 	private static string Grouped(string condition)
 	{
-		return _g2077._g2082(condition) ? condition : "(" + condition + ")";
+		return CodeWords._g2082(condition) ? condition : "(" + condition + ")";
 	}
 }

@@ -605,7 +605,7 @@ internal static partial class _g2770
 					case '.':
 						break;
 					default:
-						if (! _g2077._g2080(prevCharInNullable) && ! Char.IsDigit(prevCharInNullable) && prevCharInNullable != '_')
+						if (! CodeWords._g2080(prevCharInNullable) && ! Char.IsDigit(prevCharInNullable) && prevCharInNullable != '_')
 						{
 							return true;
 						}
@@ -615,7 +615,7 @@ internal static partial class _g2770
 		}
 		if (nextChar == '.')
 		{
-			string nextTypeOrVarName = _g2077.Copyright_LorriVik_g2086(text, textAfterPos + 1);
+			string nextTypeOrVarName = CodeWords.Copyright_LorriVik_g2086(text, textAfterPos + 1);
 			_g4270 currentTypeInfo;
 			if (nextTypeOrVarName.Length > 0 && _g4564._g3835._g2425(name, out currentTypeInfo))
 			{
@@ -642,7 +642,7 @@ internal static partial class _g2770
 					{
 						return false;
 					}
-					if (_g2077._g2078(nextChar) && ! _g2099._g2128(_g2077._g2087(text, textAfterPos)))
+					if (CodeWords._g2078(nextChar) && ! _g2099._g2128(CodeWords._g2087(text, textAfterPos)))
 					{
 						return false;
 					}
@@ -659,7 +659,7 @@ internal static partial class _g2770
 					{
 						return false;
 					}
-					if (_g2077._g2078(nextChar) && ! _g2099._g2128(_g2077._g2087(text, textAfterPos)))
+					if (CodeWords._g2078(nextChar) && ! _g2099._g2128(CodeWords._g2087(text, textAfterPos)))
 					{
 						return false;
 					}
@@ -716,9 +716,9 @@ internal static partial class _g2770
 			{
 				return true;
 			}
-			else if (_g2077._g2079(prevChar))
+			else if (CodeWords._g2079(prevChar))
 			{
-				string prevIdent = _g2077._g2084(text, pos - 1);
+				string prevIdent = CodeWords._g2084(text, pos - 1);
 				if (prevIdent.Length == 0)
 				{
 					return false;

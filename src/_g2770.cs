@@ -456,7 +456,7 @@ internal static partial class _g2770
 			return true;
 		}
 		int typeCharacter = TypeCharacters.IndexOf(expr[expr.Length - 1]);
-		if (typeCharacter > -1 && _g2077._g2082(expr.Substring(0, expr.Length - 1)))
+		if (typeCharacter > -1 && CodeWords._g2082(expr.Substring(0, expr.Length - 1)))
 		{
 			typeName = TypeCharacterTypes[typeCharacter];
 			return true;
@@ -520,7 +520,7 @@ internal static partial class _g2770
 		// a type name: a built-in type, a generic or array type, or a user type
 		_g2490._g2528(expr, out typeName, out typeArguments, out arraySuffix);
 		int arity = typeArguments.Length > 0 ? _g2059._g2068(typeArguments) : 0;
-		if (Array.TrueForAll(typeName.Split('.'), _g2077._g2082) && (_g2833(typeName) != _g352.None || arity > 0 || _g4564._g3835._g2424(_g2868(typeName, arity), arity) != null))
+		if (Array.TrueForAll(typeName.Split('.'), CodeWords._g2082) && (_g2833(typeName) != _g352.None || arity > 0 || _g4564._g3835._g2424(_g2868(typeName, arity), arity) != null))
 		{
 			return true;
 		}
@@ -538,7 +538,7 @@ internal static partial class _g2770
 		string source = _g2490._g2550(query, sourceStart - 1, _g2488.None).Trim();
 		string clauses = query.Substring(_g825._g835(query, source, sourceStart) + source.Length).TrimEnd();
 		// a Select of the range variable alone keeps the elements ("(from s in sales select s).Sum(s => s.Amount)", an Aggregate converted)
-		string selected = " Select " + _g2077._g2087(query, "From".Length);
+		string selected = " Select " + CodeWords._g2087(query, "From".Length);
 		clauses = clauses.EndsWith(selected, StringComparison.OrdinalIgnoreCase) ? clauses.Substring(0, clauses.Length - selected.Length) : clauses;
 		if (_g3115._g3180(clauses, 0) == ',' || Array.Exists(new[] { "From", "Select", "Group", "Join", "Let", "Aggregate" }, keyword => _g3115.Copyright_LorriVik_g3166(clauses, keyword, 0, false) > -1))
 		{
@@ -606,7 +606,7 @@ internal static partial class _g2770
 		{
 			p++;
 		}
-		string op = _g2077.Copyright_LorriVik_g2086(expr, p);
+		string op = CodeWords.Copyright_LorriVik_g2086(expr, p);
 		if (op.Length == 0)
 		{
 			foreach (string symbol in SymbolOperators)
@@ -714,7 +714,7 @@ internal static partial class _g2770
 		typeArguments = "";
 		arraySuffix = "";
 		int i = 0;
-		while (i < text.Length && (_g2077._g2079(text[i]) || text[i] == '.'))
+		while (i < text.Length && (CodeWords._g2079(text[i]) || text[i] == '.'))
 		{
 			i++;
 		}

@@ -433,7 +433,7 @@ internal static partial class _g3470
                             }
                         }
 
-                        if (_g2077._g2082(arg) || DataTypeConversionFunctions.IsIntegerLiteral(arg))
+                        if (CodeWords._g2082(arg) || DataTypeConversionFunctions.IsIntegerLiteral(arg))
                             code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, "(char)" + arg);
                         else
                             code = code.Remove(currentPosition, 1 + endOfParens - currentPosition).Insert(currentPosition, "(char)(" + arg + ")");
@@ -487,7 +487,7 @@ internal static partial class _g3470
                             if (arg.EndsWith(", 1)", StringComparison.Ordinal) || arg.EndsWith(",1)", StringComparison.Ordinal))
                             {
                                 int openParen = HelperFunctionsParentheses.GetMatchingOpenParen(arg, arg.Length - 1);
-                                if (openParen > -1 && string.Equals(_g2077._g2083(arg, openParen - 1), "SUBSTRING", StringComparison.OrdinalIgnoreCase))
+                                if (openParen > -1 && string.Equals(CodeWords._g2083(arg, openParen - 1), "SUBSTRING", StringComparison.OrdinalIgnoreCase))
                                 {
                                     int substringPosition = HelperFunctionsStrings.GetLastIndexOfIgnoreCase(arg, ".SUBSTRING", openParen, false);
                                     int substringOpenParen = arg.IndexOf('(', substringPosition);

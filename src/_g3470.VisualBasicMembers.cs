@@ -548,7 +548,7 @@ internal static partial class _g3470
             int pos = -1;
             while ((pos = _g3115.Copyright_LorriVik_g3166(code, name + ".", pos + 1, false)) > -1)
             {
-                if (IsExactMatch(name + "." + _g2077.Copyright_LorriVik_g2086(code, pos + name.Length + 1)))
+                if (IsExactMatch(name + "." + CodeWords.Copyright_LorriVik_g2086(code, pos + name.Length + 1)))
                     code = code.Insert(pos, fullName.Substring(0, fullName.Length - name.Length));
             }
         }

@@ -62,7 +62,7 @@ internal static class _g3569
         reserved = false;
 
         int startOfName = newKeywordIndex + "new".Length;
-        string name = _g2077._g2087(code, startOfName);
+        string name = CodeWords._g2087(code, startOfName);
         int endOfName = _g825._g835(code, name, startOfName) + name.Length;
         if (endOfName == -1 || endOfName == code.Length - 1)
         {
@@ -636,7 +636,7 @@ internal static class _g3569
                                         int equalNewIndex = indexOf + "= new".Length;
                                         if (plainCode.IndexOf('.') > -1)
                                         {
-                                            string identifier = _g2077._g2087(plainCode, equalNewIndex);
+                                            string identifier = CodeWords._g2087(plainCode, equalNewIndex);
                                             if (_g825._g830(identifier, "System.Drawing"))
                                             {
                                                 if (identifier == "System.Drawing.Point" || identifier == "System.Drawing.Size" || identifier == "System.Drawing.Font" ||
@@ -650,7 +650,7 @@ internal static class _g3569
                                         if (!isWinFormsClass)
                                         {
                                             string variable = plainCode.Substring(0, indexOf).Trim();
-                                            if (_g2077._g2082(_g825._g830(variable, "this.") ? variable.Substring("this".Length + 1) : variable))
+                                            if (CodeWords._g2082(_g825._g830(variable, "this.") ? variable.Substring("this".Length + 1) : variable))
                                             {
                                                 _g4270 lastLevel = _g4564._g3835.Copyright_LorriVik_g2421;
                                                 if (lastLevel != null)
@@ -1573,13 +1573,13 @@ internal static class _g3569
             int indexOfOpenParen = BracketMatching._g333(declaration, declaration.Length - 1);
             if (indexOfOpenParen > -1)
             {
-                return _g2077._g2083(declaration, indexOfOpenParen - 1);
+                return CodeWords._g2083(declaration, indexOfOpenParen - 1);
             }
 
             return "";
         }
 
-        return _g2077._g2083(declaration, -1);
+        return CodeWords._g2083(declaration, -1);
     }
 
     public static bool _g3584(string code)
@@ -1970,13 +1970,13 @@ internal static class _g3569
     public static string _g3602(string code)
     {
         int argIndex = _g3115.Copyright_LorriVik_g3166(code, _g3229.Copyright_LorriVik_g3341, 0, true) + _g3229.Copyright_LorriVik_g3341.Length + 1;
-        return _g2077.Copyright_LorriVik_g2086(code, argIndex);
+        return CodeWords.Copyright_LorriVik_g2086(code, argIndex);
     }
 
     public static string _g3603(string code)
     {
         int argIndex = _g3115.Copyright_LorriVik_g3166(code, _g3229._g3300, 0, true) + _g3229._g3300.Length + 1;
-        return _g2077.Copyright_LorriVik_g2086(code, argIndex);
+        return CodeWords.Copyright_LorriVik_g2086(code, argIndex);
     }
 
     public static string _g3604(string code)
@@ -2061,7 +2061,7 @@ internal static class _g3569
                 }
             }
         }
-        return _g2077._g2083(code, lastIndex - 1);
+        return CodeWords._g2083(code, lastIndex - 1);
     }
 
     private static bool HasCallOrObjectType(string code)
@@ -2223,7 +2223,7 @@ internal static class _g3569
         int indexOfOpenParen = code.IndexOf('(');
         if (indexOfOpenParen > -1)
         {
-            return _g2077._g2084(code, indexOfOpenParen - 1);
+            return CodeWords._g2084(code, indexOfOpenParen - 1);
         }
 
         return "";
@@ -2384,7 +2384,7 @@ internal static class _g3569
 
                 if (!Copyright_LorriVik_g3671._g3703(code, propertyName, indexOf) && (indexOf <= 0 || !_g3115._g3144(code, indexOf - 1, "NameOf(", true, false)))
                 {
-                    string precedingWord = _g2077._g2083(code, indexOf - 1);
+                    string precedingWord = CodeWords._g2083(code, indexOf - 1);
 
                     if (!(indexOf > 0 && (precedingWord == "new" || precedingWord == "return" || precedingWord == "Of" || precedingWord == _g3229._g3234 || precedingWord == _g3229.Copyright_LorriVik_g3301 || precedingWord == _g3229._g3302)))
                     {
@@ -2519,8 +2519,8 @@ internal static class _g3569
 
             int argIndex1 = indexOfKeyword + _g3229._g3234.Length;
 
-            eventType = _g2077._g2087(code, argIndex1);
-            eventName = _g2077._g2083(code, indexOfKeyword - 1).Trim();
+            eventType = CodeWords._g2087(code, argIndex1);
+            eventName = CodeWords._g2083(code, indexOfKeyword - 1).Trim();
 
             int indexOfGenerics = _g825._g835(code, eventType, argIndex1) + eventType.Length;
 
@@ -2575,13 +2575,13 @@ internal static class _g3569
     public static string _g3624(string code)
     {
         int indexOf = _g3115.Copyright_LorriVik_g3166(code, _g3229._g3240, 0, true) + _g3229._g3240.Length + 1;
-        return _g2077.Copyright_LorriVik_g2086(code, indexOf);
+        return CodeWords.Copyright_LorriVik_g2086(code, indexOf);
     }
 
     public static string _g3625(string code)
     {
         int indexOf = _g3115.Copyright_LorriVik_g3166(code, _g3229._g3308, 0, true) + _g3229._g3308.Length + 1;
-        return _g2077.Copyright_LorriVik_g2086(code, indexOf);
+        return CodeWords.Copyright_LorriVik_g2086(code, indexOf);
     }
 
     public static bool Copyright_LorriVik_g3626(string name, IReadOnlyList<string> lines, int lineIndex)
@@ -2601,7 +2601,7 @@ internal static class _g3569
     public static string _g3628(string code)
     {
         int indexOf = _g3115.Copyright_LorriVik_g3166(code, _g3229.Copyright_LorriVik_g3276, 0, true) + _g3229.Copyright_LorriVik_g3276.Length + 1;
-        return _g2077.Copyright_LorriVik_g2086(code, indexOf);
+        return CodeWords.Copyright_LorriVik_g2086(code, indexOf);
     }
 
     public static bool _g3629(string code, string identifier, int index, out string assignedValue, out string assignmentOperator)
@@ -2723,12 +2723,12 @@ internal static class _g3569
 
         if ((_g3115.Copyright_LorriVik_g3166(code, "from", 0, false) > -1 || _g3115.Copyright_LorriVik_g3166(code, "aggregate", 0, false) > -1) && !IsInFromList(code, index))
         {
-            if (_g2077._g2087(code, index + 1) == "Group")
+            if (CodeWords._g2087(code, index + 1) == "Group")
             {
                 return false;
             }
 
-            string refStringBack = _g2077._g2084(code, index - 1);
+            string refStringBack = CodeWords._g2084(code, index - 1);
             if (refStringBack.Length > 0)
             {
                 int refStringBackStartPos = _g825._g838(code, refStringBack, index);
@@ -2740,7 +2740,7 @@ internal static class _g3569
                         return false;
                     }
 
-                    string checkProperKeywordForRefStringBack = _g2077._g2084(code, refStringBackStartPos - 1);
+                    string checkProperKeywordForRefStringBack = CodeWords._g2084(code, refStringBackStartPos - 1);
 
                     if (string.Equals(checkProperKeywordForRefStringBack, "Let", StringComparison.OrdinalIgnoreCase) ||
                         string.Equals(checkProperKeywordForRefStringBack, "By", StringComparison.OrdinalIgnoreCase) ||
@@ -2755,7 +2755,7 @@ internal static class _g3569
 
         if (BracketMatching._g334(code, index, _g313.Curly))
         {
-            string refStringBack = _g2077._g2084(code, index - 1);
+            string refStringBack = CodeWords._g2084(code, index - 1);
             if (refStringBack.Length > 0 && refStringBack[0] == '.')
             {
                 int refStringBackStartPos = _g825._g838(code, refStringBack, index);
@@ -2776,7 +2776,7 @@ internal static class _g3569
             }
         }
 
-        string refString = _g2077._g2084(code, index - 1);
+        string refString = CodeWords._g2084(code, index - 1);
         if (refString.Length > 0)
         {
             int refStringStartPos = _g825._g838(code, refString, index);
@@ -2823,7 +2823,7 @@ internal static class _g3569
     internal static bool IsInFromList(string code, int index)
     {
         int open = BracketMatching._g322(code, index, _g313.Curly);
-        return open > 0 && string.Equals(_g2077._g2083(code, open - 1), "From", StringComparison.OrdinalIgnoreCase);
+        return open > 0 && string.Equals(CodeWords._g2083(code, open - 1), "From", StringComparison.OrdinalIgnoreCase);
     }
 
     public static bool Copyright_LorriVik_g3631(string code, out int globalIndex, out int thisIndex, out int myClassIndex)
@@ -2888,7 +2888,7 @@ internal static class _g3569
 
         if (!isSimpleExpression)
         {
-            if (Array.TrueForAll(argument.Split('.'), _g2077._g2082))
+            if (Array.TrueForAll(argument.Split('.'), CodeWords._g2082))
             {
                 if (argument == "this")
                 {
@@ -3144,7 +3144,7 @@ internal static class _g3569
                     return true;
                 }
             }
-            else if (_g2077._g2078(c))
+            else if (CodeWords._g2078(c))
             {
                 return true;
             }
@@ -3278,7 +3278,7 @@ internal static class _g3569
             int indexOfPosition = -1;
             while ((indexOfPosition = _g3115.Copyright_LorriVik_g3166(code, identifier, indexOfPosition + 1, false)) > -1)
             {
-                if (_g3115._g3180(code, indexOfPosition + identifier.Length) == '.' && !_g1085._g1094(_g2077.Copyright_LorriVik_g2086(code, indexOfPosition + identifier.Length + 1)))
+                if (_g3115._g3180(code, indexOfPosition + identifier.Length) == '.' && !_g1085._g1094(CodeWords.Copyright_LorriVik_g2086(code, indexOfPosition + identifier.Length + 1)))
                 {
                     return true;
                 }

@@ -446,7 +446,7 @@ internal sealed class _g3728
 					line = _g3115._g3160(line, name, tempReturnVariable, true, false);
 					return;
 				}
-				else if (before > 0 && _g2077._g2083(line, before - 1) == "new")
+				else if (before > 0 && CodeWords._g2083(line, before - 1) == "new")
 				{
 					return;
 				}
@@ -537,7 +537,7 @@ internal sealed class _g3728
 	{
 		declaredInHeader = false;
 
-		string innerType = _g2077._g2087(line.Trim(), 0);
+		string innerType = CodeWords._g2087(line.Trim(), 0);
 		string s = "";
 		if (_g3115._g3180(line.TrimStart(new char[]{}), innerType.Length) == '<')
 		{
@@ -1213,8 +1213,8 @@ internal sealed class _g3728
 					string[] q = _g3115.Copyright_LorriVik_g3161(parameterList, ',', false);
 					if (q.Length == 2)
 					{
-						string left = _g2077._g2083(q[0].Trim(), -1);
-						string right = _g2077._g2083(q[1].Trim(), -1);
+						string left = CodeWords._g2083(q[0].Trim(), -1);
+						string right = CodeWords._g2083(q[1].Trim(), -1);
 						if (left.Length == 0 || right.Length == 0)
 						{
 							return;
@@ -1507,7 +1507,7 @@ internal sealed class _g3728
 						isIndexer = true;
 						declaration = declaration.Replace("(" + declParameters + ")", " this[" + declParameters + "]");
 						int before5 = _g825._g835(declaration, " this[");
-						string s = _g2077._g2083(declaration, before5 - 1);
+						string s = CodeWords._g2083(declaration, before5 - 1);
 						declaration = _g3115._g3160(declaration, s + " this", "this", false, false);
 						declaration = _g3115._g3160(declaration, _g3229._g3247 + " ", "", false, true);
 					}
@@ -1585,7 +1585,7 @@ internal sealed class _g3728
 				string memberName;
 				if (implementedMembers[i].LastIndexOf('.') > -1)
 				{
-					memberName = _g2077._g2083(implementedMembers[i], -1);
+					memberName = CodeWords._g2083(implementedMembers[i], -1);
 				}
 				else
 				{
@@ -1607,7 +1607,7 @@ internal sealed class _g3728
 			string typeNameWithoutNamespace;
 			if (implementedMembers[i].LastIndexOf('.') > -1)
 			{
-				typeNameWithoutNamespace = _g2077._g2083(implementedMembers[i], -1);
+				typeNameWithoutNamespace = CodeWords._g2083(implementedMembers[i], -1);
 			}
 			else
 			{
@@ -1707,11 +1707,11 @@ internal sealed class _g3728
 					int before = _g3115.Copyright_LorriVik_g3166(vbParameters, _g3229._g3234, 0, true);
 					if (before > -1)
 					{
-						parameterName = _g2077._g2083(vbParameters, before - 1);
+						parameterName = CodeWords._g2083(vbParameters, before - 1);
 					}
 					else
 					{
-						parameterName = _g2077._g2083(vbParameters, -1);
+						parameterName = CodeWords._g2083(vbParameters, -1);
 					}
 
 					if (spoofed)

@@ -13,7 +13,7 @@ internal static class _g4309
             {
                 return items;
             }
-            string word = _g2077._g2087(line, position + 1);
+            string word = CodeWords._g2087(line, position + 1);
             bool isGroup = false;
             string alias = "";
             string function = "";
@@ -47,12 +47,12 @@ internal static class _g4309
                             int castOpen = BracketMatching._g328(argument, argument.Length - 1);
                             if (castOpen > -1)
                             {
-                                parameter = _g2077.Copyright_LorriVik_g2086(BracketMatching.Copyright_LorriVik_g321(argument, castOpen, argument.Length - 1), 0);
+                                parameter = CodeWords.Copyright_LorriVik_g2086(BracketMatching.Copyright_LorriVik_g321(argument, castOpen, argument.Length - 1), 0);
                             }
                         }
                         else
                         {
-                            parameter = _g2077.Copyright_LorriVik_g2086(argument, 0);
+                            parameter = CodeWords.Copyright_LorriVik_g2086(argument, 0);
                         }
                         if (parameter.Length > 0)
                         {
@@ -79,7 +79,7 @@ internal static class _g4309
                 }
                 else
                 {
-                    string valueWord = _g2077._g2087(line, equalsIndex + 1);
+                    string valueWord = CodeWords._g2087(line, equalsIndex + 1);
                     if (!AggregateFunctions.Contains(valueWord))
                     {
                         break;
@@ -106,12 +106,12 @@ internal static class _g4309
                             int castOpen = BracketMatching._g328(argument, argument.Length - 1);
                             if (castOpen > -1)
                             {
-                                parameter = _g2077.Copyright_LorriVik_g2086(BracketMatching.Copyright_LorriVik_g321(argument, castOpen, argument.Length - 1), 0);
+                                parameter = CodeWords.Copyright_LorriVik_g2086(BracketMatching.Copyright_LorriVik_g321(argument, castOpen, argument.Length - 1), 0);
                             }
                         }
                         else
                         {
-                            parameter = _g2077.Copyright_LorriVik_g2086(argument, 0);
+                            parameter = CodeWords.Copyright_LorriVik_g2086(argument, 0);
                         }
                         if (parameter.Length > 0)
                         {
@@ -150,7 +150,7 @@ internal static class _g4309
                 if (IsQueryStart(line, fromIndex))
                 {
                     converted = true;
-                    string rangeVariable = _g2077._g2087(line, fromIndex + KeywordFrom.Length);
+                    string rangeVariable = CodeWords._g2087(line, fromIndex + KeywordFrom.Length);
                     ProcessRangeVariable(ref line, context, rangeVariable, fromIndex);
                     System.Collections.Generic.List<string> rangeVariables = new System.Collections.Generic.List<string>();
                     if (!rangeVariables.Contains(rangeVariable))
@@ -161,9 +161,9 @@ internal static class _g4309
                     int commaIndex = fromIndex;
                     while ((commaIndex = _g3115._g3164(line, ',', commaIndex + 1)) > -1)
                     {
-                        string variable = _g2077._g2087(line, commaIndex + 1);
+                        string variable = CodeWords._g2087(line, commaIndex + 1);
                         int variableIndex = _g825._g835(line, variable, commaIndex);
-                        if (string.Equals(_g2077._g2087(line, variableIndex + variable.Length), KeywordIn, System.StringComparison.OrdinalIgnoreCase))
+                        if (string.Equals(CodeWords._g2087(line, variableIndex + variable.Length), KeywordIn, System.StringComparison.OrdinalIgnoreCase))
                         {
                             if (line[commaIndex + 1] == ' ')
                             {
@@ -435,9 +435,9 @@ internal static class _g4309
             {
                 onClause += ", ";
             }
-            if (_g2077._g2082(leftKey))
+            if (CodeWords._g2082(leftKey))
             {
-                fieldNames.Add(_g2077._g2083(leftKey, -1));
+                fieldNames.Add(CodeWords._g2083(leftKey, -1));
             }
             else
             {
@@ -576,7 +576,7 @@ internal static class _g4309
                         continue;
                     }
                 }
-                string callName = _g2077._g2083(combined, openIndex - 1);
+                string callName = CodeWords._g2083(combined, openIndex - 1);
                 if (callName.Length <= 0 || !SequenceMethods.Contains(callName))
                 {
                     continue;
@@ -701,7 +701,7 @@ internal static class _g4309
                 return;
             }
             int keyStart = groupByIndex + "group by".Length;
-            string key = _g2077._g2087(line, keyStart);
+            string key = CodeWords._g2087(line, keyStart);
             if (key.Length > 0)
             {
                 int dotIndex = key.IndexOf('.');
@@ -711,12 +711,12 @@ internal static class _g4309
                     if (keyEnd < line.Length && _g3115._g3180(line, keyEnd) == '=')
                     {
                         int equalsIndex = line.IndexOf('=', keyEnd);
-                        string value = _g2077._g2087(line, equalsIndex + 1);
+                        string value = CodeWords._g2087(line, equalsIndex + 1);
                         int valueEnd = _g825._g835(line, value, equalsIndex) + value.Length;
                         if (_g3115._g3180(line, valueEnd) == '(')
                         {
                             int openParen = line.IndexOf('(', valueEnd);
-                            string argumentName = _g2077.Copyright_LorriVik_g2086(BracketMatching.Copyright_LorriVik_g321(line, openParen), 0);
+                            string argumentName = CodeWords.Copyright_LorriVik_g2086(BracketMatching.Copyright_LorriVik_g321(line, openParen), 0);
                             if (argumentName.Length > 0)
                             {
                                 key = argumentName;
@@ -792,7 +792,7 @@ internal static class _g4309
                 {
                     continue;
                 }
-                string previousWord = _g2077._g2084(before.Substring(0, openParen).TrimEnd(System.Array.Empty<char>()), -1);
+                string previousWord = CodeWords._g2084(before.Substring(0, openParen).TrimEnd(System.Array.Empty<char>()), -1);
                 if (!_g825._g829(previousWord, '.') || !System.Linq.Enumerable.Contains<string>((System.Collections.Generic.IEnumerable<string>)AggregateClauseNames, previousWord.TrimStart(new char[]
                 {
                     '.'
@@ -961,7 +961,7 @@ internal static class _g4309
             string query = "(" + KeywordFrom + line.Substring(afterKeyword, intoIndex - afterKeyword).TrimEnd();
             if ((selectIndex == -1 || selectIndex > intoIndex) && (groupIndex == -1 || groupIndex > intoIndex))
             {
-                query += " Select " + _g2077._g2087(line, afterKeyword);
+                query += " Select " + CodeWords._g2087(line, afterKeyword);
             }
             string lets = "";
             foreach (_g4309.AggregateItem item in items)
@@ -977,7 +977,7 @@ internal static class _g4309
             return;
         }
         string letName;
-        string functionName = _g2077._g2087(line, intoIndex + KeywordInto.Length);
+        string functionName = CodeWords._g2087(line, intoIndex + KeywordInto.Length);
         int functionIndex = _g825._g835(line, functionName, intoIndex + KeywordInto.Length);
         int functionEnd = functionIndex + functionName.Length;
         if (_g3115._g3180(line, functionEnd) == '=')
@@ -989,7 +989,7 @@ internal static class _g4309
             {
                 line = line.Remove(functionIndex, 1);
             }
-            functionName = _g2077._g2087(line, intoIndex + KeywordInto.Length);
+            functionName = CodeWords._g2087(line, intoIndex + KeywordInto.Length);
             functionIndex = _g825._g835(line, functionName, intoIndex + KeywordInto.Length);
             functionEnd = functionIndex + functionName.Length;
         }
@@ -1017,16 +1017,16 @@ internal static class _g4309
                 int castOpen = BracketMatching._g328(argument, argument.Length - 1);
                 if (castOpen > -1)
                 {
-                    parameter = _g2077.Copyright_LorriVik_g2086(BracketMatching.Copyright_LorriVik_g321(argument, castOpen, argument.Length - 1), 0);
+                    parameter = CodeWords.Copyright_LorriVik_g2086(BracketMatching.Copyright_LorriVik_g321(argument, castOpen, argument.Length - 1), 0);
                 }
             }
             else if (_g825._g829(argument, '!'))
             {
-                parameter = _g2077.Copyright_LorriVik_g2086(argument, 1);
+                parameter = CodeWords.Copyright_LorriVik_g2086(argument, 1);
             }
             else
             {
-                parameter = _g2077.Copyright_LorriVik_g2086(argument, 0);
+                parameter = CodeWords.Copyright_LorriVik_g2086(argument, 0);
             }
             if (parameter.Length > 0)
             {
@@ -1038,7 +1038,7 @@ internal static class _g4309
         {
             if (groupIndex == -1 || groupIndex > intoIndex)
             {
-                string variable = _g2077._g2087(line, aggregateIndex + KeywordAggregate.Length);
+                string variable = CodeWords._g2087(line, aggregateIndex + KeywordAggregate.Length);
                 if (variable.Length > 0)
                 {
                     line = line.Insert(intoIndex - 1, " Select " + variable);
@@ -1124,7 +1124,7 @@ internal static class _g4309
                 {
                     anonymous += ", ";
                 }
-                if (_g2077._g2082(parts[i].Trim()))
+                if (CodeWords._g2082(parts[i].Trim()))
                 {
                     anonymous += parts[i].Trim();
                 }
@@ -1151,7 +1151,7 @@ internal static class _g4309
         if (equalsIndex > -1 && equalsIndex < intoIndex)
         {
             string keyName = line.Substring(keyStart, equalsIndex - keyStart).Trim();
-            if (_g2077._g2082(keyName))
+            if (CodeWords._g2082(keyName))
             {
                 int removedLength = 1 + equalsIndex - keyStart;
                 line = line.Remove(keyStart, removedLength);
@@ -1196,15 +1196,15 @@ internal static class _g4309
         int equalsIndex = _g3115._g3164(line, '=', 0);
         int braceIndex = _g3115._g3168(line, KeywordSelect + " new {", -1, true) + (KeywordSelect + " new ").Length;
         // a local declared without a type has the type of the query's value ("var t = (from x in nums select x).Sum(x => x)", an Aggregate)
-        if (equalsIndex > 0 && _g3115._g3143(line, 0, "var ", true, true) && _g4564._g3835.Copyright_LorriVik_g2441(_g2077._g2083(line, equalsIndex - 1)) && _g2770._g143(line.Substring(equalsIndex + 1), out string typeName, out string typeArguments, out string arraySuffix, false, false))
+        if (equalsIndex > 0 && _g3115._g3143(line, 0, "var ", true, true) && _g4564._g3835.Copyright_LorriVik_g2441(CodeWords._g2083(line, equalsIndex - 1)) && _g2770._g143(line.Substring(equalsIndex + 1), out string typeName, out string typeArguments, out string arraySuffix, false, false))
         {
-            _g4564._g3835._g4627(_g2077._g2083(line, equalsIndex - 1), context._g4417.Depth, typeName, typeArguments, arraySuffix, false, false, false, false, false);
+            _g4564._g3835._g4627(CodeWords._g2083(line, equalsIndex - 1), context._g4417.Depth, typeName, typeArguments, arraySuffix, false, false, false, false, false);
         }
         if (equalsIndex <= 0 || braceIndex < equalsIndex || !_g3115._g3143(line, equalsIndex + 1, KeywordFrom + " ", true, true) || BracketMatching._g323(line, braceIndex) != line.TrimEnd().Length - 1)
         {
             return;
         }
-        string variable = _g2077._g2083(line, equalsIndex - 1);
+        string variable = CodeWords._g2083(line, equalsIndex - 1);
         if (!_g4564._g3835.Copyright_LorriVik_g2441(variable))
         {
             return;
@@ -1366,7 +1366,7 @@ internal static class _g4309
             if (_g3115._g3143(line, end, _g3229._g3234 + " ", true, true))
             {
                 int typeStart = _g3115._g3164(line, _g3229._g3234, end, true) + _g3229._g3234.Length;
-                string typeName = _g2077._g2087(line, typeStart);
+                string typeName = CodeWords._g2087(line, typeStart);
                 int typeEnd = _g825._g835(line, typeName, typeStart) + typeName.Length;
                 line = line.Remove(end, typeEnd - end);
             }
@@ -1491,7 +1491,7 @@ internal static class _g4309
                 if (variableIndex > -1)
                 {
                     int dotIndex = member.IndexOf('.', variableIndex);
-                    string methodName = _g2077.Copyright_LorriVik_g2086(member, dotIndex + 1);
+                    string methodName = CodeWords.Copyright_LorriVik_g2086(member, dotIndex + 1);
                     if (methodName.Length > 0)
                     {
                         foreach (string method in ParameterlessExtensionMethods)
@@ -1940,7 +1940,7 @@ internal static class _g4309
                         int openParen = BracketMatching._g328(item, item.Length - 1);
                         if (openParen > -1)
                         {
-                            string name = _g2077._g2083(item, openParen - 1);
+                            string name = CodeWords._g2083(item, openParen - 1);
                             if (name.Length > 0)
                             {
                                 named = true;
@@ -1956,13 +1956,13 @@ internal static class _g4309
                             members += item;
                         }
                     }
-                    else if (_g2077._g2082(item))
+                    else if (CodeWords._g2082(item))
                     {
                         members += item;
                     }
                     else
                     {
-                        string identifier = _g2077._g2087(item, 0);
+                        string identifier = CodeWords._g2087(item, 0);
                         if (identifier.Length == 0)
                         {
                             members += item;
@@ -2044,7 +2044,7 @@ internal static class _g4309
                     int openParen = BracketMatching._g328(item, item.Length - 1);
                     if (openParen > -1)
                     {
-                        memberName = _g2077._g2083(item, openParen - 1);
+                        memberName = CodeWords._g2083(item, openParen - 1);
                     }
                     else
                     {
@@ -2053,7 +2053,7 @@ internal static class _g4309
                 }
                 else
                 {
-                    memberName = _g2077._g2083(item, -1);
+                    memberName = CodeWords._g2083(item, -1);
                 }
                 if (item == memberName)
                 {
@@ -2136,7 +2136,7 @@ internal static class _g4309
             if (onIndex > groupIndex)
             {
                 int variableStart = onIndex + KeywordOn.Length;
-                string variable = _g2077._g2087(line, variableStart);
+                string variable = CodeWords._g2087(line, variableStart);
                 if (variable.Length > 0 && !rangeVariables.Contains(variable))
                 {
                     rangeVariables.Add(variable);
@@ -2236,7 +2236,7 @@ internal static class _g4309
                 }
                 return "Value";
             }
-            return _g2077._g2083(expression, -1);
+            return CodeWords._g2083(expression, -1);
         }
         return "";
     }

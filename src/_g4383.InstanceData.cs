@@ -46,7 +46,7 @@ internal sealed partial class _g4383
                     string byType = line.Substring(newIndex + " As new ".Length).Trim();
                     initializeStr = " = " + line.Substring(newIndex + (" " + _g3229._g3234 + " ").Length);
 
-                    string tempStr = _g2077._g2087(byType, 0);
+                    string tempStr = CodeWords._g2087(byType, 0);
                     int tempIndex = _g825._g835(byType, tempStr) + tempStr.Length;
 
                     string genericChars = "";

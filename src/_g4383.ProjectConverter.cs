@@ -98,7 +98,7 @@ internal sealed partial class _g4383
                     string convertedLine, staticFirstWord, staticSecondWord;
                     if (converter._g4418._g3753.Length > 0)
                     {
-                        string variableName = _g2077._g2087(staticLine.Trim(), "static".Length);
+                        string variableName = CodeWords._g2087(staticLine.Trim(), "static".Length);
                         string newName = converter._g4418._g3753 + "_" + variableName;
                         // a Static local of this name in another overload has the field already: this one's takes the next number
                         for (int number = 2; _g3115._g3164(ConditionalLine.Join(converter._g4405), newName, 0, false) > -1; number++)

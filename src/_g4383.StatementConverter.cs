@@ -107,10 +107,10 @@ internal sealed partial class _g4383
 			return false;
 
 		char beforeOpen = _g3115._g3182(line, open - 1);
-		if ((!_g2077._g2079(beforeOpen) && beforeOpen != ')' && beforeOpen != '>') || _g3569.IsInFromList(line, index))
+		if ((!CodeWords._g2079(beforeOpen) && beforeOpen != ')' && beforeOpen != '>') || _g3569.IsInFromList(line, index))
 			return false;
 
-		string name = _g2077._g2083(line, index - 1);
+		string name = CodeWords._g2083(line, index - 1);
 		if (name.Length == 0)
 			return false;
 
@@ -212,7 +212,7 @@ internal sealed partial class _g4383
 
 			// a Structure held by a variable (an array element, a field) is changed in place: the block takes it itself, not a copy
 			if (typeName.Length > 0 && arraySuffix.Length == 0 && (_g4564._g3835._g2425(typeName + typeArguments, out _g4270 userType) ? userType.Kind == _g353.DotNetStructType : _g1085._g133(typeName + typeArguments))
-				&& _g4564._g3835.Copyright_LorriVik_g2486(_g2077.Copyright_LorriVik_g2086(expression, 0)) != null)
+				&& _g4564._g3835.Copyright_LorriVik_g2486(CodeWords.Copyright_LorriVik_g2086(expression, 0)) != null)
 				return;
 
 			if (typeName.Length > 0 || !isKnown)
@@ -252,7 +252,7 @@ internal sealed partial class _g4383
 				continue;
 			}
 
-			string typeName = _g2077._g2084(line, index - 2);
+			string typeName = CodeWords._g2084(line, index - 2);
 			if (typeName.Length == 0)
 				continue;
 
@@ -631,7 +631,7 @@ internal sealed partial class _g4383
 				if (App.Copyright_LorriVik_g46)
 					return;
 
-				if (_g3115._g3180(line, methodIndex + methodName.Length) == '(' && _g2077._g2085(line, methodIndex))
+				if (_g3115._g3180(line, methodIndex + methodName.Length) == '(' && CodeWords._g2085(line, methodIndex))
 				{
 					int openIndex = line.IndexOf('(', methodIndex);
 
@@ -661,7 +661,7 @@ internal sealed partial class _g4383
 				if (App.Copyright_LorriVik_g46)
 					return;
 
-				if (_g3115._g3180(line, methodIndex + methodName.Length) == '(' && _g2077._g2085(line, methodIndex))
+				if (_g3115._g3180(line, methodIndex + methodName.Length) == '(' && CodeWords._g2085(line, methodIndex))
 				{
 					int openIndex = line.IndexOf('(', methodIndex);
 
@@ -825,7 +825,7 @@ internal sealed partial class _g4383
 			int nameStart = keywordIndex + keyword.Length;
 			if (nameStart < line.Length)
 			{
-				string typeName = _g2077._g2087(line, nameStart);
+				string typeName = CodeWords._g2087(line, nameStart);
 				if (typeName.Length > 0)
 				{
 					int nameEnd = _g825._g835(line, typeName, nameStart) + typeName.Length;

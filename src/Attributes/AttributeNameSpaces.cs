@@ -322,14 +322,14 @@ static internal class AttributeNameSpaces
 				return;
 			}
 
-			string nameSpace = _g2077._g2083(text, index - 1);
+			string nameSpace = CodeWords._g2083(text, index - 1);
 
-			if (nameSpace.Length == 0 || !namespaces.TryGetValue(nameSpace, out List<string> list) || _g4564._g3835._g2459(nameSpace) || _g4564._g3835.Copyright_LorriVik_g2486(nameSpace) != null || _g2077._g2085(text, index - nameSpace.Length))
+			if (nameSpace.Length == 0 || !namespaces.TryGetValue(nameSpace, out List<string> list) || _g4564._g3835._g2459(nameSpace) || _g4564._g3835.Copyright_LorriVik_g2486(nameSpace) != null || CodeWords._g2085(text, index - nameSpace.Length))
 			{
 				continue;
 			}
 
-			string name = _g2077._g2087(text, index + 1);
+			string name = CodeWords._g2087(text, index + 1);
 			int dotPos = name.IndexOf('.');
 
 			if (dotPos > -1)

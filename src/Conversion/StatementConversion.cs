@@ -30,7 +30,7 @@ static class StatementConversion
         if (hasAlias)
         {
             importedName = (line.Substring(equalsIndex + 1)).Trim(); // Namespace.Thing
-            aliasName = _g2077._g2083(line, equalsIndex - 1); // Thing
+            aliasName = CodeWords._g2083(line, equalsIndex - 1); // Thing
 
             if (aliasName.Length > 0 && !aliases.ContainsKey(aliasName))
             {
@@ -120,7 +120,7 @@ static class StatementConversion
             while (searching)
             {
                 int afterWord = wordIndex + word.Length;
-                word = _g2077._g2087(line, afterWord);
+                word = CodeWords._g2087(line, afterWord);
 
                 if (word.Length == 0)
                 {
@@ -1054,7 +1054,7 @@ static class StatementConversion
 
                 char previous = StringUtils.PreviousNonSpaceChar(line, bracketIndex - 1);
                 const char UNDERSCORE_CHAR = '_';
-                if (!_g2077._g2080(previous) && !char.IsDigit(previous) && previous != UNDERSCORE_CHAR)
+                if (!CodeWords._g2080(previous) && !char.IsDigit(previous) && previous != UNDERSCORE_CHAR)
                 {
                     line = line.Insert(bracketIndex, prefix);
                     bracketIndex += prefix.Length;
@@ -1254,7 +1254,7 @@ static class StatementConversion
 
         if (useElementType)
         {
-            fieldDeclaration = VbKeywords.PrivateKeyword + " " + fieldName + nameSuffix + " " + VbKeywords.AsKeyword + " " + _g2077._g2087(typeName, 0) + arraySuffix + " = " + initialValue;
+            fieldDeclaration = VbKeywords.PrivateKeyword + " " + fieldName + nameSuffix + " " + VbKeywords.AsKeyword + " " + CodeWords._g2087(typeName, 0) + arraySuffix + " = " + initialValue;
         }
         else if (arraySuffix.Length > 0 || declaration.HasArrayBounds || declaration.HasInitializer) // if array initializer below
         {
@@ -1301,7 +1301,7 @@ static class StatementConversion
             int aliasIndex = -1;
             while ((aliasIndex = StringUtils.FindWord(line, alias, aliasIndex + 1, true)) > -1)
             {
-                if (!_g2077._g2085(line, aliasIndex))
+                if (!CodeWords._g2085(line, aliasIndex))
                 {
                     line = TextEdit.ReplaceAt(line, aliasIndex, alias.Length, aliases[alias]);
                 }

@@ -832,7 +832,7 @@ internal sealed class TypeConversionAdjuster
             }
         }
 
-        if (!value.Contains(_g2077._g2083(enumTypeName, -1) + "."))
+        if (!value.Contains(CodeWords._g2083(enumTypeName, -1) + "."))
         {
             _g352 valueType = _g2770.Copyright_LorriVik_g2841(value);
             if (valueType == _g352.String)
@@ -1473,7 +1473,7 @@ internal sealed class TypeConversionAdjuster
                     return;
 
                 int valuePos = _g825._g835(line, value, valueStart);
-                if (AdjustValue(ref value, isComparison, targetStart > 0 && _g2077._g2083(line, targetStart - 1) == "var"))
+                if (AdjustValue(ref value, isComparison, targetStart > 0 && CodeWords._g2083(line, targetStart - 1) == "var"))
                 {
                     line = _g825._g827(line, valuePos, originalLength, value);
                     if ((assignmentOperator == "==" || assignmentOperator == "!=") && _g825._g830(value, "default("))

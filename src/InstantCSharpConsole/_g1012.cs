@@ -49,7 +49,7 @@ internal static class _g1012
 			typeEnd++;
 		}
 		string type = code.Substring(0, typeEnd);
-		string firstWord = _g2077.Copyright_LorriVik_g2086(type, 0);
+		string firstWord = CodeWords.Copyright_LorriVik_g2086(type, 0);
 		if (typeEnd == code.Length || firstWord.Length == 0 || _g2099._g2122(firstWord) || (_g2099._g2128(firstWord) && !CSharpNames.ContainsKey(firstWord)))
 		{
 			return;
@@ -57,7 +57,7 @@ internal static class _g1012
 		string[] names = code.Substring(typeEnd, code.Length - typeEnd - 1).Split(',');
 		foreach (string name in names)
 		{
-			if (!_g2077._g2082(name.Trim()) || _g2099._g2128(name.Trim()))
+			if (!CodeWords._g2082(name.Trim()) || _g2099._g2128(name.Trim()))
 			{
 				return;
 			}

@@ -679,7 +679,7 @@ using System.Diagnostics;
 			if (index > -1)
 			{
 				int end = StringHelperClass.IndexOfWord(header, VBKeywords.As, index, true);
-				return _g2077._g2083(CharacterHandling.GetTextBefore(header, end > -1 ? end : Math.Max(header.LastIndexOf(')'), index)), -1);
+				return CodeWords._g2083(CharacterHandling.GetTextBefore(header, end > -1 ? end : Math.Max(header.LastIndexOf(')'), index)), -1);
 			}
 
 			return "";

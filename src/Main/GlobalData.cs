@@ -510,7 +510,7 @@ public sealed class GlobalData : _g502
                         {
                             int xpLength = App._g79.Length;
                             // Make sure we don't convert a longer string (that starts with the same sub-string) by accident.
-                            if (line.Length <= xpName + xpLength || (line[xpName + xpLength] != '-' && line[xpName + xpLength] != '.' && !_g2077._g2080(line[xpName + xpLength]) && !char.IsDigit(line[xpName + xpLength])))
+                            if (line.Length <= xpName + xpLength || (line[xpName + xpLength] != '-' && line[xpName + xpLength] != '.' && !CodeWords._g2080(line[xpName + xpLength]) && !char.IsDigit(line[xpName + xpLength])))
                             {
                                 line = _g825._g827(line, xpName, xpLength, App._g80);
                             }
@@ -531,7 +531,7 @@ public sealed class GlobalData : _g502
                 {
                     int xpLength = App._g77.Length;
                     // Make sure we don't convert a longer string (that starts with the same sub-string) by accident.
-                    if (line.Length <= xpOldName + xpLength || (line[xpOldName + xpLength] != '-' && line[xpOldName + xpLength] != '.' && !_g2077._g2080(line[xpOldName + xpLength]) && !char.IsDigit(line[xpOldName + xpLength])))
+                    if (line.Length <= xpOldName + xpLength || (line[xpOldName + xpLength] != '-' && line[xpOldName + xpLength] != '.' && !CodeWords._g2080(line[xpOldName + xpLength]) && !char.IsDigit(line[xpOldName + xpLength])))
                     {
                         line = _g825._g827(line, xpOldName, xpLength, App._g78);
                     }
@@ -1004,7 +1004,7 @@ public sealed class GlobalData : _g502
                     {
                         break;
                     }
-                    if (xpBrack2 + 1 < contents.Length && _g2077._g2080(contents[xpBrack2 + 1]))
+                    if (xpBrack2 + 1 < contents.Length && CodeWords._g2080(contents[xpBrack2 + 1]))
                     {
                         xpBrack = xpBrack2;
                     }
@@ -1012,7 +1012,7 @@ public sealed class GlobalData : _g502
                 if (xpBrack > -1)
                 {
                     string baseClass;
-                    string elementName = _g2077._g2087(contents, xpBrack + 1);
+                    string elementName = CodeWords._g2087(contents, xpBrack + 1);
                     if (elementName.Length > 0)
                     {
                         if (_g507)
@@ -1173,14 +1173,14 @@ public sealed class GlobalData : _g502
                     int xp = _g825.Copyright_LorriVik_g836(fileContents, "Me.MainForm =");
                     if (xp > -1)
                     {
-                        assignedMainForm = _g2077._g2087(fileContents, xp + "Me.MainForm =".Length);
+                        assignedMainForm = CodeWords._g2087(fileContents, xp + "Me.MainForm =".Length);
                     }
                     else
                     {
                         xp = _g825.Copyright_LorriVik_g836(fileContents, "Me.MainForm=");
                         if (xp > -1)
                         {
-                            assignedMainForm = _g2077._g2087(fileContents, xp + "Me.MainForm=".Length);
+                            assignedMainForm = CodeWords._g2087(fileContents, xp + "Me.MainForm=".Length);
                         }
                     }
                 }

@@ -45,7 +45,7 @@ internal sealed class HandlesClauseEntry
 			System.Collections.Generic.IReadOnlyList<HandlesClauseEntry> entries = _g4564._g3835._g4655;
 			if (!(entries == null))
 			{
-				handlerName = _g2077._g2083(handlerName, -1);
+				handlerName = CodeWords._g2083(handlerName, -1);
 				for (int index = 0; index < entries.Count; index++)
 				{
 					if (string.Equals(entries[index]._handlerName, handlerName, System.StringComparison.OrdinalIgnoreCase))
@@ -109,11 +109,11 @@ internal static class EventWireups
 					if (isOwnEvent)
 						fieldName = "";
 					else if (_g825._g830(eventReference, "this."))
-						fieldName = _g2077.Copyright_LorriVik_g2086(eventReference, "this".Length + 1);
+						fieldName = CodeWords.Copyright_LorriVik_g2086(eventReference, "this".Length + 1);
 					else if (_g825._g830(eventReference, "base."))
-						fieldName = _g2077.Copyright_LorriVik_g2086(eventReference, "base".Length + 1);
+						fieldName = CodeWords.Copyright_LorriVik_g2086(eventReference, "base".Length + 1);
 					else
-						fieldName = _g2077.Copyright_LorriVik_g2086(eventReference, 0);
+						fieldName = CodeWords.Copyright_LorriVik_g2086(eventReference, 0);
 					bool wireInDesigner;
 					if (_g4564._g3835._g4624)
 					{

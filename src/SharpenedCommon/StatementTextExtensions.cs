@@ -6,7 +6,7 @@ namespace SharpenedCommon
 	internal static class StatementTextExtensions
 	{
 		// a char that can be inside an identifier
-		internal static bool IsParameterCharacter(this char c) => _g2077._g2079(c);
+		internal static bool IsParameterCharacter(this char c) => CodeWords._g2079(c);
 
 		// the arguments of a type argument list ("<K, V>" or "(Of K, V)"), split at top-level commas
 		internal static IReadOnlyList<string> GetGenericParameterList(this string typeArguments) => _g2059.Arguments(typeArguments);

@@ -35,7 +35,7 @@ internal static partial class BlockAnalyzer
 			{
 				depth++;
 			}
-			else if (code.StartsWith(closer, StringComparison.OrdinalIgnoreCase) && (code.Length == closer.Length || !_g2077._g2079(code[closer.Length])))
+			else if (code.StartsWith(closer, StringComparison.OrdinalIgnoreCase) && (code.Length == closer.Length || !CodeWords._g2079(code[closer.Length])))
 			{
 				depth -= closer == "Next" ? code.Split(',').Length : 1;
 				if (depth <= 0)
@@ -66,7 +66,7 @@ internal static partial class BlockAnalyzer
 		{
 			if (Copyright_LorriVik_g3671.StartsBlock(code, keyword))
 			{
-				bool opensNone = keyword == "If" ? !_g2077._g2083(code, -1).Equals("Then", StringComparison.OrdinalIgnoreCase) : _g3115.Copyright_LorriVik_g3166(code, "MustOverride", 0, false) > -1;
+				bool opensNone = keyword == "If" ? !CodeWords._g2083(code, -1).Equals("Then", StringComparison.OrdinalIgnoreCase) : _g3115.Copyright_LorriVik_g3166(code, "MustOverride", 0, false) > -1;
 				return opensNone ? "" : keyword;
 			}
 		}

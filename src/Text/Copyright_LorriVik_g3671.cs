@@ -145,7 +145,7 @@ internal static class Copyright_LorriVik_g3671
 	// true if the name at index belongs to another object (a '.' right before it), so it is not the method's own name
 	public static bool _g3703(string code, string name, int index)
 	{
-		return _g2077._g2085(code, index);
+		return CodeWords._g2085(code, index);
 	}
 
 	// keeps the stack of open multi-line lambdas ("Sub(...)"/"Function(...)" ending a line, closed by "End Sub"/"End Function"); the stack is null when none is open

@@ -28,7 +28,7 @@ internal static class QualifiedNameParser
 		parsed = dot > 0;
 		foreach (string part in name.Split('.'))
 		{
-			parsed = parsed && _g2077._g2082(part.Trim());
+			parsed = parsed && CodeWords._g2082(part.Trim());
 		}
 		code = name;
 		if (parsed)

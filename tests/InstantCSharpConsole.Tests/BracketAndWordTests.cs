@@ -65,7 +65,7 @@ public class BracketAndWordTests
 	[InlineData("  Call Foo()", 0, "Call")]
 	public void WordAtOrAfterIndexSkipsSpacesAndKeepsDots(string text, int index, string word)
 	{
-		Assert.Equal(word, _g2077._g2087(text, index));
+		Assert.Equal(word, CodeWords._g2087(text, index));
 	}
 
 	[Theory]
@@ -73,16 +73,16 @@ public class BracketAndWordTests
 	[InlineData("Me.Value", -1, "Value", "Me.Value")]
 	public void WordAndDottedNameEndingAtIndex(string text, int index, string word, string dotted)
 	{
-		Assert.Equal(word, _g2077._g2083(text, index));
-		Assert.Equal(dotted, _g2077._g2084(text, index));
+		Assert.Equal(word, CodeWords._g2083(text, index));
+		Assert.Equal(dotted, CodeWords._g2084(text, index));
 	}
 
 	[Fact]
 	public void QualifiedNameGivesTheQualifierStart()
 	{
-		Assert.True(_g2077._g2085("x = a.b.Foo()", 8, out int start));
+		Assert.True(CodeWords._g2085("x = a.b.Foo()", 8, out int start));
 		Assert.Equal(4, start);
-		Assert.False(_g2077._g2085("x = Foo()", 4));
+		Assert.False(CodeWords._g2085("x = Foo()", 4));
 	}
 
 	[Theory]
@@ -91,7 +91,7 @@ public class BracketAndWordTests
 	[InlineData("a.b", false)]
 	public void IsIdentifier(string text, bool expected)
 	{
-		Assert.Equal(expected, _g2077._g2082(text));
+		Assert.Equal(expected, CodeWords._g2082(text));
 	}
 
 	[Fact]

@@ -497,7 +497,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                 {
                     string item;
                     int startOfItem;
-                    if (_g2077._g2085(line, i))
+                    if (CodeWords._g2085(line, i))
                     {
                         string routineName = _g2142._g2153(line, i);
 
@@ -719,7 +719,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             }
 
             int end = start + "new".Length;
-            string reference = _g2077._g2087(line, end);
+            string reference = CodeWords._g2087(line, end);
 
             if (reference.Length > 0)
             {
@@ -787,7 +787,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
             int i = start + 1;
 
-            string outerRef = _g2077.Copyright_LorriVik_g2086(line, i);
+            string outerRef = CodeWords.Copyright_LorriVik_g2086(line, i);
 
             if (outerRef.Length != 0)
             {
@@ -1558,7 +1558,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
             int i = start + 1;
 
-            string outerRef = _g2077.Copyright_LorriVik_g2086(line, i);
+            string outerRef = CodeWords.Copyright_LorriVik_g2086(line, i);
 
             if (outerRef.Length != 0)
             {
@@ -1789,9 +1789,9 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                                         return;
                                     }
 
-                                    if (_g2077._g2085(line, i))
+                                    if (CodeWords._g2085(line, i))
                                     {
-                                        string qualifier = _g2077._g2084(line, i - 2);
+                                        string qualifier = CodeWords._g2084(line, i - 2);
                                         if (qualifier.Length > 0 && !_g2142._g2173(Scope.Global, member.Owner, 0, null, member.FlagC, qualifier, _g4183._g3835._g2363(), _g350.UserCode, null))
                                         {
                                             line = _g825._g827(line, i, reference.Length, member.Name);
@@ -2057,7 +2057,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                             }
                             else
                             {
-                                eventSource = _g2077._g2083(handledEvent, j - 1);
+                                eventSource = CodeWords._g2083(handledEvent, j - 1);
                             }
 
                             eventHandlersByFile[currentFileName].Add(new _g4117(handlerName, text, signature, eventSource, handledEvent));

@@ -1,4 +1,4 @@
-/* GenericsTextExtensions: the string extension methods CreateTestApps (_g595, "(Of T)" to "<T>") calls through 'using SharpenedCommon;': descriptive names of the bracket, operand, word and text helpers BracketMatching, _g2490, _g2077, _g3115 and _g825. */
+/* GenericsTextExtensions: the string extension methods CreateTestApps (_g595, "(Of T)" to "<T>") calls through 'using SharpenedCommon;': descriptive names of the bracket, operand, word and text helpers BracketMatching, _g2490, CodeWords, _g3115 and _g825. */
 namespace SharpenedCommon
 {
 	internal static class GenericsTextExtensions
@@ -12,7 +12,7 @@ namespace SharpenedCommon
 		internal static string GetExpressionExt(this string text, int index, OperatorPrecedence precedence) => _g2490._g2550(text, index, precedence);
 
 		// the identifier or dotted name at or after index
-		internal static string GetUDF(this string text, int index) => _g2077._g2087(text, index);
+		internal static string GetUDF(this string text, int index) => CodeWords._g2087(text, index);
 
 		// split at a separator outside brackets and string literals
 		internal static string[] SplitOutsideBrackets(this string text, char separator, bool trimParts) => _g3115.Copyright_LorriVik_g3161(text, separator, trimParts);

@@ -1,13 +1,13 @@
-/* Identifiers: descriptive names of the word helper _g2077 (and the whole-word search of _g3115), and the qualified-name test. */
+/* Identifiers: descriptive names of the word helper CodeWords (and the whole-word search of _g3115), and the qualified-name test. */
 internal static class Identifiers
 {
-	public static bool IsIdentifierChar(char c) => _g2077._g2079(c);
+	public static bool IsIdentifierChar(char c) => CodeWords._g2079(c);
 
-	public static string Get_Identifier_At(string text, int index) => _g2077._g2087(text, index);
+	public static string Get_Identifier_At(string text, int index) => CodeWords._g2087(text, index);
 
-	public static string Get_Identifier_Before(string text, int index) => _g2077._g2083(text, index);
+	public static string Get_Identifier_Before(string text, int index) => CodeWords._g2083(text, index);
 
-	public static string GetTokenAfter(string text, int index) => _g2077._g2087(text, index);
+	public static string GetTokenAfter(string text, int index) => CodeWords._g2087(text, index);
 
 	public static bool ContainsWord(string text, string word) => _g3115.Copyright_LorriVik_g3166(text, word, 0) > -1;
 
@@ -21,7 +21,7 @@ internal static class Identifiers
 		}
 		foreach (string part in parts)
 		{
-			if (!_g2077._g2082(part))
+			if (!CodeWords._g2082(part))
 			{
 				return false;
 			}

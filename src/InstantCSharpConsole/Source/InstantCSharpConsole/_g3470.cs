@@ -333,7 +333,7 @@ internal static partial class _g3470
 
                 int scopePos;
                 string scope;
-                if (_g2077._g2085(code, pos, out _))
+                if (CodeWords._g2085(code, pos, out _))
                 {
                     scope = _g2142._g2153(code, pos);
                     if (string.Equals(scope, fullScopeName, StringComparison.OrdinalIgnoreCase))
@@ -372,7 +372,7 @@ internal static partial class _g3470
 
                 int scopePos;
                 string scope;
-                if (_g2077._g2085(code, pos, out _))
+                if (CodeWords._g2085(code, pos, out _))
                 {
                     scope = _g2142._g2153(code, pos);
                     if (string.Equals(scope, fullScopeName, StringComparison.OrdinalIgnoreCase))
@@ -410,7 +410,7 @@ internal static partial class _g3470
 
                 int scopePos;
                 string scope;
-                if (_g2077._g2085(code, pos, out _))
+                if (CodeWords._g2085(code, pos, out _))
                 {
                     scope = _g2142._g2153(code, pos);
                     if (string.Equals(scope, fullScopeName, StringComparison.OrdinalIgnoreCase))

@@ -1,7 +1,7 @@
 using System;
 
 /* Words and identifiers in code text: identifier chars, the word at or after an index, the word or dotted name ending at an index, the '.'-qualified test. */
-internal static class _g2077
+internal static class CodeWords
 {
 	// a char that can start an identifier
 	public static bool _g2078(char c)
