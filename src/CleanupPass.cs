@@ -614,7 +614,7 @@ internal static class CleanupPass
 												}
 												else
 												{
-													int nextElement = _g2490._g2539(lines, i + 1);
+													int nextElement = OperandScanner._g2539(lines, i + 1);
 													if (nextElement > -1)
 													{
 														if (!_g3115._g3143(lines[nextElement], 0, '<', true))
@@ -636,7 +636,7 @@ internal static class CleanupPass
 											{
 												if (_g825._g833(line, "/>"))
 												{
-													int nextElement = _g2490._g2539(lines, i + 1);
+													int nextElement = OperandScanner._g2539(lines, i + 1);
 													if (nextElement > -1)
 													{
 														if (!_g3115._g3143(lines[nextElement], 0, '<', true))
@@ -737,7 +737,7 @@ internal static class CleanupPass
 				FixKeywordCasing(ref line);
 				GeneratedCodeConstants._g3220(ref line);
 	
-				if (isModuleLevel == false || _g2490._g2565(ref line) == false)
+				if (isModuleLevel == false || OperandScanner._g2565(ref line) == false)
 				{
 					line = _g3115._g3160(line, "Assembly :", "Assembly:", false, false);
 					if (line.IndexOf('=') > -1)
@@ -823,9 +823,9 @@ internal static class CleanupPass
 						}
 					}
 	
-					_g2490._g2529(ref line);
+					OperandScanner._g2529(ref line);
 	
-					_g2490._g2510(ref line);
+					OperandScanner._g2510(ref line);
 	
 					if (_g825._g835(line, _g3229._g3249) > -1)
 					{
@@ -1029,7 +1029,7 @@ internal static class CleanupPass
 							int index2 = _g3115._g3164(line, "^=", 0, true);
 							if (index2 > -1)
 							{
-								string optr = _g2490._g2549(line, index2, _g2488.None).Trim();
+								string optr = OperandScanner._g2549(line, index2, _g2488.None).Trim();
 								line = _g825._g827(line, index2, "^=".Length, " = " + optr + " ^ ");
 								_g3115._g3167(ref line);
 							}
@@ -1174,7 +1174,7 @@ internal static class CleanupPass
 	
 						if (_g3115._g3144(line, (line.Length - 1), "Class MyApplication", true, true))
 						{
-							int i = _g2490._g2539(lines, index + 1);
+							int i = OperandScanner._g2539(lines, index + 1);
 							if (i > -1)
 							{
 								if (lines[i].Trim() == _g3229._g3255)
@@ -1533,7 +1533,7 @@ internal static class CleanupPass
 	
 					if (line[index - 1] != ' ' && line[index - 1] != '.' && line[index - 1] != '"' && line[index - 1] != ')')
 					{
-						if (Copyright_LorriVik_g2251._g2253(_g2490._g2549(line, index, _g2488.UnaryOps)))
+						if (Copyright_LorriVik_g2251._g2253(OperandScanner._g2549(line, index, _g2488.UnaryOps)))
 						{
 							if (TypeCharacters[j] == '&')
 							{
@@ -2137,7 +2137,7 @@ internal static class CleanupPass
 				}
 				else
 				{
-					string variableBeforeStatement = _g2490._g2549(line, index, _g2488.None);
+					string variableBeforeStatement = OperandScanner._g2549(line, index, _g2488.None);
 					if (variableBeforeStatement.Length > 0)
 					{
 						int variableBeforeIndex = _g825._g838(line, variableBeforeStatement, index);
@@ -2280,7 +2280,7 @@ internal static class CleanupPass
 	
 			if (index <= 0 || _g3115._g3182(line, index - 1) != '?')
 			{
-				string beforeIndex = _g2490._g2549(line, index, _g2488.None).Trim();
+				string beforeIndex = OperandScanner._g2549(line, index, _g2488.None).Trim();
 				if ((beforeIndex.Length > 0 && Copyright_LorriVik_g2251._g2254(beforeIndex)) || beforeIndex.Length == 0)
 				{
 					continue;
@@ -2401,7 +2401,7 @@ internal static class CleanupPass
 					if (_g3115._g3143(line, checkIndex, _g3229._g3234, true, true))
 					{
 						int andIndex = _g3115._g3164(line, _g3229._g3234, checkIndex, true);
-						string variable = _g2490._g2550(line, andIndex + _g3229._g3234.Length, _g2488.None);
+						string variable = OperandScanner._g2550(line, andIndex + _g3229._g3234.Length, _g2488.None);
 						int variableIndex = _g825._g835(line, variable, andIndex + _g3229._g3234.Length);
 						line = _g825._g827(line, variableIndex, variable.Length, "System.Nullable(Of " + variable + ')');
 						line = line.Remove(index, 1);
@@ -2641,7 +2641,7 @@ internal static class CleanupPass
 				int rightIndex = FindMemberAccessEnd(line, index);
 				if (rightIndex > -1)
 				{
-					string leftOfIf = _g2490._g2549(line, index, _g2488.None);
+					string leftOfIf = OperandScanner._g2549(line, index, _g2488.None);
 					if (leftOfIf.Length == 0)
 					{
 						break;
@@ -2911,7 +2911,7 @@ internal static class CleanupPass
 	
 		if (lineIndex + 1 < lines.Count)
 		{
-			int nextNonAttribute = _g2490._g2539(lines, lineIndex + 1);
+			int nextNonAttribute = OperandScanner._g2539(lines, lineIndex + 1);
 			if (nextNonAttribute > -1)
 			{
 				bool addLine = false;
@@ -3038,7 +3038,7 @@ internal static class CleanupPass
 	
 			if (!CodeWords._g2083(line, index - 1).Equals(_g3229._g3319, StringComparison.OrdinalIgnoreCase)) // not an operator overload
 			{
-				string leftPart = _g2490._g2549(line, index, _g2488.UnaryOps);
+				string leftPart = OperandScanner._g2549(line, index, _g2488.UnaryOps);
 				if (leftPart.Trim().Length != 0)
 				{
 					if ((index + 1 < line.Length) && (line[index + 1] == '='))
@@ -3046,13 +3046,13 @@ internal static class CleanupPass
 						line = line.Substring(0, index).TrimEnd() + " = " + leftPart.Trim() + " ^ " + line.Substring(index + "^=".Length).TrimStart();
 					}
 	
-					string rightPart = _g2490._g2550(line, index + "^".Length - 1, _g2488.UnaryOps);
+					string rightPart = OperandScanner._g2550(line, index + "^".Length - 1, _g2488.UnaryOps);
 					if (rightPart.Trim().Length != 0)
 					{
 						int firstIndex = _g825._g838(line, leftPart, index);
 						int lastIndex = _g825._g835(line, rightPart, index) + rightPart.Length;
-						string newLeftPart = _g2490._g2560(leftPart.Trim());
-						string newRightPart = _g2490._g2560(rightPart.Trim());
+						string newLeftPart = OperandScanner._g2560(leftPart.Trim());
+						string newRightPart = OperandScanner._g2560(rightPart.Trim());
 						line = _g825._g827(line, firstIndex, lastIndex - firstIndex, "System.Math.Pow(" + newLeftPart + ", " + newRightPart + ")");
 					}
 				}
@@ -3069,15 +3069,15 @@ internal static class CleanupPass
 				return;
 			}
 	
-			string rightOperand = _g2490._g2550(line, index + " Mod ".Length - 1, _g2488.VBIntegerDivisionOrHigher);
-			if (rightOperand.Length > 0 && _g2490.Copyright_LorriVik_g2561(rightOperand))
+			string rightOperand = OperandScanner._g2550(line, index + " Mod ".Length - 1, _g2488.VBIntegerDivisionOrHigher);
+			if (rightOperand.Length > 0 && OperandScanner.Copyright_LorriVik_g2561(rightOperand))
 			{
 				int rightOperandIndex = _g825._g835(line, rightOperand, index);
 				line = _g825._g827(line, rightOperandIndex, rightOperand.Length, '(' + rightOperand + ')');
 			}
 	
-			string leftOperand = _g2490._g2549(line, index, _g2488.VBIntegerDivisionOrHigher);
-			if (leftOperand.Length > 0 && _g2490.Copyright_LorriVik_g2561(leftOperand))
+			string leftOperand = OperandScanner._g2549(line, index, _g2488.VBIntegerDivisionOrHigher);
+			if (leftOperand.Length > 0 && OperandScanner.Copyright_LorriVik_g2561(leftOperand))
 			{
 				int leftOperandIndex = _g825._g838(line, leftOperand, index);
 				line = _g825._g827(line, leftOperandIndex, leftOperand.Length, '(' + leftOperand + ')');
@@ -3105,15 +3105,15 @@ internal static class CleanupPass
 	
 			if (!_g3115.Copyright_LorriVik_g3171(line, index))
 			{
-				string rightOperand = _g2490._g2550(line, index, _g2488.MultiplicativeOrHigher);
-				if (rightOperand.Length > 0 && _g2490.Copyright_LorriVik_g2561(rightOperand))
+				string rightOperand = OperandScanner._g2550(line, index, _g2488.MultiplicativeOrHigher);
+				if (rightOperand.Length > 0 && OperandScanner.Copyright_LorriVik_g2561(rightOperand))
 				{
 					int rightOperandIndex = _g825._g835(line, rightOperand, index);
 					line = _g825._g827(line, rightOperandIndex, rightOperand.Length, '(' + rightOperand + ')');
 				}
 	
-				string leftOperand = _g2490._g2549(line, index, _g2488.MultiplicativeOrHigher);
-				if (leftOperand.Length > 0 && _g2490.Copyright_LorriVik_g2561(leftOperand))
+				string leftOperand = OperandScanner._g2549(line, index, _g2488.MultiplicativeOrHigher);
+				if (leftOperand.Length > 0 && OperandScanner.Copyright_LorriVik_g2561(leftOperand))
 				{
 					int leftOperandIndex = _g825._g838(line, leftOperand, index);
 					line = _g825._g827(line, leftOperandIndex, leftOperand.Length, '(' + leftOperand + ')');

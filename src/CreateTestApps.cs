@@ -108,8 +108,8 @@ internal static class CreateTestApps
                             {
                                 StatementConversion.ConvertOperators(ref argument);
                                 string elementType, arraySuffix;
-                                _g2490._g2527(argument, out elementType, out arraySuffix);
-                                argument = elementType + _g2490._g2563(arraySuffix);
+                                OperandScanner._g2527(argument, out elementType, out arraySuffix);
+                                argument = elementType + OperandScanner._g2563(arraySuffix);
                                 if (CurrentLine._g87)
                                 {
                                     string udf = argument.GetUDF(0);

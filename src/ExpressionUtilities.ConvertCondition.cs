@@ -4,7 +4,7 @@ internal static partial class ExpressionUtilities
 	// "a + 1" stays; "x ? a : b", "a == b", "a & b" become "(...)"
 	public static string ConvertCondition(string expression)
 	{
-		string operand = _g2490._g2550(expression, -1, OperatorPrecedence.BitShiftsOrHigher);
+		string operand = OperandScanner._g2550(expression, -1, OperatorPrecedence.BitShiftsOrHigher);
 		return operand.Trim().Length < expression.Trim().Length ? "(" + expression.Trim() + ")" : expression;
 	}
 }

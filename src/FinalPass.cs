@@ -237,7 +237,7 @@ internal static class FinalPass
 
                                         if (StringExtensions.EndsWith(myLine, ':'))
                                         {
-                                            int nextLineIndex = _g2490._g2539(lines, n + 1);
+                                            int nextLineIndex = OperandScanner._g2539(lines, n + 1);
                                             if (nextLineIndex > -1 && Strings.StartsWith(lines[nextLineIndex], 0, '}', true))
                                                 myLine += " ;";
                                         }
@@ -605,11 +605,11 @@ internal static class FinalPass
                 if (atPos3 == '"')
                     continue;
 
-                var constFound = _g2490._g2550(myLine, findExprToCompareNonStringToConstantSyntaxPos + symbol.Length - 1, ExpressionState.RelationalOrHigher);
+                var constFound = OperandScanner._g2550(myLine, findExprToCompareNonStringToConstantSyntaxPos + symbol.Length - 1, ExpressionState.RelationalOrHigher);
                 if (!_g3115._g3148(constFound) && _g3115.Copyright_LorriVik_g3146(constFound))
                     continue; // a Char literal ("a"c) compares as it is
                 var pos = StringExtensions.IndexOf(myLine, constFound, findExprToCompareNonStringToConstantSyntaxPos) + constFound.Length;
-                var prev = _g2490._g2549(myLine, findExprToCompareNonStringToConstantSyntaxPos, ExpressionState.RelationalOrHigher).Trim();
+                var prev = OperandScanner._g2549(myLine, findExprToCompareNonStringToConstantSyntaxPos, ExpressionState.RelationalOrHigher).Trim();
                 var p = StringExtensions.LastIndexOf(myLine, prev, findExprToCompareNonStringToConstantSyntaxPos);
                 myLine = StringExtensions.ReplaceAllStringFromPositionCaseSensitive(myLine, p, pos - p, prev + ".CompareTo(" + constFound + ") " + symbol + " 0");
             }
@@ -631,7 +631,7 @@ internal static class FinalPass
                         {
                             return;
                         }
-                        var constFound = _g2490._g2550(myLine, z + VBKeywords.AddressOf.Length, _g2488.None);
+                        var constFound = OperandScanner._g2550(myLine, z + VBKeywords.AddressOf.Length, _g2488.None);
 
                         myLine = StringExtensions.ReplaceAllStringFromPositionCaseSensitive(myLine, z, VBKeywords.AddressOf.Length + 1 + constFound.Length, "new System.EventHandler(" + constFound + ")");
                     }

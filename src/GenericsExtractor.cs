@@ -32,8 +32,8 @@ internal static class GenericsExtractor
 			string name = open == -1 ? argument : argument.Substring(0, open).TrimEnd();
 			// an array among the arguments ("(Of String, Integer())") takes brackets after its converted element type: "<string, int[]>"
 			string arraySuffix = "";
-			if (open == -1) { _g2490._g2527(argument, out name, out arraySuffix); }
-			string rest = open == -1 ? _g2490._g2563(arraySuffix) : ToCSharp(argument.Substring(open, BracketMatching._g323(argument, open) + 1 - open), convertTypeNames) + _g2490._g2563(argument.Substring(BracketMatching._g323(argument, open) + 1));
+			if (open == -1) { OperandScanner._g2527(argument, out name, out arraySuffix); }
+			string rest = open == -1 ? OperandScanner._g2563(arraySuffix) : ToCSharp(argument.Substring(open, BracketMatching._g323(argument, open) + 1 - open), convertTypeNames) + OperandScanner._g2563(argument.Substring(BracketMatching._g323(argument, open) + 1));
 			arguments[i] = (convertTypeNames ? TypeNameConverter.ConvertTypeName(name) : name) + rest;
 		}
 		return "<" + string.Join(", ", arguments) + ">";

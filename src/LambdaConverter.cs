@@ -31,7 +31,7 @@ internal static class LambdaConverter
 				if (iii2 > -1 && iii2 < line.Length - 1 && StringHelper.StartsWithWordAt(line, iii2 + 1, VbKeywords.As + " ", true, true))
 				{
 					int iii3 = StringHelper.IndexOfKeyword(line, VbKeywords.As, iii2, true);
-					string s = _g2490._g2550(line, iii3 + VbKeywords.As.Length, TypeParseOptions.None);
+					string s = OperandScanner._g2550(line, iii3 + VbKeywords.As.Length, TypeParseOptions.None);
 					int insetI = CodeText.IndexOf(line, s, iii3 + VbKeywords.As.Length) + s.Length - 1;
 					line = line.Remove(iii3, (1 + insetI) - iii3).TrimEnd();
 				}
@@ -118,7 +118,7 @@ internal static class LambdaConverter
 			_g4564._g3835._g4587(names[index].Trim());
 			if (types != null && types.Length == names.Length)
 			{
-				_g2490._g2528(types[index], out string typeName, out string typeArguments, out string arraySuffix);
+				OperandScanner._g2528(types[index], out string typeName, out string typeArguments, out string arraySuffix);
 				_g4564._g3835._g4627(names[index].Trim(), 0, typeName, typeArguments, arraySuffix, false, false, true, false, true);
 			}
 		}

@@ -93,7 +93,7 @@ internal sealed class MethodParameter
 		DefaultValue = defaultValue;
 		IsParamArray = isParamArray;
 		ConvertedSuffix = _g2059._g2073(TypeSuffix);
-		ConvertedQualifier = _g2490._g2563(TypeQualifier);
+		ConvertedQualifier = OperandScanner._g2563(TypeQualifier);
 		CreateDescriptor();
 
 		if (defaultValue.Length > 0)
@@ -139,13 +139,13 @@ internal sealed class MethodParameter
 				SourceLine.Reset();
 
 				string param, paramType, body;
-				_g2490._g2528(lineText, out param, out paramType, out body);
+				OperandScanner._g2528(lineText, out param, out paramType, out body);
 
 				TypeName = TypeNameConverter.ConvertTypeName(param);
 				TypeSuffix = paramType;
 				TypeQualifier = body;
 				ConvertedSuffix = _g2059._g2073(TypeSuffix);
-				ConvertedQualifier = _g2490._g2563(TypeQualifier);
+				ConvertedQualifier = OperandScanner._g2563(TypeQualifier);
 				CreateDescriptor();
 			}
 		}

@@ -2,10 +2,10 @@
 internal static partial class NodeClass
 {
 	// "List(Of Integer)()" -> "List", "(Of Integer)", "()"
-	public static void splitType(string type, out string typeName, out string typeArgs, out string arraySuffix) => _g2490._g2528(type, out typeName, out typeArgs, out arraySuffix);
+	public static void splitType(string type, out string typeName, out string typeArgs, out string arraySuffix) => OperandScanner._g2528(type, out typeName, out typeArgs, out arraySuffix);
 
 	// "(,)" -> "[,]"
-	public static string convertArraySuffix(string arraySuffix) => _g2490._g2563(arraySuffix);
+	public static string convertArraySuffix(string arraySuffix) => OperandScanner._g2563(arraySuffix);
 
 	// the expression with every bracket group and string literal emptied: "a(1 + 2) - \"x-y\"" -> "a() - \"\"", so only its top-level operators remain
 	public static string stripNestedContent(string expression)

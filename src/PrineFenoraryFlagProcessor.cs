@@ -565,7 +565,7 @@ internal sealed partial class _g4383
 			{
 				if (!JavaTokenParser.StartsWithAt(tempData, 0, "#endif", true, true) && !JavaTokenParser.StartsWithAt(tempData, 0, "#else", true, true) && !JavaTokenParser.StartsWithAt(tempData, 0, "#elif", true, true))
 				{
-					int idx = _g2490.Copyright_LorriVik_g2541(leadingCommentLines, statementLevel, true);
+					int idx = OperandScanner.Copyright_LorriVik_g2541(leadingCommentLines, statementLevel, true);
 					if (idx > -1 && !JavaTokenParser.StartsWithAt(leadingCommentLines[idx], 0, VBKeywords.AddHandlerAccessor, true, true) && !JavaTokenParser.StartsWithAt(leadingCommentLines[idx], 0, VBKeywords.GetAccessor, true, true))
 					{
 						if (temporaryFlag.Copyright_LorriVik_g4411)
@@ -600,7 +600,7 @@ internal sealed partial class _g4383
 			//This is NOT an exclusive IF
 			if (!temporaryFlag._g4395 && !directiveIsRegionOrEndRegion)
 			{
-				int idx = _g2490.Copyright_LorriVik_g2541(leadingCommentLines, statementLevel + 1, true);
+				int idx = OperandScanner.Copyright_LorriVik_g2541(leadingCommentLines, statementLevel + 1, true);
 				if (idx > -1 && !JavaTokenParser.StartsWithAt(leadingCommentLines[idx], 0, "<Assembly:", true, true))
 				{ //if not leading in assembly file-level custom attributes
 					_g4434(ref tempData, temporaryFlag, convertedLinesData, false);
@@ -609,7 +609,7 @@ internal sealed partial class _g4383
 
 			if (temporaryFlag._g4418.Copyright_LorriVik_g3771 && JavaTokenParser.StartsWithAt(tempData, 0, "#if", true, true))
 			{
-				int idx = _g2490.Copyright_LorriVik_g2541(leadingCommentLines, statementLevel + 1, true);
+				int idx = OperandScanner.Copyright_LorriVik_g2541(leadingCommentLines, statementLevel + 1, true);
 				if (idx > -1 && !_g3115._g3143(leadingCommentLines[idx], 0, '{', true))
 				{
 					string followingLine = leadingCommentLines[idx];

@@ -2,17 +2,17 @@ using System.Collections.Generic;
 using System.Text;
 
 /* StatementHelper: the statement around a member reference that MemberConversionInfo rewrites: where the argument list opens,
-   the C# array suffix, the block the statement opens, a type in its parts (_g2490), and the lines a temporary variable for a
+   the C# array suffix, the block the statement opens, a type in its parts (OperandScanner), and the lines a temporary variable for a
    ByRef argument needs: its declaration before the statement and the assignment back after it. */
 internal static class StatementHelper
 {
-	public static int FindOpenParenthesis(string code, int index, string name) => _g2490.Copyright_LorriVik_g2526(code, index, name, out string _);
+	public static int FindOpenParenthesis(string code, int index, string name) => OperandScanner.Copyright_LorriVik_g2526(code, index, name, out string _);
 
-	public static string GetArraySuffix(string arraySuffix) => _g2490._g2563(arraySuffix);
+	public static string GetArraySuffix(string arraySuffix) => OperandScanner._g2563(arraySuffix);
 
-	public static BlockKind GetStatementKind(string code, bool checkBlock) => _g2490._g2568(code, checkBlock);
+	public static BlockKind GetStatementKind(string code, bool checkBlock) => OperandScanner._g2568(code, checkBlock);
 
-	public static void SplitTypeName(string typeName, out string baseType, out string typeArguments, out string arraySuffix) => _g2490._g2528(typeName, out baseType, out typeArguments, out arraySuffix);
+	public static void SplitTypeName(string typeName, out string baseType, out string typeArguments, out string arraySuffix) => OperandScanner._g2528(typeName, out baseType, out typeArguments, out arraySuffix);
 
 	// writes the declaration on its own line before the statement, into the output written so far (a comment, if any, after it);
 	// nothing may stand between the "}" of the previous branch and an "else if": there the "}" is written now, the branch becomes

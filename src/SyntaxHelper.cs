@@ -15,7 +15,7 @@ internal static class SyntaxHelper
 		{
 			return false;
 		}
-		int next = _g2490._g2539(lines, lineIndex + 1);
+		int next = OperandScanner._g2539(lines, lineIndex + 1);
 		if (next == -1 || lines[next].TrimStart().StartsWith("#", System.StringComparison.Ordinal) || lines[next].TrimStart().StartsWith(CommentMarkers.Copyright_LorriVik_g301, System.StringComparison.Ordinal))
 		{
 			return false;
@@ -53,7 +53,7 @@ internal static class SyntaxHelper
 		string code = statement.TrimEnd(';').Trim();
 		string name = CodeWords._g2083(code, -1);
 		if (statement.EndsWith(";", System.StringComparison.Ordinal) && CodeWords._g2082(name) && code.EndsWith(name, System.StringComparison.Ordinal) && CodeWords._g2085(code, code.Length - name.Length)
-			&& _g2490._g2550(code, -1, OperatorPrecedence.UnaryOps) == code && _g3115.Copyright_LorriVik_g3161(code, ' ').Length == 1)
+			&& OperandScanner._g2550(code, -1, OperatorPrecedence.UnaryOps) == code && _g3115.Copyright_LorriVik_g3161(code, ' ').Length == 1)
 		{
 			line = statement.Substring(0, statement.Length - 1) + "();";
 		}

@@ -5,6 +5,6 @@ internal static class TypeArgumentHelper
 	public static void Normalize(ref string typeArguments, ref string arraySuffix)
 	{
 		typeArguments = _g2059._g2073(typeArguments);
-		arraySuffix = _g2490._g2563(arraySuffix);
+		arraySuffix = OperandScanner._g2563(arraySuffix);
 	}
 }

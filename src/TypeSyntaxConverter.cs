@@ -6,7 +6,7 @@ internal static class TypeSyntaxConverter
 	// "Integer" -> "int", "List(Of String)()" -> "List<String>()": the name converted, "(Of ...)" made "<...>", an array suffix kept
 	public static void convertTypeName(ref string typeName)
 	{
-		_g2490._g2528(typeName.Trim(), out string baseType, out string typeArgs, out string arraySuffix);
+		OperandScanner._g2528(typeName.Trim(), out string baseType, out string typeArgs, out string arraySuffix);
 		typeName = TypeNameConverter.ConvertTypeName(baseType) + GenericsHelper.convertTypeArguments(typeArgs) + arraySuffix;
 	}
 }

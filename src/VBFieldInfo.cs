@@ -327,7 +327,7 @@ internal sealed class VBFieldInfo
 			if (genericArgument.Length > 0)
 			{
 				string typeName, genericArguments, arraySuffix;
-				_g2490._g2528(genericArgument, out typeName, out genericArguments, out arraySuffix);
+				OperandScanner._g2528(genericArgument, out typeName, out genericArguments, out arraySuffix);
 				string convertedTypeName = DeclarationHelper.ConvertTypeName(typeName);
 				TypeArgumentHelper.Normalize(ref genericArguments, ref arraySuffix);
 				TypeInfo = new VBTypeDeclaration(convertedTypeName, genericArguments, arraySuffix, false, new TypeNameParts(), false);

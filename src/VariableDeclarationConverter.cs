@@ -216,7 +216,7 @@ internal static class VariableDeclarationConverter
 		string rightString;
 		if (secondWord.Length > 0)
 		{
-			rightString = _g2490._g2563(secondWord);
+			rightString = OperandScanner._g2563(secondWord);
 			convertedLine = true;
 		}
 		else

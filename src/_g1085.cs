@@ -351,7 +351,7 @@ internal static class _g1085
 			bound.TryAdd(parameter, TypeKeywords.TryGetValue(argument, out Type keyword) ? Render(keyword, bound) : argument);
 			return;
 		}
-		_g2490._g2528(argument, out string typeName, out string typeArguments, out string arraySuffix);
+		OperandScanner._g2528(argument, out string typeName, out string typeArguments, out string arraySuffix);
 		if (arraySuffix.Length > 0)
 		{
 			Type element = parameter.IsArray ? parameter.GetElementType() : parameter.IsInterface && parameter.GetGenericArguments().Length == 1 ? parameter.GetGenericArguments()[0] : null;

@@ -39,7 +39,7 @@ internal static class _g2230
 			if (expression.Length == 0)
 				continue;
 
-			string cast = "(" + castType + ")" + (_g2490.Copyright_LorriVik_g2561(expression) ? "(" + expression + ")" : expression);
+			string cast = "(" + castType + ")" + (OperandScanner.Copyright_LorriVik_g2561(expression) ? "(" + expression + ")" : expression);
 			char next = _g3115._g3180(line, close + 1);
 			if (next == '.' || next == '(' || next == '[')
 				cast = "(" + cast + ")";

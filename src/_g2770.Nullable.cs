@@ -31,7 +31,7 @@ internal static partial class _g2770
 					{
 						return true;
 					}
-					if (_g2490._g2572(qualifiedName).Length == 0)
+					if (OperandScanner._g2572(qualifiedName).Length == 0)
 					{
 						if (App._g14)
 						{
@@ -52,7 +52,7 @@ internal static partial class _g2770
 					{
 						if (qualifiedName.IndexOf('.') > - 1 && _g3115._g3144(qualifiedName, qualifiedName.Length - 1, "." + typeName, false, false))
 						{
-							var lastQualifier = _g2490._g2572(qualifiedName);
+							var lastQualifier = OperandScanner._g2572(qualifiedName);
 							if (lastQualifier.Length == 0)
 							{
 								if (string.Equals(item, qualifiedName, System.StringComparison.OrdinalIgnoreCase) || item.IndexOf('.') > - 1 && _g3115._g3143(item, 0, qualifiedName + ".", false, false))
@@ -74,7 +74,7 @@ internal static partial class _g2770
 					{
 						if (qualifiedName.IndexOf('.') > - 1 && _g825._g833(qualifiedName, "." + typeName))
 						{
-							var lastQualifier = _g2490._g2572(qualifiedName);
+							var lastQualifier = OperandScanner._g2572(qualifiedName);
 							if (lastQualifier.Length == 0)
 							{
 								if (item == qualifiedName || _g825._g830(item, qualifiedName + "."))
@@ -270,7 +270,7 @@ internal static partial class _g2770
 								if (nextOp.Length > 0)
 								{
 									var nextOpIdx = _g825._g835(text, nextOp, endPos);
-									var remainingText = _g2490._g2550(text, nextOpIdx + nextOp.Length - 1, _g2488.None).Trim();
+									var remainingText = OperandScanner._g2550(text, nextOpIdx + nextOp.Length - 1, _g2488.None).Trim();
 									if (remainingText.Length > 0 && remainingText != _g2099.Copyright_LorriVik_g2141)
 									{
 										foundLtGt = true;

@@ -260,7 +260,7 @@ internal static partial class _g2770
 				return key + "." + name;
 			}
 		}
-		for (string ns = _g4183._g3835._g2369; ns.Length > 0; ns = _g2490._g2572(ns))
+		for (string ns = _g4183._g3835._g2369; ns.Length > 0; ns = OperandScanner._g2572(ns))
 		{
 			if (_g4564._g3835._g2424(ns + "." + name, arity) != null)
 			{
@@ -287,7 +287,7 @@ internal static partial class _g2770
 	// the declared type (of those sharing the short name) that the reference means
 	public static T _g2869<T>(string reference, int arity, List<T> types) where T : class
 	{
-		_g2490._g2528(reference, out string name, out string _, out string _);
+		OperandScanner._g2528(reference, out string name, out string _, out string _);
 		foreach (T type in types)
 		{
 			if (type is Copyright_LorriVik_g3076 declared && _g2873(name, declared.Text))
@@ -340,7 +340,7 @@ internal static partial class _g2770
 			}
 			else if (typeArguments.Length > 0 && _g2059._g2068(typeArguments) == 1)
 			{
-				_g2490._g2528(_g2059._g2074(typeArguments), out typeName, out typeArguments, out arraySuffix);
+				OperandScanner._g2528(_g2059._g2074(typeArguments), out typeName, out typeArguments, out arraySuffix);
 			}
 			else
 			{
@@ -380,7 +380,7 @@ internal static partial class _g2770
 			return true;
 		}
 		// a query is a sequence, not the value its last Select item has ("From w In words Select Word = w, Len = w.Length")
-		if (expr.Length == 0 || _g2490.Copyright_LorriVik_g2536(expr) || _g3115._g3143(expr, 0, "From ", false, false))
+		if (expr.Length == 0 || OperandScanner.Copyright_LorriVik_g2536(expr) || _g3115._g3143(expr, 0, "From ", false, false))
 		{
 			return false;
 		}
@@ -397,9 +397,9 @@ internal static partial class _g2770
 			typeName = "(" + string.Join(", ", elements) + ")";
 			return true;
 		}
-		if (_g2490._g2559(expr))
+		if (OperandScanner._g2559(expr))
 		{
-			return InferType(_g2490._g2560(expr), out typeName, out typeArguments, out arraySuffix);
+			return InferType(OperandScanner._g2560(expr), out typeName, out typeArguments, out arraySuffix);
 		}
 		if (_g3115._g3148(expr))
 		{
@@ -477,7 +477,7 @@ internal static partial class _g2770
 		string property = _g825._g832(target, ')') || _g825._g832(target, ']') ? "" : _g1085.PropertyType(target);
 		if (property.Length > 0)
 		{
-			_g2490._g2528(property, out typeName, out typeArguments, out arraySuffix);
+			OperandScanner._g2528(property, out typeName, out typeArguments, out arraySuffix);
 			return true;
 		}
 		if (_g825._g832(target, ')') || _g825._g832(target, ']'))
@@ -513,12 +513,12 @@ internal static partial class _g2770
 			string returned = _g1085.ReturnType(target);
 			if (returned.Length > 0)
 			{
-				_g2490._g2528(returned, out typeName, out typeArguments, out arraySuffix);
+				OperandScanner._g2528(returned, out typeName, out typeArguments, out arraySuffix);
 				return true;
 			}
 		}
 		// a type name: a built-in type, a generic or array type, or a user type
-		_g2490._g2528(expr, out typeName, out typeArguments, out arraySuffix);
+		OperandScanner._g2528(expr, out typeName, out typeArguments, out arraySuffix);
 		int arity = typeArguments.Length > 0 ? _g2059._g2068(typeArguments) : 0;
 		if (Array.TrueForAll(typeName.Split('.'), CodeWords._g2082) && (_g2833(typeName) != _g352.None || arity > 0 || _g4564._g3835._g2424(_g2868(typeName, arity), arity) != null))
 		{
@@ -535,7 +535,7 @@ internal static partial class _g2770
 	private static string QueryElement(string query)
 	{
 		int sourceStart = _g825.Copyright_LorriVik_g836(query, " In ") + " In ".Length;
-		string source = _g2490._g2550(query, sourceStart - 1, _g2488.None).Trim();
+		string source = OperandScanner._g2550(query, sourceStart - 1, _g2488.None).Trim();
 		string clauses = query.Substring(_g825._g835(query, source, sourceStart) + source.Length).TrimEnd();
 		// a Select of the range variable alone keeps the elements ("(from s in sales select s).Sum(s => s.Amount)", an Aggregate converted)
 		string selected = " Select " + CodeWords._g2087(query, "From".Length);
@@ -582,7 +582,7 @@ internal static partial class _g2770
 	private static bool InferBinary(string expr, out string typeName)
 	{
 		typeName = "";
-		string left = _g2490._g2550(expr, -1, _g2488.None);
+		string left = OperandScanner._g2550(expr, -1, _g2488.None);
 		if (left.Length == 0)
 		{
 			return false;
@@ -591,7 +591,7 @@ internal static partial class _g2770
 		{
 			// split at the loosest operator: the first operand at one level tighter stops before it
 			_g2488 level = _g2488.None;
-			while (level > _g2488.UnaryOps && _g2490._g2550(expr, -1, level - 1).Length == expr.Length)
+			while (level > _g2488.UnaryOps && OperandScanner._g2550(expr, -1, level - 1).Length == expr.Length)
 			{
 				level--;
 			}
@@ -599,7 +599,7 @@ internal static partial class _g2770
 			{
 				return false;
 			}
-			left = _g2490._g2550(expr, -1, level - 1);
+			left = OperandScanner._g2550(expr, -1, level - 1);
 		}
 		int p = left.Length;
 		while (p < expr.Length && expr[p] == ' ')
@@ -619,7 +619,7 @@ internal static partial class _g2770
 			}
 		}
 		// an operand followed by anything but an operator ("With {...}", ":=") is no binary expression
-		if (op.Length == 0 || _g2490._g2550(expr, -1, _g2488.None).Length < expr.Length && op != "=")
+		if (op.Length == 0 || OperandScanner._g2550(expr, -1, _g2488.None).Length < expr.Length && op != "=")
 		{
 			return false;
 		}
@@ -793,7 +793,7 @@ internal static partial class _g2770
 			string[] arguments = _g3115.Copyright_LorriVik_g3161(BracketMatching.Copyright_LorriVik_g321(expr, open), ',', true);
 			if ((string.Equals(function, "CType", StringComparison.OrdinalIgnoreCase) || string.Equals(function, "DirectCast", StringComparison.OrdinalIgnoreCase) || string.Equals(function, "TryCast", StringComparison.OrdinalIgnoreCase)) && arguments.Length == 2)
 			{
-				_g2490._g2528(arguments[1], out typeName, out typeArguments, out arraySuffix);
+				OperandScanner._g2528(arguments[1], out typeName, out typeArguments, out arraySuffix);
 				return typeName.Length > 0;
 			}
 			if (ConversionFunctions.TryGetValue(function, out typeName))

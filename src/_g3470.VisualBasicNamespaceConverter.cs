@@ -35,7 +35,7 @@ internal static partial class _g3470
 							bool isString = _g2770._g2833(targetType) == _g352.String;
 							string length;
 
-							if (_g2490.Copyright_LorriVik_g2561(arguments[1].Trim()))
+							if (OperandScanner.Copyright_LorriVik_g2561(arguments[1].Trim()))
 								length = "(" + arguments[1].Trim() + ")";
 							else
 								length = arguments[1].Trim();
@@ -43,13 +43,13 @@ internal static partial class _g3470
 							string start = "";
 							bool isSimple;
 
-							if (_g2490._g2545(target))
+							if (OperandScanner._g2545(target))
 							{
 								isSimple = false;
 
 								if (isString)
 								{
-									if (_g2490.Copyright_LorriVik_g2561(target))
+									if (OperandScanner.Copyright_LorriVik_g2561(target))
 										start = "(" + target + ").Length - " + length;
 									else
 										start = target + ".Length - " + length;
@@ -72,12 +72,12 @@ internal static partial class _g3470
 									{
 										remainder = remainder.TrimStart(new char[] {'-', ' '});
 
-										if (_g2490._g2559(remainder))
+										if (OperandScanner._g2559(remainder))
 										{
 											start = remainder.Substring(1, remainder.Length - 2).Trim();
 											startFound = true;
 										}
-										else if (!_g2490.Copyright_LorriVik_g2561(remainder))
+										else if (!OperandScanner.Copyright_LorriVik_g2561(remainder))
 										{
 											start = remainder;
 											startFound = true;
@@ -157,7 +157,7 @@ internal static partial class _g3470
 							bool isString = _g2770._g2833(targetType) == _g352.String;
 							bool isSimple;
 
-							if (_g2490._g2545(target))
+							if (OperandScanner._g2545(target))
 								isSimple = false;
 							else
 								isSimple = true;
@@ -264,7 +264,7 @@ internal static partial class _g3470
 						{
 							bool isSimple;
 
-							if (_g2490._g2545(target))
+							if (OperandScanner._g2545(target))
 								isSimple = false;
 							else
 								isSimple = true;
@@ -332,7 +332,7 @@ internal static partial class _g3470
 								bool isString = _g2770._g2833(targetType) == _g352.String;
 								bool isSimple;
 
-								if (_g2490._g2545(target))
+								if (OperandScanner._g2545(target))
 									isSimple = false;
 								else
 									isSimple = true;
@@ -435,7 +435,7 @@ internal static partial class _g3470
 							bool isString = _g2770._g2833(targetType) == _g352.String;
 							bool isSimple;
 
-							if (_g2490._g2545(target))
+							if (OperandScanner._g2545(target))
 								isSimple = false;
 							else
 								isSimple = true;
@@ -801,7 +801,7 @@ internal static partial class _g3470
 						else
 							targetText = target + ".ToString()";
 
-						if (_g2490.Copyright_LorriVik_g2561(targetText))
+						if (OperandScanner.Copyright_LorriVik_g2561(targetText))
 							targetText = "(" + targetText + ")";
 
 						if (ignoreCase)
@@ -899,7 +899,7 @@ internal static partial class _g3470
 								string typeName = BracketMatching.Copyright_LorriVik_g321(line, openParen).Substring("Of ".Length);
 								string replacement;
 
-								if (_g2490.Copyright_LorriVik_g2561(value))
+								if (OperandScanner.Copyright_LorriVik_g2561(value))
 									replacement = "(" + typeName + ")(" + value + ")";
 								else
 									replacement = "(" + typeName + ")" + value;
@@ -928,7 +928,7 @@ internal static partial class _g3470
 								string typeName = BracketMatching.Copyright_LorriVik_g321(typeArgument, typeOpenParen);
 								string replacement;
 
-								if (_g2490.Copyright_LorriVik_g2561(value))
+								if (OperandScanner.Copyright_LorriVik_g2561(value))
 									replacement = "(" + typeName + ")(" + value + ")";
 								else
 									replacement = "(" + typeName + ")" + value;
@@ -978,7 +978,7 @@ internal static partial class _g3470
 					target = conversionFunction + "(" + argument + ")";
 				else if (useNullCoalescing && !_g3115._g3148(argument))
 					target = Options.ConversionOptions.WrapWithNullCoalescing(argument, true);
-				else if (_g2490.Copyright_LorriVik_g2561(argument))
+				else if (OperandScanner.Copyright_LorriVik_g2561(argument))
 					target = "(" + argument + ")";
 				else
 					target = argument;
@@ -1072,7 +1072,7 @@ internal static partial class _g3470
 
 				if (Options.ConversionOptions.ConvertSplitUsingNullCoalescing)
 					target = Options.ConversionOptions.WrapWithNullCoalescing(target, true);
-				else if (_g2490.Copyright_LorriVik_g2561(target))
+				else if (OperandScanner.Copyright_LorriVik_g2561(target))
 					target = "(" + target + ")";
 
 				string limit = "";

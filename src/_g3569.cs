@@ -314,7 +314,7 @@ internal static class _g3569
                             preprocessorLines._g2395(plainCode);
                             if (_g825._g830(trimStartPlainCode, "#if"))
                             {
-                                if (_g2490._g2537(plainCSharpCodeLines, lineCounter + 1))
+                                if (OperandScanner._g2537(plainCSharpCodeLines, lineCounter + 1))
                                 {
                                     ifScopeBlockReferences.Push(_g4183._g3835._g717);
                                 }
@@ -434,13 +434,13 @@ internal static class _g3569
                         {
                             foreach (string baseClass in baseClassList)
                             {
-                                string baseClassName = _g2490._g2535(baseClass);
+                                string baseClassName = OperandScanner._g2535(baseClass);
 
                                 if (previousScopeLevelInfo != null)
                                 {
                                     string type;
                                     string arrayInfo;
-                                    _g2490._g2527(baseClass, out type, out arrayInfo);
+                                    OperandScanner._g2527(baseClass, out type, out arrayInfo);
                                     int arrayRanks = arrayInfo.Length > 0 ? _g2059._g2068(arrayInfo) : 0;
                                     string baseClassFullyQualifiedIdentifier = _g2770._g2868(type, arrayRanks);
                                     previousScopeLevelInfo._g823(new _g388(baseClassName, type, baseClassFullyQualifiedIdentifier, arrayInfo));
@@ -465,11 +465,11 @@ internal static class _g3569
                             {
                                 foreach (string baseClassFromName in baseClassList)
                                 {
-                                    string baseClassName = _g2490._g2535(baseClassFromName);
+                                    string baseClassName = OperandScanner._g2535(baseClassFromName);
 
                                     string type;
                                     string arrayInfo;
-                                    _g2490._g2527(baseClassFromName, out type, out arrayInfo);
+                                    OperandScanner._g2527(baseClassFromName, out type, out arrayInfo);
 
                                     try
                                     {
@@ -501,7 +501,7 @@ internal static class _g3569
 
                         if (passType == Copyright_LorriVik_g3566.Types)
                         {
-                            string shortClassName = _g2490._g2535(className);
+                            string shortClassName = OperandScanner._g2535(className);
                             if (CurrentLine._g87)
                             {
                                 Copyright_LorriVik_g291._g294(shortClassName);
@@ -1033,7 +1033,7 @@ internal static class _g3569
                                     if (hasProjectBaseClass && projectBaseClass.Length > 0)
                                     {
                                         typeScopeInfo._g822(projectBaseClass, projectBaseClass, "");
-                                        string projectBaseClassName = _g2490._g2535(projectBaseClass);
+                                        string projectBaseClassName = OperandScanner._g2535(projectBaseClass);
                                         CsInstantConvert.Instance._g142(projectBaseClass, projectBaseClassName, typeName, 0);
                                     }
 
@@ -1058,7 +1058,7 @@ internal static class _g3569
                                     break;
                                 }
 
-                                int nextLineIndex = _g2490.Copyright_LorriVik_g2541(plainCSharpCodeLines, lineCounter + 1, true);
+                                int nextLineIndex = OperandScanner.Copyright_LorriVik_g2541(plainCSharpCodeLines, lineCounter + 1, true);
                                 if (nextLineIndex > -1)
                                 {
                                     string nextLine = plainCSharpCodeLines[nextLineIndex].Trim();
@@ -1726,7 +1726,7 @@ internal static class _g3569
 
             if (_g3613(plainCode, propertyName, isInterface))
             {
-                int checkSecondLineForPropertyStartCounter = _g2490.Copyright_LorriVik_g2541(lines, lineCounter + 1, true);
+                int checkSecondLineForPropertyStartCounter = OperandScanner.Copyright_LorriVik_g2541(lines, lineCounter + 1, true);
                 if (checkSecondLineForPropertyStartCounter == -1)
                 {
                     break;
@@ -1769,7 +1769,7 @@ internal static class _g3569
         if (_g3115.Copyright_LorriVik_g3166(code, _g3229._g374, 0, true) > -1 &&
             _g3115.Copyright_LorriVik_g3166(code, _g3229._g374 + " " + _g3229._g3234, 0, true) == -1)
         {
-            int checkSecondLineForPropertyStartCounter = _g2490.Copyright_LorriVik_g2541(lines, lineIndex + 1, true);
+            int checkSecondLineForPropertyStartCounter = OperandScanner.Copyright_LorriVik_g2541(lines, lineIndex + 1, true);
             if (checkSecondLineForPropertyStartCounter > -1)
             {
                 string actualFirstNonCommentNonAttributeLines = lines[checkSecondLineForPropertyStartCounter].Trim();
@@ -2074,7 +2074,7 @@ internal static class _g3569
                 return true;
             }
 
-            string possibleMethodTypeParameter = _g2490._g2550(code, indexOfKeyword + _g3229._g3234.Length, _g2488.None).Trim();
+            string possibleMethodTypeParameter = OperandScanner._g2550(code, indexOfKeyword + _g3229._g3234.Length, _g2488.None).Trim();
             if (possibleMethodTypeParameter.Length == 0)
             {
                 return false;
@@ -2106,7 +2106,7 @@ internal static class _g3569
                 objectReference = possibleMethodTypeParameter;
             }
 
-            _g2490._g2528(objectReference, out name, out arrayInfo, out qualifier);
+            OperandScanner._g2528(objectReference, out name, out arrayInfo, out qualifier);
 
             if (qualifier.Length > 0)
             {
@@ -2114,7 +2114,7 @@ internal static class _g3569
             }
 
             _g4513 variableItem = new _g4513(TypeNameConverter.ConvertTypeName(name), _g2059._g2073(arrayInfo),
-                _g2490._g2563(qualifier), false, new _g765(), false);
+                OperandScanner._g2563(qualifier), false, new _g765(), false);
 
             return variableItem._g4539;
         }
@@ -2614,11 +2614,11 @@ internal static class _g3569
             return false;
         }
 
-        string tempPostword = _g2490._g2549(code, index + identifier.Length, _g2488.None);
+        string tempPostword = OperandScanner._g2549(code, index + identifier.Length, _g2488.None);
         if (code.Substring(0, index - (tempPostword.Length - identifier.Length)).Trim().Length == 0)
         {
             string errorOutputOnLine;
-            int indexOfEqualSign = _g2490.Copyright_LorriVik_g2526(code, index, identifier, out errorOutputOnLine);
+            int indexOfEqualSign = OperandScanner.Copyright_LorriVik_g2526(code, index, identifier, out errorOutputOnLine);
 
             if (indexOfEqualSign == -1)
             {
@@ -2882,9 +2882,9 @@ internal static class _g3569
         bool passingTheNewKeyword = false;
         bool passingConstant = false;
 
-        blockType = _g2490._g2568(code, checkBlock);
+        blockType = OperandScanner._g2568(code, checkBlock);
 
-        bool isSimpleExpression = (_g2490._g2515(argument) || _g2490._g2545(argument));
+        bool isSimpleExpression = (OperandScanner._g2515(argument) || OperandScanner._g2545(argument));
 
         if (!isSimpleExpression)
         {
@@ -3169,7 +3169,7 @@ internal static class _g3569
         assignedValue = "";
         hasSkippedLines = false;
 
-        int precedingIdentifierIndex2 = _g2490._g2539(lines, lineIndex + 1);
+        int precedingIdentifierIndex2 = OperandScanner._g2539(lines, lineIndex + 1);
         if (precedingIdentifierIndex2 > -1)
         {
             string thirdLine = lines[precedingIdentifierIndex2].Trim();
@@ -3193,7 +3193,7 @@ internal static class _g3569
                     {
                         foundLineIndex = precedingIdentifierIndex2;
                         assignedValue = preOperator.Trim();
-                        hasSkippedLines = _g2490._g2540(lines, lineIndex + 1) < precedingIdentifierIndex2;
+                        hasSkippedLines = OperandScanner._g2540(lines, lineIndex + 1) < precedingIdentifierIndex2;
                         return true;
                     }
                 }
@@ -3377,7 +3377,7 @@ internal static class _g3569
                 }
                 else
                 {
-                    theGenericTypeConstraintList = _g2490._g2550(code, argIndex, _g2488.None).Trim();
+                    theGenericTypeConstraintList = OperandScanner._g2550(code, argIndex, _g2488.None).Trim();
                 }
 
                 if (theGenericTypeConstraintList.Length > 0)

@@ -440,7 +440,7 @@ internal sealed class _g3728
 		{
 			if (line.IndexOf('=') > -1)
 			{
-				int g = _g2490.Copyright_LorriVik_g2541(lines, index + 1, true);
+				int g = OperandScanner.Copyright_LorriVik_g2541(lines, index + 1, true);
 				if (g == -1)
 				{
 					line = _g3115._g3160(line, name, tempReturnVariable, true, false);
@@ -483,7 +483,7 @@ internal sealed class _g3728
 	{
 		if (line.IndexOf('=') > -1)
 		{
-			_g2490._g2534(ref line, name);
+			OperandScanner._g2534(ref line, name);
 			if (_g3115._g3143(line, 0, name + " =", true, true))
 			{
 				line = line.Replace(name + " = ", "return ");
@@ -2001,7 +2001,7 @@ internal sealed class _g3728
 				pendingComment = "";
 			}
 
-			int nextLine = _g2490._g2539(lines, index + 1);
+			int nextLine = OperandScanner._g2539(lines, index + 1);
 			if (nextLine > -1 && _g3115._g3143(lines[nextLine], 0, '#', true))
 			{
 				Copyright_LorriVik_g3771 = true;

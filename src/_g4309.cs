@@ -40,7 +40,7 @@ internal static class _g4309
                     string argument = BracketMatching.Copyright_LorriVik_g321(line, openParen, closeParen);
                     if (argument.Length > 0)
                     {
-                        argument = _g2490._g2560(argument);
+                        argument = OperandScanner._g2560(argument);
                         string parameter = "";
                         if (_g825._g832(argument, ')') && (_g825._g830(argument, "System.") || _g825._g830(argument, "CType(") || _g825._g830(argument, "DirectCast(")))
                         {
@@ -99,7 +99,7 @@ internal static class _g4309
                     string argument = BracketMatching.Copyright_LorriVik_g321(line, openParen, closeParen);
                     if (argument.Length > 0)
                     {
-                        argument = _g2490._g2560(argument);
+                        argument = OperandScanner._g2560(argument);
                         string parameter = "";
                         if (_g825._g832(argument, ')') && (_g825._g830(argument, "System.") || _g825._g830(argument, "CType(") || _g825._g830(argument, "DirectCast(")))
                         {
@@ -327,7 +327,7 @@ internal static class _g4309
             {
                 return "";
             }
-            string expression = _g2490._g2550(line, position, _g2488.None);
+            string expression = OperandScanner._g2550(line, position, _g2488.None);
             position = _g825._g835(line, expression, position) + expression.Length;
             if (_g3115._g3180(line, position) == ',')
             {
@@ -411,7 +411,7 @@ internal static class _g4309
                 valid = false;
                 break;
             }
-            string rightKey = _g2490._g2550(line, equalsIndex + KeywordEquals.Length, _g2488.None).Trim();
+            string rightKey = OperandScanner._g2550(line, equalsIndex + KeywordEquals.Length, _g2488.None).Trim();
             if (rightKey.Length <= 0)
             {
                 valid = false;
@@ -805,7 +805,7 @@ internal static class _g4309
             {
                 if (clause == "Skip" || clause == "Skip While" || clause == "Take" || clause == "Take While" || clause == "Where")
                 {
-                    string argument = _g2490._g2550("x =" + line.Substring(clauseEnd), 2, _g2488.None);
+                    string argument = OperandScanner._g2550("x =" + line.Substring(clauseEnd), 2, _g2488.None);
                     if (argument.Length > 0)
                     {
                         int argumentIndex = _g825._g835(line, argument, clauseEnd);
@@ -931,7 +931,7 @@ internal static class _g4309
             return;
         }
         char next = _g3115._g3180(line, afterKeyword);
-        if (_g2490._g2574(next) || next == '.' || next == ',' || next == '(' || next == ')' || next == '{' || next == '}')
+        if (OperandScanner._g2574(next) || next == '.' || next == ',' || next == '(' || next == ')' || next == '{' || next == '}')
         {
             return;
         }
@@ -1010,7 +1010,7 @@ internal static class _g4309
         string argument = BracketMatching.Copyright_LorriVik_g321(line, openParen, closeParen);
         if (argument.Length > 0)
         {
-            argument = _g2490._g2560(argument);
+            argument = OperandScanner._g2560(argument);
             string parameter = "";
             if (_g825._g832(argument, ')') && (_g825._g830(argument, "System.") || _g825._g830(argument, "CType(") || _g825._g830(argument, "DirectCast(")))
             {
@@ -1067,13 +1067,13 @@ internal static class _g4309
         if (_g3115._g3143(line, variableEnd, _g3229._g3234, true, true))
         {
             int asIndex = _g3115.Copyright_LorriVik_g3166(line, _g3229._g3234, fromIndex, true);
-            string typeName = _g2490._g2550(line, asIndex + _g3229._g3234.Length, _g2488.None).Trim();
+            string typeName = OperandScanner._g2550(line, asIndex + _g3229._g3234.Length, _g2488.None).Trim();
             string declaration = variable + " " + _g3229._g3234 + " " + typeName;
             line = _g825._g827(line, variableIndex, declaration.Length, typeName + " " + variable);
             string baseType;
             string typeArguments;
             string typeSuffix;
-            _g2490._g2528(typeName, out baseType, out typeArguments, out typeSuffix);
+            OperandScanner._g2528(typeName, out baseType, out typeArguments, out typeSuffix);
             _g4564._g3835._g4627(variable, context._g4417.Depth, baseType, typeArguments, typeSuffix, false, false, true, false, false);
             return;
         }
@@ -1082,7 +1082,7 @@ internal static class _g4309
             return;
         }
         int sourceStart = _g825._g835(line, " In ", variableEnd) + " In ".Length;
-        string source = _g2490._g2550(line, sourceStart - 1, _g2488.None).Trim();
+        string source = OperandScanner._g2550(line, sourceStart - 1, _g2488.None).Trim();
         int sourceIndex = _g825._g835(line, source, sourceStart);
         int sourceEnd = sourceIndex + source.Length;
         string elementType;
@@ -1091,7 +1091,7 @@ internal static class _g4309
         if (_g4564._g3835._g4644(source, out elementType, out elementArguments, out elementSuffix))
         {
             // the range variable is an element of the source ("s In sales" of a List(Of Sale): Sale), as a For Each variable is
-            _g2490._g2528(_g1085.ElementType(elementType + elementArguments + elementSuffix), out elementType, out elementArguments, out elementSuffix);
+            OperandScanner._g2528(_g1085.ElementType(elementType + elementArguments + elementSuffix), out elementType, out elementArguments, out elementSuffix);
             _g4564._g3835._g4627(variable, context._g4417.Depth, elementType, elementArguments, elementSuffix, false, false, true, false, false);
             return;
         }
@@ -1182,7 +1182,7 @@ internal static class _g4309
             return false;
         }
         char next = _g3115._g3180(line, fromIndex + KeywordFrom.Length);
-        if (_g2490._g2574(next) || next == '.' || next == ',' || next == '(' || next == ')' || next == '{' || next == '}')
+        if (OperandScanner._g2574(next) || next == '.' || next == ',' || next == '(' || next == ')' || next == '{' || next == '}')
         {
             return false;
         }
@@ -1357,7 +1357,7 @@ internal static class _g4309
             {
                 return;
             }
-            string variable = _g2490._g2550(line, position - 1, _g2488.None).Trim();
+            string variable = OperandScanner._g2550(line, position - 1, _g2488.None).Trim();
             if (variable.Length == 0)
             {
                 break;
@@ -1383,7 +1383,7 @@ internal static class _g4309
             {
                 line = line.Remove(equalsIndex + 1, 1);
             }
-            string expression = _g2490._g2550(line, equalsIndex, _g2488.None);
+            string expression = OperandScanner._g2550(line, equalsIndex, _g2488.None);
             end = _g825._g835(line, expression, equalsIndex) + expression.Length;
             if (_g3115._g3180(line, end) != ',')
             {
@@ -1413,7 +1413,7 @@ internal static class _g4309
             {
                 return;
             }
-            string variable = _g2490._g2550(line, position - 1, _g2488.None).Trim();
+            string variable = OperandScanner._g2550(line, position - 1, _g2488.None).Trim();
             if (variable.Length == 0)
             {
                 break;
@@ -1429,7 +1429,7 @@ internal static class _g4309
                 rangeVariables.Add(variable);
             }
             int sourceStart = _g3115.Copyright_LorriVik_g3166(line, KeywordIn, end, false) + KeywordIn.Length;
-            string source = _g2490._g2550(line, sourceStart, _g2488.None);
+            string source = OperandScanner._g2550(line, sourceStart, _g2488.None);
             end = _g825._g835(line, source, sourceStart) + source.Length;
             if (_g3115._g3180(line, end) != ',')
             {
@@ -1858,7 +1858,7 @@ internal static class _g4309
             {
                 return;
             }
-            string item = _g2490._g2550(line, position - 1, _g2488.None).Trim();
+            string item = OperandScanner._g2550(line, position - 1, _g2488.None).Trim();
             if (_g3115._g3143(item, 0, "new", false, true) && _g825._g832(item, '}'))
             {
                 int braceIndex = line.IndexOf('{', position);
@@ -1871,7 +1871,7 @@ internal static class _g4309
             if (next == '=')
             {
                 int equalsIndex = line.IndexOf('=', itemEnd);
-                string value = _g2490._g2550(line, equalsIndex, _g2488.None);
+                string value = OperandScanner._g2550(line, equalsIndex, _g2488.None);
                 if (_g3115._g3143(value, 0, "new {", true, true))
                 {
                     int openBrace = value.IndexOf('{');

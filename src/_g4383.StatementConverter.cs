@@ -27,10 +27,10 @@ internal sealed partial class _g4383
 
 			line = _g825._g828(line, index, '/');
 
-			string left = _g2490._g2549(line, index, _g2488.MultiplicativeOrHigher).Trim();
+			string left = OperandScanner._g2549(line, index, _g2488.MultiplicativeOrHigher).Trim();
 			if (left.Length > 0)
 			{
-				string right = _g2490._g2550(line, index, _g2488.MultiplicativeOrHigher).Trim();
+				string right = OperandScanner._g2550(line, index, _g2488.MultiplicativeOrHigher).Trim();
 				if (right.Length > 0)
 				{
 					bool leftParsed = _g2770._g143(left, out string leftType, out string _, out string _, false, false);
@@ -47,7 +47,7 @@ internal sealed partial class _g4383
 						int start = _g825._g838(line, left, index);
 						int end = _g825._g835(line, right, index) + right.Length;
 
-						string replacement = (convertLeft ? "System.Convert.ToInt32(" + _g2490._g2560(left) + ")" : left) + " / " + (convertRight ? "System.Convert.ToInt32(" + _g2490._g2560(right) + ")" : right);
+						string replacement = (convertLeft ? "System.Convert.ToInt32(" + OperandScanner._g2560(left) + ")" : left) + " / " + (convertRight ? "System.Convert.ToInt32(" + OperandScanner._g2560(right) + ")" : right);
 
 						line = _g825._g827(line, start, end - start, replacement);
 					}
@@ -135,7 +135,7 @@ internal sealed partial class _g4383
 					if (App.Copyright_LorriVik_g46)
 						return;
 
-					string left = _g2490._g2549(line, index, _g2488.None);
+					string left = OperandScanner._g2549(line, index, _g2488.None);
 					if (left.Length == 0)
 					{
 						if (_g3115._g3144(line, index - 1, '$', true))
@@ -159,7 +159,7 @@ internal sealed partial class _g4383
 
 		expression = line.Trim().Substring(_g3229._g3353.Length).Trim();
 
-		if (_g2490._g2559(expression))
+		if (OperandScanner._g2559(expression))
 		{
 			expression = expression.Substring(1, expression.Length - 2).Trim();
 
@@ -531,7 +531,7 @@ internal sealed partial class _g4383
 
 							string conditional;
 
-							if (_g2490.Copyright_LorriVik_g2561(parts[0].Trim()))
+							if (OperandScanner.Copyright_LorriVik_g2561(parts[0].Trim()))
 								conditional = (wrap ? "(" : "") + "(" + parts[0].Trim() + ") ? " + parts[1].Trim() + " : " + parts[2].Trim() + (wrap ? ")" : "");
 							else
 								conditional = (wrap ? "(" : "") + parts[0].Trim() + " ? " + parts[1].Trim() + " : " + parts[2].Trim() + (wrap ? ")" : "");
@@ -575,7 +575,7 @@ internal sealed partial class _g4383
 						string arguments = BracketMatching.Copyright_LorriVik_g321(line, openIndex, closeIndex);
 						if (arguments.Length > 0 && _g3115.Copyright_LorriVik_g3161(arguments, ',', false).Length == 1)
 						{
-							string target = _g2490._g2549(line, index, _g2488.None);
+							string target = OperandScanner._g2549(line, index, _g2488.None);
 							if (target.Length > 0)
 							{
 								int start = _g825._g838(line, target, index);
@@ -686,7 +686,7 @@ internal sealed partial class _g4383
 		// list after it is an index ("kv.Value(0)" of a KeyValuePair(Of String, List(Of Integer)), "q.Peek()(0)", "s.Trim()(0)")
 		for (int openIndex = -1; (openIndex = _g3115._g3164(line, '(', openIndex + 1)) > -1;)
 		{
-			string target = _g2490._g2549(line, openIndex, _g2488.UnaryOps);
+			string target = OperandScanner._g2549(line, openIndex, _g2488.UnaryOps);
 			string type = target.IndexOf('.') > 0 ? (_g825._g832(target, ')') ? _g1085.ReturnType(target) : _g1085.PropertyType(target)) : "";
 			// the library default member named ("ages.Item("cy")" of a Dictionary, "words.Item(1)"): the index its qualifier takes itself
 			int dot = target.LastIndexOf('.');
@@ -698,7 +698,7 @@ internal sealed partial class _g4383
 				target = target.Substring(0, dot);
 				type = qualifierType + qualifierArguments;
 			}
-			_g2490._g2528(type, out string typeName, out string typeArguments, out string arraySuffix);
+			OperandScanner._g2528(type, out string typeName, out string typeArguments, out string arraySuffix);
 			if (type.Length > 0 && new _g4513(typeName, typeArguments, arraySuffix, false, null, false) is _g4513 result && result.IsArray)
 			{
 				int start = _g825._g838(line, target, openIndex);

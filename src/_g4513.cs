@@ -100,7 +100,7 @@ internal sealed class _g4513
 		{
 			string name = text.Substring(start, end - start);
 			// a jagged array's elements keep their own ranks after the bounds ("ReDim jag(3)" -> "jag = new int[4][]")
-			string arraySuffix = _g2490._g2563(type._g387);
+			string arraySuffix = OperandScanner._g2563(type._g387);
 			if (ArrayConversion.ConvertReDim(ref text, name.Substring(name.LastIndexOf('.') + 1), start, type._g385, type._g3060, arraySuffix.Substring(arraySuffix.IndexOf(']') + 1)))
 			{
 				end = text.Length;
@@ -129,7 +129,7 @@ internal sealed class _g4513
 		if (type._g387.Length == 0 && type._g3060.Length > 0)
 		{
 			// an indexer's element of an array type is indexed after it ("rows(0)(1)" of a List(Of String()) -> "rows[0][1]")
-			_g2490._g2527(_g2059._g2065(type._g3060, _g2059._g2068(type._g3060) - 1), out elementName, out string elementArraySuffix);
+			OperandScanner._g2527(_g2059._g2065(type._g3060, _g2059._g2068(type._g3060) - 1), out elementName, out string elementArraySuffix);
 			ranks += elementArraySuffix.Split('(', '[').Length - 1;
 		}
 		if ((type._g387.Length > 0 || type._g3060.Length > 0) && _g2770._g2833(elementName) == _g352.String)
@@ -137,7 +137,7 @@ internal sealed class _g4513
 			// an element that is a String is indexed by its Chars ("words(i)(0)" of a List(Of String) -> "words[i][0]")
 			ranks++;
 		}
-		_g2490._g2528(elementName, out string elementBaseName, out string elementTypeArguments, out _);
+		OperandScanner._g2528(elementName, out string elementBaseName, out string elementTypeArguments, out _);
 		if (elementTypeArguments.Length > 0 && new _g4513(elementBaseName, elementTypeArguments, "", false, null, false).IsArray)
 		{
 			// an indexer's element of a generic indexed type is indexed after it ("rows(0)(1)" of a List(Of List(Of Integer)) -> "rows[0][1]")

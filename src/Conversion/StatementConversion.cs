@@ -1291,7 +1291,7 @@ static class StatementConversion
             return;
         }
 
-        if (_g2490._g2565(ref line))
+        if (OperandScanner._g2565(ref line))
         {
             return;
         }

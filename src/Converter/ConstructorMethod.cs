@@ -109,7 +109,7 @@ internal sealed class ConstructorMethod : MethodContextBase
 
                 if (_signature.IsGeneric && typeArguments.Length == 0 && _signature.MaxParameterCount > 0)
                 {
-                    typeArguments = TypeHelper.InferTypeHint(BracketMatching.Copyright_LorriVik_g321(text, _g2490.Copyright_LorriVik_g2526(text, pos, _methodName, out _)), _parameters);
+                    typeArguments = TypeHelper.InferTypeHint(BracketMatching.Copyright_LorriVik_g321(text, OperandScanner.Copyright_LorriVik_g2526(text, pos, _methodName, out _)), _parameters);
                 }
 
                 // the arguments of a method with parameters come before an index into its result ("Path.GetFileName(p)(0)")
@@ -266,7 +266,7 @@ internal sealed class ConstructorMethod : MethodContextBase
         }
 
         string typeArguments;
-        int openParenPos = _g2490.Copyright_LorriVik_g2526(text, pos, name, out typeArguments);
+        int openParenPos = OperandScanner.Copyright_LorriVik_g2526(text, pos, name, out typeArguments);
 
         if (openParenPos == -1)
         {
@@ -424,7 +424,7 @@ internal sealed class ConstructorMethod : MethodContextBase
                             return false;
                         }
 
-                        openParenPos = _g2490.Copyright_LorriVik_g2526(text, pos, name, out _);
+                        openParenPos = OperandScanner.Copyright_LorriVik_g2526(text, pos, name, out _);
                     }
                 }
             }
@@ -521,7 +521,7 @@ internal sealed class ConstructorMethod : MethodContextBase
             }
 
             string suffix = GenericTypeResolver.NormalizeSuffix(typeSuffix);
-            string qualifierType = _g2490._g2563(typeQualifier);
+            string qualifierType = OperandScanner._g2563(typeQualifier);
             string temporaryName;
             string declaration;
 

@@ -101,7 +101,7 @@ internal abstract class MethodContextBase
 	// Floor(Decimal) met first): where this one does not take them and another of as many parameters does, the call is the other's
 	protected bool OtherOverloadTakesArguments(string text, int pos)
 	{
-		int open = _g2490.Copyright_LorriVik_g2526(text, pos, _methodName, out _);
+		int open = OperandScanner.Copyright_LorriVik_g2526(text, pos, _methodName, out _);
 		if (!_isOverloaded || open == -1 || _parameters == null)
 		{
 			return false;

@@ -239,7 +239,7 @@ internal sealed class TypeConversionAdjuster
             {
                 if (_g3115._g3148(value) && value.Length == 3)
                     value = "'" + value[1] + "'";
-                else if (_g2490.Copyright_LorriVik_g2561(value))
+                else if (OperandScanner.Copyright_LorriVik_g2561(value))
                     value = "(" + value + ").ToCharArray()";
                 else
                     value = value + ".ToCharArray()";
@@ -341,7 +341,7 @@ internal sealed class TypeConversionAdjuster
         if (closePos > -1 && closePos + 1 < value.Length && _g3115._g3143(value, closePos + 1, "=>", true, true))
         {
             int arrowPos = _g825._g835(value, "=>", closePos + 1);
-            string body = _g2490._g2550(value, arrowPos + 1, _g2488.None).Trim();
+            string body = OperandScanner._g2550(value, arrowPos + 1, _g2488.None).Trim();
             if (body.Length > 0)
             {
                 _g4240 method = _g4564._g3835._g2485(body);
@@ -381,7 +381,7 @@ internal sealed class TypeConversionAdjuster
                             {
                                 if (index > 0)
                                     delegateCast += ", ";
-                                delegateCast += _g2490._g2550(parameterList[index].Trim(), -1, _g2488.None);
+                                delegateCast += OperandScanner._g2550(parameterList[index].Trim(), -1, _g2488.None);
                             }
                         }
 
@@ -467,7 +467,7 @@ internal sealed class TypeConversionAdjuster
 
         if (valueType == _g352.Object || valueType == _g352.Double || valueType == _g352.Float)
         {
-            if (_g825._g829(value, '-') && _g2490._g2550(value, 0, _g2488.None) == value.Substring(1))
+            if (_g825._g829(value, '-') && OperandScanner._g2550(value, 0, _g2488.None) == value.Substring(1))
                 value = "-System.Convert.ToDecimal(" + value.TrimStart('-') + ")";
             else
                 value = "System.Convert.ToDecimal(" + value + ")";
@@ -490,7 +490,7 @@ internal sealed class TypeConversionAdjuster
         _g352 valueType = _g2770.Copyright_LorriVik_g2841(value);
         if (valueType == _g352.None && _g3569._g127(value))
         {
-            if (_g2490.Copyright_LorriVik_g2561(value))
+            if (OperandScanner.Copyright_LorriVik_g2561(value))
                 value = "(" + typeName + ")(" + value + ")";
             else
                 value = "(" + typeName + ")" + value;
@@ -498,14 +498,14 @@ internal sealed class TypeConversionAdjuster
         }
 
         // an enum value as the first operand: VB computes in its underlying type, so it is cast alone ("(int)lv + 1")
-        if (valueType == _g352.None && _g3569._g127(_g2490._g2550(value, -1, _g2488.UnaryOps)))
+        if (valueType == _g352.None && _g3569._g127(OperandScanner._g2550(value, -1, _g2488.UnaryOps)))
         {
             value = "(" + typeName + ")" + value;
             return true;
         }
 
         // C#'s operators give at least an int where VB's keep a Byte or Short (Option Strict On too): "(short)(sx + sy)"
-        if (!isComparison && !skipIntegralConversion && _g2770._g2824(valueType) && targetType != _g352.Int && _g2770._g2864(targetType, _g352.Int) && _g2490.Copyright_LorriVik_g2561(value))
+        if (!isComparison && !skipIntegralConversion && _g2770._g2824(valueType) && targetType != _g352.Int && _g2770._g2864(targetType, _g352.Int) && OperandScanner.Copyright_LorriVik_g2561(value))
         {
             value = "(" + typeName + ")(" + value + ")";
             return true;
@@ -522,7 +522,7 @@ internal sealed class TypeConversionAdjuster
                 value = "0";
             else
             {
-                if (_g2490.Copyright_LorriVik_g2561(value))
+                if (OperandScanner.Copyright_LorriVik_g2561(value))
                     value = "(" + value + ") ? -1 : 0";
                 else
                     value = value + " ? -1 : 0";
@@ -540,7 +540,7 @@ internal sealed class TypeConversionAdjuster
             string conversionMethod = CTypeClass.methodToConvertToType(targetType);
             if (conversionMethod.Length > 0)
             {
-                if (_g825._g829(value, '-') && _g2490._g2550(value, 0, _g2488.None) == value.Substring(1))
+                if (_g825._g829(value, '-') && OperandScanner._g2550(value, 0, _g2488.None) == value.Substring(1))
                     value = "-" + conversionMethod + "(" + value.TrimStart('-') + ")";
                 else
                     value = conversionMethod + "(" + value + ")";
@@ -606,7 +606,7 @@ internal sealed class TypeConversionAdjuster
 
         if (valueType == _g352.IntPtr || valueType == _g352.UIntPtr)
         {
-            if (_g2490.Copyright_LorriVik_g2561(value))
+            if (OperandScanner.Copyright_LorriVik_g2561(value))
                 value = "(" + typeName + ")(" + value + ")";
             else
                 value = "(" + typeName + ")" + value;
@@ -672,7 +672,7 @@ internal sealed class TypeConversionAdjuster
 
             if (needsCast)
             {
-                if (_g2490.Copyright_LorriVik_g2561(value))
+                if (OperandScanner.Copyright_LorriVik_g2561(value))
                     value = "(" + typeName + ")(" + value + ")";
                 else
                     value = "(" + typeName + ")" + value;
@@ -706,7 +706,7 @@ internal sealed class TypeConversionAdjuster
             _g352 valueType = _g2770._g2833(typeName);
             if (valueType == _g352.Boolean)
             {
-                bool parenthesized = _g2490._g2559(value);
+                bool parenthesized = OperandScanner._g2559(value);
                 if (parenthesized)
                     value = value.Substring(1, value.Length - 2);
 
@@ -765,7 +765,7 @@ internal sealed class TypeConversionAdjuster
             }
             else if (_g2770._g2828(valueType))
             {
-                if (_g2490.Copyright_LorriVik_g2561(value))
+                if (OperandScanner.Copyright_LorriVik_g2561(value))
                     value = "(" + value + ") != 0";
                 else
                     value = value + " != 0";
@@ -777,7 +777,7 @@ internal sealed class TypeConversionAdjuster
                 {
                     if (_g2770.IsNullableDataType(typeName, typeArguments))
                     {
-                        if (_g2490.Copyright_LorriVik_g2561(value))
+                        if (OperandScanner.Copyright_LorriVik_g2561(value))
                             value = "(" + value + ") != 0";
                         else
                             value = value + " != 0";
@@ -789,7 +789,7 @@ internal sealed class TypeConversionAdjuster
 
                 if (_g1085._g128(typeName))
                 {
-                    if (_g2490.Copyright_LorriVik_g2561(value))
+                    if (OperandScanner.Copyright_LorriVik_g2561(value))
                         value = "(int)(" + value + ") != 0";
                     else
                         value = "(int)" + value + " != 0";
@@ -822,7 +822,7 @@ internal sealed class TypeConversionAdjuster
 
             if (!isComparison || Copyright_LorriVik_g2251._g2254(value))
             {
-                if (_g2490.Copyright_LorriVik_g2561(value))
+                if (OperandScanner.Copyright_LorriVik_g2561(value))
                     value = "(" + enumTypeName + ")(" + value + ")";
                 else if (_g825._g829(value, '-'))
                     value = "(" + enumTypeName + ")(" + value + ")";
@@ -843,7 +843,7 @@ internal sealed class TypeConversionAdjuster
 
             if (valueType == _g352.Object)
             {
-                if (_g2490.Copyright_LorriVik_g2561(value))
+                if (OperandScanner.Copyright_LorriVik_g2561(value))
                     value = "(" + enumTypeName + ")(" + value + ")";
                 else
                     value = "(" + enumTypeName + ")" + value;
@@ -888,7 +888,7 @@ internal sealed class TypeConversionAdjuster
                 return false;
             if (convertBooleans)
             {
-                if (_g2490.Copyright_LorriVik_g2561(value))
+                if (OperandScanner.Copyright_LorriVik_g2561(value))
                     value = "(" + value + ").ToString()";
                 else
                     value = value + ".ToString()";
@@ -903,7 +903,7 @@ internal sealed class TypeConversionAdjuster
                 return false;
             if (Copyright_LorriVik_g2251._g2254(value))
                 value = "\"" + value + "\"";
-            else if (_g2490.Copyright_LorriVik_g2561(value))
+            else if (OperandScanner.Copyright_LorriVik_g2561(value))
                 value = "(" + value + ").ToString()";
             else
                 value = value + ".ToString()";
@@ -914,7 +914,7 @@ internal sealed class TypeConversionAdjuster
         {
             if (VbOptionSettings.OptionStrict)
                 return false;
-            if (_g2490.Copyright_LorriVik_g2561(value))
+            if (OperandScanner.Copyright_LorriVik_g2561(value))
                 value = "(" + value + ").ToString()";
             else
                 value = value + ".ToString()";
@@ -925,7 +925,7 @@ internal sealed class TypeConversionAdjuster
         {
             if (VbOptionSettings.OptionStrict)
                 return false;
-            if (_g2490.Copyright_LorriVik_g2561(value))
+            if (OperandScanner.Copyright_LorriVik_g2561(value))
                 value = "((int)(" + value + ")).ToString()";
             else
                 value = "((int)" + value + ").ToString()";
@@ -963,7 +963,7 @@ internal sealed class TypeConversionAdjuster
 
                 if (_g3115.Copyright_LorriVik_g3146(term))
                     result += term.TrimEnd('c', 'C');
-                else if (_g2490.Copyright_LorriVik_g2561(term))
+                else if (OperandScanner.Copyright_LorriVik_g2561(term))
                     result = result + "(" + term + ").ToString()";
                 else
                     result = result + term + ".ToString()";
@@ -1002,7 +1002,7 @@ internal sealed class TypeConversionAdjuster
 
             if (terms.Length == 1)
             {
-                if (_g2490.Copyright_LorriVik_g2561(value))
+                if (OperandScanner.Copyright_LorriVik_g2561(value))
                     value = "(" + value + ").ToString()";
                 else
                     value = value + ".ToString()";
@@ -1044,7 +1044,7 @@ internal sealed class TypeConversionAdjuster
         _g352 valueType = _g2770.Copyright_LorriVik_g2841(trimmed);
         if (valueType == _g352.Double || valueType == _g352.Decimal)
         {
-            if (_g2490.Copyright_LorriVik_g2561(value))
+            if (OperandScanner.Copyright_LorriVik_g2561(value))
                 value = "(float)(" + value + ")";
             else
                 value = "(float)" + value;
@@ -1056,7 +1056,7 @@ internal sealed class TypeConversionAdjuster
 
         if (valueType == _g352.Object)
         {
-            if (_g825._g829(value, '-') && _g2490._g2550(value, 0, _g2488.None) == value.Substring(1))
+            if (_g825._g829(value, '-') && OperandScanner._g2550(value, 0, _g2488.None) == value.Substring(1))
                 value = "-System.Convert.ToSingle(" + value.TrimStart('-') + ")";
             else
                 value = "System.Convert.ToSingle(" + trimmed + ")";
@@ -1129,7 +1129,7 @@ internal sealed class TypeConversionAdjuster
 
         if (valueType == _g352.Object)
         {
-            if (_g825._g829(value, '-') && _g2490._g2550(value, 0, _g2488.None) == value.Substring(1))
+            if (_g825._g829(value, '-') && OperandScanner._g2550(value, 0, _g2488.None) == value.Substring(1))
                 value = "-System.Convert.ToDouble(" + value.TrimStart('-') + ")";
             else
                 value = "System.Convert.ToDouble(" + trimmed + ")";
@@ -1200,7 +1200,7 @@ internal sealed class TypeConversionAdjuster
 
         if (_g2770._g2815(value) && !_g3115.Copyright_LorriVik_g3146(value))
         {
-            if (_g2490.Copyright_LorriVik_g2561(value))
+            if (OperandScanner.Copyright_LorriVik_g2561(value))
                 value = "(" + value + ")[0]";
             else
                 value = value + "[0]";
@@ -1246,7 +1246,7 @@ internal sealed class TypeConversionAdjuster
 
         if (_g2770._g2818(value))
         {
-            if (_g2490.Copyright_LorriVik_g2561(value))
+            if (OperandScanner.Copyright_LorriVik_g2561(value))
                 value = "(System.IntPtr)(" + value + ")";
             else
                 value = "(System.IntPtr)" + value;
@@ -1270,7 +1270,7 @@ internal sealed class TypeConversionAdjuster
 
         if (_g2770._g2818(value))
         {
-            if (_g2490.Copyright_LorriVik_g2561(value))
+            if (OperandScanner.Copyright_LorriVik_g2561(value))
                 value = "(System.UIntPtr)(" + value + ")";
             else
                 value = "(System.UIntPtr)" + value;
@@ -1324,10 +1324,10 @@ internal sealed class TypeConversionAdjuster
         string trueValue;
         int falsePos;
         string falseValue;
-        if (_g2490._g2523(value, out truePos, out trueValue, out falsePos, out falseValue))
+        if (OperandScanner._g2523(value, out truePos, out trueValue, out falsePos, out falseValue))
         {
             bool falseChanged = false;
-            if (!_g2490.Copyright_LorriVik_g2536(falseValue))
+            if (!OperandScanner.Copyright_LorriVik_g2536(falseValue))
             {
                 int originalLength = falseValue.Length;
                 if (AdjustValue(ref falseValue, false))
@@ -1338,7 +1338,7 @@ internal sealed class TypeConversionAdjuster
             }
 
             bool trueChanged = false;
-            if (!_g2490.Copyright_LorriVik_g2536(trueValue))
+            if (!OperandScanner.Copyright_LorriVik_g2536(trueValue))
             {
                 int originalLength = trueValue.Length;
                 if (AdjustValue(ref trueValue, false))
@@ -1370,11 +1370,11 @@ internal sealed class TypeConversionAdjuster
                             falseValue = arguments[1].Trim();
 
                             bool firstChanged = false;
-                            if (!_g2490.Copyright_LorriVik_g2536(trueValue) && AdjustValue(ref trueValue, false))
+                            if (!OperandScanner.Copyright_LorriVik_g2536(trueValue) && AdjustValue(ref trueValue, false))
                                 firstChanged = true;
 
                             bool secondChanged = false;
-                            if (!_g2490.Copyright_LorriVik_g2536(falseValue) && AdjustValue(ref falseValue, false))
+                            if (!OperandScanner.Copyright_LorriVik_g2536(falseValue) && AdjustValue(ref falseValue, false))
                                 secondChanged = true;
 
                             if (firstChanged || secondChanged)
@@ -1409,11 +1409,11 @@ internal sealed class TypeConversionAdjuster
                             }
 
                             bool trueChanged = false;
-                            if (!_g2490.Copyright_LorriVik_g2536(trueValue) && AdjustValue(ref trueValue, false))
+                            if (!OperandScanner.Copyright_LorriVik_g2536(trueValue) && AdjustValue(ref trueValue, false))
                                 trueChanged = true;
 
                             bool falseChanged = false;
-                            if (!_g2490.Copyright_LorriVik_g2536(falseValue) && AdjustValue(ref falseValue, false))
+                            if (!OperandScanner.Copyright_LorriVik_g2536(falseValue) && AdjustValue(ref falseValue, false))
                                 falseChanged = true;
 
                             if (_isObject)
@@ -1422,7 +1422,7 @@ internal sealed class TypeConversionAdjuster
                                 _g352 falseValueType = _g2770.Copyright_LorriVik_g2841(falseValue);
                                 if (trueValueType != falseValueType && trueValueType != _g352.Object && falseValueType != _g352.Object)
                                 {
-                                    if (_g2490.Copyright_LorriVik_g2561(trueValue))
+                                    if (OperandScanner.Copyright_LorriVik_g2561(trueValue))
                                         trueValue = "(object)(" + trueValue + ")";
                                     else
                                         trueValue = "(object)" + trueValue;
@@ -1457,12 +1457,12 @@ internal sealed class TypeConversionAdjuster
         if (targetEnd < line.Length)
         {
             bool isComparison;
-            string assignmentOperator = _g2490._g2547(line, targetEnd, out isComparison);
+            string assignmentOperator = OperandScanner._g2547(line, targetEnd, out isComparison);
             if (assignmentOperator.Length > 0)
             {
                 int valueStart = _g825._g835(line, assignmentOperator, targetEnd) + assignmentOperator.Length;
                 isComparison |= assignmentOperator == "=" && _g3569._g3630(line, valueStart - 1, _g3115._g3164(line, '=', 0)); // a '=' after the statement's assignment, or in a condition, compares
-                string value = _g2490._g2550(line, valueStart - 1, isComparison ? _g2488.RelationalOrHigher : _g2488.None).Trim();
+                string value = OperandScanner._g2550(line, valueStart - 1, isComparison ? _g2488.RelationalOrHigher : _g2488.None).Trim();
                 if (isComparison) // VB's And, made '&' before this step, binds more loosely than the comparison: a == 1 & b == 1
                     value = _g3115.Copyright_LorriVik_g3161(value, '&')[0].Trim();
                 if (value == "{}" && assignmentOperator == "=" && _g3115._g3182(line, targetStart - 1) == ']')
@@ -1509,11 +1509,11 @@ internal sealed class TypeConversionAdjuster
             if (targetEnd < line.Length && (_g3115._g3180(line, targetEnd) == '.' || _g3115._g3180(line, targetEnd) == '['))
                 return;
 
-            string comparisonOperator = _g2490.Copyright_LorriVik_g2546(line, targetStart);
+            string comparisonOperator = OperandScanner.Copyright_LorriVik_g2546(line, targetStart);
             if (comparisonOperator.Length > 0)
             {
                 int operatorPos = _g825._g838(line, comparisonOperator, targetStart - 1);
-                string leftValue = _g3115.Copyright_LorriVik_g3161(_g2490._g2549(line, operatorPos, _g2488.RelationalOrHigher), '&')[^1].Trim();
+                string leftValue = _g3115.Copyright_LorriVik_g3161(OperandScanner._g2549(line, operatorPos, _g2488.RelationalOrHigher), '&')[^1].Trim();
                 int originalLength = leftValue.Length;
                 if (originalLength == 0)
                     return;

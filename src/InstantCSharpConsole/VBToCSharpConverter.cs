@@ -114,7 +114,7 @@ internal sealed partial class _g4383
 			if (implementsEvent && interfaceName.Length > 0)
 			{
 				string baseName, typeArgumentList;
-				_g2490._g2528(interfaceName, out baseName, out typeArgumentList, out _);
+				OperandScanner._g2528(interfaceName, out baseName, out typeArgumentList, out _);
 				int typeArgumentCount = typeArgumentList.Length > 0 ? _g2059._g2068(typeArgumentList) : 0;
 				string eventTypeArguments = "";
 				bool resolved;
@@ -212,10 +212,10 @@ internal sealed partial class _g4383
 			string asType;
 			DeclarationParser.ParseVariable(line.Substring(nameStart).Trim(), out variableName, out asType);
 			string baseType, arrayPart, suffixPart;
-			_g2490._g2528(asType, out baseType, out arrayPart, out suffixPart);
+			OperandScanner._g2528(asType, out baseType, out arrayPart, out suffixPart);
 			typeName = TypeNameConverter.ConvertTypeName(baseType);
 			arraySuffix = _g2059._g2073(arrayPart);
-			typeSuffix = _g2490._g2563(suffixPart);
+			typeSuffix = OperandScanner._g2563(suffixPart);
 		}
 		else if (line.Trim().Length > VBKeywords.Catch.Length)
 		{
@@ -421,7 +421,7 @@ internal sealed partial class _g4383
 	// an operand joined by '&' as text: VB's '*', '/', '^', '\' and Mod bind more tightly than '&', so such an operand is bracketed whole
 	private static string AsText(string operand)
 	{
-		return (_g2490.Copyright_LorriVik_g2561(operand) ? "(" + operand + ")" : operand) + ".ToString()";
+		return (OperandScanner.Copyright_LorriVik_g2561(operand) ? "(" + operand + ")" : operand) + ".ToString()";
 	}
 
 	private static void ConvertConcatenation(ref string line)
@@ -744,10 +744,10 @@ internal sealed partial class _g4383
 				int asIndex = StringHelper.Find(rest, " " + VBKeywords.As + " ", 0, true);
 				asType = rest.Substring(asIndex + (" " + VBKeywords.As + " ").Length).Trim();
 			}
-			_g2490._g2528(asType, out baseType, out arrayPart, out suffixPart);
+			OperandScanner._g2528(asType, out baseType, out arrayPart, out suffixPart);
 			returnType = TypeNameConverter.ConvertTypeName(baseType);
 			arraySuffix = _g2059._g2073(arrayPart);
-			typeSuffix = _g2490._g2563(suffixPart);
+			typeSuffix = OperandScanner._g2563(suffixPart);
 		}
 		else
 		{

@@ -70,7 +70,7 @@ internal static class _g1012
 		else
 		{
 			string baseType, typeArguments, arraySuffix;
-			_g2490._g2528(type, out baseType, out typeArguments, out arraySuffix);
+			OperandScanner._g2528(type, out baseType, out typeArguments, out arraySuffix);
 			value = _g1017(baseType, typeArguments, false);
 		}
 		for (int i = 0; i < names.Length; i++)

@@ -421,7 +421,7 @@ using System.Diagnostics;
 						int count = obj._selectBlocks.Count;
 						if (count > 0 && obj._selectBlocks.Peek().ReturnsValue)
 						{//Select statement has a return value:
-							int nextLine = _g2490.Copyright_LorriVik_g2541(lines, i + 1, true);
+							int nextLine = OperandScanner.Copyright_LorriVik_g2541(lines, i + 1, true);
 							if (nextLine > -1)
 							{
 								if (StringHelperClass.StartsWithWord(lines[nextLine], 0, VBKeywords.Case, true, true) || StringHelperClass.StartsWithWord(lines[nextLine], 0, VBKeywords.CaseElse, true, true) || StringHelperClass.StartsWithWord(lines[nextLine], 0, VBKeywords.EndSelect, true, true))
@@ -777,7 +777,7 @@ using System.Diagnostics;
 					int equalsIndex = StringHelperClass.IndexOfCode(parts[i], '=', 0);
 					if (equalsIndex > -1)
 					{
-						string variable = _g2490._g2549(parts[i], equalsIndex, OperatorBound.None);
+						string variable = OperandScanner._g2549(parts[i], equalsIndex, OperatorBound.None);
 						if (variable.Length > 0 && ModuleContext.Current.FindVariable(variable).Length == 0)
 						{//the variable was declared in the Using statement
 							declaredHere = true;

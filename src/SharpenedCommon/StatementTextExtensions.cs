@@ -15,7 +15,7 @@ namespace SharpenedCommon
 		internal static string GetGenericParameters(this string typeArguments) => _g2059._g2074(typeArguments);
 
 		// the whole condition is one parenthesized group ("(x = 1)"), so C# takes it as it is
-		internal static bool ExpressionIsCompleteAndEndsWithValidToken(this string expression) => _g2490._g2559(expression);
+		internal static bool ExpressionIsCompleteAndEndsWithValidToken(this string expression) => OperandScanner._g2559(expression);
 
 		// an array type ("String()", "Foo[]") whose element type is a reference type: String, Object or no built-in type
 		internal static bool IsReferenceTypeArray(this string text)

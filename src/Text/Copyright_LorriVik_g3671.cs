@@ -134,12 +134,12 @@ internal static class Copyright_LorriVik_g3671
 		{
 			return false;
 		}
-		string target = _g2490._g2550(code, -1, OperatorPrecedence.UnaryOps);
+		string target = OperandScanner._g2550(code, -1, OperatorPrecedence.UnaryOps);
 		if (target.Length == 0 || Modifiers.Contains(target) || !char.IsLetter(target[0]))
 		{
 			return false;
 		}
-		return target.Length == code.Length ? code.EndsWith(")", StringComparison.Ordinal) : _g2490._g2547(code, target.Length, out bool isComparison).Length > 0 && !isComparison;
+		return target.Length == code.Length ? code.EndsWith(")", StringComparison.Ordinal) : OperandScanner._g2547(code, target.Length, out bool isComparison).Length > 0 && !isComparison;
 	}
 
 	// true if the name at index belongs to another object (a '.' right before it), so it is not the method's own name

@@ -1,11 +1,11 @@
-/* ExpressionExtensions: the expression extension methods of SharpenedCommon: the operand before/after an operator (_g2490) and the whole-expression test (the bracket ones are in CodeStringExtensions). */
+/* ExpressionExtensions: the expression extension methods of SharpenedCommon: the operand before/after an operator (OperandScanner) and the whole-expression test (the bracket ones are in CodeStringExtensions). */
 namespace SharpenedCommon
 {
 	internal static class ExpressionExtensions
 	{
-		public static string ExpressionBeforeTokens(this string statement, int index, OperatorPrecedence precedence) => _g2490._g2549(statement, index, precedence);
+		public static string ExpressionBeforeTokens(this string statement, int index, OperatorPrecedence precedence) => OperandScanner._g2549(statement, index, precedence);
 
-		public static string ExpressionAfterTokens(this string statement, int index, OperatorPrecedence precedence) => _g2490._g2550(statement, index, precedence);
+		public static string ExpressionAfterTokens(this string statement, int index, OperatorPrecedence precedence) => OperandScanner._g2550(statement, index, precedence);
 
 		// true if the text is one whole expression: not empty, every bracket and string literal closed, no binary operator dangling at either end
 		public static bool IsLegalExpression(this string expression)

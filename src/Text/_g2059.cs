@@ -77,7 +77,7 @@ internal static class _g2059
 		else if (key != null && key._g688 > -1 && (qualifier.EndsWith(")") || qualifier.EndsWith(">")))
 		{
 			string qualifierName, qualifierArguments, qualifierSuffix;
-			_g2490._g2528(qualifier, out qualifierName, out qualifierArguments, out qualifierSuffix);
+			OperandScanner._g2528(qualifier, out qualifierName, out qualifierArguments, out qualifierSuffix);
 			argument = qualifierArguments.Length > 0 && qualifierSuffix.Length == 0 ? _g2065(qualifierArguments, key._g688) : "";
 		}
 		else if (key != null && key._g688 > -1 && qualifier.Length > 0)
@@ -92,7 +92,7 @@ internal static class _g2059
 			return false;
 		}
 		string resolvedSuffix;
-		_g2490._g2528(argument, out typeName, out typeArguments, out resolvedSuffix);
+		OperandScanner._g2528(argument, out typeName, out typeArguments, out resolvedSuffix);
 		arraySuffix = resolvedSuffix + arraySuffix;
 		if (csharpForm)
 		{

@@ -70,7 +70,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 
 	public bool IsKnownMethod(string name, int position)
 	{
-		var simpleName = _g2490._g2535(name);
+		var simpleName = OperandScanner._g2535(name);
 		foreach (var primarySet in PrimaryRuleSets.All)
 			if (primarySet.IsEnumerableType(name, simpleName, position))
 				return true;
@@ -98,7 +98,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 
 	internal bool IsKnownProperty(string name, int position)
 	{
-		var simpleName = _g2490._g2535(name);
+		var simpleName = OperandScanner._g2535(name);
 		foreach (var primarySet in PrimaryRuleSets.All)
 			if (primarySet.IsQueryableType(name, simpleName, position))
 				return true;
@@ -384,7 +384,7 @@ internal sealed class CsInstantConvert : Copyright_LorriVik_g526
 					}
 					if (parenIndex + 1 < code.Length && CodeSearch.NextCodeChar(code, parenIndex + 1) == ')')
 						continue;
-					var simpleName = _g2490._g2535(typeName);
+					var simpleName = OperandScanner._g2535(typeName);
 					bool bFoundMatch = false;
 					foreach (var primarySet in PrimaryRuleSets.All)
 					{

@@ -10,7 +10,7 @@ public class ExpressionAndLineTests
 	[InlineData("x = a + b \\ c", 10, 9, "a + b")]
 	public void OperandLeftOfOperator(string line, int index, int precedence, string expected)
 	{
-		Assert.Equal(expected, _g2490._g2549(line, index, (OperatorPrecedence)precedence));
+		Assert.Equal(expected, OperandScanner._g2549(line, index, (OperatorPrecedence)precedence));
 	}
 
 	[Theory] // precedence: 0 UnaryOps, 1 MultiplicativeOrHigher, 2 VBIntegerDivisionOrHigher, 9 None
@@ -19,7 +19,7 @@ public class ExpressionAndLineTests
 	[InlineData("For Each x As List(Of Integer) In items", 12, 9, "List(Of Integer)")]
 	public void OperandRightOfOperator(string line, int index, int precedence, string expected)
 	{
-		Assert.Equal(expected, _g2490._g2550(line, index, (OperatorPrecedence)precedence));
+		Assert.Equal(expected, OperandScanner._g2550(line, index, (OperatorPrecedence)precedence));
 	}
 
 	[Theory] // precedence: 0 UnaryOps, 1 MultiplicativeOrHigher, 2 VBIntegerDivisionOrHigher, 9 None
@@ -28,7 +28,7 @@ public class ExpressionAndLineTests
 	[InlineData("(a + b)", false)]
 	public void NeedsParentheses(string expression, bool expected)
 	{
-		Assert.Equal(expected, _g2490.Copyright_LorriVik_g2561(expression));
+		Assert.Equal(expected, OperandScanner.Copyright_LorriVik_g2561(expression));
 	}
 
 	[Theory] // precedence: 0 UnaryOps, 1 MultiplicativeOrHigher, 2 VBIntegerDivisionOrHigher, 9 None

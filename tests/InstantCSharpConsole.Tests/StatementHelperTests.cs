@@ -12,7 +12,7 @@ public class StatementHelperTests
 	[InlineData("x = Foo(a", "Foo", -1, "")]
 	public void ArgumentListOpensAfterTypeArguments(string code, string name, int expected, string typeArguments)
 	{
-		Assert.Equal(expected, _g2490.Copyright_LorriVik_g2526(code, code.IndexOf(name), name, out string found));
+		Assert.Equal(expected, OperandScanner.Copyright_LorriVik_g2526(code, code.IndexOf(name), name, out string found));
 		Assert.Equal(typeArguments, found);
 	}
 

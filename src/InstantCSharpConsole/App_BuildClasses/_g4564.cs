@@ -740,7 +740,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
                             if (referenceName == null)
                             {
-                                referenceName = _g2490._g2535(reference);
+                                referenceName = OperandScanner._g2535(reference);
                             }
 
                             if (string.Equals(referenceName, member.Signature.Copyright_LorriVik_g371, StringComparison.OrdinalIgnoreCase))
@@ -1953,7 +1953,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public Copyright_LorriVik_g3076 _g4650(string reference, int position)
     {
-        string name = _g2490._g2535(reference);
+        string name = OperandScanner._g2535(reference);
         if (declaredTypesByName.TryGetValue(name, out List<Copyright_LorriVik_g3076> types))
         {
             var declaredType = _g2770._g2869<Copyright_LorriVik_g3076>(reference, position, types);

@@ -38,7 +38,7 @@ internal static class _g790
 		if (arraysOnly || arguments.Length < 2)
 			return false;
 		// the last type argument whole, a generic one too ("List<Tuple<string, int[]>>": Tuple<string, int[]>)
-		_g2490._g2528(_g2059._g2065(arguments, _g2059._g2068(arguments) - 1), out typeName, out typeArguments, out arraySuffix);
+		OperandScanner._g2528(_g2059._g2065(arguments, _g2059._g2068(arguments) - 1), out typeName, out typeArguments, out arraySuffix);
 		return typeName.Length > 0;
 	}
 }

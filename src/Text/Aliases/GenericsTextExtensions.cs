@@ -1,4 +1,4 @@
-/* GenericsTextExtensions: the string extension methods CreateTestApps (_g595, "(Of T)" to "<T>") calls through 'using SharpenedCommon;': descriptive names of the bracket, operand, word and text helpers BracketMatching, _g2490, CodeWords, _g3115 and _g825. */
+/* GenericsTextExtensions: the string extension methods CreateTestApps (_g595, "(Of T)" to "<T>") calls through 'using SharpenedCommon;': descriptive names of the bracket, operand, word and text helpers BracketMatching, OperandScanner, CodeWords, _g3115 and _g825. */
 namespace SharpenedCommon
 {
 	internal static class GenericsTextExtensions
@@ -9,7 +9,7 @@ namespace SharpenedCommon
 		internal static string GetTrimmedTextBetween(this string text, int open, int close) => BracketMatching._g320(text, open, close);
 
 		// the operand after the operator (or '.') ending at index
-		internal static string GetExpressionExt(this string text, int index, OperatorPrecedence precedence) => _g2490._g2550(text, index, precedence);
+		internal static string GetExpressionExt(this string text, int index, OperatorPrecedence precedence) => OperandScanner._g2550(text, index, precedence);
 
 		// the identifier or dotted name at or after index
 		internal static string GetUDF(this string text, int index) => CodeWords._g2087(text, index);

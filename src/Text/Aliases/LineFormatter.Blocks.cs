@@ -11,7 +11,7 @@ internal static partial class LineFormatter
 	{
 		if (_g3115._g3143(directive, 0, "#if", true, true))
 		{
-			bool declaresType = _g2490._g2537(lines, index + 1);
+			bool declaresType = OperandScanner._g2537(lines, index + 1);
 			states.Push(declaresType ? state.ShallowCopy : null);
 			contexts.Push(declaresType ? _g4183._g3835._g717 : null);
 		}

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 /* Operands and expressions: the operand left or right of an operator at a given precedence, type-name splits, next code line. */
-internal static class _g2490
+internal static class OperandScanner
 {
 	// operators by precedence level (index into OperatorPrecedence); -1 = ends the operand at any level (assignment)
 	private static readonly string[] SymbolOperators = { "<<=", ">>=", "??=", ":=", "==", "!=", "<>", "<=", ">=", "<<", ">>", "&&", "||", "??", "=>", "+=", "-=", "*=", "/=", "\\=", "^=", "&=", "%=", "|=", "=", "<", ">", "+", "-", "&", "*", "/", "^", "\\", "%", "|", "?", ":" };
