@@ -45,7 +45,7 @@ internal static class AttributeConversion
     public static void ConvertAttributes(ref string line, out string attributes)
     {
         attributes = ""; ExtractAttributeBlocks(ref line, out List<string> blocks); foreach (string block in blocks) { string content = block.Substring(1, block.Length - 2).Trim(); if (content.Length != 0) { if (content.IndexOf(':') > -1) { content = _g3115._g3160(content, "assembly: GUID", "assembly: Guid", false, false); content = _g3115._g3160(content, "Assembly:", "assembly:", false, false); content = _g3115._g3160(content, "Assembly:", "", true, true); }
-            content = _g3115._g3160(content, "DebuggerHidden()", "System.Diagnostics.DebuggerHidden()", false, false); string converted = ""; string[] items = _g3115.Copyright_LorriVik_g3161(content, ','); foreach (string item in items) {  string attribute = item.Trim(); if (_g825.Copyright_LorriVik_g836(attribute, "HideModuleName") <= -1) { if (_g4183._g3835._g2334 == false) { ConvertAttribute(ref attribute); } if (converted.Length > 0) { converted += ", "; } converted += attribute; } } if (converted.Length > 0)
+            content = _g3115._g3160(content, "DebuggerHidden()", "System.Diagnostics.DebuggerHidden()", false, false); string converted = ""; string[] items = _g3115.Copyright_LorriVik_g3161(content, ','); foreach (string item in items) {  string attribute = item.Trim(); if (_g825.Copyright_LorriVik_g836(attribute, "HideModuleName") <= -1) { if (TypeContext._g3835._g2334 == false) { ConvertAttribute(ref attribute); } if (converted.Length > 0) { converted += ", "; } converted += attribute; } } if (converted.Length > 0)
             {
                 attributes = attributes + "[" + converted + "]" ;
             }

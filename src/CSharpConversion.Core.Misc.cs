@@ -636,7 +636,7 @@ using SharpenedCommon;
                     }
                     else if (eventNameStr.Equals("Shutdown", StringComparison.OrdinalIgnoreCase) &&
                         token2.SubstringEqualsReverse(token2.Length - 1, "AutoSaveSettings", false, false) &&
-                        string.Equals(_g4183._g3835._g2363(), "Settings", StringComparison.OrdinalIgnoreCase))
+                        string.Equals(TypeContext._g3835._g2363(), "Settings", StringComparison.OrdinalIgnoreCase))
                     {
                         missingEventHandlerCast = "Microsoft.VisualBasic.ApplicationServices.ShutdownEventHandler";
                     }

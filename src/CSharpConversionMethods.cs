@@ -630,12 +630,12 @@ internal static class DefaultInstances
 		{
 			if (used && ! Declared)
 			{
-				if (TextUtil.IndexOfIgnoreCase(_g4183._g3835._g795, ".designer.") > -1 && HasCodeFile)
+				if (TextUtil.IndexOfIgnoreCase(TypeContext._g3835._g795, ".designer.") > -1 && HasCodeFile)
 				{
 					return;
 				}
 
-				if (className == _g4183._g3835._g2363() && _g2770._g2873(_g4183._g3835._g2363(), qualifiedName))
+				if (className == TypeContext._g3835._g2363() && _g2770._g2873(TypeContext._g3835._g2363(), qualifiedName))
 				{
 					if (SymbolTracker.Current.NestingLevel > 0 && !SymbolTracker.Current.AllowNestedDeclarations)
 					{
@@ -804,7 +804,7 @@ internal static class DefaultInstances
 
 	public static void AddInstanceMember(string memberName)
 	{
-		string currentType = _g4183._g3835._g2372;
+		string currentType = TypeContext._g3835._g2372;
 		if (Forms.ContainsKey(currentType))
 		{
 			Forms[currentType].AddInstanceMember(memberName);

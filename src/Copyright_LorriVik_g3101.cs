@@ -20,7 +20,7 @@ internal static class Copyright_LorriVik_g3101
 							return;
 						}
 
-						if (IsMemberOfCurrentClass(cs_CollectionExtender, javaConstantAndVariableDeclarations, cs_DictionaryExtender, javaConstantAndVariableDeclarationsAcrossAllFiles, tempVar, _g4183._g3835._g805))
+						if (IsMemberOfCurrentClass(cs_CollectionExtender, javaConstantAndVariableDeclarations, cs_DictionaryExtender, javaConstantAndVariableDeclarationsAcrossAllFiles, tempVar, TypeContext._g3835._g805))
 						{
 							break;
 						}
@@ -69,7 +69,7 @@ internal static class Copyright_LorriVik_g3101
 							return;
 						}
 
-						if (IsMemberOfCurrentClass(cs_CollectionExtender, javaConstantAndVariableDeclarations, cs_DictionaryExtender, javaConstantAndVariableDeclarationsAcrossAllFiles, tempVar2, _g4183._g3835._g805))
+						if (IsMemberOfCurrentClass(cs_CollectionExtender, javaConstantAndVariableDeclarations, cs_DictionaryExtender, javaConstantAndVariableDeclarationsAcrossAllFiles, tempVar2, TypeContext._g3835._g805))
 						{
 							break;
 						}
@@ -119,7 +119,7 @@ internal static class Copyright_LorriVik_g3101
 							return;
 						}
 
-						if (IsMemberOfCurrentClass(cs_CollectionExtender, javaConstantAndVariableDeclarations, cs_DictionaryExtender, javaConstantAndVariableDeclarationsAcrossAllFiles, tempVar3, _g4183._g3835._g805))
+						if (IsMemberOfCurrentClass(cs_CollectionExtender, javaConstantAndVariableDeclarations, cs_DictionaryExtender, javaConstantAndVariableDeclarationsAcrossAllFiles, tempVar3, TypeContext._g3835._g805))
 						{
 							break;
 						}
@@ -169,7 +169,7 @@ internal static class Copyright_LorriVik_g3101
 							return;
 						}
 
-						if (IsMemberOfCurrentClass(cs_CollectionExtender, javaConstantAndVariableDeclarations, cs_DictionaryExtender, javaConstantAndVariableDeclarationsAcrossAllFiles, tempVar4, _g4183._g3835._g805))
+						if (IsMemberOfCurrentClass(cs_CollectionExtender, javaConstantAndVariableDeclarations, cs_DictionaryExtender, javaConstantAndVariableDeclarationsAcrossAllFiles, tempVar4, TypeContext._g3835._g805))
 						{
 							break;
 						}
@@ -292,7 +292,7 @@ internal static class Copyright_LorriVik_g3101
 		}
 
 		qualifierAdded = false;
-		bool cs_currentClassOrNamespaceExists = _g4183._g3835._g805.Length > 0;
+		bool cs_currentClassOrNamespaceExists = TypeContext._g3835._g805.Length > 0;
 
 		if (cs_CollectionExtender.Count > 0)
 		{
@@ -304,7 +304,7 @@ internal static class Copyright_LorriVik_g3101
 				}
 
 				string tempVar = cs_CollectionExtender[consExtIndex].Name;
-				if (cs_currentClassOrNamespaceExists && _g4183._g3835._g805 == cs_CollectionExtender[consExtIndex].TypeName)
+				if (cs_currentClassOrNamespaceExists && TypeContext._g3835._g805 == cs_CollectionExtender[consExtIndex].TypeName)
 				{
 					continue;
 				}
@@ -383,7 +383,7 @@ internal static class Copyright_LorriVik_g3101
 								cs_CollectionClassString = cs_CollectionExtender[consExtIndex].TypeName;
 							}
 
-							if (_g4183._g3835._g2372 != cs_CollectionClassString)
+							if (TypeContext._g3835._g2372 != cs_CollectionClassString)
 							{
 								string tempString2;
 								if (modifierExists)
@@ -412,7 +412,7 @@ internal static class Copyright_LorriVik_g3101
 
 										if (cs_CollectionExtender[consExtIndex].TypeName.IndexOf('.') == -1)
 										{
-											if (_g4183._g3835.Copyright_LorriVik_g2366.Length > 0 || _g4183._g3835._g2363() == cs_CollectionExtender[consExtIndex].TypeName || _g4564._g3835._g2447(cs_CollectionExtender[consExtIndex].TypeName) || _g4564._g3835.Copyright_LorriVik_g2441(cs_CollectionExtender[consExtIndex].TypeName) || _g4564._g3835._g2459(cs_CollectionExtender[consExtIndex].TypeName) || AttributeNameSpaces.NameSpaceFound(cs_CollectionExtender[consExtIndex].TypeName))
+											if (TypeContext._g3835.Copyright_LorriVik_g2366.Length > 0 || TypeContext._g3835._g2363() == cs_CollectionExtender[consExtIndex].TypeName || _g4564._g3835._g2447(cs_CollectionExtender[consExtIndex].TypeName) || _g4564._g3835.Copyright_LorriVik_g2441(cs_CollectionExtender[consExtIndex].TypeName) || _g4564._g3835._g2459(cs_CollectionExtender[consExtIndex].TypeName) || AttributeNameSpaces.NameSpaceFound(cs_CollectionExtender[consExtIndex].TypeName))
 											{
 												finalString = cs_CollectionClassString + "." + tempVar;
 											}
@@ -441,7 +441,7 @@ internal static class Copyright_LorriVik_g3101
 		for (int enumeratorIndex = 0; enumeratorIndex < cs_DictionaryExtender.Count; enumeratorIndex++)
 		{
 			string tempVar = cs_DictionaryExtender[enumeratorIndex].Name;
-			if (cs_currentClassOrNamespaceExists && _g4183._g3835._g805 == cs_DictionaryExtender[enumeratorIndex].TypeName)
+			if (cs_currentClassOrNamespaceExists && TypeContext._g3835._g805 == cs_DictionaryExtender[enumeratorIndex].TypeName)
 			{
 				continue;
 			}
@@ -520,7 +520,7 @@ internal static class Copyright_LorriVik_g3101
 							cs_DictionaryClassString = cs_DictionaryExtender[enumeratorIndex].TypeName;
 						}
 
-						if (_g4183._g3835._g2372 != cs_DictionaryClassString)
+						if (TypeContext._g3835._g2372 != cs_DictionaryClassString)
 						{
 							string tempString2;
 							if (modifierExists)
@@ -543,7 +543,7 @@ internal static class Copyright_LorriVik_g3101
 									string finalString;
 									if (cs_DictionaryExtender[enumeratorIndex].TypeName.IndexOf('.') == -1)
 									{
-										if (_g4183._g3835.Copyright_LorriVik_g2366.Length > 0 || _g4183._g3835._g2363() == cs_DictionaryExtender[enumeratorIndex].TypeName || _g4564._g3835._g2447(cs_DictionaryExtender[enumeratorIndex].TypeName) || _g4564._g3835.Copyright_LorriVik_g2441(cs_DictionaryExtender[enumeratorIndex].TypeName) || _g4564._g3835._g2459(cs_DictionaryExtender[enumeratorIndex].TypeName) || AttributeNameSpaces.NameSpaceFound(cs_DictionaryExtender[enumeratorIndex].TypeName))
+										if (TypeContext._g3835.Copyright_LorriVik_g2366.Length > 0 || TypeContext._g3835._g2363() == cs_DictionaryExtender[enumeratorIndex].TypeName || _g4564._g3835._g2447(cs_DictionaryExtender[enumeratorIndex].TypeName) || _g4564._g3835.Copyright_LorriVik_g2441(cs_DictionaryExtender[enumeratorIndex].TypeName) || _g4564._g3835._g2459(cs_DictionaryExtender[enumeratorIndex].TypeName) || AttributeNameSpaces.NameSpaceFound(cs_DictionaryExtender[enumeratorIndex].TypeName))
 										{
 											finalString = cs_DictionaryClassString + "." + tempVar;
 										}

@@ -35,7 +35,7 @@ internal sealed class MemberConversionInfo {
         RootNamespace = ignoreRootNamespace ? "" : GlobalData.Instance.RootNamespace.Trim();
         IsPublic = isPublic;
         IsModuleMember = isModuleMember;
-        ContainingTypeArity = _g4183._g3835.Copyright_LorriVik_g2346;
+        ContainingTypeArity = TypeContext._g3835.Copyright_LorriVik_g2346;
         ContainingTypeName = containingTypeName;
         ContainingNamespace = containingNamespace;
         IsNested = isNested;
@@ -106,7 +106,7 @@ internal sealed class MemberConversionInfo {
         if (isUnresolved) {
             typeIsResolvable = false;
         }
-        return new MemberConversionInfo(declaration.Name, typeName, _g4183._g3835._g2372, returnTypeName, returnGenericArgs, returnArrayBounds, false, declaration.IsModuleMember, true, false, false, declaration.IsOverloads, "", MemberConversionKind.None, false, false, false, declaration.HasGetter, declaration.HasSetter, false, false, false, 0, 0, null, false, typeIsResolvable, false, false, true, false){ScopeNames = { declaration.ContainingNamespace }};
+        return new MemberConversionInfo(declaration.Name, typeName, TypeContext._g3835._g2372, returnTypeName, returnGenericArgs, returnArrayBounds, false, declaration.IsModuleMember, true, false, false, declaration.IsOverloads, "", MemberConversionKind.None, false, false, false, declaration.HasGetter, declaration.HasSetter, false, false, false, 0, 0, null, false, typeIsResolvable, false, false, true, false){ScopeNames = { declaration.ContainingNamespace }};
     }
 
     public static MemberConversionInfo FromMethodDeclaration(MemberDeclaration declaration, string typeName, bool typeIsResolvable) {
@@ -133,7 +133,7 @@ internal sealed class MemberConversionInfo {
                 copy.Reset();
             }
         }
-        return new MemberConversionInfo(declaration.Name, typeName, _g4183._g3835._g2372, returnTypeName, returnGenericArgs, returnArrayBounds, false, declaration.IsModuleMember, false, declaration.Signature.IsFunction, false, declaration.IsOverloads, "", MemberConversionKind.None, false, false, false, false, false, false, false, false, declaration.Signature.ParameterCount, declaration.Signature.RequiredParameterCount, parameters, false, typeIsResolvable, false, false, true, declaration.Signature.IsExtension){ScopeNames = { declaration.ContainingNamespace }};
+        return new MemberConversionInfo(declaration.Name, typeName, TypeContext._g3835._g2372, returnTypeName, returnGenericArgs, returnArrayBounds, false, declaration.IsModuleMember, false, declaration.Signature.IsFunction, false, declaration.IsOverloads, "", MemberConversionKind.None, false, false, false, false, false, false, false, false, declaration.Signature.ParameterCount, declaration.Signature.RequiredParameterCount, parameters, false, typeIsResolvable, false, false, true, declaration.Signature.IsExtension){ScopeNames = { declaration.ContainingNamespace }};
     }
 
     public void Rename(string newMemberName, string newTypeName, string qualifiedTypeName) {
@@ -620,7 +620,7 @@ internal sealed class MemberConversionInfo {
 
     public void RefreshDataType() {
         if (DataType.Key.Index > -1) {
-            var typeName = _g4183._g3835.GetGenericArgument(DataType.Key.Index);
+            var typeName = TypeContext._g3835.GetGenericArgument(DataType.Key.Index);
             if (typeName.Length > 0) {
                 StatementHelper.SplitTypeName(typeName, out var baseName, out var typeArgs, out var arrayBounds);
                 var updatedTypeName = TypeNameConverter.ConvertTypeName(baseName);

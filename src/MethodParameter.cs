@@ -132,7 +132,7 @@ internal sealed class MethodParameter
 	{
 		if (SourceLine.LineIndex > -1)
 		{
-			string lineText = _g4183._g3835.GetGenericArgument(SourceLine.LineIndex);
+			string lineText = TypeContext._g3835.GetGenericArgument(SourceLine.LineIndex);
 
 			if (lineText.Length > 0)
 			{

@@ -108,7 +108,7 @@ internal static class MyNamespaceConverter {
         if (_g825.Copyright_LorriVik_g836(line, "Settings") == -1) {
             return;
         }
-        if (_g4183._g3835._g2363() == "Settings") {
+        if (TypeContext._g3835._g2363() == "Settings") {
             line = _g3115._g3158(line, "My.MySettingsProperty.Settings.", "defaultInstance.", true, false);
             line = _g3115._g3158(line, "My.Settings.", "defaultInstance.", true, false);
             line = _g3115._g3158(line, "My.MySettings.", "defaultInstance.", true, false);

@@ -193,7 +193,7 @@ internal sealed partial class _g4383
 
 	private static void ProcessDelegateKeyword(ref string tempData, string wordCharacters, _g4383 temporaryFlag, StringBuilder convertedLinesData, bool staticDelegateFlag, bool conditionalDefinitionFlag)
 	{
-		if (_g4183._g3835.Copyright_LorriVik_g2356 == CsDeclarationKind.InterfaceType)
+		if (TypeContext._g3835.Copyright_LorriVik_g2356 == CsDeclarationKind.InterfaceType)
 		{
 			ConversionNotesManager._g2198(ErrorMessages.DelegatesWithinInterface);
 		}
@@ -205,11 +205,11 @@ internal sealed partial class _g4383
 		_g3728 delBuilder = new _g3728();
 		delBuilder._g3785(ref tempData, conditionalDefinitionFlag);
 
-		_g4183._g3835.Copyright_LorriVik_g2376(tempData);
+		TypeContext._g3835.Copyright_LorriVik_g2376(tempData);
 
-		delBuilder._g3804(wordCharacters, ref tempData, false, false, _g4183._g3835.Copyright_LorriVik_g2356 == CsDeclarationKind.DotNetStructType, false, staticDelegateFlag, _g4183._g3835._g2363(), true, false, convertedLinesData, null, -1);
+		delBuilder._g3804(wordCharacters, ref tempData, false, false, TypeContext._g3835.Copyright_LorriVik_g2356 == CsDeclarationKind.DotNetStructType, false, staticDelegateFlag, TypeContext._g3835._g2363(), true, false, convertedLinesData, null, -1);
 
-		_g4183._g3835._g2340();
+		TypeContext._g3835._g2340();
 
 		tempData = JavaTokenParser.ReplaceFirstWholeString(tempData, VBKeywords.Delegate + " ", "new ", false, true);
 	}
@@ -399,7 +399,7 @@ internal sealed partial class _g4383
 			{
 				convertedLinesData.Append("\r\n}\r\n");
 				temporaryFlag._g4404 = false;
-				_g4183._g3835.Copyright_LorriVik_g2361();
+				TypeContext._g3835.Copyright_LorriVik_g2361();
 			}
 
 			temporaryFlag._g4399 = true;
@@ -421,7 +421,7 @@ internal sealed partial class _g4383
 			_g4434(ref tempData, temporaryFlag, convertedLinesData, true);
 		}
 
-		_g4183._g3835._g2360(lineMinusGlobal);
+		TypeContext._g3835._g2360(lineMinusGlobal);
 		tempData = JavaTokenParser.ReplaceFirstWholeString(tempData, VBKeywords.Namespace + " ", "namespace ", false, true);
 	}
 
@@ -435,53 +435,53 @@ internal sealed partial class _g4383
 			AttributeCollector.Current.AppendPendingAttributes(convertedLinesData, leadIndent);
 		}
 
-		tempData = tempData + "PrineFenFlag_" + EventWireups.EndClassFlag + _g4183._g3835._g2372; //Record the placement of the negative end class temporary flag
-		string className = _g4183._g3835._g2363();
+		tempData = tempData + "PrineFenFlag_" + EventWireups.EndClassFlag + TypeContext._g3835._g2372; //Record the placement of the negative end class temporary flag
+		string className = TypeContext._g3835._g2363();
 		if (className.Length == 0)
 		{
 			className = "<missing class>";
 		}
 
 		bool flag = false, flag2 = false, flag3 = false;
-		if (!JavaConversionOptions.CurrentProjectOptionsManager.RemovedOtherParts && _g4564._g3835.Copyright_LorriVik_g4616(_g4183._g3835._g2372).Count > 0)
+		if (!JavaConversionOptions.CurrentProjectOptionsManager.RemovedOtherParts && _g4564._g3835.Copyright_LorriVik_g4616(TypeContext._g3835._g2372).Count > 0)
 		{
-			string innerDepth = _g4183._g3835._g4189;
+			string innerDepth = TypeContext._g3835._g4189;
 
-			string staticConstructorText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "static " + className + "()\r\n" + innerDepth + LineFormatter.Indent + "{\r\n\r\n" + innerDepth + LineFormatter.Indent + "} //PrineFenFlag_" + EventWireups.StaticConstructorFlag + _g4183._g3835._g2372;
+			string staticConstructorText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "static " + className + "()\r\n" + innerDepth + LineFormatter.Indent + "{\r\n\r\n" + innerDepth + LineFormatter.Indent + "} //PrineFenFlag_" + EventWireups.StaticConstructorFlag + TypeContext._g3835._g2372;
 
 			convertedLinesData.Append(staticConstructorText);
 			flag = true;
 		}
 
-		string currentFileName = _g4183._g3835._g795;
+		string currentFileName = TypeContext._g3835._g795;
 		if (!JavaTokenParser.EndsWithAt(currentFileName, currentFileName.Length - 1, ".Designer.cs", false, false)) //if not a designer file
 		{
-			bool isWebForm = _g4183._g3835._g2355 > 0 && TypeNameConverter.IsWebFormType(_g4183._g3835._g808);
+			bool isWebForm = TypeContext._g3835._g2355 > 0 && TypeNameConverter.IsWebFormType(TypeContext._g3835._g808);
 
-			if (isWebForm && _g4564._g3835._g4613(_g4183._g3835._g2372).Count > 0)
+			if (isWebForm && _g4564._g3835._g4613(TypeContext._g3835._g2372).Count > 0)
 			{
 				InsertInitializeComponentsIfMissing insertComponentsData = JavaConversionOptions.CurrentProjectOptionsManager.InitializeComponentsContext;
 
 				if (insertComponentsData == null || !insertComponentsData.InsertInitializeComponentsMethod)
 				{
-					string innerDepth = _g4183._g3835._g4189;
+					string innerDepth = TypeContext._g3835._g4189;
 
 					//Insert an OnInit if needed to the top of the class constructor declarations.
-					string onInitText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "override protected void OnInit(EventArgs e)\r\n" + innerDepth + LineFormatter.Indent + "{\r\n" + innerDepth + LineFormatter.Indent + "oninit_token; //PrineFenFlag_" + EventWireups.PageInitFlag + _g4183._g3835._g2372 + "\r\n\r\n" + innerDepth + LineFormatter.Indent + LineFormatter.Indent + "base.OnInit(e);\r\n" + innerDepth + LineFormatter.Indent + "}";
+					string onInitText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "override protected void OnInit(EventArgs e)\r\n" + innerDepth + LineFormatter.Indent + "{\r\n" + innerDepth + LineFormatter.Indent + "oninit_token; //PrineFenFlag_" + EventWireups.PageInitFlag + TypeContext._g3835._g2372 + "\r\n\r\n" + innerDepth + LineFormatter.Indent + LineFormatter.Indent + "base.OnInit(e);\r\n" + innerDepth + LineFormatter.Indent + "}";
 					convertedLinesData.Append(onInitText);
 
 					flag2 = true;
 				}
 			}
 
-			if (_g4564._g3835._g4615(_g4183._g3835._g2372).Count > 0 || (!isWebForm && _g4564._g3835._g4613(_g4183._g3835._g2372).Count > 0))
+			if (_g4564._g3835._g4615(TypeContext._g3835._g2372).Count > 0 || (!isWebForm && _g4564._g3835._g4613(TypeContext._g3835._g2372).Count > 0))
 			{
 				if (JavaConversionOptions.CurrentProjectOptionsManager.ConstructorCount == 0)
 				{
-					string innerDepth = _g4183._g3835._g4189;
+					string innerDepth = TypeContext._g3835._g4189;
 
 					//Insert an instance constructor if needed to the top of the class constructor declarations.
-					string newConstructorText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "public " + className + "()\r\n" + innerDepth + LineFormatter.Indent + "{\r\n" + innerDepth + LineFormatter.Indent + "} //PrineFenFlag_" + EventWireups.InstanceConstructorFlag + _g4183._g3835._g2372;
+					string newConstructorText = "\r\n\r\n" + innerDepth + LineFormatter.Indent + "public " + className + "()\r\n" + innerDepth + LineFormatter.Indent + "{\r\n" + innerDepth + LineFormatter.Indent + "} //PrineFenFlag_" + EventWireups.InstanceConstructorFlag + TypeContext._g3835._g2372;
 					convertedLinesData.Append(newConstructorText);
 
 					flag3 = true;
@@ -524,14 +524,14 @@ internal sealed partial class _g4383
 			}
 		}
 
-		_g4183._g3835._g2358();
+		TypeContext._g3835._g2358();
 		convertedLinesData.Append("\r\n" + JavaTokenParser.GetStringLeadSpaces(tempData) + "}");
 
 		if (temporaryFlag._g4397.Count > 0)
 		{
 			foreach (string declaration in temporaryFlag._g4397)
 			{
-				if (_g4183._g3835._g2355 == 0)
+				if (TypeContext._g3835._g2355 == 0)
 				{
 					convertedLinesData.Append("\r\n" + JavaTokenParser.GetStringLeadSpaces(tempData) + "internal " + declaration);
 				}
@@ -544,7 +544,7 @@ internal sealed partial class _g4383
 		}
 	}
 
-	private static bool ConvertEnclosedStatements(ref string tempData, ref _g4383 temporaryFlag, StringBuilder convertedLinesData, List<string> leadingCommentLines, ref int statementLevel, _g2384 directiveTracker, Stack<_g4383> tempFlag, Stack<_g4183> dataStack, ref bool tempApi, ref string enumName, out bool breaks)
+	private static bool ConvertEnclosedStatements(ref string tempData, ref _g4383 temporaryFlag, StringBuilder convertedLinesData, List<string> leadingCommentLines, ref int statementLevel, _g2384 directiveTracker, Stack<_g4383> tempFlag, Stack<TypeContext> dataStack, ref bool tempApi, ref string enumName, out bool breaks)
 	{
 		breaks = false;
 		if (tempData.IndexOf('#') > -1 && JavaTokenParser.StartsWithAt(tempData, 0, '#', true))

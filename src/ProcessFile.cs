@@ -20,13 +20,13 @@ sealed partial class _g4383
             state._g4413 = insideMethod;
         }
         Stack<_g4383> stateStack = new Stack<_g4383>();
-        Stack<_g4183> typeStack = new Stack<_g4183>();
+        Stack<TypeContext> typeStack = new Stack<TypeContext>();
         List<String> lines = new List<string>(_g3115._g3140(code));
         _g2384 scope = new _g2384();
         if(!isNested)
         {
             state._g4402 = !CurrentLine._g87 && (_g825.Copyright_LorriVik_g836(code, "End Namespace")) > -1;
-            _g4183._g3835._g803(false, fileName);
+            TypeContext._g3835._g803(false, fileName);
             Copyright_LorriVik_g891._g892();
             Copyright_LorriVik_g891._g105();
             Copyright_LorriVik_g891._g895();
@@ -234,7 +234,7 @@ sealed partial class _g4383
                             else
                             {
                                 modifiers = AccessModifiers.Copyright_LorriVik_g536(line);
-                                if(modifiers.Length == 0 && _g4183._g3835.Copyright_LorriVik_g2356 != _g353.InterfaceType) { AccessModifiers._g540(ref line, out modifiers); }
+                                if(modifiers.Length == 0 && TypeContext._g3835.Copyright_LorriVik_g2356 != _g353.InterfaceType) { AccessModifiers._g540(ref line, out modifiers); }
                             }
                             if(state._g4418.Copyright_LorriVik_g3771)
                             {
@@ -251,7 +251,7 @@ sealed partial class _g4383
                             else
                             {
                                 _g3567 kind;
-                                if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType && _g3569._g3585(line, modifiers, lines, lineIndex, true) == _g3567.MethodHeader)
+                                if (TypeContext._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType && _g3569._g3585(line, modifiers, lines, lineIndex, true) == _g3567.MethodHeader)
                                 {
                                     kind = _g3567.MethodHeader;
                                     bool methodDone;
@@ -291,7 +291,7 @@ sealed partial class _g4383
                                             break;
                                         case _g3567.ClassHeader: case _g3567.ModuleHeader:
                                             Copyright_LorriVik_g891._g105();
-                                            if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
+                                            if (TypeContext._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
                                             {
                                                 ConversionNotesManager._g2198(_g394.ClassesWithinInterface);
                                             }
@@ -309,11 +309,11 @@ sealed partial class _g4383
                                             {
                                                 typeName = _g3569._g3625(line);
                                             }
-                                            bool currentTypeFlag = _g4183._g3835._g2375;
+                                            bool currentTypeFlag = TypeContext._g3835._g2375;
                                             List<string> typeParameters;
                                             Dictionary<string, List<string>> typeConstraints;
                                             _g3569.Copyright_LorriVik_g3646(line, out typeParameters, out typeConstraints);
-                                            _g4183._g3835._g4188(typeName, typeParameters, typeConstraints, _g353.ClassType, (typeParameters != null ? typeParameters.Count : 0), (kind == _g3567.ModuleHeader), _g3115.Copyright_LorriVik_g3136(line));
+                                            TypeContext._g3835._g4188(typeName, typeParameters, typeConstraints, _g353.ClassType, (typeParameters != null ? typeParameters.Count : 0), (kind == _g3567.ModuleHeader), _g3115.Copyright_LorriVik_g3136(line));
                                             TypeHeaders.Copyright_LorriVik_g626(kind, modifiers, ref line, currentTypeFlag, out state.Copyright_LorriVik_g4396);
                                             if (!CurrentLine._g87)
                                             {
@@ -328,7 +328,7 @@ sealed partial class _g4383
                                             break;
                                         case _g3567.StructureHeader:
                                             Copyright_LorriVik_g891._g105();
-                                            if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
+                                            if (TypeContext._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
                                             {
                                                 ConversionNotesManager._g2198(_g394.StructuresWithinInterface);
                                             }
@@ -343,11 +343,11 @@ sealed partial class _g4383
                                             _g3569.Copyright_LorriVik_g3646(line, out structureParameters, out structureConstraints);
                                             TypeHeaders._g627(modifiers, ref line, out state.Copyright_LorriVik_g4396);
                                             addSemicolon = false; // so no semicolon on end
-                                            _g4183._g3835._g4188(structureName, structureParameters, structureConstraints, _g353.DotNetStructType, (structureParameters != null ? structureParameters.Count : 0), false, _g3115.Copyright_LorriVik_g3136(line));
+                                            TypeContext._g3835._g4188(structureName, structureParameters, structureConstraints, _g353.DotNetStructType, (structureParameters != null ? structureParameters.Count : 0), false, _g3115.Copyright_LorriVik_g3136(line));
                                             lineDone = true;
                                             break;
                                         case _g3567.InterfaceHeader:
-                                            if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
+                                            if (TypeContext._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
                                             {
                                                 ConversionNotesManager._g2198(_g394.InterfaceWithinInterface);
                                             }
@@ -361,12 +361,12 @@ sealed partial class _g4383
                                             Dictionary<string, List<string>> interfaceConstraints;
                                             _g3569.Copyright_LorriVik_g3646(line, out interfaceParameters, out interfaceConstraints);
                                             TypeHeaders._g629(modifiers, ref line, out state.Copyright_LorriVik_g4396);
-                                            _g4183._g3835._g4188(interfaceName, interfaceParameters, interfaceConstraints, _g353.InterfaceType, (interfaceParameters != null ? interfaceParameters.Count : 0), false, _g3115.Copyright_LorriVik_g3136(line));
+                                            TypeContext._g3835._g4188(interfaceName, interfaceParameters, interfaceConstraints, _g353.InterfaceType, (interfaceParameters != null ? interfaceParameters.Count : 0), false, _g3115.Copyright_LorriVik_g3136(line));
                                             addSemicolon = false; // so no semicolon on end
                                             lineDone = true;
                                             break;
                                         case _g3567.EnumHeader:
-                                            if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
+                                            if (TypeContext._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
                                             {
                                                 ConversionNotesManager._g2198(_g394.EnumsWithinInterface);
                                             }
@@ -391,7 +391,7 @@ sealed partial class _g4383
                                                 ConvertEventDeclaration(modifiers, ref line, output, out eventText, out eventExtra, false);
                                                 if (eventText.Length > 0)
                                                 {
-                                                    if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
+                                                    if (TypeContext._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType)
                                                     {
                                                         state._g4397.Add(eventText.TrimStart(new char[] { }));
                                                     }
@@ -820,8 +820,8 @@ sealed partial class _g4383
                                                 {
                                                     ConversionNotesManager._g2198(_g394.DifferentFormatsForEmbeddedResourceNames);
                                                 }
-                                                if(_g4183._g3835._g2355 > 0) { _g695(ref line, indexOption); }
-                                                string currentMethod = _g4183._g3835._g2363();
+                                                if(TypeContext._g3835._g2355 > 0) { _g695(ref line, indexOption); }
+                                                string currentMethod = TypeContext._g3835._g2363();
                                                 bool inAccessor = state._g4418 != null && state._g4418.Copyright_LorriVik_g3766;
                                                 _g4564._g3835._g4260(ref line, state, inAccessor, output, currentMethod, lines, lineIndex, isStatement, ref closeBracket, addSemicolon);
                                                 _g4564._g3835.Copyright_LorriVik_g4261(ref line, state, inAccessor, output, currentMethod, lines, lineIndex, isStatement, ref closeBracket, addSemicolon);
@@ -867,7 +867,7 @@ sealed partial class _g4383
                                     if(kind == _g3567.Other || kind == _g3567.FieldDeclaration)
                                     {
                                         ArrayConversion.ConvertErase(ref line);
-                                        string methodName = _g4183._g3835._g2363();
+                                        string methodName = TypeContext._g3835._g2363();
                                         if(line.IndexOf('=') > -1) { ConvertEqualsNot(ref line); } // performance
                                         _g4564._g3835._g4303(ref line, state, methodName, output, lines, lineIndex, isStatement);
                                         _g4564._g3835._g4304(ref line, state, methodName, output, lines, lineIndex, isStatement);
@@ -1036,7 +1036,7 @@ sealed partial class _g4383
                 output.Append("\r\n" + _g3115.Copyright_LorriVik_g3136(line) + "}");
                 if(comment.Length > 0) { output.Append(" " + CommentMarkers.Copyright_LorriVik_g301 + comment); }
                 state._g4387 = -1;
-                _g4183._g3835._g2358();
+                TypeContext._g3835._g2358();
             }
             else if(endsNestedType)
             {
@@ -1047,7 +1047,7 @@ sealed partial class _g4383
             {
                 state._g4413 = false;
                 state._g4418._g3808(output);
-                if(!state._g4418._g375 && _g4183._g3835._g2363().Length > 0 && state._g4418._g3769) { state._g4387 = -1; }
+                if(!state._g4418._g375 && TypeContext._g3835._g2363().Length > 0 && state._g4418._g3769) { state._g4387 = -1; }
                 state._g4418 = new _g3728();
             }
         }

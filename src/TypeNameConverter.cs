@@ -24,7 +24,7 @@ internal static class TypeNameConverter {
         }
     }
     public static bool IsWebFormType(string baseTypeName) {
-        return _g3709.Copyright_LorriVik_g3716(_g4183._g3835._g795) || baseTypeName.Length > 0 && InheritsWebControl(baseTypeName);
+        return _g3709.Copyright_LorriVik_g3716(TypeContext._g3835._g795) || baseTypeName.Length > 0 && InheritsWebControl(baseTypeName);
     }
     private static bool InheritsWebControl(string baseTypeName) {
         if (baseTypeName.Length == 0) {

@@ -96,11 +96,11 @@ internal sealed class VBFieldInfo
 		ArrayRank = arrayRank;
 		IsPublic = isPublic;
 		IsFriend = isFriend;
-		ContainingTypeIndex = _g4183._g3835.Copyright_LorriVik_g2346;
+		ContainingTypeIndex = TypeContext._g3835.Copyright_LorriVik_g2346;
 		QualifyingName = qualifyingName;
 		ContainingType = containingType;
 		IsProperty = isProperty;
-		IsInterfaceProperty = IsProperty && _g4183._g3835.Copyright_LorriVik_g2356 == TypeKind.InterfaceType;
+		IsInterfaceProperty = IsProperty && TypeContext._g3835.Copyright_LorriVik_g2356 == TypeKind.InterfaceType;
 		IsWithEvents = isWithEvents;
 		IsProtected = isProtected;
 		IsEvent = isEvent;
@@ -155,7 +155,7 @@ internal sealed class VBFieldInfo
 		{
 			resolveType = false;
 		}
-		return new VBFieldInfo(member.Name, true, qualifyingName, _g4183._g3835._g2372, false, typeName, genericArguments, arraySuffix, false, member.IsShared, false, false, member.IsFriend, false, false, false, resolveType, "", MemberConversionKind.None, false, 0) { AccessibleTypes = { member.ContainingType } };
+		return new VBFieldInfo(member.Name, true, qualifyingName, TypeContext._g3835._g2372, false, typeName, genericArguments, arraySuffix, false, member.IsShared, false, false, member.IsFriend, false, false, false, resolveType, "", MemberConversionKind.None, false, 0) { AccessibleTypes = { member.ContainingType } };
 	}
 	public bool ReplaceQualifiedReference(ref string line, LineContext context, string currentTypeName, ref int index, StringBuilder output, List<string> importedNamespaces, int lineNumber, bool isDeclaration)
 	{
@@ -323,7 +323,7 @@ internal sealed class VBFieldInfo
 	{
 		if (TypeInfo.GenericInfo.ParameterIndex > -1)
 		{
-			string genericArgument = _g4183._g3835.GetGenericArgument(TypeInfo.GenericInfo.ParameterIndex);
+			string genericArgument = TypeContext._g3835.GetGenericArgument(TypeInfo.GenericInfo.ParameterIndex);
 			if (genericArgument.Length > 0)
 			{
 				string typeName, genericArguments, arraySuffix;

@@ -124,7 +124,7 @@ internal sealed class VBMethodInfo : VBMethodSignature
 			if (declarationType == "new")
 			{
 				invokesNewKeyword = true;
-				if (_g4183._g3835._g2372.Length == 0)
+				if (TypeContext._g3835._g2372.Length == 0)
 				{
 					ConversionLookup.CurrentInstance.CheckForKnownTypeAtFileLevel(line);
 				}
@@ -148,7 +148,7 @@ internal sealed class VBMethodInfo : VBMethodSignature
 			}
 			else if (string.Equals(declarationType, "Page_Init", StringComparison.OrdinalIgnoreCase) || string.Equals(declarationType, "OnInit", StringComparison.OrdinalIgnoreCase))
 			{
-				if (DeclarationHelper.IsPageInitDeclaration(_g4183._g3835.EntireLineFinal))
+				if (DeclarationHelper.IsPageInitDeclaration(TypeContext._g3835.EntireLineFinal))
 				{
 					VBMethodInfo tempMethod = ConversionLookup.CurrentInstance.Current;
 					if (tempMethod is not null)
@@ -177,7 +177,7 @@ internal sealed class VBMethodInfo : VBMethodSignature
 						List<MethodParamVB> methodParams;
 						bool varIsMultiple;
 						ConversionLookup.CurrentInstance.DimVariablesInfo(line, false, out dimIsArray, out dimRank, out dimVarCount, out methodParams, out varIsMultiple);
-						tempMethod.AddMethod(declarationType, VBMethodVariableGroup.GetVar(line), dimRank, dimVarCount, needNewForValueType, CodeOrigin.UserCode, identifier == Strings.PublicStr, _g4183._g3835.Copyright_LorriVik_g2356);
+						tempMethod.AddMethod(declarationType, VBMethodVariableGroup.GetVar(line), dimRank, dimVarCount, needNewForValueType, CodeOrigin.UserCode, identifier == Strings.PublicStr, TypeContext._g3835.Copyright_LorriVik_g2356);
 					}
 				}
 			}

@@ -104,7 +104,7 @@ internal static partial class _g2770
 		{
 			return false;
 		}
-		if (_g4183._g3835.Copyright_LorriVik_g2341(typeName, qualifiedName))
+		if (TypeContext._g3835.Copyright_LorriVik_g2341(typeName, qualifiedName))
 		{
 			return true;
 		}
@@ -482,7 +482,7 @@ internal static partial class _g2770
 		}
 		if (App._g15)
 		{
-			string currentTypeName = _g4183._g3835._g2363();
+			string currentTypeName = TypeContext._g3835._g2363();
 			if (textBefore.Trim().Length == 0)
 			{
 				if (currentTypeName == name)

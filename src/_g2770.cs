@@ -253,14 +253,14 @@ internal static partial class _g2770
 		{
 			return name.Substring("Global.".Length);
 		}
-		foreach (string key in _g4183._g3835.Copyright_LorriVik_g2371)
+		foreach (string key in TypeContext._g3835.Copyright_LorriVik_g2371)
 		{
 			if (_g4564._g3835._g2424(key + "." + name, arity) != null)
 			{
 				return key + "." + name;
 			}
 		}
-		for (string ns = _g4183._g3835._g2369; ns.Length > 0; ns = OperandScanner._g2572(ns))
+		for (string ns = TypeContext._g3835._g2369; ns.Length > 0; ns = OperandScanner._g2572(ns))
 		{
 			if (_g4564._g3835._g2424(ns + "." + name, arity) != null)
 			{

@@ -200,9 +200,9 @@ internal static class _g3569
 
         List<string> plainCSharpCodeLines = new List<string>(_g3115._g3140(code));
 
-        _g4183._g3835._g803(true, fileName);
+        TypeContext._g3835._g803(true, fileName);
 
-        Stack<_g4183> ifScopeBlockReferences = new Stack<_g4183>();
+        Stack<TypeContext> ifScopeBlockReferences = new Stack<TypeContext>();
         bool inEnum = false;
         string currentEnumName = "";
         Dictionary<string, string> aliases = new Dictionary<string, string>();
@@ -224,7 +224,7 @@ internal static class _g3569
 
         if (GlobalData.Instance.RootNamespace.Length > 0)
         {
-            _g4183._g3835._g2360(GlobalData.Instance.RootNamespace);
+            TypeContext._g3835._g2360(GlobalData.Instance.RootNamespace);
         }
 
         _g2384 preprocessorLines = new _g2384();
@@ -316,7 +316,7 @@ internal static class _g3569
                             {
                                 if (OperandScanner._g2537(plainCSharpCodeLines, lineCounter + 1))
                                 {
-                                    ifScopeBlockReferences.Push(_g4183._g3835._g717);
+                                    ifScopeBlockReferences.Push(TypeContext._g3835._g717);
                                 }
                                 else
                                 {
@@ -327,7 +327,7 @@ internal static class _g3569
                             {
                                 if (ifScopeBlockReferences.Count > 0 && ifScopeBlockReferences.Peek() != null)
                                 {
-                                    _g4183._g4187(ifScopeBlockReferences);
+                                    TypeContext._g4187(ifScopeBlockReferences);
                                 }
                             }
                             else if (_g825._g830(trimStartPlainCode, "#endif") && ifScopeBlockReferences.Count > 0)
@@ -351,7 +351,7 @@ internal static class _g3569
                         if (trimStartPlainCode == _g3229._g3255 || trimStartPlainCode == _g3229._g3270 ||
                             trimStartPlainCode == _g3229._g3263)
                         {
-                            _g4183._g3835._g2358();
+                            TypeContext._g3835._g2358();
 
                             if (inInitializeComponentMethod)
                             {
@@ -362,7 +362,7 @@ internal static class _g3569
                         }
                         else if (trimStartPlainCode == _g3229._g3262)
                         {
-                            _g4183._g3835._g2358();
+                            TypeContext._g3835._g2358();
 
                             if (inInitializeComponentMethod)
                             {
@@ -378,9 +378,9 @@ internal static class _g3569
                         }
                         else if (trimStartPlainCode == _g3229._g3264)
                         {
-                            _g4183._g3835.Copyright_LorriVik_g2361();
+                            TypeContext._g3835.Copyright_LorriVik_g2361();
 
-                            if (_g4183._g3835._g2359 == 0)
+                            if (TypeContext._g3835._g2359 == 0)
                             {
                                 if (inGlobalNamespace)
                                 {
@@ -388,7 +388,7 @@ internal static class _g3569
 
                                     if (GlobalData.Instance.RootNamespace.Length > 0)
                                     {
-                                        _g4183._g3835._g2360(GlobalData.Instance.RootNamespace);
+                                        TypeContext._g3835._g2360(GlobalData.Instance.RootNamespace);
                                     }
                                 }
                             }
@@ -404,7 +404,7 @@ internal static class _g3569
                         }
                     }
 
-                    bool isInterfaceType = (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType);
+                    bool isInterfaceType = (TypeContext._g3835.Copyright_LorriVik_g2356 == _g353.InterfaceType);
 
                     if (_g3115._g3143(trimStartPlainCode, 0, _g3229.Copyright_LorriVik_g3296, false, true) ||
                         (isInterfaceType && _g3115._g3143(trimStartPlainCode, 0, _g3229._g3299, false, true)))
@@ -453,7 +453,7 @@ internal static class _g3569
                             }
                         }
 
-                        _g4183._g3835._g813(baseClassList);
+                        TypeContext._g3835._g813(baseClassList);
 
                         if (isInterfaceType)
                         {
@@ -493,11 +493,11 @@ internal static class _g3569
                         string genericsArguments;
                         _g3643(plainCode, out className, out genericsArguments);
 
-                        _g4183._g3835.Copyright_LorriVik_g806(className, genericsArguments);
+                        TypeContext._g3835.Copyright_LorriVik_g806(className, genericsArguments);
 
                         int arrayRanks = genericsArguments.Length > 0 ? _g2059._g2068(genericsArguments) : 0;
-                        _g4183._g3835._g815(className, arrayRanks);
-                        string currentNamespace = _g4183._g3835._g2363();
+                        TypeContext._g3835._g815(className, arrayRanks);
+                        string currentNamespace = TypeContext._g3835._g2363();
 
                         if (passType == Copyright_LorriVik_g3566.Types)
                         {
@@ -554,7 +554,7 @@ internal static class _g3569
                             catch
                             {
                             }
-                            _g4564._g3835.Copyright_LorriVik_g4606(_g2770._g2868(className, arrayRanks), _g4183._g3835._g2369, _g4183._g3835.Copyright_LorriVik_g2366, _g4183._g3835._g2363());
+                            _g4564._g3835.Copyright_LorriVik_g4606(_g2770._g2868(className, arrayRanks), TypeContext._g3835._g2369, TypeContext._g3835.Copyright_LorriVik_g2366, TypeContext._g3835._g2363());
                         }
                         continue;
                     }
@@ -579,9 +579,9 @@ internal static class _g3569
                                 if (enumItemInfo.Length > 0)
                                 {
                                     string longDottedEnumItemIdentifier;
-                                    if (_g4183._g3835._g2372.Length > 0)
+                                    if (TypeContext._g3835._g2372.Length > 0)
                                     {
-                                        longDottedEnumItemIdentifier = _g4183._g3835._g2372 + "." + currentEnumName;
+                                        longDottedEnumItemIdentifier = TypeContext._g3835._g2372 + "." + currentEnumName;
                                     }
                                     else
                                     {
@@ -690,14 +690,14 @@ internal static class _g3569
                         {
                             case _g3567.AbstractMethodHeader:
                             {
-                                _g4183._g3835.Copyright_LorriVik_g2376(plainCode);
+                                TypeContext._g3835.Copyright_LorriVik_g2376(plainCode);
                                 string methodName = _g3604(plainCode);
                                 if (methodName.Length > 0)
                                 {
                                     if (passType == Copyright_LorriVik_g3566.Members)
                                     {
-                                        _g4564._g3835._g4630(methodAttribute, methodName, _g4183._g3835._g2363(), plainCode, false,
-                                                false, false, false, false, false, false, preprocessorLines, _g4183._g3835._g2347);
+                                        _g4564._g3835._g4630(methodAttribute, methodName, TypeContext._g3835._g2363(), plainCode, false,
+                                                false, false, false, false, false, false, preprocessorLines, TypeContext._g3835._g2347);
                                     }
                                     else if (passType == Copyright_LorriVik_g3566.Types &&
                                         _g3595(plainCode))
@@ -705,13 +705,13 @@ internal static class _g3569
                                         _g4564._g3835._g4607(plainCode, methodName);
                                     }
                                 }
-                                _g4183._g3835._g2340();
+                                TypeContext._g3835._g2340();
                                 break;
                             }
 
                             case _g3567.DelegateDeclaration:
                             {
-                                _g4183._g3835.Copyright_LorriVik_g2376(plainCode);
+                                TypeContext._g3835.Copyright_LorriVik_g2376(plainCode);
                                 string delegateName = _g3607(plainCode);
                                 if (delegateName.Length > 0)
                                 {
@@ -734,14 +734,14 @@ internal static class _g3569
                                         _g4564._g3835._g4597(plainCode, false, out isGeneric, out parameterCount, out genericsCount, out delegateParameterList, out firstIdentifierIndicatesReturnType);
 
                                         var returnsAValue = _g3115.Copyright_LorriVik_g3166(plainCode, _g3229._g372, 0, true) > -1;
-                                        int arrayRanks = _g4183._g3835.Copyright_LorriVik_g2346;
+                                        int arrayRanks = TypeContext._g3835.Copyright_LorriVik_g2346;
                                         bool isPublicDelegate = (methodAttribute == _g3229._g3328);
-                                        string currentNamespace = _g4183._g3835._g2363();
+                                        string currentNamespace = TypeContext._g3835._g2363();
 
                                         _g4564._g3835._g4647(delegateName, arrayRanks, returnsAValue, parameterCount, genericsCount,
                                             delegateParameterList);
 
-                                        string dottedIdentifier = _g4183._g3835._g2372;
+                                        string dottedIdentifier = TypeContext._g3835._g2372;
                                         string dottedIdentifierWithDelegateName;
                                         if (dottedIdentifier.Length == 0)
                                         {
@@ -755,13 +755,13 @@ internal static class _g3569
                                         _g4564._g3835._g2422(delegateName, new _g4270(delegateName,
                                             dottedIdentifierWithDelegateName, _g353._g467, false, methodAttribute, null));
 
-                                        if (_g4183._g3835._g804 && !isPublicDelegate && delegateName != "new")
+                                        if (TypeContext._g3835._g804 && !isPublicDelegate && delegateName != "new")
                                         {
                                             _g4564._g3835._g4595(delegateName, currentNamespace);
                                         }
                                     }
                                 }
-                                _g4183._g3835._g2340();
+                                TypeContext._g3835._g2340();
                                 break;
                             }
 
@@ -777,9 +777,9 @@ internal static class _g3569
                                 {
                                     DefaultInstances.AddInstanceMember(olderStyleApiName);
 
-                                    string currentNamespace = _g4183._g3835._g2363();
+                                    string currentNamespace = TypeContext._g3835._g2363();
 
-                                    bool deleteMethodIfFound = _g4183._g3835._g804; // we need this before we look for a match
+                                    bool deleteMethodIfFound = TypeContext._g3835._g804; // we need this before we look for a match
                                     if (deleteMethodIfFound && methodAttribute != _g3229._g3328)
                                     {
                                         bool isGeneric;
@@ -806,7 +806,7 @@ internal static class _g3569
                             case _g3567.MethodHeader:
                             case _g3567.AutomaticProperty:
                             {
-                                _g4183._g3835.Copyright_LorriVik_g2376(plainCode);
+                                TypeContext._g3835.Copyright_LorriVik_g2376(plainCode);
 
                                 if (!isInterfaceType && statementType != _g3567.AutomaticProperty)
                                 {
@@ -828,7 +828,7 @@ internal static class _g3569
                                             }
                                         }
                                     }
-                                    _g4183._g3835._g2340();
+                                    TypeContext._g3835._g2340();
                                     break;
                                 }
 
@@ -839,7 +839,7 @@ internal static class _g3569
                                     _g4270.CheckForKnownType(plainCode, methodName, methodAttribute, out isPropertyField, ref inFormInitializeComponentMethod);
                                     if (isPropertyField)
                                     {
-                                        if (_g4183._g3835._g2372.Length == 0)
+                                        if (TypeContext._g3835._g2372.Length == 0)
                                         {
                                             _g4564._g3835._g4589(plainCode);
                                         }
@@ -853,7 +853,7 @@ internal static class _g3569
                                 else if (passType == Copyright_LorriVik_g3566.Members)
                                 {
                                     string methodName = _g3604(plainCode);
-                                    string currentNamespace = _g4183._g3835._g2363();
+                                    string currentNamespace = TypeContext._g3835._g2363();
 
                                     bool isConstructor;
                                     if (methodName == "new")
@@ -893,13 +893,13 @@ internal static class _g3569
                                             }
                                         }
 
-                                        bool deleteMethodIfFound = _g4183._g3835._g804; // we need this before we look for a match
+                                        bool deleteMethodIfFound = TypeContext._g3835._g804; // we need this before we look for a match
 
                                         if (isInterfaceType)
                                         {
-                                            string parentInterfaceNamespace = _g4183._g3835._g2363();
+                                            string parentInterfaceNamespace = TypeContext._g3835._g2363();
                                             _g4564._g3835._g4630(methodAttribute, methodName, parentInterfaceNamespace, plainCode, isConstructor, false, false, false,
-                                                false, false, false, preprocessorLines, _g4183._g3835._g2347);
+                                                false, false, false, preprocessorLines, TypeContext._g3835._g2347);
 
                                             _g4564._g3835._g4632(methodName);
                                         }
@@ -909,7 +909,7 @@ internal static class _g3569
 
                                             _g4564._g3835._g4630(methodAttribute, methodName, currentNamespace, plainCode, isConstructor,
                                                 deleteMethodIfFound, false, isExtensionMethod, statementType == _g3567.AutomaticProperty, isPublicMethod, false,
-                                                preprocessorLines, _g4183._g3835._g2347);
+                                                preprocessorLines, TypeContext._g3835._g2347);
                                         }
 
                                         if (deleteMethodIfFound && methodAttribute != _g3229._g3328)
@@ -933,7 +933,7 @@ internal static class _g3569
                                             bool notPublic = !returnsAValue && _g3115.Copyright_LorriVik_g3166(plainCode, _g3229._g374, 0, true) > -1;
 
                                             _g4564._g3835._g3893(methodName, currentNamespace, parameterCount, genericsCount, returnsAValue, notPublic,
-                                                subReturnType, _g4183._g3835._g2347);
+                                                subReturnType, TypeContext._g3835._g2347);
                                         }
 
                                         _g4564._g3835._g4654(plainCode, methodName, currentNamespace);
@@ -947,7 +947,7 @@ internal static class _g3569
                                         _g4564._g3835._g4639(_g3604(plainCode) + " = " + initializer, preprocessorLines);
                                 }
 
-                                _g4183._g3835._g2340();
+                                TypeContext._g3835._g2340();
                                 break;
                             }
 
@@ -994,16 +994,16 @@ internal static class _g3569
                                         Copyright_LorriVik_g291._g294(typeName);
                                     }
 
-                                    string parentNamespace = _g4183._g3835._g2363();
-                                    bool deleteTypeIfFound = _g4183._g3835._g804;
-                                    if (_g4183._g3835._g2364.Length > 0)
+                                    string parentNamespace = TypeContext._g3835._g2363();
+                                    bool deleteTypeIfFound = TypeContext._g3835._g804;
+                                    if (TypeContext._g3835._g2364.Length > 0)
                                     {
                                         _g4564._g3835._g528(typeName);
                                     }
 
-                                    _g4183._g3835._g814(typeName, genericParameters, genericConstraints, _g353.ClassType, statementType == _g3567.ModuleHeader);
+                                    TypeContext._g3835._g814(typeName, genericParameters, genericConstraints, _g353.ClassType, statementType == _g3567.ModuleHeader);
 
-                                    string dottedName = _g4183._g3835._g2372;
+                                    string dottedName = TypeContext._g3835._g2372;
                                     bool isPublicType = methodAttribute == _g3229._g3328;
                                     bool isPartialType = _g3115.Copyright_LorriVik_g3166(plainCode, _g3229._g3327, 0, true) > -1;
                                     bool hasProjectBaseClass = false;
@@ -1042,7 +1042,7 @@ internal static class _g3569
                                         _g4564._g3835._g4593(typeName, parentNamespace);
                                     }
 
-                                    AttributeNameSpaces.AddFoundName(_g4183._g3835._g2369, _g4183._g3835._g2364, "");
+                                    AttributeNameSpaces.AddFoundName(TypeContext._g3835._g2369, TypeContext._g3835._g2364, "");
                                     break;
                                 }
 
@@ -1051,7 +1051,7 @@ internal static class _g3569
                                     DefaultInstances.AddInstanceMember(typeName);
                                 }
 
-                                _g4183._g3835._g814(typeName, genericParameters, genericConstraints, _g353.ClassType, statementType == _g3567.ModuleHeader);
+                                TypeContext._g3835._g814(typeName, genericParameters, genericConstraints, _g353.ClassType, statementType == _g3567.ModuleHeader);
 
                                 if (passType != Copyright_LorriVik_g3566.Members)
                                 {
@@ -1074,14 +1074,14 @@ internal static class _g3569
                                             int baseArrayRanks = baseGenerics.Length > 0 ? _g2059._g2068(baseGenerics) : 0;
                                             if (_g2770._g2873(baseName, "System.Windows.Forms.Form") || _g4564._g3835.Copyright_LorriVik_g2431(baseName, baseArrayRanks, "System.Windows.Forms.Form", 0))
                                             {
-                                                DefaultInstances.Register(typeName, _g4183._g3835._g2372, fileName);
+                                                DefaultInstances.Register(typeName, TypeContext._g3835._g2372, fileName);
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        string dottedName = _g4183._g3835._g2372;
-                                        int genericsCount = _g4183._g3835._g2354;
+                                        string dottedName = TypeContext._g3835._g2372;
+                                        int genericsCount = TypeContext._g3835._g2354;
                                         if (_g4564._g3835._g2432(dottedName, genericsCount, "System.Windows.Forms.Form", 0))
                                         {
                                             DefaultInstances.Register(typeName, dottedName, fileName);
@@ -1127,17 +1127,17 @@ internal static class _g3569
                                         Copyright_LorriVik_g291._g294(structureName);
                                     }
 
-                                    string parentNamespace = _g4183._g3835._g2363();
+                                    string parentNamespace = TypeContext._g3835._g2363();
                                     bool isPublicType = methodAttribute == _g3229._g3328;
-                                    bool deleteTypeIfFound = _g4183._g3835._g804;
-                                    if (_g4183._g3835._g2364.Length > 0)
+                                    bool deleteTypeIfFound = TypeContext._g3835._g804;
+                                    if (TypeContext._g3835._g2364.Length > 0)
                                     {
                                         _g4564._g3835._g528(structureName);
                                     }
 
-                                    _g4183._g3835._g814(structureName, genericParameters, genericConstraints, _g353.DotNetStructType, false);
+                                    TypeContext._g3835._g814(structureName, genericParameters, genericConstraints, _g353.DotNetStructType, false);
 
-                                    string dottedName = _g4183._g3835._g2372;
+                                    string dottedName = TypeContext._g3835._g2372;
                                     bool isPartialType = _g3115.Copyright_LorriVik_g3166(plainCode, _g3229._g3327, 0, true) > -1;
 
                                     _g4270 typeScopeInfo = _g4564._g3835.Copyright_LorriVik_g2421;
@@ -1156,7 +1156,7 @@ internal static class _g3569
                                         _g4564._g3835._g4594(structureName, parentNamespace);
                                     }
 
-                                    AttributeNameSpaces.AddFoundName(_g4183._g3835._g2369, _g4183._g3835._g2364, "");
+                                    AttributeNameSpaces.AddFoundName(TypeContext._g3835._g2369, TypeContext._g3835._g2364, "");
                                     break;
                                 }
 
@@ -1165,7 +1165,7 @@ internal static class _g3569
                                     DefaultInstances.AddInstanceMember(structureName);
                                 }
 
-                                _g4183._g3835._g814(structureName, genericParameters, genericConstraints, _g353.DotNetStructType, false);
+                                TypeContext._g3835._g814(structureName, genericParameters, genericConstraints, _g353.DotNetStructType, false);
 
                                 if (passType != Copyright_LorriVik_g3566.Members)
                                 {
@@ -1205,7 +1205,7 @@ internal static class _g3569
                                         Copyright_LorriVik_g291._g294(interfaceName);
                                     }
 
-                                    string parentDottedName = _g4183._g3835._g2372;
+                                    string parentDottedName = TypeContext._g3835._g2372;
                                     string dottedName = (parentDottedName.Length > 0 ? parentDottedName + "." : "") + interfaceName;
                                     int genericsCount;
                                     if (genericParameters != null)
@@ -1229,18 +1229,18 @@ internal static class _g3569
                                         _g4564._g3835._g2422(interfaceName, typeScopeInfo);
                                     }
 
-                                    if (_g4183._g3835._g2364.Length > 0)
+                                    if (TypeContext._g3835._g2364.Length > 0)
                                     {
                                         _g4564._g3835._g528(interfaceName);
                                     }
 
-                                    if (_g4183._g3835._g2364.Length > 0)
+                                    if (TypeContext._g3835._g2364.Length > 0)
                                     {
-                                        AttributeNameSpaces.AddFoundName(_g4183._g3835._g2369, _g4183._g3835._g2364 + "." + interfaceName, "");
+                                        AttributeNameSpaces.AddFoundName(TypeContext._g3835._g2369, TypeContext._g3835._g2364 + "." + interfaceName, "");
                                     }
                                     else
                                     {
-                                        AttributeNameSpaces.AddFoundName(_g4183._g3835._g2369, interfaceName, "");
+                                        AttributeNameSpaces.AddFoundName(TypeContext._g3835._g2369, interfaceName, "");
                                     }
                                 }
                                 else if (passType == Copyright_LorriVik_g3566.Members)
@@ -1248,7 +1248,7 @@ internal static class _g3569
                                     DefaultInstances.AddInstanceMember(interfaceName);
                                 }
 
-                                _g4183._g3835._g814(interfaceName, genericParameters, genericConstraints, _g353.InterfaceType, false);
+                                TypeContext._g3835._g814(interfaceName, genericParameters, genericConstraints, _g353.InterfaceType, false);
                                 break;
                             }
 
@@ -1279,12 +1279,12 @@ internal static class _g3569
                                         Copyright_LorriVik_g291._g294(currentEnumName);
                                     }
 
-                                    if (!isPublicEnum && _g4183._g3835._g804)
+                                    if (!isPublicEnum && TypeContext._g3835._g804)
                                     {
-                                        _g4564._g3835.Copyright_LorriVik_g4596(currentEnumName, _g4183._g3835._g2363());
+                                        _g4564._g3835.Copyright_LorriVik_g4596(currentEnumName, TypeContext._g3835._g2363());
                                     }
 
-                                    string parentDottedName = _g4183._g3835._g2372;
+                                    string parentDottedName = TypeContext._g3835._g2372;
                                     string dottedEnumName;
                                     if (parentDottedName.Length > 0)
                                     {
@@ -1298,18 +1298,18 @@ internal static class _g3569
                                     _g4270 enumScopeInfo = new _g4270(currentEnumName, dottedEnumName, _g353.EnumType, false, methodAttribute, null);
                                     _g4564._g3835._g2422(currentEnumName, enumScopeInfo);
 
-                                    if (_g4183._g3835._g2364.Length > 0)
+                                    if (TypeContext._g3835._g2364.Length > 0)
                                     {
                                         _g4564._g3835._g528(currentEnumName);
                                     }
 
-                                    if (_g4183._g3835._g2364.Length > 0)
+                                    if (TypeContext._g3835._g2364.Length > 0)
                                     {
-                                        AttributeNameSpaces.AddFoundName(_g4183._g3835._g2369, _g4183._g3835._g2364 + "." + currentEnumName, "");
+                                        AttributeNameSpaces.AddFoundName(TypeContext._g3835._g2369, TypeContext._g3835._g2364 + "." + currentEnumName, "");
                                     }
                                     else
                                     {
-                                        AttributeNameSpaces.AddFoundName(_g4183._g3835._g2369, currentEnumName, "");
+                                        AttributeNameSpaces.AddFoundName(TypeContext._g3835._g2369, currentEnumName, "");
                                     }
                                     break;
                                 }
@@ -1337,14 +1337,14 @@ internal static class _g3569
                                 DefaultInstances.AddInstanceMember(eventName);
 
                                 string eventClass;
-                                string dottedIdentifierNamespace = _g4183._g3835._g2363();
+                                string dottedIdentifierNamespace = TypeContext._g3835._g2363();
                                 if (dottedIdentifierNamespace.Length > 0)
                                 {
                                     eventClass = dottedIdentifierNamespace;
                                 }
                                 else
                                 {
-                                    eventClass = _g4183._g3835._g2363();
+                                    eventClass = TypeContext._g3835._g2363();
                                 }
 
                                 string fullyQualifiedClassName;
@@ -1373,7 +1373,7 @@ internal static class _g3569
                                 bool isPublicEvent = (methodAttribute == _g3229._g3328);
                                 bool isAsyncEvent = (!isPublicEvent && methodAttribute == _g3229._g154);
 
-                                _g4564._g3835.Copyright_LorriVik_g4656(eventName, eventClass, _g4183._g3835._g2372,
+                                _g4564._g3835.Copyright_LorriVik_g4656(eventName, eventClass, TypeContext._g3835._g2372,
                                     fullyQualifiedClassName, eventStyle, statementType == _g3567.CustomEvent, isPublicEvent, isAsyncEvent,
                                     (_g3115.Copyright_LorriVik_g3166(plainCode, _g3229._g3339, 0, true) > -1));
 
@@ -1433,7 +1433,7 @@ internal static class _g3569
                                 }
                                 else if (passType == Copyright_LorriVik_g3566.Fields)
                                 {
-                                    bool isStructure = (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.DotNetStructType);
+                                    bool isStructure = (TypeContext._g3835.Copyright_LorriVik_g2356 == _g353.DotNetStructType);
                                     bool isPublicStatement = (methodAttribute == _g3229._g3328);
 
                                     string plainCSharpCodeToProcess = plainCode;
@@ -1443,8 +1443,8 @@ internal static class _g3569
                                     {
                                         StatementConversion.SplitAtFirstComma(methodAttribute, ref plainCSharpCodeToProcess, out plainCSharpSubCodeToProcess);
 
-                                        string currentNamespace = _g4183._g3835._g2363();
-                                        bool deleteMethodIfFound = _g4183._g3835._g804; // we need this before we look for a match
+                                        string currentNamespace = TypeContext._g3835._g2363();
+                                        bool deleteMethodIfFound = TypeContext._g3835._g804; // we need this before we look for a match
 
                                         string longDottedVariableName;
                                         string initExprText;
@@ -1501,7 +1501,7 @@ internal static class _g3569
 
                                     if (GlobalData.Instance.RootNamespace.Length > 0)
                                     {
-                                        _g4183._g3835.Copyright_LorriVik_g2361();
+                                        TypeContext._g3835.Copyright_LorriVik_g2361();
                                     }
 
                                     if (_g825._g830(scopeIdentifier, "Global."))
@@ -1514,7 +1514,7 @@ internal static class _g3569
                                     }
                                 }
 
-                                _g4183._g3835._g2360(scopeIdentifier);
+                                TypeContext._g3835._g2360(scopeIdentifier);
 
                                 break;
                             }

@@ -299,7 +299,7 @@ internal sealed class _g3728
 
 	public void Copyright_LorriVik_g3786(ref string declaration, out bool noType)
 	{
-		if (_g4183._g3835._g2363().Length == 0)
+		if (TypeContext._g3835._g2363().Length == 0)
 		{
 			declaration = _g3115._g3158(declaration, " void new", " " + GeneratedCodeConstants.Copyright_LorriVik_g3226, false, true);
 			ConversionNotesManager._g2198(_g394.ConstructorButNoType);
@@ -309,7 +309,7 @@ internal sealed class _g3728
 		else
 		{
 			noType = false;
-			_g3753 = _g3569._g3604(_g4183._g3835._g2363());
+			_g3753 = _g3569._g3604(TypeContext._g3835._g2363());
 			declaration = _g3115._g3158(declaration, " void new", " " + _g3753, false, true);
 		}
 	}
@@ -893,10 +893,10 @@ internal sealed class _g3728
 		int before2 = _g3115.Copyright_LorriVik_g3166(decl, "override", 0, true);
 		if (before2 > -1)
 		{
-			string baseType = _g4183._g3835._g809;
+			string baseType = TypeContext._g3835._g809;
 			if (baseType.Length > 0)
 			{
-				if (_g4564._g3835.Copyright_LorriVik_g2426(baseType, _g4183._g3835.Copyright_LorriVik_g811))
+				if (_g4564._g3835.Copyright_LorriVik_g2426(baseType, TypeContext._g3835.Copyright_LorriVik_g811))
 				{
 					System.Collections.Generic.IReadOnlyList<_g4240> bu = _g4564._g3835._g4642(baseType);
 					if (bu != null)
@@ -1805,9 +1805,9 @@ internal sealed class _g3728
 	{
 		if (_g375)
 		{
-			if (_g3753.Length > 0 && _g3753 == _g4183._g3835._g2363())
+			if (_g3753.Length > 0 && _g3753 == TypeContext._g3835._g2363())
 			{
-				string v = "PrineFenFlag_" + EventWireups.StaticConstructorFlag + _g4183._g3835._g2372;
+				string v = "PrineFenFlag_" + EventWireups.StaticConstructorFlag + TypeContext._g3835._g2372;
 				output.Append(" " + CommentMarkers.Copyright_LorriVik_g301 + v);
 			}
 		}
@@ -1817,7 +1817,7 @@ internal sealed class _g3728
 			{
 				if (_g3769)
 				{
-					string v = "PrineFenFlag_" + EventWireups.InitializeComponentFlag + _g4183._g3835._g2372;
+					string v = "PrineFenFlag_" + EventWireups.InitializeComponentFlag + TypeContext._g3835._g2372;
 					output.Append(" " + CommentMarkers.Copyright_LorriVik_g301 + v);
 				}
 			}
@@ -1828,15 +1828,15 @@ internal sealed class _g3728
 				{
 					if (string.Equals(_g3753, "Page_Init", System.StringComparison.OrdinalIgnoreCase) || string.Equals(_g3753, "OnInit", System.StringComparison.OrdinalIgnoreCase))
 					{
-						string v = "PrineFenFlag_" + EventWireups.PageInitFlag + _g4183._g3835._g2372;
+						string v = "PrineFenFlag_" + EventWireups.PageInitFlag + TypeContext._g3835._g2372;
 						output.Append(" " + CommentMarkers.Copyright_LorriVik_g301 + v);
 					}
 				}
 			}
 
-			if (_g3753.Length > 0 && _g3753 == _g4183._g3835._g2363())
+			if (_g3753.Length > 0 && _g3753 == TypeContext._g3835._g2363())
 			{
-				string v = "PrineFenFlag_" + EventWireups.InstanceConstructorFlag + _g4183._g3835._g2372;
+				string v = "PrineFenFlag_" + EventWireups.InstanceConstructorFlag + TypeContext._g3835._g2372;
 				output.Append(" " + CommentMarkers.Copyright_LorriVik_g301 + v);
 			}
 		}
@@ -2018,7 +2018,7 @@ internal sealed class _g3728
 		}
 		else
 		{
-			if (_g4183._g3835.Copyright_LorriVik_g2356 == _g353.DotNetStructType && ! _g375)
+			if (TypeContext._g3835.Copyright_LorriVik_g2356 == _g353.DotNetStructType && ! _g375)
 			{
 				output.Append(" : this()");
 			}

@@ -135,14 +135,14 @@ internal sealed partial class _g4383
 
         if (_g3115._g3164(line, "Protected Overrides Sub finalize", 0, false) > -1)
         {
-            if (_g4183._g3835._g2363().Length == 0)
+            if (TypeContext._g3835._g2363().Length == 0)
             {
                 line = _g3115._g3158(line, "Protected Overrides Sub finalize", "~ " + GeneratedCodeConstants.Copyright_LorriVik_g3226, false, false);
                 ConversionNotesManager._g2198(_g394.DestructorButNoType);
             }
             else
             {
-                line = _g3115._g3158(line, "Protected Overrides Sub finalize", "~" + _g4183._g3835._g2363(), false, false);
+                line = _g3115._g3158(line, "Protected Overrides Sub finalize", "~" + TypeContext._g3835._g2363(), false, false);
             }
         }
         else
@@ -152,9 +152,9 @@ internal sealed partial class _g4383
                 FixObjectMethodCasing(ref line, false);
             }
 
-            _g4183._g3835.Copyright_LorriVik_g2376(line);
+            TypeContext._g3835.Copyright_LorriVik_g2376(line);
 
-            state._g4418._g3804(originalLine, ref line, false, _g4183._g3835._g804, _g4183._g3835.Copyright_LorriVik_g2356 == _g353.DotNetStructType, true, option, _g4183._g3835._g2363(), false, isAutomaticProperty, output, lines, lineIndex);
+            state._g4418._g3804(originalLine, ref line, false, TypeContext._g3835._g804, TypeContext._g3835.Copyright_LorriVik_g2356 == _g353.DotNetStructType, true, option, TypeContext._g3835._g2363(), false, isAutomaticProperty, output, lines, lineIndex);
             pendingComment += state._g4418._g3807;
 
             if (state._g4418._g372 && !Copyright_LorriVik_g3671._g3697(lines, _g3229.Copyright_LorriVik_g3356, Scope.Local, lineIndex, false, true, out _, ""))
@@ -201,7 +201,7 @@ internal sealed partial class _g4383
 
         if (isConstructor)
         {
-            if ((partialReplacementTool == "base.Initialized" || partialReplacementTool == "this.Initialized") && CsAddMissingImports.IsWpfWindowBase(_g4183._g3835._g808))
+            if ((partialReplacementTool == "base.Initialized" || partialReplacementTool == "this.Initialized") && CsAddMissingImports.IsWpfWindowBase(TypeContext._g3835._g808))
             {
                 line = line.Replace("void " + state._g4418._g3753, "override void OnInitialized");
                 line = _g3115._g3160(line, "public", "protected", false, true);
@@ -289,7 +289,7 @@ internal sealed partial class _g4383
     private static bool _g4429()
     {
         _g4270 visualStudioProject = _g4564._g3835.Copyright_LorriVik_g2421;
-        return visualStudioProject != null && visualStudioProject.ContainsForEach && _g3115._g3144(_g4183._g3835._g795, _g4183._g3835._g795.Length - 1, ".Designer.cs", false, false);
+        return visualStudioProject != null && visualStudioProject.ContainsForEach && _g3115._g3144(TypeContext._g3835._g795, TypeContext._g3835._g795.Length - 1, ".Designer.cs", false, false);
     }
 
     private static void _g4430(
@@ -361,13 +361,13 @@ internal sealed partial class _g4383
             string inheritedInterfaces = _g3115._g3158(line.Trim(), _g3229._g3299 + " ", "", false, true);
             StatementConversion.ConvertOperators(ref inheritedInterfaces);
 
-            if (_g4183._g3835._g2355 > 0)
+            if (TypeContext._g3835._g2355 > 0)
             {
-                if (_g4564._g3835._g529(_g4183._g3835._g2363(), out System.Collections.Generic.List<string> innerClasses))
+                if (_g4564._g3835._g529(TypeContext._g3835._g2363(), out System.Collections.Generic.List<string> innerClasses))
                 {
                     foreach (string innerClassName in innerClasses)
                     {
-                        inheritedInterfaces = _g3115._g3160(inheritedInterfaces, innerClassName, _g4183._g3835._g2363() + "." + innerClassName, false, false);
+                        inheritedInterfaces = _g3115._g3160(inheritedInterfaces, innerClassName, TypeContext._g3835._g2363() + "." + innerClassName, false, false);
                     }
                 }
             }
@@ -388,17 +388,17 @@ internal sealed partial class _g4383
                 output.Append(" " + CommentMarkers.Copyright_LorriVik_g301 + trailingComment);
             }
 
-            if (_g4183._g3835._g2355 > 0)
+            if (TypeContext._g3835._g2355 > 0)
             {
                 _g3569._g3643(line, out string interfaceType, out string interfaceTypeConstraints);
 
-                _g4183._g3835.Copyright_LorriVik_g806(interfaceType, interfaceTypeConstraints);
+                TypeContext._g3835.Copyright_LorriVik_g806(interfaceType, interfaceTypeConstraints);
 
                 int saveCommaPosition = interfaceTypeConstraints.Length > 0 ? _g2059._g2068(interfaceTypeConstraints) : 0;
-                _g4183._g3835._g815(interfaceType, saveCommaPosition);
+                TypeContext._g3835._g815(interfaceType, saveCommaPosition);
             }
 
-            _g4183._g3835._g4190 = true;
+            TypeContext._g3835._g4190 = true;
             line = "ignore";
             handled = true;
             return;
@@ -414,19 +414,19 @@ internal sealed partial class _g4383
             string inheritedInterfaces = _g3115._g3158(line.Trim(), _g3229.Copyright_LorriVik_g3296 + " ", "", false, true);
             StatementConversion.ConvertOperators(ref inheritedInterfaces);
 
-            if (_g4183._g3835._g2355 > 0)
+            if (TypeContext._g3835._g2355 > 0)
             {
-                if (_g4564._g3835._g529(_g4183._g3835._g2363(), out System.Collections.Generic.List<string> innerClasses))
+                if (_g4564._g3835._g529(TypeContext._g3835._g2363(), out System.Collections.Generic.List<string> innerClasses))
                 {
                     foreach (string innerClassName in innerClasses)
                     {
-                        inheritedInterfaces = _g3115._g3160(inheritedInterfaces, innerClassName, _g4183._g3835._g2363() + "." + innerClassName, false, false);
+                        inheritedInterfaces = _g3115._g3160(inheritedInterfaces, innerClassName, TypeContext._g3835._g2363() + "." + innerClassName, false, false);
                     }
                 }
             }
 
             string interfaceString;
-            if (_g4183._g3835._g4190)
+            if (TypeContext._g3835._g4190)
             {
                 interfaceString = ", " + inheritedInterfaces;
             }
@@ -454,9 +454,9 @@ internal sealed partial class _g4383
             {
                 interfaces.Add(interfaceName.Trim());
             }
-            _g4183._g3835._g813(interfaces);
+            TypeContext._g3835._g813(interfaces);
 
-            _g4183._g3835._g4190 = true;
+            TypeContext._g3835._g4190 = true;
             line = "ignore";
             handled = true;
             return;
@@ -473,10 +473,10 @@ internal sealed partial class _g4383
         _g3728 tempProperty = new _g3728();
         tempProperty._g3785(ref line, flag);
 
-        _g4183._g3835.Copyright_LorriVik_g2376(line);
+        TypeContext._g3835.Copyright_LorriVik_g2376(line);
 
-        tempProperty._g3804("", ref line, true, false, _g4183._g3835.Copyright_LorriVik_g2356 == _g353.DotNetStructType, false, false, _g4183._g3835._g2363(), false, false, output, null, -1);
-        _g4183._g3835._g2340();
+        tempProperty._g3804("", ref line, true, false, TypeContext._g3835.Copyright_LorriVik_g2356 == _g353.DotNetStructType, false, false, TypeContext._g3835._g2363(), false, false, output, null, -1);
+        TypeContext._g3835._g2340();
 
         line = _g3115._g3160(line, _g3229._g3338, "new", false, true);
         if (tempProperty._g372 || tempProperty._g3763)
@@ -536,10 +536,10 @@ internal sealed partial class _g4383
 
         tempProperty._g3787(ref line, out bool isClassExtension);
 
-        _g4183._g3835.Copyright_LorriVik_g2376(line);
+        TypeContext._g3835.Copyright_LorriVik_g2376(line);
 
-        tempProperty._g3804(originalLine, ref line, false, false, _g4183._g3835.Copyright_LorriVik_g2356 == _g353.DotNetStructType, false, option, _g4183._g3835._g2363(), false, false, output, null, -1);
-        _g4183._g3835._g2340();
+        tempProperty._g3804(originalLine, ref line, false, false, TypeContext._g3835.Copyright_LorriVik_g2356 == _g353.DotNetStructType, false, option, TypeContext._g3835._g2363(), false, false, output, null, -1);
+        TypeContext._g3835._g2340();
 
         if (tempProperty._g372 || tempProperty._g3763)
         {
@@ -632,7 +632,7 @@ internal sealed partial class _g4383
                 }
             }
 
-            _g4183._g3835._g2360(GlobalData.Instance.RootNamespace);
+            TypeContext._g3835._g2360(GlobalData.Instance.RootNamespace);
         }
 
         state._g4395 = true;
@@ -651,7 +651,7 @@ internal sealed partial class _g4383
             lines.Insert(lineIndex, wrapResult);
         }
 
-        VariableDeclarationConverter.ConvertMemberDeclaration(originalLine, ref line, state, _g4183._g3835.Copyright_LorriVik_g2356 == _g353.DotNetStructType, _g4183._g3835._g804, out declaredName, _g4183._g3835._g2363(), false, out string typeParameterConstraints, out bool foundGenericConstraint, lines, lineIndex, context);
+        VariableDeclarationConverter.ConvertMemberDeclaration(originalLine, ref line, state, TypeContext._g3835.Copyright_LorriVik_g2356 == _g353.DotNetStructType, TypeContext._g3835._g804, out declaredName, TypeContext._g3835._g2363(), false, out string typeParameterConstraints, out bool foundGenericConstraint, lines, lineIndex, context);
 
         if (foundGenericConstraint)
         {

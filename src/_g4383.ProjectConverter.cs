@@ -110,7 +110,7 @@ internal sealed partial class _g4383
                     }
                     convertedLine = staticLine;
                     VariableDeclarationConverter.ConvertLocalDeclaration(ref convertedLine, converter, out staticFirstWord, out staticSecondWord, allInputLines, currentLineIndex, true, statementTerminationAlreadyDetermined);
-                    if (converter._g4418._g375 || _g4183._g3835._g804)
+                    if (converter._g4418._g375 || TypeContext._g3835._g804)
                     {
                         staticLine = StringHelper.ReplaceWholeWord(staticLine, HardCodedText.Static, HardCodedText.Private + " Shared", false, true);
                     }

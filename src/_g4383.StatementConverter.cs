@@ -1008,6 +1008,6 @@ internal sealed class VariableInfo
 
 	public static VariableInfo FromMember(Copyright_LorriVik_g696 member, string owner)
 	{
-		return new VariableInfo(member.Copyright_LorriVik_g371, owner, _g4183._g3835._g2372, member._g698, member._g699, false, false, false, false, false);
+		return new VariableInfo(member.Copyright_LorriVik_g371, owner, TypeContext._g3835._g2372, member._g698, member._g699, false, false, false, false, false);
 	}
 }

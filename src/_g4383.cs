@@ -98,7 +98,7 @@ internal sealed partial class _g4383
 	// inside a type: references to the type's own name take the case of its declaration (VB ignores case, C# does not)
 	private static void _g695(ref string line, bool suppressCaseAdjustments)
 	{
-		string typeName = _g4183._g3835._g2363();
+		string typeName = TypeContext._g3835._g2363();
 		if (!suppressCaseAdjustments && typeName.Length > 0)
 			line = _g3115._g3160(line, typeName, typeName, true, false);
 	}

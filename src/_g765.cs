@@ -20,8 +20,8 @@ internal sealed class _g765
 	public _g765(string typeName, string typeArguments)
 	{
 		bool isParameter = typeArguments.Length == 0;
-		_g688 = isParameter ? _g4183._g3835.TypeParameterIndex(typeName.Trim()) : -1;
-		Copyright_LorriVik_g766 = isParameter ? _g4183._g3835.MemberTypeParameterIndex(typeName.Trim()) : -1;
+		_g688 = isParameter ? TypeContext._g3835.TypeParameterIndex(typeName.Trim()) : -1;
+		Copyright_LorriVik_g766 = isParameter ? TypeContext._g3835.MemberTypeParameterIndex(typeName.Trim()) : -1;
 	}
 
 	// the indexes as a library member's type gives them

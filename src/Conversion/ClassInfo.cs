@@ -38,6 +38,6 @@ internal sealed class ClassInfo
 	// _g4564._g4639); a Structure has no parameterless constructor to call it
 	public bool TryAddConstructorInitializer(string assignment)
 	{
-		return _g4183._g3835.Copyright_LorriVik_g2356 != TypeKind.DotNetStructType;
+		return TypeContext._g3835.Copyright_LorriVik_g2356 != TypeKind.DotNetStructType;
 	}
 }

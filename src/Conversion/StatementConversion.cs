@@ -219,7 +219,7 @@ static class StatementConversion
                             continue;
                         }
 
-                        if (!_g2142._g2154(value, delegateField.Declaration.Name, callIndex, Scope.ClassLevel, delegateField.Declaration.IsShared, delegateField.Access, delegateField.Modifiers, delegateField.TypeParameters, arguments, _g4183._g3835._g2372, delegateField.Declaration, false, CodeOrigin.UserCode, delegateField.Parameters, false, false, false, delegateField.Owner != null && delegateField.Owner.IsStructure))
+                        if (!_g2142._g2154(value, delegateField.Declaration.Name, callIndex, Scope.ClassLevel, delegateField.Declaration.IsShared, delegateField.Access, delegateField.Modifiers, delegateField.TypeParameters, arguments, TypeContext._g3835._g2372, delegateField.Declaration, false, CodeOrigin.UserCode, delegateField.Parameters, false, false, false, delegateField.Owner != null && delegateField.Owner.IsStructure))
                         {
                             continue;
                         }

@@ -6,7 +6,7 @@ namespace ConverterCore
 		public static SymbolTracker Current { get; } = new SymbolTracker();
 
 		// depth of the current type below the outermost type (0 for a top-level type and outside types)
-		public int NestingLevel => System.Math.Max(_g4183._g3835._g2355 - 1, 0);
+		public int NestingLevel => System.Math.Max(TypeContext._g3835._g2355 - 1, 0);
 
 		// no ConversionOptions member holds this: VB gives default instances (My.Forms) to top-level forms only,
 		// so the product declares none in a nested form

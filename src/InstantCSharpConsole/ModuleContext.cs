@@ -7,7 +7,7 @@ internal sealed class ModuleContext
 	public static readonly ModuleContext Current = new ModuleContext();
 
 	public bool ConnectStructureToModule => _g4564._g3835.Copyright_LorriVik_g4641;
-	public bool IsModule => _g4183._g3835._g804;
+	public bool IsModule => TypeContext._g3835._g804;
 	// the current type has a parameterless constructor
 	public bool HasDefaultProperty => _g4564._g3835._g4590;
 	// the current type declares InitializeComponent

@@ -5,7 +5,7 @@ internal sealed partial class _g4383
 	private static void ConvertEventDeclaration(string access, ref string line, StringBuilder extraCode, out string delegateDeclaration, out string eventName, bool allowExplicitImplementation)
 	{
 		delegateDeclaration = "";
-		bool inInterface = _g4183._g3835.Copyright_LorriVik_g2356 == CodeBlockType.InterfaceType;
+		bool inInterface = TypeContext._g3835.Copyright_LorriVik_g2356 == CodeBlockType.InterfaceType;
 		string interfaceName, interfaceEventName;
 		bool implementsEvent;
 		int implementsIndex = StringHelper.Find(line, " " + VBKeywords.Implements + " ", 0, true);
@@ -32,7 +32,7 @@ internal sealed partial class _g4383
 			interfaceEventName = "";
 			implementsEvent = false;
 		}
-		bool isShared = StringHelper.FindWord(line, VBKeywords.Shared, 0, true) > -1 || _g4183._g3835._g804;
+		bool isShared = StringHelper.FindWord(line, VBKeywords.Shared, 0, true) > -1 || TypeContext._g3835._g804;
 		if (isShared)
 		{
 			line = StringHelper.ReplaceFirst(line, VBKeywords.Shared + " ", "static ", false, true);
@@ -57,7 +57,7 @@ internal sealed partial class _g4383
 		}
 		string handlerName, asType, typeArguments;
 		DeclarationParser.ParseEvent(line, out eventName, out handlerName, out asType, out typeArguments);
-		line = StringHelper.ReplaceFirst(line, VBKeywords.Event + " ", (_g4183._g3835._g804 ? "static " : "") + "event ", false, true);
+		line = StringHelper.ReplaceFirst(line, VBKeywords.Event + " ", (TypeContext._g3835._g804 ? "static " : "") + "event ", false, true);
 		if (asType.Length > 0)
 		{
 			if (typeArguments.Length > 0)
@@ -179,7 +179,7 @@ internal sealed partial class _g4383
 				delegateDeclaration = access + " " + (isShadows ? "new " : "") + VBKeywords.Delegate + " " + VBKeywords.Sub + " " + handlerName + "(" + parameters + ")";
 			}
 			_g3728 delegateConverter = new _g3728();
-			delegateConverter._g3804(access, ref delegateDeclaration, inInterface, false, false, false, false, _g4183._g3835._g2363(), true, false, null, null, -1);
+			delegateConverter._g3804(access, ref delegateDeclaration, inInterface, false, false, false, false, TypeContext._g3835._g2363(), true, false, null, null, -1);
 			delegateDeclaration = lineIndent + delegateDeclaration + ";";
 			line = lineIndent + eventDeclaration;
 		}

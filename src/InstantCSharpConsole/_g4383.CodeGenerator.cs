@@ -115,11 +115,11 @@ using System.Diagnostics;
 						addSemicolon = false;
 						line = StringHelperClass.GetIndentation(line) + "}";
 
-						if (_g4183._g3835._g2369.Length == 0)
+						if (TypeContext._g3835._g2369.Length == 0)
 							goToNextLine = true;
 
 						if (obj._g4399
-							&& _g4183._g3835._g2359 == 0)
+							&& TypeContext._g3835._g2359 == 0)
 						{
 							obj._g4399 = false;
 						}
@@ -148,7 +148,7 @@ using System.Diagnostics;
 						obj._g4389 = 0;
 						obj._g4393 = 0;
 
-						_g4183._g3835._g2340();
+						TypeContext._g3835._g2340();
 
 						if (obj.Copyright_LorriVik_g4401 || obj._g4403)
 						{
@@ -169,8 +169,8 @@ using System.Diagnostics;
 
 						if (GlobalData.Instance._g510
 							&& ModuleContext.Current.ConstructorCount > 0
-							&& obj._g4418._g3753.Length > 0 && obj._g4418._g3753 == _g4183._g3835._g2363()
-							&& CsAddMissingImports.IsWpfWindowBase(_g4183._g3835._g808)
+							&& obj._g4418._g3753.Length > 0 && obj._g4418._g3753 == TypeContext._g3835._g2363()
+							&& CsAddMissingImports.IsWpfWindowBase(TypeContext._g3835._g808)
 							&& TextSearch.IndexOfWord(output.ToString(), "InitializeComponent") == -1)
 						{
 							string indentation = StringHelperClass.NormalizeIndentation(StringHelperClass.GetIndentation(line) + "\t");
@@ -291,7 +291,7 @@ using System.Diagnostics;
 							addOpenBrace = true;
 							addSemicolon = false;
 
-							obj._g4418.Copyright_LorriVik_g3776(StringHelperClass.GetIndentation(line).Length, Utils.GetAccessModifier(_g4183._g3835.EntireLineFinal), propertyName);
+							obj._g4418.Copyright_LorriVik_g3776(StringHelperClass.GetIndentation(line).Length, Utils.GetAccessModifier(TypeContext._g3835.EntireLineFinal), propertyName);
 
 							ModuleContext.Current.AddVariable("value",
 								obj._g4417.Depth, obj._g4418._g3760,
@@ -594,7 +594,7 @@ using System.Diagnostics;
 		{
 			obj._g4408 = false;
 			obj._g4412 = false;
-			_g4183._g3835._g4190 = false;
+			TypeContext._g3835._g4190 = false;
 
 			lineReplaced = false;
 			string indentation = StringHelperClass.GetIndentation(obj._g4423);
@@ -633,7 +633,7 @@ using System.Diagnostics;
 					"InitializeComponent()", Scope.ClassLevel, index, false, true, out int position, "")))
 				{
 					string constructor = indentation + Whitespace.Tab
-						+ "public " + _g4183._g3835._g2363() + "()\r\n" + indentation
+						+ "public " + TypeContext._g3835._g2363() + "()\r\n" + indentation
 						+ Whitespace.Tab + "{";
 					if (ModuleContext.Current.ConnectStructureToModule)
 					{
@@ -642,7 +642,7 @@ using System.Diagnostics;
 					}
 					constructor = constructor + "\r\n" + indentation + Whitespace.Tab
 						+ Whitespace.Tab + "InitializeComponent();\r\n" + indentation + Whitespace.Tab
-						+ "} //PrineFenFlag_" + EventWireups.InstanceConstructorFlag + _g4183._g3835._g2372 + "\r\n";
+						+ "} //PrineFenFlag_" + EventWireups.InstanceConstructorFlag + TypeContext._g3835._g2372 + "\r\n";
 					output.Append("\r\n" + constructor);
 
 					_g4270 pending = _g4564._g3835.Copyright_LorriVik_g2421;
@@ -651,9 +651,9 @@ using System.Diagnostics;
 				}
 				else if (ModuleContext.Current.ConnectStructureToModule && ModuleContext.Current.ConstructorCount == 0)
 				{
-					string constructor = indentation + Whitespace.Tab + "public " + _g4183._g3835._g2363() + "()\r\n" + indentation + Whitespace.Tab + "{";
+					string constructor = indentation + Whitespace.Tab + "public " + TypeContext._g3835._g2363() + "()\r\n" + indentation + Whitespace.Tab + "{";
 					_g4428(ref constructor, indentation);
-					constructor = constructor + "\r\n" + indentation + Whitespace.Tab + "} //PrineFenFlag_" + EventWireups.InstanceConstructorFlag + _g4183._g3835._g2372 + "\r\n";
+					constructor = constructor + "\r\n" + indentation + Whitespace.Tab + "} //PrineFenFlag_" + EventWireups.InstanceConstructorFlag + TypeContext._g3835._g2372 + "\r\n";
 					output.Append("\r\n" + constructor);
 
 					_g4270 pending = _g4564._g3835.Copyright_LorriVik_g2421;

@@ -639,7 +639,7 @@ public sealed class GlobalData : _g502
 
     public void SetDefaultNamespace(string defaultNamespace)
     {
-        string fileName = _g4183._g3835._g795;
+        string fileName = TypeContext._g3835._g795;
         if (fileName.Length > 0)
         {
             if (fileInfos.ContainsKey(fileName))
@@ -1129,7 +1129,7 @@ public sealed class GlobalData : _g502
             {
                 mainMethodAdded = true;
             }
-            else if (startupFormName.Length > 0 && _g4183._g3835._g2355 > 0 && startupFormName == _g4183._g3835._g2363() && _g4183._g3835.Copyright_LorriVik_g2356 != _g353.DotNetStructType)
+            else if (startupFormName.Length > 0 && TypeContext._g3835._g2355 > 0 && startupFormName == TypeContext._g3835._g2363() && TypeContext._g3835.Copyright_LorriVik_g2356 != _g353.DotNetStructType)
             {
                 mainMethodAdded = true;
             }
@@ -1147,7 +1147,7 @@ public sealed class GlobalData : _g502
 
     public void AppendMainMethod(StringBuilder output, string indent)
     {
-        if (startupFormName.Length > 0 && _g4183._g3835._g2355 > 0 && startupFormName == _g4183._g3835._g2363() && !mainMethodAdded && _g825.Copyright_LorriVik_g836(_g4183._g3835._g795, ".Designer.") == -1 && !string.Equals(_g4183._g3835._g795, "ApplicationEvents.cs", System.StringComparison.OrdinalIgnoreCase))
+        if (startupFormName.Length > 0 && TypeContext._g3835._g2355 > 0 && startupFormName == TypeContext._g3835._g2363() && !mainMethodAdded && _g825.Copyright_LorriVik_g836(TypeContext._g3835._g795, ".Designer.") == -1 && !string.Equals(TypeContext._g3835._g795, "ApplicationEvents.cs", System.StringComparison.OrdinalIgnoreCase))
         {
             indent += GeneratedCodeConstants._g3205;
 

@@ -92,7 +92,7 @@ namespace Options
 		}
 
 		public static bool ShouldConvertHandlesStrictly(string fieldName) => ConvertHandlesStrictly && (CurrentLine._g87 || ApplyConvertHandlesStrictlyToDesignerFiles ||
-			!DesignerFiles.IsDesignerFile(_g4183._g3835._g795)) && (ApplyConvertHandlesStrictlyToInitializeComponentFields || !_g4564._g3835._g4622(fieldName));
+			!DesignerFiles.IsDesignerFile(TypeContext._g3835._g795)) && (ApplyConvertHandlesStrictlyToInitializeComponentFields || !_g4564._g3835._g4622(fieldName));
 
 		private const string ApplyConvertHandlesStrictlyToDesignerFilesKey = "apply_convert_handles_strictly_to_designer_files";
 		public static bool ApplyConvertHandlesStrictlyToDesignerFiles

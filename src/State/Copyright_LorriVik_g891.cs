@@ -1,6 +1,6 @@
 /*
 Reset hooks the passes call at the start of each file, each type and each line: the single place that clears the state kept per scope.
-The built classes keep nothing yet that _g105 and Copyright_LorriVik_g106 must clear: the type context _g4183 drops its member
+The built classes keep nothing yet that _g105 and Copyright_LorriVik_g106 must clear: the type context TypeContext drops its member
 header when a type is entered or left, and the pass loops clear the notes queue (ConversionNotesManager._g2189) themselves, except in nested
 passes, which a per-line reset here would break. Nothing found so far
 in the converter holds state per type or per line that these two hooks must clear.

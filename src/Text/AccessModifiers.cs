@@ -90,7 +90,7 @@ internal static class AccessModifiers
 		int i = 0;
 		while (i < words.Length && Array.IndexOf(FieldStarts, words[i]) > -1) { i++; }
 		if (i == words.Length || Array.IndexOf(MemberKeywords, words[i]) > -1) { return; }
-		modifiers = _g4183._g3835.Copyright_LorriVik_g2356 == TypeKind.DotNetStructType ? "Public" : "Private";
+		modifiers = TypeContext._g3835.Copyright_LorriVik_g2356 == TypeKind.DotNetStructType ? "Public" : "Private";
 		if (words[0] == "Dim")
 		{
 			line = line.Substring(0, indent) + modifiers + line.Substring(indent + "Dim".Length);

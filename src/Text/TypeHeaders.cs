@@ -24,13 +24,13 @@ internal static class TypeHeaders
 	// structure header
 	public static void _g627(string modifiers, ref string line, out string constraints)
 	{
-		line = ConvertHeader(line, modifiers, "Structure", "struct", _g4183._g3835._g2355 > 0, out constraints);
+		line = ConvertHeader(line, modifiers, "Structure", "struct", TypeContext._g3835._g2355 > 0, out constraints);
 	}
 
 	// enum header; gives the underlying type ("As Byte" -> ": byte"), Integer when none is named
 	public static void _g628(string modifiers, ref string line, out BasicDataType underlyingType)
 	{
-		line = ConvertHeader(line, modifiers, "Enum", "enum", _g4183._g3835._g2355 > 0, out _);
+		line = ConvertHeader(line, modifiers, "Enum", "enum", TypeContext._g3835._g2355 > 0, out _);
 		underlyingType = BasicDataType.Int;
 		int asIndex = line.IndexOf(" As ", StringComparison.Ordinal);
 		if (asIndex == -1) { return; }
@@ -55,7 +55,7 @@ internal static class TypeHeaders
 	// interface header ("Of In T"/"Of Out T" become "in T"/"out T")
 	public static void _g629(string modifiers, ref string line, out string constraints)
 	{
-		line = ConvertHeader(line, modifiers, "Interface", "interface", _g4183._g3835._g2355 > 0, out constraints);
+		line = ConvertHeader(line, modifiers, "Interface", "interface", TypeContext._g3835._g2355 > 0, out constraints);
 	}
 
 	private static string ConvertHeader(string line, string modifiers, string vbKeyword, string csKeyword, bool nested, out string constraints, bool partial = false)

@@ -67,10 +67,10 @@ public class DeclarationTests
 	[Fact]
 	public void TypeParameterIndexesCountEnclosingTypesAndTheMemberHeader()
 	{
-		_g4183._g3835._g803(false, "a.vb");
-		_g4183._g3835._g4188("Outer", new List<string> { "K" }, null, TypeKind.ClassType, 1, false, "");
-		_g4183._g3835._g4188("Inner", new List<string> { "T", "U" }, null, TypeKind.ClassType, 2, false, "");
-		_g4183._g3835.Copyright_LorriVik_g2376("Public Function Map(Of In V, W)(x As U) As W");
+		TypeContext._g3835._g803(false, "a.vb");
+		TypeContext._g3835._g4188("Outer", new List<string> { "K" }, null, TypeKind.ClassType, 1, false, "");
+		TypeContext._g3835._g4188("Inner", new List<string> { "T", "U" }, null, TypeKind.ClassType, 2, false, "");
+		TypeContext._g3835.Copyright_LorriVik_g2376("Public Function Map(Of In V, W)(x As U) As W");
 		Assert.Equal((2, -1), (new _g765("U", "")._g688, new _g765("U", "").Copyright_LorriVik_g766));
 		Assert.Equal((-1, 1), (new _g765("W", "")._g688, new _g765("W", "").Copyright_LorriVik_g766));
 		Assert.Equal(-1, new _g765("U", "(Of Integer)")._g688);

@@ -25,8 +25,8 @@ public class TypeContextTests
 	[InlineData(TypeKind.ClassType, "Shared Sub Main()", "Shared Sub Main()", "")]
 	public void FieldWithoutAccessGetsVbDefault(TypeKind kind, string line, string expected, string modifiers)
 	{
-		_g4183._g3835._g803(false, "a.vb");
-		_g4183._g3835._g4188("T", null, null, kind, 0, false, "");
+		TypeContext._g3835._g803(false, "a.vb");
+		TypeContext._g3835._g4188("T", null, null, kind, 0, false, "");
 		AccessModifiers._g540(ref line, out string found);
 		Assert.Equal(expected, line);
 		Assert.Equal(modifiers, found);
@@ -65,7 +65,7 @@ public class TypeContextTests
 	[Fact]
 	public void InterfaceVarianceAndEnumUnderlyingType()
 	{
-		_g4183._g3835._g803(false, "a.vb");
+		TypeContext._g3835._g803(false, "a.vb");
 		string header = "Public Interface IMap(Of In K, Out V As Class)";
 		TypeHeaders._g629("Public", ref header, out string where);
 		Assert.Equal("public interface IMap<in K, out V>", header);
@@ -80,7 +80,7 @@ public class TypeContextTests
 	[Fact]
 	public void NestedTypesBuildNamesKeysAndPopBack()
 	{
-		var context = _g4183._g3835;
+		var context = TypeContext._g3835;
 		context._g803(false, "a.vb");
 		context._g2360("Root");
 		context._g4188("Module1", null, null, TypeKind.ClassType, 0, true, "");
@@ -105,18 +105,18 @@ public class TypeContextTests
 	[Fact]
 	public void ElseBranchRestoresContextSavedAtIf()
 	{
-		_g4183._g3835._g803(true, "a.vb");
-		_g4183._g3835._g4188("A", null, null, TypeKind.ClassType, 0, false, "");
-		var saved = new Stack<_g4183>();
-		saved.Push(_g4183._g3835._g717);
+		TypeContext._g3835._g803(true, "a.vb");
+		TypeContext._g3835._g4188("A", null, null, TypeKind.ClassType, 0, false, "");
+		var saved = new Stack<TypeContext>();
+		saved.Push(TypeContext._g3835._g717);
 
-		_g4183._g3835._g4188("B", null, null, TypeKind.ClassType, 0, false, "");
-		_g4183._g3835.Copyright_LorriVik_g806("Base", "(Of X)");
-		_g4183._g4187(saved);
+		TypeContext._g3835._g4188("B", null, null, TypeKind.ClassType, 0, false, "");
+		TypeContext._g3835.Copyright_LorriVik_g806("Base", "(Of X)");
+		TypeContext._g4187(saved);
 
-		Assert.Equal("A", _g4183._g3835._g2363());
-		Assert.Equal("", _g4183._g3835._g808);
-		Assert.True(_g4183._g3835._g2334);
+		Assert.Equal("A", TypeContext._g3835._g2363());
+		Assert.Equal("", TypeContext._g3835._g808);
+		Assert.True(TypeContext._g3835._g2334);
 	}
 
 	[Theory]
@@ -125,9 +125,9 @@ public class TypeContextTests
 	[InlineData("", 0, "")]
 	public void BaseTypeArgumentsAreSplitAtTopLevelCommasOnly(string baseArguments, int index, string expected)
 	{
-		_g4183._g3835._g803(false, "a.vb");
-		_g4183._g3835._g4188("Derived", null, null, TypeKind.ClassType, 0, false, "");
-		_g4183._g3835.Copyright_LorriVik_g806("Base", baseArguments);
-		Assert.Equal(expected, _g4183._g3835.GetGenericArgument(index));
+		TypeContext._g3835._g803(false, "a.vb");
+		TypeContext._g3835._g4188("Derived", null, null, TypeKind.ClassType, 0, false, "");
+		TypeContext._g3835.Copyright_LorriVik_g806("Base", baseArguments);
+		Assert.Equal(expected, TypeContext._g3835.GetGenericArgument(index));
 	}
 }

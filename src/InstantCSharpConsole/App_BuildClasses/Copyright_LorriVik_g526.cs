@@ -31,7 +31,7 @@ internal abstract class Copyright_LorriVik_g526
 	// records a type declared inside the current type
 	public void _g528(string name)
 	{
-		string outer = _g4183._g3835._g2363();
+		string outer = TypeContext._g3835._g2363();
 		if (!nestedTypesByType.TryGetValue(outer, out List<string> names))
 		{
 			names = new List<string>();
@@ -59,7 +59,7 @@ internal abstract class Copyright_LorriVik_g526
 	// records a default property of the current type
 	public void _g532(int parameterCount, int requiredParameterCount, string name, string returnType, bool hasParamArray)
 	{
-		string key = _g4183._g3835._g2372;
+		string key = TypeContext._g3835._g2372;
 		if (!defaultPropertiesByType.TryGetValue(key, out List<string> names))
 		{
 			names = new List<string>();
@@ -83,7 +83,7 @@ internal abstract class Copyright_LorriVik_g526
 	protected readonly Dictionary<string, List<_g4240>> Copyright_LorriVik_g2411 = new Dictionary<string, List<_g4240>>(StringComparer.OrdinalIgnoreCase);
 
 	// the type whose declaration is being read (null outside types or before the type is registered)
-	public _g4270 Copyright_LorriVik_g2421 => _g2424(_g4183._g3835._g2372, _g4183._g3835._g2354);
+	public _g4270 Copyright_LorriVik_g2421 => _g2424(TypeContext._g3835._g2372, TypeContext._g3835._g2354);
 
 	// registers a user type under its simple name
 	public void _g2422(string name, _g4270 info)
@@ -151,8 +151,8 @@ internal abstract class Copyright_LorriVik_g526
 	// fields are registered), and copies made for a base are not copied again (its bases are read instead).
 	public void AddBaseMembers(string baseKey)
 	{
-		string key = _g4183._g3835._g2372;
-		int arity = _g4183._g3835.Copyright_LorriVik_g2346;
+		string key = TypeContext._g3835._g2372;
+		int arity = TypeContext._g3835.Copyright_LorriVik_g2346;
 		for (int depth = 0; baseKey.Length > 0 && baseKey != key && depth < 50; depth++)
 		{
 			if (_g2410.TryGetValue(baseKey, out List<_g4240> members))
@@ -161,7 +161,7 @@ internal abstract class Copyright_LorriVik_g526
 				{
 					if (!member.Signature._g373 && !member.IsPublic && member.ScopeNames.Count == 0)
 					{
-						_g4240 copy = _g4240.ForContainingType(member, _g4183._g3835._g2363(), arity, key, baseKey);
+						_g4240 copy = _g4240.ForContainingType(member, TypeContext._g3835._g2363(), arity, key, baseKey);
 						if (depth == 0)
 						{
 							if (copy.HasDataType)
@@ -181,7 +181,7 @@ internal abstract class Copyright_LorriVik_g526
 				{
 					if (!field.IsPublic && field.AccessibleTypes.Count == 0)
 					{
-						Copyright_LorriVik_g4291 copy = Copyright_LorriVik_g4291.CreateForType(field, _g4183._g3835._g2363(), arity, key, baseKey);
+						Copyright_LorriVik_g4291 copy = Copyright_LorriVik_g4291.CreateForType(field, TypeContext._g3835._g2363(), arity, key, baseKey);
 						if (depth == 0)
 						{
 							copy.ResolveGenericType();
@@ -219,7 +219,7 @@ internal abstract class Copyright_LorriVik_g526
 	public List<string> InstanceFieldsBefore(string name)
 	{
 		List<string> names = new List<string>();
-		if (_g2408.TryGetValue(_g4183._g3835._g2372, out List<Copyright_LorriVik_g4291> fields))
+		if (_g2408.TryGetValue(TypeContext._g3835._g2372, out List<Copyright_LorriVik_g4291> fields))
 		{
 			foreach (Copyright_LorriVik_g4291 field in fields)
 			{
@@ -244,7 +244,7 @@ internal abstract class Copyright_LorriVik_g526
 
 	public bool _g2447(string name, out Copyright_LorriVik_g4291 field)
 	{
-		foreach (string key in _g4183._g3835.Copyright_LorriVik_g2371)
+		foreach (string key in TypeContext._g3835.Copyright_LorriVik_g2371)
 		{
 			if (_g2408.TryGetValue(key, out List<Copyright_LorriVik_g4291> fields))
 			{
@@ -263,7 +263,7 @@ internal abstract class Copyright_LorriVik_g526
 	}
 
 	// the current member: the method or property whose header is the current line, else the one whose body is being read
-	public _g4240 _g2453 => MemberOfHeader(IsMemberHeader(CurrentLine._g84) ? CurrentLine._g84 : _g4183._g3835.MemberHeader);
+	public _g4240 _g2453 => MemberOfHeader(IsMemberHeader(CurrentLine._g84) ? CurrentLine._g84 : TypeContext._g3835.MemberHeader);
 
 	// a Sub, Function, Property or Operator keyword comes before the parameter list (not a lambda inside a statement)
 	private static bool IsMemberHeader(string line)
@@ -283,7 +283,7 @@ internal abstract class Copyright_LorriVik_g526
 	private _g4240 MemberOfHeader(string header)
 	{
 		string name = _g3569._g3604(header);
-		if (name.Length == 0 || !_g2410.TryGetValue(_g4183._g3835._g2372, out List<_g4240> members))
+		if (name.Length == 0 || !_g2410.TryGetValue(TypeContext._g3835._g2372, out List<_g4240> members))
 		{
 			return null;
 		}
@@ -291,7 +291,7 @@ internal abstract class Copyright_LorriVik_g526
 		if (name == "new")
 		{
 			// constructors are registered under the name of their type
-			name = _g4183._g3835._g2363();
+			name = TypeContext._g3835._g2363();
 		}
 		_g4240 found = null;
 		foreach (_g4240 member in members)
@@ -480,7 +480,7 @@ internal abstract class Copyright_LorriVik_g526
 	// a member is renamed because it has the name of its type, or for another reason (no note then)
 	private static _g4563 RenameReason(string name)
 	{
-		return name == _g4183._g3835._g2363() ? _g4563.MemberSameNameAsEnclosingType : _g4563.Copyright_LorriVik_g4564;
+		return name == TypeContext._g3835._g2363() ? _g4563.MemberSameNameAsEnclosingType : _g4563.Copyright_LorriVik_g4564;
 	}
 
 	private bool IsEnum(string name)
@@ -543,7 +543,7 @@ internal abstract class Copyright_LorriVik_g526
 	// A qualified name ("b.P", "Box.S"): the member of the user type the qualifier is declared as, or names
 	private _g4240 FindMember(string name, bool includeProperties)
 	{
-		IEnumerable<string> keys = _g4183._g3835.Copyright_LorriVik_g2371;
+		IEnumerable<string> keys = TypeContext._g3835.Copyright_LorriVik_g2371;
 		int dot = name.LastIndexOf('.');
 		if (dot > 0)
 		{

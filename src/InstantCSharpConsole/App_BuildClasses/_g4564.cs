@@ -174,7 +174,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public void Copyright_LorriVik_g4591(string line)
     {
-        var fileName = _g4183._g3835._g2372;
+        var fileName = TypeContext._g3835._g2372;
 
         if (!namesByFile.ContainsKey(fileName))
         {
@@ -207,22 +207,22 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public void _g4593(string name, string replacement)
     {
-        firstReplacements.Add(new Copyright_LorriVik_g3086(name, replacement, _g4183._g3835._g2369));
+        firstReplacements.Add(new Copyright_LorriVik_g3086(name, replacement, TypeContext._g3835._g2369));
     }
 
     public void _g4594(string name, string replacement)
     {
-        secondReplacements.Add(new Copyright_LorriVik_g3086(name, replacement, _g4183._g3835._g2369));
+        secondReplacements.Add(new Copyright_LorriVik_g3086(name, replacement, TypeContext._g3835._g2369));
     }
 
     public void _g4595(string name, string replacement)
     {
-        thirdReplacements.Add(new Copyright_LorriVik_g3086(name, replacement, _g4183._g3835._g2369));
+        thirdReplacements.Add(new Copyright_LorriVik_g3086(name, replacement, TypeContext._g3835._g2369));
     }
 
     public void Copyright_LorriVik_g4596(string name, string replacement)
     {
-        fourthReplacements.Add(new Copyright_LorriVik_g3086(name, replacement, _g4183._g3835._g2369));
+        fourthReplacements.Add(new Copyright_LorriVik_g3086(name, replacement, TypeContext._g3835._g2369));
     }
 
     public void _g3894(string name, string replacement, string outExpression)
@@ -230,7 +230,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         assignmentReplacements.Add(new Copyright_LorriVik_g3086(
             name,
             replacement,
-            _g4183._g3835._g2369,
+            TypeContext._g3835._g2369,
             outExpression.Length > 0));
     }
 
@@ -238,7 +238,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         bool firstFlag, bool secondFlag, bool thirdFlag, bool fourthFlag)
     {
         callReplacements.Add(new Copyright_LorriVik_g3086(
-            name, replacement, _g4183._g3835._g2369, firstValue, secondValue, firstFlag, secondFlag, thirdFlag, fourthFlag));
+            name, replacement, TypeContext._g3835._g2369, firstValue, secondValue, firstFlag, secondFlag, thirdFlag, fourthFlag));
     }
 
     public void _g3105(ref string line, bool flag)
@@ -545,24 +545,24 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public IReadOnlyList<string> _g4603()
     {
-        return _g2464(_g4183._g3835._g2372);
+        return _g2464(TypeContext._g3835._g2372);
     }
 
     public IReadOnlyList<string> _g4604()
     {
-        return _g4643(_g4183._g3835._g2372);
+        return _g4643(TypeContext._g3835._g2372);
     }
 
     public IReadOnlyList<_g4240> _g4605()
     {
-        return _g4642(_g4183._g3835._g2372);
+        return _g4642(TypeContext._g3835._g2372);
     }
 
     public void Copyright_LorriVik_g4606(string fileName, string namespaceName, string containerName, string typeName)
     {
         if (membersByFile.TryGetValue(fileName, out List<Copyright_LorriVik_g4506> members))
         {
-            string currentFileName = _g4183._g3835._g2372;
+            string currentFileName = TypeContext._g3835._g2372;
             foreach (Copyright_LorriVik_g4506 member in members)
             {
                 if (!member.FlagB)
@@ -630,7 +630,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             return;
         }
 
-        if (_g2410.TryGetValue(_g4183._g3835._g2372, out List<_g4240> members))
+        if (_g2410.TryGetValue(TypeContext._g3835._g2372, out List<_g4240> members))
         {
             foreach (_g4240 member in members)
             {
@@ -650,9 +650,9 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             return;
         }
 
-        string currentFileName = _g4183._g3835._g2372;
+        string currentFileName = TypeContext._g3835._g2372;
 
-        if (currentFileName.IndexOf('.') > -1 && _g4183._g3835._g2364.IndexOf('.') > -1)
+        if (currentFileName.IndexOf('.') > -1 && TypeContext._g3835._g2364.IndexOf('.') > -1)
         {
             int i = currentFileName.LastIndexOf('.');
             string parentFileName = currentFileName.Substring(0, i);
@@ -678,7 +678,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         if (line.IndexOf('(') > -1)
         {
             int i = _g3115.Copyright_LorriVik_g3166(line, "this(", 0, true);
-            if (i > -1 && _g2410.TryGetValue(_g4183._g3835._g2372, out List<_g4240> members))
+            if (i > -1 && _g2410.TryGetValue(TypeContext._g3835._g2372, out List<_g4240> members))
             {
                 foreach (_g4240 member in members)
                 {
@@ -692,7 +692,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
         if (line.IndexOf('(') > -1 && Copyright_LorriVik_g2411.Count > 0)
         {
-            string currBaseClass = _g4183._g3835._g808;
+            string currBaseClass = TypeContext._g3835._g808;
             if (currBaseClass.Length > 0)
             {
                 int ctorIndex = _g3115.Copyright_LorriVik_g3166(line, "base(", 0, true);
@@ -701,7 +701,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                 {
                     foreach (_g4240 member in members)
                     {
-                        if (member.Signature._g373 && member.TryConvertBaseCall(ref line, ctorIndex, context, firstFlag, builder, _g4183._g3835._g809, text, lines, lineIndex, secondFlag, ref changed, thirdFlag))
+                        if (member.Signature._g373 && member.TryConvertBaseCall(ref line, ctorIndex, context, firstFlag, builder, TypeContext._g3835._g809, text, lines, lineIndex, secondFlag, ref changed, thirdFlag))
                         {
                             break;
                         }
@@ -733,7 +733,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                     {
                         if (member.Signature._g373)
                         {
-                            if (member.IsPublic && fileName != _g4183._g3835._g2372)
+                            if (member.IsPublic && fileName != TypeContext._g3835._g2372)
                             {
                                 continue;
                             }
@@ -809,7 +809,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public void _g4610(string statement, bool isFlagged, _g2384 directive)
     {
-        string currentFileName = _g4183._g3835._g2372;
+        string currentFileName = TypeContext._g3835._g2372;
         if (isFlagged)
         {
             if (!flaggedStatementsByFile.ContainsKey(currentFileName))
@@ -832,7 +832,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public void Copyright_LorriVik_g4611(string statement, _g2384 directive)
     {
-        string currentFileName = _g4183._g3835._g2372;
+        string currentFileName = TypeContext._g3835._g2372;
         if (!additionalStatementsByFile.ContainsKey(currentFileName))
         {
             additionalStatementsByFile.Add(currentFileName, new List<_g4123>());
@@ -843,7 +843,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public void _g4612(string statement, _g2384 directive)
     {
-        string currentFileName = _g4183._g3835._g2372;
+        string currentFileName = TypeContext._g3835._g2372;
         if (!otherStatementsByFile.ContainsKey(currentFileName))
         {
             otherStatementsByFile.Add(currentFileName, new List<_g4123>());
@@ -903,7 +903,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     public void _g4618(_g4370 declaration, string text, bool flag)
     {
         var parameter = _g4240.FromMethodDeclaration(declaration, text, flag);
-        string currentFileName = _g4183._g3835._g2372;
+        string currentFileName = TypeContext._g3835._g2372;
         if (!_g2410.ContainsKey(currentFileName))
         {
             _g2410.Add(currentFileName, new List<_g4240>());
@@ -938,7 +938,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     public void _g4619(_g4370 declaration, string text, bool flag)
     {
         var parameter = _g4240.FromPropertyDeclaration(declaration, text, flag);
-        string currentFileName = _g4183._g3835._g2372;
+        string currentFileName = TypeContext._g3835._g2372;
         if (_g2410.TryGetValue(currentFileName, out List<_g4240> group))
         {
             group.Add(parameter);
@@ -973,7 +973,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     {
         var accessor = Copyright_LorriVik_g4291.FromMember(declaration, text, flag);
 
-        string currentFileName = _g4183._g3835._g2372;
+        string currentFileName = TypeContext._g3835._g2372;
         if (_g2408.TryGetValue(currentFileName, out List<Copyright_LorriVik_g4291> group))
         {
             group.Add(accessor);
@@ -1008,7 +1008,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     {
         var member = Copyright_LorriVik_g4506.FromMember(declaration, text);
 
-        string currentFileName = _g4183._g3835._g2372;
+        string currentFileName = TypeContext._g3835._g2372;
         if (membersByFile.TryGetValue(currentFileName, out List<Copyright_LorriVik_g4506> members))
         {
             members.Add(member);
@@ -1128,7 +1128,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         }
 
         var accessor = new Copyright_LorriVik_g4291(name, true, typeName,
-            _g4183._g3835._g2372, isPrivate, firstText, secondText, thirdText, false, secondFlag,
+            TypeContext._g3835._g2372, isPrivate, firstText, secondText, thirdText, false, secondFlag,
             firstFlag, thirdFlag, thirdFlag, fourthFlag, sixthFlag, false, fifthFlag,
             comments, reason, seventhFlag, 0);
 
@@ -1139,7 +1139,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         }
         else
         {
-            currentFileName = _g4183._g3835._g2372;
+            currentFileName = TypeContext._g3835._g2372;
         }
 
         if (_g2408.TryGetValue(currentFileName, out List<Copyright_LorriVik_g4291> group))
@@ -1352,7 +1352,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         }
         else if (returnType.Length > 0)
         {
-            overloadGroupName = _g4183._g3835._g2372;
+            overloadGroupName = TypeContext._g3835._g2372;
         }
         else
         {
@@ -1382,7 +1382,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         }
         else
         {
-            currentFileName = _g4183._g3835._g2372;
+            currentFileName = TypeContext._g3835._g2372;
         }
 
         if (_g2410.TryGetValue(currentFileName, out List<_g4240> group))
@@ -1436,20 +1436,20 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public void _g4632(string rootNamespace)
     {
-        if (!rootNamespacesByFile.ContainsKey(_g4183._g3835._g2372))
+        if (!rootNamespacesByFile.ContainsKey(TypeContext._g3835._g2372))
         {
-            rootNamespacesByFile.Add(_g4183._g3835._g2372, new HashSet<string>());
+            rootNamespacesByFile.Add(TypeContext._g3835._g2372, new HashSet<string>());
         }
 
-        if (!rootNamespacesByFile[_g4183._g3835._g2372].Contains(rootNamespace))
+        if (!rootNamespacesByFile[TypeContext._g3835._g2372].Contains(rootNamespace))
         {
-            rootNamespacesByFile[_g4183._g3835._g2372].Add(rootNamespace);
+            rootNamespacesByFile[TypeContext._g3835._g2372].Add(rootNamespace);
         }
     }
 
     public bool _g4633(string rootNamespace)
     {
-        if (rootNamespacesByFile.TryGetValue(_g4183._g3835._g2372, out HashSet<string> rootNameSpaces) &&
+        if (rootNamespacesByFile.TryGetValue(TypeContext._g3835._g2372, out HashSet<string> rootNameSpaces) &&
             rootNameSpaces.Contains(rootNamespace))
         {
             return true;
@@ -1485,7 +1485,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             return;
         }
 
-        if (_g2408.TryGetValue(_g4183._g3835._g2372, out List<Copyright_LorriVik_g4291> procedures))
+        if (_g2408.TryGetValue(TypeContext._g3835._g2372, out List<Copyright_LorriVik_g4291> procedures))
         {
             foreach (Copyright_LorriVik_g4291 group in procedures)
             {
@@ -1505,9 +1505,9 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             return;
         }
 
-        string currentFileName = _g4183._g3835._g2372;
+        string currentFileName = TypeContext._g3835._g2372;
 
-        if (currentFileName.IndexOf('.') > -1 && _g4183._g3835._g2364.IndexOf('.') > -1)
+        if (currentFileName.IndexOf('.') > -1 && TypeContext._g3835._g2364.IndexOf('.') > -1)
         {
             int index = currentFileName.LastIndexOf('.');
             string parentFileName = currentFileName.Substring(0, index);
@@ -1566,7 +1566,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                 {
                     foreach (Copyright_LorriVik_g4291 proc in procedures)
                     {
-                        if (proc.ContainingType != _g4183._g3835._g2372)
+                        if (proc.ContainingType != TypeContext._g3835._g2372)
                         {
                             if (proc.ReplaceQualifiedReference(ref line, context, text, ref i, builder, lines, lineIndex, flag))
                             {
@@ -1584,7 +1584,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     {
         if (_g2410.Count > 0)
         {
-            string currentFileName = _g4183._g3835._g2372;
+            string currentFileName = TypeContext._g3835._g2372;
 
             if (_g2410.TryGetValue(currentFileName, out List<_g4240> members))
             {
@@ -1603,7 +1603,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public void _g4637(List<string> lines, int index)
     {
-        string currentFileName = _g4183._g3835._g2372;
+        string currentFileName = TypeContext._g3835._g2372;
         if (deferredInitializersByFile.ContainsKey(currentFileName))
         {
             if (filesWithInsertedInitializers.Contains(currentFileName))
@@ -1624,7 +1624,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     {
         get
         {
-            if (filesWithInsertedInitializers.Contains(_g4183._g3835._g2372))
+            if (filesWithInsertedInitializers.Contains(TypeContext._g3835._g2372))
             {
                 return true;
             }
@@ -1635,7 +1635,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public void _g4639(string statement, _g2384 directive)
     {
-        string currentFileName = _g4183._g3835._g2372;
+        string currentFileName = TypeContext._g3835._g2372;
         if (!deferredInitializersByFile.ContainsKey(currentFileName))
         {
             deferredInitializersByFile.Add(currentFileName, new List<DeferredInitializer>());
@@ -1646,7 +1646,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public bool _g4640(string statement)
     {
-        string currentFileName = _g4183._g3835._g2372;
+        string currentFileName = TypeContext._g3835._g2372;
         if (deferredInitializersByFile.TryGetValue(currentFileName, out List<DeferredInitializer> initializers))
         {
             foreach (DeferredInitializer initializer in initializers)
@@ -1665,7 +1665,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     {
         get
         {
-            return _g4183._g3835._g2372.Length > 0 && deferredInitializersByFile.ContainsKey(_g4183._g3835._g2372);
+            return TypeContext._g3835._g2372.Length > 0 && deferredInitializersByFile.ContainsKey(TypeContext._g3835._g2372);
         }
     }
 
@@ -1759,7 +1759,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         {
             foreach (Copyright_LorriVik_g4506 member in membersByFile[fileName])
             {
-                if (member.Owner == _g4183._g3835._g2372)
+                if (member.Owner == TypeContext._g3835._g2372)
                 {
                     if (!member.FlagA)
                     {
@@ -1776,7 +1776,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                     string reference = member.Name + _g3229._g3278;
                     if (_g3115._g3164(line, reference, 0, true) != -1)
                     {
-                        membersByFile.TryGetValue(_g4183._g3835._g2372, out List<Copyright_LorriVik_g4506> currentMembers);
+                        membersByFile.TryGetValue(TypeContext._g3835._g2372, out List<Copyright_LorriVik_g4506> currentMembers);
                         if (!_g4659(reference, membersByFile[fileName]))
                         {
                             if (currentMembers == null || !_g4659(reference, currentMembers))
@@ -1792,7 +1792,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                                     if (CodeWords._g2085(line, i))
                                     {
                                         string qualifier = CodeWords._g2084(line, i - 2);
-                                        if (qualifier.Length > 0 && !_g2142._g2173(Scope.Global, member.Owner, 0, null, member.FlagC, qualifier, _g4183._g3835._g2363(), _g350.UserCode, null))
+                                        if (qualifier.Length > 0 && !_g2142._g2173(Scope.Global, member.Owner, 0, null, member.FlagC, qualifier, TypeContext._g3835._g2363(), _g350.UserCode, null))
                                         {
                                             line = _g825._g827(line, i, reference.Length, member.Name);
                                         }
@@ -1861,7 +1861,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         }
         else
         {
-            string currentFileName = _g4183._g3835._g2372;
+            string currentFileName = TypeContext._g3835._g2372;
             if (membersByFile.TryGetValue(currentFileName, out List<Copyright_LorriVik_g4506> members))
             {
                 foreach (Copyright_LorriVik_g4506 member in members)
@@ -1879,7 +1879,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public void _g4647(string name, int kind, bool flag, int start, int end, IReadOnlyList<Copyright_LorriVik_g4171> parameters)
     {
-        string currentFileName = _g4183._g3835._g2372;
+        string currentFileName = TypeContext._g3835._g2372;
         string fullName;
         if (currentFileName.Length > 0)
         {
@@ -1904,7 +1904,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
     public void _g4648(string text, string name, int start, int end, IReadOnlyList<Copyright_LorriVik_g4171> parameters)
     {
-        string currentFileName = _g4183._g3835._g2372;
+        string currentFileName = TypeContext._g3835._g2372;
         string fullName;
         if (currentFileName.Length > 0)
         {
@@ -2027,7 +2027,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
                     string signature = TypeNameConverter.InferEventHandlerType(false, declaration, handlerName, handledEvent, out bool _);
                     if (signature.Length > 0)
                     {
-                        string currentFileName = _g4183._g3835._g2372;
+                        string currentFileName = TypeContext._g3835._g2372;
                         if (!eventHandlersByFile.ContainsKey(currentFileName))
                         {
                             eventHandlersByFile.Add(currentFileName, new List<_g4117>());
@@ -2071,7 +2071,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
             string signature = TypeNameConverter.InferEventHandlerType(false, declaration, handlerName, "", out bool _);
             if (signature.Length > 0)
             {
-                string currentFileName = _g4183._g3835._g2372;
+                string currentFileName = TypeContext._g3835._g2372;
                 if (!eventHandlersByFile.ContainsKey(currentFileName))
                 {
                     eventHandlersByFile.Add(currentFileName, new List<_g4117>());
@@ -2088,7 +2088,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         {
             if (eventHandlersByFile.Count > 0)
             {
-                string currentFileName = _g4183._g3835._g2372;
+                string currentFileName = TypeContext._g3835._g2372;
                 if (eventHandlersByFile.ContainsKey(currentFileName))
                 {
                     return eventHandlersByFile[currentFileName];
@@ -2133,7 +2133,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     {
         var member = new Copyright_LorriVik_g4506(name, firstText, secondText, thirdText, fourthText, firstFlag, secondFlag, thirdFlag, true, fourthFlag);
 
-        string currentFileName = _g4183._g3835._g2372;
+        string currentFileName = TypeContext._g3835._g2372;
         if (membersByFile.TryGetValue(currentFileName, out List<Copyright_LorriVik_g4506> members))
         {
             members.Add(member);
@@ -2171,7 +2171,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
         {
             if (isLocalReference)
             {
-                if (fileName != _g4183._g3835._g2372 || !TryFindMember(name, membersByFile[fileName], out Copyright_LorriVik_g4506 localMember))
+                if (fileName != TypeContext._g3835._g2372 || !TryFindMember(name, membersByFile[fileName], out Copyright_LorriVik_g4506 localMember))
                 {
                     continue;
                 }
@@ -2192,7 +2192,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     {
         if (membersByFile.Count > 0)
         {
-            string currentFileName = _g4183._g3835._g2372;
+            string currentFileName = TypeContext._g3835._g2372;
             if (membersByFile.TryGetValue(currentFileName, out List<Copyright_LorriVik_g4506> members) && _g4659(name, members))
             {
                 return true;
@@ -2206,7 +2206,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
     {
         if (membersByFile.Count > 0)
         {
-            foreach (string fileName in _g4183._g3835.Copyright_LorriVik_g2371)
+            foreach (string fileName in TypeContext._g3835.Copyright_LorriVik_g2371)
             {
                 if (membersByFile.TryGetValue(fileName, out List<Copyright_LorriVik_g4506> members) && _g4659(name, members))
                 {
@@ -2267,7 +2267,7 @@ internal sealed class _g4564 : Copyright_LorriVik_g526
 
         public static void InsertInto(List<DeferredInitializer> initializers, List<string> lines, int index)
         {
-            string indent = _g4183._g3835._g4189 + GeneratedCodeConstants._g3205;
+            string indent = TypeContext._g3835._g4189 + GeneratedCodeConstants._g3205;
 
             int i = index;
 

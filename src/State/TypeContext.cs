@@ -2,9 +2,9 @@ using System.Collections.Generic;
 
 /* The current type context of a pass: the file, the namespaces entered, the nesting of type
    declarations (name, kind, type parameters, base type) and the member header being read. */
-internal sealed class _g4183
+internal sealed class TypeContext
 {
-	public static _g4183 _g3835 = new _g4183();
+	public static TypeContext _g3835 = new TypeContext();
 
 	private sealed class TypeLevel
 	{
@@ -209,7 +209,7 @@ internal sealed class _g4183
 	}
 
 	// restores the context saved at #If, for the #Else/#ElseIf branch
-	public static void _g4187(Stack<_g4183> saved)
+	public static void _g4187(Stack<TypeContext> saved)
 	{
 		_g3835 = saved.Peek()._g717;
 	}
@@ -232,11 +232,11 @@ internal sealed class _g4183
 	}
 
 	// a copy of this context
-	public _g4183 _g717
+	public TypeContext _g717
 	{
 		get
 		{
-			_g4183 copy = (_g4183)MemberwiseClone();
+			TypeContext copy = (TypeContext)MemberwiseClone();
 			copy.types = types.ConvertAll(level => level.Copy());
 			copy.namespaces = new List<string>(namespaces);
 			return copy;
