@@ -22,7 +22,8 @@ internal sealed class ConversionSession
 	}
 
 	// the VB file's name with the C# extension (Application.xaml.vb becomes App.xaml.cs, as the .xaml file becomes App.xaml);
-	// the file goes into its relative folder under the target folder, which is created
+	// the file goes into its relative folder under the target folder, which is created;
+	// a file whose name another file in another folder has taken is known by its target path
 	public string GetTargetFileName(string sourceFileName, string targetFolder, string relativeFolder, bool isCodeFile)
 	{
 		string name = sourceFileName;
@@ -33,7 +34,10 @@ internal sealed class ConversionSession
 
 		string folder = Path.Combine(targetFolder, relativeFolder.Replace('\\', Path.DirectorySeparatorChar));
 		Directory.CreateDirectory(folder);
-		targetPaths[name] = Path.GetFullPath(Path.Combine(folder, name));
+		string path = Path.GetFullPath(Path.Combine(folder, name));
+		if (targetPaths.TryGetValue(name, out string taken) && taken != path)
+			name = path;
+		targetPaths[name] = path;
 		return name;
 	}
 

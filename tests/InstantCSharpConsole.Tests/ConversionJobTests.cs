@@ -120,12 +120,21 @@ public class ConversionJobTests
 	public void ProjectBecomesACSharpProject()
 	{
 		string target = Path.Combine(NewFolder(), "out");
+		string source = NewProject("app");
+		foreach (string sub in new[] { "One", "Two" })
+		{
+			Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(source), sub));
+			File.WriteAllText(Path.Combine(Path.GetDirectoryName(source), sub, "Helper.vb"), "Class Helper" + sub + "\nEnd Class\n");
+		}
 
-		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { NewProject("app"), target }, false));
+		ConsoleOutput.Of(() => ConsoleConverter.Run(new[] { source, target }, false));
 
 		string project = File.ReadAllText(Path.Combine(target, "app.csproj"));
 		Assert.Contains("<TargetFramework>net10.0</TargetFramework>", project);
 		Assert.Contains("Console.WriteLine(\"app\");", File.ReadAllText(Path.Combine(target, "Program.cs")));
+		// two files of one name in two folders are each converted into their own folder
+		foreach (string sub in new[] { "One", "Two" })
+			Assert.Contains("class Helper" + sub, File.ReadAllText(Path.Combine(target, sub, "Helper.cs")));
 	}
 
 	// Samples/WinForms/Sdk builds with the SDK's VB compiler, and its conversion with dotnet build: the Form's own Text and
