@@ -149,7 +149,8 @@ internal static partial class _g2770
 		return false;
 	}
 
-	public static void CheckProposedNullable(string text, int startPos, int endPos)
+	// true when the nullable type proposed at startPos..endPos stands beside a bitwise, arithmetic or comparison operator
+	public static bool CheckProposedNullable(string text, int startPos, int endPos)
 	{
 		char nextChar;
 		if (endPos == text.Length)
@@ -280,8 +281,9 @@ internal static partial class _g2770
 							break;
 					}
 				}
-				break;
+				return foundBitwiseOp || foundArithmeticOp || foundLtGt;
 		}
+		return false;
 	}
 
 	public static bool IsNullableQualifier(string qualifier)
